@@ -1,0 +1,35 @@
+namespace MsgPb
+{
+	/// <summary>
+	/// Request to stop the task that matches taskseq.
+	/// </summary>
+	[global::ProtoBuf.ProtoContract(Name="ReqStarStoneStopTask")]
+	[global::System.Serializable]
+	public class ReqStarStoneStopTask : global::ProtoBuf.IExtensible
+	{
+		
+		private int _taskseq = default(int);
+		
+		private global::ProtoBuf.IExtension extensionObject = null;
+		
+		
+		/// <summary>
+		/// A taskseq of 0 is left off the wire, so it is indistinguishable from no taskseq.
+		/// </summary>
+		[global::ProtoBuf.ProtoMember(1, IsRequired = false, Name="taskseq", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(int))]
+		public int taskseq
+		{
+			get { return _taskseq; }
+			set {  _taskseq = value; }
+		}
+
+		/// <summary>
+		/// Keeps unknown fields for round-tripping.
+		/// </summary>
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+		{
+			return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+		}
+	}
+}

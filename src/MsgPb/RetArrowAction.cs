@@ -1,0 +1,28 @@
+using System;
+using ProtoBuf;
+
+namespace MsgPb
+{
+  /// <summary>
+  /// Reply to ReqArrowAction. A retcode of 0 is not written, so an empty body decodes as 0.
+  /// </summary>
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"RetArrowAction")]
+  public class RetArrowAction : global::ProtoBuf.IExtensible
+  {
+    
+    private int _retcode;
+    private global::ProtoBuf.IExtension extensionObject;
+
+    public RetArrowAction() {}
+    
+    [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"retcode", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), global::System.ComponentModel.DefaultValue(default(int))]
+    public int retcode
+    {
+      get { return _retcode; }
+      set { _retcode = value; }
+    }
+  
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,14 @@
+using System.Security.Cryptography;
+
+namespace game.common
+{
+    // 音效类型
+    public enum SoundType
+    {
+        /// <summary>
+        /// Music is 0, which is the default.
+        /// </summary>
+        Music = 0,    //背景
+        CvSound = 1,  //战斗相关
+    }
+}

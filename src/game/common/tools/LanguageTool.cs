@@ -1,0 +1,23 @@
+using game.common.config;
+using game.common.language;
+using Assets.Scripts.GameConfig;
+using Assets.Scripts.lib.common_script;
+
+
+namespace game.common.tools
+{
+	public class LanguageTool
+	{
+		public LanguageTool ()
+		{
+		}
+		
+		/// <summary>
+		/// This returns the key unchanged and ignores list.
+		/// </summary>
+		public static string getText(string stringKey, params string[] list)
+		{
+			return stringKey;
+		}
+	}
+}

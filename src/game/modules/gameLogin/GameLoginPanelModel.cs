@@ -1,0 +1,20 @@
+using jalvonia.game.common.ui.model;
+using MsgPb;
+using LuaInterface;
+using jalvonia.game.common.network;
+using Assets.Scripts.utils;
+using Assets.Scripts.lib.localData;
+
+namespace game.modules.gameLogin
+{
+    /// <summary>
+    /// Has no state of its own; all behaviour comes from PanelModelBase.
+    /// </summary>
+    public class GameLoginPanelModel : PanelModelBase
+    {
+        public GameLoginPanelModel()
+        {
+
+        }
+    }
+}

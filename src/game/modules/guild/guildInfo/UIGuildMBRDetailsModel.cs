@@ -1,0 +1,34 @@
+using Assets.Scripts.lib.utils;
+using com.game.module.test;
+using com.game.vo;
+using Const;
+using jalvonia.game.common.manager;
+using jalvonia.game.common.ui;
+using jalvonia.game.common.ui.model;
+using jalvonia.game.common.ui.events;
+using font;
+using game.common;
+using game.modules.talk;
+using System;
+using game.modules;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace game.modules.guild.guildInfo
+{
+    /// <summary>
+    /// Data passed to the member detail panel; OnUINeedRefresh lets the panel ask its caller to
+    /// refresh.
+    /// </summary>
+    public class UIGuildMBRDetailsModel : PanelModelBase
+    {
+        public GuildMBRData Data
+        {
+            get;
+            set;
+        }
+
+        public bool isKichingLeader = false;
+        public Action OnUINeedRefresh;
+    }
+}

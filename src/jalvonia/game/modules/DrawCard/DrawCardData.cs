@@ -1,0 +1,42 @@
+using Assets.Scripts.game.common.config;
+using jalvonia.game.common.manager;
+using jalvonia.game.common.network;
+using jalvonia.game.common.ui;
+using jalvonia.game.common.ui.events;
+using game.common;
+using game.modules.hero;
+using MsgPb;
+using UnityEngine;
+using Assets.Scripts.lib.gameObjectFactory;
+using Assets.Scripts.lib.widget;
+using Assets.Scripts.lib.eventBus;
+using Assets.Scripts.lib.superFunction;
+using Assets.Scripts.lib.superTween;
+using Assets.Scripts.game.common;
+using game.modules;
+using game.common.info.data;
+using game.modules.shop;
+using jalvonia.game.common.loader;
+using jalvonia.game.modules.DrawCard;
+using Assets.Scripts.game.modules.activity;
+using Assets.Scripts.lib.publicTools;
+using Assets.Scripts.lib.audio;
+using AssemblyCSharp;
+using game.data;
+
+namespace jalvonia.game.modules.DrawCard
+{
+    /// <summary>
+    /// Holds constants for the draw-card module.
+    /// </summary>
+    public class DrawCardData
+    {
+        /// <summary>
+        /// 分享完成后的消息
+        /// </summary>
+        public const string ShareOk = "ShareOk";
+
+    }
+
+
+}
