@@ -1,14 +1,10 @@
-using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.ui;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.utils;
-using game.modules.enemy;
 using Assets.Scripts.lib.eventBus;
 using game.modules.hero;
-using jalvonia.game.common.ui.events;
 using Assets.Scripts.lib.gameObjectFactory;
-using game.modules.newyear;
 using game.common.ui.events;
 using game.modules.gamemain;
 

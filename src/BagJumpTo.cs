@@ -4,7 +4,6 @@ using game.common.info.data;
 using game.modules.equip;
 using game.modules.Shop;
 
-using game.modules.Team.model;
 
 
     /// <summary>

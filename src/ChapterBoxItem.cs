@@ -1,4 +1,3 @@
-using ConfigCsvs;
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.utils;
 using UnityEngine;

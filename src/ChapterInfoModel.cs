@@ -2,7 +2,6 @@ using jalvonia.game.common.manager;
 using jalvonia.game.common.ui.model;
 using game.common;
 using UnityEngine;
-using ConfigCsvs;
 
 /// <summary>
 /// Chapter panel model. Difficulty and scroll position are kept in CampaignDataManager, so they

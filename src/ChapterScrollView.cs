@@ -2,17 +2,11 @@ using UnityEngine;
 using Assets.Scripts.lib.superList;
 using UnityEngine.EventSystems;
 using System;
-using com.game.module.core;
 using UnityEngine.UI;
 using jalvonia.game.common;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.manager;
-using com.game.manager;
-using com.game.Public.Confirm;
-using Assets.Scripts.game.common.ui;
-using com.game.consts;
 
 /// <summary>
 /// Scroll rect that lets owners react to the start and end of a drag through optional callbacks.

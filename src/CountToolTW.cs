@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using twsdk;
 
 /// <summary>
 /// Reports each milestone to AppsFlyer and mirrors it through SDKTCI. Nothing here prevents a

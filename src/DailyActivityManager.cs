@@ -3,7 +3,6 @@ using System.Text;
 using System.Collections.Generic;
 
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.game.modules.SkillTree;
 using UnityEngine;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
@@ -11,18 +10,14 @@ using game.common;
 using game.common.timer;
 using MsgPb;
 using game.modules;
-using game.modules.DailyDrift;
 using game.modules.vip;
 using game.modules.gamemain;
 using Assets.Scripts.game.modules.DailyActivity;
 using Assets.Scripts.game.modules.Campaign;
-using game.modules.Trial;
 using game.modules.starstonetask;
 using game.modules.TeamCustoms;
-using game.modules.WarSpiritShrine;
 using game.modules.WorldBoss;
 using jalvonia.game.common.ui;
-using game.modules.gm;
 using game.common.data;
 
 public class DailyActivityManager

@@ -9,7 +9,6 @@ using Assets.Scripts.game.modules.DailyActivity;
 using jalvonia.game.common.manager;
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.network;
-using Assets.Scripts.lib.superFunction;
 using AssemblyCSharp;
 
 /// <summary>

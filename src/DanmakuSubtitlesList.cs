@@ -1,4 +1,3 @@
-using Assets.Scripts.game.modules.common.text;
 using System.Collections.Generic;
 using UnityEngine;
 

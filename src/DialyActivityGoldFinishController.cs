@@ -8,8 +8,6 @@ using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.info.data;
-using game.modules.battleReport;
-using lib.superDebug;
 using MsgPb;
 using UnityEngine;
 

@@ -1,12 +1,8 @@
-using Assets.Scripts.main.guide;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common;
-using jalvonia.game.common.info.data;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.manager;
 using game.modules;
 using game.modules.Shop;
 using MsgPb;

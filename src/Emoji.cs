@@ -1,4 +1,3 @@
-using common;
 using game.data;
 using game.common;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.lib.assetManager;
 using Assets.Scripts.lib.assetBundleManager;
-using doa.data;
 using jalvonia.game.common.manager;
 using UnityEngine.SceneManagement;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using ICSharpCode.SharpZipLib.Zip;
-using ZipUtility;
 
 public class JALVONIAUnzipCallback : UnzipCallback
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using jalvonia.game.common.ui.skin;
 using game.data;
 using jalvonia.game.common.manager;
 

@@ -1,4 +1,3 @@
-using DOTweenCS;
 using UnityEngine;
 using Assets.Scripts.game.modules.DailyActivity;
 using Assets.Scripts.lib.publicTools;

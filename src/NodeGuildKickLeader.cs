@@ -1,19 +1,11 @@
 using UnityEngine;
 using UnityEngine.UI;
-using com.game;
-using com.game.Public.Message;
-using com.game.module.test;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common.ui.events;
-using SMGame.UI;
-using Const;
-using Iphone;
 using game.modules.guild;
-using com.game.module.core;
 using game.modules;
 using jalvonia.game.common.manager;
-using com.game.module.Guild;
 
 /// <summary>
 /// Impeachment vote popup: shows who is being impeached, sends the vote, and closes straight away

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Scripts.Const;
 using Assets.Scripts.lib.publicTools;
 using System;
 using Assets.Scripts.lib.superRaycast;

@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.game.common.ui;
-using Assets.Scripts.lib.ioc;
-using dr;
 using UnityEngine;
 using game.modules;
 using game.modules.performance;

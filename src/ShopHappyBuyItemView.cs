@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.controller;
-using jalvonia.game.common.ui.events;
 using game.common.ui.events;
 using game.common.info.data;
 using game.modules;

@@ -6,7 +6,6 @@ using jalvonia.game.common.ui.model;
 using jalvonia.game.common.manager;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using doa.commonInterface;
 using game.common.ui.events;
 using game.common.info.data;
 using game.modules.Shop;

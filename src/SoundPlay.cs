@@ -5,9 +5,6 @@ using UnityEngine;
 
 using Assets.Scripts.lib.audio;
 using AssemblyCSharp;
-using Assets.Scripts.lib.map;
-using jalvonia.game.logic;
-using game.modules.mainBoard;
 
 /// <summary>
 /// Plays sounds described by rows of the sound table; ids of zero or below are ignored.

@@ -2,7 +2,6 @@ using Assets.Scripts.game.modules.DailyActivity;
 using Assets.Scripts.lib.gameObjectFactory;
 using game.common.info.data;
 using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.superFunction;
 using System;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Assets.Scripts.lib.resManager;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -3,8 +3,6 @@
 using Assets.Scripts.game.modules.TopEffect;
 using jalvonia.game.common.manager;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.superTween;
 using UnityEngine;
 
 /// <summary>

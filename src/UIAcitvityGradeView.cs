@@ -1,4 +1,3 @@
-using Assets.Scripts.game.common.config;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
@@ -17,10 +16,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.localData;
-using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.superFunction;
-using Assets.Scripts.lib.superTween;
 using AssemblyCSharp;
 using jalvonia.game.common.ui.model;
 using Assets.Scripts.game.modules.DailyActivity;

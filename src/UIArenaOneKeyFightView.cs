@@ -1,4 +1,3 @@
-using Assets.Scripts.game.modules.bag;
 using jalvonia.game.common.ui.model;
 using game.common.ui.events;
 using game.modules;

@@ -3,11 +3,8 @@ using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using game.common;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.load;
-using Assets.Scripts.lib.superFunction;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.lib.publicTools;
 
 /// <summary>
 /// Pools effect hint pop-ups and keeps stacks of active hints for each fighter, one stack for

@@ -1,9 +1,6 @@
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.view;
 using game.common.ui.events;
-using game.common.ui.view;
 using game.modules.battle;
-using game.modules.battle.resource;
 using UnityEngine;
 using UnityEngine.UI;
 

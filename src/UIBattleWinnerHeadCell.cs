@@ -1,6 +1,5 @@
 using Assets.Scripts.game.modules.Arena.Rank;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superTween;
 using jalvonia.game.common.manager;
 using UnityEngine;

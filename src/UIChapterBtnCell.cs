@@ -6,7 +6,6 @@ using UnityEngine.UI;
 using jalvonia.game.common.manager;
 using utils;
 using game.common;
-using jalvonia.game.common.data.csv;
 using game.modules;
 
 public class UIChapterBtnCell:SuperListCell

@@ -10,7 +10,6 @@ using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common.ui.events;
-using lib.superDebug;
 using UnityEngine;
 using UnityEngine.UI;
 using game.common.info.data;

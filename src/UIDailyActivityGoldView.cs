@@ -21,7 +21,6 @@ using Assets.Scripts.lib.superList;
 using Assets.Scripts.lib.superTween;
 using Assets.Scripts.game.modules.Arena.Rank;
 using AssemblyCSharp;
-using jalvonia.game.common.ui.utils;
 using Assets.Scripts.utils;
 
 /// <summary>

@@ -10,14 +10,12 @@ using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.modules.dailyactivity.main;
 using game.modules.TeamCustoms;
-using game.modules.TeamCustomsAdvanced;
 using game.modules.vip;
 using UnityEngine;
 using UnityEngine.UI;
 using jalvonia.game.common.ui.view;
 using game.modules.WorldBoss;
 using MsgPb;
-using jalvonia.game.common.ui.view.item;
 using game.modules.starstonetask;
 
 public class UIDailyActivityMainView : ViewBase

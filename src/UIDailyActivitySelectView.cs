@@ -1,12 +1,8 @@
 using Assets.Scripts.game.modules.DailyActivity;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.manager;
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
-using Assets.Scripts.lib.utility;
-using LinqTools;
 using MsgPb;
 using System.Collections.Generic;
 using UnityEngine;

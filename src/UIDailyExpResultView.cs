@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.game.common.ui;
 using Assets.Scripts.game.modules.DailyActivity;
-using Assets.Scripts.game.modules.TopRightMenu;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superTween;
 using jalvonia.game.common.manager;

@@ -1,7 +1,5 @@
 using Assets.Scripts.game.modules.DailyActivity;
-using Assets.Scripts.lib.manager;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.lib.utility;
 using game.modules;
 using MsgPb;
 using UnityEngine;

@@ -11,7 +11,6 @@ using game.common.ui.events;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superGraphicRaycast;
 using game.modules.hero;
-using game.modules.UI;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superTween;
 

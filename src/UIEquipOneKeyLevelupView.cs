@@ -1,12 +1,9 @@
-using Assets.Scripts.lib.MonoBehaviourExtentions;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using game.common;
-using game.common.globe;
 using game.common.info.data;
 using game.common.ui.events;
-using game.common.utils;
 using game.modules.equip;
 using UnityEngine;
 using UnityEngine.UI;

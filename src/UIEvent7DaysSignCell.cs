@@ -4,7 +4,6 @@ using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.utils;
 using AssemblyCSharp;
-using jalvonia.game.common.info.provider;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using game.common;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using game.common.network;
 using MsgPb;
 using game.common;
 using Assets.Scripts.lib.eventBus;

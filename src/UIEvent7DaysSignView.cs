@@ -7,7 +7,6 @@ using game.modules;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
-using Alnodex.vip;
 using jalvonia.game.common.manager;
 using Assets.Scripts.lib.superList;
 using game.common.manager;

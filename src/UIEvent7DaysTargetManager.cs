@@ -1,13 +1,11 @@
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
-using jalvonia.game.common.network.protocols;
 using game.common;
 using game.common.manager;
 using game.common.timer;
 using game.modules;
 using game.modules.gamemain;
-using game.modules.reddot;
 using MsgPb;
 using System.Collections.Generic;
 

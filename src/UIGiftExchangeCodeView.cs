@@ -6,7 +6,6 @@ using game.common;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.network;
 using MsgPb;
-using jalvonia.game.common.ui.setting;
 using jalvonia.game.common.manager;
 using game.modules;
 using UnityEngine.UI;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.lib.config;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
 using game.common.info.data;
@@ -12,7 +11,6 @@ using game.common;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
-using ConfigCsvs;
 using game.modules;
 
 /// <summary>

@@ -5,23 +5,15 @@ using game.data;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.ui;
 using UnityEngine.UI;
-using client.net.http;
 using game.modules.item;
 
 using System.Collections;
 using System.Collections.Generic;
 using AssemblyCSharp;
-using server.http.msg;
 using game.common.info.data;
 using System;
 
 using utils;
-using Assets.Scripts.lib.http;
-using Assets.Scripts.lib.http.data;
-using Assets.Scripts.lib.http.callback;
-using client.http.service;
-using Assets.Scripts.lib.superTween;
-using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.publicTools;
 using UnityEngine.EventSystems;
 

@@ -2,7 +2,6 @@ using game.common;
 using game.common.info.data;
 using game.common.ui;
 using game.common.ui.events;
-using game.modules.share;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -8,7 +8,6 @@ using game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.info.data;
-using game.modules.avatar;
 using game.modules.campaign.newsript;
 using UnityEngine;
 using UnityEngine.UI;

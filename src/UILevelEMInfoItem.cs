@@ -7,10 +7,8 @@ using Assets.Scripts.lib.superTween;
 using Assets.Scripts.utils;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using game.common;
 using game.modules;
-using game.modules.campaign.levelup.model;
 using game.modules.campaign.newsript;
 using game.modules.share;
 using System;
@@ -19,8 +17,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using utils;
-using Assets.Scripts.game.modules.campaign.node;
-using Assets.Scripts.game.modules.share;
 using jalvonia.game.common.ui.model;
 
 public class ChapterEMData

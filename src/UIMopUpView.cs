@@ -9,7 +9,6 @@ using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.superRaycast;
 using Assets.Scripts.lib.superTween;
-using jalvonia.game.common.data.csv;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui.model;
 using game.common;

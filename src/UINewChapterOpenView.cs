@@ -1,4 +1,3 @@
-using ConfigCsvs;
 using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;

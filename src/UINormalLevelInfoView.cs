@@ -8,17 +8,14 @@ using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using game.common.ui.events;
 using jalvonia.game.common.ui.model;
-using game.centerServer;
 using game.common;
 using game.common.info.data;
 using game.modules;
 using game.modules.operateactivity.oadoubledrop;
 using game.modules.loading;
-using game.gameUi.battle;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using jalvonia.game.common.ui.manager;
 
 public class LevelEventName
 {

@@ -13,14 +13,11 @@ using UnityEngine.EventSystems;
 using game.common;
 using System.Collections.Generic;
 using game.common.info.data;
-using game.common.resources;
 using game.common.tools;
 using Object = UnityEngine.Object;
-using jalvonia.game.common.ui.viewBase;
 using game.modules.share;
 using game.modules.Shop;
 using DG.Tweening;
-using Test;
 using Holoville.HOTween;
 using Holoville.HOTween.Core;
 

@@ -2,13 +2,9 @@ using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.viewBase;
 using game.common;
 using UnityEngine;
-using jalvonia.game.common.data;
-using jalvonia.game.common.tools;
 using game.common.info.data;
-using game.common.resources;
 
 public class UIResourceJumpManager
 {

@@ -3,7 +3,6 @@ using UnityEngine;
 using jalvonia.game.common.ui;
 using game.common;
 using Assets.Scripts.lib.superList;
-using jalvonia.game.common.tools;
 using game.common.tools;
 using game.common.info.data;
 

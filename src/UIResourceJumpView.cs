@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.configure;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.manager;
@@ -13,11 +12,8 @@ using UnityEngine.UI;
 using game.common;
 using game.common.ui;
 using game.modules;
-using game.common.table;
 using game.modules.vip;
 
-using game.common.constant;
-using Assets.Scripts.lib.publicTools;
 
 /// <summary>
 /// Screen listing where an item can be obtained, from stages, shops and other modes, plus the

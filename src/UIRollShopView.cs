@@ -3,7 +3,6 @@ using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.manager;
 using game.common.timer;
-using jalvonia.game.common.ui.controller;
 using game.common;
 using game.common.ui.events;
 using game.modules.Shop;

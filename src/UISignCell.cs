@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.game.common.manager;
 using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;

@@ -1,11 +1,8 @@
 using AssemblyCSharp;
 using Assets.Scripts.game.modules.DailyActivity;
-using Assets.Scripts.game.modules.GuideElement;
 using Assets.Scripts.lib.animatorFactoty;
-using Assets.Scripts.lib.assetBundle;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.localDevice;
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superGraphicRaycast;

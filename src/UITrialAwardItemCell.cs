@@ -1,8 +1,6 @@
-using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.lib.superTween;
 using Assets.Scripts.utils;
 using AssemblyCSharp;
 using DG.Tweening;
@@ -10,7 +8,6 @@ using game.common.ui.events;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;
-using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.gameObjectFactory;
 using game.common.info.data;
 using game.common.ui;

@@ -7,9 +7,7 @@ using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.exSuper;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.view;
 using game.common;
 using game.common.info.data;
 using UnityEngine;
@@ -19,7 +17,6 @@ using Assets.Scripts.lib.eventBus;
 using game.common.ui.events;
 using Assets.Scripts.lib.superList;
 using MsgPb;
-using Assets.Scripts.lib.superTween;
 
 
 /// <summary>

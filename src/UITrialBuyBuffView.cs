@@ -7,7 +7,6 @@ using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.view;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;

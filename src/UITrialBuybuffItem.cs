@@ -1,7 +1,5 @@
 using System;
-using Assets.Scripts.game.common.ui;
 using Assets.Scripts.utils;
-using jalvonia.game.common.types;
 using game.common.ui.events;
 using game.modules;
 using UnityEngine;
@@ -9,12 +7,9 @@ using UnityEngine.Assertions;
 using UnityEngine.UI;
 using MsgPb;
 using jalvonia.game.common.manager;
-using Assets.Scripts.Const;
 using Assets.Scripts.lib.gameObjectFactory;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.exSuper;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.view;
 using Assets.Scripts.lib.publicTools;
 
 

@@ -4,7 +4,6 @@ using game.common.ui;
 using game.common.ui.events;
 using Assets.Scripts.game.modules.DailyActivity;
 using Assets.Scripts.game.modules.Arena.Rank;
-using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.gameObjectFactory;
 using MsgPb;
 using System;

@@ -8,7 +8,6 @@ using game.common.ui.events;
 using Assets.Scripts.game.modules.DailyActivity;
 using Assets.Scripts.game.modules.Arena.Rank;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.eventBus;
 using game.data;
 using game.modules.fashion;

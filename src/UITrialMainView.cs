@@ -23,7 +23,6 @@ using UnityEngine.UI;
 using game.common.ui.events;
 using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.superRaycast;
-using game.modules.common;
 using game.modules.gamemain;
 using game.modules.guide;
 using Assets.Scripts.lib.gameObjectFactory;

@@ -1,4 +1,3 @@
-using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.manager;
 using MsgPb;

@@ -3,7 +3,6 @@ using Assets.Scripts.utils;
 using jalvonia.game.common.manager;
 using game.common;
 using game.common.ui.events;
-using game.common.utils;
 using game.modules;
 using MsgPb;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;

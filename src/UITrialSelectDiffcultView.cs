@@ -3,7 +3,6 @@ using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superFunction;
 using UnityEngine.UI;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.manager;
 using Assets.Scripts.game.modules.DailyActivity;
 using System.Collections.Generic;

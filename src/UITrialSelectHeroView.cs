@@ -12,7 +12,6 @@ using game.common;
 using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.superRaycast;
 using Assets.Scripts.lib.superGraphicRaycast;
-using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superList;
 using utils;

@@ -1,15 +1,12 @@
 using System.Collections.Generic;
-using Assets.Scripts.Game.Tools;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.lib.superTween;
-using cn.sharesdk.unity3d;
 using DG.Tweening;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.modules;
 using game.common.ui.events;

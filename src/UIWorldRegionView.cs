@@ -1,6 +1,4 @@
-using Assets.Scripts.game.sys.bll;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;

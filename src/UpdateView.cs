@@ -1,7 +1,5 @@
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.update;
-using jalvonia.game.common.http;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using game.common.ui.events;

@@ -1,6 +1,5 @@
 using AssemblyCSharp;
 using Assets.Scripts.lib.animatorFactoty;
-using Assets.Scripts.lib.fit;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superTween;
 using jalvonia.game.common.manager;

@@ -1,7 +1,4 @@
 using AssemblyCSharp;
-using Assets.Scripts.lib.fit;
-using Assets.Scripts.lib.superFunction;
-using Assets.Scripts.lib.superTween;
 using jalvonia.game.common.manager;
 using game.common.data;
 using game.common.tools;

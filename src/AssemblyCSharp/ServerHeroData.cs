@@ -3,7 +3,6 @@ using game.common;
 using game.data;
 using game.modules.skill;
 using MsgPb;
-using Role.Skill;
 using UnityEngine;
 using game.modules.fashion;
 using jalvonia.game.common.manager;

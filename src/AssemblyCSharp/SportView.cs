@@ -4,8 +4,6 @@ using DG.Tweening;
 using jalvonia.game.common;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.events;
-using game.common.manager.data;
 using game.common.ui.events;
 using game.common;
 

@@ -2,7 +2,6 @@ using ProtoBuf;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System;
-using UIDefine;
 
 namespace MsgPb
 {

@@ -1,4 +1,3 @@
-using doa.Resources.scripts.ui.common;
 using jalvonia.game.common.ui;
 using UnityEngine;
 using UnityEngine.UI;

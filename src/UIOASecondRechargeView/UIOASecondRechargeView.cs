@@ -1,16 +1,13 @@
-using jalvonia.game.common.info.data;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using Assets.Scripts.game.common.data;
 using Assets.Scripts.game.common.ui;
 using game.common;
 using game.common.info.data;
 using OASecondRechargeManager;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.ui;
 using Assets.Scripts.utils;
 using MsgPb;
 using utils;

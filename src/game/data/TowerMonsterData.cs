@@ -1,9 +1,7 @@
 using game.modules.fashion;
-using game.modules.gene;
 using game.common;
 using game.modules.battle;
 using System.Collections.Generic;
-using Assets.Scripts.lib.superFunction;
 using game.modules.battle.buff;
 
 namespace game.data

@@ -1,4 +1,3 @@
-using Cross.pb;
 
 namespace signal.api
 {

@@ -7,13 +7,9 @@ using game.common.tools;
 using Assets.Scripts.lib.superFunction;
 using game.modules.equip;
 using game.modules.battle;
-using game.modules.battle.role;
-using game.modules.battle.effect;
-using game.data.auraBuff;
 using AssemblyCSharp;
 using game.modules.battle.buff;
 using game.modules.battle.tournament.view;
-using fashion;
 using game.modules.fashion;
 
 namespace game.common.data

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Assets.Scripts.lib.heroFactory;
 
 namespace game.common.effect
 {

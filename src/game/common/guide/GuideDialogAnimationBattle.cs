@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superTween;
-using Assets.Scripts.lib.resourceLoad;
 using DG.Tweening;
 using System;
 

@@ -1,5 +1,4 @@
 using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.resourceLoad;
 using Assets.Scripts.lib.superTween;
 using UnityEngine;
 using UnityEngine.UI;

@@ -10,7 +10,6 @@ using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common.ui;
 using game.modules.gamemain;
-using game.modules.login;
 using UnityEngine;
 
 namespace game.common.manager

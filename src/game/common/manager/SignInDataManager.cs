@@ -1,7 +1,6 @@
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using UnityEngine.UI;
-using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.eventBus;
 using game.common.manager;
 using game.common.data;

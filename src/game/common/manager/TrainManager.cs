@@ -6,23 +6,16 @@ using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superFunction;
 using MsgPb;
 using DG.Tweening;
-using Assets.scripts.lib;
 using AssemblyCSharp;
 
 using game;
 using game.data;
-using game.Define;
 using game.modules.gamemain;
 using game.modules.friend;
-using game.modules.utils;
 using game.modules.battle;
-using game.modules.welfare;
-using game.modules.headUnlock;
 using game.modules.achievement;
-using game.modules.commonTitle;
 using game.modules.firststart;
 using game.modules.fashion;
-using game.common.network;
 using game.common.tools;
 
 using CompetitionResult = MsgPb.CompetitionResult;

@@ -2,21 +2,13 @@ using jalvonia.game.common.network;
 using UnityEngine;
 using Random = System.Random;
 using game;
-using game.Define;
-using game.common.achievementsystem;
-using game.common.bi;
 using game.common.config;
 using game.common.manager;
-using game.common.network;
 using game.data;
 using game.modules.battle;
 using game.modules.firststart;
 using game.modules.gamemain;
-using game.modules.notification;
-using game.modules.promoteCulture;
-using game.modules.system;
 using Assets.Scripts.lib.superFunction;
-using Assets.scripts.lib;
 using game.modules.fashion;
 
 namespace game.common.manager

@@ -5,10 +5,7 @@ using System.Collections.Generic;
 using Assets.Scripts.lib.superFunction;
 using System;
 using Assets.Scripts.lib.animatorFactoty;
-using Assets.Scripts.lib.resouceFactory;
-using game.common.roleFactory.action;
 using jalvonia.game.common.ui;
-using game.modules.battle.controller;
 using jalvonia.game.common.manager;
 
 namespace game.common.roleFactory

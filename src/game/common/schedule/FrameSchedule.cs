@@ -1,6 +1,5 @@
 using UnityEngine;
 using game.common.timer;
-using game.proto;
 
 namespace game.common.schedule
 {

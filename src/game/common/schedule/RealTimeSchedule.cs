@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using game.common.timer;
-using game.proto;
 
 namespace game.common.schedule
 {

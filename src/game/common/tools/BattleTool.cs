@@ -7,13 +7,7 @@ using game.modules.battle;
 using game.common.manager;
 using AssemblyCSharp;
 using game.common;
-using jalvonia.game.common.data;
-using game.model;
-using game.model.vo;
 using game.modules.arena;
-using game.modules.rank;
-using jalvonia.game.common.datas;
-using game.modules.tip;
 using game.modules.fashion;
 
 namespace game.common.tools

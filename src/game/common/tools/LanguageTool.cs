@@ -1,7 +1,4 @@
 using game.common.config;
-using game.common.language;
-using Assets.Scripts.GameConfig;
-using Assets.Scripts.lib.common_script;
 
 
 namespace game.common.tools

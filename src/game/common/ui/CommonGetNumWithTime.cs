@@ -1,5 +1,4 @@
 using UnityEngine;
-using jalvonia.game.common.view.component;
 using jalvonia.game.common.manager;
 
 namespace game.common.ui

@@ -9,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.ui.start;
 using game.modules.share;
 using UnityEngine.UI;
 using DG.Tweening;

@@ -1,5 +1,4 @@
 using Assets.Scripts.lib.superFunction;
-using game.modules.communityMain;
 using UnityEngine;
 
 namespace game.modules.Shop

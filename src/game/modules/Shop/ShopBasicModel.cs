@@ -1,5 +1,4 @@
 using jalvonia.game.common.ui.model;
-using game.modules.tipsMsg;
 using MsgPb;
 using game.common;
 

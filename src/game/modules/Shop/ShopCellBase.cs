@@ -5,11 +5,9 @@ using game.common;
 using Assets.Scripts.utils;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using game.common.info.view;
 using game.common.info.data;
 using Assets.Scripts.lib.eventBus;
 using DG.Tweening;
-using Exceed.Game.CommonModule;
 
 namespace game.modules.Shop
 {

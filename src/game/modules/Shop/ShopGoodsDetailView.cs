@@ -8,7 +8,6 @@ using UnityEngine;
 using game.common.ui.events;
 using game.modules.phpcount;
 using game.common.info.data;
-using game.common.info.view;
 
 
 namespace game.modules.Shop

@@ -5,7 +5,6 @@ using Assets.Scripts.lib.superFunction;
 using game.common.timer;
 using game.modules.gamemain;
 using game.common.roleFactory;
-using Assets.Scripts.Game.tool;
 using Assets.Scripts.lib.publicTools;
 using game.common;
 using game.modules.Shop;

@@ -4,14 +4,11 @@ using game.common.info.data;
 using DG.Tweening;
 using jalvonia.game.common.ui;
 using UnityEngine.UI;
-using Utils;
 using game.common;
 using game.modules;
 using jalvonia.game.common.manager;
-using Assets.Scripts.lib.ui.dot;
 using Assets.Scripts.lib.eventBus;
 using MsgPb;
-using jalvonia.game.common.skill;
 using game.modules.share;
 
 namespace game.modules.Shop

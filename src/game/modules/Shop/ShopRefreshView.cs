@@ -1,16 +1,11 @@
 using System;
 using UnityEngine;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.controller;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui.model;
-using Utils;
 using game.common;
 using game.common.ui;
 using game.common.ui.events;
-using game.common.vo;
 using UnityEngine.UI;
-using Assets.Scripts.Game.core;
 using jalvonia.game.common.manager;
 
 namespace game.modules.Shop

@@ -5,8 +5,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using game.common;
 using MsgPb;
-using TableConfig;
-using Assets.Scripts.lib.res;
 
 namespace game.modules.Shop
 {

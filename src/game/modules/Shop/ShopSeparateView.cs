@@ -9,7 +9,6 @@ using game.common;
 using game.common.timer;
 using game.modules.share;
 using UnityEngine.UI;
-using jalvonia.game.ui.start;
 
 namespace game.modules.shop
 {

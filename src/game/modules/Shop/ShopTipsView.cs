@@ -1,6 +1,4 @@
 using UnityEngine;
-using jalvonia.game.common.ui.controller;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common;

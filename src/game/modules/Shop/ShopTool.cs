@@ -17,7 +17,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.localData;
-using Assets.Scripts.lib.message;
 
 namespace game.modules.Shop
 {

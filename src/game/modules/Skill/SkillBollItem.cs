@@ -1,12 +1,10 @@
 using System.Collections.Generic;
-using Assets.Scripts.lib.textureFactory;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using UnityEngine;
 using MsgPb;
-using game.billing.manager;
 using Assets.Scripts.lib.materialFactoty;
 using Assets.Scripts.lib.superFunction;
 

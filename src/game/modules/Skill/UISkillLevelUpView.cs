@@ -1,9 +1,5 @@
 using System.Collections.Generic;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.materialFactoty;
-using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.superTween;
-using Assets.Scripts.lib.textureFactory;
 using DG.Tweening;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;

@@ -2,7 +2,6 @@ using DG.Tweening;
 using game.common.info.data;
 using game.data;
 using game.modules.fashion;
-using game.modules.game;
 using MsgPb;
 using System;
 using System.Collections.Generic;
@@ -13,15 +12,11 @@ using jalvonia.game;
 using game.common;
 using game.common.manager;
 using jalvonia.game.common.manager;
-using game.common.network;
 using jalvonia.game.common.network;
-using game.common.reddot;
-using game.common.shortcut;
 using game.common.tools;
 using game.common.ui.events;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using game.lib;
 using game.modules.hero;
 using game.modules.share;
 using game.modules.Shop;
@@ -32,14 +27,12 @@ using AssemblyCSharp;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.superCanvas;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.superRaycast;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.lib.superTween;
 using Assets.Scripts.utils;
-using game.lib.effects;
 
 namespace game.modules.Skill
 {

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using self.util;
 using game.common.info.data;
 using Assets.Scripts.lib.superTween;
 

@@ -1,5 +1,4 @@
 using jalvonia.game.common.network;
-using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superList;
 using game.modules.share;
 using MsgPb;

@@ -8,7 +8,6 @@ using game.common.ui.events;
 using System.Collections.Generic;
 using System.Linq;
 using Assets.Scripts.game.modules.DailyActivity;
-using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superList;
 using MsgPb;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.game.modules.card;
 using Assets.Scripts.game.modules.DailyActivity;
 using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.manager;

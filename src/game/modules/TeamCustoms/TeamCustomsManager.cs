@@ -1,21 +1,16 @@
 namespace game.modules.TeamCustoms
 {
-    using Assets.Scripts.Framework.Assets;
     using Assets.Scripts.game.modules.DailyActivity;
-    using Assets.Scripts.lib.assetbundle;
     using Assets.Scripts.lib.eventBus;
     using AssemblyCSharp;
     using jalvonia.game.common.manager;
     using jalvonia.game.common.network;
     using jalvonia.game.common.ui;
     using jalvonia.game.common.ui.model;
-    using jalvonia.game.common.ui.panelcomponent.tableviewproxy;
-    using jalvonia.game.common.ui.panelcomponent.tableviewproxy.components;
     using game.common;
     using game.common.manager;
     using game.common.timer;
     using game.data;
-    using game.modules.activity.model;
     using game.modules.fashion;
     using game.modules.gamemain;
     using game.modules.hero;

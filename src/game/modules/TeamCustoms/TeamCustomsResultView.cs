@@ -6,16 +6,12 @@ using game.common.ui.events;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.network;
-using jalvonia.game.common.ui.panel.alert;
 using game.common;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.superTween;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.mvc;
 using game.modules.phpcount;
 using game.modules.fashion;
 using game.common.info.data;
-using self.util;
 using MsgPb;
 using AssemblyCSharp;
 

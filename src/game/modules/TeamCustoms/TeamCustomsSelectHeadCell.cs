@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using game.modules.fashion;
-using self.util;
 
 namespace game.modules.TeamCustoms
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.game.common.ui;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.manager;

@@ -1,4 +1,3 @@
-using Assets.Scripts.game.modules.common.text;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.utils;
 using game.common;

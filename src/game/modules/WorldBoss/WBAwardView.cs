@@ -1,11 +1,9 @@
-using Assets.Scripts.game.modules.common.text;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.utils;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.tabButton;
 using game.common;
-using game.common.extend.monobehaviour;
 using game.common.info.data;
 using game.common.manager;
 using game.modules.share;

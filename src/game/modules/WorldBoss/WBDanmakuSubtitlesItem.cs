@@ -1,5 +1,3 @@
-using Assets.Scripts.game.modules.common.text;
-using game.common.extend.monobehaviour;
 using UnityEngine;
 using UnityEngine.UI;
 

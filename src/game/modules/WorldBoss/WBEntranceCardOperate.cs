@@ -1,4 +1,3 @@
-using Assets.Scripts.game.modules.common.text;
 using Assets.Scripts.game.modules.DailyActivity;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.utils;

@@ -1,5 +1,3 @@
-using Assets.Scripts.lib.assetsBundle.core.load.task;
-using Assets.Scripts.lib.common;
 using Assets.Scripts.utils;
 using jalvonia.game.common.manager;
 using game.common.effect;

@@ -1,6 +1,4 @@
-using Assets.Scripts.game.modules.common.text;
 using Assets.Scripts.lib.eventBus;
-using game.common.extend.monobehaviour;
 using System.Collections.Generic;
 using UnityEngine;
 using WorldBoss;

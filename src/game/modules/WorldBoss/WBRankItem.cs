@@ -1,5 +1,3 @@
-using DOTableAnalyze;
-using DOTableProto;
 using DG.Tweening;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;

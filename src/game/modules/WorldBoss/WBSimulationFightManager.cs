@@ -1,7 +1,6 @@
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.manager;
 using game.common;
-using game.common.msg;
 using game.modules.operateActivity.OAArrow;
 using game.modules.WorldBoss;
 using MsgPb;

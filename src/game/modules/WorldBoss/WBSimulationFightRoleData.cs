@@ -1,4 +1,3 @@
-using DOTableProto;
 using System.Collections.Generic;
 
 namespace game.modules.WorldBoss

@@ -1,7 +1,6 @@
 using Assets.Scripts.lib.superList;
 using game.common;
 using game.common.ui.events;
-using game.common.utils;
 using System.Collections.Generic;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.utils;

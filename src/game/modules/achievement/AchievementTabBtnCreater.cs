@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using jalvonia.game.common.ui;
-using Assets.Scripts.lib.publicTools;
 using game.common;
 
 namespace game.modules.achievement

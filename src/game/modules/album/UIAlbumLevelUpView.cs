@@ -6,7 +6,6 @@ using Assets.Scripts.lib.superRaycast;
 using Assets.Scripts.utils;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using game.common.info.data;
 using game.common.ui.events;

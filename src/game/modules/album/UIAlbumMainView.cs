@@ -4,7 +4,6 @@ using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.superTween;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using game.common.ui.events;
 using MsgPb;

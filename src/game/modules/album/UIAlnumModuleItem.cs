@@ -1,4 +1,3 @@
-using BaseCommon;
 using DG.Tweening;
 using game.common.ui.events;
 using game.data;

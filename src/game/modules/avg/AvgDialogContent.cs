@@ -1,15 +1,12 @@
 using Assets.Scripts.lib.gameObjectFactory;
-using Com.Proto;
 using Common;
 using DG.Tweening;
 using jalvonia.game.common.ui.model;
 using game.common;
-using game.common.roleAnimationFactory;
 using game.common.roleFactory;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using game.modules.dmeo;
 namespace game.modules.avg
 {
     /// <summary>

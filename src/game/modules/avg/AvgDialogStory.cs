@@ -4,7 +4,6 @@ using Assets.Scripts.lib.superFunction;
 using jalvonia.game.common.manager;
 using DG.Tweening;
 using game.common.roleFactory;
-using resource.scripts.view;
 using SRF;
 using System;
 using System.Collections.Generic;

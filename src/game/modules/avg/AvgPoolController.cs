@@ -1,8 +1,6 @@
 using game.common.roleFactory;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.publicTools;
 using jalvonia.utils;
-using game.modules.hangUp;
 using SRF;
 using System;
 using System.Collections;

@@ -1,10 +1,8 @@
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.publicTools;
 using AssemblyCSharp;
 using jalvonia.game.common.manager;
 using System;
 using System.Collections.Generic;
-using BaseCommon;
 using UnityEngine;
 using UnityEngine.Rendering;
 

@@ -5,7 +5,6 @@ using DG.Tweening;
 using game.common.effect;
 using UnityEngine;
 using Assets.Scripts.game.common.ui;
-using Assets.Scripts.lib.superTween;
 
 namespace game.modules.avg
 {

@@ -1,4 +1,3 @@
-using Assets.Scripts.lib.publicTools;
 using game.modules.share;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.lib.superFunction;
-using game.common.utils;
 using SRF;
 using UnityEngine;
 

@@ -1,10 +1,6 @@
-using Assets.Scripts.game.modules.avg;
-using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.manager;
 using game.common;
 using game.common.roleFactory;
-using resource.scripts;
-using resource.scripts.view;
 using System;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using System;
 using Assets.Scripts.lib.superTween;
-using game.common.utils;
 using SRF;
 using UnityEngine;
 

@@ -1,9 +1,7 @@
 using Assets.Scripts.game.common.ui;
-using Assets.Scripts.lib.superFunction;
 using DG.Tweening;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using game.modules.share;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using Assets.Scripts.lib.superList;
-using jalvonia.game.common.ui.singleton;
 using game.common;
 using game.common.info.data;
 using game.modules.bag;

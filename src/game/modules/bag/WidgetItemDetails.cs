@@ -1,6 +1,5 @@
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.utils;
 using jalvonia.game.common.manager;
 using game.common;

@@ -9,7 +9,6 @@ using game.modules.fashion;
 using game.modules.guild;
 using UnityEngine.UI;
 using game.common.ui;
-using game.common.ui.attribute;
 using game.common.ui.events;
 
 namespace game.modules.bag

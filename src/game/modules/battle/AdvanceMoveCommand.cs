@@ -5,9 +5,7 @@ using game.common.tools;
 using UnityEngine;
 using Assets.Scripts.lib.superTween;
 using game.common.effect;
-using game.data.attributes;
 using game.data;
-using game.common.sound;
 using System.Collections.Generic;
 
 namespace game.modules.battle {

@@ -14,7 +14,6 @@ using DG.Tweening;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
 using game.modules.fashion;
-using msg;
 using Assets.Scripts.lib.animatorFactoty;
 using Assets.Scripts.lib.eventBus;
 using game.modules.firststart;

@@ -1,35 +1,20 @@
 using System.Collections.Generic;
-using jalvonia.game.common.data;
-using jalvonia.game.common.data.doaType;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.view;
-using jalvonia.game.common.utils;
-using jalvonia.game.role;
 using jalvonia.game.modules.battle.pvp;
 using game.common;
 using game.common.ui.events;
-using game.modules.balloon;
 using game.modules.battle.pvp;
 using game.modules.firststart;
 using game.modules.friend;
-using game.modules.goldrank;
-using game.modules.gotopath.enums;
 using game.modules.guild;
 using game.modules.guild.guildbattle;
 using game.modules.guild.guildbosslevel;
-using game.modules.guild.structure;
-using game.modules.mainCopy;
 using game.modules.WorldBoss;
-using game.modules.mail.model;
-using game.modules.mainCopy.model;
-using game.modules.mapLine;
-using game.modules.mapLine.treasureMap;
 using game.modules.starstonetask;
 using game.modules.vip;
-using Game.Module.Pvp;
 using AssemblyCSharp;
 using MsgPb;
 using UnityEngine;
@@ -39,7 +24,6 @@ using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.localData;
 using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.audio;
 
 namespace game.modules.battle
 {

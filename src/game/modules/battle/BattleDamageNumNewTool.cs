@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Assets.Scripts.lib.superTween;
 using Assets.Scripts.lib.gameObjectFactory;
 using jalvonia.game.common.manager;
 using jalvonia.utils;

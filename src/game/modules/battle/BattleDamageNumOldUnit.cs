@@ -1,4 +1,3 @@
-using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superTween;
 using UnityEngine;
 

@@ -2,10 +2,7 @@ using jalvonia.game.common.ui.model;
 using Assets.Scripts.lib;
 using Assets.Scripts.lib.gameObjectFactory;
 using UnityEngine;
-using jalvonia.game.common.cfg.bin;
-using jalvonia.game.common.lib;
 using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.log;
 using game.common;
 
 namespace game.modules.battle

@@ -1,14 +1,11 @@
 using UnityEngine;
-using Assets.Scripts.lib.superTween;
 using DG.Tweening;
 using game.common;
 using jalvonia.game.common.ui;
-using Assets.Scripts.lib.superFunction;
 using jalvonia.game.common.manager;
 using game.modules.guild.guildbattle;
 using game.modules.guild;
 using game.data;
-using Assets.Scripts.scene.battle.script;
 using game.common.effect;
 using game.common.data;
 using jalvonia.game.common.ui.model;

@@ -1,4 +1,3 @@
-using Assets.Scripts.lib.superTween;
 using game.common.effect;
 using game.common;
 using game.common.data;
@@ -9,7 +8,6 @@ using jalvonia.game.common.manager;
 using game.modules.guild.guildbattle;
 using game.modules.guild;
 using game.data;
-using Assets.Scripts.scene.battle.script;
 using jalvonia.game.common.ui.model;
 using AssemblyCSharp;
 namespace game.modules.battle

@@ -10,8 +10,6 @@ using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.ui.model;
 using game.common;
 using game.data;
-using game.utils;
-using game.common.message;
 using game.common.ui.events;
 using DG.Tweening.Core;
 using AssemblyCSharp;

@@ -1,17 +1,9 @@
-using Assets.Scripts.Common.UI;
-using Assets.Scripts.Common.UI.Common;
 using Assets.Scripts.lib.publicTools;
 using game.common;
 using game.common.data;
 using game.common.tools;
 using game.common.ui.events;
-using game.common.ui.view;
 using game.data;
-using game.data.battleData;
-using game.data.goods;
-using game.data.task;
-using game.manager;
-using game.modules.battle.effect;
 using game.modules.hero;
 using System.Collections.Generic;
 using UnityEngine;

@@ -4,7 +4,6 @@ using jalvonia.game.common.ui;
 using game.common;
 using game.common.effect;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.localData;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superTween;
 using game.modules.battle.battleview;

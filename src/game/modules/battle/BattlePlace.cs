@@ -1,12 +1,10 @@
 using System.Collections.Generic;
-using Assets.Scripts.lib.events;
 using UnityEngine;
 
 using System;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.manager;
-using game.modules.battle.events;
 namespace game.modules.battle
 {
     public class BattlePlace

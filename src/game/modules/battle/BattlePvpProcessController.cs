@@ -6,12 +6,9 @@ using game.common.effect;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using Assets.Scripts.lib.superTween;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.superFunction;
 using game.common;
 using game.common.timer;
-using game.common.module.powerEff;
 using jalvonia.game.modules.battle.pvp;
 
 namespace game.modules.battle

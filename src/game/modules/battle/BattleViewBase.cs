@@ -1,4 +1,3 @@
-using game.common.ui.model;
 using UnityEngine;
 using System;
 using game.common.manager;

@@ -7,7 +7,6 @@ using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common.manager;
 using game.common.ui;
-using game.common.ui.bars;
 using game.common.ui.events;
 using UnityEngine;
 using UnityEngine.UI;

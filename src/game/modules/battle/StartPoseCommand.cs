@@ -1,13 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
 using game.common.manager;
-using game.modules.Campaign;
-using game.modules.LevelElite;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superTween;
 using game.common;
 using game.data;
-using game.modules.Dungeon;
 using game.modules.battle;
 using Assets.Scripts.lib.publicTools;
 using game.common.tools;
@@ -15,7 +12,6 @@ using game.common.effect;
 using game.modules.battle.battleview;
 using jalvonia.game.common.manager;
 using System;
-using Assets.Scripts.game.common.effect;
 using AssemblyCSharp;
 
 namespace game.modules.battle

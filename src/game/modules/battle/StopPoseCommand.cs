@@ -1,14 +1,10 @@
 using UnityEngine;
 using game.common.manager;
-using game.modules.Campaign;
-using game.modules.LevelElite;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superTween;
 using game.common;
 using game.data;
-using game.modules.Dungeon;
 using game.modules.battle;
-using Assets.Scripts.lib.publicTools;
 using game.common.tools;
 using game.common.effect;
  

@@ -189,7 +189,6 @@ namespace game.modules.battle
     using jalvonia.game.common.manager;
     using jalvonia.game.common.ui;
     using jalvonia.game.common.ui.model;
-    using jalvonia.game.common.ui.view;
     using jalvonia.game.modules.battle.pvp;
     using game.common.ui.events;
     using UnityEngine;

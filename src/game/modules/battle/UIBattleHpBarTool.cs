@@ -1,14 +1,10 @@
 using System.Collections.Generic;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
-using jalvonia.game.role;
 using game.modules.battle.tools;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.load;
-using Assets.Scripts.lib.superFunction;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.lib.publicTools;
 
 namespace game.modules.battle
 {

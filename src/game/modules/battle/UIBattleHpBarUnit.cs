@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
-using jalvonia.game.role;
 using game.common;
 using game.modules.battle.tools;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.load;
-using Assets.Scripts.lib.superFunction;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.lib.publicTools;

@@ -1,7 +1,6 @@
 using Assets.Scripts.game.common.ui;
 using Assets.Scripts.game.modules.Arena.Rank;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superTween;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;

@@ -1,6 +1,5 @@
 using game.data;
 using jalvonia.game.common.manager;
-using bag;
 using game.common.info.data;
 
 namespace game.modules.bianqiang

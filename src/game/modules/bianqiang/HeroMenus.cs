@@ -2,13 +2,11 @@ using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using game.common;
-using game.config.data;
 using game.data;
 using game.modules.album;
 using game.modules.hero;
 using MsgPb;
 using Assets.Scripts.game.modules;
-using UISystem;
 using UnityEngine;
 
 namespace game.modules.bianqiang

@@ -6,7 +6,6 @@ using jalvonia.game.common.ui.tabButton;
 using jalvonia.game.common.manager;
 using DG.Tweening;
 using Assets.Scripts.utils;
-using bag;
 using System;
 using utils;
 using Assets.Scripts.lib.superList;

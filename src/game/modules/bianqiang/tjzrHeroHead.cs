@@ -1,9 +1,7 @@
 using game.modules.hero;
-using game.modules.share;
 using game.modules.fashion;
 using UnityEngine;
 using jalvonia.game.common.manager;
-using bag;
 using game.common.info.data;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;

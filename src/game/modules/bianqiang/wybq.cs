@@ -2,7 +2,6 @@ using game.modules;
 using game.common;
 using jalvonia.game.common.ui.tabButton;
 using game.common.ui.events;
-using game.common.info.view;
 using DG.Tweening;
 using UnityEngine;
 using jalvonia.game.common.ui.model;
@@ -10,7 +9,6 @@ using jalvonia.game.common.ui;
 using utils;
 using jalvonia.game.common.manager;
 using UnityEngine.UI;
-using bag;
 using game.common.manager;
 using Assets.Scripts.lib.gameObjectFactory;
 

@@ -7,22 +7,16 @@ using jalvonia.game.common.manager;
 using MsgPb;
 using jalvonia.game.common.network;
 using game.common;
-using game.common.async;
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.utils;
 using jalvonia.game.common.ui.model;
 using game.common.ui.events;
 using jalvonia.game.common.ui;
-using Assets.Scripts.module.region;
 using game.modules.equip;
 using game.modules.hero;
 using game.data;
 using game.modules.team;
-using game.modules.shot;
 using game.modules.Skill;
-using game.modules.achieve;
-using game.modules.cs;
-using Assets.SimpleJackson;
 
 namespace game.modules.bianqiang
 {

@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.manager;
 using game.common;
-using Assets.Scripts.lib.publicTools;
 using MsgPb;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;

@@ -1,14 +1,9 @@
-using Assets.Scripts.Common.Utils;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.lib.task;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
-using jalvonia.game.common.ui.manager;
 using jalvonia.game.common.ui.model;
 using game.common;
-using game.common.Base;
-using game.config.data;
 using game.data;
 using game.modules.firstly;
 using game.modules.guild;
@@ -18,9 +13,6 @@ using UnityEngine.UI;
 using Random = UnityEngine.Random;
 using Assets.Scripts.game.modules;
 using Assets.Scripts.game.modules.DailyActivity;
-using UISystem;
-using oa;
-using game.modules.heroDetails;
 namespace game.modules.bianqiang
 {
     /// <summary>

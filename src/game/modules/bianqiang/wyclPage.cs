@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Assets.Scripts.Common.Utils;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.lib.task;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using game.common;

@@ -2,7 +2,6 @@ using Assets.Scripts.lib.superList;
 using jalvonia.game.common.ui;
 using game.common.ui.events;
 using game.common;
-using game.common.resource;
 using game.data;
 using UnityEngine;
 using UnityEngine.UI;

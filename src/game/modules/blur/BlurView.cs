@@ -1,6 +1,4 @@
-using Assets.Scripts.game.modules.AutoGuide;
 using jalvonia.game.common.ui;
-using proto.GameProtoBuf;
 using game.common.ui.events;
 using UnityEngine;
 using UnityStandardAssets.ImageEffects;

@@ -1,11 +1,7 @@
-using com.game.module.core;
-using com.game.Public.Message;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui.model;
-using Assets.Scripts.game.common.ui;
 using UnityEngine;
 using UnityEngine.UI;
 

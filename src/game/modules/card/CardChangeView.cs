@@ -8,16 +8,13 @@ using DG.Tweening;
 using jalvonia.game.common;
 using game.common;
 using game.common.ui.events;
-using game.common.util.extension;
 using game.data;
-using game.modules.common;
 using game.modules.starstonetask;
 using MsgPb;
 using UnityEngine;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.view;
 
 namespace game.modules.card
 {

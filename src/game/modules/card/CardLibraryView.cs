@@ -12,14 +12,10 @@ using game.common.info.data;
 using game.common.ui.events;
 using game.data;
 using game.modules.hero;
-using game.modules.topStatus;
 using Assets.Scripts.lib;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.manager;
-using game.common.ui.globlaTips;
 using DG.Tweening;
-using jalvonia.game.common.guide;
-using doa.data;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui.model;
 using game.common;
-using game.common.Base;
 using game.modules.hero;
 using MsgPb;
 using Assets.Scripts.game.modules.DailyActivity;

@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using jalvonia.game.common;
-using jalvonia.game.common.info.data;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.info.data;
-using game.net.pb;
 using MsgPb;
 using UnityEngine;
 using jalvonia.game.modules.DrawCard;

@@ -4,7 +4,6 @@ using Assets.Scripts.lib.eventBus;
 using game.common;
 using game.common.timer;
 using game.modules.gamemain;
-using game.modules.print;
 using MsgPb;
 using System;
 using UnityEngine;

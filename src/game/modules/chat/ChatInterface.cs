@@ -5,7 +5,6 @@ using game.common;
 using game.common.manager;
 using game.modules.friend;
 using game.modules.guild;
-using game.modules.topStatus;
 using game.modules.TeamCustoms;
 using MsgPb;
 using jalvonia.game.modules.battle.pvp;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using MsgPb;
-using game.modules.share;
 using game.common.manager;
 using game.common.ui.events;
 using game.modules.friend;

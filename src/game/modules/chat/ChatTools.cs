@@ -1,7 +1,6 @@
 using MsgPb;
 using System;
 using System.Collections.Generic;
-using common;
 using game.common;
 using game.common.ui;
 

@@ -1,10 +1,8 @@
-using Assets.Scripts.lib.basic;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superFunction;
 using game.common;
 using game.common.roleFactory;
-using game.common.ui.view;
 using game.modules.avg;
 using SRF;
 using System;

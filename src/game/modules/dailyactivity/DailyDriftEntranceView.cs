@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Assets.Scripts.game.modules.DailyActivity;
-using DataModel;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;

@@ -2,7 +2,6 @@ using UnityEngine;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common;
 using UnityEngine.UI;
-using doa.csv.model;
 using DG.Tweening;
 
 namespace game.modules.DailyActivity

@@ -1,11 +1,8 @@
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.superTween;
-using Assets.Scripts.lib.uiwidgetsLib.ApplyAnimation;
 using DG.Tweening;
-using doa.csv.model;
 using jalvonia.game.common;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using game.common.ui.events;
 using System;

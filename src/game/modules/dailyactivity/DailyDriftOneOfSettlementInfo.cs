@@ -1,4 +1,3 @@
-using Assets.Scripts.game.common.ui;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common;

@@ -4,7 +4,6 @@ using jalvonia.game.common.ui.model;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superTween;
 using game.common.ui.events;
-using doa.csv.process;
 using jalvonia.game.common;
 
 namespace game.modules.DailyActivity

@@ -2,9 +2,7 @@ using System;
 using UnityEngine;
 using jalvonia.game.common.ui.model;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.superTween;
 using game.common.ui.events;
-using doa.csv.process;
 using jalvonia.game.common;
 using System.Collections.Generic;
 

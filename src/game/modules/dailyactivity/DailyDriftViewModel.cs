@@ -1,5 +1,3 @@
-using doa.common.constant;
-using jalvonia.game.global.data;
 
 namespace game.modules.DailyActivity
 {

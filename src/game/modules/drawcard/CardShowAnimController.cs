@@ -1,43 +1,23 @@
 using UnityEngine;
 using game.modules.hero;
-using Assets.Scripts.lib.widget;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.superTween;
-using Assets.Scripts.lib.localData;
 using System;
 using game.modules;
 using jalvonia.game.common.manager;
 using Assets.Scripts.game.modules.DailyActivity;
 using game.modules.shop;
-using Assets.Scripts.game.common.config;
-using game.modules.dialog;
 using Dialog = game.modules.dialog;
-using game.modules.story;
 using game.modules.fashion;
-using Assets.Scripts.game.common.Excutor;
 using game.common;
 using game.common.effect;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using window = Assets.Scripts.game.common.window;
-using jalvonia.game.common.ui.middleware;
 using utils;
-using game.modules.Test;
 using game.common.info.data;
-using Assets.Scripts.game.modules.DrawCard;
-using Assets.Scripts.game.common;
-using jalvonia.game.common.loader;
-using Assets.Scripts.game.modules.activity;
 using gameObjectFactory  =  Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.publicTools.log4net;
-using Assets.Scripts.lib.audio;
-using Assets.Scripts.game.modules.RuneTowerAlert;
-using game.Scripts.game.common.effect;
-using game.Scripts.model;
-using game.Scripts.manager;
-using game.common.excutor;
 
 namespace game.modules.drawcard
 {

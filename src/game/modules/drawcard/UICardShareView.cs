@@ -1,7 +1,6 @@
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.modules.DrawCard;
 using jalvonia.utils;

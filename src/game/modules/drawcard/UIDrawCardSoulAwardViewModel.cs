@@ -1,4 +1,3 @@
-using jalvonia.game.common.info.csv.baseStruct;
 using jalvonia.game.common.ui.model;
 using game.common.info.data;
 using System.Collections.Generic;

@@ -1,15 +1,12 @@
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.style.mgr;
-using jalvonia.game.common.utils.path;
 using game.common.info.data;
 using game.modules.equip;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.lib.gameObjectFactory;
-using MiniJSON;
 
 namespace game.modules.drawcard
 {

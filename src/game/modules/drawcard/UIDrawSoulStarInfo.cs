@@ -1,4 +1,3 @@
-using Assets.Scripts.lib.publicTools;
 using game.common.info.data;
 using UnityEngine.UI;
 using UnityEngine;

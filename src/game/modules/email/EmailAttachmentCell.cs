@@ -3,7 +3,6 @@ using jalvonia.game.common.manager;
 using game.common.info.data;
 using game.modules.fashion;
 using game.modules.item;
-using game.modules.story;
 using UnityEngine.EventSystems;
 
 namespace game.modules.email

@@ -8,7 +8,6 @@ namespace game.modules.email
     using game.common.info.data;
     using game.common.manager;
     using game.common.ui.events;
-    using game.manager;
     using game.modules.share;
     using MsgPb;
     using System;

@@ -5,8 +5,6 @@ namespace game.modules.email
     using jalvonia.game.common.ui.model;
     using game.common.manager;
     using game.common.ui.events;
-    using game.manager;
-    using game.modules.share;
     using System;
     using System.Collections.Generic;
     using System.Text;

@@ -6,8 +6,6 @@ namespace game.modules.email
     using jalvonia.game.common.ui.model;
     using game.common.manager;
     using game.common.ui.events;
-    using game.manager;
-    using game.modules.share;
     using MsgPb;
     using System;
     using System.Collections.Generic;

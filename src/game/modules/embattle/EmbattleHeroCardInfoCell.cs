@@ -6,7 +6,6 @@ namespace game.modules.embattle
     using game.common;
     using game.common.ui.events;
     using game.data;
-    using game.manager;
     using game.modules.equip;
     using MsgPb;
     using System;

@@ -5,7 +5,6 @@ using AssemblyCSharp;
 using UnityEngine;
 using UnityEngine.UI;
 using game.modules.fashion;
-using doa.framework.singleton;
 
 namespace game.modules.embattle
 {

@@ -1,12 +1,10 @@
 using DG.Tweening;
 using UnityEngine;
 using game.common;
-using Assets.Scripts.game.common.ui;
 using game.common.ui.events;
 using UnityEngine.UI;
 using Assets.Scripts.lib.gameObjectFactory;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.frame;
 using game.modules.guild;
 using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.superRaycast;

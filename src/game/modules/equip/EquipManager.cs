@@ -1,6 +1,5 @@
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common;
-using jalvonia.game.common.info.data;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;

@@ -6,9 +6,7 @@ using jalvonia.game.common.ui;
 using game.data;
 using game.modules.guild;
 using game.modules.Shop;
-using game.proto;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.superc;
 using UnityEngine;
 using UnityEngine.UI;
 

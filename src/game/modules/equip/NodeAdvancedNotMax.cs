@@ -13,7 +13,6 @@ using Assets.Scripts.game.common.ui;
 using MsgPb;
 using jalvonia.game.common.network;
 using game.data;
-using game.service.respack;
 using jalvonia.game.common.manager;
 using game.common.info.data;
 using Assets.Scripts.lib.superGraphicRaycast;

@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.superScrollView;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.game.common.ui;
 using game.common;
 
 

@@ -1,9 +1,7 @@
 using jalvonia.game.common.manager;
-using asset.script.game.common;
 using Assets.Scripts.lib.gameObjectFactory;
 using game.common.info.data;
 using jalvonia.game.common.network;
-using game.modules.notOpen;
 using game.modules.guild;
 using MsgPb;
 using jalvonia.game.common.ui;

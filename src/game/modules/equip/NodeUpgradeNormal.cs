@@ -5,23 +5,14 @@ using MsgPb;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using game.common.ui;
-using jalvonia.game.common.ui.viewLogic;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.manager;
 using game.common;
-using jalvonia.game.common.ui.mediator;
-using jalvonia.game.common.ui.mediator.RenderMediator;
-using jalvonia.game.common.ui.loader.assetbundles;
 using SimpleJSON;
 using game.common.info.data;
-using game.modules.equipmentUpgrade;
 using Assets.Scripts.lib.eventBus;
-using jalvonia.game.common.ui.logic.WidgetAlertDialog;
-using jalvonia.game.common.network.services;
-using game.modules.Shop.data;
 using game.modules.Shop;
 using game.modules.guild;
-using Assets.Scripts.lib.superFunction;
 using jalvonia.game.common;
 
 namespace game.modules.equip

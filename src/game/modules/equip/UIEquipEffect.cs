@@ -4,7 +4,6 @@ using System.Collections;
 using game.common.ui;
 using Assets.Scripts.game.common.ui;
 using utils;
-using Assets.Scripts.lib.MonoBehaviourExtentions;
 using game.common;
 using game.modules.hero;
 

@@ -1,11 +1,9 @@
 using UnityEngine;
 using utils;
-using Assets.Scripts.lib.MonoBehaviourExtentions;
 using Assets.Scripts.game.common.ui;
 using System.Collections.Generic;
 using System.Collections;
 using game.common;
-using game.common.globe;
 using jalvonia.game.common.ui.tabButton;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

@@ -1,7 +1,6 @@
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superGraphicRaycast;
-using Assets.Scripts.logic.data;
 using Assets.Scripts.utils;
 using game.common;
 using game.common.roleFactory;
@@ -9,16 +8,13 @@ using game.common.ui.events;
 using game.data;
 using game.modules.gamemain;
 using game.modules.hero;
-using game.modules.net;
 using game.modules.user;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
 using jalvonia.game.common.ui;
-using p;
 using jalvonia.game.common.manager;
-using IL;
 using jalvonia.game.common.ui.tabButton;
 
 namespace game.modules.equip

@@ -5,7 +5,6 @@ using game.common.ui.events;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superFunction;
-using Assets.Scripts.lib.superc;
 using Assets.Scripts.lib.superTween;
 using UnityEngine;
 using UnityEngine.UI;

@@ -7,20 +7,12 @@ using game.common.info.data;
 using game.common.ui;
 using game.common.ui.events;
 using game.modules.Shop;
-using game.modules.Shop.data;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Assets.Scripts.lib.eventBus;
-using jalvonia.game.common.ui.logic.WidgetAlertDialog;
-using game.modules.main.view.lvl;
-using Assets.Scripts.lib.superFunction;
 using game.modules.bag;
-using game.modules.material;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.mediator;
-using jalvonia.game.common.ui.mediator.RenderMediator;
-using jalvonia.game.common.ui.loader.assetbundles;
 using SimpleJSON;
 
 namespace game.modules.equip

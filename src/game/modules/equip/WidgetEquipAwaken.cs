@@ -14,13 +14,10 @@ using MsgPb;
 using game.modules.guild;
 using game.modules.Shop;
 using game.common.ui.events;
-using Assets.Scripts.lib.superGraphicRaycast;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.tabButton;
-using asset.script.game.common;
 using Assets.Scripts.lib.gameObjectFactory;
 using utils;
-using game.common.resource;
 using DG.Tweening;
 using AssemblyCSharp;
 namespace game.modules.equip

@@ -2,9 +2,7 @@ using game.common.ui;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.tabButton;
 using game.modules.bag;
-using game.proto;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.superc;
 using UnityEngine;
 
 namespace game.modules.equip

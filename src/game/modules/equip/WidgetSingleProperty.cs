@@ -1,4 +1,3 @@
-using Assets.Scripts.game.common.ui;
 using UnityEngine;
 using UnityEngine.UI;
 

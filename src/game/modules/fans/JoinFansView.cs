@@ -2,7 +2,6 @@ using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using UnityEngine;
 using System.Collections;
-using Assets.Scripts.game.common.ui.events;
 using game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using MsgPb;

@@ -10,7 +10,6 @@ using game.common.timer;
 using game.common.ui;
 using game.common.ui.events;
 using game.modules.Shop;
-using game.modules.bag.WidgetUsedInBatches;
 using game.modules.fashion;
 using game.modules.guild;
 using game.modules.phpcount;

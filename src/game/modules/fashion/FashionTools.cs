@@ -1,6 +1,5 @@
 using jalvonia.game.common.manager;
 using game.common;
-using game.core.talent;
 using game.modules.guild;
 using MsgPb;
 using System.Collections.Generic;

@@ -2,13 +2,9 @@ using DG.Tweening;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.dialog;
 using jalvonia.game.common.ui.tabButton;
-using jalvonia.game.common.role.vo;
-using game.common.events.data;
 using game.common.manager;
 using game.common.ui;
-using game.modules.share;
 using UnityEngine;
 using UnityEngine.UI;
 namespace game.modules.firstly

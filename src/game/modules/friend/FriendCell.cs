@@ -10,7 +10,6 @@ namespace game.modules.friend
 	using utils;
 	using Assets.Scripts.lib.superList;
 	using Assets.Scripts.utils;
-	using Assets.Scripts.game.common.ui;
 	using System;
 	using UnityEngine;
 	using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using MsgPb;
-using DOTUtils;
 using UnityEngine;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Assets.Scripts.game.modules.Arena.Rank;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.utils;
 using AssemblyCSharp;
 using jalvonia.game.common.manager;

@@ -6,7 +6,6 @@ using jalvonia.game.common.ui.model;
 using jalvonia.game.common.ui.tabButton;
 using game.common.manager;
 using game.modules.share;
-using Msg.LogicMsg;
 using MsgPb;
 using System;
 using System.Collections.Generic;

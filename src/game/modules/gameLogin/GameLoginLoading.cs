@@ -9,11 +9,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using CodingControl.TOLua;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using Assets.Scripts.lib.superTween;
-using Assets.Scripts.game.sdk;
 
 namespace game.modules.gamelogin
 {

@@ -3,7 +3,6 @@ using MsgPb;
 using LuaInterface;
 using jalvonia.game.common.network;
 using Assets.Scripts.utils;
-using Assets.Scripts.lib.localData;
 
 namespace game.modules.gameLogin
 {

@@ -9,25 +9,19 @@ using jalvonia.game.common.network;
 using MsgPb;
 using game.modules.server;
 using jalvonia.game.common;
-using jalvonia.game.common.ui.views;
 using game.common;
 using game.common.ui;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.superTween;
 using AssemblyCSharp;
 using game.common.config;
 using game.modules.gamelogin;
 using game.modules.gamemain;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.animatorFactoty;
-using Assets.Scripts.lib.animationPlay;
-using Assets.Scripts.lib.stateMachine;
 using Assets.Scripts.lib.textureFactory;
-using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.localData;
 using game.modules.phpcount;
 using utils;
-using game.modules.gamelogin.modle;
 namespace game.modules.gameLogin{
 	/// <summary>
 	/// Login view: checks the client version, loads the zone list, signs in via the platform

@@ -6,10 +6,7 @@ using AssemblyCSharp;
 using jalvonia.game.common.manager;
 using UnityEngine.UI;
 using UnityEngine;
-using jalvonia.game.common.ui.messageHandlers;
-using jalvonia.game.common.ui.events;
 using MsgPb;
-using jalvonia.game.common.ui.views;
 
 namespace game.modules.gamelogin
 {

@@ -1,10 +1,7 @@
 using UnityEngine;
-using Assets.Scripts.lib.sceneManager;
 using AssemblyCSharp;
-using Assets.Scripts.lib.publicTools;
 using game.common.ui;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.script;
 using jalvonia.game.common.ui;
 namespace game.modules.gameLogin
 {

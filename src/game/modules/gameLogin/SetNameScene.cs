@@ -1,6 +1,4 @@
 using UnityEngine;
-using jalvonia.game.common.ui.events;
-using Assets.Scripts.lib.animationPlay;
 using Assets.Scripts.lib.publicTools;
 using System.Collections.Generic;
 using Assets.Scripts.lib.gameObjectFactory;

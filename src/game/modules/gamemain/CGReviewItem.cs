@@ -1,6 +1,5 @@
 using UnityEngine;
 using jalvonia.game.common;
-using jalvonia.game.common.conf;
 using game.modules.share;
 
 namespace game.modules.gameMain

@@ -2,7 +2,6 @@ namespace game.modules.gamemain
 {
 	using UnityEngine;
     using Assets.Scripts.lib.superFunction;
-    using Assets.Scripts.lib.localData;
     using jalvonia.game.common.manager;
     using game.common;    
 	public class MainBlock : MonoBehaviour {

@@ -1,21 +1,17 @@
 using game.common.roleFactory;
-using game.dataModel;
 using game.modules.gamelogin;
 namespace game.modules.gamemain
 {
     using System;
     using System.Collections.Generic;
     using UnityEngine;
-    using Assets.Scripts.lib.superFunction;
     using Assets.Scripts.lib.superGraphicRaycast;
     using Assets.Scripts.lib.superRaycast;
-    using Assets.Scripts.lib.model;
     using Assets.Scripts.lib.localData;
     using game.common;
     using jalvonia.game.common.manager;
     using Assets.Scripts.lib.gameObjectFactory;
     using Assets.Scripts.lib.animatorFactoty;
-    using Assets.Scripts.lib.publicTools;
     using AssemblyCSharp;
     
     public class MainGameManager

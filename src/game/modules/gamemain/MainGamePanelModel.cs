@@ -1,9 +1,7 @@
 namespace game.modules.gamemain
 {
 	using UnityEngine;
-	using game.dataModel;
 	using jalvonia.game.common.ui.model;
-	using Assets.Scripts.lib.rmi;
 	using jalvonia.game.common.manager;
 
 	/// <summary>

@@ -2,7 +2,6 @@ using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.publicTools;
 using UnityEngine;
 using System;
-using game.common.ability;
 using game.common;
 using game.common.roleFactory;
 using game.data;

@@ -11,7 +11,6 @@ using game.modules.arena;
 using game.modules.battle;
 using game.modules.battle.tournament.view;
 using game.modules.ladder;
-using game.modules.supply;
 using utils;
 
 namespace game.modules.gamemain

@@ -1,13 +1,8 @@
-using Assets.Scripts.game.modules.webView;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.log;
 using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.ui;
-using Assets.Scripts.lib.util;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common.config;
-using game.modules.common;
 using game.modules.webView;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,6 @@
-using Assets.Scripts.lib.game;
 using jalvonia.game.common.ui.tabButton;
-using jalvonia.game.common.ui.terser;
 using jalvonia.utils;
 using game.common.config;
-using game.common.ui.terser;
-using game.modules.share;
 using UnityEngine;
 using UnityEngine.UI;
 

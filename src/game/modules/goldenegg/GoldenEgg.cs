@@ -5,7 +5,6 @@ using utils;
 using UnityEngine.UI;
 using jalvonia.game.common.ui;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.superTween;
 using jalvonia.game.common.manager;
 using game.common.ui;
 using game.common.ui.events;

@@ -3,12 +3,10 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 using jalvonia.game.common.ui;
-using jalvonia.game.common.data.stypeobj;
 using jalvonia.game.common.ui.model;
 
 using game.common.ui.events;
 using Assets.Scripts.lib.superTween;
-using Assets.Scripts.lib.utils;
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.localData;
 

@@ -1,7 +1,4 @@
-using Assets.Scripts.lib.effect;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.superGraphicRaycast;
-using Assets.Scripts.lib.superTween;
 using DG.Tweening;
 using jalvonia.game.common.manager;
 using jalvonia.game.modules;

@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using DG.Tweening;
 using game.common;
-using jalvonia.game.common.utils;
 using MsgPb;
 using game.modules.guild.guildList;
 using game.modules.guild.guildbosslevel;
 using game.modules.guild.guildInfo;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
-using game.modules.guild.guildapplication;
-using game.modules.tavern;
 using Object = UnityEngine.Object;
 using Assets.Scripts.lib.eventBus;
 namespace game.modules.guild

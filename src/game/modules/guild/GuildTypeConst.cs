@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.UI;
 
 namespace game.modules.guild
 {

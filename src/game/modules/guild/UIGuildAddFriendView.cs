@@ -1,7 +1,6 @@
 using UnityEngine;
 using game.common.ui.events;
 using UnityEngine.UI;
-using Assets.Scripts.lib.publicTools;
 using game.modules.friend;
 using game.common;
 using jalvonia.game.common.ui;

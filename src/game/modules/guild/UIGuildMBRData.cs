@@ -1,6 +1,4 @@
-using jalvonia.game.common.utils.Text;
 using game.modules.chat;
-using game.modules.race;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -15,7 +15,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 using utils;
-using Assets.Scripts.game.common.ui;
 
 namespace game.modules.hero
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Assets.Scripts.lib.publicTools;
 using UnityEngine.UI;
 using MsgPb;
 using jalvonia.game.common.manager;

@@ -5,12 +5,10 @@ using jalvonia.game.common.ui;
 using game.common.info.data;
 using game.common.ui;
 using game.common.ui.events;
-using game.common.tip;
 using MsgPb;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using game.modules.Mission.model;
 using game.common;
 
 namespace game.modules.hero

@@ -1,18 +1,11 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.manager;
 using MsgPb;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.@extern;
-using game.modules.skilltree.model;
-using game.modules.hero.model;
 using game.modules.Skill;
-using GameFramework;
 using Assets.Scripts;
-using Assets.Scripts.Model;
-using Assets.Scripts.Utils;
 using game.common.tools;
 
 namespace game.modules.hero

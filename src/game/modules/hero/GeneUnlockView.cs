@@ -3,16 +3,10 @@ using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
 using MsgPb;
-using jalvonia.game.common.utils;
 using jalvonia.game.common.manager;
 using game.common.info.data;
-using game.common.tip;
 using jalvonia.game.common.ui;
-using Assets.Scripts.lib.publicTools;
-using jalvonia.game.common.@extern;
-using game.common.events;
 using game.common;
-using game.modules.skilltree.model;
 using game.common.ui.events;
 
 namespace game.modules.hero

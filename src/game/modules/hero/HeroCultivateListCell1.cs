@@ -1,4 +1,3 @@
-using Assets.Scripts.lib.glassTools;
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.utils;
@@ -7,7 +6,6 @@ using jalvonia.game.common.manager;
 using game.common;
 using game.data;
 using game.modules.fashion;
-using game.modules.tip;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;

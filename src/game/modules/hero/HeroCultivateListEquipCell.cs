@@ -1,5 +1,3 @@
-using Assets.Scripts.lib.glassTools;
-using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.utils;
 using DG.Tweening;
@@ -10,7 +8,6 @@ using game.modules.equip;
 using game.modules.fashion;
 using game.modules.guide;
 using game.modules.Skill;
-using game.modules.tip;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.lib.eventBus;

@@ -2,7 +2,6 @@ using Assets.Scripts.lib.superList;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
-using jalvonia.game.ConfigEntity;
 using game.modules.fashion;
 
 namespace game.modules.hero

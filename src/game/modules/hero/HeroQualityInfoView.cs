@@ -15,11 +15,9 @@ namespace game.modules.hero
     using game.common;
     using game.common.info.data;
     using game.common.ui.events;
-    using game.common.ui.panel;
     using game.data;
     using game.modules.Shop;
     using MsgPb;
-    using signal.impl;
     using System;
     using System.Collections.Generic;
     using UnityEngine;

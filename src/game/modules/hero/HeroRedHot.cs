@@ -6,7 +6,6 @@ using game.common;
 using game.common.manager;
 using game.common.info.data;
 using game.common.info;
-using game.common.third_part;
 using game.data;
 using game.modules.Skill;
 using AssemblyCSharp;

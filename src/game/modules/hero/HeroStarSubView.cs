@@ -6,7 +6,6 @@ using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.superRaycast;
 using Assets.Scripts.lib.superTween;
-using jalvonia.game.common.model;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using game.common;

@@ -1,20 +1,13 @@
-using doa;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superList;
-using jalvonia.game.common.info.config.entity;
-using jalvonia.game.common.info.data;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.ConfigEntity;
-using jalvonia.game.input;
 using game.common.info.data;
-using jalvonia.game.common.net;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using superConfig;
 
 namespace game.modules.hero {
 	public class HeroXingYunBagCell : SuperListCell

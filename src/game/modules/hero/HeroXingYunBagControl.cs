@@ -1,18 +1,14 @@
 using System;
 using System.Collections.Generic;
-using doa;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using jalvonia.game.ext;
-using jalvonia.game.modules.@base;
 using game.common;
 using game.common.info.data;
 using game.common.manager;
 using utils;
-using XingyunPart;
 
 namespace game.modules.hero
 {

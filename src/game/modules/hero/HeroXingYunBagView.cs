@@ -8,7 +8,6 @@ using jalvonia.game.common.ui.model;
 using game.data;
 using game.common;
 using MsgPb;
-using callOut;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui.tabButton;
 using game.common.info.data;

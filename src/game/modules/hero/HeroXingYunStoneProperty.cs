@@ -6,8 +6,6 @@ using UnityEngine.UI;
 using utils;
 using MsgPb;
 using game.common;
-using utils.UI;
-using game.modules.packpack;
 using game.modules.shop;
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.manager;

@@ -1,5 +1,4 @@
 using game.common.info.data;
-using game.modules.packpack;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;

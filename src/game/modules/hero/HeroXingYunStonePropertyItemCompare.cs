@@ -1,5 +1,4 @@
 using game.common.info.data;
-using game.modules.packpack;
 using UnityEngine;
 using UnityEngine.UI;
 

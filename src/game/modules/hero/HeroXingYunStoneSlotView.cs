@@ -1,7 +1,5 @@
 using System;
-using game.common.cfg;
 using game.common.info.data;
-using game.modules.packpack;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;

@@ -4,7 +4,6 @@ using game.common.info.data;
 using game.data;
 using game.modules.guide;
 using game.modules.loading;
-using game.modules.packpack;
 using MsgPb;
 using System;
 using UnityEngine;
@@ -14,7 +13,6 @@ using jalvonia.game.common.manager;
 using AssemblyCSharp;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.service;
 
 //星陨专属界面
 namespace game.modules.hero

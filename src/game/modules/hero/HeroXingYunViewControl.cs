@@ -1,7 +1,5 @@
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.manager;
-using game.common.cfg;
-using game.common.csvObj;
 using game.common.info.data;
 using game.data;
 using MsgPb;
@@ -10,7 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using utils;
-using utils.UI;
 
 namespace game.modules.hero
 {

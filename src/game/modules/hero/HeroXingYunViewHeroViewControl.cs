@@ -2,12 +2,10 @@ using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common;
-using game.common.resources;
 using game.common.tools;
 using game.modules;
 using Holoville.HOTween;
 using Holoville.HOTween.Core;
-using Test;
 using UnityEngine;
 using UnityEngine.UI;
 

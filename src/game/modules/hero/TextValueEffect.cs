@@ -1,7 +1,6 @@
 using Assets.Scripts.lib.superTween;
 using System.Collections.Generic;
 using UnityEngine;
-using Assets.Scripts.lib.publicTools;
 namespace game.modules.hero
 {
     /// <summary>

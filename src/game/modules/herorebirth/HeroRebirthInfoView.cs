@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.manager;
@@ -10,7 +9,6 @@ using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.info.data;
 using game.common.ui.events;
-using game.common.ui.tips;
 using game.modules.equip;
 using game.modules.Skill;
 using MsgPb;

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Game.UI;
-using Game.UI.Alert;
 
 namespace game.modules.herorebirth
 {

@@ -12,13 +12,10 @@ using jalvonia.game.modules.battle.pvp;
 using Assets.Scripts.lib.eventBus;
 using LuaInterface;
 using Sys = game.modules.systemreward;
-using game.modules.role;
 using Tutor = game.modules.tutorial;
 using game.modules.phpcount;
-using jalvonia.game.modules.role;
 using bt = game.modules.battle;
 using btpve = jalvonia.game.modules.battle.pve;
-using game.modules.combat;
 using game.modules.gamemain;
 using game.modules.fashion;
 

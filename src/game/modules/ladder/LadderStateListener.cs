@@ -1,5 +1,3 @@
-using Game.UI.UIStateMachine;
-using Cross.cross.utils.concurrent;
 
 namespace game.modules.ladder
 {

@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.easyTouch;
 using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.superTween;
-using com.tencent.pandora;
-using jalvonia.game.common.logger;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.common.unit.Data;
-using jalvonia.game.common.ui.comp;
 using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.info.data;
@@ -19,10 +14,8 @@ using game.common.timer;
 using Image = UnityEngine.UI.Image;
 using Text = UnityEngine.UI.Text;
 using Assets.Scripts.utils;
-using jalvonia.game.common.net.window;
 using UnityEngine;
 using UnityEngine.UI;
-using cfg;
 
 namespace game.modules.littlegame2048 {
 	public class Game2048MainView : ViewBase {

@@ -8,7 +8,6 @@ using Assets.Scripts.lib.animatorFactoty;
 using Assets.Scripts.lib.audio;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.textureFactory;
-using Assets.Scripts.lib.utils;
 using AssemblyCSharp;
 using MsgPb;
 using game.modules.battle;

@@ -1,4 +1,3 @@
-using com.brasato.TurnBattle5.V2;
 using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.data;

@@ -5,7 +5,6 @@ using game.data;
 using game.common;
 using jalvonia.game.common.manager;
 using MsgPb;
-using Assets.Scripts.lib.tables.static_data;
 using UnityEngine;
 using System.Text;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superFunction;
 using UnityEngine.UI;
-using jalvonia.game.common.info.data;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
@@ -11,7 +10,6 @@ using game.common.manager;
 using game.common.timer;
 using game.common.ui.events;
 using game.modules.gamemain;
-using game.modules.item.data;
 using game.modules.phpcount;
 using game.modules.share;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using jalvonia.game.common;
-using jalvonia.game.common.info.data;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
@@ -12,7 +11,6 @@ using game.common.info.data;
 using game.common.manager;
 using game.common.ui.events;
 using game.modules.guild;
-using game.modules.item.data;
 using game.modules.task;
 
 using Assets.Scripts.lib.superList;

@@ -6,11 +6,9 @@ using game.common;
 using game.common.manager;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
-using game.modules.item.data;
 using game.modules.share;
 using jalvonia.game.common.network;
 using game.modules.task;
-using jalvonia.game.common.info.data;
 using jalvonia.game.common.ui.model;
 using UnityEngine.UI;
 

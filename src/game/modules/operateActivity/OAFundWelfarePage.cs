@@ -3,7 +3,6 @@ using Assets.Scripts.lib.superList;
 using Assets.Scripts.utils;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui.model;
-using game.common.datas;
 using game.common.info.data;
 using game.common.manager;
 using game.common.ui.events;

@@ -1,8 +1,5 @@
 using MsgPb;
 using game.data;
-using game.global;
-using Cross.cross.utils.concurrent;
-using game.modules.operateActivity.OACardTurn;
 
 namespace game.modules.operateActivity
 {

@@ -5,7 +5,6 @@ namespace game.modules.operateActivity
     using jalvonia.game.common.ui;
     using game.common;
     using game.common.manager;
-    using game.common.network;
     using game.common.ui.events;
     using MsgPb;
     using System;

@@ -1,10 +1,6 @@
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using jalvonia.game.data.dataPool;
-using game.common.db.data;
 using game.common.ui.events;
-using game.debug;
-using game.project;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -10,7 +10,6 @@ using game.data;
 using game.modules.equip;
 using jalvonia.game.common.manager;
 using game.modules.fashion;
-using jalvonia.game.common.module.attributes;
 using MsgPb;
 
 namespace game.modules.phpcount

@@ -7,11 +7,9 @@ namespace game.modules.ranking
 	using jalvonia.game.common.network;
 	using jalvonia.game.common.ui;
 	using jalvonia.game.common.ui.model;
-	using jalvonia.game.common.utils;
 	using game.common;
 	using game.modules.guild;
 	using game.modules.guild.guildList;
-	using game.modules.player;
 	using MsgPb;
 	using UnityEngine;
 	using UnityEngine.EventSystems;

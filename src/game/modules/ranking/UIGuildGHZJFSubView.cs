@@ -6,10 +6,8 @@ namespace game.modules.ranking
 	using jalvonia.game.common.manager;
 	using jalvonia.game.common.network;
 	using jalvonia.game.common.ui.model;
-	using jalvonia.game.common.utils;
 	using game.common;
 	using game.modules.guild;
-	using game.modules.player;
 	using LitJson;
 	using MsgPb;
 	using System;

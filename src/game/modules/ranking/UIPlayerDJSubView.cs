@@ -4,9 +4,7 @@ namespace game.modules.ranking
 	using Assets.Scripts.lib.superList;
     using jalvonia.game.common.manager;
     using jalvonia.game.common.network;
-    using jalvonia.game.common.utils;
 	using game.common;
-    using game.modules.player;
     using MsgPb;
 	using System.Collections;
 	using System.Collections.Generic;

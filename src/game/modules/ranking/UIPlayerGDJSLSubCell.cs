@@ -2,7 +2,6 @@ namespace game.modules.ranking
 {
 	using jalvonia.game.common.manager;
 	using game.common;
-    using game.modules.player;
     using MsgPb;
 	using Assets.Scripts.lib.superList;
 	using UnityEngine;

@@ -4,7 +4,6 @@ namespace game.modules.ranking
 	using Assets.Scripts.lib.superList;
     using jalvonia.game.common.manager;
     using jalvonia.game.common.network;
-    using jalvonia.game.common.utils;
 	using game.common;
 	using MsgPb;
 	using System.Collections;

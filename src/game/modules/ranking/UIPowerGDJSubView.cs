@@ -7,7 +7,6 @@ using jalvonia.game.common.ui.tabButton;
 using MsgPb;
 using UnityEngine.UI;
 using game.common;
-using jalvonia.game.common.util;
 using Assets.Scripts.lib.gameObjectFactory;
 using utils;
 

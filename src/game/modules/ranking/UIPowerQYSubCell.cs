@@ -2,7 +2,6 @@ using UnityEngine;
 using Assets.Scripts.lib.superList;
 using UnityEngine.UI;
 using game.common;
-using jalvonia.game.common.util;
 using UnityEngine.EventSystems;
 
 namespace game.modules.ranking

@@ -3,7 +3,6 @@ using UnityEngine.EventSystems;
 using Assets.Scripts.lib.superList;
 using UnityEngine.UI;
 using game.common;
-using jalvonia.game.common.util;
 
 namespace game.modules.ranking
 {

@@ -4,7 +4,6 @@ using UnityEngine;
 using game.modules.vip;
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.network;
-using Assets.Scripts.lib.timer2;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common;
@@ -12,7 +11,6 @@ using game.common.ui;
 using jalvonia.game.common.manager;
 using game.common.ui.events;
 using game.modules.guild;
-using game.common.network;
 using AssemblyCSharp;
 
 namespace game.modules.resouce

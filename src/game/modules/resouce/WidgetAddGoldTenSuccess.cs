@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Module.Log;
 using game.common.effect;
 
 namespace game.modules.resouce

@@ -1,7 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.lib.superTween;
-using Module.Log;
 using game.common.ui.events;
 using game.common.effect;
 using Animation = game.common.effect.Animation;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Assets.Scripts.lib.superList;
-using game.modules.events;
 using game.modules.gameLogin;
 using MsgPb;
 using UnityEngine;

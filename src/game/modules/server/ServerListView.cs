@@ -5,7 +5,6 @@ using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.modules.gameLogin;
-using game.modules.sound;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,16 +4,11 @@ using Assets.Scripts.lib.audio;
 using Assets.Scripts.lib.localData;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
-using jalvonia.game.common.ui.bean;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.utils;
 using game.common;
-using game.common.command;
 using game.common.config;
 using game.common.ui.events;
-using game.common.ui.terser;
 using game.modules.guild;
-using game.modules.share;
 using MsgPb;
 using UnityEngine;
 

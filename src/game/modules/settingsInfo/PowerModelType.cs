@@ -1,4 +1,3 @@
-using game.global;
 
 namespace game.modules.settingsInfo
 {

@@ -1,4 +1,3 @@
-using game.common.ui.terser;
 using UnityEngine;
 using UnityEngine.UI;
 using jalvonia.game.common.ui;

@@ -11,14 +11,12 @@ using Assets.Scripts.lib.superFunction;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.ui.tabButton;
 using jalvonia.game.common.manager;
-using Assets.Scripts.game.DataSource;
 using Assets.Scripts.game.modules.DailyActivity;
 using AssemblyCSharp;
 using game.data;
 using game.modules.hero;
 using game.modules.fashion;
 using game.common.ui.events;
-using Assets.Scripts.game.modules.testbattle;
 using game.modules.guild.guildbosslevel;
 
 namespace game.modules.starstonetask

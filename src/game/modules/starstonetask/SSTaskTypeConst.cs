@@ -1,7 +1,6 @@
 using System.Xml.Serialization;
 using MsgPb;
 using AssemblyCSharp;
-using Assets.Scripts.lib.fileReader;
 using Assets.Scripts.lib.eventBus;
 using game.modules.guild;
 

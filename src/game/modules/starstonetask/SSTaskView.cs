@@ -5,8 +5,6 @@ using MsgPb;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.ui;
 using Assets.Scripts.lib.gameObjectFactory;
-using response;
-using jalvonia.game.common.shareSDK;
 using Assets.Scripts.game.modules.DailyActivity;
 using System.Linq;
 using System.Security.Cryptography;
@@ -16,11 +14,8 @@ using game.modules.guild;
 using game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using game.modules.guild.guildbosslevel;
-using Assets.Scripts.lib.superFunction;
 using jalvonia.game.common.ui.tabButton;
 using jalvonia.game.common.manager;
-using doa.binarySerialization;
-using Assets.Scripts.game.modules.stage;
 
 namespace game.modules.starstonetask
 {

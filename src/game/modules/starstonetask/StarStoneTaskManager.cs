@@ -7,7 +7,6 @@ using System.Linq;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
-using jalvonia.game.common.utils;
 using game.common;
 using game.common.timer;
 using game.modules.starstone;

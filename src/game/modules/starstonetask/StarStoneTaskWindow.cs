@@ -9,10 +9,8 @@ using UnityEngine.UI;
 using game.modules.phpcount;
 using game.modules.battle.pve;
 using game.modules.guild;
-using game.common.network;
 using jalvonia.game.common.network;
 using game.common.manager;
-using jalvonia.game.modules.playerInteraction.chat.configure;
 using game.common;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
@@ -22,10 +20,8 @@ using jalvonia.game.common.ui.model;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.modules.battle.pvp;
-using game.common.notice;
 using DG.Tweening;
 using game.common.info.data;
-using game.common.ui.events.param;
 using game.modules.fashion;
 
 namespace game.modules.starstonetask

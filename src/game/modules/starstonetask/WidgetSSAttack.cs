@@ -8,7 +8,6 @@ using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superList;
 using game.common;
 using game.common.ui.events;
-using Assets.Scripts.lib.audio;
 using UnityEngine;
 using UnityEngine.UI;
 using game.modules.guild;

@@ -1,5 +1,4 @@
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.superDebug;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
@@ -11,7 +10,6 @@ using game.common.ui.events;
 using game.modules.bag;
 using game.modules.phpcount;
 using game.modules.Shop;
-using Mono.GameConfig;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;

@@ -9,7 +9,6 @@ using game.common.ui;
 using game.common.ui.events;
 using game.modules.bag;
 using game.modules.phpcount;
-using Mono.GameConfig;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;

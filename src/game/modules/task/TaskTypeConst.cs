@@ -1,6 +1,5 @@
 using UnityEngine;
 using game.data; 
-using Game.UI;
 
 namespace game.modules.task
 {

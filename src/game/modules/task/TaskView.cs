@@ -2,7 +2,6 @@ using UnityEngine;
 using jalvonia.game.common.ui;
 using UnityEngine.UI;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.game.modules.testing;
 using Assets.Scripts.utils;
 using MsgPb;
 using game.common;

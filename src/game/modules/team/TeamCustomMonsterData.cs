@@ -1,6 +1,5 @@
 using game.common;
 using game.data;
-using game.presenter;
 
 namespace game.modules.team
 {

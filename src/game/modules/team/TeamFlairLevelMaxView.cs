@@ -1,14 +1,11 @@
-using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.info;
 using game.common.manager;
-using game.common.model;
 using game.common.ui.events;
 using game.modules.hero;
-using game.modules.hero.view;
 using game.modules.upgrade;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.DOAEngine.core;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superTween;

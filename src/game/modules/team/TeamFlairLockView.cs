@@ -1,4 +1,3 @@
-using System.DOAEngine.core;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;

@@ -1,5 +1,4 @@
 using System;
-using System.DOAEngine.core;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;

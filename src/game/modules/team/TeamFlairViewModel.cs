@@ -1,6 +1,3 @@
-using game.common.ui.data;
-using game.common.ui.view;
-using game.common.ui.view;
 using jalvonia.game.common.ui.model;
 
 namespace game.modules.team

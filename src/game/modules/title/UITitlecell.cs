@@ -9,7 +9,6 @@ using Assets.Scripts.lib.superList;
 using game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
-using jalvonia.game.common.ui.topResource;
 using game.common.manager;
 using game.common.timer;
 using Assets.Scripts.lib;

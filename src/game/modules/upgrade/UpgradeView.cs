@@ -1,15 +1,11 @@
 using game.common;
 using System.Collections.Generic;
-using console.events;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
-using jalvonia.game.common.ui.manager;
 using jalvonia.game.common.ui.model;
 using game.common.effect;
 using game.common.ui;
 using game.common.ui.events;
-using game.common.ui.manager;
 using game.modules.gamemain;
 using game.modules.Shop;
 using UnityEngine;

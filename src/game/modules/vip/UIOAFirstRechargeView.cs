@@ -1,4 +1,3 @@
-using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
 using jalvonia.game.common.manager;
@@ -8,9 +7,7 @@ using jalvonia.game.common.ui.model;
 using game.common.ui.events;
 using game.common;
 using game.common.info.data;
-using game.common.network;
 using game.modules.card;
-using game.modules.NewWelfare;
 using MsgPb;
 using System;
 using System.Collections.Generic;

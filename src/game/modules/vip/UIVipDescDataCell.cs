@@ -1,9 +1,6 @@
-using Assets.Scripts.lib.dynamicWrapContent.View;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.manager;
-using jalvonia.game.common.ui.events;
 using game.common.info.data;
-using game.common.network;
 using MsgPb;
 using Assets.Scripts.lib.eventBus;
 using UnityEngine;

@@ -12,7 +12,6 @@ using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.manager;
 using game.common.info.data;
 using game.common;
-using game.common.network;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.game.common.ui;
@@ -21,7 +20,6 @@ using game.modules.guild;
 using jalvonia.game.common.network;
 using Assets;
 using utils;
-using jalvonia.game.common.ui.events;
 
 namespace game.modules.vip
 {

@@ -1,4 +1,3 @@
-using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superTween;
 using Assets.Scripts.utils;

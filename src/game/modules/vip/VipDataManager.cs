@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using jalvonia.game.common.network;
 using game.common;
 
-using website;
 using Assets.Scripts.lib.eventBus;
 using game.modules.phpcount;
 

@@ -1,8 +1,6 @@
-using Assets.Scripts.lib.dynamicWrapContent.View;
 using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.info.data;
-using game.common.network;
 using game.modules.guild;
 using MsgPb;
 

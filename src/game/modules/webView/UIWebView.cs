@@ -1,16 +1,11 @@
 using AssemblyCSharp;
-using console.events;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.manager;
 using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.ui;
 using game.common.ui.events;
-using game.common.ui.items;
-using game.common.ui.manager;
 using lib.fit;
-using lib.superDebug;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 using game.common.ui;
-using game.command.resource;
 using System;
 using Assets.Scripts.lib.assetManager;
-using lib.mapManager;
 
 namespace Assets.Scripts.lib.animatorFactoty
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using game.common.ui;
-using game.command.resource;
 using System;
 using Assets.Scripts.lib.assetManager;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using game.command.resource;
 using System;
 using game.common.ui;
 using System.Linq;

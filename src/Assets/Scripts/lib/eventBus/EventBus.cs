@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.game.common.ui;
 using DG.Tweening;
 using jalvonia.game.common.manager;
 using game.common.manager;

@@ -2,7 +2,6 @@ using AssemblyCSharp;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.superFunction;
 using DG.Tweening;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;

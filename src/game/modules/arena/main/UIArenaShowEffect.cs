@@ -1,7 +1,6 @@
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.superFunction;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;

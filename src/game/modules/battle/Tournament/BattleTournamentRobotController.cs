@@ -3,7 +3,6 @@ using jalvonia.utils;
 using game.common.data;
 using game.common.roleFactory;
 using game.modules.battle.tournament.view;
-using proto;
 using UnityEngine;
 
 namespace game.modules.battle.Tournament

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.Game.FunctionOpen;
 using game.common.info.data;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using Assets.Scripts.lib.superFunction;
 using game.common;
 using Assets.Scripts.lib.gameObjectFactory;
 using game.modules.fashion;

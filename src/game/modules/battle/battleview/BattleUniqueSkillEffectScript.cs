@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Assets.Scripts.lib.axLoader;
 using Assets.Scripts.lib.superFunction;
 using UnityEngine.UI;
 using Assets.Scripts.utils;

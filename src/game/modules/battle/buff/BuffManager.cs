@@ -1,5 +1,4 @@
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.lang;
 using Assets.Scripts.lib.superFunction;
 using AssemblyCSharp;
 using game.common;
@@ -7,8 +6,6 @@ using game.common.data;
 using game.common.effect;
 using game.data;
 using game.modules.guide;
-using game.modules.mediator;
-using game.modules.notice;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -12,7 +12,6 @@ using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.data;
 using game.common.effect;
-using game.common.module.powerEff;
 using game.common.timer;
 using game.data;
 using game.modules.battle.tournament.view;

@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using Assets.Scripts.lib.gameObjectFactory;
 using jalvonia.game.common.manager;
-using jalvonia.game.common.vo;
 using game.data;
-using game.modules.task.data;
 using UnityEngine;
 
 namespace game.modules.battle.tip

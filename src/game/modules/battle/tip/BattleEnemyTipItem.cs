@@ -1,12 +1,9 @@
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superFunction;
 using jalvonia.game.common.manager;
-using jalvonia.game.common.vo;
 using game.common;
 using game.data;
 using game.modules.guide;
-using UI.Scripts.lib.gameObjectFactory;
-using UI.Scripts.lib.textureFactory;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,15 +1,8 @@
-using com.game;
-using com.game.consts;
-using com.game.module.core;
-using com.game.Public.Message;
-using Assets.Scripts.Game;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.voice;
 using game.common;
 using game.common.info.data;
 using game.common.ui.events;

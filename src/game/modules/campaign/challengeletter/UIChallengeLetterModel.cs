@@ -1,5 +1,3 @@
-using com.game.module.core;
-using com.game.Public.Message;
 using jalvonia.game.common;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;

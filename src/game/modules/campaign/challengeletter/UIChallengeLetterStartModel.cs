@@ -1,4 +1,3 @@
-using com.game.module.core;
 using jalvonia.game.common;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;

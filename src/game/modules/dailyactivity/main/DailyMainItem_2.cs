@@ -1,13 +1,10 @@
 using Assets.Scripts.game.modules.DailyActivity;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.manager;
-using jalvonia.game.common.utils;
 using Assets.Scripts.utils;
 using UnityEngine.UI;
 using UnityEngine;
 using MsgPb;
-using jalvonia.game.common.ui.events;
-using Assets.Scripts.game.modules.dailyactivity.main;
 using jalvonia.game.common.ui;
 using game.common.timer;
 using game.modules.WorldBoss;

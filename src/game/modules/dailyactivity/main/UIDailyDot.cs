@@ -1,5 +1,3 @@
-using LinqTools;
-using message;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,3 @@
-using Assets.Scripts.game.module.core.net.action;
-using game.common.net.sender;
-using xx.bt;
-using xx.bt.tick;
 
 namespace game.modules.dailyactivity.swimmingpool
 {

@@ -1,24 +1,14 @@
-using doa;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.ui.tabButton;
-using jalvonia.game.common.util;
 using game.common.ui.events;
-using game.modules.common.manager;
 using game.modules.gamemain;
-using game.modules.common.manager.conf;
 using UnityEngine;
 using UnityEngine.UI;
-using game.modules.draw;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.localData;
-using Assets.Scripts.game.modules.Guide;
-using jalvonia.game.common.ui.layer;
-using game.modules.themesale;
 using game.modules.shop;
-using game.modules.summonSkillFusion;
 
 namespace game.modules.gamemain.notice
 {

@@ -1,11 +1,8 @@
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.ui.tabButton;
-using jalvonia.game.common.ui.terser;
 using game.common.ui.events;
-using game.common.ui.terser;
 using UnityEngine;
-using Assets.Scripts.lib.audio;
 
 namespace game.modules.gamemain.settingsinfo
 {

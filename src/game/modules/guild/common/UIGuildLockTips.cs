@@ -5,7 +5,6 @@ using Assets.Scripts.game.common.ui;
 using jalvonia.game.common.manager;
 using UnityEngine;
 using UnityEngine.UI;
-using game.main;
 using utils;
 
 namespace game.modules.guild.common

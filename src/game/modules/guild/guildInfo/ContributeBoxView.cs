@@ -5,7 +5,6 @@ namespace game.modules.guild.guildInfo
     using game.common.ui.events;
     using jalvonia.game.common.ui.model;
     using game.common.info.data;
-    using game.modules.lobbyUi;
     using MsgPb;
     using System;
     using System.Collections.Generic;

@@ -4,7 +4,6 @@ using Assets.Scripts.lib.superList;
 using jalvonia.game.common.manager;
 using game.common;
 using game.common.info.data;
-using game.modules.share;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

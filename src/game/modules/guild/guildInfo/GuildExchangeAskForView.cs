@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Assets.Scripts.lib.superList;
-using com.game.module.core;
-using com.game.module.test;
-using com.game.sound;
-using com.net;
 using game.common.info.data;
 using game.data;
 using MsgPb;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using com.game.module.core;
 using jalvonia.game.common.ui.model;
 
 namespace game.modules.guild.guildinfo

@@ -1,16 +1,11 @@
 using System.Collections.Generic;
 using Assets.Scripts.lib.eventBus;
 using UnityEngine;
-using com.game.module.core;
-using com.game.module.test;
-using com.game.sound;
-using com.net;
 using game.modules.share;
 using jalvonia.game.common.ui;
 using UnityEngine.UI;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.ui.model;
-using game.common.ui.icon;
 using game.common.info.data;
 using game.common;
 

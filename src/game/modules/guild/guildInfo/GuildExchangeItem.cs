@@ -4,15 +4,12 @@ using UnityEngine.UI;
 using Assets.Scripts.lib.eventBus;
 using AssemblyCSharp;
 using game.common.info.data;
-using Assets.Scripts.game.common.manager;
 using jalvonia.game.common.manager;
 using game.common;
-using Assets.Scripts.model;
 using game.modules.vip;
 using game.modules.share;
 using utils;
 using game.common.ui;
-using game.common.interfaces;
 
 namespace game.modules.guild.guildInfo
 {

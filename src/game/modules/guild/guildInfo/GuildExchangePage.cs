@@ -1,7 +1,6 @@
 using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superGraphicRaycast;
-using Assets.Scripts.model;
 using Assets.Scripts.utils;
 using AssemblyCSharp;
 using jalvonia.game.common.manager;

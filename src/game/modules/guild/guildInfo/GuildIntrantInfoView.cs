@@ -1,6 +1,5 @@
 using UnityEngine;
 using game.common.ui.events;
-using game.modules.share;
 using game.modules.chat;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
@@ -10,10 +9,6 @@ using AssemblyCSharp;
 using jalvonia.game.common.ui.tabButton;
 using game.common;
 using MsgPb;
-using game.common.info.sort;
-using game.common.info.realize;
-using game.common.info.attribute;
-using game.modules.heroBag;
 using System;
 using game.common.info;
 using game.common.info.data;

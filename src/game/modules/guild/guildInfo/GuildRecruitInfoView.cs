@@ -5,16 +5,13 @@ using jalvonia.game.common.ui;
 using MsgPb;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.manager;
-using jalvonia.game.scripts;
 using UnityEngine.UI;
 using game.common;
 using game.common.ui;
 using game.modules.Shop;
 using game.modules.phpcount;
 using Debug = jalvonia.game.debug.Debug;
-using jalvonia.game.scripts.tool;
 using System.Collections.Generic;
-using jalvonia.game.common.tools;
 
 namespace game.modules.guild.guildInfo
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using game.common.ui.events;
-using game.modules.share;
 using MsgPb;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;

@@ -2,14 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.superGraphicRaycast;
-using Const;
-using jalvonia.game.utils;
-using Iphone;
-using SMGame.UI;
 using UnityEngine;
 using UnityEngine.UI;
-using com.game.Public.Message;
-using com.game.module.test;
 using jalvonia.game.common.ui;
 
 namespace game.modules.guild.guildInfo

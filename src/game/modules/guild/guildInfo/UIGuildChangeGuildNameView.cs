@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using game.common.ui.events;
-using game.modules.share;
 namespace game.modules.guild.guildInfo
 {
     /// <summary>

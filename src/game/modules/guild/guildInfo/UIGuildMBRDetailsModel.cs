@@ -1,14 +1,7 @@
-using Assets.Scripts.lib.utils;
-using com.game.module.test;
-using com.game.vo;
-using Const;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.events;
-using font;
 using game.common;
-using game.modules.talk;
 using System;
 using game.modules;
 using UnityEngine;

@@ -4,11 +4,8 @@ using game.common.ui;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.manager;
 using game.modules.friend;
-using game.modules.freshGuide;
 using System.Collections.Generic;
 using jalvonia.game.common.ui.model;
-using game.modules.hero.wtapi;
-using jalvonia.game.common.manager.localData;
 using game.modules.chat;
 using AssemblyCSharp;
 

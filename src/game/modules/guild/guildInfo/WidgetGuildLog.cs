@@ -1,8 +1,5 @@
 using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.superGraphicRaycast;
-using com.game.module.test;
-using Const;
-using SMGame.UI;
 using System;
 using System.Collections;
 using System.Collections.Generic;

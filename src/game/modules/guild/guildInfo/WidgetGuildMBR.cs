@@ -3,7 +3,6 @@ using game.common.ui.events;
 using jalvonia.game.common.ui.tabButton;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.manager;
-using game.modules.share;
 using Assets.Scripts.lib.eventBus;
 using game.modules.chat;
 using AssemblyCSharp;

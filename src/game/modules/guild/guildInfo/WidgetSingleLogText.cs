@@ -1,7 +1,3 @@
-using com.game.module.test;
-using Const;
-using Iphone;
-using SMGame.UI;
 using UnityEngine.EventSystems;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using SMGame.UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -6,7 +6,6 @@ using game.common.ui.events;
 using MsgPb;
 using System.Collections;
 using System.Collections.Generic;
-using Renreria.UI.Widget;
 using UnityEngine;
 using UnityEngine.UI;
 

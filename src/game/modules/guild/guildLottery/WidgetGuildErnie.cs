@@ -1,7 +1,4 @@
-using Assets.Scripts.game.common.events;
-using Assets.Scripts.game.common.ui;
 using game.common.ui.events;
-using Renreria.UI.Widget;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

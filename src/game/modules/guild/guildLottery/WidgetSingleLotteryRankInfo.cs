@@ -1,5 +1,4 @@
 using game.common;
-using game.scripts.uiExpand.HeadIcon;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;

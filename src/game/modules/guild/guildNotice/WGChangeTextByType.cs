@@ -3,7 +3,6 @@ using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.manager;
 using game.common.ui.events;
-using game.modules.ui;
 using UnityEngine;
 using UnityEngine.UI;
 using game.modules.share;

@@ -3,7 +3,6 @@ using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.modules.guild.guildList;
 using jalvonia.game.common.manager;
-using game.modules.share;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DG.Tweening;
 using game.common.ui.events;
-using game.modules.share;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,12 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superFunction;
-using Assets.Scripts.lib.effect;
-using Assets.Scripts.game.data;
 using game.common;
 using MsgPb;
 using game.common.roleFactory;
-using game.common.resfilepath;
 using game.data;
 namespace game.modules.guild.guildTrainingCenter
 {

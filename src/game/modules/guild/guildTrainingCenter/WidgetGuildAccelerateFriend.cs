@@ -7,7 +7,6 @@ using jalvonia.game.common.ui.model;
 using game.common;
 using MsgPb;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.lib.superFunction;
 using game.common.ui.events;
 using Assets.Scripts.lib.eventBus;
 

@@ -5,9 +5,7 @@ using jalvonia.game.common.ui.model;
 using game.common.ui.events;
 using game.common;
 using game.common.info.data;
-using game.common.res;
 using game.modules.bag;
-using game.modules.guild.tool;
 using UnityEngine;
 using UnityEngine.UI;
 namespace game.modules.guild.guildTreasure

@@ -1,5 +1,4 @@
 using jalvonia.game.common.manager;
-using Assets.Scripts.lib.localization;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.utils;
 using MsgPb;

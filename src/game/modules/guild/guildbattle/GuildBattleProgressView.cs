@@ -1,6 +1,5 @@
 using System;
 using jalvonia.game.common.manager;
-using Assets.Scripts.lib.localization;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.ui;
 using DG.Tweening;

@@ -3,7 +3,6 @@ using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using System.Collections.Generic;
 using UnityEngine;
-using Utils;
 using game.common.ui.events;
 
 namespace game.modules.guild.guildbattle

@@ -8,7 +8,6 @@ using game.common.ui.events;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Utils;
 
 namespace game.modules.guild.guildbattle
 {

@@ -3,8 +3,6 @@ using Assets.Scripts.lib.superList;
 using game.common.ui.events;
 using UnityEngine;
 using UnityEngine.UI;
-using Utils;
-using Assets.Scripts.lib.effect;
 
 namespace game.modules.guild.guildbattle
 {

@@ -5,7 +5,6 @@ using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
 using jalvonia.game.common.manager;
-using Assets.Scripts.lib.localization;
 using jalvonia.game.common.ui;
 using Assets.Scripts.utils;
 

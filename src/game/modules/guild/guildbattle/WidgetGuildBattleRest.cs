@@ -1,4 +1,3 @@
-using Assets.Scripts.lib.localization;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using DG.Tweening;

@@ -1,5 +1,4 @@
 using System;
-using Assets.Scripts.lib.localization;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using DG.Tweening;

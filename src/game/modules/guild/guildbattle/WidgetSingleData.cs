@@ -3,7 +3,6 @@ using jalvonia.game.common.manager;
 using game.common.ui.events;
 using game.modules.chat;
 using UnityEngine;
-using Utils;
 
 namespace game.modules.guild.guildbattle
 {

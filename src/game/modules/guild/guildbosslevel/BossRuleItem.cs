@@ -1,5 +1,4 @@
 using Assets.Scripts.common.utils;
-using Assets.Scripts.game.common.ui;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using game.common.info.data;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Assets.Scripts.common.utils;
-using Assets.Scripts.game.common.ui;
 using game.common.info.data;
 using UnityEngine;
 using UnityEngine.UI;

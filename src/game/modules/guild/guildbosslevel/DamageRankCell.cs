@@ -1,5 +1,4 @@
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.lib.textureAtlas;
 using Assets.Scripts.utils;
 using UnityEngine;
 using UnityEngine.UI;

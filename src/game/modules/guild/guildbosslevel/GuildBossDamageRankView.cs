@@ -1,7 +1,5 @@
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.lib.textureAtlas;
-using Assets.Scripts.modules.guild.guildBossLevel;
 using Assets.Scripts.utils;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;

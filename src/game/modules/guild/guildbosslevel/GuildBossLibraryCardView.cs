@@ -1,6 +1,5 @@
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.modules.guild.guildBossLevel;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common.ui.events;

@@ -1,9 +1,6 @@
 using Assets.Scripts.common.utils;
-using Assets.Scripts.game.common.ui;
-using Assets.Scripts.lib.audio;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.lib.superTween;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common.ui.events;

@@ -1,8 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using Assets.Scripts.app;
 using Assets.Scripts.game.common.ui;
-using Assets.Scripts.lib.audio;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.superTween;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Assets.Scripts.common.utils;
-using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superTween;
 using game.common.info.data;

@@ -1,5 +1,4 @@
 using Assets.Scripts.lib.eventBus;
-using Elephant;
 using game.common.ui.events;
 using game.data;
 using game.modules.card;

@@ -1,13 +1,10 @@
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.lib.textureAtlas;
-using Assets.Scripts.modules.guild.guildBossLevel;
 using game.modules.share;
 using Assets.Scripts.utils;
 using game.common.timer;
 using game.common.ui.events;
 using game.data;
-using game.utils;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,8 +1,5 @@
-using Elephant;
 using game.common.ui.events;
 using game.data;
-using game.modules.guild.form;
-using game.modules.guild.model;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,8 +1,6 @@
 using Assets.Scripts.lib.eventBus;
 using game.modules.hero;
-using Game.Data;
 using System;
-using Elephant;
 using game.common.ui.events;
 using UnityEngine;
 using UnityEngine.UI;

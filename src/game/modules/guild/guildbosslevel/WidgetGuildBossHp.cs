@@ -1,5 +1,3 @@
-using Elephant;
-using game.modules.guild.model;
 using UnityEngine;
 using UnityEngine.UI;
 

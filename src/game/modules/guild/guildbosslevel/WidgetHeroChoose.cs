@@ -1,8 +1,6 @@
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using Assets.Scripts.game.modules.DailyActivity;
-using Assets.Scripts.game.modules.HeroInfo;
-using Assets.Scripts.lib.audio;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superTween;

@@ -2,7 +2,6 @@ using UnityEngine;
 
 using game.modules.guild;
 using game.common.ui;
-using game.modules.ui;
 
 namespace game.modules.guild.guildredpacket
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
 using game.modules.Skill;
-using jalvonia.game.ConfigEntity;
 
 namespace game.modules.hero.starlevel {
 	public class SkillPanel : MonoBehaviour {

@@ -1,6 +1,5 @@
 using game.data;
 using UnityEngine;
-using Assets.Scripts.Common;
 
 namespace game.modules.ladder.ui
 {

@@ -1,7 +1,6 @@
 using game.data;
 using game.modules.hero;
 using UnityEngine;
-using Assets.Scripts.Common;
 
 namespace game.modules.ladder.ui
 {

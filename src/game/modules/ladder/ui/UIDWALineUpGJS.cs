@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Assets.Scripts.lib.gameObjectFactory;
 using UnityEngine.UI;
-using Assets.Scripts.Common;
 
 namespace game.modules.ladder.ui
 {

@@ -1,7 +1,5 @@
 using jalvonia.game.common.ui.model;
 using UnityEngine;
-using game.models;
-using Assets.Scripts.Common;
 
 namespace game.modules.ladder.ui
 {

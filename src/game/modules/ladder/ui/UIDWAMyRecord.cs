@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.Common;
 
 namespace game.modules.ladder.ui
 {

@@ -3,7 +3,6 @@ using jalvonia.game.common.ui.model;
 using game.common.ui.events;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.Common;
 
 namespace game.modules.ladder.ui
 {

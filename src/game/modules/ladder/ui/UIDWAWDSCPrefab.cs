@@ -1,7 +1,6 @@
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using game.common.ui.events;
-using game.modules.share;
 using Assets.Scripts.lib.eventBus;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using MsgPb;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using game.common.label;
 using game.common.ui;
 using game.common.ui.events;
 using UnityEngine.EventSystems;

@@ -3,21 +3,14 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using MsgPb;
 using game.common.ui.events;
-using game.managers;
 using Assets.Scripts.lib.superTween;
 using Assets.Scripts.lib.eventBus;
-using Newtonsoft.Json;
 using XLua;
 using game.modules.gamemain;
 using game.common;
 using game.common.roleFactory;
-using game.common.ui.widget;
 using utils;
-using game.modules.confirm;
-using game.common.text;
 using game.modules.vip;
-using game.managers.ladder_v2;
-using Assets.Scripts.lib.databinding;
 using SRF;
 
 namespace game.modules.ladder.ui

@@ -1,4 +1,3 @@
-using Assets.Scripts.lib.utility;
 using MsgPb;
 using System;
 using System.Collections;

@@ -1,4 +1,3 @@
-using Assets.Scripts.lib.superTween;
 using game.common.effect;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superFunction;
-using Assets.Scripts.lib.superTween;
 using game.common.effect;
 using game.modules.battle;
 using System;

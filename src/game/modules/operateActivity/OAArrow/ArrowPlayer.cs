@@ -1,10 +1,8 @@
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superTween;
-using jalvonia.game.common.model;
 using game.common.effect;
 using game.common.roleFactory;
-using game.modules.share;
 using lib.fit;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using game.common.roleFactory;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UIExtend.Particle;
 
 namespace game.modules.operateActivity.OAArrow
 {

@@ -1,5 +1,3 @@
-using game.global;
-using game.proxy;
 using game.data;
 using MsgPb;
 using System.Xml.Serialization;

@@ -1,16 +1,9 @@
 using game.common.effect;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.superTween;
 using game.modules.user;
-using game.liteNet.operateActivity;
-using game.service;
-using Assets.Scripts.lib.superFunction;
 using UnityEngine;
 using UnityEngine.UI;
-using protocol.game;
-using UI.animation;
 using DG.Tweening;
-using UI;
 
 namespace game.modules.operateActivity.OAArrow
 {

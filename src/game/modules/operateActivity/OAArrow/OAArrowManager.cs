@@ -2,7 +2,6 @@ using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
-using jalvonia.game.common.timer;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common;

@@ -1,10 +1,8 @@
-using jalvonia.game.common.effect;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.effect;
-using game.common.network;
 using game.common.timer;
 using game.modules.guide;
 using game.modules.Shop;
@@ -17,7 +15,6 @@ using UnityEngine.UI;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superGraphicRaycast;
-using Assets.Scripts.lib.superInput;
 using Assets.Scripts.lib.superRaycast;
 using Assets.Scripts.lib.superTween;
 using Assets.Scripts.lib.publicTools;

@@ -1,14 +1,11 @@
 using Assets.Scripts.common;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.utils;
-using game.modules.mail.mailrewardtip;
 using game.modules.phpcount;
-using game.modules.share;
 using game.common.info.data;
 using jalvonia.game.common.manager;
 using game.common.manager;
 using game.common.ui.events;
-using game.common.ui.model;
 using MsgPb;
 using System;
 using System.Collections.Generic;

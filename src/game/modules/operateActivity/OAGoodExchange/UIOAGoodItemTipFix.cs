@@ -1,7 +1,6 @@
 using jalvonia.game.common.manager;
 using game.common.manager;
 using game.common.ui.events;
-using game.common.ui.model.ui;
 using game.modules.share;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using game.common.manager;
 using game.common.timer;
 using game.common.ui.events;
-using game.modules.share;
 using game.modules.Shop;
 
 namespace game.modules.operateActivity.OASoulBox

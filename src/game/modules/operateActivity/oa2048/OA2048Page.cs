@@ -1,10 +1,7 @@
 using game.modules.operateActivity.OAPanleAndList;
 using MsgPb;
-using Assets.Scripts.Game.Core.UI;
-using Assets.Scripts.lib.ui;
 
 using game.common.ui;
-using lib.ui;
 
 
 namespace game.modules.operateactivity.oa2048

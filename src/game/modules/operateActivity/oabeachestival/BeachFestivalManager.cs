@@ -7,7 +7,6 @@ using game.common.info.data;
 using game.common.manager;
 using game.common.ui;
 using game.modules.album;
-using game.modules.mail;
 using MsgPb;
 using System;
 using UnityEngine;

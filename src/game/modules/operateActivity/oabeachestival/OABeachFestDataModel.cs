@@ -1,6 +1,4 @@
 using game.data;
-using game.modules.Activity;
-using game.modules.Activity.Data;
 using game.modules.task;
 using MsgPb;
 using System.Xml.Serialization;

@@ -1,6 +1,5 @@
 using System;
 using jalvonia.game.common.ui;
-using Sprites;
 using UI = UnityEngine.UI;
 using UI2D = FairyGUI;
 using jalvonia.game.common.manager;
@@ -9,12 +8,10 @@ using game.modules.operateactivity.oabeachfestival.model;
 using Assets.Scripts.lib.gameObjectFactory;
 using game.common;
 using game.modules.operateactivity.oabeachestival;
-using Assets.Scripts.lib.Utils;
 using jalvonia.game.common.network;
 using MsgPb;
 using game.data;
 using game.common.info.data;
-using Assets.Scripts.data;
 using AssemblyCSharp;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using jalvonia.game.common.ui;
-using Sprites;
 using UI = UnityEngine.UI;
 using UI2D = FairyGUI;
 using jalvonia.game.common.manager;
@@ -11,17 +10,13 @@ using game.modules.operateactivity.oabeachfestival.model;
 using Assets.Scripts.lib.gameObjectFactory;
 using game.common;
 using game.modules.operateactivity.oabeachestival;
-using Assets.Scripts.lib.Utils;
 using jalvonia.game.common.network;
 using MsgPb;
 using game.data;
 using game.common.info.data;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.eventBus.events;
-using game.modules.operateactivity.oatemeetup;
 using game.modules.battle;
 using Assets.Scripts.utils;
-using Assets.Scripts.data;
 using UnityEngine;
 
 namespace game.modules.operateactivity.oabeachfestival

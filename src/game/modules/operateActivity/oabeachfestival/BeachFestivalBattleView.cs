@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using jalvonia.game.common.ui;
-using Sprites;
 using UI = UnityEngine.UI;
 using UI2D = FairyGUI;
 using jalvonia.game.common.manager;
@@ -10,15 +9,12 @@ using game.modules.operateactivity.oabeachfestival.model;
 using Assets.Scripts.lib.gameObjectFactory;
 using game.common;
 using game.modules.operateactivity.oabeachestival;
-using Assets.Scripts.lib.Utils;
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.network;
 using MsgPb;
 using game.data;
 using game.common.info.data;
-using game.modules.dungeon.data;
 using game.modules.loading;
-using game.common.table;
 using game.modules.fashion;
 using UnityEngine;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using game.common.ui.events;
-using Sprites;
 using game.modules.operateactivity.oabeachestival;
 using game.modules.operateactivity.oabeachfestival.model;
 using jalvonia.game.common.manager;

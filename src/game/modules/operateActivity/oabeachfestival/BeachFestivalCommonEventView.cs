@@ -1,6 +1,5 @@
 using System;
 using jalvonia.game.common.ui;
-using Sprites;
 using UI = UnityEngine.UI;
 using UI2D = FairyGUI;
 using jalvonia.game.common.manager;

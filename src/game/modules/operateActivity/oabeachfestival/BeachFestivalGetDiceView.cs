@@ -10,14 +10,11 @@ using jalvonia.game.common.ui.model;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.lib.superTween;
-using Assets.Scripts.game.common.ui;
 using utils;
 using game.modules.album;
 using jalvonia.game.common.network;
 using game.modules.fashion;
 using jalvonia.game.common.manager;
-using Assets.Scripts.lib.superGraphicRaycast;
 using game.common;
 
 namespace game.modules.operateactivity.oabeachfestival

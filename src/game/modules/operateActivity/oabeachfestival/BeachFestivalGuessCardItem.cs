@@ -1,5 +1,4 @@
 using Assets.Scripts.lib.superTween;
-using Assets.Scripts.lib.superTween.easing;
 using jalvonia.game.common.network;
 using game.common.ui.events;
 using game.modules.album;

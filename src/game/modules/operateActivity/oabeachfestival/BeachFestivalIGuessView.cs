@@ -4,12 +4,10 @@ using System.Collections.Generic;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.superTween;
-using Assets.Scripts.lib.superTween.easing;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.store.widget;
 using game.modules.operateactivity.oabeachestival;
 using MsgPb;
 using UnityEngine;
@@ -21,7 +19,6 @@ using game.modules.fashion;
 using game.modules.album;
 using game.common.info.data;
 using game.common;
-using Assets.Scripts.game.model;
 using game.modules.operateactivity.oabeachfestival.model;
 
 namespace game.modules.operateactivity.oabeachfestival

@@ -4,7 +4,6 @@ using game.modules.operateActivity;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
-using Platform;
 using game.common;
 using game.common.manager;
 

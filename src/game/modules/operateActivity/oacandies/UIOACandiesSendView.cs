@@ -1,6 +1,5 @@
 using System;
 using game.common.manager;
-using game.modules.bigRabbit.bigRabbitWelfare;
 using game.modules.operateActivity;
 using MsgPb;
 using UnityEngine;

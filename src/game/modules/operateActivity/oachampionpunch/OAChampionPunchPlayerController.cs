@@ -1,7 +1,6 @@
 using System;
 using game.common.ui;
 using UnityEngine;
-using Assets.Scripts.common.resource;
 
 namespace game.modules.operateactivity.oachampionpunch
 {

@@ -11,10 +11,7 @@ using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.events;
-using Assets.Scripts.lib.net;
 using jalvonia.game.common.ui;
-using game.modules.trialOnline;
 
 namespace game.modules.operateactivity.oachampionpunch
 {

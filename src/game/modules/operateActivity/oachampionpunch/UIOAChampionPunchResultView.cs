@@ -3,15 +3,12 @@ using System.Collections.Generic;
 using Assets.Scripts.game.common.ui;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using game.common.ui.events;
 using UnityEngine;
-using doa.Resources.scripts.ui.common;
 using MsgPb;
 using UnityEngine.UI;
 using utils;
-using game.main;
 using AssemblyCSharp;
 
 namespace game.modules.operateactivity.oachampionpunch

@@ -1,7 +1,5 @@
 using UnityEngine.UI;
 using jalvonia.game.common.ui;
-using doa.Resources.scripts.ui.common;
-using Assets.Scripts.game.common.ui;
 using jalvonia.game.common.ui.model;
 using Assets.Scripts.lib.eventBus;
 

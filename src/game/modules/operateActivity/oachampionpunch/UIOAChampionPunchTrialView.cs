@@ -2,7 +2,6 @@ using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.ModuleVoAssemble;
 using game.common;
 using game.common.timer;
 using game.common.ui.events;

@@ -1,25 +1,15 @@
 using DG.Tweening;
 using jalvonia.game.common;
-using jalvonia.game.common.config;
-using jalvonia.game.common.info.data;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.view;
-using jalvonia.game.common.Utility;
-using jalvonia.game.manager;
 using game.common;
 using game.common.info.data;
-using game.common.info.model;
 using game.common.manager;
 using game.common.ui;
 using game.common.ui.events;
-using game.common.utility;
-using game.common.utils;
-using game.modules.task.model;
 using MsgPb;
-using SuperTable;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,7 +17,6 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using utils;
-using assets.scripts.Game.Item;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib;
 using Assets.Scripts.lib.superTween;
@@ -35,10 +24,8 @@ using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.materialFactoty;
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.game.common.ui;
-using Assets.Scripts.game.modules.commonItem;
 using game.modules.operateactivity.oachampionpunch;
 using EventBus = Assets.Scripts.lib.eventBus.EventBus;
-using game.common.utility.extensions;
 
 namespace game.modules.operateactivity.oachampionpunch
 {

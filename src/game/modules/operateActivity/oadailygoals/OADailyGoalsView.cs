@@ -13,7 +13,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.utils;
-using game.modules.share.view;
 using MsgPb;
 
 namespace game.modules.operateactivity.oadailygoals

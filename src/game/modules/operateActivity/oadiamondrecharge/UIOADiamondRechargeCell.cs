@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.lib.utils;
 using Assets.Scripts.utils;
 using game.common;
 using game.common.info.data;
 using game.common.manager;
-using game.common.ui.model;
 using UnityEngine;
 using UnityEngine.UI;
 using jalvonia.game.common.manager;

@@ -1,5 +1,3 @@
-using Assets.Scripts.Common.UI;
-using Assets.Scripts.Common.Utils;
 using Assets.Scripts.common.utils;
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common;
@@ -12,7 +10,6 @@ using game.common;
 using game.common.manager;
 using game.common.ui.events;
 using game.modules.phpcount;
-using Mux;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

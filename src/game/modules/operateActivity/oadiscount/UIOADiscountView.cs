@@ -1,7 +1,6 @@
 using UnityEngine;
 using Assets.Scripts.lib.superList;
 using System.Collections.Generic;
-using Assets.Scripts.Common.Utils;
 using jalvonia.game.common;
 using game.modules.Shop;
 using game.common;

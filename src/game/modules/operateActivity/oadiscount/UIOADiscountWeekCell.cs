@@ -1,5 +1,3 @@
-using Assets.Scripts.Common.UI;
-using Assets.Scripts.Common.Utils;
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
@@ -12,7 +10,6 @@ using game.common.manager;
 using game.common.timer;
 using game.common.ui.events;
 using game.modules.phpcount;
-using Mux;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

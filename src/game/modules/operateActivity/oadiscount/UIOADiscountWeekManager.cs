@@ -3,10 +3,6 @@ using game.common;
 using MsgPb;
 using jalvonia.game.common.network;
 using game.common.manager;
-using Assets.Scripts.lib.publicTools;
-using game.modules.share;
-using game.modules.rank;
-using jalvonia.game.PlayerHeadInfoModule;
 
 namespace game.modules.operateactivity.oadiscount
 {

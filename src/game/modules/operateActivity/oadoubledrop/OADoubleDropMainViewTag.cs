@@ -1,6 +1,5 @@
 using Assets.Scripts.lib.eventBus;
 using game.common;
-using game.modules.worldMap.acitveMap.main;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;

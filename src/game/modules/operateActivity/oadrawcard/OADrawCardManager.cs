@@ -2,7 +2,6 @@ using UnityEngine;
 using jalvonia.game.common.network;
 using MsgPb;
 using game.common;
-using game.modules.rank;
 using System;
 using game.modules.phpcount;
 using game.common.manager;

@@ -5,7 +5,6 @@ using jalvonia.game.common.manager;
 using UnityEngine.UI;
 using game.common.ui.events;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.lib.publicTools;
 
 namespace game.modules.operateactivity.oadrawcard
 {

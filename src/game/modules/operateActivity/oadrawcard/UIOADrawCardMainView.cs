@@ -1,4 +1,3 @@
-using jalvonia.game.common.ui.events;
 using game.common.manager;
 using game.common.ui.events;
 using game.modules.operateActivity;

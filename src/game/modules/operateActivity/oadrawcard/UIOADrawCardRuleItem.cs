@@ -4,7 +4,6 @@ using MsgPb;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DarkLegionShaderTest;
 using jalvonia.utils;
 using game.modules.fashion;
 using DEF_ACTIVITY = game.common.manager.OperateActivityManager;

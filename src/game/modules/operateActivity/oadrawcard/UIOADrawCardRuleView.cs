@@ -1,6 +1,5 @@
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using jalvonia.utils;
 using game.common.manager;

@@ -1,8 +1,6 @@
 using Assets.Scripts.lib.superList;
-using jalvonia.game.common.ui.events;
 using game.common.manager;
 using game.common.ui.events;
-using game.common.ui.model.ui;
 using game.modules.operateActivity;
 using MsgPb;
 using System;

@@ -1,11 +1,8 @@
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.manager;
-using doe.net;
 using game.common;
 using game.common.manager;
-using game.common.net.dataEntity;
 using MsgPb;
-using Assets.Scripts.lib.gongGaoModel;
 using jalvonia.game.common;
 using UnityEngine;
 

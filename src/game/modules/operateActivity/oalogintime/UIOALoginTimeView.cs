@@ -1,15 +1,11 @@
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superList;
-using Assets.Scripts.lib.timer;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui.model;
-using doe.net;
 using game.common;
 using game.common.manager;
-using game.modules.alert;
 using game.modules.Shop;
-using MainModuleAssemble.Common.GuideSystem;
 using MsgPb;
 using jalvonia.game.common.ui;
 using System.Collections.Generic;

@@ -3,10 +3,7 @@ using MsgPb;
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common;
 using game.common;
-using game.common.net.dataEntity;
-using game.common.reporter.proto;
 using game.common.timer;
-using game.tools.reporter;
 using game.modules.vip;
 
 namespace game.modules.operateactivity.oamonthcard

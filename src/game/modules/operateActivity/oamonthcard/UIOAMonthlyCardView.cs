@@ -2,19 +2,15 @@ using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.ui;
 using game.modules.operateActivity;
-using game.modules.operateactivity.maillist;
 using MsgPb;
 using System.Collections.Generic;
-using jalvonia.game.common.view;
 using UnityEngine;
 using UnityEngine.UI;
 using jalvonia.game.common.network;
 using game.common;
 using game.modules.vip;
-using game.modules.alert;
 using jalvonia.game.common.manager;
 using game.common.timer;
-using Assets.Scripts.lib.objectpool;
 
 namespace game.modules.operateactivity.oamonthcard
 {

@@ -1,15 +1,11 @@
 using jalvonia.game.common.manager;
 using game.common.timer;
 using game.modules.Shop;
-using game.modules.share;
 using game.modules.vip;
 using MsgPb;
 using System;
 using Assets.Scripts.utils;
-using jalvonia.game.common.view;
-using doe.net;
 using jalvonia.game.common;
-using game.modules.currency;
 using UnityEngine;
 using UnityEngine.UI;
 

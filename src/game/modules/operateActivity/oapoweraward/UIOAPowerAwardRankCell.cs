@@ -1,4 +1,3 @@
-using Assets.Scripts.gameFramework.audioSource;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superList;
 using game.common;

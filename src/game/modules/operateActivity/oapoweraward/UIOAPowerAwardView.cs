@@ -1,4 +1,3 @@
-using Assets.Scripts.gameFramework.audioSource;
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;

@@ -1,4 +1,3 @@
-using Assets.Scripts.gameFramework.audioSource;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.utils;
 using jalvonia.game.common.manager;

@@ -1,4 +1,3 @@
-using Assets.Scripts.gameFramework.audioSource;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
@@ -7,7 +6,6 @@ using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.manager;
 using game.common.ui;
-using game.common.ui.model;
 using game.modules.operateActivity;
 using System;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Assets.Scripts.lib.auxiliaryTools;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.utils;
@@ -8,7 +7,6 @@ using game.common.info.data;
 using game.common.ui.events;
 using game.modules.fashion;
 using game.modules.operateActivity;
-using game.modules.operateactivity.superarenascramble;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;

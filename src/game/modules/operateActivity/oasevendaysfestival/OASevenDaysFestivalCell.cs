@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.game.common.data;
 using game.modules.share;
-using Assets.Scripts.game.common.define;
-using game.modules.AcquireGoods;
 using Assets.Scripts.lib.gameObjectFactory;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
@@ -15,11 +12,8 @@ using Assets.Scripts.lib.eventBus;
 using game.common.info.data;
 using Assets.Scripts.lib.superList;
 using MsgPb;
-using game.common.network;
 using game.common.timer;
-using game.common.net;
 using Assets.Scripts.utils;
-using jalvonia.game.common.info.data;
 using jalvonia.game.common.network;
 
 namespace game.modules.operateactivity.oasevendaysfestival

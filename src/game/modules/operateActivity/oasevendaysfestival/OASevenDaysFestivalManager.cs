@@ -6,7 +6,6 @@ using game.common;
 using game.common.timer;
 using game.common.manager;
 using System.Collections.Generic;
-using Assets.Scripts.game.common.manager;
 
 namespace game.modules.operateactivity.oasevendaysfestival
 {

@@ -1,6 +1,4 @@
 using jalvonia.game.common.ui.model;
-using UIEnums;
-using Assets.Scripts.lib.eventBus.evnt;
 using game.common;
 using game.common.manager;
 using game.modules.operateActivity;

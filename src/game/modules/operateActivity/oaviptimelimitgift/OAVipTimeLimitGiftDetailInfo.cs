@@ -4,7 +4,6 @@ using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.utils;
 using game.common;
 using game.common.manager;
 using Assets.Scripts.game.common.ui;

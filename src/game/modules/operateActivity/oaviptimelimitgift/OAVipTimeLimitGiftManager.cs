@@ -2,7 +2,6 @@ using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.manager;
-using game.modules.operateactivity.model;
 using MsgPb;
 using UnityEngine;
 

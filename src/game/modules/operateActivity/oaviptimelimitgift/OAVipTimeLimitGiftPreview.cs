@@ -4,7 +4,6 @@ using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.utils;
 using game.common;
 
 using UnityEngine;

@@ -1,4 +1,3 @@
-using Assets.Scripts.game.common.ui;
 
 namespace game.modules.phpcount.data
 {

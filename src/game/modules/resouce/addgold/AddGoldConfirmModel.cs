@@ -2,7 +2,6 @@ using game.common;
 using jalvonia.game.common.ui;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.ui.model;
 using game.common.ui.events;
 using Assets.Scripts.lib.gameObjectFactory;

@@ -2,7 +2,6 @@ using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using UnityEngine;
 using UnityEngine.UI;
-using Module.Log;
 using LitJson;
 using jalvonia.game.common.manager;
 using game.common;

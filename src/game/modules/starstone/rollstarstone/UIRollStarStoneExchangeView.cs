@@ -10,7 +10,6 @@ namespace game.modules.starstone.rollstarstone
     using game.common.ui;
     using game.common.ui.events;
     using game.modules.Shop;
-    using game.modules.share;
     using MsgPb;
     using System;
     using System.Collections.Generic;

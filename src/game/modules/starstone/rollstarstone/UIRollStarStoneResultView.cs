@@ -8,7 +8,6 @@ namespace game.modules.starstone.rollstarstone
     using Assets.Scripts.game.common.ui;
     using jalvonia.game.common.ui;
     using jalvonia.game.common.ui.model;
-    using jalvonia.game.common.info.data;
     using jalvonia.game.common.manager;
     using jalvonia.game.common.network;
     using game.common;

@@ -4,22 +4,17 @@ using UnityEngine;
 using UnityEngine.UI;
 using game.modules.phpcount;
 using jalvonia.game.common.manager;
-using game.common.ui.view;
 using Assets.Scripts.game.common.ui;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.utils;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.ui;
 using Assets.Scripts.utils;
 using game.common;
 using game.common.ui.events;
 using game.common.info.data;
-using GlobalData.Csv;
 using System.Collections.Generic;
-using Assets.Scripts.lib.animations;
 using utils;
 
 namespace game.modules.starstone.rollstarstone

@@ -1,6 +1,5 @@
 using game.common.manager;
 using game.common.ui.events;
-using game.common.ui.events.param;
 using Assets.Scripts.lib.eventBus;
 using game.modules.guild;
 using game.modules.phpcount;
@@ -11,10 +10,8 @@ using DG.Tweening.Plugins.Options;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.modules.playerInteraction.chat.configure;
 using game.common;
 using game.common.info.data;
-using game.common.notice;
 using game.common.ui;
 using UnityEngine;
 using UnityEngine.UI;

@@ -10,7 +10,6 @@ using game.common;
 using game.common.info.data;
 using game.modules;
 using game.modules.vip;
-using game.utils.tools;
 using MsgPb;
 using UnityEngine;
 

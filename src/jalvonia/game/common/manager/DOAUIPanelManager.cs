@@ -1,14 +1,12 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Assets.Scripts.game.common.ServerData;
 using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.animatorFactoty;
 using Assets.Scripts.lib.assetBundleManager;
 using Assets.Scripts.lib.audio;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.heroFactory;
 using Assets.Scripts.lib.materialFactoty;
 using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superGraphicRaycast;
@@ -18,11 +16,8 @@ using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common;
 using game.modules.loading;
-using ubranch.main.battle;
-using uDebugTools;
 using UnityEngine;
 using utils;
-using garnoNor.Fx;
 
 namespace jalvonia.game.common.manager {
     /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using game.common;
 using game.data;
 using game.modules;
-using game.modules.MainCity;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.game.modules.DailyActivity;
 using MsgPb;

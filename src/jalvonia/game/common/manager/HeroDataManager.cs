@@ -1,13 +1,10 @@
 using Assets.Scripts.lib.eventBus;
-using jalvonia.game.common.config.table.config;
-using jalvonia.game.common.info.data;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game;
 using game.common;
 using game.common.info.data;
-using game.common.model;
 using game.data;
 using game.modules.equip;
 using game.modules.fashion;

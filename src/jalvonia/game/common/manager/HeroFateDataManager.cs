@@ -4,8 +4,6 @@ using Assets.Scripts.lib.localData;
 using jalvonia.game.common.network;
 using game.data;
 using game.modules.hero;
-using Assets.Scripts.lib.separate.FanXing;
-using Assets.Scripts.lib.interfaces;
 using game.common;
 using MsgPb;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.interfaces;
-using Assets.Scripts.lib.ui;
 using AssemblyCSharp;
 using jalvonia.game.common.network;
 using game.data;

@@ -6,13 +6,9 @@ using UnityEngine;
 using game.common.tools;
 using game.common.config;
 using game.modules.loading;
-using game.modules.utils;
-using Assets.scripts.lib;
-using Assets.Scripts.lib.manager;
 using Assets.Scripts.lib.superTween;
 using Assets.Scripts.lib.wwwManager;
 using Assets.Scripts.lib.versionControl;
-using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.thread;
 using AssemblyCSharp;
 

@@ -1,26 +1,16 @@
-using Assets.Scripts.game.common.config;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.events;
 using game.common;
 using game.modules.hero;
 using MsgPb;
 using UnityEngine;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.widget;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.superFunction;
-using Assets.Scripts.lib.superTween;
-using Assets.Scripts.game.common;
 using game.modules;
 using game.common.info.data;
 using game.modules.shop;
-using jalvonia.game.common.loader;
 using jalvonia.game.modules.DrawCard;
-using Assets.Scripts.game.modules.activity;
-using Assets.Scripts.lib.publicTools;
-using Assets.Scripts.lib.audio;
 using AssemblyCSharp;
 using game.data;
 

@@ -9,13 +9,9 @@ using Assets.Scripts.lib.gameObjectFactory;
 using game.modules.dailyactivity.battle;
 using game.modules.battle;
 using Assets.Scripts.game.modules.DailyActivity;
-using Assets.Scripts.lib.superFunction;
 using jalvonia.game.common.manager;
 using MsgPb;
-using Assets.Scripts.lib.robot;
 using Assets.Scripts.lib.eventBus;
-using Assets.Scripts.lib.mirror;
-using Assets.Scripts.lib.publicTools;
 
 
 namespace Assets.Scripts.game.modules.Campaign

@@ -2,7 +2,6 @@
 /// Description:DailyActivityMain界面的ActivityModel
 /// </summary>
 using jalvonia.game.common.ui.model;
-using Assets.Scripts.game.modules.politics;
 
 namespace Assets.Scripts.game.modules.DailyActivity
 {

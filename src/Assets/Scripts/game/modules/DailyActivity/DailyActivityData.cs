@@ -6,22 +6,12 @@ using UnityEngine;
 using UnityEngine.Rendering;
 using UnityEngine.UI;
 using System;
-using Assets.Scripts.game.data;
 using CoordinateData = Assets.Scripts.game.data.CoordinateData;
 using MsgPb;
 using game.modules.task;
-using fogs.proto.msg;
 using jalvonia.game.common.ui.model;
-using Assets.Scripts.game.modules.star.StarPvpMap;
-using doa.proto;
 using game.data;
-using game.main;
 using game.common.info;
-using Assets.Scripts.game.modules.star;
-using CSColdStar;
-using game.modules.checkpoint;
-using jalvonia.game.common.constant;
-using GalAsset;
 using game.common.info.data;
 
 namespace Assets.Scripts.game.modules.DailyActivity

@@ -3,15 +3,11 @@
 /// </summary>
 
 using System.Collections.Generic;
-using doa.proto;
 using MsgPb;
 using UnityEngine;
 using jalvonia.game.common.manager;
-using Assets.Scripts.game.data;
 using game.data;
 using game.common.info.data;
-using Assets.Scripts.game.modules.star;
-using game.common.Constant;
 
 namespace Assets.Scripts.game.modules.DailyActivity
 {

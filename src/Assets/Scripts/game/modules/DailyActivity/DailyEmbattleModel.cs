@@ -2,10 +2,8 @@
 /// Description:每日挑战(通用)DailyActivity－－》DailyEmbattleView 界面的数据模型;
 /// </summary>
 
-using Assets.Scripts.game.modules.fashion;
 using game.modules.fashion;
 using jalvonia.game.common.ui.model;
-using doa.proto;
 using MsgPb;
 using jalvonia.game.common.manager;
 

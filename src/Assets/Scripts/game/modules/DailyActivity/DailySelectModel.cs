@@ -1,4 +1,3 @@
-using doa.proto;
 using MsgPb;
 using jalvonia.game.common.ui.model;
 

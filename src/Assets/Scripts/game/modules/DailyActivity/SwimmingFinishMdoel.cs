@@ -2,10 +2,7 @@
 /// Description:泳池大乱斗ActivityFinish 界面的 Data;
 /// </summary>
 using jalvonia.game.common.ui.model;
-using game.modules.mail;
-using game.common.Keys;
 using Assets.Scripts.game;
-using Assets.Scripts.game.sound;
 
 namespace Assets.Scripts.game.modules.DailyActivity
 {

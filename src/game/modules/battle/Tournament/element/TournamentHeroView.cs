@@ -8,7 +8,6 @@ using game.modules.battle.tournament.view;
 using game.modules.gamemain.settingsinfo.userinfo;
 using UnityEngine;
 using UnityEngine.UI;
-using Assets.Scripts.lib.effect;
 using Assets.Scripts.game.common.ui;
 
 namespace game.modules.battle.Tournament.element

@@ -6,7 +6,6 @@ using jalvonia.game.common.manager;
 using game.modules.battle.tournament.view;
 using MsgPb;
 using System;
-using Assets.Scripts.lib.effect;
 using UnityEngine;
 using UnityEngine.UI;
 

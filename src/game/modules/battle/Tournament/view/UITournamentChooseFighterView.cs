@@ -9,7 +9,6 @@ using game.modules.battle.Tournament.element;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.lib.gameObjectFactory;
-using Assets.Scripts.lib.superTween;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superList;
 using game.common.timer;

@@ -7,7 +7,6 @@ using UnityEngine.UI;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.game.common.ui;
 using utils;
-using Assets.Scripts.lib.superTween;
 using jalvonia.game.common.ui;
 using game.common.ui.events;
 using MsgPb;

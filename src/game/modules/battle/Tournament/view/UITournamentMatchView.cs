@@ -11,8 +11,6 @@ using game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using game.common.timer;
 using game.modules.battle.Tournament.element;
-using game.modules.battle.tournament.@event;
-using game.modules.battle.tournament.model;
 
 
 

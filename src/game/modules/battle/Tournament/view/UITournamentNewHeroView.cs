@@ -4,7 +4,6 @@ using jalvonia.game.common.ui;
 using game.common.ui.events;
 using jalvonia.game.common.ui.model;
 using UnityEngine;
-using game.modules.battle.tournament.model;
 
 
 

@@ -1,4 +1,3 @@
-using Assets.Scripts.lib.superFunction;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;

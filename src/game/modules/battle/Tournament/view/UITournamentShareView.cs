@@ -1,9 +1,6 @@
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common.ui.events;
-using game.common.ui.model;
-using game.common.ui.view;
-using game.modules.battle.tournament.model;
 using UnityEngine;
 
 namespace game.modules.battle.tournament.view

@@ -4,7 +4,6 @@ using UnityEngine;
 using jalvonia.game.common.ui;
 using game.common.ui.events;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.res.loader;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using game.common;

@@ -6,7 +6,6 @@ using game.modules.bag;
 using game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
-using game.modules.guild.tool;
 
 namespace game.modules.guild.guildTreasure.boss
 {

@@ -1,7 +1,6 @@
 namespace game.modules.guild.guildTreasure.treasureInfo
 {
     using UnityEngine;
-    using jalvonia.game.common.utils;
     using game.common.info.data;
 
     [RequireComponent(typeof(UIItem))]

@@ -2,7 +2,6 @@ namespace game.modules.guild.guildTreasure.treasureInfo
 {
     using Assets.Scripts.lib.superList;
     using jalvonia.game.common.ui.tabButton;
-    using jalvonia.game.common.utils;
     using game.data;
     using UnityEngine;
     using UnityEngine.UI;

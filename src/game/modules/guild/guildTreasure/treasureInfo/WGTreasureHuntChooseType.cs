@@ -3,7 +3,6 @@ namespace game.modules.guild.guildTreasure.treasureInfo
     using System;
     using System.Collections.Generic;
     using jalvonia.game.common.ui.tabButton;
-    using jalvonia.game.common.utils;
     using UnityEngine;
     using UnityEngine.UI;
     using game.modules.guild.common;

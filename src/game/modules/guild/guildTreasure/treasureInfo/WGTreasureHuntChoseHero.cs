@@ -4,7 +4,6 @@ namespace game.modules.guild.guildTreasure.treasureInfo
     using jalvonia.game.common.ui;
     using jalvonia.game.common.ui.model;
     using jalvonia.game.common.manager;
-    using jalvonia.game.common.utils;
     using game.common.ui.events;
     using game.data;
     using UnityEngine;

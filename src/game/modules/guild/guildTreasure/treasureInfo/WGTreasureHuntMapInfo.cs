@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using game.common.Link;
 using game.common.ui.events;
 
 namespace game.modules.guild.guildTreasure.treasureInfo

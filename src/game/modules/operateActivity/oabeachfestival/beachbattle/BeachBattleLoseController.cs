@@ -2,7 +2,6 @@ using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.modules.operateactivity.oabeachestival;
-using game.modules.operateactivity.oabeachestival.bean;
 using game.modules.operateactivity.oabeachfestival.model;
 using MsgPb;
 

@@ -1,9 +1,7 @@
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using game.common.network;
 using game.modules.operateactivity.oabeachestival;
-using game.modules.operateactivity.oabeachestival.bean;
 using game.modules.operateactivity.oabeachfestival.model;
 using MsgPb;
 using UnityEngine;

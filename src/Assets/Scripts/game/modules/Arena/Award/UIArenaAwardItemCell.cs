@@ -2,7 +2,6 @@ using Assets.Scripts.lib.eventBus;
 using game.common;
 using game.common.info.data;
 using game.modules.arena;
-using game.modules.share;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.network;
 using Assets.Scripts.lib.gameObjectFactory;

@@ -2,7 +2,6 @@ using System;
 
 using game.common;
 using game.common.info.data;
-using game.common.network;
 using Assets.Scripts.lib.superList;
 using game.common.ui.events;
 using jalvonia.game.common.network;

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Assets.Scripts.game.common.ui;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.localData;

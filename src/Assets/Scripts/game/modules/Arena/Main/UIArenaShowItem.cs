@@ -1,31 +1,23 @@
-using Assets.Scripts.game.modules.fashion;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.manager;
-using jalvonia.game.common.net;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using jalvonia.game.common.ui.tools;
 using game.common;
-using game.common.net;
 using game.common.roleFactory;
 using game.common.ui.events;
 using game.data;
 using game.modules;
 using game.modules.arena;
-using game.modules.backpackmodule;
 using game.modules.fashion;
 using game.modules.gamemain;
 using game.modules.hero;
 using game.modules.ranking;
-using game.modules.share;
 using MsgPb;
-using PstGame;
 using SRF;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using WaterfallSystem;
 
 
 namespace Assets.Scripts.game.modules.Arena.Main

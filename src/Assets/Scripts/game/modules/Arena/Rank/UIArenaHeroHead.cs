@@ -1,10 +1,8 @@
 using Assets.Scripts.game.modules.DailyActivity;
-using Assets.Scripts.game.modules.fashion;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.manager;
-using jalvonia.game.common.ui.tools;
 using game.common;
 using game.data;
 using game.modules;
@@ -12,7 +10,6 @@ using game.modules.fashion;
 using game.modules.hero;
 using game.modules.share;
 using MsgPb;
-using PstGame;
 using SRF;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using game.common;
-using game.common.net;
 using game.data;
 using game.modules;
 using Assets.Scripts.lib.gameObjectFactory;

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Assets.Scripts.Common.UI;
 using Assets.Scripts.game.modules.Arena.Rank;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.publicTools;

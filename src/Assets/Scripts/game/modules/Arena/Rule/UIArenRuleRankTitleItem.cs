@@ -1,4 +1,3 @@
-using Assets.Scripts.lib.ResourceLoader;
 using Assets.Scripts.lib.publicTools;
 using game.modules;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Assets.Scripts.Common.UI;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.publicTools;
 using game.common.info.data;

@@ -8,11 +8,9 @@ using jalvonia.game.common.ui.model;
 using game.common.ui.events;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.lib.publicTools;
-using jalvonia.game.common.services;
 using game.common;
 using game.modules;
 using System.Text;
-using proto.GameProtoBuf;
 
 namespace Assets.Scripts.game.modules.Arena.Rule
 {
