@@ -1,5 +1,4 @@
 using System.IO;
-using SimpleJSON;
 using game.data;
 using MsgPb;
 

@@ -1,7 +1,6 @@
 using System.IO;
 using UnityEngine;
 using DG.Tweening;
-using SimpleJSON;
 using MsgPb;
 using game.data;
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using DG.Tweening;
-using SimpleJSON;
 using MsgPb;
 using game.data;
 

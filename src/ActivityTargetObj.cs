@@ -1,6 +1,5 @@
 using UnityEngine;
 using DG.Tweening;
-using SimpleJSON;
 using MsgPb;
 using game.data;
 

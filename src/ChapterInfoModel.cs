@@ -2,6 +2,7 @@ using jalvonia.game.common.manager;
 using jalvonia.game.common.ui.model;
 using game.common;
 using UnityEngine;
+using game.CsvObj;
 
 /// <summary>
 /// Chapter panel model. Difficulty and scroll position are kept in CampaignDataManager, so they

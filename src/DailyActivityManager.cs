@@ -19,6 +19,7 @@ using game.modules.TeamCustoms;
 using game.modules.WorldBoss;
 using jalvonia.game.common.ui;
 using game.common.data;
+using game.CsvObj;
 
 public class DailyActivityManager
 {

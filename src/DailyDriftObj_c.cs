@@ -1,3 +1,4 @@
+using game.CsvObj;
 public class DailyDriftObj_c
 {
     /// <summary>

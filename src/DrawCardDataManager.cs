@@ -160,7 +160,7 @@ public class DrawCardDataManager
             GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/map/P_Map_Main_Arena_Card.prefab", (go) =>
             {
                 _cardScene = go;
-                _cardScene.transform.SetParent(JALVONIALayerManager.Instance.MainLayer.transform, false);
+                _cardScene.transform.SetParent(DOALayerManager.Instance.MainLayer.transform, false);
                 O_gacha_light013_LX_cc = PublicTools.FindChild(_cardScene, "O_gacha_light013_LX_cc");
                 O_Card_TV_Light001_LX003_open = PublicTools.FindChild(_cardScene, "O_Card_TV_Light001_LX003_open");
                 O_Card_TV_Light001_LX003_close = PublicTools.FindChild(_cardScene, "O_Card_TV_Light001_LX003_close");
@@ -178,7 +178,7 @@ public class DrawCardDataManager
             callBack();
         }
         // Enabled before the async load finishes; DestroyScene disables it again.
-        JALVONIALayerManager.Instance.Mb.enabled = true;
+        DOALayerManager.Instance.Mb.enabled = true;
     }
 
     public void PlaySceneAnim(string value)
@@ -213,7 +213,7 @@ public class DrawCardDataManager
     /// </summary>
     public void DestroyScene()
     {
-        JALVONIALayerManager.Instance.Mb.enabled = false;
+        DOALayerManager.Instance.Mb.enabled = false;
         GameObject.Destroy(_cardScene);
         _cardScene = null;
         O_gacha_light013_LX_cc = null;
@@ -260,7 +260,7 @@ public class DrawCardDataManager
         GetGoldItemList();
         GetDiammondItemList();
         GetDiammondHeroDic();
-        JALVONIAService.Instance.CallRemote<ReqChKaInfo>(Command.REQ_CK_INFO, null, Command.RET_CK_INFO, msg =>
+        DOAService.Instance.CallRemote<ReqChKaInfo>(Command.REQ_CK_INFO, null, Command.RET_CK_INFO, msg =>
         {
             _retChKaInfo = ProtobufHelper.DeSerialize<RetChKaInfo>(msg);
         });
@@ -273,7 +273,7 @@ public class DrawCardDataManager
     public void OpenView(UIRandomCardModel model, bool isClosePre)
     {
         //获取抽卡信息
-        JALVONIAService.Instance.CallRemote<ReqChKaInfo>(Command.REQ_CK_INFO, null, Command.RET_CK_INFO, msg =>
+        DOAService.Instance.CallRemote<ReqChKaInfo>(Command.REQ_CK_INFO, null, Command.RET_CK_INFO, msg =>
         {
             _retChKaInfo = ProtobufHelper.DeSerialize<RetChKaInfo>(msg);
             // Opens the panel only after the reply, so the panel always sees fresh draw info.
@@ -287,7 +287,7 @@ public class DrawCardDataManager
     /// <param name="callBack"></param>
     public void ReqViewData(System.Action callBack)
     {
-        JALVONIAService.Instance.CallRemote<ReqChKaInfo>(Command.REQ_CK_INFO, null, Command.RET_CK_INFO, msg =>
+        DOAService.Instance.CallRemote<ReqChKaInfo>(Command.REQ_CK_INFO, null, Command.RET_CK_INFO, msg =>
         {
             _retChKaInfo = ProtobufHelper.DeSerialize<RetChKaInfo>(msg);
             callBack();
@@ -756,7 +756,7 @@ public class DrawCardDataManager
         {
             reqChka.guide_node = UserManager.Instance.GetGuideSaveRecord();
         }
-        JALVONIAService.Instance.CallRemote<ReqChka>(Command.REQ_CK, reqChka, Command.RET_CK, msg =>
+        DOAService.Instance.CallRemote<ReqChka>(Command.REQ_CK, reqChka, Command.RET_CK, msg =>
         {
             var retChKa = ProtobufHelper.DeSerialize<RetChka>(msg);
             // The caller gets the result before statistics are sent, so a throwing callback skips

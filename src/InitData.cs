@@ -6,6 +6,7 @@ using Assets.Scripts.lib.assetBundleManager;
 using jalvonia.game.common.manager;
 using UnityEngine.SceneManagement;
 using UnityEngine;
+using game.CsvObj;
 
 /// <summary>
 /// Drives the startup load as one callback chain: asset system, config tables, the asset bundles

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Collections;
 using System.Collections.Generic;
+using game.CsvObj;
 
 /// <summary>
 /// Builds every configuration table from one packed binary blob. The blob is a run of table
@@ -354,7 +355,7 @@ public class LoadCsv{
 		Dictionary<int, ComposeObj> tempKeyDic_ComposeObj = new Dictionary<int, ComposeObj>();
 		for(int _ii = 0, _max = reader.ReadInt32(); _ii < _max; _ii++){
 			ComposeObj obj = new ComposeObj();
-			global::ComposeObj_c.Init(obj, reader);
+			game.CsvObj.ComposeObj_c.Init(obj, reader);
 			tempKeyDic_ComposeObj.Add(obj.ID, obj);
 		}
 		dic.Add(typeof(ComposeObj), tempKeyDic_ComposeObj);
@@ -362,7 +363,7 @@ public class LoadCsv{
 		Dictionary<int, ConditionObj> tempKeyDic_ConditionObj = new Dictionary<int, ConditionObj>();
 		for(int _ii = 0, _max = reader.ReadInt32(); _ii < _max; _ii++){
 			ConditionObj obj = new ConditionObj();
-			global::ConditionObj_c.Init(obj, reader);
+			game.CsvObj.ConditionObj_c.Init(obj, reader);
 			tempKeyDic_ConditionObj.Add(obj.ID, obj);
 		}
 		dic.Add(typeof(ConditionObj), tempKeyDic_ConditionObj);
@@ -370,7 +371,7 @@ public class LoadCsv{
 		Dictionary<int, CorpsStudyConsumeObj> tempKeyDic_CorpsStudyConsumeObj = new Dictionary<int, CorpsStudyConsumeObj>();
 		for(int _ii = 0, _max = reader.ReadInt32(); _ii < _max; _ii++){
 			CorpsStudyConsumeObj obj = new CorpsStudyConsumeObj();
-			global::CorpsStudyConsumeObj_c.Init(obj, reader);
+			game.CsvObj.CorpsStudyConsumeObj_c.Init(obj, reader);
 			tempKeyDic_CorpsStudyConsumeObj.Add(obj.ID, obj);
 		}
 		dic.Add(typeof(CorpsStudyConsumeObj), tempKeyDic_CorpsStudyConsumeObj);
@@ -378,7 +379,7 @@ public class LoadCsv{
 		Dictionary<int, CorpsStudyObj> tempKeyDic_CorpsStudyObj = new Dictionary<int, CorpsStudyObj>();
 		for(int _ii = 0, _max = reader.ReadInt32(); _ii < _max; _ii++){
 			CorpsStudyObj obj = new CorpsStudyObj();
-			global::CorpsStudyObj_c.Init(obj, reader);
+			game.CsvObj.CorpsStudyObj_c.Init(obj, reader);
 			tempKeyDic_CorpsStudyObj.Add(obj.ID, obj);
 		}
 		dic.Add(typeof(CorpsStudyObj), tempKeyDic_CorpsStudyObj);
@@ -386,7 +387,7 @@ public class LoadCsv{
 		Dictionary<int, CorpsStudyStageObj> tempKeyDic_CorpsStudyStageObj = new Dictionary<int, CorpsStudyStageObj>();
 		for(int _ii = 0, _max = reader.ReadInt32(); _ii < _max; _ii++){
 			CorpsStudyStageObj obj = new CorpsStudyStageObj();
-			global::CorpsStudyStageObj_c.Init(obj, reader);
+			game.CsvObj.CorpsStudyStageObj_c.Init(obj, reader);
 			tempKeyDic_CorpsStudyStageObj.Add(obj.ID, obj);
 		}
 		dic.Add(typeof(CorpsStudyStageObj), tempKeyDic_CorpsStudyStageObj);
@@ -394,7 +395,7 @@ public class LoadCsv{
 		Dictionary<int, CounterObj> tempKeyDic_CounterObj = new Dictionary<int, CounterObj>();
 		for(int _ii = 0, _max = reader.ReadInt32(); _ii < _max; _ii++){
 			CounterObj obj = new CounterObj();
-			global::CounterObj_c.Init(obj, reader);
+			game.CsvObj.CounterObj_c.Init(obj, reader);
 			tempKeyDic_CounterObj.Add(obj.ID, obj);
 		}
 		dic.Add(typeof(CounterObj), tempKeyDic_CounterObj);
@@ -402,7 +403,7 @@ public class LoadCsv{
 		Dictionary<int, CustomeChapterObj> tempKeyDic_CustomeChapterObj = new Dictionary<int, CustomeChapterObj>();
 		for(int _ii = 0, _max = reader.ReadInt32(); _ii < _max; _ii++){
 			CustomeChapterObj obj = new CustomeChapterObj();
-			global::CustomeChapterObj_c.Init(obj, reader);
+			game.CsvObj.CustomeChapterObj_c.Init(obj, reader);
 			tempKeyDic_CustomeChapterObj.Add(obj.ID, obj);
 		}
 		dic.Add(typeof(CustomeChapterObj), tempKeyDic_CustomeChapterObj);
@@ -410,7 +411,7 @@ public class LoadCsv{
 		Dictionary<int, CustomeLevelObj> tempKeyDic_CustomeLevelObj = new Dictionary<int, CustomeLevelObj>();
 		for(int _ii = 0, _max = reader.ReadInt32(); _ii < _max; _ii++){
 			CustomeLevelObj obj = new CustomeLevelObj();
-			global::CustomeLevelObj_c.Init(obj, reader);
+			game.CsvObj.CustomeLevelObj_c.Init(obj, reader);
 			tempKeyDic_CustomeLevelObj.Add(obj.ID, obj);
 		}
 		dic.Add(typeof(CustomeLevelObj), tempKeyDic_CustomeLevelObj);
@@ -418,7 +419,7 @@ public class LoadCsv{
 		Dictionary<int, CustomeRegionObj> tempKeyDic_CustomeRegionObj = new Dictionary<int, CustomeRegionObj>();
 		for(int _ii = 0, _max = reader.ReadInt32(); _ii < _max; _ii++){
 			CustomeRegionObj obj = new CustomeRegionObj();
-			global::CustomeRegionObj_c.Init(obj, reader);
+			game.CsvObj.CustomeRegionObj_c.Init(obj, reader);
 			tempKeyDic_CustomeRegionObj.Add(obj.ID, obj);
 		}
 		dic.Add(typeof(CustomeRegionObj), tempKeyDic_CustomeRegionObj);
@@ -426,7 +427,7 @@ public class LoadCsv{
 		Dictionary<int, DailyDriftAwardObj> tempKeyDic_DailyDriftAwardObj = new Dictionary<int, DailyDriftAwardObj>();
 		for(int _ii = 0, _max = reader.ReadInt32(); _ii < _max; _ii++){
 			DailyDriftAwardObj obj = new DailyDriftAwardObj();
-			global::DailyDriftAwardObj_c.Init(obj, reader);
+			game.CsvObj.DailyDriftAwardObj_c.Init(obj, reader);
 			tempKeyDic_DailyDriftAwardObj.Add(obj.ID, obj);
 		}
 		dic.Add(typeof(DailyDriftAwardObj), tempKeyDic_DailyDriftAwardObj);
@@ -434,7 +435,7 @@ public class LoadCsv{
 		Dictionary<int, DailyDriftNewGroupObj> tempKeyDic_DailyDriftNewGroupObj = new Dictionary<int, DailyDriftNewGroupObj>();
 		for(int _ii = 0, _max = reader.ReadInt32(); _ii < _max; _ii++){
 			DailyDriftNewGroupObj obj = new DailyDriftNewGroupObj();
-			global::DailyDriftNewGroupObj_c.Init(obj, reader);
+			game.CsvObj.DailyDriftNewGroupObj_c.Init(obj, reader);
 			tempKeyDic_DailyDriftNewGroupObj.Add(obj.ID, obj);
 		}
 		dic.Add(typeof(DailyDriftNewGroupObj), tempKeyDic_DailyDriftNewGroupObj);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using game.CsvObj;
 public class MainSceneObj : CsvBase
 {
 	public int scene_id;

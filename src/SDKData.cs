@@ -7,4 +7,5 @@ public class SDKData
 {
     public string UserId;
     public string WasabiiKey;
+    public string ZalvanorKey;
 }

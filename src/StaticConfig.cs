@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using game.data;
+using game.CsvObj;
 
 /// <summary>
 /// Process-wide lookup tables built from the static data, plus shortcuts to the current main

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using Assets.Scripts.common.utils;
 
 
-public class StringUtil
+public static class StringUtil
 {
     static public string getViewPath(string description)
     {
@@ -312,7 +312,7 @@ public class StringUtil
         return input;
     }
 
-    static public Color32 HexToColor(string hex)
+    static public Color32 HexToColor(this string hex)
     {
         hex = hex.Replace("0x", "");//in case the string is formatted 0xFFFFFF
         hex = hex.Replace("#", "");//in case the string is formatted #FFFFFF

@@ -9,13 +9,13 @@ using Assets.Scripts.lib.textureFactory;
 /// Static helpers that build a sprite path from folder, name and extension and pass it to
 /// SpriteFactory for the Image on the given object.
 /// </summary>
-public class TextureUtil
+public static class TextureUtil
 {
 
     /// <summary>
     /// 读取并加载全路径下的贴图 png
     /// </summary>
-    public static void SetImageWithPng(GameObject go, string imageName, IGameUIPath uiPath, Action action = null)
+    public static void SetImageWithPng(this GameObject go, string imageName, IGameUIPath uiPath, Action action = null)
     {
         // Whether the texture is kept from disposal is decided by the module path, not by the
         // caller.

@@ -45,7 +45,7 @@ public static class TimeUtils
   /// </summary>
   /// <param name="time"></param>
   /// <returns></returns>
-  public static string GetTimeWithCommonUse_1(long time)
+  public static string GetTimeWithCommonUse_1(this long time)
   {
     // The date and the time are separated by a full-width space, not an ASCII space.
     return GetTime(time).ToString("yyyy/MM/dd　HH:mm:ss");
@@ -74,7 +74,7 @@ public static class TimeUtils
     return TextCsv.Load("UI_time_public5", t.Year, t.Month, t.Day);
   }
 
-  public static string GetTimeWithCommonUse_3(long time)
+  public static string GetTimeWithCommonUse_3(this long time)
   {
     DateTime t = GetTime(time);
     return TextCsv.Load("UI_time_public6", t.Month, t.Day);
@@ -86,7 +86,7 @@ public static class TimeUtils
     return TextCsv.Load("UI_time_public7", t.Month, t.Day, t.Hour);
   }
 
-  public static string GetTimeWithCommonUse_5(long time)
+  public static string GetTimeWithCommonUse_5(this long time)
   {
     DateTime t = GetTime(time);
     return TextCsv.Load("UI_time_public8", t.Year, t.Month, t.Day, t.Hour, t.Minute);
@@ -152,7 +152,7 @@ public static class TimeUtils
   }
 
   //时间戳换时间
-  public static DateTime GetTime(long time)
+  public static DateTime GetTime(this long time)
   {
     // The epoch is moved into the device's local zone before adding, so the result is local time.
     return TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1))

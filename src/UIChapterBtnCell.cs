@@ -7,6 +7,7 @@ using jalvonia.game.common.manager;
 using utils;
 using game.common;
 using game.modules;
+using game.CsvObj;
 
 public class UIChapterBtnCell:SuperListCell
 {

@@ -9,6 +9,7 @@ using game.modules;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
+using game.CsvObj;
 
 /// <summary>
 /// Chapter title tile on the map. Chapters without normal-difficulty server info are greyed out,

@@ -31,6 +31,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
 using utils;
+using game.CsvObj;
 
 public class UIChapterView : ViewBase
 {

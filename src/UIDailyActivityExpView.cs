@@ -26,6 +26,7 @@ using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
 using game.common.ui;
+using game.CsvObj;
 
 /// <summary>
 /// Experience-trial team screen with six slots; slot i shows _heroObjects[i] and holds hero id

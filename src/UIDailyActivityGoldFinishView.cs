@@ -30,7 +30,7 @@ public class UIDailyActivityGoldFinishView : ViewBase
     private List<GameObject> _itemList = new List<GameObject>();
     private void Awake()
     {
-        InitAllChildren();
+        this.InitAllChildren();
         listener = UIEventListener.Get(gameObject);
         listener.onClick = ClosePanel;
     }

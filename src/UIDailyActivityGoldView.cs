@@ -22,6 +22,7 @@ using Assets.Scripts.lib.superTween;
 using Assets.Scripts.game.modules.Arena.Rank;
 using AssemblyCSharp;
 using Assets.Scripts.utils;
+using game.CsvObj;
 
 /// <summary>
 /// Lineup screen for the daily gold challenge. It always works with six slots, indexed 0..5 here

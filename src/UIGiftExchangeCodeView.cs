@@ -3,6 +3,7 @@ using System.Text.RegularExpressions;
 using Assets.Scripts.game.common.ui;
 using jalvonia.game.common.ui;
 using game.common;
+using game.common.info.data;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.network;
 using MsgPb;

@@ -10,6 +10,7 @@ using game.common.ui.events;
 using game.modules;
 using game.modules.vip;
 using game.modules.phpcount;
+using game.CsvObj;
 
 
 /// <summary>

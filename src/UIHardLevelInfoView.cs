@@ -12,6 +12,7 @@ using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
 using game.modules;
+using game.CsvObj;
 
 /// <summary>
 /// Elite level detail dialog with the fight button, one and three sweeps, and the attempt purchase

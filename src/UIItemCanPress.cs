@@ -51,7 +51,7 @@ public class UIItemCanPress : UIItem
             model.AwardNum = m_itemNum;
             model.ItemTransform = this.transform;
             // The tip is positioned relative to this slot's transform inside the CanvasUi2 canvas.
-            model.ItemRootCanvas = jalvonia.game.common.manager.JALVONIALayerManager.Instance.CanvasUi2;
+            model.ItemRootCanvas = jalvonia.game.common.manager.DOALayerManager.Instance.CanvasUi2;
             game.common.UICommonTip.Instance.ShowItemTip(model);
         }
     }

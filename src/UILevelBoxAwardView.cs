@@ -12,6 +12,7 @@ using game.modules.campaign.newsript;
 using UnityEngine;
 using UnityEngine.UI;
 using game.modules;
+using game.CsvObj;
 
 /// <summary>
 /// Level-box reward panel: shows up to four rewards for one level and claims the box with the

@@ -18,6 +18,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using utils;
 using jalvonia.game.common.ui.model;
+using game.CsvObj;
 
 public class ChapterEMData
 {

@@ -20,6 +20,7 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using utils;
 using game.modules.fashion;
+using game.CsvObj;
 
 /// <summary>
 /// A campaign map tile for one level. It shows the locked, unlocking or open state, earned stars,

@@ -5,6 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using MsgPb;
 using System;
+using game.CsvObj;
 
 
 /// <summary>

@@ -6,6 +6,7 @@ using Assets.Scripts.utils;
 using game.modules;
 using game.modules.materialArtStudy;
 using utils;
+using game.CsvObj;
 
 /// <summary>
 /// List cell for one study stage; the owning list calls SetData to bind a stage and SetSelected to

@@ -21,6 +21,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using jalvonia.game.common.ui;
 using utils;
+using game.CsvObj;
 
 /// <summary>
 /// 横版-扫荡UI

@@ -8,6 +8,7 @@ using UnityEngine.UI;
 using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.superRaycast;
 using Assets.Scripts.lib.superFunction;
+using game.CsvObj;
 
 /// <summary>
 /// Chapter opening screen. Input is blocked while it plays and is only given back when the

@@ -16,6 +16,7 @@ using game.modules.loading;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
+using game.CsvObj;
 
 public class LevelEventName
 {

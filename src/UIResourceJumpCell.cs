@@ -20,6 +20,7 @@ using game.modules.Shop;
 using DG.Tweening;
 using Holoville.HOTween;
 using Holoville.HOTween.Core;
+using game.CsvObj;
 
 public class UIResourceJumpCell : SuperListCell
 {

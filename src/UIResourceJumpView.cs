@@ -13,6 +13,7 @@ using game.common;
 using game.common.ui;
 using game.modules;
 using game.modules.vip;
+using game.CsvObj;
 
 
 /// <summary>
@@ -101,7 +102,7 @@ public class UIResourceJumpView : ViewBase
     {
         base.Open(model);
         // These subscriptions live only while the view is open, and Close removes them.
-        EventBus.Instance.Add(EventManager.USER_LV_CHANGE, this.OnUserLvOrVipChanged);
+        EventBus.Instance.Add(game.modules.user.UserEventName.USER_LV_CHANGE, this.OnUserLvOrVipChanged);
         EventBus.Instance.Add(VipEventManager.VipLevelChange, this.OnUserLvOrVipChanged);
 
         m_model = model as UIResourceJumpModel;
@@ -114,7 +115,7 @@ public class UIResourceJumpView : ViewBase
 
     public override void Close()
     {
-        EventBus.Instance.Remove(EventManager.USER_LV_CHANGE, this.OnUserLvOrVipChanged);
+        EventBus.Instance.Remove(game.modules.user.UserEventName.USER_LV_CHANGE, this.OnUserLvOrVipChanged);
         EventBus.Instance.Remove(VipEventManager.VipLevelChange, this.OnUserLvOrVipChanged);
         base.Close();
     }

@@ -20,6 +20,7 @@ using game.modules.loading;
 using AssemblyCSharp;
 using game.modules;
 using utils;
+using game.CsvObj;
 
 /// <summary>
 /// 爬塔-难度等级选择 -- 难度条目控制器

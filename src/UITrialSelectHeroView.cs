@@ -51,7 +51,7 @@ public class UITrialSelectHeroView : ViewBase
     private List<TrialSelectHeroData> _noSlotHeroDataList = new List<TrialSelectHeroData>();
     void Awake()
     {
-        InitAllChildren();
+        this.InitAllChildren();
         UIEventListener.Get(_closeBtn).onClick = OnCloseBtnClick;
         UIEventListener.Get(_leftBtn).onClick = OnLeftBtnClick;
         UIEventListener.Get(_rightBtn).onClick = OnRightBtnClick;

@@ -7,6 +7,7 @@ using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superRaycast;
 using Assets.Scripts.lib.superTween;
 using AssemblyCSharp;
+using game.CsvObj;
 
 /// <summary>
 /// Drives the world map globe from touch input: a horizontal drag spins this object around its

@@ -7,6 +7,7 @@ using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superRaycast;
 using Assets.Scripts.lib.superTween;
 using AssemblyCSharp;
+using game.CsvObj;
 
 /// <summary>
 /// Second version of the world map touch controller: dragging and zooming may happen in the same

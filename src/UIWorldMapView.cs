@@ -13,6 +13,7 @@ using game.common.ui.events;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
+using game.CsvObj;
 
 // 世界地图
 

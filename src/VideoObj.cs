@@ -1,5 +1,6 @@
 using jalvonia.game.common.manager;
 using System.Collections.Generic;
+using game.CsvObj;
 
 /// <summary>
 /// Video row; unlock rules are parsed in Build and checked again on every isUnlock read.

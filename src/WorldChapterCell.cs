@@ -9,6 +9,7 @@ using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.modules;
+using game.CsvObj;
 
 //  WordMap 章节列表单元格
 public class WorldChapterCell : SuperListCell

@@ -1,6 +1,7 @@
 using System;
 using jalvonia.game.common.ui.model;
 using UnityEngine;
+using game.CsvObj;
 using Object = UnityEngine.Object;
 
 /// <summary>

@@ -1,6 +1,7 @@
 using UnityEngine;
 using jalvonia.game.common.ui.model;
 using Assets.Scripts.lib.superList;
+using game.CsvObj;
 
 //  世界地图章节数据
 

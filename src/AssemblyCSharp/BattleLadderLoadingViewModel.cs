@@ -1,5 +1,6 @@
 using UnityEngine;
 using jalvonia.game.common.ui.model;
+using game.CsvObj;
 
 //天梯Loading时所需的model
 namespace AssemblyCSharp

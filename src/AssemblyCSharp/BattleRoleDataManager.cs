@@ -7,6 +7,7 @@ using game.modules.battle;
 using game.modules.team;
 using game.modules.WorldBoss;
 using MsgPb;
+using game.CsvObj;
 
 namespace AssemblyCSharp
 {

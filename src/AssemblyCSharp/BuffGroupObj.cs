@@ -1,5 +1,6 @@
 using System;
 using game.data;
+using game.CsvObj;
 
 namespace AssemblyCSharp
 {

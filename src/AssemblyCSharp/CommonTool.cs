@@ -3,6 +3,7 @@ using jalvonia.game.common.manager;
 using game.data;
 using UnityEngine;
 using UnityEngine.UI;
+using game.CsvObj;
 
 
 namespace AssemblyCSharp

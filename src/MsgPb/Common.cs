@@ -483,7 +483,10 @@ namespace MsgPb
         RelationshipType_QQ = 6,
             
         [global::ProtoBuf.ProtoEnum(Name = @"RelationshipType_End", Value = 7)]
-        RelationshipType_End = 7
+        RelationshipType_End = 7,
+
+        [global::ProtoBuf.ProtoEnum(Name = @"RelationshipType_SearchResult", Value = 8)]
+        RelationshipType_SearchResult = 8
     }
   
     /// <summary>

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 namespace utils
 {
-    public class UiUtils
+    public static class UiUtils
     {
         /// <summary>
         /// Created lazily and shared: every grayed Graphic uses the same instance, so a change to
@@ -39,7 +39,7 @@ namespace utils
             }
         }
 
-        public static void SetGrayMaskNew(GameObject go, bool enable = true, bool recursively = true)
+        public static void SetGrayMaskNew(this GameObject go, bool enable = true, bool recursively = true)
         {
             if (go == null) return;
             if (recursively)
@@ -89,7 +89,7 @@ namespace utils
         /// gray equal to 1 grays; any other value restores. Only active Image and Text children are
         /// touched, because inactive ones are not searched.
         /// </summary>
-        public static void SetGaryMask(GameObject go, int gray)
+        public static void SetGaryMask(this GameObject go, int gray = 0)
         {
             Image[] images = go.GetComponentsInChildren<Image>();
             bool enable = gray == 1;
@@ -104,7 +104,7 @@ namespace utils
             }
         }
 
-        public static void SetGaryMaskMaterial(GameObject go, bool disableAlphaTex = false)
+        public static void SetGaryMaskMaterial(this GameObject go, bool disableAlphaTex = false)
         {
         }
 

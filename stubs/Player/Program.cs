@@ -1,8 +1,215 @@
-// The short host example (the Unity player's part): filled by issue 8.
+// The short host example: the Unity player's part and no more. It sets the application paths, builds the first
+// scene with ShellRoot, knows each scene's root scripts (scene files are not written), runs the frame loop, and
+// reads typed commands so a person can use the UI: dump, click NAME, type NAME TEXT, wait N, quit.
+using System;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
 namespace Player
 {
     public static class Program
     {
-        public static int Main(string[] args) { return 0; }
+        public static int Main(string[] args)
+        {
+            Host.Start(args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "game-player"));
+            Host.Wait(60);
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                line = line.Trim();
+                if (line.Length == 0) continue;
+                string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                switch (words[0])
+                {
+                    case "quit":
+                        return 0;
+                    case "dump":
+                        Console.Write(Host.Dump());
+                        break;
+                    case "wait":
+                        Host.Wait(words.Length > 1 ? int.Parse(words[1]) : 1);
+                        break;
+                    case "click":
+                        Console.WriteLine(words.Length > 1 && Host.Click(words[1]) ? "clicked" : "no such object");
+                        Host.Wait(1);
+                        break;
+                    case "type":
+                        Console.WriteLine(words.Length > 2 && Host.Type(words[1], words[2]) ? "typed" : "no such input field");
+                        Host.Wait(1);
+                        break;
+                    default:
+                        Console.WriteLine("commands: dump, click NAME, type NAME TEXT, wait N, quit");
+                        break;
+                }
+            }
+            return 0;
+        }
+    }
+
+    /// <summary>The player's part: paths, scenes with their root scripts, frame loop, and input.</summary>
+    public static class Host
+    {
+        public static void Start(string persistentDataPath)
+        {
+            string dataPath = AppContext.BaseDirectory;
+            Directory.CreateDirectory(persistentDataPath);
+            string cache = Path.Combine(persistentDataPath, "cache");
+            Directory.CreateDirectory(cache);
+            EngineHost.SetPaths(dataPath, Path.Combine(dataPath, "StreamingAssets"), persistentDataPath, cache);
+            NativeSdkStandIn.NativeSdk.Register();
+            EngineHost.RegisterScene("shell", BuildShell);
+            EngineHost.RegisterScene("logo", BuildLogo);
+            EngineHost.RegisterScene("update", BuildUpdate);
+            EngineHost.RegisterScene("game", BuildGame);
+            EngineHost.LoadFirstScene("shell");
+        }
+
+        public static void Wait(int frames)
+        {
+            for (int i = 0; i < frames; i++) EngineHost.RunFrame();
+        }
+
+        static void BuildShell()
+        {
+            AddScript(new GameObject("ShellRoot"), "ShellRoot");
+        }
+
+        static void BuildLogo()
+        {
+            GameObject root = new GameObject("ShowLogoView", typeof(RectTransform));
+            Child(root, "Panel_logo").AddComponent<CanvasGroup>();
+            Child(root, "Panel_logo2").AddComponent<CanvasGroup>();
+            AddScript(root, "game.modules.firstStart.ShowLogoView");
+        }
+
+        static void BuildUpdate()
+        {
+            AddScript(new GameObject("UpdateRoot"), "UpdateRoot");
+            GameObject root = new GameObject("UpdateView", typeof(RectTransform));
+            GameObject loading = Child(root, "Panel_loading1");
+            Child(loading, "Image_loading1_loading1_fill").AddComponent<Image>();
+            Child(loading, "Text_loading1_hint2").AddComponent<Text>();
+            Child(loading, "Text_loading1_hint3").AddComponent<Text>();
+            GameObject popup = Child(root, "Panel_popup");
+            Child(popup, "Text_caption4").AddComponent<Text>();
+            Child(popup, "btn_qx").AddComponent<Image>();
+            Child(popup, "btn_qd").AddComponent<Image>();
+            AddScript(root, "UpdateView");
+        }
+
+        static void BuildGame()
+        {
+            GameObject camera = new GameObject("Main Camera");
+            camera.tag = "MainCamera";
+            camera.AddComponent<Camera>();
+            new GameObject("EventSystem").AddComponent<EventSystem>();
+            GameObject outGame = new GameObject("BattleOutGame", typeof(RectTransform));
+            AddScript(outGame, "UIBattleOutGameView");
+            foreach (string name in new[] { "NoneUI", "MainLayer", "EffectLayer", "RootContainer", "CameraContainer", "CameraLayer",
+                "HpBarLayer", "BuffHintLayer", "HeroLayer", "DamageLayer", "TopEffectLayer" })
+                new GameObject(name);
+            GameObject canvasUi = new GameObject("CanvasUI", typeof(RectTransform));
+            canvasUi.AddComponent<Canvas>();
+            foreach (string name in new[] { "PanelLayer", "MainResouce", "BackButtonLayer", "ServerLayer", "FightPowerLayer" })
+                Child(canvasUi, name);
+            GameObject canvasAlert = new GameObject("CanvasAlert", typeof(RectTransform));
+            canvasAlert.AddComponent<Canvas>();
+            Child(canvasAlert, "AlertLayer");
+            for (int i = 0; i < 5; i++)
+            {
+                Child(canvasAlert, "mask_" + i);
+                Child(canvasAlert, "blur_" + i);
+                Child(canvasAlert, "alert_" + i);
+            }
+            Child(Child(canvasAlert, "TopPopLayer"), "UICommonGC");
+            new GameObject("CameraUI").AddComponent<Camera>();
+            new GameObject("CameraAlert").AddComponent<Camera>();
+            new GameObject("AVGCamera").AddComponent<Camera>();
+            AddScript(new GameObject("GameRoot"), "GameRoot");
+        }
+
+        static GameObject Child(GameObject parent, string name)
+        {
+            GameObject go = new GameObject(name, typeof(RectTransform));
+            go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
+        /// <summary>Scene files name their scripts; so does the player, by the script's class name.</summary>
+        static Component AddScript(GameObject go, string typeName)
+        {
+            Type type = System.Reflection.Assembly.Load("Assembly-CSharp").GetType(typeName, true);
+            return go.AddComponent(type);
+        }
+
+        /// <summary>The active objects, one a line, indented by depth, with the texts they show.</summary>
+        public static string Dump()
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (GameObject go in EngineHost.AllObjects())
+            {
+                if (go.transform.parent == null && go.activeInHierarchy) DumpObject(sb, go.transform, 0);
+            }
+            return sb.ToString();
+        }
+
+        static void DumpObject(StringBuilder sb, Transform t, int depth)
+        {
+            if (!t.gameObject.activeSelf) return;
+            sb.Append(' ', depth * 2).Append(t.name);
+            Text text = t.GetComponent<Text>();
+            if (text != null && !string.IsNullOrEmpty(text.text)) sb.Append(" \"").Append(text.text).Append('"');
+            InputField input = t.GetComponent<InputField>();
+            if (input != null) sb.Append(" [input \"").Append(input.text).Append("\"]");
+            sb.Append('\n');
+            for (int i = 0; i < t.childCount; i++) DumpObject(sb, t.GetChild(i), depth + 1);
+        }
+
+        /// <summary>The active object of that name (or path ending), the deepest-last found.</summary>
+        public static GameObject FindActive(string name)
+        {
+            GameObject found = null;
+            foreach (GameObject go in EngineHost.AllObjects())
+            {
+                if (!go.activeInHierarchy) continue;
+                if (go.name == name || PathOf(go.transform).EndsWith("/" + name)) found = go;
+            }
+            return found;
+        }
+
+        static string PathOf(Transform t)
+        {
+            return t.parent == null ? "/" + t.name : PathOf(t.parent) + "/" + t.name;
+        }
+
+        /// <summary>Pointer down, up and click on the object, as a touch on it sends them.</summary>
+        public static bool Click(string name)
+        {
+            GameObject go = FindActive(name);
+            if (go == null) return false;
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = go;
+            data.pointerEnter = go;
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerEnterHandler);
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler);
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerExitHandler);
+            return true;
+        }
+
+        /// <summary>Types the text into the input field, then ends the edit.</summary>
+        public static bool Type(string name, string text)
+        {
+            GameObject go = FindActive(name);
+            InputField input = go == null ? null : go.GetComponentInChildren<InputField>();
+            if (input == null) return false;
+            input.text = text;
+            input.onEndEdit.Invoke(text);
+            return true;
+        }
     }
 }

@@ -10,6 +10,7 @@ namespace game.common
         Hold = 2,   //格挡
         ReDamage = 3,   //反弹
         OutBlood = 4,   //出血
-        BackBlood = 5   //回血
+        BackBlood = 5,   //回血
+        Skill = 6,   // damage of a skill hit (HitCommand); the sources give no value
     }
 }

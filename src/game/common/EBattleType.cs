@@ -16,6 +16,8 @@ namespace game.common
         SSAttackReport,//星石攻防
 
         WorldBoss,//世界BOSS
+        Guide,      // the guide battle
+        Sequence,   // the sources give these two no place; they follow the others
     }
 
 }

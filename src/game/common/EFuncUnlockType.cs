@@ -328,6 +328,14 @@ namespace game.common
 
         //布阵界面------------------31600
         JEmbattle = 31601,
+        // Unlocks of the six lineup positions, consecutive (EmbattleDataManager adds the slot
+        // index to the first); the sources give no ids, these follow JEmbattle.
+        Formation_Pos_1_Open = 31611,
+        Formation_Pos_2_Open = 31612,
+        Formation_Pos_3_Open = 31613,
+        Formation_Pos_4_Open = 31614,
+        Formation_Pos_5_Open = 31615,
+        Formation_Pos_6_Open = 31616,
 
         //宝箱界面------------------31700
         JChests = 31801,

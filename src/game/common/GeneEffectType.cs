@@ -25,6 +25,11 @@ namespace game.common
         attributeAddAll = 9,        // 属性（攻击、生命等）提升（param1【0 攻击力提升，1 生命提升，2 速度提升】增幅param2%）所有战斗场景
         attributeAddArena = 10,     // 属性（攻击、生命等）提升（param1【0 攻击力提升，1 生命提升，2 速度提升】增幅param2%）竞技场、天梯
         comboAdd = 11,               // 五连击时所有普攻的伤害增加
+        /// <summary>
+        /// Attribute bonus: gene_son holds [type, attributeType, fixed, percent]. The sources give no
+        /// value; it follows the others.
+        /// </summary>
+        Attribute = 12,
     }
 
 

@@ -10,5 +10,8 @@ namespace game.common
         /// </summary>
         Music = 0,    //背景
         CvSound = 1,  //战斗相关
+        // SoundObj ids the shop plays by this enum: 51 the common button, 52 closing.
+        OpenWindow = 51,
+        CloseDefault = 52,
     }
 }

@@ -11,6 +11,7 @@ using game.common.data;
 using game.modules.battle.buff;
 using game.common.effect;
 using game.modules.fashion;
+using game.CsvObj;
 
 namespace game.data
 {
@@ -94,7 +95,7 @@ namespace game.data
             get
             {
                 // Source slots 0 to 5 are the friendly side and 6 and above are the enemy side.
-                return this.source >= 6 ? TeamType.Enemy : TeamType.Friend;
+                return this.source >= 6 ? TeamType.enemy : TeamType.mine;
             }
         }
 

@@ -1,3 +1,4 @@
+using game.CsvObj;
 namespace game.data
 {
     using System;
@@ -19,6 +20,7 @@ namespace game.data
     using game.modules.battle.buff;
     using AssemblyCSharp;
     using Assets.Scripts.lib.superFunction;
+    using game.modules.hero;
 
     public class HeroData : BaseRoleData
     {
@@ -697,7 +699,7 @@ namespace game.data
             base.initBattleData();
             // The PvE level's pve_hero_power replaces the hero's own starting rage.
             _currentAnger = heroObj.hero_anger_pve;
-            if (BattleManager.Instance.BattleType == BattleType.PVE)
+            if (BattleManager.Instance.BattleType == EBattleType.PVE)
             {
                 _currentAnger = BattleManager.Instance.battlePanelModel.levelObj.pve_hero_power;
             }

@@ -4,13 +4,9 @@ using UnityEngine;
 
 namespace jalvonia.utils
 {
-    public class DisplayUtil
+    public static class DisplayUtil
     {
-        public DisplayUtil()
-        {
-        }
-
-        public static void addChild(GameObject parent, GameObject child)
+        public static void addChild(this GameObject parent, GameObject child)
         {
             // false keeps the child's local position, rotation and scale rather than its world
             // placement.
@@ -21,7 +17,7 @@ namespace jalvonia.utils
             PublicTools.SetLayer(child, parent.layer);
         }
 
-        public static void removeChild(GameObject child)
+        public static void removeChild(this GameObject child)
         {
             // After detaching, the old local values become world values.
             child.transform.SetParent(null, false);

@@ -1,3 +1,4 @@
+using jalvonia.game.common.network;
 using MsgPb;
 using Xunit;
 
@@ -10,7 +11,7 @@ namespace Game.Tests.Network
         {
             var req = new RequestLogin { gamezone = 3, account = "tester", logintype = 1, zalvanorkey = "k", channel = "c" };
 
-            var back = RoundTrip(req);
+            var back = ProtobufHelper.DeSerialize<RequestLogin>(ProtobufHelper.Serialize(req));
 
             Assert.Equal(3, back.gamezone);
             Assert.Equal("tester", back.account);
@@ -18,16 +19,6 @@ namespace Game.Tests.Network
             Assert.Equal("k", back.zalvanorkey);
             Assert.Equal("c", back.channel);
             Assert.Equal("", back.gameid);
-        }
-
-        static T RoundTrip<T>(T msg)
-        {
-            using (var ms = new System.IO.MemoryStream())
-            {
-                ProtoBuf.Serializer.Serialize(ms, msg);
-                ms.Position = 0;
-                return ProtoBuf.Serializer.Deserialize<T>(ms);
-            }
         }
     }
 }

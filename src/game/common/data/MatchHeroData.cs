@@ -11,6 +11,7 @@ using AssemblyCSharp;
 using game.modules.battle.buff;
 using game.modules.battle.tournament.view;
 using game.modules.fashion;
+using game.CsvObj;
 
 namespace game.common.data
 {

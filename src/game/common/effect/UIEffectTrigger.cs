@@ -62,6 +62,16 @@ namespace game.common.effect
             m_listAnimationEvents.Add(data);
         }
 
+        /// <summary>
+        /// Shows the effect, whose animator plays its default clip, and starts the timeline; the
+        /// clip's end event calls End.
+        /// </summary>
+        public void Play()
+        {
+            gameObject.SetActive(true);
+            Begin();
+        }
+
         protected void Begin()
         {
             if (anm != null)

@@ -11,7 +11,6 @@ using game.modules.bag;
 using game.modules.gamemain;
 using MsgPb;
 using UnityEngine;
-using EventType = Assets.Scripts.lib.eventBus.EventType;
 
 namespace game.common.manager
 {

@@ -31,7 +31,7 @@ namespace game.common.manager
 
         public void AddSpringBone(GameObject role, ModelObj modelObj)
         {
-            if (DOAPerformance.Instance.RolePhysics == PerformanceLevel.Low)
+            if (DOAPerformance.Instance.RolePhysics == DOAPerformance.RolePhysicsType.close)
             {
                 return;
             }

@@ -18,7 +18,6 @@ using game.modules.firststart;
 using game.modules.fashion;
 using game.common.tools;
 
-using CompetitionResult = MsgPb.CompetitionResult;
 using Command = game.common.Command;
 using WarningViewController = game.modules.gamemain.WarningViewController;
 

@@ -403,7 +403,7 @@ namespace game.modules.Shop
             {
                 PhpCountManager.Instance.ShopRefresh((ShopType)_lastTabIndex, PhpCountManager.ShopRefreshType.Auto);
                 RefreshUI(list);
-                EventBus.Instance.Dispatch(GameEvent.PALY_GOODS_REFRESH_ANIMATION);
+                EventBus.Instance.Dispatch(ShopConst.PALY_GOODS_REFRESH_ANIMATION);
             }, null);
         }
 
@@ -480,7 +480,7 @@ namespace game.modules.Shop
                             break;
                     }
                     RefreshUI(shopItemList);
-                    EventBus.Instance.Dispatch(GameEvent.PALY_GOODS_REFRESH_ANIMATION);
+                    EventBus.Instance.Dispatch(ShopConst.PALY_GOODS_REFRESH_ANIMATION);
                 }, null);
             };
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.shopRefreshAuthorization, _shopRefreshModel);

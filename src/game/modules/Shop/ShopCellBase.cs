@@ -32,7 +32,7 @@ namespace game.modules.Shop
       // null check.
       if (refreshAnimator != null)
       {
-        EventBus.Instance.Add(GameEvent.PALY_GOODS_REFRESH_ANIMATION, PlayRefreshAnim);
+        EventBus.Instance.Add(ShopConst.PALY_GOODS_REFRESH_ANIMATION, PlayRefreshAnim);
       }
     }
 

@@ -1,3 +1,4 @@
+using game.CsvObj;
 namespace game.modules.TeamCustoms
 {
     using Assets.Scripts.game.modules.DailyActivity;

@@ -34,7 +34,7 @@ namespace game.modules.WorldBoss
 
         public void SetPosition(WorldBossState _state)
         {
-            if (_state == WorldBossState.None)
+            if (_state == WorldBossState.Null)
             {
                 // None is laid out as WaitingFight.
                 _state = WorldBossState.WaitingFight;

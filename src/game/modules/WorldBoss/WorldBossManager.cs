@@ -373,7 +373,7 @@ namespace game.modules.WorldBoss
         }
 
         //BattleReport
-        public void ReqBattleReport(ReqBattleReport _req, Action<RespBattleReport> _callback)
+        public void ReqBattleReport(ReqBattleReport _req, Action<RespBattleReport> _callback = null)
         {
             Action<RespBattleReport> callback = (RespBattleReport _ret) =>
                 {

@@ -16,6 +16,7 @@ namespace game.modules.WorldBoss
         EndVictory = 4, //结束，胜利
         EndDefeatedNormal = 5, //结束，失败（界面：普通模式）
         EndDefeatedRage = 6, //结束，失败（界面：狂暴模式）
+        FunctionNotOpen = 7, // the feature is not open yet; the sources give no value
 
     }
 }

@@ -11,6 +11,7 @@ using MsgPb;
 using game.common.manager;
 using DG.Tweening;
 using utils;
+using game.CsvObj;
 
 
 namespace game.modules.achievement

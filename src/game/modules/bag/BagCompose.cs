@@ -8,6 +8,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using game.common.ui.events;
 using jalvonia.game.common.network;
+using game.CsvObj;
 
 namespace game.modules.bag
 {

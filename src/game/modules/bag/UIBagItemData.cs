@@ -1,5 +1,6 @@
 using game.common.info.data;
 using System.Collections.Generic;
+using game.CsvObj;
 
 namespace game.modules.bag {
     public class UIBagItemData : System.IComparable {

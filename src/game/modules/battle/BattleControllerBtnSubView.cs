@@ -116,8 +116,8 @@ namespace game.modules.battle
 
 		void OnDestroy()
 		{
-			EventBus.Instance.Remove(GuildBossEvent.GUILD_BOSS_KILLED, OnGuildBossKilledNotify);
-			EventBus.Instance.Remove(GuildEvent.GUILD_EXIT_NOTIFY, OnGuildExitNotify);
+			EventBus.Instance.Remove(GuildTypeConst.GUILD_BOSS_KILLED, OnGuildBossKilledNotify);
+			EventBus.Instance.Remove(GuildTypeConst.GUILD_EXIT_NOTIFY, OnGuildExitNotify);
 		}
 
 		/// <summary>
@@ -153,8 +153,8 @@ namespace game.modules.battle
 			GuildManager.Instance.IsGuildBossBattling = false;
 			GuidBossFightModel guidBossFight = new GuidBossFightModel();
 			guidBossFight.Data = GuildManager.Instance.GuildBossBattleData;
-			EventBus.Instance.Remove(GuildBossEvent.GUILD_BOSS_KILLED, OnGuildBossKilledNotify);
-			EventBus.Instance.Remove(GuildEvent.GUILD_EXIT_NOTIFY, OnGuildExitNotify);
+			EventBus.Instance.Remove(GuildTypeConst.GUILD_BOSS_KILLED, OnGuildBossKilledNotify);
+			EventBus.Instance.Remove(GuildTypeConst.GUILD_EXIT_NOTIFY, OnGuildExitNotify);
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildBossFightView, guidBossFight, false);																	});
 		}
 
@@ -177,8 +177,8 @@ namespace game.modules.battle
             BattleManager.Instance.SetBattleScaleReturn();
 			BattleManager.Instance.battleProcessController.BreakOffProcess();
 			GuildManager.Instance.IsGuildBossBattling = false;
-			EventBus.Instance.Remove(GuildBossEvent.GUILD_BOSS_KILLED, OnGuildBossKilledNotify);
-			EventBus.Instance.Remove(GuildEvent.GUILD_EXIT_NOTIFY, OnGuildExitNotify);
+			EventBus.Instance.Remove(GuildTypeConst.GUILD_BOSS_KILLED, OnGuildBossKilledNotify);
+			EventBus.Instance.Remove(GuildTypeConst.GUILD_EXIT_NOTIFY, OnGuildExitNotify);
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.GameMain, null);																	});
 		}
 		/// <summary>
@@ -305,13 +305,13 @@ namespace game.modules.battle
 
 			// Registration is guarded because Open can run more than once for the same view.
 			// Adding twice would fire each handler twice.
-			if (!EventBus.Instance.CheckEventHasRegister(GuildBossEvent.GUILD_BOSS_KILLED, OnGuildBossKilledNotify))
+			if (!EventBus.Instance.CheckEventHasRegister(GuildTypeConst.GUILD_BOSS_KILLED, OnGuildBossKilledNotify))
 			{
-				EventBus.Instance.Add(GuildBossEvent.GUILD_BOSS_KILLED, OnGuildBossKilledNotify);
+				EventBus.Instance.Add(GuildTypeConst.GUILD_BOSS_KILLED, OnGuildBossKilledNotify);
 			}
-			if (!EventBus.Instance.CheckEventHasRegister(GuildEvent.GUILD_EXIT_NOTIFY, OnGuildExitNotify))
+			if (!EventBus.Instance.CheckEventHasRegister(GuildTypeConst.GUILD_EXIT_NOTIFY, OnGuildExitNotify))
 			{
-				EventBus.Instance.Add(GuildEvent.GUILD_EXIT_NOTIFY, OnGuildExitNotify);
+				EventBus.Instance.Add(GuildTypeConst.GUILD_EXIT_NOTIFY, OnGuildExitNotify);
 			}
 		}
 		/// <summary>
@@ -644,8 +644,8 @@ namespace game.modules.battle
 		/// </summary>
 		private void exitBattle()
 		{
-			EventBus.Instance.Remove(GuildBossEvent.GUILD_BOSS_KILLED, OnGuildBossKilledNotify);
-			EventBus.Instance.Remove(GuildEvent.GUILD_EXIT_NOTIFY, OnGuildExitNotify);
+			EventBus.Instance.Remove(GuildTypeConst.GUILD_BOSS_KILLED, OnGuildBossKilledNotify);
+			EventBus.Instance.Remove(GuildTypeConst.GUILD_EXIT_NOTIFY, OnGuildExitNotify);
 			TouchEffectController.Instance.ShowTouchEffect();
 			BattleManager.Instance.battleView.ClearUI();
 			if (BattleManager.Instance.BattleType == EBattleType.PVE)

@@ -806,7 +806,7 @@ namespace game.modules.battle
 				BaseRoleData bs = BattleRoleDataManager.Instance.getRoleData(i);
 				if (bs != null)
 				{
-					if(BattleManager.Instance.BattleType == EBattleType.MainBattle || BattleManager.Instance.BattleType == EBattleType.PVT)
+					if(BattleManager.Instance.BattleType == EBattleType.PVE || BattleManager.Instance.BattleType == EBattleType.PVT)
 					{
 						// While guide 10105 is active, only the first role found gets the guide
 						// attack type. Every later role gets the normal one.
@@ -860,7 +860,7 @@ namespace game.modules.battle
 			{
 				return;
 			}
-			if (BattleManager.Instance.BattleType == EBattleType.MainBattle)
+			if (BattleManager.Instance.BattleType == EBattleType.PVE)
 			{
 				for (int i = 0; i < 6; i++)
 				{

@@ -112,7 +112,7 @@ namespace game.modules.battle
 			_headPanelSubView.SetComboNum(num);
 		}
 		
-		public override void ShowClickComboPanel(Vector2 v2, game.modules.battle.SkillObj skillObj, int num)
+		public override void ShowClickComboPanel(Vector2 v2, SkillObj skillObj, int num)
 		{
 			_headPanelSubView.ShowClickComboPanel(v2, skillObj, num);
 		}

@@ -15,6 +15,7 @@ using game.modules.battle.tournament.view;
 using game.modules.firststart;
 using game.modules.guild;
 using AssemblyCSharp;
+using game.CsvObj;
 
 namespace game.modules.battle {
 	/// <summary>
@@ -275,7 +276,7 @@ namespace game.modules.battle {
 
 
 		private void setChapterBattleUI() {
-			if(BattleManager.Instance.BattleType == game.common.EBattleType.Chapter) { //PVE
+			if(BattleManager.Instance.BattleType == game.common.EBattleType.PVE) { //PVE
 				Panel_Battle_drop.SetActive(true);
 			} else {
 				Panel_Battle_drop.SetActive(false);
@@ -300,13 +301,13 @@ namespace game.modules.battle {
 					Text_success_num1.text = PvpManager.Instance.MT1.succ_num.ToString();
 					// The buff text key is built from the weakbuf value, so each weakbuf needs a
 					// matching "buff_desc_" entry.
-					Text_buff_desc1.text = game.common.TextCsv.Load("buff_desc_" + PvpManager.Instance.MT1.weakbuf);
+					Text_buff_desc1.text = TextCsv.Load("buff_desc_" + PvpManager.Instance.MT1.weakbuf);
 				}
 				if(PvpManager.Instance.MT2.succ_num > 0) {
 					Panel_WinningStreak2.SetActive(true);
 					Panel_buff2.SetActive(true);
 					Text_success_num2.text = PvpManager.Instance.MT2.succ_num.ToString();
-					Text_buff_desc2.text = game.common.TextCsv.Load("buff_desc_" + PvpManager.Instance.MT2.weakbuf);
+					Text_buff_desc2.text = TextCsv.Load("buff_desc_" + PvpManager.Instance.MT2.weakbuf);
 				}
 			}
 		}
@@ -325,7 +326,7 @@ namespace game.modules.battle {
 		}
 
 		public void SetName() {
-			if(BattleManager.Instance.BattleType == game.common.EBattleType.Chapter) {
+			if(BattleManager.Instance.BattleType == game.common.EBattleType.PVE) {
 				// In a demonstration chapter the player's name is not set here. UpdateMave fills
 				// it in per wave instead.
 				if(!DemonstrationBattleManager.Instance.IsDemonstration) {
@@ -411,7 +412,7 @@ namespace game.modules.battle {
 				}
 			}
 
-			if(BattleManager.Instance.BattleType == game.common.EBattleType.Chapter) {
+			if(BattleManager.Instance.BattleType == game.common.EBattleType.PVE) {
 				FashionData monsterFashion = null;
 				if(DemonstrationBattleManager.Instance.IsDemonstration) {
 					int roleId = 0;

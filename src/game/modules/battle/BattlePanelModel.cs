@@ -1,6 +1,7 @@
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.ui.model;
 using game.common;
+using game.CsvObj;
 
 namespace game.modules.battle
 {

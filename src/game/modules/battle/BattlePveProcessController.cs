@@ -956,7 +956,7 @@ namespace game.modules.battle
                             // Reaching the energy cap arms the big skill for the coming phase 1.
                             if (data.CurrentAnger >= StaticData.GetData<CommonObj>(1).energy_max)
                             {
-                                data.preAttackType = AttackType.Big;
+                                data.preAttackType = (int)AttackType.big_skill;
                                 var evt1 = new SuperEvent("SHOW_HEAD_BIG_SKILL");
                                 evt1.data = new object[1];
                                 evt1.data[0] = data.source;

@@ -19,6 +19,7 @@ namespace game.modules.battle
 {
     public class BattleRoleController
     {
+        public const int MAX_ROLE_COUNT = 12; // 6 slots a side; enemy slots start at 6
         public Dictionary<int, BattleRole> RoleDic;
         private Dictionary<int, BattleRole> _tempBattleRoles;
 

@@ -39,7 +39,7 @@ namespace game.modules.battle
 			this._sceneGo.transform.SetParent(DOALayerManager.Instance.MainLayer.transform, false);
 			this._scene = this._sceneGo.GetComponent<Scene>();
 			this.SceneLight = PublicTools.FindChild(this._sceneGo, "GlobalLight").GetComponent<Light>();
-			this.SceneLight.shadows = ((DOAPerformance.Instance.Shadow != DOAPerformance.ShadowModel.close) ? LightShadows.Hard : LightShadows.None);
+			this.SceneLight.shadows = ((DOAPerformance.Instance.Shadow != DOAPerformance.ShadowType.close) ? LightShadows.Hard : LightShadows.None);
 			// The light's starting world rotation is kept so other code can restore it after
 			// ShowRoleLight or SetPlace rotate it.
 			this.SceneLightRot = this.SceneLight.gameObject.transform.eulerAngles;

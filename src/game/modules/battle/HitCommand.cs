@@ -157,7 +157,7 @@ namespace game.modules.battle
                     // Y is set to 0 so the death animation starts on the ground even if the target
                     // was knocked up.
                     _target.SetPosition(new Vector3(_target.transform.position.x, 0, _target.transform.position.z));
-                    if (BattleManager.Instance.BattleType == EBattleType.Campaign)
+                    if (BattleManager.Instance.BattleType == EBattleType.PVE)
                     {
                         if (_target.DataRole.hasNoHp)
                             BattleDropBoxController.Instance.DropAwardBox(BattleManager.Instance.battleMaveController.Mave, _target.PlaceIndex);

@@ -1,6 +1,7 @@
 using jalvonia.game.common.ui.model;
 using game.data;
 using System.Collections.Generic;
+using game.CsvObj;
 
 namespace game.modules.battle
 {

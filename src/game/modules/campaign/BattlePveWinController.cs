@@ -14,6 +14,7 @@ using Assets.Scripts.lib.localData;
 using game.data;
 using game.modules.phpcount;
 using AssemblyCSharp;
+using game.CsvObj;
 
 
 namespace game.modules.campaign
@@ -103,7 +104,7 @@ namespace game.modules.campaign
                         }
                     }
                 }
-                JALVONIAService.Instance.CallRemote<reqPassMiss>(Command.REQ_PASS_MISS, msg, Command.RET_PASS_MISS, GetPassAward);
+                DOAService.Instance.CallRemote<reqPassMiss>(Command.REQ_PASS_MISS, msg, Command.RET_PASS_MISS, GetPassAward);
             }
             else
             {
@@ -117,7 +118,7 @@ namespace game.modules.campaign
                 msg.star_num = 0;
 				SimpleEvent sEvent = new SimpleEvent("refreshMessage");
                 EventBus.Instance.Dispatch(sEvent);
-                JALVONIAService.Instance.CallRemote<reqPassMiss>(Command.REQ_PASS_MISS, msg, Command.RET_PASS_MISS, GetPassAward);
+                DOAService.Instance.CallRemote<reqPassMiss>(Command.REQ_PASS_MISS, msg, Command.RET_PASS_MISS, GetPassAward);
             }
 
         }

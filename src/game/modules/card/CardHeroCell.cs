@@ -383,8 +383,8 @@ namespace game.modules.card
                 TextureUtil.SetImageWithPng(_hero_lv_bg, CardCommonUse.CardLevelBgIcon(colorIndex), GameUIPath.Common);
                 _hero_level.text = _heroData.Level.ToString();
                 _power.text = _heroData.FightPower.ToString();
-                m_imgFashionQuality.SetActive(_heroData.fashionData.FashionQuality > FashionQuality.FQ_NONE);
-                if (_heroData.fashionData.FashionQuality > FashionQuality.FQ_NONE)
+                m_imgFashionQuality.SetActive(_heroData.fashionData.FashionQuality > FashionQuality.Default);
+                if (_heroData.fashionData.FashionQuality > FashionQuality.Default)
                 {
                     TextureUtil.SetImageWithPng(m_imgFashionQuality, FashionCommonUse.GetFashionQualityIconName(_heroData.fashionData.FashionQuality), GameUIPath.Equip);
                 }

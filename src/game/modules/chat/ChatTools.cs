@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using game.common;
 using game.common.ui;
+using game.CsvObj;
 
 namespace game.modules.chat
 {

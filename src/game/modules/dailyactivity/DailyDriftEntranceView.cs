@@ -15,6 +15,7 @@ using Assets.Scripts.lib.superList;
 using Assets.Scripts.lib.eventBus;
 using MsgPb;
 using AssemblyCSharp;
+using game.CsvObj;
 namespace game.modules.DailyActivity
 {
     /// <summary>

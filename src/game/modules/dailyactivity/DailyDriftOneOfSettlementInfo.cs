@@ -3,6 +3,7 @@ using jalvonia.game.common.ui.model;
 using game.common;
 using UnityEngine;
 using UnityEngine.UI;
+using game.CsvObj;
 
 namespace game.modules.DailyActivity
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using jalvonia.game.common.ui.model;
+using game.CsvObj;
 
 namespace game.modules.DailyActivity
 {

@@ -20,6 +20,7 @@ using game.common.ui.events;
 using game.modules.dailyactivity;
 using UnityEngine;
 using UnityEngine.UI;
+using game.CsvObj;
 
 namespace game.modules.DailyActivity
 {

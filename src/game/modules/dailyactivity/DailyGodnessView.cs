@@ -22,6 +22,7 @@ using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
 using utils;
+using game.CsvObj;
 
 namespace game.modules.DailyActivity
 {

@@ -22,6 +22,7 @@ using game.common;
 using game.modules.loading;
 using game.modules.fashion;
 using utils;
+using game.CsvObj;
 
 namespace game.modules.DailyActivity
 {

@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using game.CsvObj;
 
 namespace game.modules.DailyActivity
 {

@@ -266,9 +266,9 @@ namespace game.modules.drawcard
         private void SetPreView(bool isShow)
         {
             DOAUIPanelManager.Instance.GetViewByVo(DOAUIPanelManager.Instance.CurMainOpenPanelVo).SetActive(isShow);
-            for (int i = 0; i < JALVONIALayerManager.Instance.MaskList.Count; i++)
+            for (int i = 0; i < DOALayerManager.Instance.MaskList.Count; i++)
             {
-                JALVONIALayerManager.Instance.MaskList[i].SetActive(isShow);
+                DOALayerManager.Instance.MaskList[i].SetActive(isShow);
             }
 
             List<jalvonia.game.common.ui.model.OpenPanelVO> alert = DOAUIPanelManager.Instance.AlertDictionary[DOAUIPanelManager.Instance.CurMainOpenPanelVo];
@@ -376,7 +376,7 @@ namespace game.modules.drawcard
             if (DrawCardDataManager.Instance._cardScene == null)
             {
                 _scene = GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/map/P_Map_Main_Arena_Card_Show.prefab");
-                _scene.transform.SetParent(JALVONIALayerManager.Instance.MainLayer.transform, false);
+                _scene.transform.SetParent(DOALayerManager.Instance.MainLayer.transform, false);
                 eff_gacha_light01_new_2 = PublicTools.FindChild(_scene, "eff_gacha_light01_new_2").GetComponent<Animator>();
                 eff_gacha_light01_new_2.gameObject.SetActive(false);
             }
@@ -384,7 +384,7 @@ namespace game.modules.drawcard
             {
                 _scene = DrawCardDataManager.Instance._cardScene;
             }
-            JALVONIALayerManager.Instance.Mb.enabled = true;
+            DOALayerManager.Instance.Mb.enabled = true;
             _roleRoot = PublicTools.FindChild(_scene, "S_juese");
             _cameraAnim = PublicTools.FindChild(_scene, "CameraRoot").GetComponent<Animation>();
 
@@ -635,7 +635,7 @@ namespace game.modules.drawcard
                 _roleController.Dispose();
             }
             EffectManager.Instance.ClearAll();
-            JALVONIALayerManager.Instance.RootContainerLayer.gameObject.addChild(Camera.main.gameObject);
+            DOALayerManager.Instance.RootContainerLayer.gameObject.addChild(Camera.main.gameObject);
             Camera.main.transform.localPosition = Vector3.zero;
             Camera.main.transform.localRotation = Quaternion.Euler(Vector3.zero);
             CameraTool.SetCameraFieldOfView(Camera.main, 55);
@@ -644,7 +644,7 @@ namespace game.modules.drawcard
             // its "card" animation instead.
             if (_scene && DrawCardDataManager.Instance._cardScene == null)
             {
-                JALVONIALayerManager.Instance.Mb.enabled = false;
+                DOALayerManager.Instance.Mb.enabled = false;
                 Destroy(_scene);
                 _scene = null;
             }

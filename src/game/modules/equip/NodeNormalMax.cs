@@ -4,6 +4,7 @@ using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
+using ModelProxy = AssemblyCSharp.ResourceEventName;
 using game.common;
 using game.common.data;
 using game.common.ui;

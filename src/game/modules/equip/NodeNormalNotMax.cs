@@ -11,6 +11,7 @@ using game.modules.guild;
 using SimpleJSON;
 using game.modules.Shop;
 using jalvonia.game.common.ui.model;
+using ModelProxy = AssemblyCSharp.ResourceEventName;
 using game.modules.bag;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superFunction;

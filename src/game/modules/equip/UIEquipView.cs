@@ -12,7 +12,6 @@ using game.modules.user;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui.tabButton;

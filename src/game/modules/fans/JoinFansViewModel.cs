@@ -1,5 +1,6 @@
 using jalvonia.game.common.ui.model;
 using System;
+using game.CsvObj;
 
 namespace game.modules.fans
 {

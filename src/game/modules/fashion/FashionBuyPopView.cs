@@ -73,7 +73,7 @@ namespace game.modules.fashion
 			m_textFashionDescribe.text = TextCsv.Load(m_model.FashionData.FashionDescribe);
 			// Price and currency come from the ForeverItem item's sell fields, not from
 			// FashionData.
-			jalvonia.game.common.ItemObj data = StaticData.GetData<jalvonia.game.common.ItemObj>(m_model.FashionData.ForeverItem);
+			ItemObj data = StaticData.GetData<ItemObj>(m_model.FashionData.ForeverItem);
 			TextureUtil.SetImageWithPng(m_imgCurrency, UICommonString.GetCurrencyIconName((CurrencyType)data.fashion_sell_pricetype), GameUIPath.Common, null);
 			m_textCurrency.text = data.fashion_sell_price.ToString();
 			for (int i = 0; i < m_listProperty.Count; i++)
@@ -88,7 +88,7 @@ namespace game.modules.fashion
 				while (enumerator.MoveNext())
 				{
 					KeyValuePair<AttributeType, double[]> current = enumerator.Current;
-					jalvonia.game.common.AttributeTypeConfigObj data2 = StaticData.GetData<jalvonia.game.common.AttributeTypeConfigObj>((int)current.Key);
+					AttributeTypeConfigObj data2 = StaticData.GetData<AttributeTypeConfigObj>((int)current.Key);
 					string text = string.Empty;
 					if (data2.is_value)
 					{

@@ -186,12 +186,12 @@ namespace game.modules.fashion
                     }
                     else
                     {
-                        return isCurrent == false ? FashionStatus.HasBuyNotForeverNoCurrent : FashionStatus.HasBuyNotForeverCurrent;
+                        return isCurrent == false ? FashionStatus.HasBuyWithTimeNoCurrent : FashionStatus.HasBuyWithTimeCurrent;
                     }
                 }
                 else
                 {
-                    return OpenSell ? FashionStatus.CanBuy : FashionStatus.NeverOpen;
+                    return OpenSell ? FashionStatus.Sell : FashionStatus.NoSell;
                 }
             }
         }

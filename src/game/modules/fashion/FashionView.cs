@@ -141,7 +141,7 @@ namespace game.modules.fashion
 				while (enumerator.MoveNext())
 				{
 					KeyValuePair<AttributeType, double[]> current = enumerator.Current;
-					jalvonia.game.common.AttributeTypeConfigObj data = StaticData.GetData<jalvonia.game.common.AttributeTypeConfigObj>((int)current.Key);
+					AttributeTypeConfigObj data = StaticData.GetData<AttributeTypeConfigObj>((int)current.Key);
 					string text = string.Empty;
 					// For value-type attributes, element 0 is shown as a percent and element 1 as
 					// a flat amount, each only when above zero. Example: {5, 20} gives "+5%
@@ -191,11 +191,11 @@ namespace game.modules.fashion
 			RoleFactory.Instance.GetUIRole(fashionData.Model, delegate(UIRole go)
 			{
 				m_textFashionName.text = fashionData.FashionName;
-				jalvonia.game.common.HeroObj data = StaticData.GetData<jalvonia.game.common.HeroObj>(fashionData.HeroId);
+				HeroObj data = StaticData.GetData<HeroObj>(fashionData.HeroId);
 				m_textHeroName.text = TextCsv.Load(data.name);
 				m_textFashionDescribe.text = TextCsv.Load(fashionData.FashionDescribe);
 				this.SetAttributes(fashionData.Attributes);
-				if (fashionData.FashionQuality > FashionQuality.None)
+				if (fashionData.FashionQuality > FashionQuality.Default)
 				{
 					Image_dlc_zz.gameObject.SetActive(true);
 					TextureUtil.SetImageWithPng(Image_dlc_zz, FashionCommonUse.GetFashionQualityIconName(fashionData.FashionQuality), GameUIPath.Equip, null);
@@ -215,7 +215,7 @@ namespace game.modules.fashion
 				}
 				m_role = go;
 				// hero_developed_station holds nine floats: position, euler rotation, then scale.
-				float[] heroDevelopedStation = StaticData.GetData<jalvonia.game.common.HeroCameraObj>(fashionData.HeroId).hero_developed_station;
+				float[] heroDevelopedStation = StaticData.GetData<HeroCameraObj>(fashionData.HeroId).hero_developed_station;
 				Vector3 position = new Vector3(heroDevelopedStation[0], heroDevelopedStation[1], heroDevelopedStation[2]);
 				Vector3 vector = new Vector3(heroDevelopedStation[3], heroDevelopedStation[4], heroDevelopedStation[5]);
 				Vector3 localScale = new Vector3(heroDevelopedStation[6], heroDevelopedStation[7], heroDevelopedStation[8]);

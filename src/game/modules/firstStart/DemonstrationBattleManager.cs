@@ -2,6 +2,7 @@ using game.common;
 using game.common.data;
 using game.data;
 using System.Collections.Generic;
+using game.CsvObj;
 
 
 namespace game.modules.firststart

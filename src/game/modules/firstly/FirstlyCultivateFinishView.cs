@@ -18,7 +18,7 @@ namespace game.modules.firstly
 
         private void Awake()
         {
-            InitAllChildren();
+            this.InitAllChildren();
             // The click handler is on the root object, so any tap closes the popup.
             UIEventListener.Get(gameObject).onClick = OnCloseClick;
         }

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using game.common;
+using game.common.info.data;
 using game.common.ui.events;
 using jalvonia.game.common.network;
 using jalvonia.game.common.manager;

@@ -191,7 +191,7 @@ namespace game.modules.firstly
 				firstlyCultivateViewModel.heroid = this.m_HeroId;
 				// A team flagged is_clone opens cultivation in To_Hero mode; any other team opens
 				// in To_Teamm mode.
-				firstlyCultivateViewModel.type = (m_TeamObj.is_clone ? FirstlyTeamType.To_Hero : FirstlyTeamType.To_Teamm);
+				firstlyCultivateViewModel.type = (m_TeamObj.is_clone ? FirstlyTeamType.Cloning : FirstlyTeamType.General);
 				firstlyCultivateViewModel.heroFirstlyTeamObj = this.m_TeamObj;
 				
 				DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.FirstlyCultivate, firstlyCultivateViewModel);

@@ -1,3 +1,4 @@
+using game.CsvObj;
 namespace game.modules.gamemain {
   using System;
   using System.Collections.Generic;

@@ -146,7 +146,7 @@ namespace game.modules.gamemain
             {
                 // Kept inactive; Update turns it on on the next frame unless the guide hides it.
                 go.gameObject.SetActive(false);
-                go.gameObject.transform.SetParent(JALVONIALayerManager.Instance.HeroLayer.transform, false);
+                go.gameObject.transform.SetParent(DOALayerManager.Instance.HeroLayer.transform, false);
                 // Any non-empty array is read as six values: position xyz, then rotation xyz.
                 if (data.fashionData.HeroMainPosition.Length > 0)
                 {
@@ -194,7 +194,7 @@ namespace game.modules.gamemain
             role.transform.localScale = scale;
             // SetParent with false keeps local values, so the world position set above is read as
             // local under HeroLayer.
-            role.gameObject.transform.SetParent(JALVONIALayerManager.Instance.HeroLayer.transform, false);
+            role.gameObject.transform.SetParent(DOALayerManager.Instance.HeroLayer.transform, false);
             role.gameObject.SetActive(true);
 
             role.PlayAnim("idle");
@@ -212,7 +212,7 @@ namespace game.modules.gamemain
             block.transform.position = pos;
             block.transform.eulerAngles = angle;
             block.transform.localScale = scale;
-            block.gameObject.transform.SetParent(JALVONIALayerManager.Instance.HeroLayer.transform, false);
+            block.gameObject.transform.SetParent(DOALayerManager.Instance.HeroLayer.transform, false);
             block.gameObject.SetActive(true);
             // Blocks hide the shadow plane in their slot, while roles show it.
             MainGamePool.Instance.SetShadowEnable(source - 1, false);
@@ -230,7 +230,7 @@ namespace game.modules.gamemain
                 UnityEngine.Camera camera = UnityEngine.Camera.main;
                 // The camera is placed at the configured start pose before the clip plays, so the
                 // animation begins from a known spot.
-                camera.SetCameraFieldOfView(mainScenePasswayObj.camera_enter_main_view);
+                CameraTool.SetCameraFieldOfView(camera, mainScenePasswayObj.camera_enter_main_view);
                 camera.transform.localPosition = new Vector3(mainScenePasswayObj.camera_enter_main_position[0],
                                                              mainScenePasswayObj.camera_enter_main_position[1],
                                                              mainScenePasswayObj.camera_enter_main_position[2]);

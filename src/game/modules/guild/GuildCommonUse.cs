@@ -379,7 +379,7 @@ namespace game.modules.guild
         /// Splits each entry on '%', keeping the order of configData; an empty input gives an empty
         /// list.
         /// </summary>
-        public static List<string[]> TransConfig(string[] configData)
+        public static List<string[]> TransConfig(this string[] configData)
         {
             List<string[]> returnData = new List<string[]>();
             for (int i = 0; i < configData.Length; i++)

@@ -100,8 +100,8 @@ namespace game.modules.guild
         /// </summary>
         public GuildManager()
         {
-            this.OpenLevel = Assets.Scripts.GameSystem.StaticData.GetData<Assets.Scripts.GameSystem.CommonObj>(1).society_unlock_lv;
-            this.CreateGuildPrize = Assets.Scripts.GameSystem.StaticData.GetData<Assets.Scripts.GameSystem.CommonObj>(1).found_society;
+            this.OpenLevel = StaticData.GetData<CommonObj>(1).society_unlock_lv;
+            this.CreateGuildPrize = StaticData.GetData<CommonObj>(1).found_society;
             this.m_treasureBattleController = new game.modules.guild.guildTreasure.boss.TreasureBossBattle();
             this.BattleStatus = new game.modules.guild.guildbattle.GuildBattleStatus();
             // Starts empty rather than null so callers can iterate it before any training data
@@ -323,7 +323,7 @@ namespace game.modules.guild
             for (int i = 0; i < length; i++)
             {
                 MsgPb.ConsortiaTrainSkillData train = this.GuildSkillList[i];
-                Assets.Scripts.GameSystem.SocietySkillObj skillConfig = Assets.Scripts.GameSystem.StaticData.GetData<Assets.Scripts.GameSystem.SocietySkillObj>(train.id);
+                SocietySkillObj skillConfig = StaticData.GetData<SocietySkillObj>(train.id);
                 if (skillConfig.skill_type == 1 || skillConfig.skill_type == 2 || skillConfig.skill_type == 3)
                 {
                     if ((int)attributeType == (int)skillConfig.skill_value[0])
@@ -494,10 +494,10 @@ namespace game.modules.guild
             MsgPb.ReqConsortiaTreasureInfo reqConsortiaTreasureInfo = new MsgPb.ReqConsortiaTreasureInfo();
             ReqGuildTreasureInfo(reqConsortiaTreasureInfo, (MsgPb.RetConsortiaTreasureInfo retCallback) =>
             {
-                List<Assets.Scripts.GameSystem.SocietyTreasureAreaObj> tableListTreasure = Assets.Scripts.GameSystem.StaticData.GetList<Assets.Scripts.GameSystem.SocietyTreasureAreaObj>();
+                List<SocietyTreasureAreaObj> tableListTreasure = StaticData.GetList<SocietyTreasureAreaObj>();
                 // Remaining attempts are the configured daily limit minus attempts used. For
                 // example, a limit of 3 with 1 used leaves 2.
-                int surplusTimes = Assets.Scripts.GameSystem.StaticData.GetData<Assets.Scripts.GameSystem.CommonObj>(1).society_treasure_boss_time - retCallback.challenge_times;
+                int surplusTimes = StaticData.GetData<CommonObj>(1).society_treasure_boss_time - retCallback.challenge_times;
                 MsgPb.ConsortiaTreasureInfo treasureInfo = null;
                 for (int i = 0; i < retCallback.items.Count; i++)
                 {
@@ -530,7 +530,7 @@ namespace game.modules.guild
         public void StartTreasureBattle(MsgPb.ConsortiaTreasureInfo info, MsgPb.RetConsortiaTreasureBattle battleRetInfo)
         {
             this.AreaId = info.area_id;
-            Assets.Scripts.GameSystem.SocietyTreasureAreaObj bossConfig = Assets.Scripts.GameSystem.StaticData.GetData<Assets.Scripts.GameSystem.SocietyTreasureAreaObj>(info.area_id);
+            SocietyTreasureAreaObj bossConfig = StaticData.GetData<SocietyTreasureAreaObj>(info.area_id);
             this.StartHp = info.boss_hp;
             this.LeftHp = battleRetInfo.left_hp;
             // Round is the number of battle sequences in the reply.
@@ -576,19 +576,19 @@ namespace game.modules.guild
                         this.TodayExp = retResult.today_exp;
                         // The highest level is the ID of the last row in the society level table.
                         // The loop below never raises Level past it.
-                        int max = Assets.Scripts.GameSystem.StaticData.GetList<Assets.Scripts.GameSystem.SocietyLevelObj>().Count;
-                        int maxID = Assets.Scripts.GameSystem.StaticData.GetList<Assets.Scripts.GameSystem.SocietyLevelObj>()[max - 1].ID;
+                        int max = StaticData.GetList<SocietyLevelObj>().Count;
+                        int maxID = StaticData.GetList<SocietyLevelObj>()[max - 1].ID;
                         // Climbs one level at a time while the current level's exp_all is below
                         // the new Exp. For example, at Level 3 with exp_all 1000, an Exp of 1200
                         // moves to Level 4, and the climb stops at the first level whose exp_all
                         // is at least 1200. Level IDs must be consecutive, because each step looks
                         // up Level directly.
-                        for (Assets.Scripts.GameSystem.SocietyLevelObj levelConfig = Assets.Scripts.GameSystem.StaticData.GetData<Assets.Scripts.GameSystem.SocietyLevelObj>(this.Level); levelConfig.exp_all < this.Exp && this.Level < maxID; levelConfig = Assets.Scripts.GameSystem.StaticData.GetData<Assets.Scripts.GameSystem.SocietyLevelObj>(this.Level))
+                        for (SocietyLevelObj levelConfig = StaticData.GetData<SocietyLevelObj>(this.Level); levelConfig.exp_all < this.Exp && this.Level < maxID; levelConfig = StaticData.GetData<SocietyLevelObj>(this.Level))
                         {
                             this.Level += 1;
                         }
                         // Member capacity follows the level just reached.
-                        this.MaxPeopleCount = Assets.Scripts.GameSystem.StaticData.GetData<Assets.Scripts.GameSystem.SocietyLevelObj>(this.Level).people_num;
+                        this.MaxPeopleCount = StaticData.GetData<SocietyLevelObj>(this.Level).people_num;
                     }
                     int i = 0;
                     // Merges changed training skills by type. An existing entry of the same type

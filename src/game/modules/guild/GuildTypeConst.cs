@@ -99,6 +99,7 @@ namespace game.modules.guild
     {
         Advanced = 0,
         Super = 1,
+        Common = 2, // the sources give no value
     }
 
     /// <summary>

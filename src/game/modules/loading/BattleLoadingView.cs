@@ -109,7 +109,7 @@ namespace game.modules.loading
                      _bgImage.SetActive(true);
                  });
             }
-            else if (_model.loadingSituation == UIRandomLoadingTools.LoadingSituation.DEFAULT)
+            else if (_model.loadingSituation == UIRandomLoadingTools.LoadingSituation.None)
             {
                 UIRandomLoadingTools.LoadingImageByLevelId(_bgImage, _model.levelObj.ID);
             }
@@ -123,7 +123,7 @@ namespace game.modules.loading
             // open by then.
             CheckLoadList();
 
-            if (_model.loadingSituation == UIRandomLoadingTools.LoadingSituation.DEFAULT)
+            if (_model.loadingSituation == UIRandomLoadingTools.LoadingSituation.None)
             {
                 UIRandomLoadingTools.LoadingTipByLeveleId(Text_loading1_hint2, _model.levelObj.ID);
             }

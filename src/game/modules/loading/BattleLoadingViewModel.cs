@@ -2,6 +2,7 @@ using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.data;
 using game.data;
+using game.CsvObj;
 
 namespace game.modules.loading
 {

@@ -7,6 +7,7 @@ using System;
 using MsgPb;
 using System.Collections.Generic;
 using UnityEngine;
+using game.CsvObj;
 
 namespace game.modules.materialArtStudy
 {

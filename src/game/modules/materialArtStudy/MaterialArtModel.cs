@@ -9,6 +9,7 @@ using UnityEngine;
 using System.Text;
 using System.Linq;
 using game.modules.hero;
+using game.CsvObj;
 
 namespace game.modules.materialArtStudy
 {

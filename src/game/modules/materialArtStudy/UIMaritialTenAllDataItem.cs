@@ -3,6 +3,7 @@ using jalvonia.game.common.manager;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
+using game.CsvObj;
 
 namespace game.modules.materialartstudy
 {

@@ -8,6 +8,7 @@ using MsgPb;
 using game.common;
 using game.common.ui.events;
 using AssemblyCSharp;
+using game.CsvObj;
 
 namespace game.modules.materialartstudy
 {

@@ -4,6 +4,7 @@ using game.common.info.data;
 using game.data;
 using game.common;
 using jalvonia.game.common.manager;
+using game.CsvObj;
 
 namespace game.modules.noobtask
 {

@@ -227,8 +227,8 @@ namespace game.modules.operateActivity
                 {
                     // A tier that has reached its threshold is Received if its bit in the claim
                     // mask is set, and Accept (claimable) otherwise.
-                    cellData.state = GetState(ret, i) ? EOAListCellState.Received : EOAListCellState.Accept;
-                    if (cellData.state ==EOAListCellState.Accept)
+                    cellData.state = GetState(ret, i) ? EOAListCellState.AlreadyGet : EOAListCellState.CanGet;
+                    if (cellData.state ==EOAListCellState.CanGet)
                     {
                         isHavefinished = true;
                     }

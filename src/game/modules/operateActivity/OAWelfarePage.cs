@@ -2,6 +2,7 @@ using System;
 using Assets.Scripts.lib.eventBus;
 using utils;
 using Assets.Scripts.lib.superList;
+using game.common.manager;
 using game.common.timer;
 using game.modules.Shop;
 using game.modules.task;
@@ -116,7 +117,7 @@ namespace game.modules.operateActivity
         private int needBuyPhysicalCount;
         private void Awake()
         {
-            InitAllChildren();
+            this.InitAllChildren();
         }
         /// <summary>
         /// 数据初始化

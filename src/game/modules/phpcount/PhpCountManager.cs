@@ -21,6 +21,29 @@ namespace game.modules.phpcount
     public class PhpCountManager
     {
         /// <summary>
+        /// isAutoRefresh of ShopRefresh (the shop view passes 0 for a paid refresh).
+        /// </summary>
+        public static class ShopRefreshType
+        {
+            public const int Normal = 0;
+            public const int Auto = 1;
+        }
+
+        /// <summary>
+        /// DiamondCost sites of the shop refreshes; the sources give none, they take free places
+        /// among the numbers other callers pass.
+        /// </summary>
+        public enum DiamondCostType
+        {
+            Shop_1_Refresh = 4,
+            Shop_2_Refresh = 5,
+            Shop_3_Refresh = 6,
+            Shop_4_Refresh = 7,
+            Shop_5_Refresh = 8,
+            Shop_6_Refresh = 9,
+        }
+
+        /// <summary>
         /// Created on first access and kept for the rest of the process.
         /// </summary>
         static PhpCountManager _instance;
@@ -192,7 +215,7 @@ namespace game.modules.phpcount
             StartPhpCount(info);
         }
 
-        public void ShopRefresh(MsgPb.ShopType shopType, int isAutoRefresh, int cost)
+        public void ShopRefresh(MsgPb.ShopType shopType, int isAutoRefresh, int cost = 0)
         {
             data.PhpShopRefreshData info = new data.PhpShopRefreshData();
             info.desc = 9;

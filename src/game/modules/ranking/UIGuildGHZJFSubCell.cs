@@ -48,7 +48,7 @@ namespace game.modules.ranking
             // dereference null here.
             ReqRankListConsortiaBriefInfo req = new ReqRankListConsortiaBriefInfo();
             req.con_id = m_Data.con_id;
-            JALVONIAService.Instance.CallRemote<ReqRankListConsortiaBriefInfo>(Command.REQ_RANK_LIST_CONSORTIA_BRIEF_INFO, req, Command.RET_RANK_LIST_CONSORTIA_BRIEF_INFO, ResponseGuildInfo);
+            DOAService.Instance.CallRemote<ReqRankListConsortiaBriefInfo>(Command.REQ_RANK_LIST_CONSORTIA_BRIEF_INFO, req, Command.RET_RANK_LIST_CONSORTIA_BRIEF_INFO, ResponseGuildInfo);
         }
 
         public override bool SetData(object data)

@@ -80,7 +80,7 @@ namespace game.modules.ranking
         {
             ReqRankList req = new ReqRankList();
             req.rank_type = 6;
-            JALVONIAService.Instance.CallRemote<ReqRankList>(Command.REQ_RANK_LIST, req, Command.RET_RANK_LIST_CONSORTIA_SCORE, ResponseGHZJFRankingInfo);
+            DOAService.Instance.CallRemote<ReqRankList>(Command.REQ_RANK_LIST, req, Command.RET_RANK_LIST_CONSORTIA_SCORE, ResponseGHZJFRankingInfo);
         }
 
         private void ResponseGHZJFRankingInfo(byte[] msg)

@@ -68,7 +68,7 @@ namespace game.modules.ranking
 		{
 			ReqRankList req = new ReqRankList();
 			req.rank_type = 3;
-            JALVONIAService.Instance.CallRemote<ReqRankList>(Command.REQ_RANK_LIST, req, Command.RET_RANK_LIST_USER_LEVEL_LIST, ResponsePlayerDJRankInfo);
+            DOAService.Instance.CallRemote<ReqRankList>(Command.REQ_RANK_LIST, req, Command.RET_RANK_LIST_USER_LEVEL_LIST, ResponsePlayerDJRankInfo);
 		}
 
 		private void ResponsePlayerDJRankInfo(byte[] msg)

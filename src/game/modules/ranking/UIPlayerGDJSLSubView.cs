@@ -68,7 +68,7 @@ namespace game.modules.ranking
 		{
 			ReqRankList req = new ReqRankList();
 			req.rank_type = 5;
-            JALVONIAService.Instance.CallRemote<ReqRankList>(Command.REQ_RANK_LIST, req, Command.RET_RANK_LIST_HERO_NUM_LIST, ResponseGDJSLRankInfo);
+            DOAService.Instance.CallRemote<ReqRankList>(Command.REQ_RANK_LIST, req, Command.RET_RANK_LIST_HERO_NUM_LIST, ResponseGDJSLRankInfo);
 		}
 
 		private void ResponseGDJSLRankInfo(byte[] msg)

@@ -58,7 +58,7 @@ namespace game.modules.resouce
         {
             // A level change alters max_buy_engry, and the daily reset zeroes today's count, so
             // both events re-render the limit and the price.
-            EventBus.Instance.Add(UserManager.USER_LV_CHANGE, ShowNeedDiamond);
+            EventBus.Instance.Add(game.modules.user.UserEventName.USER_LV_CHANGE, ShowNeedDiamond);
             EventBus.Instance.Add(ResourceEventName.EVERYDAY_DATA_RESET, ShowNeedDiamond);
         }
 

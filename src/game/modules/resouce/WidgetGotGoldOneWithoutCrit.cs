@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using game.common.ui.events;
 using game.common.effect;
-using Animation = game.common.effect.Animation;
-using ObjectEvent = game.common.effect.ObjectEvent;
 
 namespace game.modules.resouce
 {

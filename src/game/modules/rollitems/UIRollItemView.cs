@@ -520,7 +520,7 @@ namespace game.modules.rollitems
 
         public void SaveOpenBox() 
         {
-            if (UIRollItemManager.Instance.CurrentRollType == UIRollItemManager.ENUM_ROLL_TYPE.E_None)
+            if (UIRollItemManager.Instance.CurrentRollType == UIRollItemManager.ENUM_ROLL_TYPE.E_Roll_Null)
                 return;
 
             PhpCountManager.Instance.OpenBox((int)UIRollItemManager.Instance.CurrentRollType);

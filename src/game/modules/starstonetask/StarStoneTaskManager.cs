@@ -259,7 +259,7 @@ namespace game.modules.starstonetask
                     haveTaskCanHandle = true;
                 }
             }
-            this.TaskListStatus = haveTaskCanHandle ? ESSTaskListStatus.Idle : ESSTaskListStatus.Busy;
+            this.TaskListStatus = haveTaskCanHandle ? ESSTaskListStatus.HaveNewTask : ESSTaskListStatus.AllWorking;
         }
         private void NotifyStarStoneActLoggerCallback(byte[] obj)
         {

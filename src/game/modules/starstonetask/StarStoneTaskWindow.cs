@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using game.modules.phpcount;
-using game.modules.battle.pve;
 using game.modules.guild;
 using jalvonia.game.common.network;
 using game.common.manager;
@@ -381,7 +380,7 @@ namespace game.modules.starstonetask
                 // callback.
                 e.data = new object[3];
                 e.data[0] = msgData.hero_pos;
-                e.data[1] = (int)PveFormationType.StarStone;
+                e.data[1] = (int)EmbattleType.PVP_STAR_STONE_ATTACK;
                 Action<RetUpFormatCode> action = (formatCallback) =>
                 {
                     if (formatCallback.retcode != 0)

@@ -224,7 +224,7 @@ namespace game.modules.starstonetask
             // Uses the item by its uid rather than its template id.
             m_useItem.use_uid = true;
 
-            JALVONIAService.Instance.CallRemote(Command.REQ_USEITEM, m_useItem, Command.RET_USEITEM, bytes =>
+            DOAService.Instance.CallRemote(Command.REQ_USEITEM, m_useItem, Command.RET_USEITEM, bytes =>
             {
                 RetUseItem m_reaItem = ProtobufHelper.DeSerialize<RetUseItem>(bytes);
                 if (m_reaItem == null)

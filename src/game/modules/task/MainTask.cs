@@ -85,7 +85,7 @@ namespace game.modules.task {
           this.m_dictTaskDatas[taskItem.task_id].MsgData = taskItem;
           this.m_dictTaskDatas[taskItem.task_id].TaskState = (ETaskState)taskItem.state;
 
-          if (taskItem.state != (int)ETaskState.EState_Finish) {
+          if (taskItem.state != (int)ETaskState.EState_Finished) {
             continue;
           }
           // Collects finished quest IDs so the pass below can drop them and resolve chain

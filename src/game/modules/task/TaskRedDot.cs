@@ -104,7 +104,7 @@ namespace game.modules.task {
           MsgPb.DailyTaskItemData taskItem = data.items[j];
           DailyTaskObj taskObj = StaticData.GetData<DailyTaskObj>(taskItem.task_id);
           // Throws if a server task ID has no config entry.
-          if (taskObj.task_class != (int)ETaskType.EType_Daily) {
+          if (taskObj.task_class != (int)TaskType.Daily) {
             continue;
           }
           if (taskItem.state == (int)ETaskState.EState_CanAward) {
@@ -155,7 +155,7 @@ namespace game.modules.task {
         for (int j = 0; j < data.items.Count; j++) {
           MsgPb.DailyTaskItemData taskItem = data.items[j];
           DailyTaskObj taskObj = StaticData.GetData<DailyTaskObj>(taskItem.task_id);
-          if (taskObj.task_class != (int)ETaskType.EType_Main) {
+          if (taskObj.task_class != (int)TaskType.Main) {
             continue;
           }
           if (taskItem.state == (int)ETaskState.EState_CanAward) {
@@ -187,10 +187,10 @@ namespace game.modules.task {
       System.Collections.Generic.List<int> taskIds = obj.data[0] as System.Collections.Generic.List<int>;
       for (int i = 0; i < taskIds.Count; i++) {
         DailyTaskObj taskObj = StaticData.GetData<DailyTaskObj>(taskIds[i]);
-        if (taskObj.task_class == (int)ETaskType.EType_Daily) {
+        if (taskObj.task_class == (int)TaskType.Daily) {
           this.IsDailyTaskActive = true;
         }
-        if (taskObj.task_class == (int)ETaskType.EType_Main) {
+        if (taskObj.task_class == (int)TaskType.Main) {
           this.IsMainTaskActive = true;
         }
       }

@@ -3,6 +3,7 @@ using jalvonia.game.common.ui;
 using game.common;
 using System;
 using game.common.timer;
+using game.CsvObj;
 
 namespace game.modules.task
 {
@@ -105,7 +106,7 @@ namespace game.modules.task
                 return IsReGetTask() ? 2 : 1;
             }
 
-            if (TaskState == ETaskState.EState_Begin)
+            if (TaskState == ETaskState.EState_Go)
             {
                 return 3;
             }

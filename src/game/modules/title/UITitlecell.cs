@@ -289,7 +289,7 @@ namespace game.modules.title
             request.id = (uint)m_titleId;
             // On success only this cell's buttons flip. Other rows and the worn icon update
             // through the change-title event.
-            JALVONIAService.Instance.CallRemote<RequestChangeTitle>(Command.REQUEST_CHANGE_TITLE, request, Command.TITLE_OPERATE_RESULT, (byte[] msg) => {
+            DOAService.Instance.CallRemote<RequestChangeTitle>(Command.REQUEST_CHANGE_TITLE, request, Command.TITLE_OPERATE_RESULT, (byte[] msg) => {
                 TitleOperateResult response = ProtobufHelper.DeSerialize<TitleOperateResult>(msg);
                 ResponseOperateResult(response, () =>
                 {
@@ -307,7 +307,7 @@ namespace game.modules.title
             RequestChangeTitle request = new RequestChangeTitle();
             // Id 0 asks the server to remove the worn title.
             request.id = 0;
-            JALVONIAService.Instance.CallRemote<RequestChangeTitle>(Command.REQUEST_CHANGE_TITLE, request, Command.TITLE_OPERATE_RESULT, (byte[] msg) => {
+            DOAService.Instance.CallRemote<RequestChangeTitle>(Command.REQUEST_CHANGE_TITLE, request, Command.TITLE_OPERATE_RESULT, (byte[] msg) => {
                 TitleOperateResult response = ProtobufHelper.DeSerialize<TitleOperateResult>(msg);
                 ResponseOperateResult(response, () =>
                 {

@@ -24,7 +24,7 @@ namespace game.modules.vip
 
         void Awake()
         {
-            InitAllChildren();
+            this.InitAllChildren();
         }
         void Start()
         {

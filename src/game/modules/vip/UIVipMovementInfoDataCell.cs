@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using AssemblyCSharp;
 using Assets.Scripts.lib.superList;
 using Assets.Scripts.utils;
+using game.common.info.data;
 using game.common.ui.events;
 using UnityEngine;
 using UnityEngine.UI;

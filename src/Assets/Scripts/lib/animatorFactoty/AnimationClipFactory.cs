@@ -47,7 +47,7 @@ namespace Assets.Scripts.lib.animatorFactoty
         /// <param name="_path">动画的全路径，用于加载</param>
         /// <param name="_callBack">动画加载完成后的回调</param>
         /// <returns>返回动画列表</returns>
-        public AnimationClip GetAnimationClip(string _path, Action<AnimationClip> _callBack)
+        public AnimationClip GetAnimationClip(string _path, Action<AnimationClip> _callBack = null)
         {
             // The first request for a path creates its unit. While the clip is still loading the
             // return value is null, and the callback is called once loading is done.
@@ -88,7 +88,7 @@ namespace Assets.Scripts.lib.animatorFactoty
         /// 释放没有用过的资源
         /// </summary>
         /// <param name="_force">强制摧毁</param>
-        public void Dispose(bool _force)
+        public void Dispose(bool _force = false)
         {
             // Keys are collected and removed after the loop, because removing entries while
             // enumerating a Dictionary throws.

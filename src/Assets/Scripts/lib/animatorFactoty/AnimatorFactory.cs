@@ -77,7 +77,7 @@ namespace Assets.Scripts.lib.animatorFactoty
         /// 释放没有用过的资源
         /// </summary>
         /// <param name="_force">强制摧毁</param>
-        public void Dispose(bool _force)
+        public void Dispose(bool _force = false)
         {
             // Keys are removed after enumeration, because changing the Dictionary during the loop
             // throws.

@@ -1,6 +1,7 @@
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superFunction;
 using AssemblyCSharp;
+using EventConst = AssemblyCSharp.BattleEventName;
 using game.common;
 using game.common.data;
 using game.common.effect;

@@ -102,7 +102,7 @@ namespace game.modules.campaign.challengeletter
             UICommonItemTipModel model = new UICommonItemTipModel(m_Model.Award.itemObj);
             model.AwardNum = m_Model.Award.num;
             model.ItemTransform = m_ItemPrefObj.transform;
-            model.ItemRootCanvas = JALVONIALayerManager.Instance.CanvasUi2;
+            model.ItemRootCanvas = DOALayerManager.Instance.CanvasUi2;
             UICommonItemTip.Instance.ShowItemTip(model);
         }
 
@@ -324,7 +324,7 @@ namespace game.modules.campaign.challengeletter
                 {
                     msg.guide_node = UserManager.Instance.GetGuideSaveRecord();
                 }
-                JALVONIAService.Instance.CallRemote<reqChallengeMailAward>(Command.REQ_CHALLENGE_MAIL_AWARD, msg, Command.RET_CHALLENGE_MAIL_AWARD, ResponseGetAward);
+                DOAService.Instance.CallRemote<reqChallengeMailAward>(Command.REQ_CHALLENGE_MAIL_AWARD, msg, Command.RET_CHALLENGE_MAIL_AWARD, ResponseGetAward);
             }
         }
 

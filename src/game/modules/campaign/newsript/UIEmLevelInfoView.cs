@@ -12,6 +12,7 @@ using game.common;
 using AssemblyCSharp;
 using MsgPb;
 using utils;
+using game.CsvObj;
 
 namespace game.modules.campaign.newSript
 {

@@ -10,6 +10,7 @@ using game.common.ui.events;
 using UnityEngine;
 using UnityEngine.UI;
 using utils;
+using game.CsvObj;
 
 namespace game.modules.campaign.normalchapter
 {

@@ -3,6 +3,7 @@ using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.ui.tabButton;
+using game.common.manager;
 using game.common.ui.events;
 using game.modules.gamemain;
 using UnityEngine;

@@ -5,6 +5,7 @@ using jalvonia.game.common.ui.model;
 using jalvonia.game.common.ui.tabButton;
 using jalvonia.utils;
 using game.common;
+using game.common.manager;
 using game.common.timer;
 using game.common.ui.events;
 using game.modules.gamemain;
@@ -333,7 +334,7 @@ namespace game.modules.gamemain.notice
             }
             // The notice shows only from this battle stage onward; this relies on the numeric
             // order of EGuildBattleType values.
-            if ((int)GuildManager.Instance.BattleStatus.CurrentStatus < (int)EGuildBattleType.SecondStageSelectionNotSoon)
+            if ((int)GuildManager.Instance.BattleStatus.CurrentStatus < (int)EGuildBattleType.NormalBattle)
             {
                 return true;
             }

@@ -72,7 +72,7 @@ namespace game.modules.guild.guildInfo
         /// </summary>
         void Awake()
         {
-            gameObject.InitAllChildren();
+            this.InitAllChildren();
             UIEventListener.Get(m_btnRule).onClick = OnBtnRuleClicked;
 
             // After leaving the guild this view is of no further use, so the callback opens the
@@ -201,7 +201,7 @@ namespace game.modules.guild.guildInfo
                 m_isFirstOpen = false;
             }
             //  会长副会长显示审核功能
-            if (GuildManager.Instance.Position == (int)EGuildMBRPositionType.Chairman || GuildManager.Instance.Position == (int)EGuildMBRPositionType.ViceChairman)
+            if (GuildManager.Instance.Position == (int)EGuildMBRPositionType.Leader || GuildManager.Instance.Position == (int)EGuildMBRPositionType.ViceChairman)
             {
                 // The check tab is added back or removed on every Open because the member's
                 // position can change between openings of this reused panel.

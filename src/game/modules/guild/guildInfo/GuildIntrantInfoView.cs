@@ -74,7 +74,7 @@ namespace game.modules.guild.guildInfo
 
         void Awake()
         {
-            gameObject.InitAllChildren();
+            this.InitAllChildren();
             UIEventListener.Get(m_btnClose).onClick = OnBtnCloseClicked;
             UIEventListener.Get(m_imgBack).onClick = OnBtnCloseClicked;
             UIEventListener.Get(m_btnAddFriend).onClick = OnBtnAddFriendClicked;

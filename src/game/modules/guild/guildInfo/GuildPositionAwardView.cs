@@ -56,7 +56,7 @@ namespace game.modules.guild.guildInfo
         private List<ItemData> m_awardDatas;// 显示item，结算领取物品用
         void Awake()
         {
-            gameObject.InitAllChildren();
+            this.InitAllChildren();
             PointerClickComponent.Get(m_btnClose).OnClick = OnClose;
             PointerClickComponent.Get(m_btnGetAward).OnClick = GetAward;
             m_awardItems = new List<UIItemCanPress>();

@@ -79,7 +79,7 @@ namespace game.modules.guild.guildInfo
 
         void Awake()
         {
-            gameObject.InitAllChildren();
+            this.InitAllChildren();
             UIEventListener.Get(m_btnClose).onClick = OnBtnCloseClicked;
             UIEventListener.Get(m_btnPulish).onClick = OnBtnPublishClicked;
 

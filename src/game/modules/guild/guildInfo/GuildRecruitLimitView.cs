@@ -42,7 +42,7 @@ namespace game.modules.guild.guildInfo
 
         void Awake()
         {
-            gameObject.InitAllChildren();
+            this.InitAllChildren();
             m_tabController.OnButtonClicked += OnTabButtonClickedCallback;
             UIEventListener.Get(m_btnClose).onClick = OnBtnCloseClicked;
             UIEventListener.Get(m_btnConfirm).onClick = OnBtnConfirmClicked;

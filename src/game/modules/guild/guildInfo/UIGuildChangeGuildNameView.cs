@@ -55,7 +55,7 @@ namespace game.modules.guild.guildInfo
             }
             if (MakeNameIllegalObj.CheckIsNameInDatas(m_currentInput))
             {
-                m_inputChangeName.text = game.modules.share.MakeNameIllegalObj.ChenckAndChangeIllegalString(m_currentInput);
+                m_inputChangeName.text = MakeNameIllegalObj.ChenckAndChangeIllegalString(m_currentInput);
                 AlertPup.Instance().Alert( GuildTextConst.GuildChangeGuildNameText2);
                 return false;
             }

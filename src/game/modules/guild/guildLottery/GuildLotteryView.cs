@@ -127,7 +127,7 @@ namespace game.modules.guild.guildLottery
         /// </summary>
         private void Awake()
         {
-            InitAllChildren(this);
+            this.InitAllChildren();
             m_effect.SetActive(false);
             m_compAwards.gameObject.SetActive(false);
             m_imgDiamondAgain.SetActive(false);

@@ -14,6 +14,7 @@ using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
 using utils;
+using game.CsvObj;
 
 namespace game.modules.guild.guildbosslevel
 {

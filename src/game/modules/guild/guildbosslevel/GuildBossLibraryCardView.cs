@@ -205,7 +205,7 @@ namespace game.modules.guild.guildbosslevel
             base.Open(model);
             // Subscribed on each open and removed in Close, so choosing a hero sends the ID once
             // and then closes.
-            EventBus.Instance.Add(GuildBossLevelModel.GUILD_BOSS_LEVEL_CHOOSE_HEROR, OnChooseHeroCallback);
+            EventBus.Instance.Add(GuildTypeConst.GUILD_BOSS_LEVEL_CHOOSE_HERO, OnChooseHeroCallback);
             m_heroCareer = 0;
             HideAllTab();
             m_allNormal.SetActive(false);
@@ -232,7 +232,7 @@ namespace game.modules.guild.guildbosslevel
         public override void Close()
         {
             BigImageManager.Instance.Dispose();
-            EventBus.Instance.Remove(GuildBossLevelModel.GUILD_BOSS_LEVEL_CHOOSE_HEROR, OnChooseHeroCallback);
+            EventBus.Instance.Remove(GuildTypeConst.GUILD_BOSS_LEVEL_CHOOSE_HERO, OnChooseHeroCallback);
             base.Close();
         }
 

@@ -248,7 +248,7 @@ namespace game.modules.guild.guildbosslevel
                 AlertPup.Instance().Alert(message);
                 return;
             }
-            var evt = new SimpleEvent(GuildBossLevelModel.GUILD_BOSS_MAIN_ITEM_CLICKED);
+            var evt = new SimpleEvent(GuildTypeConst.GUILD_BOSS_MAIN_ITEM_CLICKED);
             evt.data = new object[]
             {
                 m_data

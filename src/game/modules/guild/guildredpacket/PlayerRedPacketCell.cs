@@ -115,7 +115,7 @@ namespace game.modules.guild.guildredpacket
                     });
                     break;
                 case 3:
-                    TextureUtil.SetImageWithPng(m_imgRank.gameObject, GuildCommonUse.GetSpecialRankImgPath(ESpecialRankType.Thrid), GameUIPath.Common, () =>
+                    TextureUtil.SetImageWithPng(m_imgRank.gameObject, GuildCommonUse.GetSpecialRankImgPath(ESpecialRankType.Third), GameUIPath.Common, () =>
                     { 
                         m_imgRank.SetNativeSize();
                     });

@@ -40,5 +40,8 @@ namespace game.modules.operateactivity.oabeachestival
         Battle = 7,//战
         SmallGame = 8,//小游戏
         Teleport = 9,//传送门
+        // Kinds the sources name without a value; they follow the others.
+        AnswerCorrectly = 10,
+        BigDiamond = 11,
     }
 }

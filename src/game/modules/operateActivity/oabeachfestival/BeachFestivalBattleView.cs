@@ -17,6 +17,7 @@ using game.common.info.data;
 using game.modules.loading;
 using game.modules.fashion;
 using UnityEngine;
+using game.CsvObj;
 
 namespace game.modules.operateactivity.oabeachfestival
 {

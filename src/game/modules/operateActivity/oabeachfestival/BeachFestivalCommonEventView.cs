@@ -45,7 +45,7 @@ namespace game.modules.operateactivity.oabeachfestival
             
             // Battle, correct-answer and big-diamond events add a role voice; every other type
             // plays only the effect.
-            if (popupModel.GridEventType==(int)EGridEventType.BattleMonster)
+            if (popupModel.GridEventType==(int)EGridEventType.Battle)
             {
                 SoundPlay.Instance.PlayEffectByID(52);
                 SoundPlay.Instance.PlayAvgVoice(100409, AvgVoiceType.RoleVoice);

@@ -4,6 +4,7 @@ using Assets.Scripts.lib.superList;
 using Assets.Scripts.utils;
 using game.common;
 using game.common.info.data;
+using game.common.manager;
 using game.common.ui.events;
 using game.modules.fashion;
 using game.modules.operateActivity;

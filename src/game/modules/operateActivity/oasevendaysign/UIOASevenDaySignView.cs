@@ -19,7 +19,7 @@ namespace game.modules.operateactivity.oasevendaysign
 
         private void Awake()
         {   
-            InitAllChildren();
+            this.InitAllChildren();
             PointerClickComponent.Get(m_GetBtn).OnClick = GotoView;
         }
 

@@ -49,7 +49,7 @@ namespace game.modules.operateactivity.oaviptimelimitgift
 
         private void Awake()
         {
-            InitAllChildren();
+            this.InitAllChildren();
             m_CloseBtn.onClick.AddListener(OnClose);
             // Other code selects a menu entry by dispatching UpdateDetailInfo with the unit index
             // as data[0].

@@ -212,7 +212,7 @@ namespace game.modules.operateactivity.oaviptimelimitgift
             SoundPlay.Instance.PlayEffectByID(51);
             // Unlock targets are consecutive from OAFinallyVip1, so VIP level 1 maps to
             // OAFinallyVip1, level 2 to the next value, and so on.
-            EFuncUnlockType target = (EFuncUnlockType)(EFuncUnlockType.OAFinallyVip1 + m_Unit.right - 1);
+            EFuncUnlockType target = (EFuncUnlockType)(EFuncUnlockType.JVipView01 + m_Unit.right - 1);
             WrapViewManager.Instance.WrapView(target);
         }
 

@@ -58,7 +58,7 @@ namespace game.modules.operateactivity.oavitalityview
 
         void Awake()
         {
-            InitAllChildren();
+            this.InitAllChildren();
         }
 
         void Start()

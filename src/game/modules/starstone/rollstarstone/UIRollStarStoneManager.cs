@@ -106,6 +106,14 @@ namespace game.modules.starstone.rollstarstone
 
         public int UsedDiamondFreeTimes { get; set; }
 
+        /// <summary>
+        /// The values GetCurrentRollType returns (1 gold, 2 otherwise).
+        /// </summary>
+        public static class ENUM_ROLL_STARSTONE_RES
+        {
+            public const int E_GOLD = 1;
+        }
+
         public enum ENUM_ROLL_STARSTONE_TYPE
         {
             E_Roll_Null,

@@ -5,6 +5,7 @@ using game.modules.bag;
 using System.Collections.Generic;
 using Assets.Scripts.lib.eventBus;
 using MsgPb;
+using game.CsvObj;
 
 namespace jalvonia.game.common.manager
 {

@@ -12,6 +12,7 @@ using game.modules;
 using game.modules.vip;
 using MsgPb;
 using UnityEngine;
+using game.CsvObj;
 
 namespace jalvonia.game.common.manager
 {

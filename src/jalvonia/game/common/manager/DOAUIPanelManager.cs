@@ -12,6 +12,7 @@ using Assets.Scripts.lib.superFunction;
 using Assets.Scripts.lib.superGraphicRaycast;
 using Assets.Scripts.lib.superRaycast;
 using Assets.Scripts.lib.textureFactory;
+using garnoNor.Fx;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common;
@@ -30,6 +31,15 @@ namespace jalvonia.game.common.manager {
         const string outpath = "Assets/Prefabs/AnimationClip/UEanimations/tipbox_out.anim";
         const string inName = "tipbox_in";
         const string outName = "tipbox_out";
+
+        /// <summary>
+        /// OpenPanelVO.State values: 0 closed, 1 open.
+        /// </summary>
+        public enum DOAPanelState
+        {
+            IsClose = 0,
+            IsOpen = 1,
+        }
 
         private readonly List<OpenPanelVO> _stack = new List<OpenPanelVO>();
         private readonly Dictionary<OpenPanelVO, GameObject> _constPrefabs = new Dictionary<OpenPanelVO, GameObject>();
@@ -133,7 +143,7 @@ namespace jalvonia.game.common.manager {
         /// <summary>
         /// Opens with isRetainAtfer true, so the current main panel is only hidden.
         /// </summary>
-        public void OpenPanel(OpenPanelVO vo, PanelModelBase model)
+        public void OpenPanel(OpenPanelVO vo, PanelModelBase model = null)
         {
             OpenPanel(vo, model, true);
         }

@@ -141,7 +141,7 @@ namespace jalvonia.game.common.manager
             }
         }
 
-        private DOAUnzipCallback _doaUnzipCallback;
+        private JALVONIAUnzipCallback _doaUnzipCallback;
         private string _assetFileDestPath;
         private string _obbFilePath;
 
@@ -263,7 +263,7 @@ namespace jalvonia.game.common.manager
 
         private void UnzipObbFile()
         {
-            _doaUnzipCallback = new DOAUnzipCallback();
+            _doaUnzipCallback = new JALVONIAUnzipCallback();
             SuperDebug.Log("UnzipObbFile : " + _obbFilePath+" +++ "+ _assetFileDestPath);
             ZipUtility.UnzipFile(_obbFilePath, _assetFileDestPath, null,_doaUnzipCallback);
         }

@@ -13,6 +13,7 @@ using game.modules.user;
 using game.modules.battle.tournament.view;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.localData;
+using game.CsvObj;
 
 //数据中心 UserInfo
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using ProtoBuf;
 namespace jalvonia.game.common.network {
-public class ProtobufHelper
+public static class ProtobufHelper
 {
 	public static HashSet<Type> IgnoreType = new HashSet<Type>()
 	{
@@ -20,7 +20,7 @@ public class ProtobufHelper
 		}
 	}
 
-	public static T DeSerialize<T>(byte[] msg)
+	public static T DeSerialize<T>(this byte[] msg)
 	{
 		using (MemoryStream memoryStream = new MemoryStream(msg))
 		{

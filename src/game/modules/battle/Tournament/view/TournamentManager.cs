@@ -16,6 +16,7 @@ using game.modules.battle.Tournament;
 using game.modules.battle.Tournament.battleLogic;
 using game.modules.phpcount;
 using AssemblyCSharp;
+using game.CsvObj;
 
 namespace game.modules.battle.tournament.view
 {

@@ -77,7 +77,7 @@ namespace game.modules.battle.tournament.view
 		/// Name text, gradient and outline all come from the same child object.
 		/// </summary>
 		[UIChild("name_duwei_main")]
-		private Gradient name_duwei_main_g;
+		private Assets.Scripts.lib.effect.Gradient name_duwei_main_g;
 
 		[UIChild("name_duwei_main")]
 		private Outline name_duwei_main_o;
@@ -283,7 +283,7 @@ namespace game.modules.battle.tournament.view
 			{
 				TournamentManager.Instance.GetRoomSettlement().attribute[2]
 			});
-			if (TournamentManager.Instance.tournamentGameType == TournamentMode.NORMAL)
+			if (TournamentManager.Instance.tournamentGameType == TournamentGameType.None)
 			{
 				this.Text_csms.text = TextCsv.Load("UI_room_12", new object[0]);
 			}

@@ -22,7 +22,7 @@ namespace game.modules.battle.tournament.view
 		private UnityEngine.UI.Text name_duwei;
 
 		[UIChild("name_duwei")]
-		private Gradient name_duwei_g;
+		private Assets.Scripts.lib.effect.Gradient name_duwei_g;
 
 		[UIChild("name_duwei")]
 		private Outline name_duwei_o;

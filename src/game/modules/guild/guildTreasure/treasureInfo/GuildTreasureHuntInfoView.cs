@@ -360,7 +360,7 @@ namespace game.modules.guild.guildTreasure.treasureInfo
                             m_currentChooseInCome,
                             m_currentChooseInCome);
 
-                        if (data.itemObj.type_small_subset == (int)ResouceTypeObserveType.RES_DIAMOND)
+                        if (data.itemObj.type_small_subset == (int)ResouceTypeObserveType.Diamond)
                         {
                             // 玩家使用钻石寻宝
                             PhpCountManager.Instance.DiamondCost(

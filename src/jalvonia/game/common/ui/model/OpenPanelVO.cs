@@ -80,7 +80,7 @@ namespace jalvonia.game.common.ui.model
         /// not set here. They stay false or 0 unless assigned afterwards. Note that needGC comes
         /// before isBlur in the argument order, and resouceClick fills canClick.
         /// </summary>
-        public OpenPanelVO(string mainModuleResPath, string[] resPathList, LayerType popUpType, bool isNeedMask, ResourceBarType resourceBarType, int needGC, bool isBlur, bool isBack,  bool resouceClick = true,bool showGCView=false,bool alertBlur = true)
+        public OpenPanelVO(string mainModuleResPath, string[] resPathList, LayerType popUpType = LayerType.TypePanel, bool isNeedMask = false, ResourceBarType resourceBarType = ResourceBarType.kong, int needGC = 0, bool isBlur = false, bool isBack = false,  bool resouceClick = true,bool showGCView=false,bool alertBlur = true)
         {
             this.MainModuleResPath = mainModuleResPath;
             this.ResPathList = resPathList;
@@ -94,5 +94,15 @@ namespace jalvonia.game.common.ui.model
             this.ShowGCView = showGCView;
             this.IsAlertBlur = alertBlur;
         }
+
+        /// <summary>
+        /// The legacy declarations in ModuleVoAssemble.cs give a path and, at most, an asset name or
+        /// overlay list that nothing reads; ModuleVoAssemble.2.cs replaces them all.
+        /// </summary>
+        public OpenPanelVO(string mainModuleResPath, object legacyAssets = null) : this(mainModuleResPath, (string[])null) { }
+
+        public OpenPanelVO(System.Collections.Generic.IEnumerable<OpenPanelVO> legacyOverlays) : this((string)null, legacyOverlays) { }
+
+        public OpenPanelVO(OpenPanelVO vo) : this(vo.MainModuleResPath, vo.ResPathList, vo.PopUpType, vo.IsNeedMask, vo.ResourceType, vo.NeedGC, vo.IsBlur, vo.IsBack, vo.canClick, vo.ShowGCView, vo.IsAlertBlur) { }
     }
 }

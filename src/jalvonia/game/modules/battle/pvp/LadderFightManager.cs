@@ -4,6 +4,7 @@ using game.data;
 using game.modules.battle;
 using AssemblyCSharp;
 using jalvonia.game.common.ui;
+using game.CsvObj;
 
 namespace jalvonia.game.modules.battle.pvp{
 	/// <summary>

@@ -8,6 +8,7 @@ using game.modules.battle;
 using MsgPb;
 using System;
 using System.Collections.Generic;
+using game.CsvObj;
 
 namespace jalvonia.game.modules.battle.pvp
 {
@@ -451,7 +452,7 @@ namespace jalvonia.game.modules.battle.pvp
             RequestSocialFightReportData send = new RequestSocialFightReportData();
             // Throws if the report id is not a valid unsigned number.
             send.id = Convert.ToUInt32(reportId);
-            JALVONIAService.Instance.CallRemote(Command.REQUEST_SOCIAL_FIGHT_REPORT_DATA, send, Command.RESPONSE_SOCIAL_FIGHT, obj =>
+            DOAService.Instance.CallRemote(Command.REQUEST_SOCIAL_FIGHT_REPORT_DATA, send, Command.RESPONSE_SOCIAL_FIGHT, obj =>
             {
                 ResponseSocialFight recv = ProtobufHelper.DeSerialize<ResponseSocialFight>(obj);
                 if (recv.retcode == 0)

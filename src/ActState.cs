@@ -1,0 +1,7 @@
+/// <summary>
+/// Module run state read against OpenPanelVO.State (1 = open).
+/// </summary>
+public static class ActState
+{
+    public const int RUN = 1;
+}

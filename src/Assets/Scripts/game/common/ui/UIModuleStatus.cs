@@ -1,0 +1,10 @@
+namespace Assets.Scripts.game.common.ui
+{
+    /// <summary>
+    /// OpenPanelVO.State values (0 while a panel is closed or hidden, 1 while it shows).
+    /// </summary>
+    public static class UIModuleStatus
+    {
+        public const int UnLoaded = 0;
+    }
+}

@@ -1,0 +1,14 @@
+namespace Assets.Scripts.game.modules.DailyActivity
+{
+    /// <summary>
+    /// The sources give no values: numbered in one order.
+    /// </summary>
+    public enum DailyMainType
+    {
+        NULL,
+        None,
+        ActivityFB,
+        TrialFB,
+        RelaxFb,
+    }
+}

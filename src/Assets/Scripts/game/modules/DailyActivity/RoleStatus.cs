@@ -1,0 +1,13 @@
+namespace Assets.Scripts.game.modules.DailyActivity
+{
+    /// <summary>
+    /// The sources give no values: numbered in one order.
+    /// </summary>
+    public enum RoleStatus
+    {
+        None,
+        Idle,
+        Jumping,
+        FallWater,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Assets.Scripts.game.modules.DailyActivity
+{
+    /// <summary>
+    /// The sources give no values: numbered in one order.
+    /// </summary>
+    public enum SwimmingRoleType
+    {
+        Player,
+        NPC,
+    }
+}

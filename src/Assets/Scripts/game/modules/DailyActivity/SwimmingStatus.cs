@@ -1,0 +1,17 @@
+namespace Assets.Scripts.game.modules.DailyActivity
+{
+    /// <summary>
+    /// The sources give no values: numbered in one order.
+    /// </summary>
+    public enum SwimmingStatus
+    {
+        Ready,
+        EnterGame,
+        Start,
+        Playing,
+        FallWater,
+        TurnWin,
+        NpcWin,
+        PrefectWin,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Assets.Scripts.lib.publicTools
+{
+    /// <summary>
+    /// Spending kinds reported through PhpCountManager.DiamondCost; they follow DiamondSumType.
+    /// </summary>
+    public enum LogEnum
+    {
+        AreanToken = 9,
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// A state machine over states of IState&lt;T&gt; (FSMManager&lt;T&gt;).
+/// </summary>
+public interface IFSM<T>
+{
+}

@@ -1,0 +1,119 @@
+// Protocol messages of the game (protobuf-net contracts): the fields their users read and write, tags in order.
+using System.Collections.Generic;
+
+namespace MsgPb
+{
+	[global::ProtoBuf.ProtoContract(Name=@"Award_State")]
+	public enum Award_State
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"GotReward", Value = 1)]
+		GotReward = 1,
+		[global::ProtoBuf.ProtoEnum(Name=@"Buyable", Value = 2)]
+		Buyable = 2
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"BUFF_TYPE")]
+	public enum BUFF_TYPE
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"BUFF_HALO", Value = 1)]
+		BUFF_HALO = 1,
+		[global::ProtoBuf.ProtoEnum(Name=@"BUFF_TALENT", Value = 2)]
+		BUFF_TALENT = 2
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"DOAInjectModuleState")]
+	public enum DOAInjectModuleState
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"OPENED", Value = 1)]
+		OPENED = 1,
+		[global::ProtoBuf.ProtoEnum(Name=@"CLOSED", Value = 2)]
+		CLOSED = 2
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"EEffectIdType")]
+	public enum EEffectIdType
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"AUDIO_UI_GUILD_CLICK_BTN", Value = 1)]
+		AUDIO_UI_GUILD_CLICK_BTN = 1,
+		[global::ProtoBuf.ProtoEnum(Name=@"UIClosePanel", Value = 2)]
+		UIClosePanel = 2
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"EFormatMode")]
+	public enum EFormatMode
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"FORMAT_MODE_TTS", Value = 1)]
+		FORMAT_MODE_TTS = 1
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"EquipType")]
+	public enum EquipType
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"nb", Value = 1)]
+		nb = 1
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"ETargetCellState")]
+	public enum ETargetCellState
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"Get", Value = 1)]
+		Get = 1,
+		[global::ProtoBuf.ProtoEnum(Name=@"CanGet", Value = 2)]
+		CanGet = 2
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"GeneBigState")]
+	public enum GeneBigState
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"GeneBigState_Open", Value = 1)]
+		GeneBigState_Open = 1
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"ItemQuality")]
+	public enum ItemQuality
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"WHITE", Value = 1)]
+		WHITE = 1
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"PanelViewState")]
+	public enum PanelViewState
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"Close", Value = 1)]
+		Close = 1,
+		[global::ProtoBuf.ProtoEnum(Name=@"PVS_Shown", Value = 2)]
+		PVS_Shown = 2
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"POINT_TYPE")]
+	public enum POINT_TYPE
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"POINT_SKILL", Value = 1)]
+		POINT_SKILL = 1
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"RankType")]
+	public enum RankType
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"CONSORTIA_BATTLE_SCORE", Value = 1)]
+		CONSORTIA_BATTLE_SCORE = 1
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"SevenSignedState")]
+	public enum SevenSignedState
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"UN_SIGN", Value = 1)]
+		UN_SIGN = 1,
+		[global::ProtoBuf.ProtoEnum(Name=@"CAN_SIGN", Value = 2)]
+		CAN_SIGN = 2
+	}
+
+	[global::ProtoBuf.ProtoContract(Name=@"TaskState")]
+	public enum TaskState
+	{
+		[global::ProtoBuf.ProtoEnum(Name=@"Success", Value = 0)]
+		Success = 0,
+		[global::ProtoBuf.ProtoEnum(Name=@"Finished", Value = 1)]
+		Finished = 1
+	}
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// The sources give no values: numbered in one order.
+/// </summary>
+public enum SkillMoveState
+{
+    teleport,
+    shift,
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// SoundObj ids of the common UI sounds passed to SoundPlay.PlayEffectByID (the other callers
+/// write 51 for a button and 52 for closing as numbers).
+/// </summary>
+public static class SoundKey
+{
+    public const int UI_NORMAL_BUTTON = 51;
+    public const int UI_CLOSE = 52;
+}

@@ -1,0 +1,16 @@
+namespace game.common
+{
+    /// <summary>
+    /// The sources give no values: numbered in one order.
+    /// </summary>
+    public enum BuffSubType
+    {
+        dizzy,
+        seal,
+        absorbDamage,
+        ghost,
+        paralysed,
+        silent,
+        soulFire,
+    }
+}

@@ -1,0 +1,11 @@
+namespace game.common
+{
+    /// <summary>
+    /// The sources give no values: numbered in one order.
+    /// </summary>
+    public enum ButtonEffectType
+    {
+        Button01,
+        Close,
+    }
+}

@@ -1,0 +1,10 @@
+namespace game.common
+{
+    /// <summary>
+    /// The sources give no values: numbered in one order.
+    /// </summary>
+    public enum LoadType
+    {
+        STEP,
+    }
+}

@@ -1,0 +1,12 @@
+namespace game.common
+{
+    /// <summary>
+    /// The sources give no values: numbered in one order.
+    /// </summary>
+    public enum TrialJumpType
+    {
+        CanNotJump,
+        NormalJump,
+        OneKeyJump,
+    }
+}

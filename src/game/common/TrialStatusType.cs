@@ -1,0 +1,13 @@
+namespace game.common
+{
+    /// <summary>
+    /// The sources give no values: numbered in one order.
+    /// </summary>
+    public enum TrialStatusType
+    {
+        Null,
+        Enemy,
+        Buff,
+        Award,
+    }
+}

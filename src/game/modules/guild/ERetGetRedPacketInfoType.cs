@@ -1,0 +1,11 @@
+namespace game.modules.guild
+{
+    /// <summary>
+    /// The sources give no values: numbered in one order.
+    /// </summary>
+    public enum ERetGetRedPacketInfoType
+    {
+        Success,
+        NotInGuild,
+    }
+}

@@ -1,0 +1,12 @@
+namespace game.modules.guild
+{
+    /// <summary>
+    /// The sources give no values: numbered in one order.
+    /// </summary>
+    public enum PlayerBtnType
+    {
+        BlueBtn,
+        GreenBtn,
+        RedBtn,
+    }
+}

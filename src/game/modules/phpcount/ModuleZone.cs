@@ -1,0 +1,10 @@
+namespace game.modules.phpcount
+{
+    /// <summary>
+    /// Diamond cost site reported by PhpCountManager.DiamondCost; the sources pass the other sites as numbers (2, 3, 24-29, 32, 33, 51), these are numbered in free places.
+    /// </summary>
+    public static class ModuleZone
+    {
+        public const int OPERTE_ACTIVITY = 12;
+    }
+}

@@ -1,0 +1,11 @@
+namespace jalvonia.game.modules.DrawCard
+{
+    /// <summary>
+    /// The sources give no values: numbered in one order.
+    /// </summary>
+    public enum DrawCardBigType
+    {
+        Gold,
+        Diammond,
+    }
+}

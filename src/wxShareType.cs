@@ -1,0 +1,9 @@
+/// <summary>
+/// The sources give no values: numbered in one order.
+/// </summary>
+public enum wxShareType
+{
+    DEFAULT,
+    CHAT,
+    FRIEND,
+}

@@ -1,0 +1,222 @@
+// Stand-in for the Unity engine (not Unity's code): colliders and rigidbodies keep their values;
+// there is no physics world, so raycasts hit nothing.
+using System;
+
+namespace UnityEngine
+{
+    public enum QueryTriggerInteraction { UseGlobal = 0, Ignore = 1, Collide = 2 }
+    [Flags]
+    public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+    public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
+    public enum ForceMode2D { Force = 0, Impulse = 1 }
+    public enum RigidbodyInterpolation { None = 0, Interpolate = 1, Extrapolate = 2 }
+    public enum CollisionDetectionMode { Discrete = 0, Continuous = 1, ContinuousDynamic = 2 }
+    public enum RigidbodyType2D { Dynamic = 0, Kinematic = 1, Static = 2 }
+
+    public class Collider : Component
+    {
+        public bool enabled { get; set; } = true;
+        public bool isTrigger { get; set; }
+        public PhysicMaterial material { get; set; }
+        public PhysicMaterial sharedMaterial { get; set; }
+        public Rigidbody attachedRigidbody { get { return gameObject.GetComponentInParent<Rigidbody>(); } }
+        public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+        public Vector3 ClosestPointOnBounds(Vector3 position) { return bounds.center; }
+        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
+    }
+
+    public class BoxCollider : Collider
+    {
+        public Vector3 center { get; set; }
+        public Vector3 size { get; set; } = Vector3.one;
+        public override Bounds bounds { get { return new Bounds(transform.TransformPoint(center), Vector3.Scale(size, transform.lossyScale)); } }
+    }
+    public class SphereCollider : Collider { public Vector3 center { get; set; } public float radius { get; set; } = 0.5f; }
+    public class CapsuleCollider : Collider { public Vector3 center { get; set; } public float radius { get; set; } = 0.5f; public float height { get; set; } = 2f; public int direction { get; set; } = 1; }
+    public class MeshCollider : Collider { public Mesh sharedMesh { get; set; } public bool convex { get; set; } }
+    public class CharacterController : Collider
+    {
+        public float radius { get; set; } = 0.5f;
+        public float height { get; set; } = 2f;
+        public bool isGrounded { get { return true; } }
+        public Vector3 velocity { get; private set; }
+        public CollisionFlags Move(Vector3 motion) { transform.position += motion; return CollisionFlags.None; }
+        public bool SimpleMove(Vector3 speed) { transform.position += speed * Time.deltaTime; return true; }
+    }
+    [Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+
+    public class Collider2D : Behaviour
+    {
+        public bool isTrigger { get; set; }
+        public Vector2 offset { get; set; }
+        public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+        public bool OverlapPoint(Vector2 point) { return false; }
+    }
+    public class BoxCollider2D : Collider2D { public Vector2 size { get; set; } = Vector2.one; }
+    public class CircleCollider2D : Collider2D { public float radius { get; set; } = 0.5f; }
+    public class PolygonCollider2D : Collider2D
+    {
+        Vector2[] m_Points = new Vector2[0];
+        public Vector2[] points { get { return m_Points; } set { m_Points = value ?? new Vector2[0]; } }
+        public int pathCount { get; set; } = 1;
+        public Vector2[] GetPath(int index) { return m_Points; }
+        public void SetPath(int index, Vector2[] points) { m_Points = points ?? new Vector2[0]; }
+    }
+
+    public class Rigidbody : Component
+    {
+        public Vector3 velocity { get; set; }
+        public Vector3 angularVelocity { get; set; }
+        public float mass { get; set; } = 1f;
+        public float drag { get; set; }
+        public float angularDrag { get; set; } = 0.05f;
+        public bool useGravity { get; set; } = true;
+        public bool isKinematic { get; set; }
+        public bool detectCollisions { get; set; } = true;
+        public bool freezeRotation { get; set; }
+        public RigidbodyConstraints constraints { get; set; }
+        public RigidbodyInterpolation interpolation { get; set; }
+        public CollisionDetectionMode collisionDetectionMode { get; set; }
+        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+        public void MovePosition(Vector3 position) { transform.position = position; }
+        public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
+        public void AddForce(Vector3 force) { }
+        public void AddForce(Vector3 force, ForceMode mode) { }
+        public void AddForce(float x, float y, float z) { }
+        public void AddTorque(Vector3 torque) { }
+        public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius) { }
+        public void Sleep() { }
+        public void WakeUp() { }
+        public bool IsSleeping() { return false; }
+    }
+
+    public sealed class Rigidbody2D : Component
+    {
+        public Vector2 velocity { get; set; }
+        public float angularVelocity { get; set; }
+        public float mass { get; set; } = 1f;
+        public float gravityScale { get; set; } = 1f;
+        public bool isKinematic { get; set; }
+        public bool simulated { get; set; } = true;
+        public RigidbodyType2D bodyType { get; set; }
+        public Vector2 position { get { return transform.position; } set { transform.position = value; } }
+        public void MovePosition(Vector2 position) { transform.position = position; }
+        public void AddForce(Vector2 force) { }
+        public void AddForce(Vector2 force, ForceMode2D mode) { }
+    }
+
+    public class Joint : Component
+    {
+        public Rigidbody connectedBody { get; set; }
+        public float breakForce { get; set; } = float.PositiveInfinity;
+        public float breakTorque { get; set; } = float.PositiveInfinity;
+        public Vector3 anchor { get; set; }
+        public Vector3 axis { get; set; } = Vector3.right;
+    }
+    public class FixedJoint : Joint { }
+    public class HingeJoint : Joint { }
+    public class SpringJoint : Joint { public float spring { get; set; } = 10f; public float damper { get; set; } = 0.2f; }
+    public class CharacterJoint : Joint { }
+    public class ConstantForce : Behaviour { public Vector3 force { get; set; } }
+
+    public struct RaycastHit
+    {
+        internal Collider m_Collider;
+        public Collider collider { get { return m_Collider; } }
+        public Vector3 point { get; set; }
+        public Vector3 normal { get; set; }
+        public float distance { get; set; }
+        public Transform transform { get { return m_Collider != null ? m_Collider.transform : null; } }
+        public Rigidbody rigidbody { get { return m_Collider != null ? m_Collider.attachedRigidbody : null; } }
+        public Vector2 textureCoord { get { return Vector2.zero; } }
+        public int triangleIndex { get { return -1; } }
+    }
+
+    public struct RaycastHit2D
+    {
+        internal Collider2D m_Collider;
+        public Collider2D collider { get { return m_Collider; } }
+        public Transform transform { get { return m_Collider != null ? m_Collider.transform : null; } }
+        public Vector2 point { get; set; }
+        public Vector2 normal { get; set; }
+        public float distance { get; set; }
+        public float fraction { get; set; }
+        public static implicit operator bool(RaycastHit2D hit) { return hit.m_Collider != null; }
+    }
+
+
+    public class Collision
+    {
+        public Collider collider { get; internal set; }
+        public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
+        public Transform transform { get { return collider != null ? collider.transform : null; } }
+        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
+        public Vector3 relativeVelocity { get; internal set; }
+        public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
+    }
+
+    public struct ContactPoint { public Vector3 point { get; set; } public Vector3 normal { get; set; } }
+
+    public static class Physics
+    {
+        public const int IgnoreRaycastLayer = 4;
+        public const int DefaultRaycastLayers = -5;
+        public const int AllLayers = -1;
+        public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);
+        public static bool queriesHitTriggers { get; set; } = true;
+
+        public static bool Raycast(Vector3 origin, Vector3 direction) { return false; }
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance) { return false; }
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return false; }
+        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask, QueryTriggerInteraction q) { return false; }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = new RaycastHit(); return false; }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask, QueryTriggerInteraction q) { hitInfo = new RaycastHit(); return false; }
+        public static bool Raycast(Ray ray) { return false; }
+        public static bool Raycast(Ray ray, float maxDistance) { return false; }
+        public static bool Raycast(Ray ray, float maxDistance, int layerMask) { return false; }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask) { hitInfo = new RaycastHit(); return false; }
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask, QueryTriggerInteraction q) { hitInfo = new RaycastHit(); return false; }
+        public static RaycastHit[] RaycastAll(Ray ray) { return new RaycastHit[0]; }
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return new RaycastHit[0]; }
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) { return new RaycastHit[0]; }
+        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask, QueryTriggerInteraction q) { return new RaycastHit[0]; }
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance) { return new RaycastHit[0]; }
+        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance, int layerMask) { return new RaycastHit[0]; }
+        public static int RaycastNonAlloc(Ray ray, RaycastHit[] results, float maxDistance, int layerMask) { return 0; }
+        public static bool Linecast(Vector3 start, Vector3 end) { return false; }
+        public static bool Linecast(Vector3 start, Vector3 end, out RaycastHit hitInfo) { hitInfo = new RaycastHit(); return false; }
+        public static bool Linecast(Vector3 start, Vector3 end, int layerMask) { return false; }
+        public static bool SphereCast(Ray ray, float radius, out RaycastHit hitInfo, float maxDistance) { hitInfo = new RaycastHit(); return false; }
+        public static Collider[] OverlapSphere(Vector3 position, float radius) { return new Collider[0]; }
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask) { return new Collider[0]; }
+        public static Collider[] OverlapBox(Vector3 center, Vector3 halfExtents) { return new Collider[0]; }
+        public static bool CheckSphere(Vector3 position, float radius) { return false; }
+        public static void IgnoreCollision(Collider collider1, Collider collider2) { }
+        public static void IgnoreCollision(Collider collider1, Collider collider2, bool ignore) { }
+        public static void IgnoreLayerCollision(int layer1, int layer2) { }
+        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore) { }
+    }
+
+    public static class Physics2D
+    {
+        public const int DefaultRaycastLayers = -5;
+        public static Vector2 gravity { get; set; } = new Vector2(0f, -9.81f);
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) { return new RaycastHit2D(); }
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) { return new RaycastHit2D(); }
+        public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) { return new RaycastHit2D(); }
+        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction) { return new RaycastHit2D[0]; }
+        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance) { return new RaycastHit2D[0]; }
+        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance, int layerMask) { return new RaycastHit2D[0]; }
+        public static Collider2D OverlapPoint(Vector2 point) { return null; }
+        public static Collider2D OverlapPoint(Vector2 point, int layerMask) { return null; }
+        public static Collider2D[] OverlapPointAll(Vector2 point) { return new Collider2D[0]; }
+        public static Collider2D OverlapCircle(Vector2 point, float radius) { return null; }
+        public static Collider2D[] OverlapCircleAll(Vector2 point, float radius) { return new Collider2D[0]; }
+        public static RaycastHit2D Linecast(Vector2 start, Vector2 end) { return new RaycastHit2D(); }
+    }
+}
