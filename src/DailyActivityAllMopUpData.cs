@@ -17,8 +17,8 @@ public class DailyActivityAllMopUpData : MopUpData
     /// Holds one daily resource stage run and keeps its resource type so the title can be chosen
     /// per run.
     /// </summary>
-    public DailyActivityAllMopUpData(Assets.Scripts.game.modules.DailyActivity.DailyActivityType tp, int index, int teamExp, int coin, List<ItemData> itemDataList, bool extra, int totalindex
-        , int flag)
+    public DailyActivityAllMopUpData(Assets.Scripts.game.modules.DailyActivity.DailyActivityType tp, int index, int teamExp, int coin, List<ItemData> itemDataList, bool extra, int totalindex = 0
+        , int flag = 0)
         : base(index, teamExp, coin, itemDataList, extra, totalindex, flag)
     {
         this.mTP = tp;

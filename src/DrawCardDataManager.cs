@@ -14,6 +14,7 @@ using game.common.info.data;
 using game.common.manager;
 using game.modules.phpcount;
 using game.common;
+using Assets.Scripts.lib.publicTools;
 
 /// <summary>
 /// Lazily created singleton that caches draw tables, reward lists and the latest server draw info,
@@ -270,7 +271,7 @@ public class DrawCardDataManager
     /// 界面打开前广播事件
     /// </summary>
     /// <param name="model"></param>
-    public void OpenView(UIRandomCardModel model, bool isClosePre)
+    public void OpenView(UIRandomCardModel model, bool isClosePre = true)
     {
         //获取抽卡信息
         DOAService.Instance.CallRemote<ReqChKaInfo>(Command.REQ_CK_INFO, null, Command.RET_CK_INFO, msg =>
@@ -298,7 +299,7 @@ public class DrawCardDataManager
     /// 释放场景资源
     /// </summary>
     /// <param name="real"></param>
-    public void DisposeMap(bool real)
+    public void DisposeMap(bool real = false)
     {
         // real destroys the map; otherwise it is only hidden so it can be shown again later.
         if (real)

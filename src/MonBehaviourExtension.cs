@@ -42,6 +42,14 @@ public static class MonBehaviourExtension
     }
 
     /// <summary>
+    /// The same for callers that name their own type.
+    /// </summary>
+    public static void InitAllChildren<T>(this T mono) where T : MonoBehaviour
+    {
+        InitAllChildren((MonoBehaviour)mono);
+    }
+
+    /// <summary>
     /// Fills fields marked UIChild or UIList by looking up children by name through reflection;
     /// intended to be called from Awake before the fields are used.
     /// </summary>

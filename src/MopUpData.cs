@@ -31,7 +31,7 @@ public class MopUpData
     public int HardLevelFightNum;
     public int levelId;
 
-    public MopUpData(int index, int teamExp, int coin, List<ItemData> itemDataList, bool extra, int totalindex , int flag)
+    public MopUpData(int index, int teamExp, int coin, List<ItemData> itemDataList, bool extra, int totalindex = 0, int flag = 0)
     {
         _index = index;
         _teamExp = teamExp;

@@ -43,7 +43,7 @@ public class MopUpItemCell : MonoBehaviour
     /// isExtra picks the row layout: false fills experience, coins and title; true fills only the
     /// result line. Text fields are found lazily because this can run before Awake has cached them.
     /// </summary>
-    public void SetItemData(MopUpData data, UIMopUpView view, bool isExtra)
+    public void SetItemData(MopUpData data, UIMopUpView view, bool isExtra = false)
     {
         //额外掉落
         if (!isExtra)

@@ -4,7 +4,6 @@ using System;
 using Assets.Scripts.lib.superRaycast;
 using game.modules.firststart;
 using game.modules.gameLogin;
-using btlCamera = game.common.roleFactory.BaseCameraController;
 using game.common.roleFactory;
 
 /// <summary>

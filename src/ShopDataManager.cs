@@ -10,6 +10,8 @@ using game.modules;
 using game.modules.gamemain;
 using game.modules.Shop;
 using MsgPb;
+using game.common;
+using game.common;
 
 /// <summary>
 /// 商店需要的数据管理类
@@ -314,7 +316,7 @@ public class ShopDataManager
     /// <param name="_shopType">商店类型</param>
     /// <param name="_succeedCallback">成功回调方法</param>
     /// <param name="_returnCodeCallback">获取操作结果回调方法</param>
-    public void ReqShopItemList(ShopType _shopType, System.Action<ResponseShopItemList> _succeedCallback, System.Action<uint> _returnCodeCallback = null)
+    public void ReqShopItemList(ShopType _shopType, System.Action<ResponseShopItemList> _succeedCallback = null, System.Action<uint> _returnCodeCallback = null)
     {
         // Only types strictly between Unknown and Chip, except EquipmentWakeup, can request a
         // list; Chip and higher are refused here, even though a SHOP_OPENED event for Chip still

@@ -8,7 +8,6 @@ using game.modules.Shop;
 using UnityEngine.UI;
 using MsgPb;
 using game.common;
-using Mono.Linq.Expressions;
 using Assets.Scripts.lib.eventBus;
 using jalvonia.game.common.manager;
 

@@ -189,8 +189,8 @@ public static class StringUtil
         return resNum.ToString();
     }
 
-    // 需要传入技能, 装备金币缩短需要的倍数
-    static public string ShowItemGoldNum(int num, float scaleNum)
+    // 需要传入技能, 装备金币缩短需要的倍数; without one the unit is 10000 (UI_currency_unit), as SSTaskTools callers pass
+    static public string ShowItemGoldNum(int num, float scaleNum = 10000f)
     {
         string returnStr = string.Empty;
         if (num > 9999999)

@@ -4,6 +4,7 @@ using game.common.info.data;
 using Assets.Scripts.lib.publicTools;
 using System;
 using UnityEngine;
+using Assets.Scripts.lib.superFunction;
 
 //小鸭子道具对象
 public class SwimmingDuckWeekItem : MonoBehaviour

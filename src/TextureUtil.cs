@@ -22,6 +22,14 @@ public static class TextureUtil
         SetPngWithNameAndPath(go, imageName, uiPath.m_modulePath, action, GameUIPath.CheckOutTextureIsNotDispose(uiPath.m_modulePath));
     }
 
+    /// <summary>
+    /// The common folder, where the frames and icons named without a folder are.
+    /// </summary>
+    public static void SetImageWithPng(GameObject go, string imageName)
+    {
+        SetImageWithPng(go, imageName, GameUIPath.Common);
+    }
+
     public static void SetImageWithJpg(GameObject go, string imageName, IGameUIPath uiPath, Action action = null)
     {
         SetJpgWithNameAndPath(go, imageName, uiPath.m_modulePath, action, GameUIPath.CheckOutTextureIsNotDispose(uiPath.m_modulePath));

@@ -92,6 +92,11 @@ public static class TimeUtils
     return TextCsv.Load("UI_time_public8", t.Year, t.Month, t.Day, t.Hour, t.Minute);
   }
 
+  public static string GetTimeWithCommonUse_5(this int time)
+  {
+    return GetTimeWithCommonUse_5((long)time);
+  }
+
   public static string GetTimeWithCommonUse_6(long time)
   {
     DateTime t = GetTime(time);

@@ -164,7 +164,7 @@ public class TrialManager
 
     List<string> path = new List<string>();
 
-    public void GetTrialMianData(PanelModelBase model, bool isSavePreView = true)
+    public void GetTrialMianData(PanelModelBase model = null, bool isSavePreView = true)
     {
         MsgPb.ReqCliMain msg = new MsgPb.ReqCliMain();
         // Main data must be set before the award and lineup requests, because the award red dot

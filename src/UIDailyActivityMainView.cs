@@ -148,7 +148,7 @@ public class UIDailyActivityMainView : ViewBase
 
     private void UpdateActivityRedDot(SimpleEvent se = null)
     {
-        UserInfo currentPlayer = UserManager.Instance.UserInfo;
+        var currentPlayer = UserManager.Instance.UserInfo;
         for (int i = 0; i < _activityFBDataList.Count; i++)
         {
             //开启等级
@@ -172,7 +172,7 @@ public class UIDailyActivityMainView : ViewBase
 
     private void UpdataRelaxRedDot(SimpleEvent se = null)
     {
-        UserInfo currentPlayer = UserManager.Instance.UserInfo;
+        var currentPlayer = UserManager.Instance.UserInfo;
         for (int i = 0; i < _relaxFbDataList.Count; i++)
         {
             //开启等级

@@ -13,6 +13,7 @@ using jalvonia.game.common.manager;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using game.common.ui.events;
 
 public class UIDailyActivityMainView_2: ViewBase
 {

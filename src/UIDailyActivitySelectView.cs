@@ -10,6 +10,7 @@ using UnityEngine.UI;
 using DG.Tweening;
 using jalvonia.game.common.manager;
 using game.modules;
+using game.common.ui.events;
 ////////////////////////////////////////////////////////////////
 /// <summary>
 /// 每日副本难度选择UI界面

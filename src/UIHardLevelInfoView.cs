@@ -13,6 +13,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using game.modules;
 using game.CsvObj;
+using AssemblyCSharp;
+using utils;
 
 /// <summary>
 /// Elite level detail dialog with the fight button, one and three sweeps, and the attempt purchase

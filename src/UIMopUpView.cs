@@ -22,6 +22,7 @@ using UnityEngine.UI;
 using jalvonia.game.common.ui;
 using utils;
 using game.CsvObj;
+using game.common.ui;
 
 /// <summary>
 /// 横版-扫荡UI

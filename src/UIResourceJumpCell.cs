@@ -18,9 +18,9 @@ using Object = UnityEngine.Object;
 using game.modules.share;
 using game.modules.Shop;
 using DG.Tweening;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
 using game.CsvObj;
+using game.modules;
+using game.modules;
 
 public class UIResourceJumpCell : SuperListCell
 {

@@ -6,8 +6,6 @@ using Assets.Scripts.lib.publicTools;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
 using MsgPb;
 using game.common;
 using game.common.info.data;

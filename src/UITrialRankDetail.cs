@@ -5,7 +5,6 @@ using jalvonia.game.common.manager;
 using game.common;
 using game.common.ui.events;
 using game.modules;
-using Holoville.HOTween;
 using UnityEngine;
 using UnityEngine.UI;
 using jalvonia.game.common.ui;

@@ -38,6 +38,8 @@ using game.modules.operateactivity.oapoweraward;
 using jalvonia.game.common.network;
 using game.modules.guide;
 using game.modules.bag;
+using game.modules.equip;
+using game.modules.equip;
 using Random = UnityEngine.Random;
 
 /// <summary>

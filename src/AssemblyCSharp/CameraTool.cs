@@ -7,6 +7,7 @@ using game.common.data;
 using game.common.tools;
 using System;
 using UnityEngine;
+using lib.fit;
 
 namespace AssemblyCSharp
 {

@@ -86,8 +86,8 @@ namespace AssemblyCSharp
 
 		//只有单按钮的对话框关闭回掉是可选的，所以提供一个没有取消按钮的方法。
 		public static void ShowCommonDialog(string titleTextId, string content
-		                                    ,string confirmBtnTextId, Action confirmCallBack, bool clickConfirmClosePanel
-			                                ,Action closeCallBack)
+		                                    ,string confirmBtnTextId = null, Action confirmCallBack = null, bool clickConfirmClosePanel = true
+			                                ,Action closeCallBack = null)
 		{
 			ShowCommonDialog(titleTextId, content, confirmBtnTextId, confirmCallBack, clickConfirmClosePanel, null, null, closeCallBack);
 		}

@@ -227,7 +227,11 @@ namespace MsgPb
 		[global::ProtoBuf.ProtoEnum(Name=@"LadderState_Champion", Value=3)]
 		LadderState_Champion = 3,
 		[global::ProtoBuf.ProtoEnum(Name=@"LadderState_End", Value=4)]
-		LadderState_End = 4
+		LadderState_End = 4,
+		[global::ProtoBuf.ProtoEnum(Name=@"LadderState_NotOpen", Value=5)]
+		LadderState_NotOpen = 5,
+		[global::ProtoBuf.ProtoEnum(Name=@"LadderState_Reset", Value=6)]
+		LadderState_Reset = 6
   }
 	
 	/// <summary>

@@ -2,7 +2,10 @@
 // scene with ShellRoot, knows each scene's root scripts (scene files are not written), runs the frame loop, and
 // reads typed commands so a person can use the UI: dump, click NAME, type NAME TEXT, wait N, quit.
 using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using System.Text;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -15,10 +18,26 @@ namespace Player
         public static int Main(string[] args)
         {
             Host.Start(args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "game-player"));
-            Host.Wait(60);
-            string line;
-            while ((line = Console.ReadLine()) != null)
+            // The player runs frames on while a person reads and types, as Unity's player does;
+            // the commands come from a reader thread and run between two frames.
+            var lines = new BlockingCollection<string>();
+            var reader = new Thread(() =>
             {
+                string read;
+                while ((read = Console.ReadLine()) != null) lines.Add(read);
+                lines.CompleteAdding();
+            });
+            reader.IsBackground = true;
+            reader.Start();
+            while (true)
+            {
+                string line;
+                if (!lines.TryTake(out line))
+                {
+                    if (lines.IsCompleted) return 0;
+                    Host.Wait(1);
+                    continue;
+                }
                 line = line.Trim();
                 if (line.Length == 0) continue;
                 string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
@@ -45,7 +64,6 @@ namespace Player
                         break;
                 }
             }
-            return 0;
         }
     }
 
@@ -67,9 +85,29 @@ namespace Player
             EngineHost.LoadFirstScene("shell");
         }
 
-        public static void Wait(int frames)
+        /// <summary>Frames follow the wall clock, one each EngineHost.FrameDelta, as a device's player
+        /// does: the game's own timers (request timeouts, fades) then see the time pass that the
+        /// server and the threads around them take.</summary>
+        public static bool RealTime = true;
+
+        static readonly Stopwatch clock = new Stopwatch();
+        static long frames;
+
+        public static void Wait(int count)
         {
-            for (int i = 0; i < frames; i++) EngineHost.RunFrame();
+            for (int i = 0; i < count; i++)
+            {
+                if (RealTime)
+                {
+                    if (!clock.IsRunning) clock.Start();
+                    double due = frames * (double)EngineHost.FrameDelta * 1000.0;
+                    double ahead = due - clock.Elapsed.TotalMilliseconds;
+                    if (ahead > 0) Thread.Sleep((int)Math.Ceiling(ahead));
+                    else if (ahead < -1000) frames = (long)(clock.Elapsed.TotalMilliseconds / (EngineHost.FrameDelta * 1000.0));
+                }
+                frames++;
+                EngineHost.RunFrame();
+            }
         }
 
         static void BuildShell()
@@ -107,6 +145,7 @@ namespace Player
             camera.AddComponent<Camera>();
             new GameObject("EventSystem").AddComponent<EventSystem>();
             GameObject outGame = new GameObject("BattleOutGame", typeof(RectTransform));
+            Child(outGame, "btn_qd").AddComponent<Button>();
             AddScript(outGame, "UIBattleOutGameView");
             foreach (string name in new[] { "NoneUI", "MainLayer", "EffectLayer", "RootContainer", "CameraContainer", "CameraLayer",
                 "HpBarLayer", "BuffHintLayer", "HeroLayer", "DamageLayer", "TopEffectLayer" })

@@ -121,7 +121,7 @@ namespace game.data
         //获取角色属性，如果没有进入战斗，那么和绝对属性相同；如果进入战斗，那么和绝对属性不同
         public abstract double GetRoleAttribute(AttributeType attributeType);
 
-        public abstract void changeAngerNum(int changeAngerNum, bool needShowAngerChangeEffect, bool can2Big);
+        public abstract void changeAngerNum(int changeAngerNum, bool needShowAngerChangeEffect = false, bool can2Big = false);
 
         public abstract int KillTargetEnergy
         {

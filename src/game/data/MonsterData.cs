@@ -704,13 +704,13 @@ namespace game.data
             if (can2Big && this._currentAnger >= (StaticData.GetData<CommonObj>(1).energy_max)
                 && (BattleManager.Instance.battleProcessController.State == (int)BattleProcessController.DASTATE.PREBATTLE))
             {
-                if (source < (int)battle.RoleSite.ENEMY_POS_1
+                if (source < (int)RoleSite.ENEMY_POS_1
                     && BattleManager.Instance.battleProcessController.SideAttack == (int)SIDE_FIRST.HERO_FIRST
                     && this.canBigSkill())
                 {
                     preAttackType = (int)SkillUseType.big_skill;
                 }
-                else if (source >= (int)battle.RoleSite.ENEMY_POS_1
+                else if (source >= (int)RoleSite.ENEMY_POS_1
                     && BattleManager.Instance.battleProcessController.SideAttack == (int)SIDE_FIRST.MONSTER_FIRST
                     && this.canBigSkill())
                 {

@@ -41,6 +41,20 @@ namespace UnityEngine
     {
         static readonly HttpClient s_Client = new HttpClient(new HttpClientHandler { UseProxy = false }) { Timeout = TimeSpan.FromSeconds(30) };
         internal static HttpClient Client { get { return s_Client; } }
+        static readonly List<Task> s_Pending = new List<Task>();
+
+        internal static void Track(Task t) { lock (s_Pending) s_Pending.Add(t); }
+
+        // While requests are in flight a frame lasts at least its FrameDelta in real time, so the
+        // frame clock does not run past the scripts' own timeouts before the answer can come.
+        internal static void PaceFrame()
+        {
+            Task[] pending;
+            lock (s_Pending) { s_Pending.RemoveAll(t => t.IsCompleted); pending = s_Pending.ToArray(); }
+            if (pending.Length == 0) return;
+            try { Task.WaitAny(pending, TimeSpan.FromSeconds(Math.Max(0.001, EngineHost.FrameDelta))); }
+            catch (Exception) { }
+        }
 
         // Maps an http(s) url to this machine, or gives null when its host is not allowed.
         internal static string Map(string url)
@@ -94,6 +108,7 @@ namespace UnityEngine
                 string mapped = Hosts.Map(u);
                 if (mapped == null) { Finish(null, "Cannot resolve destination host"); return; }
                 m_Task = Task.Run(() => Fetch(mapped, postData, headers));
+                Hosts.Track(m_Task);
                 return;
             }
             string path = u;

@@ -415,6 +415,7 @@ namespace UnityEngine
 
         internal static void RunFrame()
         {
+            Hosts.PaceFrame();
             Time.BeginFrame();
 
             for (int i = s_TimedDestroy.Count - 1; i >= 0; i--)

@@ -232,25 +232,27 @@ namespace UnityEngine
         }
 
         // ---- find ----
+        // A name with '/' is a path: "/a/b" starts at a root object, "a/b" may sit under any parent.
         public static GameObject Find(string name)
         {
             if (name == null) return null;
-            if (name.IndexOf('/') >= 0)
-            {
-                string path = name.TrimStart('/');
-                int slash = path.IndexOf('/');
-                string rootName = slash < 0 ? path : path.Substring(0, slash);
-                foreach (GameObject root in Engine.Roots.ToArray())
-                {
-                    if (root.m_Destroyed || !root.m_ActiveSelf || root.name != rootName) continue;
-                    if (slash < 0) return root;
-                    Transform t = root.m_Transform.FindExisting(path.Substring(slash + 1));
-                    if (t != null && t.m_GameObject.activeInHierarchy) return t.m_GameObject;
-                }
-                return null;
-            }
+            bool rooted = name.StartsWith("/");
+            string[] parts = name.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0) return null;
             foreach (GameObject go in Engine.Objects)
-                if (!go.m_Destroyed && go.name == name && go.activeInHierarchy) return go;
+            {
+                if (go.m_Destroyed || go.name != parts[parts.Length - 1] || !go.activeInHierarchy) continue;
+                Transform t = go.m_Transform;
+                int i = parts.Length - 2;
+                for (; i >= 0; i--)
+                {
+                    t = t.m_Parent;
+                    if (t == null || t.m_GameObject.name != parts[i]) break;
+                }
+                if (i >= 0) continue;
+                if (rooted && t.m_Parent != null) continue;
+                return go;
+            }
             return null;
         }
 

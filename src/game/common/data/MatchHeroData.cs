@@ -1156,7 +1156,7 @@ namespace game.common.data
         /// </summary>
         /// <param name="damageHp">The damage hp.</param>
         /// <param name="effectObj">计算免疫BUFF之类的Effect.</param>
-        public void CaculateAddDamageNum(int damageHp, effect effectObj, SkillSeq skillSeq)
+        public void CaculateAddDamageNum(int damageHp, MsgPb.effect effectObj, SkillSeq skillSeq)
         {
             double curCureRate = GetDynamicAttribute(AttributeType.cure_rate);
 

@@ -25,7 +25,7 @@ namespace game.common.effect
             }
         }
 
-        public void PlayEffect(int effectId, GameObject go, Action<int> callBack, SkillObj skillObj, Action<EffectUnit> loadEffectOk)
+        public void PlayEffect(int effectId, GameObject go, Action<int> callBack = null, SkillObj skillObj = null, Action<EffectUnit> loadEffectOk = null)
         {
             // An id of zero or below starts nothing and adds no unit to the list.
             if (effectId > 0)

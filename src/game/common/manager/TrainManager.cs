@@ -19,7 +19,6 @@ using game.modules.fashion;
 using game.common.tools;
 
 using Command = game.common.Command;
-using WarningViewController = game.modules.gamemain.WarningViewController;
 
 namespace game.common.manager
 {

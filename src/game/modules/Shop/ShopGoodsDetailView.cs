@@ -8,6 +8,8 @@ using UnityEngine;
 using game.common.ui.events;
 using game.modules.phpcount;
 using game.common.info.data;
+using game.common;
+using MsgPb;
 
 
 namespace game.modules.Shop
@@ -181,7 +183,7 @@ namespace game.modules.Shop
                 //各商店下某类道具消耗
                 PhpCountManager.Instance.Buy(m_model.shopType, m_model.itemObj.ID, (int)m_model.shopItem.count, _finalPrice,(CurrencyType)m_model.shopGroupObj.consume_currency_type);
                 //各商店水晶消耗
-                if (!m_model.shopGroupObj.rescource_is_item && m_model.shopGroupObj.consume_currency_type == (int)CurrencyType.CT_DiamondBound)
+                if (!m_model.shopGroupObj.rescource_is_item && m_model.shopGroupObj.consume_currency_type == (int)CurrencyType.CT_TICKET)
                 {
                     var sumType = (m_model.shopType == ShopType.ShopType_Mysterious || m_model.shopType == ShopType.ShopType_Score) ? DiamondSumType.Shop_BuyHigh : DiamondSumType.Shop_BuyBasic;
                     PhpCountManager.Instance.DiamondCost(sumType, _finalPrice);

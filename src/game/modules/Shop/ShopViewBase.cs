@@ -1,7 +1,6 @@
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common;
-using Mono.Linq.Expressions;
 using MsgPb;
 using UnityEngine;
 

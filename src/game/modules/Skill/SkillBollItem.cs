@@ -7,6 +7,7 @@ using UnityEngine;
 using MsgPb;
 using Assets.Scripts.lib.materialFactoty;
 using Assets.Scripts.lib.superFunction;
+using Assets.Scripts.lib.textureFactory;
 
 namespace game.modules.Skill
 {

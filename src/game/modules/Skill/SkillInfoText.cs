@@ -21,7 +21,7 @@ namespace game.modules.skill
             // shown.
             _cg.alpha = 0;
         }
-        public void SetText(string buffName, string buffDesc, bool isOpen)
+        public void SetText(string buffName, string buffDesc, bool isOpen = true)
         {
             if(isOpen)
                 _buffName.color = AssemblyCSharp.ColorConst.EnoughGreen;

@@ -7,6 +7,7 @@ using game.common.ui.events;
 using game.data;
 using UnityEngine;
 using UnityEngine.UI;
+using Assets.Scripts.lib.materialFactoty;
 
 namespace game.modules.Skill
 {

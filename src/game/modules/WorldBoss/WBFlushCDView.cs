@@ -10,6 +10,7 @@ using game.modules.vip;
 using utils;
 using WorldBoss;
 using game.common;
+using game.modules.Shop;
 
 namespace game.modules.WorldBoss
 {

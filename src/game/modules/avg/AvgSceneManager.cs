@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Rendering;
+using Assets.Scripts.lib.publicTools;
 
 namespace game.modules.avg
 {

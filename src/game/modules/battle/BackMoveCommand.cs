@@ -3,6 +3,7 @@ using Assets.Scripts.lib.superTween;
 using game.modules.battle.buff;
 using DG.Tweening;
 using game.common;
+using game.data;
 using UnityEngine;
 
 namespace game.modules.battle

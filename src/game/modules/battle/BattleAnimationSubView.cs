@@ -346,9 +346,9 @@ namespace game.modules.battle
 			case BattleType.Pvt:
 				// In tournaments a KO loss is reported as LOSE and a time-over loss as ESCAPE.
 				if (BattleManager.Instance.battleProcessController.AttackStop == 2)
-					modules.battle.tournament.view.TournamentManager.Instance.SendBattleResult (0, (int)TournamentResult.LOSE);
+					global::game.modules.battle.tournament.view.TournamentManager.Instance.SendBattleResult (0, (int)TournamentResult.LOSE);
 				else
-					modules.battle.tournament.view.TournamentManager.Instance.SendBattleResult (0, (int)TournamentResult.ESCAPE);
+					global::game.modules.battle.tournament.view.TournamentManager.Instance.SendBattleResult (0, (int)TournamentResult.ESCAPE);
 				break;
 			case BattleType.DailyGold:
 				// Daily gold and exp finish screens take the current and total enemy hp on both
@@ -389,7 +389,7 @@ namespace game.modules.battle
 		{
 			switch (BattleManager.Instance.battlePanelModel.BattleType) {
 			case BattleType.Pvt:
-				modules.battle.tournament.view.TournamentManager.Instance.SendBattleResult (0, (int)TournamentResult.WIN);
+				global::game.modules.battle.tournament.view.TournamentManager.Instance.SendBattleResult (0, (int)TournamentResult.WIN);
 				break;
 			case BattleType.Pve:
 				new BattlePveWinController (true);

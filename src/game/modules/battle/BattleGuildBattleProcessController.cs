@@ -10,6 +10,7 @@ using game.modules.guild;
 using game.data;
 using jalvonia.game.common.ui.model;
 using AssemblyCSharp;
+using jalvonia.game.modules.battle.pvp;
 namespace game.modules.battle
 {
     public class BattleGuildBattleProcessController : BattleAutoFightProgressController

@@ -56,8 +56,8 @@ namespace game.modules.battle
         /// </summary>
         private void ReconnectSuccess(SimpleEvent obj)
         {
-            modules.battle.tournament.view.TournamentManager.Instance.StartOrStopHeart(false);
-            modules.battle.tournament.view.TournamentManager.Instance.RoomId = 0ul;
+            global::game.modules.battle.tournament.view.TournamentManager.Instance.StartOrStopHeart(false);
+            global::game.modules.battle.tournament.view.TournamentManager.Instance.RoomId = 0ul;
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.GameMain);
         }
 
@@ -94,7 +94,7 @@ namespace game.modules.battle
             {
                 // On going to background outside guides and demonstration battles, the out-of-game
                 // panel opens unless the battle pause view is already showing.
-                if (pause && !Guide.isStart && !modules.firststart.DemonstrationBattleManager.Instance.IsDemonstration )
+                if (pause && !Guide.isStart && !global::game.modules.firststart.DemonstrationBattleManager.Instance.IsDemonstration )
                 {
                     if (ModuleVoAssemble.battlePauseView.State == 0 && jalvonia.game.common.manager.DOALayerManager.Instance.OutGame != null)
                     {
@@ -294,7 +294,7 @@ namespace game.modules.battle
         {
         }
 
-        public virtual void UpdateAutoBtn(bool istemp, bool value)
+        public virtual void UpdateAutoBtn(bool istemp, bool value = true)
         {
 
         }

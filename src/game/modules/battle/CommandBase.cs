@@ -21,7 +21,7 @@ namespace game.modules.battle
         {
         }
 
-        public virtual void Init(FlowData vo, Action callBack, Action nextAction)
+        public virtual void Init(FlowData vo, Action callBack = null, Action nextAction = null)
         {
             _callBack = callBack;
             _nextAction = nextAction;

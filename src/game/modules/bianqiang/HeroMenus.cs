@@ -1,5 +1,7 @@
 using jalvonia.game.common;
 using jalvonia.game.common.manager;
+using jalvonia.game.common.ui;
+using jalvonia.game.common.ui.model;
 using jalvonia.game.common.network;
 using game.common;
 using game.data;

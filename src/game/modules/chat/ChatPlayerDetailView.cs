@@ -113,7 +113,7 @@ namespace game.modules.chat{
 		{
 			SoundPlay.Instance.PlayEffectByID (51);
 			// The result is ignored, so the card stays open whether or not the request succeeds.
-			FriendTools.AddRelationship (_model.playerId, FriendAddRelationType.AddFriend, (s) => {
+			FriendTools.AddRelationship (_model.playerId, FriendAddRelationType.AddFriend, (bool s) => {
 			});
 		}
 

@@ -13,6 +13,9 @@ using System.Collections.Generic;
 using Assets.Scripts.game.common.ui;
 using UnityEngine;
 using UnityEngine.UI;
+using game.common;
+using game.common;
+using game.common.ui.events;
 
 namespace game.modules.equip
 {

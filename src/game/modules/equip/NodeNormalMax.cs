@@ -15,10 +15,11 @@ using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
 using game.data;
-using SimpleJSON;
 using game.modules.bag;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superGraphicRaycast;
+using game.common.info.data;
+using game.common.info.data;
 
 namespace game.modules.equip
 {

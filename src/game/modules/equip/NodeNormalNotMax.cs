@@ -8,7 +8,6 @@ using jalvonia.game.common.ui;
 using game.common.ui;
 using game.common;
 using game.modules.guild;
-using SimpleJSON;
 using game.modules.Shop;
 using jalvonia.game.common.ui.model;
 using ModelProxy = AssemblyCSharp.ResourceEventName;

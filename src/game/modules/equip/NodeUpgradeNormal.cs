@@ -8,7 +8,6 @@ using game.common.ui;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.manager;
 using game.common;
-using SimpleJSON;
 using game.common.info.data;
 using Assets.Scripts.lib.eventBus;
 using game.modules.Shop;

@@ -15,6 +15,7 @@ using UnityEngine.UI;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui.tabButton;
+using game.common.manager;
 
 namespace game.modules.equip
 {

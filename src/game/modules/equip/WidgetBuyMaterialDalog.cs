@@ -13,7 +13,6 @@ using UnityEngine.UI;
 using Assets.Scripts.lib.eventBus;
 using game.modules.bag;
 using jalvonia.game.common.ui.model;
-using SimpleJSON;
 
 namespace game.modules.equip
 {

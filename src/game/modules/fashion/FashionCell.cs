@@ -17,6 +17,7 @@ using MsgPb;
 
 using UnityEngine;
 using UnityEngine.UI;
+using game.modules.phpcount.data;
 
 using Object = UnityEngine.Object;
 

@@ -22,6 +22,7 @@ using game.modules.equip;
 using AssemblyCSharp;
 using game.common.data;
 using game.modules.guild;
+using Assets.Scripts.lib.publicTools;
 
 
 namespace game.modules.fashion

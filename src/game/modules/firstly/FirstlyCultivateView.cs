@@ -20,6 +20,9 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using jalvonia.game.common.ui.model;
+using Assets.Scripts.game.common.ui;
+using jalvonia.game.common.ui.model;
 using Yielders = utils.Yielders;
 using UiUtils = utils.UiUtils;
 using CommonTool = AssemblyCSharp.CommonTool;
@@ -897,7 +900,7 @@ namespace game.modules.firstly
             }
         }
 
-        public void RefreshAttributePanelData(bool isChangeHero)
+        public void RefreshAttributePanelData(bool isChangeHero = false)
         {
             bool isChangedHeroFightPower = false;
             if (this.m_IsHasHero)

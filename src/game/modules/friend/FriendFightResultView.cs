@@ -14,6 +14,7 @@ using game.common.manager;
 using game.modules.chat;
 using UnityEngine;
 using UnityEngine.UI;
+using Assets.Scripts.lib.publicTools;
 
 namespace game.modules.friend
 {

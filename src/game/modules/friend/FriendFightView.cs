@@ -13,6 +13,7 @@ using game.common;
 using UnityEngine;
 using UnityEngine.UI;
 using game.common.ui.events;
+using Assets.Scripts.lib.publicTools;
 
 namespace game.modules.friend
 {

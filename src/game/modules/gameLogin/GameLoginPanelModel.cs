@@ -1,6 +1,5 @@
 using jalvonia.game.common.ui.model;
 using MsgPb;
-using LuaInterface;
 using jalvonia.game.common.network;
 using Assets.Scripts.utils;
 

@@ -10,7 +10,7 @@ namespace game.modules.gamelogin
 
         void Awake()
         {
-            jalvonia.game.common.ui.MonBehaviourExtension.InitAllChildren(this);
+            global::MonBehaviourExtension.InitAllChildren(this);
         }
         // Use this for initialization
         void Start()

@@ -85,7 +85,7 @@ namespace game.modules.gamemain
             {
                 // The guide can hide the hero at any frame; it is shown again as soon as the flag
                 // clears.
-                if (jalvonia.game.common.manager.Guide.IsNeedHideMainViewUIRole==true)
+                if (global::Guide.IsNeedHideMainViewUIRole==true)
                 {
                     uiRole.gameObject.SetActive(false);
                 }else

@@ -16,6 +16,9 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using jalvonia.game.common.manager;
+using jalvonia.game.common.manager;
+using utils;
 
 namespace game.modules.gamemain
 {

@@ -203,7 +203,7 @@ namespace game.modules.goldenegg
 				return false;
 			}
 			if (!IsHammerEnough ()) {
-				global::AlertPup.Instance ().AlertOfTextID ("Tips_recharge_egg");
+				AlertPup.Instance ().AlertOfTextID ("Tips_recharge_egg");
 				return false;
 			}
 			return true;

@@ -9,6 +9,8 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Assets.Scripts.lib.superGraphicRaycast;
+using Assets.Scripts.lib.superTween;
 
 namespace game.modules.guild
 {

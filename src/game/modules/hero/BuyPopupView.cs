@@ -15,6 +15,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Object = UnityEngine.Object;
 using utils;
+using game.common.ui.events;
 
 namespace game.modules.hero
 {

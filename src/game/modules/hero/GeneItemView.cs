@@ -7,6 +7,7 @@ using jalvonia.game.common.ui;
 using game.modules.Skill;
 using Assets.Scripts;
 using game.common.tools;
+using game.common.ui;
 
 namespace game.modules.hero
 {

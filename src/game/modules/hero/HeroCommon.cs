@@ -326,7 +326,7 @@ namespace game.modules.hero
         /// </summary>
         /// <param name="go"></param>
         /// <param name="heroData"></param>
-        public static void SetQualityStar(GameObject go, HeroData heroData)
+        public static void SetQualityStar(GameObject go, HeroData heroData = null)
         {
             QualityFameBigObj qualityFameBigObj = null;
             if (heroData != null)

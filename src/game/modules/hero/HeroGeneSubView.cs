@@ -17,6 +17,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Assets.Scripts.lib.superFunction;
 
 namespace game.modules.hero
 {

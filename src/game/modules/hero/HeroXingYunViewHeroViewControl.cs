@@ -4,8 +4,6 @@ using jalvonia.game.common.ui.model;
 using game.common;
 using game.common.tools;
 using game.modules;
-using Holoville.HOTween;
-using Holoville.HOTween.Core;
 using UnityEngine;
 using UnityEngine.UI;
 

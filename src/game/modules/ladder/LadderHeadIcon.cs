@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using Assets.Scripts.lib.publicTools;
 using game.modules.fashion;
 using game.modules.hero;
+using game.modules.item;
+using game.modules.share;
+using jalvonia.game.common.manager;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
@@ -11,8 +14,8 @@ namespace game.modules.ladder
 {
     /// <summary>
     /// A hero head (UIHeroLeverUPPrefabNew) in the ladder line-ups: shows a LadderHeroBrief (head
-    /// of its fashion, level, stars, quality frame), or an empty slot with or without the add
-    /// icon; gray marks a hero that lost.
+    /// of its fashion, the hero's stars and frame), or an empty slot with or without the add icon;
+    /// gray marks a hero that lost.
     /// </summary>
     public class LadderHeadIcon : MonoBehaviour
     {
@@ -22,6 +25,7 @@ namespace game.modules.ladder
         private Text Text_hero_icon_lv;
         private GameObject Image_icon_add;
         private List<GameObject> _starList;
+        private LadderHeroBrief _brief;
 
         private void Awake()
         {
@@ -55,25 +59,26 @@ namespace game.modules.ladder
                 Empty();
                 return;
             }
+            _brief = brief;
             HeroObj heroObj = StaticData.GetData<HeroObj>(brief.id);
             FashionData fashionData = brief.fashion != 0 ? new FashionData(brief.fashion) : FashionTools.GetHeroDefaultFashionFromConfig(heroObj.ID);
             Image_hero_icon.SetActive(true);
             TextureUtil.SetImageWithPng(Image_hero_icon, fashionData.HeadIcon, GameUIPath.GoodsIcon);
             Image_hero_icon_frame.SetActive(true);
-            Text_hero_icon_lv.gameObject.SetActive(brief.level > 0);
-            Text_hero_icon_lv.text = brief.level.ToString();
+            // The brief carries the hero and its fashion only, so the stars are the hero's own and
+            // no level is shown.
+            Text_hero_icon_lv.gameObject.SetActive(false);
             for (int i = 0; i < _starList.Count; i++)
             {
-                _starList[i].SetActive(i < brief.star);
+                _starList[i].SetActive(i < heroObj.star);
             }
-            QualityFameBigObj quality = StaticData.GetData<QualityFameBigObj>(1001000 + brief.quality);
             HeroCommon.SetHeroIconBg(Image_hero_icon_frame, heroObj);
-            HeroCommon.SetQualityStarByObjNew(Panel_hero_quality, quality);
             ShowAddIcon(false);
         }
 
         public void Empty(bool showAddIcon = true)
         {
+            _brief = null;
             Image_hero_icon.SetActive(false);
             Text_hero_icon_lv.gameObject.SetActive(false);
             for (int i = 0; i < _starList.Count; i++)
@@ -90,6 +95,36 @@ namespace game.modules.ladder
         public void Gray(int gray)
         {
             UiUtils.SetGaryMask(gameObject, gray);
+        }
+
+        /// <summary>
+        /// While enabled, holding the head shows its hero's tip.
+        /// </summary>
+        public void EnableClick(bool enable)
+        {
+            PointerClickComponent click = PointerClickComponent.Get(gameObject);
+            click.OnPress = enable ? (System.Action<GameObject>)OnPress : null;
+            click.OnUp = enable ? (System.Action<GameObject>)OnUp : null;
+        }
+
+        private void OnPress(GameObject go)
+        {
+            if (_brief == null)
+            {
+                return;
+            }
+            var info = new UICommonHeroTipModel();
+            info.heroid = _brief.id;
+            info.fashionid = _brief.fashion;
+            info.heroStar = StaticData.GetData<HeroObj>(_brief.id).star;
+            info.HeroTransform = transform;
+            info.HeroRootCanvas = DOALayerManager.Instance.CanvasUi1;
+            UICommonTip.Instance.ShowHeroTip(info);
+        }
+
+        private void OnUp(GameObject go)
+        {
+            UICommonTip.Instance.HideHeroTip();
         }
 
         public void ShowAddIcon(bool isShow)

@@ -10,7 +10,6 @@ using jalvonia.game.common.manager;
 using game.modules.battle.pvp;
 using jalvonia.game.modules.battle.pvp;
 using Assets.Scripts.lib.eventBus;
-using LuaInterface;
 using Sys = game.modules.systemreward;
 using Tutor = game.modules.tutorial;
 using game.modules.phpcount;

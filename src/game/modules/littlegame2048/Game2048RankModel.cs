@@ -1,5 +1,4 @@
 using jalvonia.game.common.ui.model;
-using Google.ProtocolBuffers.Collections;
 using MsgPb;
 
 namespace game.modules.littlegame2048

@@ -5,7 +5,6 @@ using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using game.common;
-using Google.ProtocolBuffers.Collections;
 using MsgPb;
 using System;
 using System.Collections.Generic;

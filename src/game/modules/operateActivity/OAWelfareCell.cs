@@ -9,6 +9,7 @@ using game.modules.task;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
+using game.common;
 
 namespace game.modules.operateActivity
 {
@@ -53,7 +54,7 @@ namespace game.modules.operateActivity
 
         private void Awake()
         {
-            InitAllChildren();
+            this.InitAllChildren();
             PointerClickComponent.Get(m_btnGo).OnClick = OnBtnGoClicked;
             PointerClickComponent.Get(m_btnGet).OnClick = OnBtnGetClicked;
         }

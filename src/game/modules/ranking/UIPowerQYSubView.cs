@@ -192,7 +192,7 @@ namespace game.modules.ranking
             TextureUtil.SetImageWithPng(
                             m_SelfHeadIcon,
                 StaticData.GetData<UserHeadObj>(selfRankInfo.user_icon).user_head_icon, 
-                game.common.GameUIPath.GoodsIcon);
+                game.modules.GameUIPath.GoodsIcon);
             m_SelfNameText.text = selfRankInfo.user_name;
             m_SelfLvText.text = selfRankInfo.user_lv.ToString();
             m_SelfPowerNumText.text = selfRankInfo.user_total_power.ToString();

@@ -18,6 +18,10 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using jalvonia.game.common.ui;
+using Assets.Scripts.lib.publicTools;
+using game.common.ui.events;
+using jalvonia.game.common.ui;
 
 namespace game.modules.starstonetask
 {

@@ -14,15 +14,19 @@ namespace Assets.Scripts.lib.superTween
         private class SuperTweenUnit
         {
             public int id;
-            public float startValue;
-            public float endValue;
             public float time;
             public float passTime;
-            public Action<float> update;
+            /// <summary>
+            /// Hands on the value at a point of the tween, from 0 (start) to 1 (end).
+            /// </summary>
+            public Action<float> progress;
             public Action end;
             public bool ignoreTimeScale;
             public string tag;
-            public bool nextFrame;
+            /// <summary>
+            /// The frame it was added in; it counts from the next frame on.
+            /// </summary>
+            public int frame;
         }
 
         private static SuperTween _Instance;
@@ -51,16 +55,34 @@ namespace Assets.Scripts.lib.superTween
         /// value to _update; the last value handed on is exactly _endValue, then _end runs.
         /// With _ignoreTimeScale the tween runs on real time (it goes on while the game is paused).
         /// </summary>
-        public int To(float _startValue, float _endValue, float _time, Action<float> _update, Action _end, bool _ignoreTimeScale = false)
+        public int To(float _startValue, float _endValue, float _time, Action<float> _update, Action _end = null, bool _ignoreTimeScale = false)
         {
-            SuperTweenUnit unit = new SuperTweenUnit();
-            unit.startValue = _startValue;
-            unit.endValue = _endValue;
-            unit.time = _time;
-            unit.update = _update;
-            unit.end = _end;
-            unit.ignoreTimeScale = _ignoreTimeScale;
-            return Add(unit);
+            Action<float> progress = null;
+            if (_update != null)
+            {
+                progress = delegate (float _t) { _update(_t >= 1 ? _endValue : _startValue + (_endValue - _startValue) * _t); };
+            }
+            return Add(_time, progress, _end, _ignoreTimeScale);
+        }
+
+        public int To(Vector2 _startValue, Vector2 _endValue, float _time, Action<Vector2> _update, Action _end = null, bool _ignoreTimeScale = false)
+        {
+            Action<float> progress = null;
+            if (_update != null)
+            {
+                progress = delegate (float _t) { _update(_t >= 1 ? _endValue : _startValue + (_endValue - _startValue) * _t); };
+            }
+            return Add(_time, progress, _end, _ignoreTimeScale);
+        }
+
+        public int To(Vector3 _startValue, Vector3 _endValue, float _time, Action<Vector3> _update, Action _end = null, bool _ignoreTimeScale = false)
+        {
+            Action<float> progress = null;
+            if (_update != null)
+            {
+                progress = delegate (float _t) { _update(_t >= 1 ? _endValue : _startValue + (_endValue - _startValue) * _t); };
+            }
+            return Add(_time, progress, _end, _ignoreTimeScale);
         }
 
         /// <summary>
@@ -68,10 +90,7 @@ namespace Assets.Scripts.lib.superTween
         /// </summary>
         public int DelayCall(float _time, Action _end)
         {
-            SuperTweenUnit unit = new SuperTweenUnit();
-            unit.time = _time;
-            unit.end = _end;
-            return Add(unit);
+            return Add(_time, null, _end, false);
         }
 
         /// <summary>
@@ -79,19 +98,22 @@ namespace Assets.Scripts.lib.superTween
         /// </summary>
         public int NextFrameCall(Action _end)
         {
-            SuperTweenUnit unit = new SuperTweenUnit();
-            unit.end = _end;
-            unit.nextFrame = true;
-            return Add(unit);
+            return Add(0, null, _end, false);
         }
 
-        private int Add(SuperTweenUnit _unit)
+        private int Add(float _time, Action<float> _progress, Action _end, bool _ignoreTimeScale)
         {
             index++;
-            _unit.id = index;
-            dic.Add(_unit.id, _unit);
-            list.Add(_unit);
-            return _unit.id;
+            SuperTweenUnit unit = new SuperTweenUnit();
+            unit.id = index;
+            unit.time = _time;
+            unit.progress = _progress;
+            unit.end = _end;
+            unit.ignoreTimeScale = _ignoreTimeScale;
+            unit.frame = Time.frameCount;
+            dic.Add(unit.id, unit);
+            list.Add(unit);
+            return unit.id;
         }
 
         /// <summary>
@@ -178,9 +200,9 @@ namespace Assets.Scripts.lib.superTween
 
         private void Finish(SuperTweenUnit _unit)
         {
-            if (_unit.update != null)
+            if (_unit.progress != null)
             {
-                _unit.update(_unit.endValue);
+                _unit.progress(1);
             }
             if (_unit.end != null)
             {
@@ -204,14 +226,8 @@ namespace Assets.Scripts.lib.superTween
             for (int i = 0; i < units.Length; i++)
             {
                 SuperTweenUnit unit = units[i];
-                if (!dic.ContainsKey(unit.id))
+                if (!dic.ContainsKey(unit.id) || unit.frame == Time.frameCount)
                 {
-                    continue;
-                }
-                if (unit.nextFrame)
-                {
-                    Delete(unit);
-                    Finish(unit);
                     continue;
                 }
                 unit.passTime += unit.ignoreTimeScale ? unscaledDeltaTime : deltaTime;
@@ -220,9 +236,9 @@ namespace Assets.Scripts.lib.superTween
                     Delete(unit);
                     Finish(unit);
                 }
-                else if (unit.update != null)
+                else if (unit.progress != null)
                 {
-                    unit.update(unit.startValue + (unit.endValue - unit.startValue) * unit.passTime / unit.time);
+                    unit.progress(unit.passTime / unit.time);
                 }
             }
         }

@@ -77,13 +77,15 @@ namespace game.common.info.data
         /// Builds an item from a static id and count; Icon and Frame come from SetIconAndFrame, so
         /// Observe items may show another item's art.
         /// </summary>
-        public ItemData(int tid, int num)
+        public ItemData(int tid, int num = 0)
         {
             itemObj = StaticData.GetData<ItemObj>(tid);
             this.num = num;
             itemid = tid;
             SetIconAndFrame(itemObj);
         }
+
+        public ItemData(uint tid, uint num) : this((int)tid, (int)num) { }
 
         /// <summary>
         /// The server count is cast from its wire type to int, so a count above int.MaxValue would

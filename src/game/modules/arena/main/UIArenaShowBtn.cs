@@ -15,6 +15,7 @@ using MsgPb;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Assets.Scripts.lib.superFunction;
 namespace game.modules.arena.main
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using game.modules.dailyactivity.swimmingpool;
 using UnityEngine;
+using game.common;
 
 namespace game.modules.dailyactivity.swimmingpool
 {

@@ -81,7 +81,7 @@ namespace game.modules.guild.guildList
             UIEventListener.Get(m_btnBack).onClick = OnBtnBackClicked;
             UIEventListener.Get(m_btnCreate).onClick = OnBtnCreateGuildClicked;
             m_inputGuildName.onEndEdit.AddListener(OnInputEndEditCallabck);
-            m_inputGuildName.gameObject.AddComponent<modules.share.PointerClickComponent>().OnClick = (obj) => {
+            m_inputGuildName.gameObject.AddComponent<global::game.modules.share.PointerClickComponent>().OnClick = (obj) => {
                 SoundPlay.Instance.PlayEffectByID(51);
             };
             m_superList.CellClickHandle = OnBadgeClickedCallback;

@@ -13,6 +13,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using utils;
 using Assets.Scripts.lib.eventBus;
+using game.common.ui;
 
 namespace game.modules.guild.guildLottery
 {

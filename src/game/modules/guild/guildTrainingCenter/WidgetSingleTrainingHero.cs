@@ -16,6 +16,7 @@ using game.common.ui.events;
 using game.common.roleFactory;
 using game.modules.gamemain;
 using game.modules.vip;
+using game.data;
 
 namespace game.modules.guild.guildTrainingCenter
 {

@@ -6,6 +6,7 @@ using DG.Tweening;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
+using game.common.ui.events;
 using ButtonEX = UnityEngine.UI.Button;
 
 namespace game.modules.guild.guildbattle

@@ -11,6 +11,7 @@ using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using game.common.ui.events;
 using Assets.Scripts.lib.eventBus;
+using game.common;
 
 namespace game.modules.guild.guildbattle
 {

@@ -8,6 +8,7 @@ using game.data;
 using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
+using utils;
 
 namespace game.modules.guild.guildbosslevel
 {

@@ -4,6 +4,7 @@ using System;
 using game.common.ui.events;
 using UnityEngine;
 using UnityEngine.UI;
+using game.data;
 
 namespace game.modules.guild.guildbosslevel
 {

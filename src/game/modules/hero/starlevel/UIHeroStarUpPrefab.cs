@@ -27,7 +27,7 @@ namespace game.modules.hero.starlevel {
 		/// when the sequence ends.
 		/// </summary>
 		public static bool OnStarUp;
-		public static modules.gamemain.UIRole CurrentRole;
+		public static global::game.modules.gamemain.UIRole CurrentRole;
 		private IEnumerator<bool> Next;
 
 		private void Awake() {

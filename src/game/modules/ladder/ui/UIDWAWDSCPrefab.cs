@@ -1,5 +1,6 @@
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
+using MsgPb;
 using game.common.ui.events;
 using Assets.Scripts.lib.eventBus;
 using System;

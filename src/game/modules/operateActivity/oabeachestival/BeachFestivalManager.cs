@@ -36,7 +36,7 @@ namespace game.modules.operateactivity.oabeachestival
             }
         }
 
-        public void OpenBeachView(bool isRetainAfter)
+        public void OpenBeachView(bool isRetainAfter = true)
         {
             // Checks that the activity is open before asking the server, so a closed event alerts
             // without sending a request.

@@ -7,6 +7,7 @@ using game.modules.Shop;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using game.common.info.data;
 
 namespace game.modules.operateactivity.oacandies
 {

@@ -10,6 +10,7 @@ using System;
 using UnityEngine;
 using UnityEngine.UI;
 using utils;
+using jalvonia.game.common.ui;
 
 namespace game.modules.operateactivity.oachampionpunch
 {

@@ -6,6 +6,7 @@ using jalvonia.game.common.ui.model;
 using Assets.Scripts.lib.gameObjectFactory;
 using Assets.Scripts.lib.superList;
 using game.common;
+using game.common.info.data;
 using game.common.manager;
 using game.common.timer;
 using game.common.ui.events;

@@ -11,6 +11,8 @@ using game.modules.operateActivity;
 using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;
+using jalvonia.game.common.ui;
+using jalvonia.game.common.ui;
 namespace game.modules.operateactivity.oarecruitfighter
 {
 	/// <summary>
@@ -176,13 +178,13 @@ namespace game.modules.operateactivity.oarecruitfighter
 				var item = new game.common.info.data.ItemData (awardData.award.item_awards [i].item_id, awardData.award.item_awards[i].num);
 				items.Add(item);
 			}
-			var model = new jalvonia.game.common.ui.UIAcquireGoodsModel();
+			var model = new UIAcquireGoodsModel();
 			model.itemList = items;
 			model.dataType = DataType.ITEM;
 			jalvonia.game.common.manager.DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.acquireGoods, model);
 		}
 
-		private void OnSignAcquireGoodsPanelClosed(jalvonia.game.common.ui.UIAcquireGoodsModel  self)
+		private void OnSignAcquireGoodsPanelClosed(UIAcquireGoodsModel  self)
 		{
 		}
 

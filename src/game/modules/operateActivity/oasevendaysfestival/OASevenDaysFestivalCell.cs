@@ -53,7 +53,7 @@ namespace game.modules.operateactivity.oasevendaysfestival
 
         private void Awake()
         {
-            InitAllChildren();
+            this.InitAllChildren();
 
             m_GetBtn.AddComponent<PointerClickComponent>().OnClick = OnGetBtnClicked;
             m_GotoBtn.AddComponent<PointerClickComponent>().OnClick = OnGotoBtnClicked;

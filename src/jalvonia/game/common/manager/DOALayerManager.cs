@@ -157,7 +157,7 @@ namespace jalvonia.game.common.manager
 			}
 		}
 		
-		public void HideUI(bool value)
+		public void HideUI(bool value = true)
 		{
 			// Hiding moves the battle content to y 10000, off screen, instead of deactivating it.
 			// Showing puts it back at the origin.

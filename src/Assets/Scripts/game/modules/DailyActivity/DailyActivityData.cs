@@ -6,7 +6,6 @@ using UnityEngine;
 using UnityEngine.Rendering;
 using UnityEngine.UI;
 using System;
-using CoordinateData = Assets.Scripts.game.data.CoordinateData;
 using MsgPb;
 using game.modules.task;
 using jalvonia.game.common.ui.model;

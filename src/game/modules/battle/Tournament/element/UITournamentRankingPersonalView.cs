@@ -41,7 +41,7 @@ namespace game.modules.battle.tournament.element
         {
             SoundPlay.Instance.PlayEffectByID(51);
             var model = new UITournamentRankingDetailModel();
-            model.userinfo = obj as UserInfo;
+            model.userinfo = obj as MsgPb.UserInfo;
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.UITournamentLiftRankingDetail, model);
         }
 

@@ -20,8 +20,8 @@ namespace game.modules.operateactivity.oabeachfestival.beachbattle
         public BeachBattleLoseController()
         {
             BeachFestivalManager.Instance.ReqBattle(
-                battleResult: (int)BeachFestivalBattleRoleModel.BattleResult.Lose,
-                recvData: (byte[] msg) =>
+                result: (int)BeachFestivalBattleRoleModel.BattleResult.Lose,
+                callBack: (byte[] msg) =>
                 {
                     RetBeachLifeAward retMsg = jalvonia.game.common.network.ProtobufHelper.DeSerialize<RetBeachLifeAward>(msg);
                     //处理服务器返回的信息，根据成功、失败情况打开战斗失败的界面
@@ -30,7 +30,7 @@ namespace game.modules.operateactivity.oabeachfestival.beachbattle
                         BeachFestivalBattleWinModel model = new BeachFestivalBattleWinModel();
                         model.RetAward = retMsg.award;
                         DOAUIPanelManager.Instance.OpenPanel(
-                            viewName: ModuleVoAssemble.BeachFestivalBattleFaileView, model: model);
+                            vo: ModuleVoAssemble.BeachFestivalBattleFaileView, model: model);
                     }
                     else if (retMsg.ret_code == 1) //活动结束
                     {

@@ -22,8 +22,8 @@ namespace game.modules.operateactivity.oabeachfestival.beachbattle
         public BeachFestivalWinController()
         {
             BeachFestivalManager.Instance.ReqBattle(
-                battleResult: (int)BeachFestivalBattleRoleModel.BattleResult.Win,
-                recvData: (byte[] msg) =>
+                result: (int)BeachFestivalBattleRoleModel.BattleResult.Win,
+                callBack: (byte[] msg) =>
                 {
                     RetBeachLifeAward retMsg = jalvonia.game.common.network.ProtobufHelper.DeSerialize<RetBeachLifeAward>(msg);
                     //处理服务器返回的信息，根据成功、失败情况打开战斗胜利的界面
@@ -32,7 +32,7 @@ namespace game.modules.operateactivity.oabeachfestival.beachbattle
                         BeachFestivalBattleWinModel model = new BeachFestivalBattleWinModel();
                         model.RetAward = retMsg.award;
                         DOAUIPanelManager.Instance.OpenPanel(
-                            viewName: ModuleVoAssemble.BeachFestivalBattleWinView, model: model);
+                            vo: ModuleVoAssemble.BeachFestivalBattleWinView, model: model);
                     }
                     else if (retMsg.ret_code == 1) //活动结束
                     {

@@ -25,6 +25,7 @@ using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
 using utils;
+using Assets.Scripts.game.common.ui;
 
 namespace Assets.Scripts.game.modules.Arena.Main
 {
