@@ -11,7 +11,6 @@ using game.modules.gamemain;
 using game.modules.Shop;
 using MsgPb;
 using game.common;
-using game.common;
 
 /// <summary>
 /// 商店需要的数据管理类
@@ -321,7 +320,7 @@ public class ShopDataManager
         // Only types strictly between Unknown and Chip, except EquipmentWakeup, can request a
         // list; Chip and higher are refused here, even though a SHOP_OPENED event for Chip still
         // opens the sell view.
-        if (_shopType <= ShopType.ShopType_Unknown || _shopType == ShopType.ShopType_EquipmentWakeup || _shopType >= ShopType.ShopType_Chip)
+        if (_shopType <= ShopType.ShopType_None || _shopType == ShopType.ShopType_EquipmentWakeup || _shopType >= ShopType.ShopType_Chip)
         {
             SuperDebug.LogErrorFormat("Request：{0}，无效的商店类型{1}", Command.REQUEST_SHOP_ITEM_LIST, _shopType);
             return;

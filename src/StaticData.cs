@@ -15,9 +15,10 @@ using UnityEngine;
 /// path/name.csv, and BuildAllCsv packs them in LoadCsv's order.
 ///
 /// CSV text layout: the first line names the columns (the row class's field names, ID among
-/// them); each further line is one row. Cells are separated by ',' and may be quoted with '"'
-/// ("" inside quotes is one quote). An array cell holds its elements separated by ';'. An empty
-/// cell is 0, false, an empty string or an empty array. An empty file is an empty table.
+/// them, in any order; a missing column keeps its default); each further line is one row. Cells
+/// are separated by ',' and may be quoted with '"' ("" inside quotes is one quote). An array cell
+/// holds its elements separated by ';'. An empty cell is 0, false, an empty string or an empty
+/// array. An empty file is an empty table.
 /// </summary>
 public static class StaticData
 {
@@ -156,9 +157,10 @@ public static class StaticData
 
     /// <summary>
     /// Packs the tables registered by Load into StreamingAssets/datName. Tables go in LoadCsv's
-    /// order (row class names, case ignored); each is an Int32 row count and its rows. A row is
-    /// written in its *_c.Init reader's order: booleans, ints, int lists, floats, float lists,
-    /// strings, string lists, each group by column name ('_' before digits and letters, case
+    /// order (row class names, case ignored); each is an Int32 row count and its rows. A row holds
+    /// every public field of its class of those kinds (a column the CSV lacks keeps its default),
+    /// in its *_c.Init reader's order: booleans, boolean lists, ints, int lists, floats, float
+    /// lists, strings, string lists, each group by field name ('_' before digits and letters, case
     /// ignored); a list is an Int32 count and its elements.
     /// </summary>
     public static void BuildAllCsv()
@@ -171,8 +173,15 @@ public static class StaticData
         {
             foreach (CsvTable table in tables)
             {
-                FieldInfo[] columns = (FieldInfo[])table.columns.Clone();
-                Array.Sort(columns, CompareColumns);
+                List<FieldInfo> columns = new List<FieldInfo>();
+                foreach (FieldInfo field in table.type.GetFields(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    if (GetTypeOrder(field.FieldType) >= 0)
+                    {
+                        columns.Add(field);
+                    }
+                }
+                columns.Sort(CompareColumns);
                 bw.Write(table.rows.Count);
                 foreach (CsvBase row in table.rows)
                 {

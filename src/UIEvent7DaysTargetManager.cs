@@ -414,7 +414,7 @@ public class UIEvent7DaysTargetManager
     {
         switch (errorCode)
         {
-            case SevenTargetErrorCode.SEVEN_TARGET_ERR_OK:
+            case SevenTargetErrorCode.SevenTargetErrorCode_Success:
                 break;
             default:
                 SuperDebug.LogWarning("=== 7 targets server response result: " + errorCode + " ===");

@@ -88,7 +88,7 @@ public class UIHardLevelBuyNumView : ViewBase
     {
         _desc.text = TextCsv.Load("UI_pve_hard2", _commonObj.pve_buy_challenge);
         CommonObj commonObj = StaticData.GetData<CommonObj>(1);
-        int vipLevel = UserManager.Instance.UserInfo.vip_level;
+        int vipLevel = (int)UserManager.Instance.UserInfo.vip_level;
         int resetTime = commonObj.reset_time;
         if (VipDataManager.Instance.CheckVipFuncIsUnlock(vipLevel, VipFuncType.VipFuncType_EliteCopyResetCount))
         {

@@ -454,7 +454,7 @@ public class UIItem : UnityEngine.MonoBehaviour
             else
             {
                 SetPanelNum1Active(true);
-                GoodNum1Text = game.common.ui.StringUtil.ShowItemGoldNum(data.num);
+                GoodNum1Text = StringUtil.ShowItemGoldNum(data.num);
 
                 // This runs after GoodNum1Text is set, because preferredWidth reflects the current
                 // text. For example, a width of 42 makes the shade 52 wide.

@@ -52,7 +52,7 @@ public class UIItemCanPress : UIItem
             model.ItemTransform = this.transform;
             // The tip is positioned relative to this slot's transform inside the CanvasUi2 canvas.
             model.ItemRootCanvas = jalvonia.game.common.manager.DOALayerManager.Instance.CanvasUi2;
-            game.common.UICommonTip.Instance.ShowItemTip(model);
+            UICommonTip.Instance.ShowItemTip(model);
         }
     }
 
@@ -60,7 +60,7 @@ public class UIItemCanPress : UIItem
     {
         if (m_isCanPress)
         {
-            game.common.UICommonTip.Instance.HideItemTip();
+            UICommonTip.Instance.HideItemTip();
         }
     }
 }

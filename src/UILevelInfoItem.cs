@@ -228,7 +228,7 @@ public class UILevelInfoItem : MonoBehaviour, IPointerClickHandler {
     /// hidden.
     /// </summary>
     void SetWeedGuildEffect() {
-        if (!game.common.Guide.isStart && CampaignDataManager.Instance.CurChapterDiffType == ChapterDiffType.NormalDiff
+        if (!global::Guide.isStart && CampaignDataManager.Instance.CurChapterDiffType == ChapterDiffType.NormalDiff
             && UserManager.Instance.UserInfo.level <= commonObj.weak_guide_level) {
             if (_isNewLevel) {
                 if (_weekGuildEffect) {

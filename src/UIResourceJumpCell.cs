@@ -20,7 +20,6 @@ using game.modules.Shop;
 using DG.Tweening;
 using game.CsvObj;
 using game.modules;
-using game.modules;
 
 public class UIResourceJumpCell : SuperListCell
 {

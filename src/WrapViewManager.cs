@@ -39,7 +39,6 @@ using jalvonia.game.common.network;
 using game.modules.guide;
 using game.modules.bag;
 using game.modules.equip;
-using game.modules.equip;
 using Random = UnityEngine.Random;
 
 /// <summary>
@@ -807,12 +806,12 @@ public class WrapViewManager
                 {
                     // This local tips is declared in the case scope. It hides the name used in the
                     // unlock check above.
-                    string tips = TextCsv.Load("text_recharge");
+                    string rechargeTips = TextCsv.Load("text_recharge");
                     if (param.Length > 1 && !string.IsNullOrEmpty((string)param[1]))
                     {
-                        tips = (string)param[1];
+                        rechargeTips = (string)param[1];
                     }
-                    CommonUITool.ShowCommonDialog("text_common_title", tips, "UI_button_common_2",
+                    CommonUITool.ShowCommonDialog("text_common_title", rechargeTips, "UI_button_common_2",
                         () => {
                             bool isPopView = !(param.Length > 2 && (bool)param[2]);
                             var model = new VipDataModel();

@@ -118,13 +118,13 @@ namespace AssemblyCSharp
 		/// reparents the main camera to the layer. The "stop" event fires stopAction, and the pose
 		/// stop event removes that listener and then calls endAction.
 		/// </summary>
-		public static void CommonFinishHeroCamera(Transform root, string clipName, Action startAction, Action stopAction, Action endAction)
+		public static void CommonFinishHeroCamera(Transform root, string clipName, Action startAction, Action stopAction, Action endAction = null)
 		{
 			root.localScale = Vector3.one;
 			Action<SuperEvent> onChildCallBack = delegate(SuperEvent se)
 			{
-				bool flag = stopAction != null;
-				if (flag)
+				bool stopFlag = stopAction != null;
+				if (stopFlag)
 				{
 					stopAction();
 				}
@@ -150,7 +150,7 @@ namespace AssemblyCSharp
 			Camera.main.transform.SetParent(DOALayerManager.Instance.CameraLayer.transform, false);
 		}
 
-		public static void BossWainingHeroCamera(Transform root, Action endAction)
+		public static void BossWainingHeroCamera(Transform root, Action endAction = null)
 		{
 			DOALayerManager.Instance.CameraLayer.transform.position = root.position;
 			DOALayerManager.Instance.CameraLayer.transform.eulerAngles = root.eulerAngles;

@@ -25,9 +25,9 @@ namespace AssemblyCSharp
         /// <param name="cancelCallBack">取消按钮回调函数。</param>
         /// <param name="closeCallBack">关闭按钮回调函数。</param>
         public static void ShowBattlePauseCommonDialog(string titleTextId, string content
-			, string confirmBtnTextId, Action confirmCallBack, bool clickConfirmClosePanel
-			, string cancelBtnTextId, Action cancelCallBack
-			, Action closeCallBack
+			, string confirmBtnTextId, Action confirmCallBack, bool clickConfirmClosePanel = true
+			, string cancelBtnTextId = null, Action cancelCallBack = null
+			, Action closeCallBack = null
 			, float confirmDelayTime = 0, float cancelDelayTime = 0
 			, string confirmDelayTip = null, string cancelDelayTip = null)
         {
@@ -67,8 +67,8 @@ namespace AssemblyCSharp
 		/// <param name="closeCallBack">关闭按钮回调函数。</param>
 		public static void ShowCommonDialog(string titleTextId, string content
 		                                    ,string confirmBtnTextId, Action confirmCallBack, bool clickConfirmClosePanel
-		                                    ,string cancelBtnTextId, Action cancelCallBack 
-			                                ,Action closeCallBack)
+		                                    ,string cancelBtnTextId, Action cancelCallBack = null
+			                                ,Action closeCallBack = null)
         {
             CommonDialogModel arg = new CommonDialogModel();
             arg.titleTextId = titleTextId;

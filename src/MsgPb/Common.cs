@@ -118,7 +118,11 @@ namespace MsgPb
         /// and server together.
         /// </summary>
         [global::ProtoBuf.ProtoEnum(Name = @"ShopType_End", Value = 16)]
-        ShopType_End = 16
+        ShopType_End = 16,
+        [global::ProtoBuf.ProtoEnum(Name = @"ShopType_AncientScroll", Value = 17)]
+        ShopType_AncientScroll = 17,
+        [global::ProtoBuf.ProtoEnum(Name = @"ShopType_EquipmentCard", Value = 18)]
+        ShopType_EquipmentCard = 18
     }
   
     /// <summary>

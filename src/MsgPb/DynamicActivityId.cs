@@ -195,7 +195,73 @@ namespace MsgPb
     /// covers every listed activity but never the bound itself.
     /// </summary>
     [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivity_max", Value=60)]
-    DynamicActivity_max = 60
+    DynamicActivity_max = 60,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Chouka", Value=61)]
+    DynamicActivityId_Chouka = 61,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Fold_cost", Value=62)]
+    DynamicActivityId_Fold_cost = 62,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Gift", Value=63)]
+    DynamicActivityId_Gift = 63,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Powerrank", Value=64)]
+    DynamicActivityId_Powerrank = 64,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Powerrankreward", Value=65)]
+    DynamicActivityId_Powerrankreward = 65,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Recharge_arena", Value=66)]
+    DynamicActivityId_Recharge_arena = 66,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Recharge_court", Value=67)]
+    DynamicActivityId_Recharge_court = 67,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Sevendayback", Value=68)]
+    DynamicActivityId_Sevendayback = 68,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Sevendaysgoal", Value=69)]
+    DynamicActivityId_Sevendaysgoal = 69,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Shopping", Value=70)]
+    DynamicActivityId_Shopping = 70,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Pointreward", Value=71)]
+    DynamicActivityId_Pointreward = 71,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Worldupskill", Value=72)]
+    DynamicActivityId_Worldupskill = 72,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Worldupskill_arena", Value=73)]
+    DynamicActivityId_Worldupskill_arena = 73,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Worldupskill_court", Value=74)]
+    DynamicActivityId_Worldupskill_court = 74,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Library", Value=75)]
+    DynamicActivityId_Library = 75,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Dianxiang_pk", Value=76)]
+    DynamicActivityId_Dianxiang_pk = 76,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Item_Use", Value=77)]
+    DynamicActivityId_Item_Use = 77,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Alliance_War", Value=78)]
+    DynamicActivityId_Alliance_War = 78,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Kill_Monster", Value=79)]
+    DynamicActivityId_Kill_Monster = 79,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_First_Charge", Value=80)]
+    DynamicActivityId_First_Charge = 80,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Month_Card", Value=81)]
+    DynamicActivityId_Month_Card = 81,
+    
+    [global::ProtoBuf.ProtoEnum(Name=@"DynamicActivityId_Country_Bless", Value=82)]
+    DynamicActivityId_Country_Bless = 82
   }
 }
 #pragma warning restore CS1591, CS0612, CS3021

@@ -18,9 +18,9 @@ namespace MsgPb
       get { return _typeID; }
       set { _typeID = value; }
     }
-    private int _exp;
-    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"exp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), global::System.ComponentModel.DefaultValue(default(int))]
-    public int exp
+    private uint _exp;
+    [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"exp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement), global::System.ComponentModel.DefaultValue(default(uint))]
+    public uint exp
     {
       get { return _exp; }
       set { _exp = value; }

@@ -659,10 +659,10 @@ namespace MsgPb
 			set { _strLevel = value; }
 		}
 
-		private ulong _exp;
+		private uint _exp;
 		[global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"exp", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-		[global::System.ComponentModel.DefaultValue(default(ulong))]
-		public ulong exp
+		[global::System.ComponentModel.DefaultValue(default(uint))]
+		public uint exp
 		{
 			get { return _exp; }
 			set { _exp = value; }

@@ -21,13 +21,13 @@ namespace MsgPb
 		BUFF_TALENT = 2
 	}
 
-	[global::ProtoBuf.ProtoContract(Name=@"DOAInjectModuleState")]
-	public enum DOAInjectModuleState
+	/// <summary>
+	/// OpenPanelVO.State values as AchievementDataManager compares them with the int State: the same as ModuleState.
+	/// </summary>
+	public static class DOAInjectModuleState
 	{
-		[global::ProtoBuf.ProtoEnum(Name=@"OPENED", Value = 1)]
-		OPENED = 1,
-		[global::ProtoBuf.ProtoEnum(Name=@"CLOSED", Value = 2)]
-		CLOSED = 2
+		public const int OPENED = global::ModuleState.Opend;
+		public const int CLOSED = global::ModuleState.CLOSED;
 	}
 
 	[global::ProtoBuf.ProtoContract(Name=@"EEffectIdType")]
@@ -44,13 +44,6 @@ namespace MsgPb
 	{
 		[global::ProtoBuf.ProtoEnum(Name=@"FORMAT_MODE_TTS", Value = 1)]
 		FORMAT_MODE_TTS = 1
-	}
-
-	[global::ProtoBuf.ProtoContract(Name=@"EquipType")]
-	public enum EquipType
-	{
-		[global::ProtoBuf.ProtoEnum(Name=@"nb", Value = 1)]
-		nb = 1
 	}
 
 	[global::ProtoBuf.ProtoContract(Name=@"ETargetCellState")]

@@ -850,5 +850,8 @@ namespace game.common
         RET_DYNAMIC_ACTIVITY = 840,
         RET_DYNAMIC_ACTIVITY_LIST = 841,
         RET_PLAYER_DETAIL = 842,
+        // The star-stone enhance panel's pair (reqStrStone / retStrStone).
+        REQ_STONE_STR = 843,
+        RET_STONE_STR = 844,
     }
 }

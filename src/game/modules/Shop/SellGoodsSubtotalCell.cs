@@ -4,7 +4,6 @@ using Assets.Scripts.lib.superList;
 using game.common;
 using game.common.manager;
 using game.common.ui;
-using GuideState = jalvonia.game.guide.model.GuideState;
 
 namespace game.modules.Shop
 {

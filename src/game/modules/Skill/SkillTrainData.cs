@@ -187,7 +187,7 @@ namespace game.modules.Skill
         /// Entries with fewer than two '#' parts are skipped. A level past the end of the array
         /// throws.
         /// </summary>
-        public static List<UnLockData> GetLvUnlockData(int buffId, int lv)
+        public static List<UnLockData> GetLvUnlockData(int buffId, int lv = 0)
         {
             BuffObj buffdata = StaticData.GetData<BuffObj>(buffId);
             List<UnLockData> list = new List<UnLockData>();

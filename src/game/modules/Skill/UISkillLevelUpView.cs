@@ -8,6 +8,8 @@ using game.data;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.lib.materialFactoty;
+using Assets.Scripts.lib.publicTools;
+using Assets.Scripts.lib.textureFactory;
 
 namespace game.modules.Skill
 {

@@ -8,6 +8,7 @@ using game.common.ui;
 using UnityEngine.UI;
 using game.common.ui.events;
 using UnityEngine;
+using Assets.Scripts.lib.publicTools;
 
 namespace game.modules.bag
 {

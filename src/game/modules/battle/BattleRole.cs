@@ -279,7 +279,7 @@ namespace game.modules.battle
                 hitDamage = _preHitHp - DataRole.CurrentHp;
                 _preHitHp = DataRole.CurrentHp;
 
-                _uiHpBarUnit.MaxHp = DataRole.getTotalHp();
+                _uiHpBarUnit.MaxHp = (float)DataRole.getTotalHp();
                 _uiHpBarUnit.Hp = DataRole.CurrentHp;
                   _uiHpBarUnit.UpdateHpValue();
 

@@ -242,7 +242,7 @@ namespace game.modules.battle
 		/// </summary>
 		private void Rongjie(SuperEvent obj)
 		{
-			Transform bodyTran = PublicTools.FindChild(obj.target, "body");
+			Transform bodyTran = PublicTools.FindChild(obj.target, "body").transform;
 			Renderer bodyRen = bodyTran.GetComponent<Renderer>();
 			// Renderer.materials gives per-renderer instances, which is why the name carries the "
 			// (Instance)" suffix.

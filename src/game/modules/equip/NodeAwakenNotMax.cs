@@ -14,7 +14,6 @@ using Assets.Scripts.game.common.ui;
 using UnityEngine;
 using UnityEngine.UI;
 using game.common;
-using game.common;
 using game.common.ui.events;
 
 namespace game.modules.equip

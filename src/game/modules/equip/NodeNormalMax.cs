@@ -19,7 +19,6 @@ using game.modules.bag;
 using Assets.Scripts.lib.eventBus;
 using Assets.Scripts.lib.superGraphicRaycast;
 using game.common.info.data;
-using game.common.info.data;
 
 namespace game.modules.equip
 {

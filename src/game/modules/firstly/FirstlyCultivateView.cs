@@ -22,7 +22,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using jalvonia.game.common.ui.model;
 using Assets.Scripts.game.common.ui;
-using jalvonia.game.common.ui.model;
 using Yielders = utils.Yielders;
 using UiUtils = utils.UiUtils;
 using CommonTool = AssemblyCSharp.CommonTool;

@@ -17,7 +17,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using jalvonia.game.common.manager;
-using jalvonia.game.common.manager;
 using utils;
 
 namespace game.modules.gamemain

@@ -213,7 +213,7 @@ namespace game.modules.gamemain
 					string adBannerUrl = ConfigurationData.Instance.adBannerUrl;
 					if (!string.IsNullOrEmpty(adBannerUrl))
 					{
-						jalvonia.game.common.manager.DOAUIPanelManager.Instance.OpenPanel(jalvonia.game.common.ui.ModuleVoAssemble.WebView, new UIWebViewModel(adBannerUrl), null, null);
+						jalvonia.game.common.manager.DOAUIPanelManager.Instance.OpenPanel(jalvonia.game.common.ui.ModuleVoAssemble.WebView, new UIWebViewModel(adBannerUrl));
 					}
 					else
 					{

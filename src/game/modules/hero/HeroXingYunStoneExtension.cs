@@ -199,6 +199,14 @@ namespace game.modules.hero
         }
 
         /// <summary>
+        /// The resonance's level: its place in table order, from 1 (resonances are reached in that order).
+        /// </summary>
+        public static int GetLevel(this StarstoneFataObj fata)
+        {
+            return StaticData.GetList<StarstoneFataObj>().IndexOf(fata) + 1;
+        }
+
+        /// <summary>
         /// Sends a request and hands the reply to callback only while the view is still there.
         /// </summary>
         public static void MonoCallRemote<TReq, TRet>(this MonoBehaviour mono, Command reqId, TReq request, Command retId, Action<TRet> callback)

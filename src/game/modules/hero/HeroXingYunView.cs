@@ -257,7 +257,7 @@ namespace game.modules.hero
         public void OnAcquireStoneClicked()
         {
             SoundPlay.Instance.PlayEffectByID(52);
-            jalvonia.game.common.service.WrapViewManager.Instance.WrapView(EFuncUnlockType.JStarStoneView);
+            WrapViewManager.Instance.WrapView(EFuncUnlockType.JStarStoneView);
         }
 
         public void HideHeroInfoView()

@@ -141,7 +141,7 @@ public class UICommonGeneScript : MonoBehaviour
         }
         _gene_level.text = data.geneLevel.ToString();
         _gene_desc.text = TextCsv.Load(geneObj.gene_big_desc);
-        game.modules.TextureUtil.SetImageWithPng(_gene_icon, geneObj.gene_icon, game.modules.GameUIPath.Gene, null);
+        TextureUtil.SetImageWithPng(_gene_icon, geneObj.gene_icon, game.modules.GameUIPath.Gene, null);
         _gene_icon_kuang.color = HeroCommon.GetGeneBtnColor((GeneEnum)geneObj.gene_type);
         _gene_icon_kuang.gameObject.SetActive(false);
         _gene_lock.SetActive(data.isLock);

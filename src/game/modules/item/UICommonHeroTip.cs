@@ -117,7 +117,7 @@ namespace game.modules.item
             Text_name.text = TextCsv.Load(heroObj.name);
 
             // The aptitude badge is sized to its sprite once loading completes.
-            game.modules.TextureUtil.SetImageWithPng(Image_zz, game.modules.equip.EquipCommonUse.GetAptitudeImgPath(heroObj.aptitude_color / 10), game.modules.GameUIPath.Common, () =>
+            TextureUtil.SetImageWithPng(Image_zz, game.modules.equip.EquipCommonUse.GetAptitudeImgPath(heroObj.aptitude_color / 10), game.modules.GameUIPath.Common, () =>
            {
                Image_zz.GetComponent<Image>().SetNativeSize();
            });
@@ -126,9 +126,9 @@ namespace game.modules.item
             // 12/50.
             Text_yy_num.text = jalvonia.game.common.manager.BagManager.Instance.GetItemDataByTid(heroObj.fragment_id).num + "/" + heroObj.fragment_compound;
 
-            game.modules.TextureUtil.SetImageWithPng(PublicTools.FindChild(Panel_skill[0], "Image_skill"), StaticData.GetData<SkillObj>(heroObj.skill_little).icon, GameUIPath.SkillBollIcon);
-            game.modules.TextureUtil.SetImageWithPng(PublicTools.FindChild(Panel_skill[1], "Image_skill"), StaticData.GetData<SkillObj>(heroObj.skill_big).icon, GameUIPath.SkillBollIcon);
-            game.modules.TextureUtil.SetImageWithPng(PublicTools.FindChild(Panel_skill[2], "Image_skill"), StaticData.GetData<BuffObj>(heroObj.card_skill_observe).buff_icon, GameUIPath.SkillBollIcon);
+            TextureUtil.SetImageWithPng(PublicTools.FindChild(Panel_skill[0], "Image_skill"), StaticData.GetData<SkillObj>(heroObj.skill_little).icon, GameUIPath.SkillBollIcon);
+            TextureUtil.SetImageWithPng(PublicTools.FindChild(Panel_skill[1], "Image_skill"), StaticData.GetData<SkillObj>(heroObj.skill_big).icon, GameUIPath.SkillBollIcon);
+            TextureUtil.SetImageWithPng(PublicTools.FindChild(Panel_skill[2], "Image_skill"), StaticData.GetData<BuffObj>(heroObj.card_skill_observe).buff_icon, GameUIPath.SkillBollIcon);
 
             yield return utils.Yielders.EndOfFrame;
             SetPos(data);

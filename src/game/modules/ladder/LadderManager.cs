@@ -10,11 +10,8 @@ using jalvonia.game.common.manager;
 using game.modules.battle.pvp;
 using jalvonia.game.modules.battle.pvp;
 using Assets.Scripts.lib.eventBus;
-using Sys = game.modules.systemreward;
-using Tutor = game.modules.tutorial;
 using game.modules.phpcount;
 using bt = game.modules.battle;
-using btpve = jalvonia.game.modules.battle.pve;
 using game.modules.gamemain;
 using game.modules.fashion;
 

@@ -324,7 +324,7 @@ namespace game.modules.loading
             return num;
         }
 
-        public void SetResourceBarType(ResourceBarType resourceBarType, bool canClick)
+        public void SetResourceBarType(ResourceBarType resourceBarType, bool canClick = true)
         {
             // Nothing is changed when both the layout and the clickability match the current
             // state.

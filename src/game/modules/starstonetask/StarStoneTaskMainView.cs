@@ -21,7 +21,6 @@ using UnityEngine.UI;
 using jalvonia.game.common.ui;
 using Assets.Scripts.lib.publicTools;
 using game.common.ui.events;
-using jalvonia.game.common.ui;
 
 namespace game.modules.starstonetask
 {

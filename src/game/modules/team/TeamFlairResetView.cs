@@ -95,7 +95,7 @@ namespace game.modules.team
 				SoundPlay.Instance.PlayEffectByID(41);
 				this.resetModel.CallBack();
 				// The spending is logged only after the server accepts the reset.
-				PhpCountManager.Instance.DiamondCost(3L, 500L);
+				PhpCountManager.Instance.DiamondCost(3, 500);
 				break;
 			case 1:
 				SoundPlay.Instance.PlayEffectByID(52);

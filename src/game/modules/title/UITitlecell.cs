@@ -343,7 +343,7 @@ namespace game.modules.title
             TitleOperateType result = (TitleOperateType)response.result;
             switch (result)
             {
-                case TitleOperateType.TIT_SUCCESSES:
+                case TitleOperateType.TitleOperateType_Success:
                     if (callBack != null)
                     {
                         callBack();

@@ -134,6 +134,12 @@ namespace Assets.Scripts.lib.eventBus
 			_eventCallBackDic.Remove(eventKey);
 		}
 
+		public bool CheckEventHasRegister(string eventName, Action<SimpleEvent> callBack)
+		{
+			List<Action<SimpleEvent>> callbacks;
+			return _eventCallBackDic.TryGetValue(eventName.GetHashCode(), out callbacks) && callbacks.Contains(callBack);
+		}
+
 		public void Remove(string eventName, Action<SimpleEvent> callBack)
 		{
 			int eventKey = eventName.GetHashCode();

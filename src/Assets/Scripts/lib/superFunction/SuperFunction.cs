@@ -81,6 +81,21 @@ namespace Assets.Scripts.lib.superFunction
         }
 
         /// <summary>
+        /// Removes every listener of the object, whatever its event name.
+        /// </summary>
+        public void RemoveEventListener(GameObject _target)
+        {
+            Dictionary<string, List<SuperFunctionUnit>> names;
+            if (!ReferenceEquals(_target, null) && dic2.TryGetValue(_target, out names))
+            {
+                foreach (string name in new List<string>(names.Keys))
+                {
+                    RemoveEventListener(_target, name);
+                }
+            }
+        }
+
+        /// <summary>
         /// Removes every listener of the object for that event name.
         /// </summary>
         public void RemoveEventListener(GameObject _target, string _eventName)

@@ -88,9 +88,9 @@ namespace Assets.Scripts.lib.superTween
         /// <summary>
         /// Calls _end once _time seconds have passed.
         /// </summary>
-        public int DelayCall(float _time, Action _end)
+        public int DelayCall(float _time, Action _end, bool _ignoreTimeScale = false)
         {
-            return Add(_time, null, _end, false);
+            return Add(_time, null, _end, _ignoreTimeScale);
         }
 
         /// <summary>

@@ -735,11 +735,11 @@ namespace game.modules.operateActivity.OAArrow
             {
                 // The server needs explicit on and off actions to know which shots fall inside the
                 // big skill.
-                action.type = ArrowActionType.ArrowActionType_Bigskill_on;
+                action.type = ArrowActionType.ArrowActionType_Open_Skill;
             }
             else
             {
-                action.type = ArrowActionType.ArrowActionType_Bigskill_off;
+                action.type = ArrowActionType.ArrowActionType_End_Skill;
             }
             actionslist.Add(action);
             ReqArrowAction(actionslist, _callback);

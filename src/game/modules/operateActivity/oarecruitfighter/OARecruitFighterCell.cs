@@ -12,7 +12,6 @@ using UnityEngine;
 using UnityEngine.Assertions;
 using UnityEngine.UI;
 using jalvonia.game.common.ui;
-using jalvonia.game.common.ui;
 namespace game.modules.operateactivity.oarecruitfighter
 {
 	/// <summary>

@@ -101,7 +101,7 @@ namespace game.modules.battle.Tournament.battleLogic
 			skillSeq = new SkillSeq();
 			skillSeq.from = source;
 
-			skillSeq.perfect = (float)pvtAttackData.combo_type;
+			skillSeq.perfect = pvtAttackData.combo_type;
 
 
 
