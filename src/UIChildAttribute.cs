@@ -30,6 +30,16 @@ public class UIListAttribute : Attribute
         End = end;
         Reverse = reverse;
     }
+    /// <summary>The form whose range is given by named arguments (minNumber/maxNumber, ChildArrayType/maxNum).</summary>
+    public UIListAttribute(string prefix) : this(prefix, 0, 0)
+    {
+    }
+    public int minNumber { get { return Begin; } set { Begin = value; } }
+    public int maxNumber { get { return End; } set { End = value; } }
+    public int ChildArrayType { get { return Begin; } set { Begin = value; } }
+    public int maxNum { get { return End; } set { End = value; } }
+    public bool reserve { get { return Reverse; } set { Reverse = value; } }
+    public bool deactivate { get; set; }
     private string m_strNamePrefix;
     public string NamePrefix { get { return m_strNamePrefix; } }
     public int Begin { get; private set; }

@@ -65,17 +65,15 @@ namespace MsgPb
 	[global::ProtoBuf.ProtoContract(Name=@"ItemQuality")]
 	public enum ItemQuality
 	{
-		[global::ProtoBuf.ProtoEnum(Name=@"WHITE", Value = 1)]
-		WHITE = 1
+		[global::ProtoBuf.ProtoEnum(Name=@"WHITE", Value = 0)]
+		WHITE = 0
 	}
 
-	[global::ProtoBuf.ProtoContract(Name=@"PanelViewState")]
-	public enum PanelViewState
+	/// <summary>OpenPanelVO.State values as DOAUIPanelManager sets them: 0 closed, 1 shown.</summary>
+	public static class PanelViewState
 	{
-		[global::ProtoBuf.ProtoEnum(Name=@"Close", Value = 1)]
-		Close = 1,
-		[global::ProtoBuf.ProtoEnum(Name=@"PVS_Shown", Value = 2)]
-		PVS_Shown = 2
+		public const int Close = 0;
+		public const int PVS_Shown = 1;
 	}
 
 	[global::ProtoBuf.ProtoContract(Name=@"POINT_TYPE")]

@@ -82,7 +82,7 @@ namespace game.modules.equip
             scrollInfo = new Dictionary<int, int>();
         }
 
-        public void OpenView(int heroId, EEquipType type,EquipViewTabType tabType)
+        public void OpenView(int heroId, EEquipType type,EquipViewTabType tabType = EquipViewTabType.Default)
         {
 			string strCondition = null;
 			if (!UserManager.Instance.CheckFuncUnlock (EFuncUnlockType.FuncEquipCultivate, out strCondition)) {

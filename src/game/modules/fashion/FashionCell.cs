@@ -18,6 +18,7 @@ using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
 using game.modules.phpcount.data;
+using UseItemRetCode = game.modules.bag.WidgetUsedInBatches.UseItemRetCode;
 
 using Object = UnityEngine.Object;
 
@@ -132,8 +133,8 @@ namespace game.modules.fashion
             RealTimeSchedule.Instance.UnRegisterTickEvent(OnTickCallback);
 
             // White quality shows no badge. Only qualities above white load an icon.
-            m_imgQuality.SetActive(m_data.FashionQuality > ItemQuality.WHITE); //品质标示显示控制
-            if (m_data.FashionQuality > ItemQuality.WHITE)
+            m_imgQuality.SetActive((int)m_data.FashionQuality > (int)ItemQuality.WHITE); //品质标示显示控制
+            if ((int)m_data.FashionQuality > (int)ItemQuality.WHITE)
             {
                 TextureUtil.SetImageWithPng(m_imgQuality, FashionCommonUse.GetFashionQualityIconName(m_data.FashionQuality), GameUIPath.Equip);
             }

@@ -207,6 +207,31 @@ namespace game.modules.hero
         }
 
         /// <summary>
+        /// The resonance after this one in table order; null at the last (the max).
+        /// </summary>
+        public static StarstoneFataObj GetNextEffect(this StarstoneFataObj fata)
+        {
+            List<StarstoneFataObj> list = StaticData.GetList<StarstoneFataObj>();
+            int index = list.IndexOf(fata) + 1;
+            return index > 0 && index < list.Count ? list[index] : null;
+        }
+
+        public static bool IsMax(this StarstoneFataObj fata)
+        {
+            return fata.GetNextEffect() == null;
+        }
+
+        /// <summary>
+        /// The resonance's requirement, its txt filled with the condition values, then the property it gives.
+        /// </summary>
+        public static string GetRequireAndPropertyText(this StarstoneFataObj fata)
+        {
+            object[] condition = fata.condition == null ? new object[0] : Array.ConvertAll(fata.condition, value => (object)value);
+            return TextCsv.Load(fata.txt, condition) + " " + GetPropertyName(fata.attribute_type)
+                + GetPropertyText(StaticData.GetData<AttributeTypeConfigObj>(fata.attribute_type), fata.attribute_data);
+        }
+
+        /// <summary>
         /// Sends a request and hands the reply to callback only while the view is still there.
         /// </summary>
         public static void MonoCallRemote<TReq, TRet>(this MonoBehaviour mono, Command reqId, TReq request, Command retId, Action<TRet> callback)

@@ -63,7 +63,7 @@ namespace game.modules.ranking
             TextureUtil.SetImageWithPng(
                 m_HeadIcon,
                 StaticData.GetData<UserHeadObj>(data.user_icon).user_head_icon, 
-                game.common.GameUIPath.GoodsIcon);
+                game.modules.GameUIPath.GoodsIcon);
             m_NameText.text = data.user_name;
             m_LvText.text = data.user_lv.ToString();
             m_PowerNumText.text = data.user_total_power.ToString();

@@ -22,7 +22,6 @@ using MsgPb;
 using UnityEngine;
 using UnityEngine.UI;
 using Assets.Scripts.lib.eventBus;
-using Logger = DebugLog.Logger;
 
 namespace game.modules.rollitems
 {

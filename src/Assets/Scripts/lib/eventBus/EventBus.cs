@@ -88,6 +88,16 @@ namespace Assets.Scripts.lib.eventBus
 			}
 		}
 
+		public void Add<T>(string eventName, Action<SimpleEvent> callBack) where T : SimpleEvent
+		{
+			Add(eventName, callBack);
+		}
+
+		public void Remove<T>(string eventName, Action<SimpleEvent> callBack) where T : SimpleEvent
+		{
+			Remove(eventName, callBack);
+		}
+
 		public void Dispatch(SimpleEvent simpleEvent)
 		{
 			int eventKey = simpleEvent.eventName.GetHashCode();

@@ -10,7 +10,6 @@ using game.common;
 using game.common.ui;
 using game.modules.Shop;
 using game.modules.phpcount;
-using Debug = jalvonia.game.debug.Debug;
 using System.Collections.Generic;
 
 namespace game.modules.guild.guildInfo

@@ -85,14 +85,14 @@ namespace game.modules.guild.guildInfo
                 switch ((EUnlockBadgeType)m_badgeData.BadgeData.unlock_type)
                 {
                     case EUnlockBadgeType.UseGoldUnlock:
-                        TextureUtil.SetImageWithPng(m_imageCurrency, "icon_money", game.common.ui.GameUIPath.Common);
+                        TextureUtil.SetImageWithPng(m_imageCurrency, "icon_money", game.modules.GameUIPath.Common);
                         // The price turns red when the player's gold is below unlock_condition.
                         // For a buyable badge, unlock_condition is the price, e.g. a price of 500
                         // with 300 gold shows a red "500".
                         m_textPrize.text = string.Format(UserManager.Instance.UserInfo.gold < m_badgeData.BadgeData.unlock_condition ? "<color='red'>{0}</color>" : "<color='white'>{0}</color>", m_badgeData.BadgeData.unlock_condition);
                         break;
                     case EUnlockBadgeType.UserDiamondUnlock:
-                        TextureUtil.SetImageWithPng(m_imageCurrency, "icon_diamond", game.common.ui.GameUIPath.Common);
+                        TextureUtil.SetImageWithPng(m_imageCurrency, "icon_diamond", game.modules.GameUIPath.Common);
                         // Same rule as gold, but checked against the ticket (diamond) balance.
                         m_textPrize.text = string.Format(UserManager.Instance.UserInfo.ticket < m_badgeData.BadgeData.unlock_condition ? "<color='red'>{0}</color>" : "<color='white'>{0}</color>", m_badgeData.BadgeData.unlock_condition);
                         break;

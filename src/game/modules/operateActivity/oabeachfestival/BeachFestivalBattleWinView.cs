@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using jalvonia.game.common.ui;
 using UI = UnityEngine.UI;
-using UI2D = FairyGUI;
 using jalvonia.game.common.manager;
 using game.common.ui.events;
 using Assets.Scripts.lib.gameObjectFactory;

@@ -1,7 +1,6 @@
 using System;
 using jalvonia.game.common.ui;
 using UI = UnityEngine.UI;
-using UI2D = FairyGUI;
 using jalvonia.game.common.manager;
 using game.common.ui.events;
 using game.modules.operateactivity.oabeachfestival.model;

@@ -8,7 +8,6 @@ using game.common.ui.events;
 using game.modules.Shop;
 using UnityEngine;
 using UnityEngine.UI;
-using Debug = Assets.Scripts.gameFramework.log.Debug;
 
 namespace game.modules.operateactivity.oapoweraward
 {

@@ -71,6 +71,7 @@ namespace game.modules.phpcount.data{
         /// </summary>
         performanceAnalyze = 58,//性能统计
         reedomCode = 59, // 领取兑换码
+        FASHION = 60,//时装购买
     }
 
     /// <summary>
