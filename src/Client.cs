@@ -158,7 +158,7 @@ public class Client : SClient
 
 		try
 		{
-			_socket.BeginReceive(headBuffer, headOffset, headLength - headOffset, SocketFlags.None, ReceiveHead, null);
+			_socket.BeginReceive(headBuffer, headOffset, headLength - headOffset, SocketFlags.None, ReceiveHead, _socket);
 		}
 		catch (Exception e)
 		{
@@ -173,6 +173,8 @@ public class Client : SClient
 		try
 		{
 
+			// A receive of a socket closed since (Connect closes the old one first) is not this connection's end.
+			if (result.AsyncState != this._socket) return;
 			int byteGet = this._socket.EndReceive(result);
 			
 
@@ -182,7 +184,7 @@ public class Client : SClient
 				if ((byteGet + headOffset) < headLength)
 				{
 					headOffset += byteGet;
-					_socket.BeginReceive(headBuffer, headOffset, headLength - headOffset, SocketFlags.None, ReceiveHead, null);
+					_socket.BeginReceive(headBuffer, headOffset, headLength - headOffset, SocketFlags.None, ReceiveHead, _socket);
 				}
 				else
 				{
@@ -203,7 +205,7 @@ public class Client : SClient
 					}
 
 					bodyBuffer = new byte[bodyLength];
-					_socket.BeginReceive(bodyBuffer, bodyOffset, bodyLength - bodyOffset, SocketFlags.None, ReceiveBody, null);
+					_socket.BeginReceive(bodyBuffer, bodyOffset, bodyLength - bodyOffset, SocketFlags.None, ReceiveBody, _socket);
 				}
 			}
 			else//接包的时候接受到0字节的包,断开连接
@@ -213,7 +215,7 @@ public class Client : SClient
 			}
 
 		}
-		catch(SocketException e)
+		catch(Exception e)
 		{
 			SuperDebug.Log(string.Format("在收包包头的时候出现错误：{0}",e.Message));
 		}
@@ -225,6 +227,8 @@ public class Client : SClient
 		try
 		{
 
+			// A receive of a socket closed since (Connect closes the old one first) is not this connection's end.
+			if (result.AsyncState != this._socket) return;
 			int byteGet = this._socket.EndReceive(result);
 			SuperDebug.Log(string.Format("**** 收到包的身子,长度为：{0}，实际需要长度:{1}",byteGet,bodyLength));
 			if (byteGet > 0)
@@ -233,7 +237,7 @@ public class Client : SClient
 				{
                     bodyOffset += byteGet;
 
-					_socket.BeginReceive(bodyBuffer, bodyOffset, bodyLength - bodyOffset, SocketFlags.None, ReceiveBody, null);
+					_socket.BeginReceive(bodyBuffer, bodyOffset, bodyLength - bodyOffset, SocketFlags.None, ReceiveBody, _socket);
 				}
 				else
 				{
@@ -241,7 +245,7 @@ public class Client : SClient
 					AnalizePackage(bodyBuffer);
 
 					bodyOffset = 0;
-					_socket.BeginReceive(headBuffer, headOffset, headLength - headOffset, SocketFlags.None, ReceiveHead, null);
+					_socket.BeginReceive(headBuffer, headOffset, headLength - headOffset, SocketFlags.None, ReceiveHead, _socket);
 				}
 			}
 			else
@@ -252,7 +256,7 @@ public class Client : SClient
 
 
 		}
-		catch(SocketException e)
+		catch(Exception e)
 		{
 			SuperDebug.Log(string.Format("在收包身的时候出现SocketException错误：{0}",e.Message));
 		}
@@ -360,6 +364,8 @@ public class Client : SClient
 	//关闭socket
 	public void SocketClose()
 	{
+		// Closing on purpose ends the pending receive with 0 bytes: that is no disconnect of the server's.
+		_DisConnectCallBack = null;
 		if (_socket != null && _socket.Connected)
 		{
 			try

@@ -173,7 +173,7 @@ public class UIEvent7DaysTargetCell : SuperListCell {
                 if (item_view == null) {
                     item_view = m_ItemPrefArray[i].AddComponent<UIItemHead>();
                 }
-                item_view.SetItemInfo(return_info, is_num: true, is2D: true);
+                item_view.SetItemInfo(return_info, true, true);
                 m_AwardList.Add(return_info);
             }
         }

@@ -199,10 +199,11 @@ namespace Player
         {
             if (!t.gameObject.activeSelf) return;
             sb.Append(' ', depth * 2).Append(t.name);
-            Text text = t.GetComponent<Text>();
-            if (text != null && !string.IsNullOrEmpty(text.text)) sb.Append(" \"").Append(text.text).Append('"');
-            InputField input = t.GetComponent<InputField>();
-            if (input != null) sb.Append(" [input \"").Append(input.text).Append("\"]");
+            // GetComponents, not GetComponent: on a prefab placeholder GetComponent adds what it asks for.
+            foreach (Text text in t.GetComponents<Text>())
+                if (!string.IsNullOrEmpty(text.text)) sb.Append(" \"").Append(text.text).Append('"');
+            foreach (InputField input in t.GetComponents<InputField>())
+                sb.Append(" [input \"").Append(input.text).Append("\"]");
             sb.Append('\n');
             for (int i = 0; i < t.childCount; i++) DumpObject(sb, t.GetChild(i), depth + 1);
         }
@@ -244,7 +245,8 @@ namespace Player
         public static bool Type(string name, string text)
         {
             GameObject go = FindActive(name);
-            InputField input = go == null ? null : go.GetComponentInChildren<InputField>();
+            InputField[] inputs = go == null ? new InputField[0] : go.GetComponentsInChildren<InputField>();
+            InputField input = inputs.Length > 0 ? inputs[0] : null;
             if (input == null) return false;
             input.text = text;
             input.onEndEdit.Invoke(text);

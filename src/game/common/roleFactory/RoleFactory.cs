@@ -37,7 +37,7 @@ namespace game.common.roleFactory
         /// after the last clip load returns, with the object active. guildRobot and gameLogin use
         /// fixed or derived names instead of ModelObj lists.
         /// </summary>
-        public void GetRole<T>(ModelObj modelObj, AnimationClipType animType, Action<GameObject> _callBack,bool needSpringBone=false) where T : RoleController
+        public void GetRole<T>(ModelObj modelObj, AnimationClipType animType, Action<GameObject> _callBack,bool needSpringBone=false, bool isCache = true) where T : RoleController
         {
             string[] anims = null;
 
@@ -149,7 +149,7 @@ namespace game.common.roleFactory
 
             };
 
-            GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/Characters/" + modelObj.name + ".prefab", tempAction, true);
+            GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/Characters/" + modelObj.name + ".prefab", tempAction, true, isCache);
         }
 
         /// <summary>

@@ -80,7 +80,7 @@ namespace game.modules.Shop
                 SetPrice(_currencyType, shopGroupObj.per_price, (int)shopItem.count, (int)shopItem.off_sale,notEnoughShowRed);
             }
         }
-        public void SetPrice(CurrencyType currencyType, int unitPrice, int count, int discount, bool notEnoughShowRed = false)
+        public void SetPrice(CurrencyType currencyType, int unitPrice, int count, int discount = 100, bool notEnoughShowRed = false)
         {
             ShopTool.SetIconByCurrencyType(_itemCurrencyIcon, currencyType);
 

@@ -227,7 +227,7 @@ namespace game.modules.starstonetask
         {
             // The speed-up item id comes from star-stone config row 1. Shows "X0" when the bag has
             // no such item.
-            game.common.info.data.ItemData val = BagManager.Instance.GetItemDataByTid(StaticData.GetData<StarstaskCommonObj>((uint)1).task_speed_item);
+            game.common.info.data.ItemData val = BagManager.Instance.GetItemDataByTid(StaticData.GetData<StarstaskCommonObj>(1).task_speed_item);
             txtTaskScrollCount.text = val == null ? "X0" : string.Format("X{0}", val.num);
         }
 

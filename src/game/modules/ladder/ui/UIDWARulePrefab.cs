@@ -30,7 +30,7 @@ namespace game.modules.ladder.ui
             UIEventListener.Get(CloseBtn).onClick += (go) =>
             {
 
-                SoundPlay.Instance.PlayEffectByID((int)SoundEnumInGame.OpenWindow);
+                SoundPlay.Instance.PlayEffectByID((int)SoundType.OpenWindow);
                 Back();
             };
         }

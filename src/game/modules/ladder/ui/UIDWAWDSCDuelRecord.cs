@@ -72,11 +72,11 @@ namespace game.modules.ladder.ui
         {
             get
             {
-                if (data == null)
+                if (dch == null)
                 {
                     return null;
                 }
-                return (LadderRound)data;
+                return (LadderRound)dch;
             }
         }
 

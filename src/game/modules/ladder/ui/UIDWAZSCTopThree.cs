@@ -6,6 +6,7 @@ using game.common;
 using game.common.roleFactory;
 using game.modules.gamemain;
 using game.modules.fashion;
+using SRF;
 
 namespace game.modules.ladder.ui
 {
