@@ -143,6 +143,10 @@ namespace Player
             GameObject camera = new GameObject("Main Camera");
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>();
+            // The main camera plays the scene's camera clips (CameraTool puts them on its Animation);
+            // their events ("stop") reach CameraTool's listeners through its AnimationTrigger.
+            camera.AddComponent<Animation>();
+            AddScript(camera, "game.common.AnimationTrigger");
             new GameObject("EventSystem").AddComponent<EventSystem>();
             GameObject outGame = new GameObject("BattleOutGame", typeof(RectTransform));
             Child(outGame, "btn_qd").AddComponent<Button>();

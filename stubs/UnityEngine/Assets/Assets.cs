@@ -2,7 +2,8 @@
 // A prefab is described in Application.streamingAssetsPath/prefabs.txt, one a line: "<asset path>|<Script1>,<Script2>"
 // ('#' starts a comment). A GameObject asked for by a name or path that matches a line is a placeholder prefab with
 // those scripts on its root; any other GameObject is a blank placeholder; other assets are blank placeholders of the
-// asked type (a TextAsset holds the bytes of its file when one exists).
+// asked type (a TextAsset holds the bytes of its file when one exists). A clip's AnimationEvents are described in
+// Application.streamingAssetsPath/clips.txt, one clip a line: "<clip name or path>|<time>:<function>[:<string parameter>],...".
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,7 +18,7 @@ namespace UnityEngine
 
         internal static void ClearCaches()
         {
-            lock (s_Lock) { s_Prefabs = null; s_Cache.Clear(); }
+            lock (s_Lock) { s_Prefabs = null; s_Clips = null; s_Cache.Clear(); }
         }
 
         static string Norm(string path) { return (path ?? "").Replace('\\', '/').Trim().TrimStart('/').ToLowerInvariant(); }
@@ -56,6 +57,50 @@ namespace UnityEngine
                 }
                 return s_Prefabs = d;
             }
+        }
+
+        static Dictionary<string, string[]> s_Clips;
+
+        // clips.txt read like prefabs.txt: the events of each described clip.
+        static AnimationClip MakeClip(string path, string name)
+        {
+            if (s_Clips == null)
+            {
+                var d = new Dictionary<string, string[]>();
+                string file = Path.Combine(Application.streamingAssetsPath ?? "", "clips.txt");
+                if (File.Exists(file))
+                    foreach (string raw in File.ReadAllLines(file))
+                    {
+                        string line = raw.IndexOf('#') >= 0 ? raw.Substring(0, raw.IndexOf('#')) : raw;
+                        int bar = line.IndexOf('|');
+                        if (bar < 0) continue;
+                        string key = Norm(line.Substring(0, bar));
+                        string[] events = line.Substring(bar + 1).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                        foreach (string k in new[] { key, NoExt(key), FileName(key), NoExt(FileName(key)) })
+                            if (!d.ContainsKey(k)) d[k] = events;
+                    }
+                s_Clips = d;
+            }
+            var clip = new AnimationClip { name = name };
+            string n = Norm(path);
+            string[] found;
+            foreach (string k in new[] { n, NoExt(n), FileName(n), NoExt(FileName(n)) })
+                if (s_Clips.TryGetValue(k, out found))
+                {
+                    foreach (string ev in found)
+                    {
+                        string[] parts = ev.Trim().Split(':');
+                        if (parts.Length < 2) continue;
+                        clip.AddEvent(new AnimationEvent
+                        {
+                            time = float.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture),
+                            functionName = parts[1].Trim(),
+                            stringParameter = parts.Length > 2 ? parts[2].Trim() : ""
+                        });
+                    }
+                    break;
+                }
+            return clip;
         }
 
         static string[] ScriptsFor(string name)
@@ -167,7 +212,7 @@ namespace UnityEngine
             if (type == typeof(Shader)) return Shader.Find(name);
             if (type == typeof(Font)) return new Font(name);
             if (type == typeof(AudioClip)) return AudioClip.Create(name, 44100, 1, 44100, false);
-            if (type == typeof(AnimationClip)) return new AnimationClip { name = name };
+            if (type == typeof(AnimationClip)) return MakeClip(path, name);
             if (type == typeof(RuntimeAnimatorController)) return new RuntimeAnimatorController { name = name };
             if (!type.IsAbstract && typeof(Object).IsAssignableFrom(type))
             {

@@ -432,6 +432,7 @@ namespace UnityEngine
             CallAll("FixedUpdate");
             ResumeCoroutines(3);
             CallAll("Update");
+            Animation.Tick();
             ResumeCoroutines(0);
             RunInvokes();
             CallAll("LateUpdate");

@@ -1,5 +1,7 @@
 // Stand-in for the Unity engine (not Unity's code): Animator and legacy Animation keep their parameters and
 // the state last played; a played state runs for its clip's length (1 s for a placeholder clip) on the frame clock.
+// As in Unity, a legacy Animation fires its clip's AnimationEvents at their times (each frame after Update) by calling
+// the named function on the scripts of its GameObject, and a clip that does not loop stops at its end.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -200,6 +202,7 @@ namespace UnityEngine
         internal bool m_Playing;
         internal float m_Time;
         internal bool m_TimeSet;
+        internal float m_EventTime;
 
         public AnimationClip clip { get; internal set; }
         public string name { get; set; }
@@ -284,7 +287,63 @@ namespace UnityEngine
             foreach (AnimationState o in m_States) if (o != s) o.m_Playing = false;
             s.m_Playing = true;
             s.m_Start = Time.time;
+            s.m_EventTime = -1f;
+            if (!s_Playing.Contains(this)) s_Playing.Add(this);
             return true;
+        }
+
+        static readonly List<Animation> s_Playing = new List<Animation>();
+
+        // Called by the frame loop after Update: fires the events passed since the last frame.
+        internal static void Tick()
+        {
+            foreach (Animation a in s_Playing.ToArray())
+            {
+                if (a && a.enabled && a.gameObject.activeInHierarchy) a.FireEvents();
+                if (!a || !a.m_States.Exists(s => s.m_Playing)) s_Playing.Remove(a);
+            }
+        }
+
+        void FireEvents()
+        {
+            foreach (AnimationState s in m_States.ToArray())
+            {
+                if (!s.m_Playing || s.clip == null) continue;
+                bool running = s.Running;
+                float len = s.length, upTo = running ? s.time : len, from = s.m_EventTime;
+                s.m_EventTime = upTo;
+                int first = len > 0f && from > 0f ? (int)(from / len) : 0, last = len > 0f ? (int)(upTo / len) : 0;
+                for (int k = first; k <= last; k++)
+                    foreach (AnimationEvent e in s.clip.events)
+                    {
+                        float at = k * len + e.time;
+                        if (at > from && at <= upTo && s.m_Playing) SendEvent(e);
+                    }
+                if (!running) s.m_Playing = false;
+            }
+        }
+
+        // The function gets the parameter its signature asks for, as Unity passes it.
+        void SendEvent(AnimationEvent e)
+        {
+            foreach (Component c in gameObject.GetComponents<MonoBehaviour>())
+            {
+                System.Reflection.MethodInfo m = c ? Messages.Find(c.GetType(), e.functionName, -1) : null;
+                if (m == null) continue;
+                var ps = m.GetParameters();
+                object arg = null;
+                if (ps.Length == 1)
+                {
+                    Type t = ps[0].ParameterType;
+                    if (t == typeof(string)) arg = e.stringParameter;
+                    else if (t == typeof(float)) arg = e.floatParameter;
+                    else if (t == typeof(int) || t.IsEnum) arg = t.IsEnum ? Enum.ToObject(t, e.intParameter) : (object)e.intParameter;
+                    else if (t == typeof(AnimationEvent)) arg = e;
+                    else if (typeof(Object).IsAssignableFrom(t)) arg = e.objectReferenceParameter;
+                    else continue;
+                }
+                Messages.Invoke(c, m, ps.Length == 1 ? new[] { arg } : null);
+            }
         }
         public void CrossFade(string animation) { Play(animation); }
         public void CrossFade(string animation, float fadeLength) { Play(animation); }

@@ -6,6 +6,7 @@ using System.Threading;
 using Assets.Scripts.lib.assetManager;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
+using jalvonia.game.common.ui;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -22,12 +23,23 @@ namespace Game.Tests.P9
         /// reader and writer) in the bundle of the login panel, as the shipped index holds no P9 panel yet</param>
         public static void Run(string[] replies, Action<GameServer.Server> body, params string[] panels)
         {
+            Run(replies, new string[0], body, panels);
+        }
+
+        /// <param name="tables">pairs of config table name and CSV text that replace the shipped table</param>
+        public static void Run(string[] replies, string[] tables, Action<GameServer.Server> body, params string[] panels)
+        {
             string root = Path.Combine(Path.GetTempPath(), "p9-" + Guid.NewGuid().ToString("N"));
             string data = Path.Combine(root, "server");
             Copy(GameServer.Server.DefaultDataDir, data);
             for (int i = 0; i + 1 < replies.Length; i += 2)
                 File.WriteAllText(Path.Combine(data, "replies", replies[i] + ".json"), replies[i + 1]);
             EngineHost.Reset();
+            // Listeners of an earlier test's views (destroyed by Reset) would throw before this test's run.
+            Assets.Scripts.lib.eventBus.EventBus.Instance.Clear();
+            // Panels left open by an earlier test would not open again (OpenPanel skips State 1).
+            foreach (var field in typeof(ModuleVoAssemble).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                if (field.GetValue(null) is jalvonia.game.common.ui.model.OpenPanelVO vo) vo.State = 0;
             string bin = AppContext.BaseDirectory;
             string streaming = Path.Combine(root, "StreamingAssets");
             Copy(Path.Combine(bin, "StreamingAssets"), streaming);
@@ -40,6 +52,8 @@ namespace Game.Tests.P9
             EngineHost.SetPaths(bin, streaming, Path.Combine(root, "persistent"), Path.Combine(root, "cache"));
             string csv = Path.Combine(root, "csv");
             Copy(Path.Combine(bin, "StreamingAssets", "csv"), csv);
+            for (int i = 0; i + 1 < tables.Length; i += 2)
+                File.WriteAllText(Path.Combine(csv, tables[i] + ".csv"), tables[i + 1]);
             StaticData.path = csv;
             InitData.LoadAllCsv();
             bool loaded = false;
@@ -119,9 +133,10 @@ namespace Game.Tests.P9
             return go;
         }
 
+        // GetComponents, not GetComponent: on a placeholder prefab GetComponent of a missing component adds it.
         public static T Active<T>() where T : Component
         {
-            return EngineHost.AllObjects().Select(go => go.GetComponent<T>())
+            return EngineHost.AllObjects().Select(go => go.GetComponents<Component>().OfType<T>().FirstOrDefault())
                 .FirstOrDefault(c => c != null && c.gameObject.activeInHierarchy);
         }
 

@@ -18,22 +18,21 @@ namespace game.modules.bag {
 
         /// <summary>
         /// Sort order for List.Sort: returning 1 puts this item after obj. Empty padding slots
-        /// (null ItemData) return -1 both ways, so they do not get a stable place against each
-        /// other.
+        /// (null ItemData) go after every item and equal each other.
         /// </summary>
         public int CompareTo(object obj)
         {
             UIBagItemData uiData = obj as UIBagItemData;
             if (uiData == null || uiData.ItemData == null)
             {
-                return -1;
+                return ItemData == null ? 0 : -1;
             }
 
             ItemData dataA = uiData.ItemData;
 
             ItemData dataB = ItemData;
             if (dataB == null)
-                return -1;
+                return 1;
             //材料类和普通类
             bool isMaterialA=dataA.itemObj.type_big==3&&dataA.itemObj.type_small == 2 && dataA.itemObj.compose_suoyin_id>0&&dataA.num>=GetComposeData(dataA)[0].Num;
             bool isMaterialB = dataB.itemObj.type_big == 3 && dataB.itemObj.type_small == 2 && dataB.itemObj.compose_suoyin_id > 0&& dataB.num >= GetComposeData(dataB)[0].Num;

@@ -2,7 +2,7 @@ namespace game.modules.littlegame2048
 {
     /// <summary>
     /// Non-zero ret_code values of the 2048 game's replies (MsgPb.Ret2048*.ret_code) that the view
-    /// tells apart; 0 is success. The server stand-in shares this numbering.
+    /// tells apart; 0 is success.
     /// </summary>
     public enum ret_code
     {

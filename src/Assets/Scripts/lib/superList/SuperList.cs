@@ -175,8 +175,9 @@ namespace Assets.Scripts.lib.superList
                 }
                 else
                 {
-                    cellSource = new GameObject("cell");
-                    cellSource.AddComponent<RectTransform>();
+                    // In a list whose art is missing the template is looked up like any other child.
+                    Transform found = transform.Find("cell");
+                    cellSource = found != null ? found.gameObject : new GameObject("cell", typeof(RectTransform));
                     cellSource.transform.SetParent(transform, false);
                 }
                 cellSource.SetActive(false);
