@@ -365,25 +365,27 @@ public class Client : SClient
 	public void SocketClose()
 	{
 		// Closing on purpose ends the pending receive with 0 bytes: that is no disconnect of the server's.
+		// The socket is let go before it is shut, so that receive (on another thread) sees it is no longer this one's.
 		_DisConnectCallBack = null;
-		if (_socket != null && _socket.Connected)
+		Socket socket = _socket;
+		_socket = null;
+		if (socket != null && socket.Connected)
 		{
 			try
 			{
 				SuperDebug.Log("****** 关闭套接字 *****");
-				this._socket.Shutdown(SocketShutdown.Both);//禁用发送和接受功能
-				this._socket.Disconnect(false);
-				this._socket.Close();
+				socket.Shutdown(SocketShutdown.Both);//禁用发送和接受功能
+				socket.Disconnect(false);
+				socket.Close();
 				_stat = STAT_DEAD;
 			}
 			catch
 			{
-				this._socket.Disconnect(false);
-				this._socket.Close();
+				socket.Disconnect(false);
+				socket.Close();
 				_stat = STAT_DEAD;
 			}
 		}
-        _socket = null;
 	}
 
 	public string IP

@@ -853,5 +853,7 @@ namespace game.common
         // The star-stone enhance panel's pair (reqStrStone / retStrStone).
         REQ_STONE_STR = 843,
         RET_STONE_STR = 844,
+        // The play-time warning the server pushes (AntiAddictionWarn), which FatigueManager listens for.
+        ANTI_ADDICTION_WARN = 845,
     }
 }

@@ -6,6 +6,8 @@
 //      SDKCallBackObj.OnLogin as "100000$account$key"; without the setting the sign-in fails ("0$$").
 //   3  charge: recorded and never paid (no payment answer is sent).
 //   other codes (app start, create role, guide end, pay, event log): recorded, nothing sent.
+// The device's notification service (the game's NotifyService plugin) keeps the scheduled local notifications
+// in Notifications: UnityAddNotify adds one by id, UnityRemoveNotify removes it, UnityClearNotification clears all.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -21,6 +23,9 @@ namespace NativeSdkStandIn
         /// <summary>Every GetUntiyMessage call, as "code text" (analytics and charges included).</summary>
         public static readonly List<string> Calls = new List<string>();
 
+        /// <summary>The scheduled local notifications, by id: their text (the last argument but one of UnityAddNotify).</summary>
+        public static readonly Dictionary<int, string> Notifications = new Dictionary<int, string>();
+
         static readonly Queue<KeyValuePair<string, string>> pending = new Queue<KeyValuePair<string, string>>();
 
         public static void Register()
@@ -32,6 +37,12 @@ namespace NativeSdkStandIn
         {
             if (member == "currentActivity")
                 return new AndroidJavaObject(ActivityClass);
+            lock (Notifications)
+            {
+                if (member == "UnityAddNotify") Notifications[Convert.ToInt32(args[0])] = args[args.Length - 2] as string;
+                else if (member == "UnityRemoveNotify") Notifications.Remove(Convert.ToInt32(args[0]));
+                else if (member == "UnityClearNotification") Notifications.Clear();
+            }
             if (member != "GetUntiyMessage" || args == null || args.Length == 0)
                 return returnType != null && returnType.IsValueType ? Activator.CreateInstance(returnType) : null;
 

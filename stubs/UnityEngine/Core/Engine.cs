@@ -490,7 +490,10 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            foreach (GameObject root in Roots.ToArray()) DestroyNow(root);
+            // Scripts may make objects while they are torn down (an OnDisable asking for a singleton's hidden
+            // object): those are torn down too, in later passes.
+            for (int pass = 0; pass < 10 && Roots.Count > 0; pass++)
+                foreach (GameObject root in Roots.ToArray()) DestroyNow(root);
             Objects.Clear(); Roots.Clear(); Behaviours.Clear();
             s_Coroutines.Clear(); s_Invokes.Clear(); s_PendingDestroy.Clear(); s_TimedDestroy.Clear();
             Scenes.Clear();

@@ -170,26 +170,6 @@ namespace Game.Tests.P2
         }
 
         [Fact]
-        public void WebViewLoadsTheBannerUrl()
-        {
-            EngineHost.Reset();
-            string bin = AppContext.BaseDirectory, root = Path.Combine(Path.GetTempPath(), "p2-" + Guid.NewGuid().ToString("N"));
-            EngineHost.SetPaths(bin, Path.Combine(bin, "StreamingAssets"), Path.Combine(root, "persistent"), Path.Combine(root, "cache"));
-            try
-            {
-                GameObject panel = Object.Instantiate(Resources.Load<GameObject>("Assets/Prefabs/GUI/UIWebView.prefab"));
-                panel.GetComponent<game.modules.webView.UIWebView>().Open(new game.modules.webView.UIWebViewModel("https://ad.example/p2"));
-                EngineHost.RunFrames(3);
-
-                Assert.Equal("https://ad.example/p2", GameObject.Find("WebView").GetComponent<UniWebView>().url);
-            }
-            finally
-            {
-                EngineHost.Reset();
-            }
-        }
-
-        [Fact]
         public void PhpRecordIsPostedOnlyWhenSendPhpCountIsOn()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

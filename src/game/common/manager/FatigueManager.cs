@@ -35,6 +35,7 @@ namespace game.common.manager
 
         public void RegisterServerPush()
         {
+            NetService.Instance().RegisterFeedback(Command.ANTI_ADDICTION_WARN, OnNotifyFatigue);
         }
 
         private void OnNotifyFatigue(byte[] data)
@@ -73,6 +74,10 @@ namespace game.common.manager
                 // The text takes whole hours plus the remaining minutes. For example, 5h20m passes
                 // 5 and 20.
                 text = TextCsv.Load("fangchenmi_tips_5h_2", time.Hours, time.Minutes);
+            }
+            if (!string.IsNullOrEmpty(text))
+            {
+                game.modules.AlertPup.Instance().Alert(text);
             }
         }
 
