@@ -143,6 +143,10 @@ namespace Player
             GameObject camera = new GameObject("Main Camera");
             camera.tag = "MainCamera";
             camera.AddComponent<Camera>();
+            // The scene's camera takes taps on the heroes' colliders (HeroBodyTrigger.SetEnable switches it).
+            camera.AddComponent<PhysicsRaycaster>();
+            // It carries the motion blur that DOALayerManager.Mb switches (the draw-card scene) too.
+            camera.AddComponent(System.Type.GetType("UnityStandardAssets.ImageEffects.MotionBlur, Plugins", true));
             // The main camera plays the scene's camera clips (CameraTool puts them on its Animation);
             // their events ("stop") reach CameraTool's listeners through its AnimationTrigger.
             camera.AddComponent<Animation>();

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (not Unity's code): asset loading. Unity's bundles can't be read here.
 // A prefab is described in Application.streamingAssetsPath/prefabs.txt, one a line: "<asset path>|<Script1>,<Script2>"
-// ('#' starts a comment). A GameObject asked for by a name or path that matches a line is a placeholder prefab with
+// ('#' starts a comment); "<asset path>/<child path>|<Script1>" describes a child of that prefab carrying just those game
+// scripts (cards a prefab holds). A GameObject asked for by a name or path that matches a line is a placeholder prefab with
 // those scripts on its root; any other GameObject is a blank placeholder; other assets are blank placeholders of the
 // asked type (a TextAsset holds the bytes of its file when one exists). A clip's AnimationEvents are described in
 // Application.streamingAssetsPath/clips.txt, one clip a line: "<clip name or path>|<time>:<function>[:<string parameter>],...".
@@ -18,7 +19,7 @@ namespace UnityEngine
 
         internal static void ClearCaches()
         {
-            lock (s_Lock) { s_Prefabs = null; s_Clips = null; s_Cache.Clear(); }
+            lock (s_Lock) { s_Prefabs = null; s_Clips = null; s_Cache.Clear(); } PrefabFields.Reset();
         }
 
         static string Norm(string path) { return (path ?? "").Replace('\\', '/').Trim().TrimStart('/').ToLowerInvariant(); }
@@ -31,12 +32,15 @@ namespace UnityEngine
 
         static string FileName(string p) { int slash = p.LastIndexOf('/'); return slash >= 0 ? p.Substring(slash + 1) : p; }
 
+        static readonly List<KeyValuePair<string, string[]>> s_Children = new List<KeyValuePair<string, string[]>>();
+
         static Dictionary<string, string[]> Prefabs
         {
             get
             {
                 if (s_Prefabs != null) return s_Prefabs;
                 var d = new Dictionary<string, string[]>();
+                s_Children.Clear();
                 string file = Path.Combine(Application.streamingAssetsPath ?? "", "prefabs.txt");
                 if (File.Exists(file))
                 {
@@ -51,6 +55,15 @@ namespace UnityEngine
                         string path = Norm(bar >= 0 ? line.Substring(0, bar) : line);
                         string[] scripts = bar >= 0 ? line.Substring(bar + 1).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
                         for (int i = 0; i < scripts.Length; i++) scripts[i] = scripts[i].Trim();
+                        // "<prefab path>/<child path>|<scripts>": a child of that prefab with those scripts (cards set in a prefab).
+                        int sub = path.IndexOf(".prefab/", StringComparison.Ordinal);
+                        if (sub >= 0)
+                        {
+                            string childPath = (bar >= 0 ? line.Substring(0, bar) : line).Replace('\\', '/');
+                            childPath = childPath.Substring(childPath.IndexOf(".prefab/", StringComparison.OrdinalIgnoreCase) + 8);
+                            s_Children.Add(new KeyValuePair<string, string[]>(path.Substring(0, sub + 7) + "|" + childPath, scripts));
+                            continue;
+                        }
                         foreach (string key in new[] { path, NoExt(path), FileName(path), NoExt(FileName(path)) })
                             if (!d.ContainsKey(key)) d[key] = scripts;
                     }
@@ -149,14 +162,46 @@ namespace UnityEngine
             string[] scripts = ScriptsFor(assetName);
             if (scripts != null)
             {
-                foreach (string s in scripts)
+                foreach (string s in scripts) AddScript(go, s, assetName);
+                string own = Norm(assetName);
+                foreach (KeyValuePair<string, string[]> child in s_Children)
                 {
-                    Type t = FindScriptType(s);
-                    if (t == null) Debug.LogError("prefabs.txt: script '" + s + "' of '" + assetName + "' not found");
-                    else Engine.AddComponent(go, t);
+                    int bar = child.Key.IndexOf('|');
+                    string parent = child.Key.Substring(0, bar);
+                    if (Array.IndexOf(new[] { parent, NoExt(parent), FileName(parent), NoExt(FileName(parent)) }, own) < 0) continue;
+                    GameObject c = go.transform.Find(child.Key.Substring(bar + 1)).gameObject;
+                    c.m_ScriptsListed = true;
+                    foreach (string s in child.Value) AddScript(c, s, child.Key);
                 }
             }
+            PrefabFields.Apply(go, assetName);
             return go;
+        }
+
+        // "Script(field=value;other=value)": the script with the values its prefab sets in those fields (ints, bools,
+        // floats, strings, enums), as a prefab keeps its serialized fields.
+        static void AddScript(GameObject go, string spec, string owner)
+        {
+            string name = spec, values = null;
+            int open = spec.IndexOf('(');
+            if (open > 0 && spec.EndsWith(")")) { name = spec.Substring(0, open).Trim(); values = spec.Substring(open + 1, spec.Length - open - 2); }
+            Type t = FindScriptType(name);
+            if (t == null) { Debug.LogError("prefabs.txt: script '" + name + "' of '" + owner + "' not found"); return; }
+            Component c = Engine.AddComponent(go, t);
+            if (values == null) return;
+            foreach (string pair in values.Split(';'))
+            {
+                int eq = pair.IndexOf('=');
+                if (eq < 0) continue;
+                string field = pair.Substring(0, eq).Trim(), text = pair.Substring(eq + 1).Trim();
+                System.Reflection.FieldInfo f = null;
+                for (Type k = t; f == null && k != null; k = k.BaseType)
+                    f = k.GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public
+                        | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+                if (f == null) { Debug.LogError("prefabs.txt: field '" + field + "' of '" + name + "' not found"); continue; }
+                f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, text)
+                    : Convert.ChangeType(text, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+            }
         }
 
         static readonly string[] s_TextExts = { "", ".txt", ".bytes", ".json", ".xml", ".csv", ".html", ".htm", ".yaml", ".dat" };

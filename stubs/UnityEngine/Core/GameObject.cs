@@ -14,6 +14,8 @@ namespace UnityEngine
         internal bool m_ActiveSelf = true;
         internal bool m_IsAsset;
         internal bool m_IsPlaceholder;
+        // A prefab child described with its scripts (prefabs.txt) has just those game scripts: only engine components auto-add.
+        internal bool m_ScriptsListed;
         internal bool m_DontDestroyOnLoad;
         int m_Layer;
         string m_Tag = "Untagged";
@@ -97,7 +99,7 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             Component c = FindComponent(type);
-            if (c == null && m_IsPlaceholder && Engine.CanAutoAdd(type)) c = AddComponent(type);
+            if (c == null && m_IsPlaceholder && Engine.CanAutoAdd(type) && !(m_ScriptsListed && type.Assembly != typeof(GameObject).Assembly)) c = AddComponent(type);
             return c;
         }
 

@@ -65,6 +65,7 @@ namespace UnityEngine
             GameObject go = new GameObject(src.name, true, src.m_IsPlaceholder, src.m_Transform is RectTransform);
             built.Add(go);
             go.m_ActiveSelf = src.m_ActiveSelf;
+            go.m_ScriptsListed = src.m_ScriptsListed;
             go.layer = src.layer;
             go.tag = src.tag;
             go.isStatic = src.isStatic;

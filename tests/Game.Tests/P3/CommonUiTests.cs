@@ -1,59 +1,76 @@
-using System;
 using System.Linq;
-using AssemblyCSharp;
-using jalvonia.game.common.manager;
-using jalvonia.game.common.ui;
-using jalvonia.game.common.ui.model;
-using UnityEngine;
-using UnityEngine.UI;
+using game.common;
+using game.modules.gamemain.settingsinfo;
+using game.modules.materialArtStudy;
 using Xunit;
 
 namespace Game.Tests.P3
 {
     /// <summary>
-    /// Part P3 without a login (P9Game sets the game's side up as GameRoot does): the martial-art study panel opened by
-    /// its manager once the server has answered the study-list request, and the rule view opened over it as its
-    /// callers open it, then closed with its button.
+    /// Part P3's panels behind the main screen's menus: the team menu's hall-of-glory card,
+    /// and from the player-info panel's settings tab the terms (the common rule view) and the gift-code exchange with
+    /// its reward popup.
     /// </summary>
-    [Collection("Engine")]
+    [Collection("Game")]
     public class CommonUiTests
     {
         [Fact]
-        public void MartialArtPanelOpensOnTheServersListAndTheRuleViewShowsAndClosesOverIt()
+        public void HallOfGloryCardShowsTheFirstTeamWithTheHeroesItNames()
         {
-            P9.P9Game.Run(new string[0], server =>
-            {
-                // The martial-art study panel, as its manager opens it once the server has sent the study list
-                // (none here), is the full-screen panel the dialogs stack on.
-                game.modules.materialArtStudy.MartialArtManager.Instance.OpenMaterialArtView(null);
-                Assert.True(P9.P9Game.RunUntil(() => DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.MaterilArtSutdy
-                    && Shown(ModuleVoAssemble.MaterilArtSutdy)), "the martial-art panel did not open");
-                Assert.Contains(game.common.Command.REQUEST_MARTIAL_ARTS_STATE_LIST, server.Requests);
-
-                UIRuleModel model = new UIRuleModel();
-                model.ruleStr = "first/nsecond";
-                bool closed = false;
-                model.OnRulePanelClose += m => closed = true;
-                DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, model);
-                Assert.True(P9.P9Game.RunUntil(() => Text(ModuleVoAssemble.RuleView, "Content") == "first\nsecond"), "the rule view did not show the rule");
-                Assert.True(Player.Host.Click("btn_close"));
-                Assert.True(P9.P9Game.RunUntil(() => !Shown(ModuleVoAssemble.RuleView)), "close did not close the rule view");
-                Assert.True(closed);
-            });
+            GameSession.Open();
+            MainScreenMenuTests.ClickMenu("sub_btn_zd_110100");
+            GameSession.Click("Image_btnEnter4");
+            game.modules.firstly.UISenteTeamView view = GameSession.Shown<game.modules.firstly.UISenteTeamView>();
+            Assert.NotNull(view);
+            // hero_firstly_team.csv: team 1 names heroes 1001, 1002 and 1003 and leaves two places empty.
+            Assert.Contains("Fighters United", GameSession.Texts(view));
+            Assert.Contains("Collect the whole team: first strike +10", GameSession.Texts(view));
+            Assert.True(MainScreenMenuTests.Child(view, "Panel_troops3").activeSelf);
+            Assert.False(MainScreenMenuTests.Child(view, "Panel_troops4").activeSelf);
         }
 
-        static bool Shown(OpenPanelVO vo)
+        [Fact]
+        public void TermsButtonOpensTheRuleViewAndCloseClosesIt()
         {
-            GameObject panel = DOAUIPanelManager.Instance.GetViewByVo(vo);
-            return panel != null && panel.activeInHierarchy;
+            OpenSettingsTab();
+            GameSession.Click("clause_btn");
+            UIRuleView rule = GameSession.Shown<UIRuleView>();
+            Assert.NotNull(rule);
+            Assert.Equal("Terms of service. Play fair.", MainScreenMenuTests.Text(rule, "Content"));
+            Assert.Equal("Terms", MainScreenMenuTests.Text(rule, "Text_title_gzsm"));
+            GameSession.Click("btn_close");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<UIRuleView>() == null), "close did not close the rule view");
         }
 
-        /// <summary>The text of the shown panel's child of that name, or null.</summary>
-        static string Text(OpenPanelVO vo, string name)
+        [Fact]
+        public void GiftCodeShowsTheRewardsItBringsAndABadCodeIsNotSent()
         {
-            if (!Shown(vo)) return null;
-            Text text = DOAUIPanelManager.Instance.GetViewByVo(vo).GetComponentsInChildren<Text>(true).FirstOrDefault(t => t.gameObject.name == name);
-            return text == null ? null : text.text;
+            OpenSettingsTab();
+            GameSession.Click("key_btn");
+            Assert.NotNull(GameSession.Shown<UIGiftExchangeCodeView>());
+            int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_USEACTCODE);
+            Assert.True(Player.Host.Type("Panel_exchange", "lower-case"));
+            GameSession.Click("btn_qd");
+            Player.Host.Wait(30);
+            Assert.Equal(sent, GameSession.Server.Requests.Count(r => r == Command.REQ_USEACTCODE));
+
+            GameSession.Reply("RET_USEACTCODE", "{ \"type\": \"MsgPb.retUseActcode\", \"fields\": { \"retcode\": 0, \"items\": ["
+                + "{ \"item_id\": 4020201, \"num\": 2 }, { \"item_id\": 4020202, \"num\": 3 } ] } }");
+            Assert.True(Player.Host.Type("Panel_exchange", "GIFT2026"));
+            GameSession.Click("btn_qd");
+            UIAcquireGoodsView rewards = GameSession.Shown<UIAcquireGoodsView>();
+            Assert.NotNull(rewards);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(rewards).Contains(TextCsv.Load("item_name_4020202"))),
+                "the rewards are not shown");
+            Assert.Contains(TextCsv.Load("item_name_4020201"), GameSession.Texts(rewards));
+        }
+
+        static void OpenSettingsTab()
+        {
+            GameSession.Open();
+            GameSession.Click("Panel_frame_information");
+            Assert.NotNull(GameSession.Shown<SettingsInfoView>());
+            GameSession.Click("tab_settings");
         }
     }
 }

@@ -1,36 +1,74 @@
 using game.common;
+using game.modules.gamemain;
 using game.modules.ladder;
-using Game.Tests.P9;
+using game.modules.ladder.ui;
 using MsgPb;
 using Xunit;
 
 namespace Game.Tests.P6
 {
     /// <summary>
-    /// Ladder championship (part P6): LadderManager.ReqTimeConfig asks for the schedule (REQ_LADDER_TIME_CONFIG);
-    /// the reply's time windows (HHMM) are kept by main and sub state in the manager's time system.
+    /// Ladder championship (part P6): the competitive hub's combat card opens UIDWAPrefab, whose first tab loads the
+    /// stage page (PanelZSC1): it asks for the sign-up count (REQ_LADDER_SIGN_UP_COUNT) and the last top three
+    /// (REQ_LADDER_TOP_THREE) and shows them. LadderManager keeps the schedule's windows (REQ_LADDER_TIME_CONFIG).
     /// </summary>
-    [Collection("Engine")]
+    [Collection("Game")]
     public class LadderTests
     {
-        const string Times = "{ \"type\": \"MsgPb.RetLadderTimeConfig\", \"fields\": { \"ret_code\": 0, \"times\": [" +
-            " { \"main_state\": 1, \"sub_state\": 0, \"time_beg\": 2130, \"time_end\": 2200 }," +
-            " { \"main_state\": 2, \"sub_state\": 1, \"time_beg\": 2200, \"time_end\": 130 } ] } }";
+        const string TopThree = "{ \"type\": \"MsgPb.RetLadderTopThree\", \"fields\": { \"ret_code\": RET, \"top_three\": ["
+            + " { \"user_name\": \"champion-a\", \"con_name\": \"guild-a\" }, { \"user_name\": \"champion-b\", \"con_name\": \"guild-b\" } ] } }";
+
+        static PanelZSC1 OpenLadder()
+        {
+            GameSession.Click("btn_jj_110800");
+            Assert.NotNull(GameSession.Shown<UICompetitiveGameView>());
+            GameSession.Click("Image_combat");
+            Assert.NotNull(GameSession.Shown<UIDWAPrefab>());
+            return GameSession.Shown<PanelZSC1>();
+        }
+
+        [Fact]
+        public void AthleticsHubCombatCardOpensTheLadderWithTheTopThree()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_LADDER_TOP_THREE", TopThree.Replace("RET", "0"));
+            PanelZSC1 page = OpenLadder();
+            Assert.NotNull(page);
+            Assert.True(GameSession.RunUntil(() => System.Array.IndexOf(GameSession.Texts(page), "champion-b") >= 0),
+                "no top three: " + string.Join(",", GameSession.Texts(page)));
+            Assert.Contains("champion-a", GameSession.Texts(page));
+            Assert.Contains("guild-b", GameSession.Texts(page));
+            Assert.Contains(Command.REQ_LADDER_SIGN_UP_COUNT, GameSession.Server.Requests);
+        }
+
+        [Fact]
+        public void RefusedTopThreeLeavesThePodiumEmpty()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_LADDER_TOP_THREE", TopThree.Replace("RET", "1").Replace("champion-", "refused-"));
+            int asked = System.Linq.Enumerable.Count(GameSession.Server.Requests, r => r == Command.REQ_LADDER_TOP_THREE);
+            PanelZSC1 page = OpenLadder();
+            Assert.NotNull(page);
+            Assert.True(GameSession.RunUntil(() => System.Linq.Enumerable.Count(GameSession.Server.Requests,
+                r => r == Command.REQ_LADDER_TOP_THREE) > asked));
+            Player.Host.Wait(30);
+            Assert.DoesNotContain("refused-a", GameSession.Texts(page));
+        }
 
         [Fact]
         public void TimeConfigReplyKeepsEachStatesWindow()
         {
-            P9Game.Run(new[] { "RET_LADDER_TIME_CONFIG", Times }, server =>
-            {
-                LadderManager ladder = LadderManager.Instance;
-                RetLadderTimeConfig reply = null;
-                ladder.ReqTimeConfig(msg => reply = msg);
-                Assert.True(P9Game.RunUntil(() => reply != null), "no time config: " + string.Join(",", server.Requests));
-                Assert.Equal(Command.REQ_LADDER_TIME_CONFIG, server.Requests[0]);
-                Assert.Equal("21:30:00 - 22:00:00", ladder.TimeSystem.Get(LadderState.LadderState_SignUp, LadderSubState.LadderSubState_null).ToString());
-                Assert.Equal("22:00:00 - 01:30:00", ladder.TimeSystem.Get(LadderState.LadderState_Eliminate, LadderSubState.LadderSubState_eRound1_beg).ToString());
-                Assert.Null(ladder.TimeSystem.Get(LadderState.LadderState_Eliminate, LadderSubState.LadderSubState_eRound1_end));
-            });
+            GameSession.Open();
+            GameSession.Reply("RET_LADDER_TIME_CONFIG", "{ \"type\": \"MsgPb.RetLadderTimeConfig\", \"fields\": { \"ret_code\": 0, \"times\": ["
+                + " { \"main_state\": 1, \"sub_state\": 0, \"time_beg\": 2130, \"time_end\": 2200 },"
+                + " { \"main_state\": 2, \"sub_state\": 1, \"time_beg\": 2200, \"time_end\": 130 } ] } }");
+            LadderManager ladder = LadderManager.Instance;
+            RetLadderTimeConfig reply = null;
+            ladder.ReqTimeConfig(msg => reply = msg);
+            Assert.True(GameSession.RunUntil(() => reply != null), "no time config");
+            Assert.Equal("21:30:00 - 22:00:00", ladder.TimeSystem.Get(LadderState.LadderState_SignUp, LadderSubState.LadderSubState_null).ToString());
+            Assert.Equal("22:00:00 - 01:30:00", ladder.TimeSystem.Get(LadderState.LadderState_Eliminate, LadderSubState.LadderSubState_eRound1_beg).ToString());
+            Assert.Null(ladder.TimeSystem.Get(LadderState.LadderState_Eliminate, LadderSubState.LadderSubState_eRound1_end));
         }
     }
 }

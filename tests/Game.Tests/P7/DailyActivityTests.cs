@@ -1,68 +1,148 @@
 using System.Linq;
 using Assets.Scripts.game.modules.DailyActivity;
 using game.common;
-using Game.Tests.P5;
-using Game.Tests.P9;
+using game.modules.DailyActivity;
+using jalvonia.game.common.manager;
 using Xunit;
 
 namespace Game.Tests.P7
 {
     /// <summary>
-    /// Daily activities hub (part P7): DailyActivityManager.StartActivity asks for the activities' state
-    /// (REQ_ACTIVITY_INFO) and keeps the reply's items by activity type; each activity opens at the level
-    /// its system_unlock row gives.
+    /// Daily activities hub (part P7) in the running game: the main screen's daily button opens the hub
+    /// (UIDailyActivityMainView) with a card for each dungeon of daily_show row 2 that the login's REQ_ACTIVITY_INFO
+    /// reply holds (shipped reply: gold 1 try used, exp 2, common's 3 tries each); a card's click opens its dungeon
+    /// through DailyActivityManager.OnDailyItemClick, which refuses a dungeon that is shut, cooling down or used up.
     /// </summary>
-    [Collection("Engine")]
+    [Collection("Game")]
     public class DailyActivityTests
     {
-        const string Info = "{ \"type\": \"MsgPb.RetActivityInfo\", \"fields\": { \"items\": [" +
-            " { \"left_cd_sec\": 0, \"join_times\": 2, \"enabled\": 1 }, { \"left_cd_sec\": 60, \"join_times\": 0, \"enabled\": 1 } ] } }";
-
-        [Fact]
-        public void ActivityInfoReplyKeepsEachActivitysJoinsAndCooldown()
+        static UIDailyActivityMainView OpenHub()
         {
-            P9Game.Run(new[] { "RET_ACTIVITY_INFO", Info }, server =>
+            GameSession.Open();
+            GameSession.Click("btn_rchd_110901");
+            UIDailyActivityMainView hub = GameSession.Shown<UIDailyActivityMainView>();
+            Assert.NotNull(hub);
+            return hub;
+        }
+
+        // The server has sent the line-up of that activity formation (RET_UP_FORMATION push): the player's two heroes.
+        static void Formation(EmbattleType type)
+        {
+            GameSession.Server.Push(Command.RET_UP_FORMATION, "{ \"type\": \"MsgPb.RetFormation\", \"fields\": { \"type\": " + (int)type
+                + ", \"hero_pos\": [ { \"heroid\": 1001, \"pos\": 1 }, { \"heroid\": 1002, \"pos\": 2 } ] } }");
+            Player.Host.Wait(30);
+        }
+
+        static bool Alerted(string text)
+        {
+            return GameSession.RunUntil(() =>
             {
-                DailyActivityManager daily = DailyActivityManager.Instance;
-                daily.StartActivity();
-                Assert.True(P9Game.RunUntil(() => daily.ActivityInfoItemList != null && daily.ActivityInfoItemList.Count == 2),
-                    "no activity info: " + string.Join(",", server.Requests));
-                Assert.Equal(Command.REQ_ACTIVITY_INFO, server.Requests[0]);
-                Assert.Equal(new[] { 2, 0 }, daily.ActivityInfoItemList.Select(i => i.join_times).ToArray());
-                Assert.Equal(60, daily.GetActivityInfoByType((int)DailyActivityType.DailyGodnessFight).left_cd_sec);
+                PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                return pup != null && GameSession.Texts(pup).Contains(text);
             });
         }
 
         [Fact]
-        public void EachActivityOpensAtItsSystemUnlockLevel()
+        public void DailyButtonOpensTheHubWithACardForEachDungeon()
         {
-            const string Unlock = "ID,system_unlock_observe,system_order,system_priority,system_show_lv,system_unlock_animation,system_icon,system_name,system_name_mylook,system_unlock_lv\n" +
-                "11001,,11001,,1,,,a,,1%12\n" +
-                "11003,,11003,,1,,,b,,1%18\n" +
-                "35101,,35101,,1,,,c,,1%30\n";
-            using (new P5Config("system_unlock", Unlock))
-            {
-                DailyActivityManager daily = DailyActivityManager.Instance;
-                Assert.Equal(12, daily.GetDailyOpenLevel(DailyActivityType.DailyGold));
-                Assert.Equal(18, daily.GetDailyOpenLevel(DailyActivityType.DailyGodnessFight));
-                Assert.Equal(30, daily.GetDailyOpenLevel(DailyActivityType.WorldBoss));
-            }
+            UIDailyActivityMainView hub = OpenHub();
+            Assert.True(GameSession.RunUntil(() => hub.GetComponentsInChildren<game.modules.dailyactivity.main.DailyMainItem>(false).Length == 5),
+                "the hub shows no card for each dungeon");
+            string[] texts = GameSession.Texts(hub);
+            Assert.Contains(TextCsv.Load("Auto_UIEveryDayPrefab_new_1"), texts);
+            Assert.Contains(TextCsv.Load("daily_intro_gold"), texts);
+            Assert.Contains(TextCsv.Load("UI_daily_gold_challage1", 2, 3), texts);
+            Assert.Contains(TextCsv.Load("UI_daily_gold_challage1", 1, 3), texts);
         }
 
         [Fact]
-        public void VirtualBattleFetchesItsMainDataBeforeItsViewOpens()
+        public void GoldCardOpensTheGoldDungeonWithItsLineUp()
         {
-            P9Game.Run(new[] { "RET_VR_MAINDATA", "{ \"type\": \"MsgPb.ret_vr_main\", \"fields\": { \"chgtimes\": 2, \"max_difficulty\": 4 } }" }, server =>
+            UIDailyActivityMainView hub = OpenHub();
+            Formation(EmbattleType.ACTIVITYGOLD);
+            GameSession.Click("ActivityRoot/Card0/Click");
+            UIDailyActivityGoldView gold = GameSession.Shown<UIDailyActivityGoldView>();
+            Assert.NotNull(gold);
+            Assert.Equal(DailyActivityType.DailyGold, DailyActivityManager.Instance.CurDailyActivityType);
+            Assert.True(GameSession.RunUntil(() => gold.GetComponentsInChildren<Assets.Scripts.game.modules.Arena.Rank.UIArenaHeroHead>(false).Length == 6),
+                "the line-up's slots are not shown");
+            Assert.Contains(TextCsv.Load("UI_daily_gold_challage2"), GameSession.Texts(gold));
+        }
+
+        [Fact]
+        public void GoddessCardOpensTheGoddessBattlefield()
+        {
+            OpenHub();
+            Formation(EmbattleType.ACTIVITYGODNESS);
+            GameSession.Click("ActivityRoot/Card1/Click");
+            DailyGodnessView view = GameSession.Shown<DailyGodnessView>();
+            Assert.NotNull(view);
+            Assert.Equal(DailyActivityType.DailyGodnessFight, DailyActivityManager.Instance.CurDailyActivityType);
+            Assert.Contains(TextCsv.Load("Auto_UIDailyGodnessPrefab_1"), GameSession.Texts(view));
+        }
+
+        [Fact]
+        public void VirtualCardFetchesTheBattlesPoolBeforeItsViewOpens()
+        {
+            OpenHub();
+            GameSession.Reply("RET_VR_MAINDATA", "{ \"type\": \"MsgPb.ret_vr_main\", \"fields\": { \"boss\": [ 1002 ], \"teamer\": [ 1001, 1002 ],"
+                + " \"chgtimes\": 2, \"max_difficulty\": 4 } }");
+            GameSession.Click("ActivityRoot/Card2/Click");
+            DailyVirtualBattleView view = GameSession.Shown<DailyVirtualBattleView>();
+            Assert.NotNull(view);
+            Assert.Contains(Command.REQ_VR_MAINDATA, GameSession.Server.Requests);
+            Assert.Equal(4, DailyActivityManager.Instance.virtualData.max_difficulty);
+            Assert.Equal(new[] { 1001, 1002 }, DailyActivityManager.Instance.virtualData.teamer.ToArray());
+        }
+
+        [Fact]
+        public void DriftCardOpensTheSlideEntrance()
+        {
+            OpenHub();
+            GameSession.Click("ActivityRoot/Card3/Click");
+            DailyDriftEntranceView view = GameSession.Shown<DailyDriftEntranceView>();
+            Assert.NotNull(view);
+            Assert.Equal(DailyActivityType.DailyDrift, DailyActivityManager.Instance.CurDailyActivityType);
+            Assert.Contains(TextCsv.Load("Auto_UIDailySlidePrefab_1"), GameSession.Texts(view));
+        }
+
+        [Fact]
+        public void ExpCardOpensTheExperienceDungeon()
+        {
+            OpenHub();
+            Formation(EmbattleType.ACTIVITYEXP);
+            GameSession.Click("ActivityRoot/Card4/Click");
+            UIDailyActivityExpView view = GameSession.Shown<UIDailyActivityExpView>();
+            Assert.NotNull(view);
+            Assert.Equal(DailyActivityType.DailyExp, DailyActivityManager.Instance.CurDailyActivityType);
+            Assert.Contains(TextCsv.Load("UI_daily_exp_challage3"), GameSession.Texts(view));
+        }
+
+        // A dungeon the server shuts and one whose tries are used up stay shut with their alert.
+        [Fact]
+        public void ShutOrUsedUpDungeonsDoNotOpen()
+        {
+            OpenHub();
+            DailyActivityManager daily = DailyActivityManager.Instance;
+            MsgPb.ActivityInfoItem gold = daily.ActivityInfoItemList[(int)DailyActivityType.DailyGold];
+            int joins = gold.join_times;
+            try
             {
-                DailyActivityManager daily = DailyActivityManager.Instance;
-                daily.OpenCurActivityPanel(DailyActivityType.VirtualBattle);
-                Assert.True(P9Game.RunUntil(() => daily.virtualData != null && daily.virtualData.max_difficulty == 4),
-                    "no virtual battle data: " + string.Join(",", server.Requests));
-                Assert.Equal(Command.REQ_VR_MAINDATA, server.Requests[0]);
-                Assert.Equal(DailyActivityType.VirtualBattle, daily.CurDailyActivityType);
-                Assert.True(P9Game.RunUntil(() => jalvonia.game.common.manager.DOAUIPanelManager.Instance.CurMainOpenPanelVo
-                    == jalvonia.game.common.ui.ModuleVoAssemble.dailyVirtualBattleView), "virtual battle not opened");
-            }, "Assets/Prefabs/GUI/UIVirtualBattlePrefab.prefab", "Assets/Prefabs/GUI/UIHeroLeverUPPrefab.prefab");
+                gold.enabled = false;
+                daily.OnDailyItemClick(DailyActivityType.DailyGold);
+                Assert.True(Alerted(TextCsv.Load("level_banner_limited_tips")), "no alert that the dungeon is shut");
+
+                gold.enabled = true;
+                gold.join_times = daily.GetActivityLevelTime(DailyActivityType.DailyGold);
+                daily.OnDailyItemClick(DailyActivityType.DailyGold);
+                Assert.True(Alerted(TextCsv.Load("Tips_pool_time1")), "no alert that the tries are used up");
+                Assert.Null(GameSession.Active<UIDailyActivityGoldView>());
+            }
+            finally
+            {
+                gold.enabled = true;
+                gold.join_times = joins;
+            }
         }
     }
 }

@@ -1,83 +1,150 @@
 using System.Linq;
-using game.common.manager;
+using Assets.Scripts.lib.superList;
 using game.common;
+using game.common.manager;
+using game.modules.goldenegg;
 using game.modules.operateactivity.oalogintime;
+using game.modules.operateactivity.oatodayactivity;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using MsgPb;
-using Assets.Scripts.lib.superList;
 using UnityEngine;
 using Xunit;
 
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Operating activities (part P9): the main screen asks for the open activities (ReqEnableOAList, as GameMainView does) and
-    /// OperateActivityManager keeps them with their red points; a claim is sent only for an activity the server lists.
+    /// Operating activities (part P9): the main screen asks for the open activities as it opens (the server stand-in's
+    /// RET_DYNAMIC_ACTIVITY_LIST) and shows a button in its up-right group for each open one, six at a time (its change
+    /// button pages them); each button opens its activity, which asks for its details (RET_DYNAMIC_ACTIVITY).
     /// </summary>
-    [Collection("Engine")]
+    [Collection("Game")]
     public class OperateActivityTests
     {
-        const string ActivityList = "{ \"type\": \"MsgPb.RetDynamicActivityList\", \"fields\": { \"ret_code\": 0, " +
-            "\"units\": [ { \"id\": 3, \"red_point\": true }, { \"id\": 1, \"red_point\": false } ], " +
-            "\"special_units\": [ { \"id\": 3, \"param1\": 5 } ] } }";
-
         const string OnlineAward = "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, " +
             "\"activity_desc\": \"Stay online for gifts\", \"count_down\": 3600, \"units\": [ " +
             "{ \"index\": 1, \"right\": 600, \"award_state\": 2, \"award_desc\": \"10 minutes\" }, " +
             "{ \"index\": 2, \"right\": 1200, \"award_state\": 1, \"award_desc\": \"20 minutes\" } ] } }";
 
-        [Fact]
-        public void MainScreenListsTheOpenActivitiesWithTheirRedPoints()
+        /// <summary>Pages the main screen's up-right group to the button, as a person does, and taps it. The group also
+        /// pages itself every 10 s while a hidden button has a red point, so a button seen may be gone at the tap:
+        /// look again until the tap lands.</summary>
+        internal static void ClickUpRight(string button)
         {
-            P9Game.Run(new[] { "RET_DYNAMIC_ACTIVITY_LIST", ActivityList }, server =>
+            Player.Host.Wait(45);
+            Assert.True(GameSession.RunUntil(() =>
             {
-                OperateActivityManager oa = OperateActivityManager.Instance;
-                oa.Reset();
-                oa.ReqEnableOAList();
-                Assert.True(P9Game.RunUntil(() => oa.GetOAData(DynamicActivityId.DynamicActivity_online_award) != null),
-                    "the activity list reply was not kept");
-                Assert.Contains(Command.REQ_DYNAMIC_ACTIVITY_LIST, server.Requests);
-                Assert.NotNull(oa.GetOAData(DynamicActivityId.DynamicActivity_fund));
-                Assert.Null(oa.GetOAData(DynamicActivityId.DynamicActivity_consume_money));
-                Assert.Equal(5, oa.GetOAData(DynamicActivityId.DynamicActivity_online_award).specialUnit.param1);
-                Assert.True(oa.OAIsOpening(DynamicActivityId.DynamicActivity_online_award));
-                Assert.True(oa.InquireServerOARedInitState(DynamicActivityId.DynamicActivity_online_award));
-                Assert.False(oa.InquireServerOARedInitState(DynamicActivityId.DynamicActivity_fund));
-            });
+                if (Player.Host.FindActive(button) != null) return Player.Host.Click(button);
+                Player.Host.Click("sub_btn_upright_change");
+                Player.Host.Wait(10);
+                return false;
+            }), button + " was not shown");
+            Player.Host.Wait(1);
         }
 
         [Fact]
-        public void AClaimIsSentOnlyForAnActivityTheServerLists()
+        public void OnlineAwardButtonOpensItsTiers()
         {
-            P9Game.Run(new[] { "RET_DYNAMIC_ACTIVITY_LIST", ActivityList }, server =>
+            GameSession.Open();
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", OnlineAward);
+            ClickUpRight("btn_zxjl");
+            UIOALoginTimeView view = GameSession.Shown<UIOALoginTimeView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Stay online for gifts")),
+                "the page did not show the activity");
+            SuperList list = view.GetComponentsInChildren<SuperList>(true).First(l => l.gameObject.name == "Image_list_fanwei");
+            Assert.True(GameSession.RunUntil(() => list.GetComponentsInChildren<SuperListCell>(false).Length == 2),
+                "the page does not list the two tiers");
+        }
+
+        [Fact]
+        public void GoldenEggButtonOpensTheHammersAndCost()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, " +
+                "\"activity_desc\": \"Smash the golden eggs\", \"count_down\": 3600, " +
+                "\"units\": [ { \"index\": 1, \"award_state\": 1 }, { \"index\": 2, \"award_state\": 2 } ], " +
+                "\"gold_egg_extra_param\": { \"left_hammer_cnt\": 3, \"today_hammer_cnt\": 4, \"everytimes_consume_hammer_cnt\": 1, " +
+                "\"today_hammer_limit\": 10, \"everytimes_consume_items\": [ { \"item_id\": 2, \"num\": 50 } ] } } }");
+            ClickUpRight("btn_zjd");
+            GoldenEgg view = GameSession.Shown<GoldenEgg>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Smash the golden eggs")),
+                "the page did not show the activity");
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains("3", texts);   // hammers left
+            Assert.Contains("50", texts);  // diamonds a smash
+            Assert.Contains("6", texts);   // hammers still to earn today
+        }
+
+        [Fact]
+        public void TodayButtonListsTheDaysActivities()
+        {
+            GameSession.Open();
+            GameSession.Click("btn_jryg");
+            TodayActivityView view = GameSession.Shown<TodayActivityView>();
+            Assert.NotNull(view);
+            // today_notice row 4902: the archery activity, open all day (its name is followed by the "open" mark).
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains(TextCsv.Load("today_notice_arrow_desc"))),
+                "the preview does not list the archery activity");
+            Assert.Contains(TextCsv.Load("today_notice_arrow") + TextCsv.Load("UI_Common_Text_252"), GameSession.Texts(view));
+        }
+
+        // Rules the activity buttons rest on.
+
+        [Fact]
+        public void AClaimIsSentOnlyForAnOpenActivity()
+        {
+            GameServer.Server server = GameSession.Open();
+            int sent = server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
+            RetDynamicActivityGetAward got = null;
+            OperateActivityManager.Instance.ReqGetOAItemAward(DynamicActivityId.DynamicActivity_consume_money, 1, r => got = r);
+            OperateActivityManager.Instance.ReqGetOAItemAward(DynamicActivityId.DynamicActivity_online_award, 2, r => got = r);
+            Assert.True(GameSession.RunUntil(() => got != null), "the claim got no reply");
+            Assert.Equal(sent + 1, server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
+        }
+
+        [Fact]
+        public void ARefusedActivityInfoClosesTheGoldenEgg()
+        {
+            GameServer.Server server = GameSession.Open();
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 3 } }");
+            int asked = server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY);
+            ClickUpRight("btn_zjd");
+            Assert.True(GameSession.RunUntil(() => server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY) > asked), "the page asked for nothing");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<GoldenEgg>() == null
+                && DOAUIPanelManager.Instance.GetLastPanel() == ModuleVoAssemble.GameMain), "the refused page stayed open");
+        }
+
+        [Fact]
+        public void AClosedActivityLosesItsButtonAndARefusedListKeepsTheOpenOnes()
+        {
+            GameSession.Open();
+            try
             {
-                OperateActivityManager.Instance.Reset();
+                OperateActivityManager.Instance.CloseOperateActivity(DynamicActivityId.DynamicActivity_GoldEgg);
+                Assert.False(OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_GoldEgg));
+                for (int i = 0; i < 6; i++)
+                {
+                    Assert.Null(Player.Host.FindActive("btn_zjd"));
+                    GameSession.Click("sub_btn_upright_change");
+                }
+
+                GameSession.Reply("RET_DYNAMIC_ACTIVITY_LIST", "{ \"type\": \"MsgPb.RetDynamicActivityList\", \"fields\": { \"ret_code\": 2, \"units\": [ { \"id\": 27 } ] } }");
+                int asked = GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_LIST);
                 OperateActivityManager.Instance.ReqEnableOAList();
-                Assert.True(P9Game.RunUntil(() => OperateActivityManager.Instance.GetOAData(DynamicActivityId.DynamicActivity_online_award) != null));
-
-                RetDynamicActivityGetAward got = null;
-                OperateActivityManager.Instance.ReqGetOAItemAward(DynamicActivityId.DynamicActivity_consume_money, 1, r => got = r);
-                OperateActivityManager.Instance.ReqGetOAItemAward(UIOALoginTimeManager.Instance.OAId, 2, r => got = r);
-                Assert.True(P9Game.RunUntil(() => got != null), "the claim got no reply");
-                Assert.Single(server.Requests, r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
-            });
-        }
-
-        [Fact]
-        public void OnlineAwardPageShowsTheActivityDetails()
-        {
-            P9Game.Run(new[] { "RET_DYNAMIC_ACTIVITY", OnlineAward }, server =>
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_LIST) > asked));
+                Player.Host.Wait(30);
+                Assert.True(OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_online_award));
+                Assert.False(OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_GoldEgg));
+            }
+            finally
             {
-                DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.OAOnlineAward);
-                UIOALoginTimeView view = null;
-                Assert.True(P9Game.RunUntil(() => (view = P9Game.Active<UIOALoginTimeView>()) != null
-                    && P9Game.Text(view.gameObject, "Text_introduction") == "Stay online for gifts"), "the page did not show the activity");
-                Assert.Contains(Command.REQ_DYNAMIC_ACTIVITY, server.Requests);
-                SuperList list = view.GetComponentsInChildren<SuperList>(true).First(l => l.gameObject.name == "Image_list_fanwei");
-                Assert.Equal(2, list.GetComponentsInChildren<SuperListCell>(false).Length);
-            }, "Assets/Prefabs/GUI/UIOAOnlineGiftViewNew.prefab", "Assets/Prefabs/GUI/UIOAOnlineGiftItemCellNew.prefab",
-                "Assets/Prefabs/GUI/UIGoodsPrefabNew.prefab", "Assets/Prefabs/GUI/UIHeroLeverUPPrefabNew2.prefab");
+                // The shipped list again, as the main screen had it.
+                GameSession.Open();
+                OperateActivityManager.Instance.ReqEnableOAList();
+                GameSession.RunUntil(() => OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_GoldEgg));
+            }
         }
     }
 }

@@ -125,6 +125,27 @@ namespace Assets.Scripts.lib.superList
             {
                 selectedIndex = -1;
             }
+            // A hidden list's cells are not awake yet: they take their data once the list is shown (LateUpdate).
+            dataPending = !gameObject.activeInHierarchy;
+            if (!dataPending)
+            {
+                ShowData();
+            }
+        }
+
+        private bool dataPending;
+
+        private void LateUpdate()
+        {
+            if (dataPending)
+            {
+                dataPending = false;
+                ShowData();
+            }
+        }
+
+        private void ShowData()
+        {
             for (int i = 0; i < cells.Count; i++)
             {
                 cells[i].index = i;

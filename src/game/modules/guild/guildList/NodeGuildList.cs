@@ -69,6 +69,7 @@ namespace game.modules.guild.guildList
 
         private void Awake() {
             this.InitAllChildren();
+            m_superList.Init<WidgetSingleGuildInfo>();
 
             UIEventListener.Get(m_btnPageLeft).onClick = OnBtnPageLeftClicked;
             UIEventListener.Get(m_btnPageRight).onClick = OnBtnPageRightClicked;

@@ -16,6 +16,14 @@ namespace jalvonia.game.common.ui.view
         private int centerIndex;
 
         /// <summary>
+        /// The cards below this object are the carousel's from the start (as they stand in its prefab).
+        /// </summary>
+        private void Awake()
+        {
+            listEnhanceItems.AddRange(GetComponentsInChildren<EnhanceItem>(true));
+        }
+
+        /// <summary>
         /// Gives the cards their data in order; cards beyond the data are hidden.
         /// </summary>
         public void InitData(IList _data)
@@ -37,8 +45,12 @@ namespace jalvonia.game.common.ui.view
                     items[i].gameObject.SetActive(false);
                 }
             }
+            filled = true;
             SetCenterIndex(centerIndex);
         }
+
+        // The cards tell their centre state once they hold data.
+        private bool filled;
 
         /// <summary>
         /// Puts the card at the index in the centre (kept inside the cards).
@@ -46,7 +58,7 @@ namespace jalvonia.game.common.ui.view
         public void SetCenterIndex(int _index)
         {
             centerIndex = _index;
-            if (listEnhanceItems.Count == 0)
+            if (listEnhanceItems.Count == 0 || !filled)
             {
                 return;
             }

@@ -1,0 +1,26 @@
+using jalvonia.game.modules.DrawCard;
+using Xunit;
+
+namespace Game.Tests.P10
+{
+    /// <summary>
+    /// Draw cards (part P10): the main screen's draw button (WrapView(JDrawCard) -> DrawCardDataManager.OpenView) asks
+    /// for the draw info (REQ_CK_INFO) and opens the draw panel (UIDrawCardView) with what the reply carries.
+    /// </summary>
+    [Collection("Game")]
+    public class DrawCardTests
+    {
+        [Fact]
+        public void DrawButtonOpensTheDrawPanelWithTheServersDrawInfo()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_CK_INFO", "{ \"type\": \"MsgPb.RetChKaInfo\", \"fields\": { \"gold_free_num\": 3, \"ticket_free_num\": 1, \"gold_left\": 10 } }");
+
+            GameSession.Click("sub_btn_lx_110401");
+            UIDrawCardView view = GameSession.Shown<UIDrawCardView>();
+            Assert.NotNull(view);
+            Assert.Equal(3, (int)DrawCardDataManager.Instance.retChKaInfo.gold_free_num);
+            Assert.Equal(1, (int)DrawCardDataManager.Instance.retChKaInfo.ticket_free_num);
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System.Linq;
+using game.common;
+using game.modules.resouce;
+using jalvonia.game.common.manager;
+using Xunit;
+
+namespace Game.Tests.P3
+{
+    /// <summary>
+    /// Buying gold and stamina (part P3) from the resource bar (the gold panel, the stamina plus button). Level 1 may buy gold 5 times and stamina
+    /// 3 times a day (player_level_exp.csv); the n-th buy of the day costs the n-th row of buy_gold.csv / buy_power.csv.
+    /// The session's player has no diamonds.
+    /// </summary>
+    [Collection("Game")]
+    public class ResourceBuyTests
+    {
+        [Fact]
+        public void GoldPlusOpensBuyGoldWithTodaysCountAndTheGoldABuyGives()
+        {
+            GameSession.Open();
+            GameSession.Click("Panel_resoure_gold");
+            AddGoldView view = GameSession.Shown<AddGoldView>();
+            Assert.NotNull(view);
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains("Bought today: 0/5", texts);
+            Assert.Contains("x1000", texts);
+            Assert.Contains("x5000", texts);
+        }
+
+        [Fact]
+        public void StaminaPlusOpensBuyStaminaWithTodaysCountAndPrice()
+        {
+            GameSession.Open();
+            GameSession.Click("btn_vitality_add");
+            AddPhysicalView view = GameSession.Shown<AddPhysicalView>();
+            Assert.NotNull(view);
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains("Bought today: 0/3", texts);
+            Assert.Contains("50", texts);
+        }
+
+        [Fact]
+        public void BuyingWithoutDiamondsSendsNothingAndClosesThePanel()
+        {
+            GameSession.Open();
+            GameSession.Click("btn_vitality_add");
+            Assert.NotNull(GameSession.Shown<AddPhysicalView>());
+            GameSession.Click("btn_gm");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<AddPhysicalView>() == null), "the panel stayed open");
+            Assert.DoesNotContain(Command.REQ_BUY_PHY, GameSession.Server.Requests);
+        }
+
+        [Fact]
+        public void OneGoldBuyShowsTheServersGoldAndARefusedBuyShowsNone()
+        {
+            GameSession.Open();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int ticket = user.ticket;
+            user.ticket = 100;
+            try
+            {
+                GameSession.Reply("RET_BUY_GOLD", "{ \"type\": \"MsgPb.RetBuyGold\", \"fields\": { \"retcode\": 2, \"buy_times\": 1 } }");
+                GameSession.Click("Panel_resoure_gold");
+                AddGoldView view = GameSession.Shown<AddGoldView>();
+                int asked = GameSession.Server.Requests.Count(r => r == Command.REQ_BUY_GOLD);
+                GameSession.Click("btn_dj");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_BUY_GOLD) > asked), "no buy was sent");
+                Player.Host.Wait(30);
+                Assert.False(MainScreenMenuTests.Child(view, "Panel_gold_one").activeSelf);
+
+                GameSession.Reply("RET_BUY_GOLD", "{ \"type\": \"MsgPb.RetBuyGold\", \"fields\": { \"retcode\": 0, \"buy_times\": 1, \"add_gold_num\": 1000, \"crit_multi\": [1] } }");
+                view.isCanClick = true;
+                GameSession.Click("btn_dj");
+                Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Child(view, "Panel_gold_one").activeSelf), "the bought gold is not shown");
+                Assert.Contains("+1000", GameSession.Texts(view));
+            }
+            finally
+            {
+                user.ticket = ticket;
+            }
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System.Linq;
+using game.common;
+using game.modules.herorebirth;
+using game.modules.modules.HeroRebirth;
+using Xunit;
+
+namespace Game.Tests.P4
+{
+    /// <summary>
+    /// Hero rebirth (part P4): the hero detail's rebirth button opens HeroRebirthView (WrapView(JHeroRebirth)) with a
+    /// button per reset kind (reborn.csv: each costs 10 crystals 4050001). The level reset is open from level 2 and
+    /// lists the experience refund: 90% of the hero's 2400 exp as exp items, largest first (2160: two 1000s, one 100,
+    /// six 10s: three kinds), and the level row's reborn cost (5). The breakthrough reset needs quality 2 (locked).
+    /// </summary>
+    [Collection("Game")]
+    public class HeroRebirthTests
+    {
+        static HeroRebirthView OpenRebirth()
+        {
+            HeroDetailTests.OpenHeroDetail();
+            GameSession.Click("btn_equip_cs");
+            HeroRebirthView view = GameSession.Shown<HeroRebirthView>();
+            Assert.NotNull(view);
+            return view;
+        }
+
+        [Fact]
+        public void LevelResetListsTheExperienceRefundAsExpItemsAndItsCost()
+        {
+            OpenRebirth();
+            GameSession.Click("Image_jinyan");
+            HeroRebirthInfoView info = GameSession.Shown<HeroRebirthInfoView>();
+            Assert.NotNull(info);
+            Assert.True(GameSession.RunUntil(() => info.GetComponentsInChildren<HeroRebirthItemCell>(false).Length == 3),
+                "the refund is not three kinds of exp items");
+            string[] texts = GameSession.Texts(info);
+            Assert.Contains("5", texts);
+            Assert.Contains("10", texts);
+        }
+
+        [Fact]
+        public void LockedResetOpensNothingAndAResetWithoutCrystalsSendsNoRequest()
+        {
+            OpenRebirth();
+            GameSession.Click("Image_dw");
+            Player.Host.Wait(30);
+            Assert.Null(GameSession.Active<HeroRebirthInfoView>());
+
+            // The player owns no crystals: confirming the level reset is refused before any request.
+            GameSession.Click("Image_jinyan");
+            Assert.NotNull(GameSession.Shown<HeroRebirthInfoView>());
+            GameSession.Click("Btn_cs");
+            Player.Host.Wait(30);
+            Assert.DoesNotContain(Command.REQ_BORN, GameSession.Server.Requests);
+            Assert.NotNull(GameSession.Active<HeroRebirthInfoView>());
+        }
+    }
+}
