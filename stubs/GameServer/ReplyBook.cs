@@ -17,7 +17,9 @@ namespace GameServer
     /// replies/REPLY.json: the reply's body as text, {"type": "MsgPb.X", "fields": {...}}; fields
     /// are the message's fields by name (nested messages as objects, repeated fields as arrays,
     /// enums by name or number). ${now_ms}, ${now_sec}, ${host}, ${tcp_port}, ${http_port} are
-    /// replaced before reading. Without a file the reply is an empty message.
+    /// replaced before reading, and ${req.N} by field number N of the request answered (a number or
+    /// a text; 0 when the request leaves it out), as a server's reply or push names what it was
+    /// asked for. Without a file the reply is an empty message.
     /// </summary>
     public sealed class ReplyBook
     {
@@ -85,13 +87,13 @@ namespace GameServer
         }
 
         /// <summary>The protobuf body of a reply: its reply file read into its message type, else empty.</summary>
-        public byte[] Body(Command reply)
+        public byte[] Body(Command reply, byte[] request = null)
         {
             string file = Path.Combine(_replyDir, reply + ".json");
             if (!File.Exists(file)) return new byte[0];
             try
             {
-                object message = Read(_fill(File.ReadAllText(file)));
+                object message = Read(Echo(_fill(File.ReadAllText(file)), request ?? new byte[0]));
                 using (var stream = new MemoryStream())
                 {
                     ProtoBuf.Serializer.NonGeneric.Serialize(stream, message);
@@ -103,6 +105,49 @@ namespace GameServer
                 _log("reply file " + file + " not usable (" + e.Message + "), sending an empty message");
                 return new byte[0];
             }
+        }
+
+        // ${req.N}: the request's field N read from its protobuf wire form (the first one, for a repeated field).
+        private static string Echo(string text, byte[] request)
+        {
+            if (!text.Contains("${req.")) return text;
+            var values = new Dictionary<long, string>();
+            int at = 0;
+            while (at < request.Length)
+            {
+                long key = Varint(request, ref at);
+                string value;
+                switch (key & 7)
+                {
+                    case 0: value = Varint(request, ref at).ToString(); break;
+                    case 1: value = BitConverter.ToInt64(request, at).ToString(); at += 8; break;
+                    case 2:
+                        int length = (int)Varint(request, ref at);
+                        value = System.Text.Encoding.UTF8.GetString(request, at, length);
+                        at += length;
+                        break;
+                    case 5: value = BitConverter.ToInt32(request, at).ToString(); at += 4; break;
+                    default: at = request.Length; continue;
+                }
+                if (!values.ContainsKey(key >> 3)) values[key >> 3] = value;
+            }
+            return System.Text.RegularExpressions.Regex.Replace(text, @"\$\{req\.(\d+)\}", m =>
+            {
+                string value;
+                return values.TryGetValue(long.Parse(m.Groups[1].Value), out value) ? value : "0";
+            });
+        }
+
+        private static long Varint(byte[] bytes, ref int at)
+        {
+            long value = 0;
+            for (int shift = 0; at < bytes.Length; shift += 7)
+            {
+                byte b = bytes[at++];
+                value |= (long)(b & 0x7f) << shift;
+                if (b < 0x80) break;
+            }
+            return value;
         }
 
         /// <summary>Reads {"type": "...", "fields": {...}} into a new message of that type.</summary>

@@ -236,8 +236,13 @@ namespace Player
         /// <summary>Pointer down, up and click on the object, as a touch on it sends them.</summary>
         public static bool Click(string name)
         {
-            GameObject go = FindActive(name);
-            if (go == null) return false;
+            return Click(FindActive(name));
+        }
+
+        /// <summary>Pointer down, up and click on this object (one of several of the same name, such as a list's items).</summary>
+        public static bool Click(GameObject go)
+        {
+            if (go == null || !go.activeInHierarchy) return false;
             PointerEventData data = new PointerEventData(EventSystem.current);
             data.pointerPress = go;
             data.pointerEnter = go;

@@ -126,6 +126,15 @@ namespace Game.Tests
             return target;
         }
 
+        /// <summary>Taps this object (an item of a list, where several share a name) once it is shown.</summary>
+        public static void Click(GameObject target)
+        {
+            Assert.True(RunUntil(() => target.activeInHierarchy), target.name + " was not shown");
+            Player.Host.Wait(45);
+            Assert.True(Player.Host.Click(target));
+            Player.Host.Wait(1);
+        }
+
         /// <summary>The active component of that type, once shown; null when it does not show within the step time.</summary>
         public static T Shown<T>() where T : Component
         {
@@ -159,7 +168,7 @@ namespace Game.Tests
             return done();
         }
 
-        static void Copy(string from, string to)
+        internal static void Copy(string from, string to)
         {
             Directory.CreateDirectory(to);
             foreach (string file in Directory.GetFiles(from))

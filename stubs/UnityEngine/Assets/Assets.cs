@@ -178,6 +178,23 @@ namespace UnityEngine
             return go;
         }
 
+        // A prefab's script holds an empty list or array in each serialized list or array field it leaves unset, as
+        // Unity's serializer gives it one.
+        static void SerializedEmpty(Component c)
+        {
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public
+                | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
+            for (Type k = c.GetType(); k != null && k.Assembly != typeof(Component).Assembly; k = k.BaseType)
+                foreach (System.Reflection.FieldInfo f in k.GetFields(flags))
+                {
+                    if (f.IsNotSerialized || f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false))) continue;
+                    Type ft = f.FieldType;
+                    bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
+                    if ((ft.IsArray && ft.GetArrayRank() == 1) || list)
+                        if (f.GetValue(c) == null) f.SetValue(c, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
+                }
+        }
+
         // "Script(field=value;other=value)": the script with the values its prefab sets in those fields (ints, bools,
         // floats, strings, enums), as a prefab keeps its serialized fields.
         static void AddScript(GameObject go, string spec, string owner)
@@ -188,6 +205,7 @@ namespace UnityEngine
             Type t = FindScriptType(name);
             if (t == null) { Debug.LogError("prefabs.txt: script '" + name + "' of '" + owner + "' not found"); return; }
             Component c = Engine.AddComponent(go, t);
+            SerializedEmpty(c);
             if (values == null) return;
             foreach (string pair in values.Split(';'))
             {
