@@ -105,7 +105,7 @@ namespace Game.Tests
             for (int i = 0; i < 20 && (panels.CurMainOpenPanelVo != ModuleVoAssemble.GameMain
                 || panels.GetLastPanel() != ModuleVoAssemble.GameMain); i++)
             {
-                if (panels.GetLastPanel() != panels.CurMainOpenPanelVo) panels.CloseAllAlert();
+                if (panels.CurMainOpenPanelVo != null && panels.GetLastPanel() != panels.CurMainOpenPanelVo) panels.CloseAllAlert();
                 else panels.BackPanel();
                 Player.Host.Wait(15);
             }

@@ -21,45 +21,13 @@ using Xunit;
 namespace Game.Tests.P2
 {
     /// <summary>
-    /// Part P2's non-UI services: the payments bridge (SDKTCI to the native SDK), the start's analytics and
-    /// performance settings (ShellRoot), and the PHP event log behind its SendPhpCount switch.
+    /// Part P2's non-UI services: the recharge page's web-pay entry behind its ThirdPayIsOpen switch (read as the
+    /// page is made), the start's analytics and performance settings (ShellRoot), and the PHP event log behind its
+    /// SendPhpCount switch. The charge itself is tested on the running game (PaymentTests).
     /// </summary>
     [Collection("Engine")]
     public class ServicesTests
     {
-        [Fact]
-        public void ChargeSendsUserProductServerAndAreaToTheNativeSdk()
-        {
-            using (new P5Config("pay_money", "ID,additional_donation,additional_num,get_dimond,pay_use,platform_type,surface_price,true_price,pay_desc_mylook,pay_name_mylook,product_icon,product_id\n" +
-                "7,0,0,60,1,1,6,6,d,n,i,com.test.gem60\n"))
-            {
-                NativeSdk.Register();
-                NativeSdk.Calls.Clear();
-                SDKData oldData = SDKTCI.Instance.sdkData;
-                MsgPb.Server oldServer = UserManager.Instance.CurServer;
-                int oldArea = ConfigurationData.Instance.PayAreaId;
-                SDKTCI.Instance.sdkData = new SDKData { UserId = "u1" };
-                UserManager.Instance.CurServer = new MsgPb.Server { gamezone = 3 };
-                ConfigurationData.Instance.PayAreaId = 2;
-                try
-                {
-                    SDKTCI.Instance.Charge(7);
-                    // A server joined to another zone charges under that zone.
-                    UserManager.Instance.CurServer.connect_gamezone = 9;
-                    SDKTCI.Instance.Charge(7);
-                    EngineHost.RunFrames(3);
-
-                    Assert.Equal(new[] { "3 u1#com.test.gem60#3#2", "3 u1#com.test.gem60#9#2" }, NativeSdk.Calls.ToArray());
-                }
-                finally
-                {
-                    SDKTCI.Instance.sdkData = oldData;
-                    UserManager.Instance.CurServer = oldServer;
-                    ConfigurationData.Instance.PayAreaId = oldArea;
-                }
-            }
-        }
-
         [Fact]
         public void WebPayEntryShowsOnlyWhenOpenAndOpensThirdPayUrl()
         {

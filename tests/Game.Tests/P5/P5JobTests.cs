@@ -10,8 +10,8 @@ using Xunit;
 namespace Game.Tests.P5
 {
     /// <summary>
-    /// The jobs of part P5 as the main screen opens them: formation (sub_btn_bz_110300), campaign (btn_fight) and
-    /// novice target tasks (btn_target), against the server stand-in's user data (chapter 1 with level 101 passed,
+    /// The jobs of part P5 as the main screen opens them: formation (sub_btn_bz_110300), campaign (btn_fight) with a
+    /// level's battle, and novice target tasks (btn_target), against the server stand-in's user data (chapter 1 with level 101 passed,
     /// two heroes) and the shipped chapter, level and goal rows.
     /// </summary>
     [Collection("Game")]
@@ -62,6 +62,96 @@ namespace Game.Tests.P5
         }
 
         [Fact]
+        public void LevelFightButtonStartsTheBattleOfTheFormationAndItsPauseLeavesIt()
+        {
+            GameServer.Server server = GameSession.Open();
+            // The server's stamina push: enough for the level's cost (6).
+            server.Push(game.common.Command.RET_PHY_CHANGE, "{ \"type\": \"MsgPb.PhyChg\", \"fields\": { \"phy\": 60 } }");
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.UserInfo.phy == 60));
+
+            GameSession.Click("btn_fight");
+            GameSession.Click("Panel_level_2");
+            UINormalLevelInfoView info = GameSession.Shown<UINormalLevelInfoView>();
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(info).Contains("1-2 " + TextCsv.Load("level_name_102"))), Shows(info));
+            Assert.Contains(TextCsv.Load("level_story_102"), GameSession.Texts(info));
+
+            GameSession.Click("btn_level_zd");
+            game.modules.battle.BattleHeadPanelView battle = GameSession.Shown<game.modules.battle.BattleHeadPanelView>();
+            Assert.NotNull(battle);
+            try
+            {
+                // The formation's heroes stand at slots 0 and 3; the level's first wave holds its monster (slot 6).
+                AssemblyCSharp.BattleRoleDataManager roles = AssemblyCSharp.BattleRoleDataManager.Instance;
+                Assert.Equal(new[] { 0, 3 }, roles.MyRoleDataDic.Keys.OrderBy(k => k));
+                Assert.Equal(910201, roles.RoleMave1[6].ID);
+
+                GameSession.Click("btn_zt");
+                game.modules.battle.progresscontroller.pause.BattlePauseView pause =
+                    GameSession.Shown<game.modules.battle.progresscontroller.pause.BattlePauseView>();
+                Assert.NotNull(pause);
+                Assert.Contains(TextCsv.Load("UI_zanting_fight_pve1"), GameSession.Texts(pause));
+                // Leaving asks the server to end the level (REQ_ESCAPE_MISS) and goes back from the battle.
+                GameSession.Click("btn_cancel");
+                Assert.True(GameSession.RunUntil(() => server.Requests.Contains(game.common.Command.REQ_ESCAPE_MISS)));
+                Assert.True(GameSession.RunUntil(() => LeftTheBattle()));
+                Assert.True(DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.chapter);
+            }
+            finally
+            {
+                // A battle left open would stay on top of the main screen for the next tests.
+                if (GameSession.Active<game.modules.battle.BattleHeadPanelView>() != null)
+                {
+                    if (GameSession.Active<game.modules.battle.progresscontroller.pause.BattlePauseView>() == null) GameSession.Click("btn_zt");
+                    GameSession.Click("btn_cancel");
+                }
+                GameSession.RunUntil(() => LeftTheBattle());
+            }
+        }
+
+        // The battle panel closes behind its memory-cleanup overlay; the panel under it is on top once that is done.
+        static bool LeftTheBattle()
+        {
+            return GameSession.Active<game.modules.battle.BattleHeadPanelView>() == null && DOAUIPanelManager.Instance.CurMainOpenPanelVo != null;
+        }
+
+        [Fact]
+        public void SweepOfAThreeStarLevelShowsARowForEachRunWithItsShareOfTheGold()
+        {
+            GameServer.Server server = GameSession.Open();
+            server.Push(game.common.Command.RET_PHY_CHANGE, "{ \"type\": \"MsgPb.PhyChg\", \"fields\": { \"phy\": 60 } }");
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.UserInfo.phy == 60));
+            GameSession.Reply("RET_SD_MISS", "{ \"type\": \"MsgPb.retMissAward\", \"fields\": { \"missid\": 101, \"complete_num\": 2,"
+                + " \"exp\": 20, \"gold\": 100, \"award\": [ { \"award\": [ { \"itemid\": 3, \"itemnum\": 5 } ] },"
+                + " { \"award\": [ { \"itemid\": 4020201, \"itemnum\": 1 } ] } ] } }");
+
+            GameSession.Click("btn_fight");
+            GameSession.Click("Panel_level_1");
+            GameSession.Click("btn_level_sd");
+            UIMopUpView view = GameSession.Shown<UIMopUpView>();
+            Assert.NotNull(view);
+            // Two runs and the closing row; each run gets half the gold.
+            Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<MopUpItemCell>(false).Length == 3
+                && GameSession.Texts(view).Contains("x50") && GameSession.Texts(view).Contains(TextCsv.Load("UI_Levelmopup_boci", 2))), Shows(view));
+        }
+
+        [Fact]
+        public void ReachedChapterChestShowsItsStarsAndClaimsItsTier()
+        {
+            GameServer.Server server = GameSession.Open();
+            int claims = server.Requests.Count(r => r == game.common.Command.REQ_GET_CHAPTER_AWARD);
+            GameSession.Click("btn_fight");
+            Assert.NotNull(GameSession.Shown<UIChapterView>());
+
+            // The chapter's 3 stars reach the first chest (3 stars), not yet claimed.
+            GameSession.Click("UIChapterBox_0");
+            UILevelAwardView award = GameSession.Shown<UILevelAwardView>();
+            Assert.NotNull(award);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains("3/3")), Shows(award));
+            GameSession.Click("btn_lq");
+            Assert.True(GameSession.RunUntil(() => server.Requests.Count(r => r == game.common.Command.REQ_GET_CHAPTER_AWARD) == claims + 1));
+        }
+
+        [Fact]
         public void TargetButtonOpensTheNoviceGoalsWithAChapterForEachGoalGroup()
         {
             GameSession.Open();
@@ -83,7 +173,7 @@ namespace Game.Tests.P5
 {
     /// <summary>
     /// The rules the P5 jobs rest on, in the running game: which levels the user's campaign data opens and which chest
-    /// it offers; a novice goal's award, refused (retcode) and granted.
+    /// it offers; a level's fight the player's stamina can't pay; a novice goal's award, refused (retcode) and granted.
     /// </summary>
     [Collection("Game")]
     public class P5RuleTests
@@ -101,6 +191,22 @@ namespace Game.Tests.P5
             // 3 stars reach the first tier (3) whose award bit is unset.
             Assert.True(campaign.GetChapterAllBoxOpen(1));
             Assert.True(campaign.IsHaveBoxAwardNotGet());
+        }
+
+        [Fact]
+        public void FightWithoutTheLevelsStaminaOpensTheStaminaDialogAndEntersNothing()
+        {
+            GameServer.Server server = GameSession.Open();
+            server.Push(game.common.Command.RET_PHY_CHANGE, "{ \"type\": \"MsgPb.PhyChg\", \"fields\": { \"phy\": 5 } }");
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.UserInfo.phy == 5));
+            int entered = server.Requests.Count(r => r == game.common.Command.REQ_ENTERY_MISS);
+
+            GameSession.Click("btn_fight");
+            GameSession.Click("Panel_level_2");
+            GameSession.Click("btn_level_zd");
+            Assert.NotNull(GameSession.Shown<game.modules.resouce.AddPhysicalView>());
+            Assert.Equal(entered, server.Requests.Count(r => r == game.common.Command.REQ_ENTERY_MISS));
+            Assert.Null(GameSession.Active<game.modules.battle.BattleHeadPanelView>());
         }
 
         [Fact]

@@ -1,8 +1,15 @@
 using System.Linq;
+using Assets.Scripts.game.modules.Arena.Award;
+using Assets.Scripts.game.modules.Arena.BattleLog;
 using Assets.Scripts.game.modules.Arena.Main;
+using Assets.Scripts.game.modules.Arena.Rule;
 using game.common;
 using game.modules.arena;
+using game.modules.battle;
 using game.modules.gamemain;
+using game.modules.loading;
+using jalvonia.game.common.manager;
+using jalvonia.game.common.ui;
 using MsgPb;
 using Xunit;
 
@@ -25,6 +32,11 @@ namespace Game.Tests.P6
                 + " \"buy_num\": 0, \"top_rank\": 3, \"area_list\": [ " + items + " ] } }";
         }
 
+        // The challenge's reply: the player (mt1) beat the first opponent, one hero a side.
+        const string Fight = "{ \"type\": \"MsgPb.RetBt\", \"fields\": { \"retcode\": 0, \"seq\": { \"sucess_userid\": 1,"
+            + " \"mt1\": { \"userid\": 1, \"name\": \"player\", \"pvp_data\": [ { \"heroid\": 1001, \"uid\": 1001, \"pos\": 1, \"hp\": 100, \"fashion\": 100101 } ] },"
+            + " \"mt2\": { \"userid\": 200, \"name\": \"alpha\", \"pvp_data\": [ { \"heroid\": 1002, \"uid\": 2002, \"pos\": 1, \"hp\": 120, \"fashion\": 100201 } ] } } } }";
+
         static UIArenaMainView OpenArena()
         {
             GameSession.Click("btn_jj_110800");
@@ -46,6 +58,90 @@ namespace Game.Tests.P6
             Assert.Contains("echo", texts);
             Assert.Contains("4/5", texts);      // challenges left of the free ones (common.csv pvp_free_challenge)
             Assert.Equal(5, ArenaDataManager.Instance.ArenaData.area_list.Count);
+        }
+
+        [Fact]
+        public void BattleLogButtonShowsTheReportsOfTheReply()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_AREA_LIST", AreaList(4));
+            GameSession.Reply("RET_AREA_REPORT", "{ \"type\": \"MsgPb.ret_btreport\", \"fields\": { \"max_beattack_id\": 12, \"items\": ["
+                + " { \"icon\": 1, \"name\": \"raider-one\", \"power\": 4200, \"rank_chg\": 2, \"reportid\": 11, \"sucess\": true },"
+                + " { \"icon\": 1, \"name\": \"raider-two\", \"power\": 3900, \"rank_chg\": -1, \"reportid\": 12 } ] } }");
+            Assert.NotNull(OpenArena());
+            Assert.True(GameSession.RunUntil(() => ArenaDataManager.Instance.LogData != null && ArenaDataManager.Instance.LogData.items.Count == 2));
+            GameSession.Click("btn_zb");
+            UIArenaBattleLogView log = GameSession.Shown<UIArenaBattleLogView>();
+            Assert.NotNull(log);
+            string[] texts = GameSession.Texts(log);
+            Assert.Contains("raider-one", texts);
+            Assert.Contains("+2", texts);
+            Assert.Contains("raider-two", texts);
+            Assert.Contains("-1", texts);
+        }
+
+        [Fact]
+        public void RuleAndRewardButtonsShowThePlayersRankAndTheRewardTiers()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_AREA_LIST", AreaList(4));
+            Assert.NotNull(OpenArena());
+            GameSession.Click("btn_gz");
+            UIArenaRuleView rule = GameSession.Shown<UIArenaRuleView>();
+            Assert.NotNull(rule);
+            Assert.Contains(TextCsv.Load("UI_pvp_rule7", 3), GameSession.Texts(rule));      // the player's rank in the list
+            Assert.Contains(TextCsv.Load("pvp_rank_name_1"), GameSession.Texts(rule));      // a tier of pvp_ranking_title.csv
+            GameSession.Click("btn_close");
+
+            Assert.True(GameSession.RunUntil(() => ArenaDataManager.Instance.AwardGetInfo != null));
+            GameSession.Click("btn_jl");
+            UIArenaAwardView award = GameSession.Shown<UIArenaAwardView>();
+            Assert.NotNull(award);
+            string[] texts = GameSession.Texts(award);
+            Assert.Contains(TextCsv.Load("UI_pvp_jiangli3", 10), texts);                   // the tiers of pvp_reward_list.csv
+            Assert.Contains(TextCsv.Load("UI_pvp_jiangli3", 100), texts);
+            Assert.Contains("3", texts);                                                    // the best rank (top_rank)
+        }
+
+        [Fact]
+        public void SkippedChallengeShowsTheResultAndAsksForTheListAgain()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_AREA_LIST", AreaList(4));
+            GameSession.Reply("RET_BT_AREA_CODE", Fight);
+            Assert.NotNull(OpenArena());
+            ArenaDataManager.Instance.IsSkipBattle = false;
+            GameSession.Click("btn_arena_user_tz");
+            Assert.NotNull(GameSession.Shown<UIArenaSkipBattleView>());
+            int lists = GameSession.Server.Requests.Count(r => r == Command.REQ_AREA_LIST);
+            GameSession.Click("btn_tg");
+            string result = TextCsv.Load("UI_pvp_tips5", "alpha", 10);                      // common.csv pvp_win_integral
+            Assert.True(GameSession.RunUntil(() =>
+            {
+                PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                return pup != null && GameSession.Texts(pup).Contains(result);
+            }), "no result shown");
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_AREA_LIST) > lists));
+        }
+
+        [Fact]
+        public void PlayedChallengeOpensThePvpLoadingWithBothLineups()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_AREA_LIST", AreaList(4));
+            GameSession.Reply("RET_BT_AREA_CODE", Fight);
+            Assert.NotNull(OpenArena());
+            ArenaDataManager.Instance.IsSkipBattle = false;
+            GameSession.Click("btn_arena_user_tz");
+            Assert.NotNull(GameSession.Shown<UIArenaSkipBattleView>());
+            GameSession.Click("btn_qx");
+            BattlePvpLoadingView loading = GameSession.Shown<BattlePvpLoadingView>();
+            Assert.NotNull(loading);
+            Assert.Equal(ModuleVoAssemble.PVPLoading, DOAUIPanelManager.Instance.CurMainOpenPanelVo);
+            Assert.Equal(EBattleType.PVP, BattleManager.Instance.BattleType);
+            Assert.True(loading.transform.Find("Image_hero_left_1").gameObject.activeSelf);
+            Assert.True(loading.transform.Find("Image_hero_right_1").gameObject.activeSelf);
+            Assert.False(loading.transform.Find("Image_hero_right_2").gameObject.activeSelf);
         }
 
         [Fact]

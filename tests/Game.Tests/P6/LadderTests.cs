@@ -41,6 +41,50 @@ namespace Game.Tests.P6
             Assert.Contains(Command.REQ_LADDER_SIGN_UP_COUNT, GameSession.Server.Requests);
         }
 
+        static void State(LadderState state)
+        {
+            GameSession.Server.Push(Command.NTF_LADDER_STATE, "{ \"type\": \"MsgPb.NtfLadderState\", \"fields\": { \"main_state\": " + (int)state + " } }");
+            Assert.True(GameSession.RunUntil(() => LadderManager.Instance.MainState == state), "no state " + state);
+            Player.Host.Wait(10);
+        }
+
+        static bool Alerted(string text)
+        {
+            return GameSession.RunUntil(() =>
+            {
+                PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                return pup != null && System.Array.IndexOf(GameSession.Texts(pup), text) >= 0;
+            });
+        }
+
+        [Fact]
+        public void SignUpIsRefusedOutsideItsWindowAndWhenTheFieldIsFull()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_LADDER_SIGN_UP_COUNT", "{ \"type\": \"MsgPb.RetLadderSignUpCount\", \"fields\": { \"ret_code\": 0, \"max_count\": 64, \"current_count\": 64 } }");
+            Assert.NotNull(OpenLadder());
+            try
+            {
+                // Outside the sign-up window: refused with a notice.
+                State(LadderState.LadderState_Normal);
+                GameSession.Click("btn_bm");
+                Assert.True(Alerted(TextCsv.Load("dwa_currency_1")), "no closed-window notice");
+                Assert.Null(GameSession.Active<UIDWAApplyPrefab>());
+
+                // Sign-up open but the field full (64 of 64): the VIP warning instead of the sign-up page.
+                State(LadderState.LadderState_SignUp);
+                GameSession.Click("btn_bm");
+                UIDWAPopUp1Prefab full = GameSession.Shown<UIDWAPopUp1Prefab>();
+                Assert.NotNull(full);
+                Assert.Contains(TextCsv.Load("dwa_currency_4"), GameSession.Texts(full));
+                Assert.Null(GameSession.Active<UIDWAApplyPrefab>());
+            }
+            finally
+            {
+                State(LadderState.LadderState_Normal);
+            }
+        }
+
         [Fact]
         public void RefusedTopThreeLeavesThePodiumEmpty()
         {

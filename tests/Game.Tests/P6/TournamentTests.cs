@@ -5,7 +5,6 @@ using game.modules.operateactivity.oatodayactivity;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Game.Tests.P6
@@ -30,12 +29,29 @@ namespace Game.Tests.P6
             Assert.True(GameSession.RunUntil(() => (row = EngineHost.AllObjects().SelectMany(go => go.GetComponents<TodayActivityCell>())
                 .FirstOrDefault(c => c.gameObject.activeInHierarchy && GameSession.Texts(c).Contains("today_notice_tournament_desc"))) != null),
                 "no tournament row");
-            Player.Host.Wait(45);
-            GameObject button = row.transform.Find("btn_get").gameObject;
-            PointerEventData tap = new PointerEventData(EventSystem.current) { pointerPress = button };
-            ExecuteEvents.ExecuteHierarchy(button, tap, ExecuteEvents.pointerDownHandler);
-            ExecuteEvents.ExecuteHierarchy(button, tap, ExecuteEvents.pointerUpHandler);
-            ExecuteEvents.ExecuteHierarchy(button, tap, ExecuteEvents.pointerClickHandler);
+            GameSession.Click(row.transform.Find("btn_get").gameObject);
+        }
+
+        [Fact]
+        public void RankingButtonShowsThePlayersOfTheRankReply()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_ROOMPLAYERSEASONINFO", Season.Replace("RET", "0"));
+            GameSession.Reply("RET_ROOMSCORERANK", "{ \"type\": \"MsgPb.RetRoomScoreRank\", \"fields\": { \"retcode\": 0, \"userInfo\": ["
+                + " { \"userid\": 300, \"icon\": 1, \"name\": \"fighter-one\", \"wincnt\": 9, \"bigLevel\": 3, \"smallLevel\": 1, \"score\": 2100 },"
+                + " { \"userid\": 301, \"icon\": 1, \"name\": \"fighter-two\", \"wincnt\": 7, \"bigLevel\": 2, \"smallLevel\": 2, \"score\": 1800 } ] } }");
+            JumpToTournament();
+            Assert.NotNull(GameSession.Shown<UITournamentMainView>());
+            GameSession.Click("Image_ph");
+            UITournamentRankingView ranking = GameSession.Shown<UITournamentRankingView>();
+            Assert.NotNull(ranking);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(ranking).Contains("fighter-two")),
+                "no ranking: " + string.Join(",", GameSession.Texts(ranking)));
+            string[] texts = GameSession.Texts(ranking);
+            Assert.Contains("fighter-one", texts);
+            Assert.Contains("2100", texts);
+            Assert.Contains(TextCsv.Load("room_dan_3_1"), texts);      // the tier of room_settlement.csv
+            Assert.Contains(TextCsv.Load("room_dan_2_2"), texts);
         }
 
         [Fact]

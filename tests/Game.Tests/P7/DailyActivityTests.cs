@@ -25,14 +25,6 @@ namespace Game.Tests.P7
             return hub;
         }
 
-        // The server has sent the line-up of that activity formation (RET_UP_FORMATION push): the player's two heroes.
-        static void Formation(EmbattleType type)
-        {
-            GameSession.Server.Push(Command.RET_UP_FORMATION, "{ \"type\": \"MsgPb.RetFormation\", \"fields\": { \"type\": " + (int)type
-                + ", \"hero_pos\": [ { \"heroid\": 1001, \"pos\": 1 }, { \"heroid\": 1002, \"pos\": 2 } ] } }");
-            Player.Host.Wait(30);
-        }
-
         static bool Alerted(string text)
         {
             return GameSession.RunUntil(() =>
@@ -59,13 +51,15 @@ namespace Game.Tests.P7
         public void GoldCardOpensTheGoldDungeonWithItsLineUp()
         {
             UIDailyActivityMainView hub = OpenHub();
-            Formation(EmbattleType.ACTIVITYGOLD);
             GameSession.Click("ActivityRoot/Card0/Click");
             UIDailyActivityGoldView gold = GameSession.Shown<UIDailyActivityGoldView>();
             Assert.NotNull(gold);
             Assert.Equal(DailyActivityType.DailyGold, DailyActivityManager.Instance.CurDailyActivityType);
             Assert.True(GameSession.RunUntil(() => gold.GetComponentsInChildren<Assets.Scripts.game.modules.Arena.Rank.UIArenaHeroHead>(false).Length == 6),
                 "the line-up's slots are not shown");
+            // The gold line-up was asked for (REQ_ACT_FORMATION) and its push, of the asked type, filled it.
+            Assert.Contains(Command.REQ_ACT_FORMATION, GameSession.Server.Requests);
+            Assert.Equal(3, EmbattleDataManager.Instance.GetPosByHeroId(EmbattleType.ACTIVITYGOLD, 1002));
             Assert.Contains(TextCsv.Load("UI_daily_gold_challage2"), GameSession.Texts(gold));
         }
 
@@ -73,7 +67,6 @@ namespace Game.Tests.P7
         public void GoddessCardOpensTheGoddessBattlefield()
         {
             OpenHub();
-            Formation(EmbattleType.ACTIVITYGODNESS);
             GameSession.Click("ActivityRoot/Card1/Click");
             DailyGodnessView view = GameSession.Shown<DailyGodnessView>();
             Assert.NotNull(view);
@@ -110,7 +103,6 @@ namespace Game.Tests.P7
         public void ExpCardOpensTheExperienceDungeon()
         {
             OpenHub();
-            Formation(EmbattleType.ACTIVITYEXP);
             GameSession.Click("ActivityRoot/Card4/Click");
             UIDailyActivityExpView view = GameSession.Shown<UIDailyActivityExpView>();
             Assert.NotNull(view);

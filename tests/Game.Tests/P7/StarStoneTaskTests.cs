@@ -1,42 +1,38 @@
-using System.Reflection;
+using System.Linq;
 using game.common;
 using game.modules.starstonetask;
-using Game.Tests.P9;
-using jalvonia.game.common.manager;
-using MsgPb;
 using Xunit;
 
 namespace Game.Tests.P7
 {
     /// <summary>
-    /// Star-stone tasks (part P7): StarStoneTaskManager.GetInfo asks for the player's observatory (REQ_STAR_STONE_INFO);
-    /// the player's own reply replaces the tasks and counts, marks each dispatched hero busy, and sets the list's
-    /// status (a task without heroes waits to be dispatched).
+    /// Star-stone tasks (part P7) in the running game: the main screen's trial button opens the challenges, whose
+    /// star-stone card opens the observatory (StarStoneTaskMainView); it asks for the player's tasks
+    /// (REQ_STAR_STONE_INFO) and shows the assists and attacks left of starstask_common row 1's (5 and 10); a
+    /// dispatched task's heroes are busy and a task without heroes waits to be dispatched.
     /// </summary>
-    [Collection("Engine")]
+    [Collection("Game")]
     public class StarStoneTaskTests
     {
-        const string Info = "{ \"type\": \"MsgPb.RetStarStoneInfo\", \"fields\": { \"buyscroll\": 1, \"data\": { \"attacktimes\": 4, \"tasks\": [" +
-            " { \"taskid\": 7, \"heroid\": [ 101, 102 ] }, { \"taskid\": 8, \"heroid\": [] } ] } } }";
-
         [Fact]
-        public void OwnInfoReplyMarksDispatchedHeroesAndAWaitingTask()
+        public void StarStoneCardOpensTheObservatoryWithTheTasksLeft()
         {
-            P9Game.Run(new[] { "RET_STAR_STONE_INFO", Info }, server =>
-            {
-                typeof(UserManager).GetField("_userInfo", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .SetValue(UserManager.Instance, new MainUserData { charid = 1, level = 30 });
-                StarStoneTaskManager tasks = StarStoneTaskManager.Instance;
-                RetStarStoneInfo reply = null;
-                tasks.GetInfo(1, ret => reply = ret);
-                Assert.True(P9Game.RunUntil(() => reply != null), "no star-stone info: " + string.Join(",", server.Requests));
-                Assert.Equal(Command.REQ_STAR_STONE_INFO, server.Requests[0]);
-                Assert.Equal(2, tasks.AllTaskList.Count);
-                Assert.Equal(4, tasks.AttackTimes);
-                Assert.True(tasks.CheckHeroHaveTask(102));
-                Assert.False(tasks.CheckHeroHaveTask(103));
-                Assert.Equal(ESSTaskListStatus.HaveNewTask, tasks.TaskListStatus);
-            });
+            GameSession.Open();
+            GameSession.Reply("RET_STAR_STONE_INFO", "{ \"type\": \"MsgPb.RetStarStoneInfo\", \"fields\": { \"data\": { \"attacktimes\": 4,"
+                + " \"tasks\": [ { \"taskid\": 7, \"heroid\": [ 1001, 1002 ] }, { \"taskid\": 8, \"heroid\": [] } ] } } }");
+            int asked = GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_INFO);
+            GameSession.Click("btn_sl_110900");
+            GameSession.Click("TrialRoot/Card2/Click");
+            StarStoneTaskMainView view = GameSession.Shown<StarStoneTaskMainView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("6/10")), "the attacks left are not shown");
+            Assert.Contains("5/5", GameSession.Texts(view));
+            Assert.Equal(asked + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_INFO));
+
+            StarStoneTaskManager tasks = StarStoneTaskManager.Instance;
+            Assert.Equal(2, tasks.AllTaskList.Count);
+            Assert.True(tasks.CheckHeroHaveTask(1002));
+            Assert.Equal(ESSTaskListStatus.HaveNewTask, tasks.TaskListStatus);
         }
     }
 }

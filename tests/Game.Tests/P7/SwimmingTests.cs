@@ -1,40 +1,73 @@
-using System.Reflection;
+using System;
+using System.Linq;
 using game.common;
-using Game.Tests.P9;
-using jalvonia.game.common.manager;
-using jalvonia.game.common.ui;
+using game.modules.guild;
+using game.modules.guild.guildScene;
 using MsgPb;
 using Xunit;
 
 namespace Game.Tests.P7
 {
     /// <summary>
-    /// Swimming pool race (part P7): SwimmingManager.OpenSwimmingView asks for the pool (REQ_SWIMMING_POOL_PARTY_INFO);
-    /// the reply is kept, its cooldown cleared once the day's swims (common pool_level_time) are used up, and the
-    /// pool's start panel opens.
+    /// Swimming pool race (part P7) in the running game: in a guild, the main screen's guild button opens the guild
+    /// hall, whose pool opens the race's start panel (UIDailySwimmingView) after the pool's data
+    /// (REQ_SWIMMING_POOL_PARTY_INFO), with the swims left of common's pool_level_time (3) and the islands' awards;
+    /// once the day's swims are used up the cooldown is cleared and the race does not start. Each test leaves the
+    /// player guildless again.
     /// </summary>
-    [Collection("Engine")]
-    public class SwimmingTests
+    [Collection("Game")]
+    public class SwimmingTests : IDisposable
     {
-        const string Pool = "{ \"type\": \"MsgPb.RetSwimmingPoolPartyInfo\", \"fields\": { \"left_cd_sec\": 50, \"join_times\": 3, \"max_score\": 77 } }";
+        static void Guild(string fields)
+        {
+            GameSession.Reply("RET_CONSORTIA_INFO", "{ \"type\": \"MsgPb.RetConsortiaInfo\", \"fields\": { " + fields + " } }");
+            RetConsortiaInfo info = null;
+            GuildManager.Instance.SetData(r => info = r);
+            Assert.True(GameSession.RunUntil(() => info != null), "no guild info");
+        }
+
+        static UIDailySwimmingView OpenPool(string pool)
+        {
+            GameSession.Open();
+            Guild("\"retcode\": 0, \"id\": 42, \"name\": \"Gamma\", \"level\": 3, \"icon\": 1, \"people_count\": 12, \"position\": 2, \"has_read_notice\": true");
+            GameSession.Reply("RET_SWIMMING_POOL_PARTY_INFO", "{ \"type\": \"MsgPb.RetSwimmingPoolPartyInfo\", \"fields\": { " + pool + " } }");
+            Player.Host.Wait(30);
+            if (Player.Host.FindActive("sub_btn_gh_110700") == null) GameSession.Click("btn_rightdown_change");
+            GameSession.Click("sub_btn_gh_110700");
+            Assert.NotNull(GameSession.Shown<GuildSceneView>());
+            GameSession.Click("btn_pool/btn_normal");
+            UIDailySwimmingView view = GameSession.Shown<UIDailySwimmingView>();
+            Assert.NotNull(view);
+            return view;
+        }
+
+        public void Dispose()
+        {
+            Guild("\"retcode\": 1");
+        }
 
         [Fact]
-        public void UsedUpSwimsClearTheCooldownAndThePoolOpens()
+        public void GuildPoolOpensTheRaceWithTheSwimsLeft()
         {
-            P9Game.Run(new[] { "RET_SWIMMING_POOL_PARTY_INFO", Pool }, new[] { "common", "ID,pool_level_time\n1,3\n" }, server =>
+            UIDailySwimmingView view = OpenPool("\"join_times\": 1, \"max_score\": 77");
+            Assert.Contains(TextCsv.Load("UI_daily_gold_challage", 2, 3), GameSession.Texts(view));
+            Assert.Equal(77, SwimmingManager.Instance.PoolInfo.max_score);
+            Assert.Equal(3, view.GetComponentsInChildren<ItemCell>(false).Length);
+        }
+
+        [Fact]
+        public void UsedUpSwimsClearTheCooldownAndTheRaceDoesNotStart()
+        {
+            UIDailySwimmingView view = OpenPool("\"left_cd_sec\": 50, \"join_times\": 3");
+            Assert.Equal(0, SwimmingManager.Instance.PoolInfo.left_cd_sec);
+            Assert.Contains(TextCsv.Load("UI_daily_gold_challage", 0, 3), GameSession.Texts(view));
+            GameSession.Click("btn_kstz");
+            Assert.True(GameSession.RunUntil(() =>
             {
-                typeof(UserManager).GetField("_userInfo", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .SetValue(UserManager.Instance, new MainUserData { charid = 1, level = 30 });
-                SwimmingManager swimming = SwimmingManager.Instance;
-                swimming.Clear();
-                swimming.OpenSwimmingView();
-                Assert.True(P9Game.RunUntil(() => swimming.PoolInfo != null), "no pool: " + string.Join(",", server.Requests));
-                Assert.Equal(Command.REQ_SWIMMING_POOL_PARTY_INFO, server.Requests[0]);
-                Assert.Equal(77, swimming.PoolInfo.max_score);
-                Assert.Equal(0, swimming.PoolInfo.left_cd_sec);
-                Assert.True(P9Game.RunUntil(() => DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.SwimmingStart),
-                    "pool not opened");
-            }, "Assets/Prefabs/GUI/UIDailySwimmingPrefabNew.prefab");
+                PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("Tips_pool_time1"));
+            }), "no alert that the swims are used up");
+            Assert.Null(GameSession.Active<UISwimmingPropView>());
         }
     }
 }

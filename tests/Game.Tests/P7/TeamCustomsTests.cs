@@ -1,45 +1,57 @@
-using System.Reflection;
+using System.Linq;
 using game.common;
 using game.modules.TeamCustoms;
-using Game.Tests.P9;
-using jalvonia.game.common.manager;
-using jalvonia.game.common.ui;
-using MsgPb;
 using Xunit;
 
 namespace Game.Tests.P7
 {
     /// <summary>
-    /// Team dungeon 'Road to Fame' (part P7): TeamCustomsManager.StartTeamCustoms asks for the player's team
-    /// (REQ_TEAM_INFO); the reply replaces the team, a player with three stages finished has passed and may not
-    /// battle again, and a player in a team gets the team view.
+    /// Team dungeon 'Road to Fame' (part P7) in the running game: the challenges' team dungeon card asks for the
+    /// player's team (REQ_TEAM_INFO); a player in no team gets the choice of today's six stage heroes (the shipped
+    /// reply), the first chosen with its scrolls counted; a player in a team gets the team view, and one who has
+    /// finished the three stages has passed and may not battle again.
     /// </summary>
-    [Collection("Engine")]
+    [Collection("Game")]
     public class TeamCustomsTests
     {
-        const string Team = "{ \"type\": \"MsgPb.retTeamClone\", \"fields\": { \"teamid\": 9, \"cur_stage\": 2, \"users\": [" +
-            " { \"userid\": 1, \"name\": \"me\", \"finish\": 3 }, { \"userid\": 2, \"name\": \"mate\", \"finish\": 1 } ] } }";
+        static void ClickTeamCard()
+        {
+            GameSession.Click("btn_sl_110900");
+            GameSession.Click("TrialRoot/Card1/Click");
+        }
 
         [Fact]
-        public void TeamReplyCountsFinishedPlayersAndOpensTheTeamView()
+        public void TeamDungeonCardOffersTheStageHeroes()
         {
-            P9Game.Run(new[] { "RET_TEAM_INFO", Team }, server =>
-            {
-                typeof(UserManager).GetField("_userInfo", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .SetValue(UserManager.Instance, new MainUserData { charid = 1, level = 30 });
-                TeamCustomsManager team = TeamCustomsManager.Instance;
-                team.StartTeamCustoms();
-                Assert.True(P9Game.RunUntil(() => team.RetTeamCloneData != null && team.RetTeamCloneData.teamid == 9),
-                    "no team: " + string.Join(",", server.Requests));
-                Assert.Equal(Command.REQ_TEAM_INFO, server.Requests[0]);
-                Assert.True(team.HasTeam());
-                Assert.True(team.CheckIsCaptain());
-                Assert.Equal(1, team.GetFinishNum());
-                Assert.True(team.IsPass());
-                Assert.False(team.IsCanBattle());
-                Assert.True(P9Game.RunUntil(() => DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.teamCustomsView),
-                    "team view not opened");
-            }, "Assets/Prefabs/GUI/UIClone2PrefabNew.prefab", "Assets/Prefabs/GUI/UICloneHeroItemPrefabNew.prefab");
+            GameSession.Open();
+            int asked = GameSession.Server.Requests.Count(r => r == Command.REQ_TEAM_INFO);
+            ClickTeamCard();
+            TeamCustomsSelectView view = GameSession.Shown<TeamCustomsSelectView>();
+            Assert.NotNull(view);
+            Assert.Equal(asked + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_TEAM_INFO));
+            Assert.False(TeamCustomsManager.Instance.HasTeam());
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains(TextCsv.Load("Tips_clone_25") + "\r\n" + TextCsv.Load("hero_name_1001"), texts);
+            Assert.Contains(TextCsv.Load("Tips_clone_25") + "\r\n" + TextCsv.Load("hero_name_1002"), texts);
+            Assert.Contains("06", texts);
+            Assert.Contains("x0", texts);
+        }
+
+        [Fact]
+        public void PlayerInATeamGetsTheTeamViewAndMayNotBattleOnceThrough()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_TEAM_INFO", "{ \"type\": \"MsgPb.retTeamClone\", \"fields\": { \"teamid\": 9, \"cur_stage\": 2,"
+                + " \"stage_hero\": [ 1001, 1002, 10091000, 10281000, 10101000, 10021000 ], \"users\": ["
+                + " { \"userid\": 1, \"name\": \"me\", \"hero\": 1001, \"finish\": 3 }, { \"userid\": 2, \"name\": \"mate\", \"hero\": 1002, \"finish\": 1 } ] } }");
+            ClickTeamCard();
+            Assert.NotNull(GameSession.Shown<TeamCustomsView>());
+            TeamCustomsManager team = TeamCustomsManager.Instance;
+            Assert.True(team.HasTeam());
+            Assert.True(team.CheckIsCaptain());
+            Assert.Equal(1, team.GetFinishNum());
+            Assert.True(team.IsPass());
+            Assert.False(team.IsCanBattle());
         }
     }
 }

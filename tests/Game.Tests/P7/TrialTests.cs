@@ -19,8 +19,6 @@ namespace Game.Tests.P7
             GameSession.Open();
             GameSession.Reply("RET_CLIMBINFO", "{ \"type\": \"MsgPb.RetCliMain\", \"fields\": { \"cur_id\": 5, \"finish_all\": false,"
                 + " \"last_have_income\": true, \"score\": 10, \"score_day\": 3 } }");
-            GameSession.Server.Push(Command.RET_UP_FORMATION, "{ \"type\": \"MsgPb.RetFormation\", \"fields\": { \"type\": "
-                + (int)EmbattleType.TRIALBATTLE + ", \"hero_pos\": [ { \"heroid\": 1001, \"pos\": 1 } ] } }");
             GameSession.Click("btn_sl_110900");
             UIDailyActivityMainView hub = GameSession.Shown<UIDailyActivityMainView>();
             Assert.NotNull(hub);

@@ -64,7 +64,7 @@ namespace game.modules.materialArtStudy
             }
             if (index >= 0)
             {
-                _studyList.SetSelectedIndex(index);
+                _studyList.SetSelectedIndex(index, false);
                 ShowStudy(index);
             }
         }

@@ -1,0 +1,58 @@
+using System.Linq;
+using game.common;
+using game.modules.vip;
+using Xunit;
+
+namespace Game.Tests.P10
+{
+    /// <summary>
+    /// First recharge (part P10): the main screen's first-recharge button (up-right group; WrapView(FuncFirstCharge) ->
+    /// UIOAFirstRechargeView) shows the first-recharge gift's items (common table's first_charge_id row of the gifts
+    /// table) and its original price; a player who has never paid is sent to the recharge page by its button, and no
+    /// award is asked for.
+    /// </summary>
+    [Collection("Game")]
+    public class FirstRechargeTests
+    {
+        [Fact]
+        public void FirstRechargeButtonOpensTheGiftsItems()
+        {
+            UIOAFirstRechargeView view = OpenFirstRecharge();
+            UIItemHead[] items = null;
+            Assert.True(GameSession.RunUntil(() => (items = view.GetComponentsInChildren<UIItemHead>(false)).Length == 2),
+                "the gift's two items are not shown");
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains("2888", texts);
+            Assert.Contains("100", texts);
+            Assert.Contains("2", texts);
+        }
+
+        [Fact]
+        public void APlayerWhoNeverPaidIsSentToTheRechargePageAndGetsNoAward()
+        {
+            OpenFirstRecharge();
+            int asked = GameSession.Server.Requests.Count(r => r == Command.REQ_FIRST_CHARGE_AWARD);
+
+            GameSession.Click("Button_recharge");
+            Assert.NotNull(GameSession.Shown<UIChargeVipView>());
+            Assert.Equal(asked, GameSession.Server.Requests.Count(r => r == Command.REQ_FIRST_CHARGE_AWARD));
+        }
+
+        static UIOAFirstRechargeView OpenFirstRecharge()
+        {
+            GameSession.Open();
+            // The up-right buttons show six at a time: page on as a person does until the button shows.
+            Player.Host.Wait(45);
+            Assert.True(GameSession.RunUntil(() =>
+            {
+                if (Player.Host.FindActive("btn_sc_220108") != null) return Player.Host.Click("btn_sc_220108");
+                Player.Host.Click("sub_btn_upright_change");
+                Player.Host.Wait(10);
+                return false;
+            }), "btn_sc_220108 was not shown");
+            UIOAFirstRechargeView view = GameSession.Shown<UIOAFirstRechargeView>();
+            Assert.NotNull(view);
+            return view;
+        }
+    }
+}

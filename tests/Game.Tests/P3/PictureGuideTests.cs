@@ -1,0 +1,28 @@
+using System.Linq;
+using game.modules.guide;
+using Xunit;
+
+namespace Game.Tests.P3
+{
+    /// <summary>
+    /// The picture guide, as the ladder page shows it when it opens while the guide is not yet marked read (it is
+    /// marked when its close button is tapped). picture_guide.csv row 1: its title and two pictures, one point a
+    /// picture; the close button waits for the last picture while there are more than one.
+    /// </summary>
+    [Collection("Game")]
+    public class PictureGuideTests
+    {
+        [Fact]
+        public void LadderShowsItsPictureGuideWhileItIsUnread()
+        {
+            GameSession.Open();
+            GameSession.Click("btn_jj_110800");
+            GameSession.Click("Image_combat");
+            UIPictureGuideView view = GameSession.Shown<UIPictureGuideView>();
+            Assert.NotNull(view);
+            Assert.Equal("How the ladder works", MainScreenMenuTests.Text(view, "Text_title"));
+            Assert.Equal(2, view.GetComponentsInChildren<UnityEngine.Transform>(false).Count(t => t.name == "Point_pos(Clone)"));
+            Assert.False(MainScreenMenuTests.Child(view, "Button_Know").activeSelf);
+        }
+    }
+}

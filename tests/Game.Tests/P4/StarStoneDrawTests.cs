@@ -1,0 +1,97 @@
+using System.Linq;
+using Assets.Scripts.lib.publicTools;
+using game.common;
+using game.modules.bag;
+using game.modules.starstone.rollstarstone;
+using jalvonia.game.common.manager;
+using Xunit;
+
+namespace Game.Tests.P4
+{
+    /// <summary>
+    /// Star-stone draw (part P4). The supply menu's star-stone card takes no taps in this code (it stays greyed and
+    /// has no click handler), so the draw opens as the bag opens it: a star-stone draw ticket (item 4230001: use
+    /// kind 2, a jump; consumable 19/5) given by the server's item push, tapped in the bag and used, jumps to the
+    /// draw (WrapView(JStarStoneView) -> UIRollStarStoneView). The draw shows the prices of common row 1 (gold 1000
+    /// and 4500 for five, diamonds 100 and 450; the ticket is its token: 1/1 for one draw) and, from the server's draw
+    /// counts, the draws left to the sure star stone of every fifth draw. The ticket is taken back by the server's
+    /// delete push at the end.
+    /// </summary>
+    [Collection("Game")]
+    public class StarStoneDrawTests
+    {
+        const string Ticket = "{ \"type\": \"MsgPb.Additem\", \"fields\": { \"packtype\": 1, \"item\": { \"uid\": 4230001, \"itemid\": 4230001, \"num\": 1 } } }";
+        const string TicketGone = "{ \"type\": \"MsgPb.Delitem\", \"fields\": { \"packtype\": 1, \"uid\": 4230001 } }";
+
+        static UIRollStarStoneView OpenDraw()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_DIAMOND_BOX_INFO", "{ \"type\": \"MsgPb.RetDiamondBoxInfo\", \"fields\": { \"ss_g_open_times\": 2, \"ss_d_open_times\": 6 } }");
+            GameSession.Server.Push(Command.RET_ADDITEM, Ticket);
+            Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4230001).num == 1), "the ticket did not reach the bag");
+            GameSession.Click("sub_btn_bb_110600");
+            UIBagView bag = GameSession.Shown<UIBagView>();
+            Assert.NotNull(bag);
+            UIBagItemContainer cell = null;
+            Assert.True(GameSession.RunUntil(() => (cell = bag.GetComponentsInChildren<UIBagItemContainer>(false).FirstOrDefault(c =>
+                c.GetContainedObject() is UIBagItemData d && d.ItemData != null && d.ItemData.itemObj.ID == 4230001)) != null),
+                "the bag does not show the ticket");
+            GameSession.Click(cell.gameObject);
+            GameSession.Click(PublicTools.FindChild(bag.gameObject, "btn_sy1"));
+            UIRollStarStoneView view = GameSession.Shown<UIRollStarStoneView>();
+            Assert.NotNull(view);
+            return view;
+        }
+
+        static void TakeBackTicket()
+        {
+            GameSession.Server.Push(Command.RET_DELITEM, TicketGone);
+            Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4230001).num == 0), "the ticket stayed in the bag");
+        }
+
+        [Fact]
+        public void TicketInTheBagOpensTheDrawWithItsPricesAndTheDrawsLeftToASureStone()
+        {
+            try
+            {
+                UIRollStarStoneView view = OpenDraw();
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("2 more gold draws to a sure star stone")),
+                    "the gold draws left are not shown");
+                string[] texts = GameSession.Texts(view);
+                Assert.Contains("3 more diamond draws to a sure star stone", texts);
+                Assert.Contains("1000", texts);
+                Assert.Contains("4500", texts);
+                Assert.Contains("450", texts);
+                Assert.Contains("100", texts);
+                // The ticket is the draw's token (common row 1): the single draw can be paid with it.
+                Assert.Contains("1/1", texts);
+            }
+            finally
+            {
+                TakeBackTicket();
+            }
+        }
+
+        [Fact]
+        public void ARefusedGoldDrawAlertsTheLackOfGoldAndLetsTheNextDrawGo()
+        {
+            try
+            {
+                UIRollStarStoneView view = OpenDraw();
+                GameSession.Reply("RET_DIAMOND_BOX", "{ \"type\": \"MsgPb.RetDiamondBox\", \"fields\": { \"retcode\": 1 } }");
+                GameSession.Click(PublicTools.FindChild(view.gameObject, "btn_gold1"));
+                Assert.True(GameSession.RunUntil(() =>
+                {
+                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                    return pup != null && GameSession.Texts(pup).Contains("Not enough gold");
+                }), "no alert of the lack of gold");
+                Assert.Contains(Command.REQ_DIAMOND_BOX, GameSession.Server.Requests);
+                Assert.False(UIRollStarStoneManager.Instance.IsRollingStarStone);
+            }
+            finally
+            {
+                TakeBackTicket();
+            }
+        }
+    }
+}

@@ -1,0 +1,452 @@
+using System;
+using System.Linq;
+using game.common;
+using game.modules.guild;
+using game.modules.guild.guildbosslevel;
+using game.modules.guild.guildInfo;
+using game.modules.guild.guildLottery;
+using game.modules.guild.guildredpacket;
+using game.modules.guild.guildTrainingCenter;
+using game.modules.guild.guildList;
+using game.modules.guild.guildNotice;
+using game.modules.guild.guildScene;
+using jalvonia.game.common.manager;
+using jalvonia.game.common.ui;
+using MsgPb;
+using Xunit;
+
+namespace Game.Tests.P8
+{
+    /// <summary>
+    /// Guild jobs (part P8) in the running game: the main screen's guild button opens the guild list when the player
+    /// has no guild (the shipped player: RET_CONSORTIA_INFO retcode 1) and the guild hall when the server sends a guild;
+    /// btn_qlg opens the group-buy. The hall's buttons open the guild's functions (members, impeachment vote, training,
+    /// boss levels, the amusement hall's lottery and red packets); their rules are tested through GuildManager, which
+    /// each of their views calls. Each test leaves the player guildless again.
+    /// </summary>
+    [Collection("Game")]
+    public class GuildManagerTests : IDisposable
+    {
+        static string Msg(string type, string fields)
+        {
+            return "{ \"type\": \"MsgPb." + type + "\", \"fields\": { " + fields + " } }";
+        }
+
+        static T Await<T>(Action<Action<T>> request) where T : class
+        {
+            T reply = null;
+            request(r => reply = r);
+            Assert.True(GameSession.RunUntil(() => reply != null), "no reply reached the callback");
+            return reply;
+        }
+
+        // The guild info as the login loads it, from the reply the server holds now.
+        static RetConsortiaInfo Load()
+        {
+            return Await<RetConsortiaInfo>(cb => GuildManager.Instance.SetData(cb));
+        }
+
+        // The server sends the player's guild (of this level, with these further fields) and the manager loads it.
+        static void InGuild(int level, string fields = "")
+        {
+            GameSession.Reply("RET_CONSORTIA_INFO", Msg("RetConsortiaInfo", "\"retcode\": 0, \"id\": 42, \"name\": \"Gamma\", \"level\": " + level
+                + ", \"icon\": 1, \"people_count\": 12, \"chairman_name\": \"Marlow\", \"chairman_role_id\": 9001, \"position\": 2, \"has_read_notice\": true" + fields));
+            Load();
+            Assert.True(GuildManager.Instance.HasGuild);
+        }
+
+        static bool Alerted(string text)
+        {
+            return GameSession.RunUntil(() =>
+            {
+                PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                return pup != null && GameSession.Texts(pup).Contains(text);
+            });
+        }
+
+        // The main screen's guild button, on the bottom right row's second page when the first is shown.
+        static void ClickGuildButton()
+        {
+            Player.Host.Wait(30);
+            if (Player.Host.FindActive("sub_btn_gh_110700") == null) GameSession.Click("btn_rightdown_change");
+            GameSession.Click("sub_btn_gh_110700");
+        }
+
+        // The guild hall (the player in a guild) and one of its function buttons.
+        static void ClickHallButton(string button)
+        {
+            ClickGuildButton();
+            Assert.NotNull(GameSession.Shown<GuildSceneView>());
+            GameSession.Click(button + "/btn_normal");
+        }
+
+        static int Sent(Command request)
+        {
+            return GameSession.Server.Requests.Count(r => r == request);
+        }
+
+        public void Dispose()
+        {
+            GameSession.Reply("RET_CONSORTIA_INFO", Msg("RetConsortiaInfo", "\"retcode\": 1"));
+            Load();
+        }
+
+        // Guild list: without a guild the guild button opens the list, which shows the reply's page with a cell a guild
+        // (the apply level of each; a guild above the player's level says so).
+        [Fact]
+        public void GuildButtonWithoutAGuildOpensTheGuildList()
+        {
+            GameSession.Open();
+            Assert.Equal(1, Load().retcode);
+            Assert.False(GuildManager.Instance.HasGuild);
+            GameSession.Reply("RET_CONSORTIA_LIST", Msg("RetConsortiaList", "\"page_nr\": 0, \"total_page\": 1, \"items\": ["
+                + " { \"id\": 7, \"name\": \"Alpha\", \"level\": 1, \"icon\": 1, \"apply_level\": 1, \"people_count\": 5 },"
+                + " { \"id\": 9, \"name\": \"Beta\", \"level\": 2, \"icon\": 1, \"apply_level\": 9, \"people_count\": 7 } ]"));
+            int lists = Sent(Command.REQ_CONSORTIA_LIST);
+
+            ClickGuildButton();
+            GuildListView view = GameSession.Shown<GuildListView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<WidgetSingleGuildInfo>(false).Length == 2),
+                "the list shows no cell for each guild");
+            Assert.Equal(lists + 1, Sent(Command.REQ_CONSORTIA_LIST));
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains("1/1", texts);
+            Assert.Contains(string.Format(GuildTextConst.MoreThanLevel, 9), texts);
+            Assert.Contains(GuildTextConst.SingleGuildInfoText1, texts);
+        }
+
+        // Guild hall: with a guild the guild button opens the hall, which reloads the guild.
+        [Fact]
+        public void GuildButtonWithAGuildOpensTheHall()
+        {
+            GameSession.Open();
+            InGuild(3);
+            int infos = Sent(Command.REQ_CONSORTIA_INFO);
+
+            ClickGuildButton();
+            Assert.NotNull(GameSession.Shown<GuildSceneView>());
+            Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_CONSORTIA_INFO) == infos + 1), "the hall did not reload the guild");
+            Assert.Equal("Gamma", GuildManager.Instance.Name);
+        }
+
+        // Guild research, treasure hunt and the amusement hall (lottery, red packets): each hall button opens its view;
+        // the treasure map asks for the guild's areas.
+        [Fact]
+        public void HallButtonsOpenResearchTreasureAndAmusementHall()
+        {
+            GameSession.Open();
+            InGuild(3);
+            ClickHallButton("btn_strc");
+            Assert.NotNull(GameSession.Shown<game.modules.guild.guildSTRC.GuildSTRCView>());
+
+            GameSession.ToMainScreen();
+            GameSession.Reply("RET_CONSORTIA_TREASURE_INFO", Msg("RetConsortiaTreasureInfo", "\"retcode\": 0"));
+            int infos = Sent(Command.REQ_CONSORTIA_TREASURE_INFO);
+            ClickHallButton("btn_wharf");
+            Assert.NotNull(GameSession.Shown<game.modules.guild.guildTreasure.GuildTreasureView>());
+            Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_CONSORTIA_TREASURE_INFO) == infos + 1), "the treasure map asked for no areas");
+
+            GameSession.ToMainScreen();
+            ClickHallButton("btn_bar");
+            Assert.NotNull(GameSession.Shown<game.modules.guild.guildredpacket.GuildPacketEnterView>());
+        }
+
+        // Guild battle: a guild that has not entered this season's battle gets the hint, not the battle view.
+        [Fact]
+        public void GuildBattleNeedsTheGuildToHaveEntered()
+        {
+            GameSession.Open();
+            InGuild(3);
+            ClickHallButton("btn_battle");
+            Assert.True(Alerted(GuildTextConst.BattleText14), "no hint that the guild has not entered");
+            Assert.Null(GameSession.Active<game.modules.guild.guildbattle.UIGuildBattleView>());
+        }
+
+        // Notice board: an unread notice opens over the hall with the leader's name.
+        [Fact]
+        public void HallShowsTheUnreadGuildNotice()
+        {
+            GameSession.Open();
+            InGuild(3, ", \"notice\": \"Meet at eight\", \"has_read_notice\": false");
+            GameSession.Reply("RET_CONSORTIA_NOTICE_AND_INTRODUCE", Msg("RetConsortiaNoticeAndIntroduce",
+                "\"retcode\": 0, \"notice\": \"Meet at eight\", \"chairman_name\": \"Marlow\""));
+
+            ClickGuildButton();
+            GuildNoticeView view = GameSession.Shown<GuildNoticeView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_CONSORTIA_NOTICE_AND_INTRODUCE) > 0
+                && GameSession.Texts(view).Contains(GuildTextConst.GuildNoticeText1)), "the notice's reply was not shown");
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains("Meet at eight", texts);
+            Assert.Contains(GuildTextConst.GuildNoticeText2 + "<color=#FFB24FFF>Marlow</color>", texts);
+        }
+
+        // Group-buy: while it runs, btn_qlg opens it with the guild's score and goods.
+        [Fact]
+        public void GroupBuyButtonOpensTheGroupBuy()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_CONSORTIA_BUY_INFO", Msg("RetConsortiaBuyInfo", "\"ret_code\": 0, \"time_beg\": 0, \"time_end\": 2000000000, \"current_integral\": 340,"
+                + " \"buy_units\": [ { \"index\": 1, \"item_id\": 1001, \"item_num\": 1 }, { \"index\": 2, \"item_id\": 1002, \"item_num\": 2 } ]"));
+            GuildHappyShopProxy.Instance.StateChange();
+            Assert.True(GameSession.RunUntil(() => GuildHappyShopProxy.Instance.SocietyScore == 340), "no group-buy info");
+
+            GameSession.Click("btn_qlg");
+            SocietyHappyShopView view = GameSession.Shown<SocietyHappyShopView>();
+            Assert.NotNull(view);
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains("340", texts);
+            Assert.Contains("No guild", texts);
+            Assert.Equal(2, GuildHappyShopProxy.Instance.FindShopList().Count);
+        }
+
+        // Guild create (from the list): the player's diamonds (none) don't pay for a guild, so nothing is sent.
+        [Fact]
+        public void CreatingAGuildTheRuleCantPayIsRefusedBeforeTheRequest()
+        {
+            GameSession.Open();
+            Load();
+            int creates = Sent(Command.REQ_CONSORTIA_CREATE);
+            ClickGuildButton();
+            Assert.NotNull(GameSession.Shown<GuildListView>());
+            GameSession.Click("btn_create");
+            Assert.NotNull(GameSession.Shown<WidgetGuildCreate>());
+            Assert.True(Player.Host.Type("input_guild_name", "Gamma"));
+            GameSession.Click("UIGuildMemberCreateNamePrefabNew(Clone)/btn_create");
+            Assert.True(Alerted(GuildTextConst.GuildSingleBadgeText6), "no alert that the player can't pay");
+            Assert.Equal(creates, Sent(Command.REQ_CONSORTIA_CREATE));
+        }
+
+        // A guild's functions need a guild, then the guild level their row of society_level unlocks them at.
+        [Fact]
+        public void GuildFunctionsNeedAGuildAndItsLevel()
+        {
+            GameSession.Open();
+            Load();
+            GuildManager.Instance.OpenGuildFuncView(EGuildFuncType.Lottery);
+            Assert.True(Alerted(GuildTextConst.GuildManagerText1), "no alert that the player has no guild");
+
+            InGuild(1);
+            GuildManager.Instance.OpenGuildFuncView(EGuildFuncType.Lottery);
+            Assert.True(Alerted(string.Format(GuildTextConst.GuildManagerText2, 2)), "no alert of the lottery's guild level");
+            Assert.Null(GameSession.Active<game.modules.guild.guildLottery.GuildLotteryView>());
+        }
+
+        // Guild create: a created guild is loaded (REQ_CONSORTIA_INFO) before the view's callback runs; a refused one
+        // loads nothing.
+        [Fact]
+        public void CreatedGuildIsLoadedAndARefusedOneIsNot()
+        {
+            GameSession.Open();
+            Load();
+            GameSession.Reply("RET_CONSORTIA_CREATE", Msg("RetConsortiaCreate", "\"retcode\": 1"));
+            int infos = Sent(Command.REQ_CONSORTIA_INFO);
+            Await<RetConsortiaCreate>(cb => GuildManager.Instance.ReqGuildCreate(new ReqConsortiaCreate { name = "Gamma" }, cb));
+            Assert.Equal(infos, Sent(Command.REQ_CONSORTIA_INFO));
+            Assert.False(GuildManager.Instance.HasGuild);
+
+            GameSession.Reply("RET_CONSORTIA_CREATE", Msg("RetConsortiaCreate", "\"retcode\": 0, \"consortia_id\": 42"));
+            GameSession.Reply("RET_CONSORTIA_INFO", Msg("RetConsortiaInfo", "\"retcode\": 0, \"id\": 42, \"name\": \"Gamma\", \"level\": 1, \"people_count\": 1"));
+            Await<RetConsortiaCreate>(cb => GuildManager.Instance.ReqGuildCreate(new ReqConsortiaCreate { name = "Gamma" }, cb));
+            Assert.Equal(infos + 1, Sent(Command.REQ_CONSORTIA_INFO));
+            Assert.True(GuildManager.Instance.HasGuild);
+            Assert.Equal("Gamma", GuildManager.Instance.Name);
+            Assert.Equal(1, GuildManager.Instance.CurrentPeopleCount);
+            Assert.Equal(30, GuildManager.Instance.MaxPeopleCount);
+        }
+
+        // Contribution: a refused donation changes nothing; an accepted one's totals come from the reply.
+        [Fact]
+        public void ContributionTotalsComeFromTheReplyAndARefusalKeepsThem()
+        {
+            GameSession.Open();
+            InGuild(3);
+            int today = GuildManager.Instance.SelfTodayTotalLiveness, times = GuildManager.Instance.TodayContributeTimes;
+            GameSession.Reply("RET_CONSORTIA_CONTRIBUTE", Msg("RetConsortiaContribute", "\"retcode\": 3, \"today_contribute\": 77, \"today_contribute_times\": 2"));
+            Await<RetConsortiaContribute>(cb => GuildManager.Instance.ReqGuildContribute(new ReqConsortiaContribute(), cb));
+            Assert.Equal(today, GuildManager.Instance.SelfTodayTotalLiveness);
+            Assert.Equal(times, GuildManager.Instance.TodayContributeTimes);
+
+            GameSession.Reply("RET_CONSORTIA_CONTRIBUTE", Msg("RetConsortiaContribute", "\"retcode\": 0, \"today_contribute\": 30, \"today_contribute_times\": 1, \"total_contribute\": 130, \"today_exp\": 5, \"total_exp\": 50"));
+            Await<RetConsortiaContribute>(cb => GuildManager.Instance.ReqGuildContribute(new ReqConsortiaContribute(), cb));
+            Assert.Equal(30, GuildManager.Instance.SelfTodayTotalLiveness);
+            Assert.Equal(1, GuildManager.Instance.TodayContributeTimes);
+            Assert.Equal(130, GuildManager.Instance.SelfTotalLiveness);
+        }
+
+        // Notice board editing: the new notice is kept from the request once the server accepts it.
+        [Fact]
+        public void ChangedNoticeIsKept()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Reply("RET_CONSORTIA_CHANGE_NOTICE", Msg("RetConsortiaChangeNotice", "\"retcode\": 0"));
+            Await<RetConsortiaChangeNotice>(cb => GuildManager.Instance.ReqChangeGuildNotice(new ReqConsortiaChangeNotice { notice = "meet at nine" }, cb));
+            Assert.Equal("meet at nine", GuildManager.Instance.Notice);
+        }
+
+        // Treasure hunt: areas whose boss is beaten are unlocked and counted as free or finished.
+        [Fact]
+        public void TreasureInfoCountsFreeAndFinishedAreas()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Reply("RET_CONSORTIA_TREASURE_INFO", Msg("RetConsortiaTreasureInfo", "\"retcode\": 0, \"items\": [ { \"area_id\": 1, \"hero_id\": 0, \"boss_hp\": 0 }, { \"area_id\": 2, \"hero_id\": 5, \"boss_hp\": 0, \"left_time\": 0 }, { \"area_id\": 3, \"hero_id\": 0, \"boss_hp\": 100 } ]"));
+            Await<RetConsortiaTreasureInfo>(cb => GuildManager.Instance.ReqGuildTreasureInfo(new ReqConsortiaTreasureInfo(), cb));
+            Assert.Equal(new[] { 1, 2 }, GuildManager.Instance.UnlockTreasureArea);
+            Assert.Equal(1, GuildManager.Instance.FreeTreasureAreaCount);
+            Assert.Equal(1, GuildManager.Instance.EndTreasureAreaCount);
+            Assert.Contains(5, GuildManager.Instance.IsTreasureHeros);
+        }
+
+
+        // Boss levels: the hall's boss button opens the boss levels with the current level's boss (society_boss_level),
+        // the own and the rival guild's boss HP (of the monster's) and today's challenges.
+        [Fact]
+        public void HallButtonOpensTheBossLevels()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Reply("RET_CONSORTIA_BOSS_MISSION_INFO", Msg("RetConsortiaBossMissionInfo", "\"retcode\": 0, \"last_pass_mission_id\": 0,"
+                + " \"self_left_hp\": 25, \"rival_left_hp\": 40, \"rival_consortia_name\": \"Night Falcons\", \"match_state\": 1, \"challenge_times\": 2"));
+
+            ClickHallButton("btn_boss");
+            GuildBossMainView view = GameSession.Shown<GuildBossMainView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Night Falcons")), "the rival guild is not shown");
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains("50%", texts);
+            Assert.Contains("80%", texts);
+            Assert.Contains(TextCsv.Load(StaticData.GetData<SocietyBossLevelObj>(1).society_boss_name), texts);
+            Assert.Equal(2, GuildManager.Instance.BossLevelChallengeTimes);
+
+            GameSession.Click("btn_black");
+            Assert.True(GameSession.RunUntil(() => DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.guildSceneView
+                && GameSession.Active<GuildSceneView>() != null), "the boss levels did not go back to the hall");
+            Player.Host.Wait(60);
+        }
+
+        // Members: the hall's hall button opens the guild info on its member tab, a cell a member of the reply's page.
+        [Fact]
+        public void HallButtonOpensTheMemberList()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Reply("RET_CONSORTIA_MEMBER_LIST", Msg("RetConsortiaMemberList", "\"retcode\": 0, \"page_nr\": 0, \"total_page\": 1, \"items\": ["
+                + " { \"id\": 9001, \"name\": \"Marlow\", \"level\": 30, \"position\": 3, \"total_contribute\": 900 },"
+                + " { \"id\": 9002, \"name\": \"Ines\", \"level\": 12, \"position\": 1, \"total_contribute\": 40 } ]"));
+
+            ClickHallButton("btn_hall");
+            GuildInfoView view = GameSession.Shown<GuildInfoView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<WidgetSingleMBR>(false).Length == 2), "the list shows no cell for each member");
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains("Marlow", texts);
+            Assert.Contains("Ines", texts);
+            Assert.Contains(GuildTextConst.GuildCommonUserText1, texts);
+            Assert.Contains("900", texts);
+        }
+
+        // Impeachment: the hall shows the vote another member called against the leader; a vote for it is sent and kept.
+        [Fact]
+        public void HallShowsTheImpeachmentVoteAndTakesTheVote()
+        {
+            GameSession.Open();
+            InGuild(3, ", \"impeachment_id\": 9002, \"impeachment_name\": \"Ines\"");
+            GameSession.Reply("RET_CONSORTIA_IMPEACHMENT_VOTE", Msg("RetConsortiaImpeachmentVote", "\"retcode\": 0"));
+            int votes = Sent(Command.REQ_CONSORTIA_IMPEACHMENT_VOTE);
+
+            ClickGuildButton();
+            NodeGuildKickLeader view = GameSession.Shown<NodeGuildKickLeader>();
+            Assert.NotNull(view);
+            Assert.Contains(TextCsv.Load("Auto_UIGuildMemberImpeachmentPrefab_2", "Marlow", "Ines", "Ines"), GameSession.Texts(view));
+            GameSession.Click("btn_suppose");
+            Assert.True(GameSession.RunUntil(() => GuildManager.Instance.HasImpeachment), "the vote was not taken");
+            Assert.Equal(votes + 1, Sent(Command.REQ_CONSORTIA_IMPEACHMENT_VOTE));
+        }
+
+        // Training centre: the hall's training button opens the centre (through its loading screen), a slot a row of
+        // society_train with the hero the reply seats there; a seat without a hero counts as empty.
+        [Fact]
+        public void HallButtonOpensTheTrainingCentre()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Reply("RET_CONSORTIA_TRAIN_INFO", Msg("RetConsortiaTrainInfo", "\"retcode\": 0, \"items\": ["
+                + " { \"id\": 1, \"hero_id\": 1001 }, { \"id\": 2, \"hero_id\": 1002 }, { \"id\": 3, \"hero_id\": 0 } ]"));
+
+            ClickHallButton("btn_train");
+            GuildTrainingCenterView view = GameSession.Shown<GuildTrainingCenterView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<WidgetSingleTrainingHero>(false).Length == 2
+                && GameSession.Texts(view).Any(t => t.Contains(HeroName(1002)))), "the slots show no seated heroes");
+            Assert.Contains(GameSession.Texts(view), t => t.Contains(HeroName(1001)));
+            Assert.Equal(new[] { 3 }, GuildManager.Instance.EmptyTrainID);
+
+            // Back to the hall as a person leaves the centre, and the hall settled, before the next test goes on.
+            GameSession.Click("btn_black");
+            Assert.True(GameSession.RunUntil(() => DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.guildSceneView
+                && GameSession.Active<GuildSceneView>() != null), "the centre did not go back to the hall");
+            Player.Host.Wait(60);
+        }
+
+        static string HeroName(int id)
+        {
+            return TextCsv.Load(StaticData.GetData<HeroObj>(id).name);
+        }
+
+        // Lottery: the amusement hall's lottery opens with the draws left of the guild level's row and the free draws left.
+        [Fact]
+        public void AmusementHallOpensTheLottery()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Reply("RET_CONSORTIA_LOTTERY_INFO", Msg("RetConsortiaLotteryInfo", "\"retcode\": 0, \"lottery_times\": 1, \"lottery_prize_times\": 1"));
+
+            ClickHallButton("btn_bar");
+            GameSession.Click("Panel_lottery");
+            GuildLotteryView view = GameSession.Shown<GuildLotteryView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("3/4")), "the draws left are not shown");
+            Assert.Contains("0", GameSession.Texts(view));
+            Assert.Equal(1, GuildManager.Instance.LotteryTimes);
+        }
+
+        // Red packets: the amusement hall's red packets open on the guild's packets, with the reply's gold packet.
+        [Fact]
+        public void AmusementHallOpensTheRedPackets()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Reply("RET_CONSORTIA_HONGBAO_INFO", Msg("RetConsortiaHongbaoInfo", "\"retcode\": 0, \"grab_times\": 2, \"grab_total_times\": 5, \"gold_hongbao_state\": 1,"
+                + " \"consortia_hongbao_info\": [ { \"id\": 1, \"state\": 1, \"res_type\": 1, \"res_num\": 5000, \"hongbao_left\": 3, \"hongbao_total\": 10, \"lucky_name\": \"Ines\" },"
+                + " { \"id\": 2, \"state\": 1, \"res_type\": 2, \"res_num\": 300, \"hongbao_left\": 0, \"hongbao_total\": 10, \"lucky_name\": \"Marlow\" } ]"));
+
+            ClickHallButton("btn_bar");
+            GameSession.Click("Panel_redpacket");
+            GuildPacketMainView view = GameSession.Shown<GuildPacketMainView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("5000")), "the gold packet is not shown");
+            Assert.Contains("Ines", GameSession.Texts(view));
+            Assert.Equal(RedPacketStatus.Got, GuildManager.Instance.GuildGoldReadPacketStatus);
+            Assert.Equal(2, GuildManager.Instance.LeftGrabRedPacketTimes);
+        }
+
+        // A refused impeachment vote leaves the vote open, and a refused red packet info keeps the last counts.
+        [Fact]
+        public void RefusedVoteAndRedPacketInfoChangeNothing()
+        {
+            GameSession.Open();
+            InGuild(3, ", \"impeachment_id\": 9002");
+            GameSession.Reply("RET_CONSORTIA_IMPEACHMENT_VOTE", Msg("RetConsortiaImpeachmentVote", "\"retcode\": 2"));
+            Await<RetConsortiaImpeachmentVote>(cb => GuildManager.Instance.ReqGuildImpeachmentVote(new ReqConsortiaImpeachmentVote { agree = true }, cb));
+            Assert.False(GuildManager.Instance.HasImpeachment);
+
+            int grabs = GuildManager.Instance.LeftGrabRedPacketTimes;
+            GameSession.Reply("RET_CONSORTIA_HONGBAO_INFO", Msg("RetConsortiaHongbaoInfo", "\"retcode\": 1, \"grab_times\": 9"));
+            Await<RetConsortiaHongbaoInfo>(cb => GuildManager.Instance.ReqGuildRedPacketInfo(new ReqConsortiaHongbaoInfo(), cb));
+            Assert.Equal(grabs, GuildManager.Instance.LeftGrabRedPacketTimes);
+        }
+    }
+}

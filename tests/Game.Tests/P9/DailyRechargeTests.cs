@@ -1,0 +1,27 @@
+using game.modules.operateactivity.oarecharge2;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests.P9
+{
+    /// <summary>
+    /// Daily recharge (part P9): the main screen's btn_mrcz opens UIOARecharge2, which asks for the activity; its first
+    /// unit's award_state sets the button: buy (not reached), claim (bought), claimed.
+    /// </summary>
+    [Collection("Game")]
+    public class DailyRechargeTests
+    {
+        [Fact]
+        public void DailyRechargeButtonOffersTheBoughtRewardToClaim()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, " +
+                "\"units\": [ { \"index\": 1, \"award_state\": 1 } ] } }");
+            OperateActivityTests.ClickUpRight("btn_mrcz");
+            UIOARecharge2 view = GameSession.Shown<UIOARecharge2>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => view.txtButton.text == TextCsv.Load("daily_welfare_tips_02")),
+                "the bought reward was not offered");
+        }
+    }
+}
