@@ -93,17 +93,22 @@ namespace GameServer
             if (!File.Exists(file)) return new byte[0];
             try
             {
-                object message = Read(Echo(_fill(File.ReadAllText(file)), request ?? new byte[0]));
-                using (var stream = new MemoryStream())
-                {
-                    ProtoBuf.Serializer.NonGeneric.Serialize(stream, message);
-                    return stream.ToArray();
-                }
+                return Wire(Echo(_fill(File.ReadAllText(file)), request ?? new byte[0]));
             }
             catch (Exception e)
             {
                 _log("reply file " + file + " not usable (" + e.Message + "), sending an empty message");
                 return new byte[0];
+            }
+        }
+
+        /// <summary>A message in the reply files' json, in its protobuf wire form.</summary>
+        public static byte[] Wire(string json)
+        {
+            using (var stream = new MemoryStream())
+            {
+                ProtoBuf.Serializer.NonGeneric.Serialize(stream, Read(json));
+                return stream.ToArray();
             }
         }
 

@@ -105,7 +105,9 @@ namespace Game.Tests
             for (int i = 0; i < 20 && (panels.CurMainOpenPanelVo != ModuleVoAssemble.GameMain
                 || panels.GetLastPanel() != ModuleVoAssemble.GameMain); i++)
             {
-                if (panels.CurMainOpenPanelVo != null && panels.GetLastPanel() != panels.CurMainOpenPanelVo) panels.CloseAllAlert();
+                // No main panel while the main screen tops the stack: the game is bringing it back; closing it would end it.
+                if (panels.CurMainOpenPanelVo == null && panels.GetLastPanel() == ModuleVoAssemble.GameMain) { }
+                else if (panels.CurMainOpenPanelVo != null && panels.GetLastPanel() != panels.CurMainOpenPanelVo) panels.CloseAllAlert();
                 else panels.BackPanel();
                 Player.Host.Wait(15);
             }
@@ -119,17 +121,31 @@ namespace Game.Tests
             GameObject target = null;
             Assert.True(RunUntil(() => (target = Player.Host.FindActive(name)) != null && (ready == null || ready(target))),
                 name + " was not shown");
-            // A person looks before tapping: a panel ignores taps for a moment after it opens (FirstSetNameView 1 s).
-            Player.Host.Wait(45);
-            Assert.True(Player.Host.Click(name));
-            Player.Host.Wait(1);
+            Click(target);
             return target;
+        }
+
+        /// <summary>Pages the main screen's up-right group to the button, as a person does, and taps it. The group also
+        /// pages itself every 10 s while a hidden button has a red point, so a button seen may be gone at the tap:
+        /// look again until the tap lands.</summary>
+        public static void ClickUpRight(string button)
+        {
+            Player.Host.Wait(45);
+            Assert.True(RunUntil(() =>
+            {
+                if (Player.Host.FindActive(button) != null) return Player.Host.Click(button);
+                Player.Host.Click("sub_btn_upright_change");
+                Player.Host.Wait(10);
+                return false;
+            }), button + " was not shown");
+            Player.Host.Wait(1);
         }
 
         /// <summary>Taps this object (an item of a list, where several share a name) once it is shown.</summary>
         public static void Click(GameObject target)
         {
             Assert.True(RunUntil(() => target.activeInHierarchy), target.name + " was not shown");
+            // A person looks before tapping: a panel ignores taps for a moment after it opens (FirstSetNameView 1 s).
             Player.Host.Wait(45);
             Assert.True(Player.Host.Click(target));
             Player.Host.Wait(1);

@@ -16,8 +16,10 @@ namespace game.common
         SSAttackReport,//星石攻防
 
         WorldBoss,//世界BOSS
-        Guide,      // the guide battle
-        Sequence,   // the sources give these two no place; they follow the others
+        // The client-played battle (campaign and the other levels BattleLoadingView starts as PVE) stands under these two
+        // names too: the result screen (MaveStop), the client-battle check and the lose view's way back name it so.
+        Guide = PVE,
+        Sequence = PVE,
     }
 
 }

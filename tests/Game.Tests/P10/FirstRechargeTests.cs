@@ -41,15 +41,7 @@ namespace Game.Tests.P10
         static UIOAFirstRechargeView OpenFirstRecharge()
         {
             GameSession.Open();
-            // The up-right buttons show six at a time: page on as a person does until the button shows.
-            Player.Host.Wait(45);
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                if (Player.Host.FindActive("btn_sc_220108") != null) return Player.Host.Click("btn_sc_220108");
-                Player.Host.Click("sub_btn_upright_change");
-                Player.Host.Wait(10);
-                return false;
-            }), "btn_sc_220108 was not shown");
+            GameSession.ClickUpRight("btn_sc_220108");
             UIOAFirstRechargeView view = GameSession.Shown<UIOAFirstRechargeView>();
             Assert.NotNull(view);
             return view;

@@ -19,7 +19,7 @@ namespace Game.Tests.P10
             GameSession.Open();
             int diamonds = UserManager.Instance.UserInfo.ticket;
 
-            GameSession.Click("btn_cz_212100");
+            GameSession.ClickUpRight("btn_cz_212100");
             UIChargeVipView view = GameSession.Shown<UIChargeVipView>();
             Assert.NotNull(view);
             UIChargeDataCell[] packs = null;

@@ -10,7 +10,6 @@ using game.common.config;
 using game.modules.performance;
 using game.modules.phpcount;
 using game.modules.vip;
-using Game.Tests.P5;
 using jalvonia.game.common.manager;
 using NativeSdkStandIn;
 using UnityEngine;
@@ -21,46 +20,12 @@ using Xunit;
 namespace Game.Tests.P2
 {
     /// <summary>
-    /// Part P2's non-UI services: the recharge page's web-pay entry behind its ThirdPayIsOpen switch (read as the
-    /// page is made), the start's analytics and performance settings (ShellRoot), and the PHP event log behind its
-    /// SendPhpCount switch. The charge itself is tested on the running game (PaymentTests).
+    /// Part P2's non-UI services: the start's analytics and performance settings (ShellRoot), and the PHP event log
+    /// behind its SendPhpCount switch. The charge and web pay are tested on the running game (RechargeTests, WebPayTests).
     /// </summary>
     [Collection("Engine")]
     public class ServicesTests
     {
-        [Fact]
-        public void WebPayEntryShowsOnlyWhenOpenAndOpensThirdPayUrl()
-        {
-            using (new P5Config())
-            {
-                ConfigurationData.Instance.ThirdPayUrl = "https://pay.example/p2";
-                try
-                {
-                    ConfigurationData.Instance.ThirdPayIsOpen = false;
-                    GameObject closed = Object.Instantiate(Resources.Load<GameObject>("prefab/ui/VIP/UIVipPrefab"));
-                    closed.GetComponent<UIChargeVipView>();
-                    Assert.False(closed.transform.Find("Panel_wymd").gameObject.activeSelf);
-
-                    ConfigurationData.Instance.ThirdPayIsOpen = true;
-                    GameObject open = Object.Instantiate(Resources.Load<GameObject>("prefab/ui/VIP/UIVipPrefab"));
-                    open.GetComponent<UIChargeVipView>();
-                    Assert.True(open.transform.Find("Panel_wymd").gameObject.activeSelf);
-                    GameObject webPay = open.GetComponentsInChildren<Transform>(true).First(t => t.name == "Image_webpay").gameObject;
-                    var data = new PointerEventData(EventSystem.current);
-                    ExecuteEvents.Execute(webPay, data, ExecuteEvents.pointerDownHandler);
-                    ExecuteEvents.Execute(webPay, data, ExecuteEvents.pointerUpHandler);
-                    ExecuteEvents.Execute(webPay, data, ExecuteEvents.pointerClickHandler);
-
-                    Assert.Equal(new[] { "https://pay.example/p2" }, EngineHost.OpenedUrls.ToArray());
-                }
-                finally
-                {
-                    ConfigurationData.Instance.ThirdPayIsOpen = false;
-                    ConfigurationData.Instance.ThirdPayUrl = null;
-                }
-            }
-        }
-
         [Fact]
         public void ShellStartReportsAppOpenAndAppliesTheSavedPerformanceSettings()
         {

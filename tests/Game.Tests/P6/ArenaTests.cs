@@ -1,6 +1,7 @@
 using System.Linq;
 using Assets.Scripts.game.modules.Arena.Award;
 using Assets.Scripts.game.modules.Arena.BattleLog;
+using Assets.Scripts.game.modules.Arena.Integral;
 using Assets.Scripts.game.modules.Arena.Main;
 using Assets.Scripts.game.modules.Arena.Rule;
 using game.common;
@@ -11,6 +12,7 @@ using game.modules.loading;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using MsgPb;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests.P6
@@ -103,8 +105,51 @@ namespace Game.Tests.P6
             Assert.Contains("3", texts);                                                    // the best rank (top_rank)
         }
 
+        // Opens the arena with the player's points (RET_AREA_DAYAWARD) and taps the points button.
+        static UIArenaIntegralView OpenPoints(int points, int claimCode)
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_AREA_LIST", AreaList(4));
+            GameSession.Reply("RET_AREA_DAYAWARD", "{ \"type\": \"MsgPb.ret_queryward\", \"fields\": { \"point\": " + points + " } }");
+            GameSession.Reply("RET_AREA_GETDAYWARD", "{ \"type\": \"MsgPb.ret_dayaward\", \"fields\": { \"retcode\": " + claimCode + " } }");
+            Assert.NotNull(OpenArena());
+            Assert.True(GameSession.RunUntil(() => ArenaDataManager.Instance.integralAwardData != null
+                && ArenaDataManager.Instance.integralAwardData.point == points), "no points");
+            GameSession.Click("btn_jf");
+            return GameSession.Shown<UIArenaIntegralView>();
+        }
+
         [Fact]
-        public void SkippedChallengeShowsTheResultAndAsksForTheListAgain()
+        public void PointsButtonShowsThePointTiersAndClaimsAReachedOne()
+        {
+            UIArenaIntegralView view = OpenPoints(25, 0);
+            Assert.NotNull(view);
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains("25", texts);                   // the player's points
+            Assert.Contains("20", texts);                   // the tiers of pvp_reward_integral.csv
+            Assert.Contains("50", texts);
+            // Only the reached tier (20) can be claimed; the one of 50 shows its "not reached" text.
+            Assert.Single(view.GetComponentsInChildren<UIArenaIntegralCell>(), c => c.transform.Find("Image_integral_select").gameObject.activeSelf);
+            GameSession.Click("Image_integral_select");
+            Assert.True(GameSession.RunUntil(() => ArenaDataManager.Instance.IntergDataList.Single(t => t.id == 2).isGet), "tier not claimed");
+            Assert.NotNull(GameSession.Shown<UIAcquireGoodsView>());
+        }
+
+        [Fact]
+        public void RefusedPointsClaimLeavesTheTierClaimable()
+        {
+            Assert.NotNull(OpenPoints(25, 1));              // 1: already claimed on the server
+            int claims = GameSession.Server.Requests.Count(r => r == Command.REQ_AREA_GETDAYWARD);
+            GameObject claim = GameSession.Click("Image_integral_select");
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_AREA_GETDAYWARD) > claims), "no claim");
+            Player.Host.Wait(30);
+            Assert.False(ArenaDataManager.Instance.IntergDataList.Single(t => t.id == 2).isGet);
+            Assert.True(claim.activeInHierarchy);
+            Assert.Null(GameSession.Active<UIAcquireGoodsView>());
+        }
+
+        // Opens the arena with a challenge the player wins and taps the first opponent's challenge: the skip dialog asks.
+        static void ChallengeTheFirstOpponent()
         {
             GameSession.Open();
             GameSession.Reply("RET_AREA_LIST", AreaList(4));
@@ -113,6 +158,12 @@ namespace Game.Tests.P6
             ArenaDataManager.Instance.IsSkipBattle = false;
             GameSession.Click("btn_arena_user_tz");
             Assert.NotNull(GameSession.Shown<UIArenaSkipBattleView>());
+        }
+
+        [Fact]
+        public void SkippedChallengeShowsTheResultAndAsksForTheListAgain()
+        {
+            ChallengeTheFirstOpponent();
             int lists = GameSession.Server.Requests.Count(r => r == Command.REQ_AREA_LIST);
             GameSession.Click("btn_tg");
             string result = TextCsv.Load("UI_pvp_tips5", "alpha", 10);                      // common.csv pvp_win_integral
@@ -127,13 +178,7 @@ namespace Game.Tests.P6
         [Fact]
         public void PlayedChallengeOpensThePvpLoadingWithBothLineups()
         {
-            GameSession.Open();
-            GameSession.Reply("RET_AREA_LIST", AreaList(4));
-            GameSession.Reply("RET_BT_AREA_CODE", Fight);
-            Assert.NotNull(OpenArena());
-            ArenaDataManager.Instance.IsSkipBattle = false;
-            GameSession.Click("btn_arena_user_tz");
-            Assert.NotNull(GameSession.Shown<UIArenaSkipBattleView>());
+            ChallengeTheFirstOpponent();
             GameSession.Click("btn_qx");
             BattlePvpLoadingView loading = GameSession.Shown<BattlePvpLoadingView>();
             Assert.NotNull(loading);

@@ -1,4 +1,6 @@
+using System.Linq;
 using game.common;
+using jalvonia.game.common.manager;
 using game.modules.gamemain;
 using game.modules.ladder;
 using game.modules.ladder.ui;
@@ -24,6 +26,7 @@ namespace Game.Tests.P6
             Assert.NotNull(GameSession.Shown<UICompetitiveGameView>());
             GameSession.Click("Image_combat");
             Assert.NotNull(GameSession.Shown<UIDWAPrefab>());
+            GameSession.Click("tab_stage");      // the ladder reopens on the tab it was left on
             return GameSession.Shown<PanelZSC1>();
         }
 
@@ -41,10 +44,11 @@ namespace Game.Tests.P6
             Assert.Contains(Command.REQ_LADDER_SIGN_UP_COUNT, GameSession.Server.Requests);
         }
 
-        static void State(LadderState state)
+        static void State(LadderState state, LadderSubState sub = LadderSubState.LadderSubState_null)
         {
-            GameSession.Server.Push(Command.NTF_LADDER_STATE, "{ \"type\": \"MsgPb.NtfLadderState\", \"fields\": { \"main_state\": " + (int)state + " } }");
-            Assert.True(GameSession.RunUntil(() => LadderManager.Instance.MainState == state), "no state " + state);
+            GameSession.Server.Push(Command.NTF_LADDER_STATE, "{ \"type\": \"MsgPb.NtfLadderState\", \"fields\": { \"main_state\": " + (int)state
+                + ", \"sub_state\": " + (int)sub + " } }");
+            Assert.True(GameSession.RunUntil(() => LadderManager.Instance.MainState == state && LadderManager.Instance.SubState == sub), "no state " + state);
             Player.Host.Wait(10);
         }
 
@@ -78,6 +82,202 @@ namespace Game.Tests.P6
                 Assert.NotNull(full);
                 Assert.Contains(TextCsv.Load("dwa_currency_4"), GameSession.Texts(full));
                 Assert.Null(GameSession.Active<UIDWAApplyPrefab>());
+            }
+            finally
+            {
+                State(LadderState.LadderState_Normal);
+            }
+        }
+
+        static string SignUpCount(int current)
+        {
+            return "{ \"type\": \"MsgPb.RetLadderSignUpCount\", \"fields\": { \"ret_code\": 0, \"max_count\": 64, \"current_count\": " + current + " } }";
+        }
+
+        // Opens the sign-up page of an open sign-up with room left and picks the player's strongest heroes.
+        static UIDWAApplyPrefab SignUpPage(int signUpCode)
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_LADDER_SIGN_UP_COUNT", SignUpCount(10));
+            GameSession.Reply("RET_LADDER_SIGN_UP", "{ \"type\": \"MsgPb.RetLadderSignUp\", \"fields\": { \"ret_code\": " + signUpCode + " } }");
+            Assert.NotNull(OpenLadder());
+            State(LadderState.LadderState_SignUp);
+            GameSession.Click("btn_bm");
+            UIDWAApplyPrefab page = GameSession.Shown<UIDWAApplyPrefab>();
+            Assert.NotNull(page);
+            GameSession.Click("btn_yjsz");
+            Assert.Equal(HeroDataManager.Instance.HeroDataList.Count, page.SelectedHeroData.Count);
+            // Fewer than ten heroes: the page asks to confirm (dwa_currency_3) before it signs up.
+            GameSession.Click("btn_kszd");
+            UIDWAPopUp1Prefab confirm = GameSession.Shown<UIDWAPopUp1Prefab>();
+            Assert.NotNull(confirm);
+            Assert.Contains(TextCsv.Load("dwa_currency_3").Replace("/n", "\n"), GameSession.Texts(confirm));
+            GameSession.Click("btn_qd_cz");
+            return page;
+        }
+
+        [Fact]
+        public void SignUpWithRoomLeftSignsUpTheChosenHeroes()
+        {
+            try
+            {
+                UIDWAApplyPrefab page = SignUpPage(0);
+                Assert.True(GameSession.RunUntil(() => LadderManager.Instance.SignedUp), "not signed up");
+                Assert.True(GameSession.RunUntil(() => !page.gameObject.activeInHierarchy), "sign-up page still shown");
+                Assert.Equal(HeroDataManager.Instance.HeroDataList.Select(h => h.ID).OrderBy(id => id),
+                    LadderManager.Instance.Candidates.Heros().Select(h => h.ID).OrderBy(id => id));
+                Assert.True(GameSession.Shown<PanelZSC1>().txtYBM.activeInHierarchy);      // "signed up"
+            }
+            finally
+            {
+                State(LadderState.LadderState_Normal);
+            }
+        }
+
+        [Fact]
+        public void RefusedSignUpAlertsAndKeepsThePage()
+        {
+            try
+            {
+                UIDWAApplyPrefab page = SignUpPage(3);              // 3: fewer heroes than the ladder asks
+                Assert.True(Alerted(TextCsv.Load("dwa_currency_80")), "no refusal notice");
+                Assert.False(LadderManager.Instance.SignedUp);
+                Assert.True(page.gameObject.activeInHierarchy);
+            }
+            finally
+            {
+                State(LadderState.LadderState_Normal);
+            }
+        }
+
+        const string BetList = "{ \"type\": \"MsgPb.RetLadderBetList\", \"fields\": { \"ret_code\": 0, \"units\": [ UNITS ] } }";
+
+        [Fact]
+        public void BetButtonListsTheContestantsAndPlacesAStake()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_LADDER_BET_LIST", BetList.Replace("UNITS",
+                "{ \"user_id\": 301, \"name\": \"favourite\", \"user_icon\": 1, \"user_lv\": 60, \"power\": 90000, \"rank\": 0, \"bet_rate\": 150 },"
+                + " { \"user_id\": 302, \"name\": \"outsider\", \"user_icon\": 1, \"user_lv\": 55, \"power\": 70000, \"rank\": 1, \"bet_rate\": 420 }"));
+            GameSession.Reply("RET_LADDER_BET", "{ \"type\": \"MsgPb.RetLadderBet\", \"fields\": { \"ret_code\": 0 } }");
+            Assert.NotNull(OpenLadder());
+            try
+            {
+                State(LadderState.LadderState_SignUp);
+                GameSession.Click("btn_xz");
+                UIDWAWagerPrefab bets = GameSession.Shown<UIDWAWagerPrefab>();
+                Assert.NotNull(bets);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(bets).Contains("outsider")), "no contestants");
+                string[] texts = GameSession.Texts(bets);
+                Assert.Contains("favourite", texts);
+                Assert.Contains("1.50", texts);                 // the odds, in hundredths
+                Assert.Contains("4.20", texts);
+                GameSession.Click("btn_pt");                    // a normal stake on the first contestant
+                Assert.True(Alerted(TextCsv.Load("dwa_currency_82")), "no stake placed");
+            }
+            finally
+            {
+                State(LadderState.LadderState_Normal);
+            }
+        }
+
+        [Fact]
+        public void BetsAreOfferedOnlyDuringSignUpAndWithContestants()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_LADDER_BET_LIST", BetList.Replace("UNITS", ""));
+            Assert.NotNull(OpenLadder());
+            try
+            {
+                State(LadderState.LadderState_Normal);
+                GameSession.Click("btn_xz");
+                Assert.True(Alerted(TextCsv.Load("dwa_currency_1")), "no closed-window notice");
+
+                State(LadderState.LadderState_SignUp);
+                GameSession.Click("btn_xz");
+                Assert.True(Alerted(TextCsv.Load("UI_Common_Text_143")), "no empty-list notice");
+                Assert.Null(GameSession.Active<UIDWAWagerPrefab>());
+            }
+            finally
+            {
+                State(LadderState.LadderState_Normal);
+            }
+        }
+
+        static string Side(int id, string name, int hero)
+        {
+            return "{ \"user_id\": " + id + ", \"name\": \"" + name + "\", \"user_lv\": 40, \"heroes\": [ { \"id\": " + hero + ", \"fashion\": " + hero + "01 } ] }";
+        }
+
+        // The player's elimination rounds: the first won against rival-one (battle 77), the second still to come.
+        static readonly string MyRace = "{ \"type\": \"MsgPb.RetLadderMyRace\", \"fields\": { \"ret_code\": 0, \"score\": 12, \"win_cnt\": 1, \"races\": ["
+            + " { \"round\": 0, \"battle_id\": 77, \"battle_state\": 1, \"sides\": [ " + Side(1, "player", 1001) + ", " + Side(400, "rival-one", 1002) + " ] },"
+            + " { \"round\": 1, \"sides\": [ " + Side(1, "player", 1001) + ", " + Side(401, "rival-two", 1002) + " ] } ] } }";
+
+        // Opens the matches tab of a signed-up player in the second elimination round; the rounds are shown.
+        static UIDWAWDSCPrefab OpenSchedule()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_LADDER_FIELD_INFO", "{ \"type\": \"MsgPb.RetLadderField\", \"fields\": { \"ret_code\": 0, \"signup_state\": 1 } }");
+            GameSession.Reply("RET_LADDER_MY_RACE", MyRace);
+            Assert.NotNull(OpenLadder());
+            State(LadderState.LadderState_Eliminate, LadderSubState.LadderSubState_eRound2_beg);
+            Assert.True(GameSession.RunUntil(() => LadderManager.Instance.SignedUp), "not signed up");
+            GameSession.Click("tab_matches");
+            UIDWAWDSCPrefab schedule = GameSession.Shown<UIDWAWDSCPrefab>();
+            Assert.NotNull(schedule);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(schedule).Contains("rival-two")),
+                "no rounds: " + string.Join(",", GameSession.Texts(schedule)));
+            return schedule;
+        }
+
+        static void EndSchedule()
+        {
+            GameSession.Reply("RET_LADDER_FIELD_INFO", "{ \"type\": \"MsgPb.RetLadderField\", \"fields\": { \"ret_code\": 0 } }");
+            State(LadderState.LadderState_Normal);
+        }
+
+        [Fact]
+        public void MatchesTabShowsTheScheduleAndAnOpponentsLineUp()
+        {
+            try
+            {
+                UIDWAWDSCPrefab schedule = OpenSchedule();
+                string[] texts = GameSession.Texts(schedule);
+                Assert.Contains("rival-one", texts);
+                Assert.Contains("12", texts);                                        // the score
+                Assert.Contains(TextCsv.Load("dwa_currency_28", 1, 0), texts);      // won / lost
+
+                // Tapping the first round's opponent asks for his line-up (ten heroes, one a round).
+                string heroes = string.Join(", ", Enumerable.Range(0, 10).Select(i => "{ \"hero_brief\": { \"id\": 1002, \"fashion\": 100201 },"
+                    + " \"first_val\": " + (10 + i) + ", \"power\": " + (5000 + i) + " }"));
+                GameSession.Reply("RET_LADDER_FORMAT_DETAIL", "{ \"type\": \"MsgPb.RetLadderFormatDetail\", \"fields\": { \"ret_code\": 0, \"user_id\": 400,"
+                    + " \"user_name\": \"rival-one\", \"user_lv\": 41, \"count_win\": 3, \"count_los\": 2, \"show_mode\": 1, \"heroes\": [ " + heroes + " ] } }");
+                UIDWAWDSCDuel first = schedule.GetComponentsInChildren<UIDWAWDSCDuel>().Single(d => d.Data != null && d.Data.Round == 0);
+                GameSession.Click(first.mImgImage_user2_heros[1].gameObject);
+                UIDWALineUpPrefab lineUp = GameSession.Shown<UIDWALineUpPrefab>();
+                Assert.NotNull(lineUp);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(lineUp).Contains("5009")), "no line-up: " + string.Join(",", GameSession.Texts(lineUp)));
+                Assert.Contains("rival-one", GameSession.Texts(lineUp));
+                Assert.Contains(TextCsv.Load("dwa_currency_28", 3, 2), GameSession.Texts(lineUp));
+            }
+            finally
+            {
+                EndSchedule();
+            }
+        }
+
+        [Fact]
+        public void MatchesTabIsShutToAPlayerWhoDidNotSignUp()
+        {
+            GameSession.Open();
+            Assert.NotNull(OpenLadder());
+            try
+            {
+                State(LadderState.LadderState_Eliminate, LadderSubState.LadderSubState_eRound2_beg);
+                GameSession.Click("tab_matches");
+                Assert.True(Alerted(TextCsv.Load("dwa_currency_5")), "no notice");
+                Assert.Null(GameSession.Active<UIDWAWDSCPrefab>());
             }
             finally
             {

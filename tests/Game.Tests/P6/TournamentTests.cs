@@ -1,5 +1,6 @@
 using System.Linq;
 using game.common;
+using game.modules.battle.Tournament.element;
 using game.modules.battle.tournament.view;
 using game.modules.operateactivity.oatodayactivity;
 using jalvonia.game.common.manager;
@@ -66,6 +67,70 @@ namespace Game.Tests.P6
             Assert.Equal(TournamentGameType.PowerInherit, tournament.tournamentGameType);
             Assert.Equal(new[] { 5, 6 }, tournament.TournamentInfo.heroIds.ToArray());
             Assert.Equal(ModuleVoAssemble.UITournamentMain, DOAUIPanelManager.Instance.CurMainOpenPanelVo);
+        }
+
+        // The cross-server shop (type 15): three of goods 1501 left, goods 1502 sold out (shop_group.csv rows).
+        const string Shop = "{ \"type\": \"MsgPb.ResponseCrossSvrShopItemList\", \"fields\": { \"shop_type\": 15, \"item_list\": ["
+            + " { \"id\": 1501, \"pos\": 1, \"off_sale\": 100, \"count\": 2, \"total_buy_cnt\": 3, \"item_cd\": 3600 },"
+            + " { \"id\": 1502, \"pos\": 2, \"off_sale\": 100, \"count\": 1, \"cur_buy_cnt\": 1, \"total_buy_cnt\": 1, \"item_cd\": 3600 } ] } }";
+
+        static UITournamentShopView OpenShop()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_ROOMPLAYERSEASONINFO", Season.Replace("RET", "0"));
+            GameSession.Reply("RESPONSE_CROSSSVR_SHOP_ITEM_LIST", Shop);
+            JumpToTournament();
+            Assert.NotNull(GameSession.Shown<UITournamentMainView>());
+            GameSession.Click("Image_sd");
+            UITournamentShopView shop = GameSession.Shown<UITournamentShopView>();
+            Assert.NotNull(shop);
+            Assert.True(GameSession.RunUntil(() => shop.GetComponentsInChildren<UITournamentShopItemCell>().Length == 2), "no goods");
+            return shop;
+        }
+
+        static UITournamentShopItemCell Goods(UITournamentShopView shop, string name)
+        {
+            return shop.GetComponentsInChildren<UITournamentShopItemCell>().Single(c => GameSession.Texts(c).Any(t => t.Contains(name)));
+        }
+
+        [Fact]
+        public void ShopButtonShowsTheGoodsAndWhatIsLeftOfThem()
+        {
+            UITournamentShopView shop = OpenShop();
+            Assert.Contains(TextCsv.Load("UI_room_14", 3, 3), GameSession.Texts(Goods(shop, TextCsv.Load("item_name_4020201") + "X2")));
+            Assert.Contains(TextCsv.Load("UI_room_14", 0, 1), GameSession.Texts(Goods(shop, TextCsv.Load("item_name_4020202") + "X1")));
+            Assert.Contains("600", GameSession.Texts(shop));                 // two at shop_group.csv's price of 300
+        }
+
+        [Fact]
+        public void SoldOutGoodsShowANoticeInsteadOfTheirDetail()
+        {
+            UITournamentShopView shop = OpenShop();
+            GameSession.Click(Goods(shop, TextCsv.Load("item_name_4020202") + "X1").gameObject);
+            Assert.True(GameSession.RunUntil(() =>
+            {
+                PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("UI_room_15"));
+            }), "no sold-out notice");
+            Assert.Null(GameSession.Active<UITournamentShopGoodsDetailView>());
+        }
+
+        [Fact]
+        public void AwardButtonShowsThePersonalRankRewards()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_ROOMPLAYERSEASONINFO", Season.Replace("RET", "0"));
+            JumpToTournament();
+            Assert.NotNull(GameSession.Shown<UITournamentMainView>());
+            GameSession.Click("Image_jl");
+            UITournamentAwardView award = GameSession.Shown<UITournamentAwardView>();
+            Assert.NotNull(award);
+            // room_reward.csv: two personal tiers (type 1) and one guild tier; the personal tab opens first.
+            Assert.True(GameSession.RunUntil(() => award.GetComponentsInChildren<UITournamentRuleAwardItem>().Length == 2),
+                "no rewards: " + string.Join(",", GameSession.Texts(award)));
+            string[] texts = GameSession.Texts(award);
+            Assert.Contains(TextCsv.Load("UI_pvp_rule6", 1), texts);
+            Assert.Contains(TextCsv.Load("UI_pvp_rule6", 10), texts);
         }
 
         [Fact]

@@ -33,6 +33,7 @@ namespace Game.Tests.P7
             string[] texts = GameSession.Texts(view);
             Assert.Contains(TextCsv.Load("Tips_clone_25") + "\r\n" + TextCsv.Load("hero_name_1001"), texts);
             Assert.Contains(TextCsv.Load("Tips_clone_25") + "\r\n" + TextCsv.Load("hero_name_1002"), texts);
+            Assert.Contains(TextCsv.Load("Tips_clone_25") + "\r\n" + "Hero 10091000", texts);
             Assert.Contains("06", texts);
             Assert.Contains("x0", texts);
         }

@@ -25,7 +25,7 @@ namespace Game.Tests.P8
     /// each of their views calls. Each test leaves the player guildless again.
     /// </summary>
     [Collection("Game")]
-    public class GuildManagerTests : IDisposable
+    public partial class GuildManagerTests : IDisposable
     {
         static string Msg(string type, string fields)
         {
@@ -130,26 +130,44 @@ namespace Game.Tests.P8
             Assert.Equal("Gamma", GuildManager.Instance.Name);
         }
 
-        // Guild research, treasure hunt and the amusement hall (lottery, red packets): each hall button opens its view;
-        // the treasure map asks for the guild's areas.
+        // Guild research: the hall's research button opens the four halos, the guild's own (train_skill) with the level
+        // its next step needs, the others locked at their first step's guild level (society_skill).
         [Fact]
-        public void HallButtonsOpenResearchTreasureAndAmusementHall()
+        public void HallButtonOpensTheResearch()
+        {
+            GameSession.Open();
+            InGuild(3, ", \"train_skill\": [ { \"id\": 10001, \"type\": 1 } ]");
+            ClickHallButton("btn_strc");
+            game.modules.guild.guildSTRC.GuildSTRCView view = GameSession.Shown<game.modules.guild.guildSTRC.GuildSTRCView>();
+            Assert.NotNull(view);
+            game.modules.guild.guildSTRC.WidgetSingleGuildSkill[] cards = null;
+            Assert.True(GameSession.RunUntil(() => (cards = view.GetComponentsInChildren<game.modules.guild.guildSTRC.WidgetSingleGuildSkill>(false)).Length == 4),
+                "no card a halo");
+            Assert.Contains(string.Format(GuildTextConst.SingleGuildSkillText2, 4), GameSession.Texts(cards[0]));
+            Assert.Contains(string.Format(GuildTextConst.SingleGuildSkillText3, 3), GameSession.Texts(cards[1]));
+            Assert.Contains(string.Format(GuildTextConst.SingleGuildSkillText3, 5), GameSession.Texts(cards[3]));
+            Assert.False(cards[0].transform.Find("Image_gj_lock").gameObject.activeSelf);
+            Assert.True(cards[1].transform.Find("Image_gj_lock").gameObject.activeSelf);
+        }
+
+        // Treasure hunt: the hall's wharf button opens the map, which asks for the guild's areas: a finished hunt, a boss
+        // (its area opened by the beaten one before it), and an area above the guild's level (society_treasure_area).
+        [Fact]
+        public void HallButtonOpensTheTreasureMap()
         {
             GameSession.Open();
             InGuild(3);
-            ClickHallButton("btn_strc");
-            Assert.NotNull(GameSession.Shown<game.modules.guild.guildSTRC.GuildSTRCView>());
-
-            GameSession.ToMainScreen();
-            GameSession.Reply("RET_CONSORTIA_TREASURE_INFO", Msg("RetConsortiaTreasureInfo", "\"retcode\": 0"));
+            GameSession.Reply("RET_CONSORTIA_TREASURE_INFO", Msg("RetConsortiaTreasureInfo", "\"retcode\": 0, \"items\": ["
+                + " { \"area_id\": 1, \"hero_id\": 5, \"boss_hp\": 0, \"left_time\": 0 }, { \"area_id\": 2, \"hero_id\": 0, \"boss_hp\": 100 } ]"));
             int infos = Sent(Command.REQ_CONSORTIA_TREASURE_INFO);
             ClickHallButton("btn_wharf");
-            Assert.NotNull(GameSession.Shown<game.modules.guild.guildTreasure.GuildTreasureView>());
-            Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_CONSORTIA_TREASURE_INFO) == infos + 1), "the treasure map asked for no areas");
-
-            GameSession.ToMainScreen();
-            ClickHallButton("btn_bar");
-            Assert.NotNull(GameSession.Shown<game.modules.guild.guildredpacket.GuildPacketEnterView>());
+            game.modules.guild.guildTreasure.GuildTreasureView view = GameSession.Shown<game.modules.guild.guildTreasure.GuildTreasureView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_CONSORTIA_TREASURE_INFO) == infos + 1
+                && view.transform.Find("Image_treasure_area_2/Image_boss").gameObject.activeSelf), "the map shows no boss in the second area");
+            Assert.True(view.transform.Find("Image_treasure_area_1/Image_bx").gameObject.activeSelf);
+            Assert.Equal(string.Format(GuildTextConst.TreasureSceneBtnText1, 5), view.transform.Find("Image_treasure_area_3/Text_lock").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.True(view.transform.Find("Image_treasure_area_3/Image_lock").gameObject.activeSelf);
         }
 
         // Guild battle: a guild that has not entered this season's battle gets the hint, not the battle view.
@@ -192,7 +210,7 @@ namespace Game.Tests.P8
             GuildHappyShopProxy.Instance.StateChange();
             Assert.True(GameSession.RunUntil(() => GuildHappyShopProxy.Instance.SocietyScore == 340), "no group-buy info");
 
-            GameSession.Click("btn_qlg");
+            GameSession.ClickUpRight("btn_qlg");
             SocietyHappyShopView view = GameSession.Shown<SocietyHappyShopView>();
             Assert.NotNull(view);
             string[] texts = GameSession.Texts(view);
@@ -302,7 +320,8 @@ namespace Game.Tests.P8
 
 
         // Boss levels: the hall's boss button opens the boss levels with the current level's boss (society_boss_level),
-        // the own and the rival guild's boss HP (of the monster's) and today's challenges.
+        // the own and the rival guild's boss HP (of the monster's) and today's challenges; a card a level (the next locked),
+        // each with its clear ranking.
         [Fact]
         public void HallButtonOpensTheBossLevels()
         {
@@ -320,6 +339,20 @@ namespace Game.Tests.P8
             Assert.Contains("80%", texts);
             Assert.Contains(TextCsv.Load(StaticData.GetData<SocietyBossLevelObj>(1).society_boss_name), texts);
             Assert.Equal(2, GuildManager.Instance.BossLevelChallengeTimes);
+            SingleLevelItem[] cards = null;
+            Assert.True(GameSession.RunUntil(() => (cards = view.GetComponentsInChildren<SingleLevelItem>(false)).Length == 2), "no card for the level and the next");
+            Assert.Contains(GuildTextConst.GuildBossText1, GameSession.Texts(cards[1]));
+
+            // A level's rank button: the guilds that cleared it first, and the own guild's place.
+            GameSession.Reply("RET_CONSORTIA_BOSS_PASS_RANK_LIST", Msg("RetConsortiaBossPassRankList", "\"items\": ["
+                + " { \"id\": 7, \"icon\": 1, \"name\": \"Alpha\", \"rank\": 0 }, { \"id\": 9, \"icon\": 1, \"name\": \"Beta\", \"rank\": 3 } ],"
+                + " \"self_item\": { \"id\": 42, \"icon\": 1, \"rank\": 4 }"));
+            GameSession.Click(cards[0].transform.Find("Button_ph").gameObject);
+            GuildBossBeClearRankView rank = GameSession.Shown<GuildBossBeClearRankView>();
+            Assert.NotNull(rank);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(rank).Contains("Beta")), "the clear ranking is not shown");
+            Assert.Equal(new[] { "Alpha", "4", "Beta", "5", "Gamma" }, GameSession.Texts(rank).Where(t => t != null && !t.Contains("-")).ToArray());
+            DOAUIPanelManager.Instance.CloseAllAlert();
 
             GameSession.Click("btn_black");
             Assert.True(GameSession.RunUntil(() => DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.guildSceneView

@@ -30,7 +30,7 @@ namespace Game.Tests.P9
         {
             GameSession.Open();
             GameSession.Reply("RET_DYNAMIC_ACTIVITY", Goals);
-            OperateActivityTests.ClickUpRight("btn_mb_220302");
+            GameSession.ClickUpRight("btn_mb_220302");
             OADailyGoalsView view = GameSession.Shown<OADailyGoalsView>();
             Assert.NotNull(view);
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Win two arena fights")), "today's goal was not shown");
@@ -47,7 +47,7 @@ namespace Game.Tests.P9
         {
             GameSession.Open();
             GameSession.Reply("RET_DYNAMIC_ACTIVITY", Goals);
-            OperateActivityTests.ClickUpRight("btn_mb_220302");
+            GameSession.ClickUpRight("btn_mb_220302");
             OADailyGoalsView view = GameSession.Shown<OADailyGoalsView>();
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Win two arena fights")), "today's goal was not shown");
             GameSession.Click(Child(view, "tab_day1"));

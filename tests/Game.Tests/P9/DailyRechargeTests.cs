@@ -17,7 +17,7 @@ namespace Game.Tests.P9
             GameSession.Open();
             GameSession.Reply("RET_DYNAMIC_ACTIVITY", "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, " +
                 "\"units\": [ { \"index\": 1, \"award_state\": 1 } ] } }");
-            OperateActivityTests.ClickUpRight("btn_mrcz");
+            GameSession.ClickUpRight("btn_mrcz");
             UIOARecharge2 view = GameSession.Shown<UIOARecharge2>();
             Assert.NotNull(view);
             Assert.True(GameSession.RunUntil(() => view.txtButton.text == TextCsv.Load("daily_welfare_tips_02")),

@@ -20,7 +20,7 @@ namespace Game.Tests.P9
                 "\"time_end\": 3600, \"count_down\": 3600, \"units\": [ " +
                 "{ \"index\": 1, \"right\": 12, \"items\": [ { \"item_id\": 4020201, \"item_num\": 5 } ] }, " +
                 "{ \"index\": 2, \"right\": 30, \"award_state\": 2, \"items\": [ { \"item_id\": 4050001, \"item_num\": 1 } ] } ] } }");
-            OperateActivityTests.ClickUpRight("btn_mrfl");
+            GameSession.ClickUpRight("btn_mrfl");
             OADailyPackage view = GameSession.Shown<OADailyPackage>();
             Assert.NotNull(view);
             Assert.True(GameSession.RunUntil(() => view.PresentRoot.GetComponentsInChildren<OADailyPackageCell>().Length == 2),

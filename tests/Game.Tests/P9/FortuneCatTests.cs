@@ -20,7 +20,7 @@ namespace Game.Tests.P9
             GameSession.Open();
             GameSession.Reply("RET_DYNAMIC_ACTIVITY", "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, " +
                 "\"time_beg\": ${now_sec}, \"time_end\": 2000000000, \"extra_param\": [ " + draw + " ], \"units\": [ { \"index\": 1 } ] } }");
-            OperateActivityTests.ClickUpRight("btn_tzzz_220107");
+            GameSession.ClickUpRight("btn_tzzz_220107");
         }
 
         static string Text(Component view, string name)

@@ -26,28 +26,12 @@ namespace Game.Tests.P9
             "{ \"index\": 1, \"right\": 600, \"award_state\": 2, \"award_desc\": \"10 minutes\" }, " +
             "{ \"index\": 2, \"right\": 1200, \"award_state\": 1, \"award_desc\": \"20 minutes\" } ] } }";
 
-        /// <summary>Pages the main screen's up-right group to the button, as a person does, and taps it. The group also
-        /// pages itself every 10 s while a hidden button has a red point, so a button seen may be gone at the tap:
-        /// look again until the tap lands.</summary>
-        internal static void ClickUpRight(string button)
-        {
-            Player.Host.Wait(45);
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                if (Player.Host.FindActive(button) != null) return Player.Host.Click(button);
-                Player.Host.Click("sub_btn_upright_change");
-                Player.Host.Wait(10);
-                return false;
-            }), button + " was not shown");
-            Player.Host.Wait(1);
-        }
-
         [Fact]
         public void OnlineAwardButtonOpensItsTiers()
         {
             GameSession.Open();
             GameSession.Reply("RET_DYNAMIC_ACTIVITY", OnlineAward);
-            ClickUpRight("btn_zxjl");
+            GameSession.ClickUpRight("btn_zxjl");
             UIOALoginTimeView view = GameSession.Shown<UIOALoginTimeView>();
             Assert.NotNull(view);
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Stay online for gifts")),
@@ -66,7 +50,7 @@ namespace Game.Tests.P9
                 "\"units\": [ { \"index\": 1, \"award_state\": 1 }, { \"index\": 2, \"award_state\": 2 } ], " +
                 "\"gold_egg_extra_param\": { \"left_hammer_cnt\": 3, \"today_hammer_cnt\": 4, \"everytimes_consume_hammer_cnt\": 1, " +
                 "\"today_hammer_limit\": 10, \"everytimes_consume_items\": [ { \"item_id\": 2, \"num\": 50 } ] } } }");
-            ClickUpRight("btn_zjd");
+            GameSession.ClickUpRight("btn_zjd");
             GoldenEgg view = GameSession.Shown<GoldenEgg>();
             Assert.NotNull(view);
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Smash the golden eggs")),
@@ -110,7 +94,7 @@ namespace Game.Tests.P9
             GameServer.Server server = GameSession.Open();
             GameSession.Reply("RET_DYNAMIC_ACTIVITY", "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 3 } }");
             int asked = server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY);
-            ClickUpRight("btn_zjd");
+            GameSession.ClickUpRight("btn_zjd");
             Assert.True(GameSession.RunUntil(() => server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY) > asked), "the page asked for nothing");
             Assert.True(GameSession.RunUntil(() => GameSession.Active<GoldenEgg>() == null
                 && DOAUIPanelManager.Instance.GetLastPanel() == ModuleVoAssemble.GameMain), "the refused page stayed open");

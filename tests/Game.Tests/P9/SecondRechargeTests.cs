@@ -19,7 +19,7 @@ namespace Game.Tests.P9
             GameSession.Open();
             GameSession.Reply("RET_RECHARGE_FEEDBACK_INFO",
                 "{ \"type\": \"MsgPb.RetRechargeFeedbackInfo\", \"fields\": { \"retcode\": 0, \"index\": 1, \"recharge_count\": 2 } }");
-            OperateActivityTests.ClickUpRight("btn_czhk");
+            GameSession.ClickUpRight("btn_czhk");
             SecondRechargeView view = GameSession.Shown<SecondRechargeView>();
             Assert.NotNull(view);
             // Open hides both labels; the reply shows "claim" (Text_lq) for a paid tier, "recharge more" (Text_ljcz) else.

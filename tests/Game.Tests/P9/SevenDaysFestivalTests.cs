@@ -26,7 +26,7 @@ namespace Game.Tests.P9
             GameSession.Open();
             GameSession.Reply("RET_DYNAMIC_ACTIVITY", Festival);
             if (claimReply != null) GameSession.Reply("RET_DYNAMIC_ACTIVITY_GET_AWARD", claimReply);
-            OperateActivityTests.ClickUpRight("btn_qtl");
+            GameSession.ClickUpRight("btn_qtl");
             OASevenDaysFestivalView view = GameSession.Shown<OASevenDaysFestivalView>();
             Assert.NotNull(view);
             Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<OASevenDaysFestivalCell>().Length == 2), "day 1's tasks were not listed");

@@ -22,7 +22,7 @@ namespace Game.Tests.P9
             GameServer.Server server = GameSession.Open();
             if (claimReply != null) GameSession.Reply("RESPONSE_SEVEN_SIGN_OPERATE_RESULT", claimReply);
             server.Push(Command.SYNC_SEVEN_SIGN_INFO, Days);
-            OperateActivityTests.ClickUpRight("btn_qr");
+            GameSession.ClickUpRight("btn_qr");
             UIEvent7DaysSignView view = GameSession.Shown<UIEvent7DaysSignView>();
             Assert.NotNull(view);
             Transform cell = null;

@@ -27,7 +27,7 @@ namespace Game.Tests.P9
                 "\"activity_desc\": \"VIP gifts for a week\", \"count_down\": 3600, \"units\": [ " +
                 "{ \"index\": 1, \"left\": 8, \"right\": 3, \"award_state\": 1, \"award_desc_progress\": \"1000\", \"items\": [ { \"item_id\": 4050001, \"item_num\": 2 } ] }, " +
                 "{ \"index\": 2, \"right\": 5, \"award_desc_progress\": \"3000\", \"items\": [ { \"item_id\": 4020202, \"item_num\": 9 } ] } ] } }");
-            OperateActivityTests.ClickUpRight("btn_xslb");
+            GameSession.ClickUpRight("btn_xslb");
             OAVipTimeLimitGiftView view = GameSession.Shown<OAVipTimeLimitGiftView>();
             Assert.NotNull(view);
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("VIP gifts for a week")), "the activity was not shown");

@@ -1,0 +1,161 @@
+using System.Linq;
+using game.common;
+using game.modules.battle;
+using game.modules.Shop;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests.P10
+{
+    /// <summary>
+    /// Shops (part P10): the main screen's shop button (WrapView(JGeneralShop) -> ShopTool.OpenShop -> ShopBasicView on
+    /// the general shop's tab) asks for the shop's goods (REQUEST_SHOP_ITEM_LIST: the list is pushed, then the result)
+    /// and shows each with its name, count, price, discount and sold-out mark; a goods cell opens its detail, whose buy
+    /// button sends the goods' place (REQUEST_SHOP_BUY_ITEM) once the player can pay; the paid refresh asks first.
+    /// </summary>
+    [Collection("Game")]
+    public class ShopTests
+    {
+        [Fact]
+        public void ShopButtonOpensTheGeneralShopWithItsGoods()
+        {
+            GameSession.Open();
+            try
+            {
+                ShopItemCell[] cells = OpenShop();
+                Assert.Equal(new[] { "Small exp pack", "Exp pack", "Item 1" }, cells.Select(c => Name(c)).ToArray());
+                Assert.Equal("500", Text(cells[0], "Text_shop_item_currency_discount"));
+                Assert.Equal("8/10 price", Text(cells[1], "Text_shop_discount"));
+                Assert.Equal(new[] { false, true, false }, cells.Select(c => Child(c, "Image_shop_item_soldout").activeSelf).ToArray());
+                // Only the shops with an open rule show their tab (general, arena, trial).
+                ShopBasicView view = GameSession.Active<ShopBasicView>();
+                Assert.True(Child(view, "Btn_shop_tab_arena").activeSelf);
+                Assert.False(Child(view, "Btn_shop_tab_ladder").activeSelf);
+            }
+            finally { Close(); }
+        }
+
+        [Fact]
+        public void BuyingGoodsSendsItsPlaceAndShowsTheNewList()
+        {
+            GameSession.Open();
+            try
+            {
+                ShopItemCell[] cells = OpenShop();
+                // After the purchase the server's list has the bought goods sold out.
+                GameSession.Reply("RESPONSE_SHOP_ITEM_LIST", System.IO.File.ReadAllText(System.IO.Path.Combine(
+                    GameServer.Server.DefaultDataDir, "replies", "RESPONSE_SHOP_ITEM_LIST.json"))
+                    .Replace("\"pos\": 3, \"count\": 1, \"off_sale\": 100, \"left_count\": 1", "\"pos\": 3, \"count\": 1, \"off_sale\": 100, \"left_count\": 0"));
+                Buy(cells[2]);
+                Assert.True(GameSession.RunUntil(() => Child(Cells()[2], "Image_shop_item_soldout").activeSelf),
+                    "the bought goods are not shown sold out");
+                Assert.True(GameSession.RunUntil(() => Shows(TextCsv.Load("Tips_shop_successbuy"))), "no purchase alert");
+            }
+            finally { Close(); }
+        }
+
+        [Fact]
+        public void CostsThePlayerCannotPayAskForMoneyAndSendNothing()
+        {
+            GameSession.Open();
+            try
+            {
+                ShopItemCell[] cells = OpenShop();
+                int sent = GameSession.Server.Requests.Length;
+                // 500 gold for the exp packs: the player has none, the shop offers to buy gold.
+                Buy(cells[0]);
+                UICommonDialog dialog = GameSession.Shown<UICommonDialog>();
+                Assert.NotNull(dialog);
+                Assert.Contains(TextCsv.Load("UI_buygold_confirm"), GameSession.Texts(dialog));
+                GameSession.ToMainScreen();
+
+                // The paid refresh costs 10 diamonds the player has not: the shop offers to recharge.
+                OpenShop();
+                GameSession.Click("Image_refresh_btn");
+                ShopRefreshView refresh = GameSession.Shown<ShopRefreshView>();
+                Assert.NotNull(refresh);
+                Assert.Equal("10", Text(refresh, "Text_refresh_currency_num"));
+                GameSession.Click("Image_refresh_authorization");
+                dialog = GameSession.Shown<UICommonDialog>();
+                Assert.NotNull(dialog);
+                Assert.Contains(TextCsv.Load("text_recharge"), GameSession.Texts(dialog));
+                Assert.DoesNotContain(GameSession.Server.Requests.Skip(sent),
+                    r => r == Command.REQUEST_SHOP_BUY_ITEM || r == Command.REQUEST_REFRESH_SHOP_ITEM_LIST);
+            }
+            finally { Close(); }
+        }
+
+        [Fact]
+        public void RefusedBuyAlertsAndKeepsTheGoods()
+        {
+            GameSession.Open();
+            try
+            {
+                ShopItemCell[] cells = OpenShop();
+                GameSession.Reply("REQUEST_SHOP_OPERATE_RESULT", "{ \"type\": \"MsgPb.ShopOperateResult\", \"fields\": { \"result\": 2 } }");
+                Buy(cells[2]);
+                Assert.True(GameSession.RunUntil(() => Shows(TextCsv.Load("Tips_shop_salenull"))), "no sold-out alert");
+                Assert.False(Child(Cells()[2], "Image_shop_item_soldout").activeSelf);
+            }
+            finally { Close(); }
+        }
+
+        static ShopItemCell[] OpenShop()
+        {
+            ShowButton("sub_btn_sd_110500");
+            GameSession.Click("sub_btn_sd_110500");
+            Assert.NotNull(GameSession.Shown<ShopBasicView>());
+            ShopItemCell[] cells = null;
+            Assert.True(GameSession.RunUntil(() => (cells = Cells()).Length == 3), "the shop does not list its three goods");
+            return cells;
+        }
+
+        static ShopItemCell[] Cells()
+        {
+            return GameSession.Active<ShopBasicView>().GetComponentsInChildren<ShopItemCell>(false);
+        }
+
+        // A goods cell opens its detail; its buy button buys.
+        static void Buy(ShopItemCell cell)
+        {
+            GameSession.Click(cell.gameObject);
+            Assert.NotNull(GameSession.Shown<ShopGoodsDetailView>());
+            GameSession.Click("btn_buy_goods");
+        }
+
+        static void Close()
+        {
+            GameSession.ToMainScreen();
+            ShowButton("sub_btn_js_110200");
+        }
+
+        // The lower right buttons show six at a time: page through them as a person does.
+        static void ShowButton(string name)
+        {
+            for (int i = 0; i < 3 && Player.Host.FindActive(name) == null; i++)
+                GameSession.Click("btn_rightdown_change");
+        }
+
+        static bool Shows(string text)
+        {
+            return Object.FindObjectsOfType<Text>().Any(t => t.text == text);
+        }
+
+        static string Name(Component cell)
+        {
+            string text = Text(cell, "Text_shop_item_desc");
+            return text.Substring(text.IndexOf('>') + 1).Replace("</color>", "");
+        }
+
+        static GameObject Child(Component view, string name)
+        {
+            return view.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
+        }
+
+        static string Text(Component view, string name)
+        {
+            return Child(view, name).GetComponent<Text>().text;
+        }
+    }
+}

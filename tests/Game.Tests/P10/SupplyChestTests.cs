@@ -1,0 +1,81 @@
+using System.Linq;
+using game.common;
+using game.modules.rollitems;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests.P10
+{
+    /// <summary>
+    /// Supply chests (part P10): the supply menu's equipment chest card (WrapView(JChests) -> UIRollItemView) asks for
+    /// the chest's state (REQ_DIAMOND_BOX_INFO) and shows the single and ten draw prices of the common table, the
+    /// single draw free while today's free draw is unused; a draw sends its count (REQ_DIAMOND_BOX).
+    /// </summary>
+    [Collection("Game")]
+    public class SupplyChestTests
+    {
+        [Fact]
+        public void ChestCardOpensTheEquipmentChestWithItsPricesAndTodaysFreeDraw()
+        {
+            GameSession.Open();
+            try
+            {
+                UIRollItemView view = OpenChest();
+                string[] texts = GameSession.Texts(view);
+                Assert.Contains("280", texts);
+                Assert.Contains("2520", texts);
+                // RET_DIAMOND_BOX_INFO: no free draw used today.
+                Assert.True(GameSession.RunUntil(() => Child(view, "Panel_bcmf").activeSelf && !Child(view, "Panel_diamond_1").activeSelf),
+                    "the free draw is not offered");
+                Assert.True(UIRollItemManager.Instance.CheckIsHasFreeTimes());
+            }
+            finally { Close(); }
+        }
+
+        [Fact]
+        public void DrawAfterTheFreeOneCostsDiamondsAndARefusedDrawAlerts()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_DIAMOND_BOX_INFO", "{ \"type\": \"MsgPb.RetDiamondBoxInfo\", \"fields\": { \"today_free_open_times\": 1 } }");
+            GameSession.Reply("RET_DIAMOND_BOX", "{ \"type\": \"MsgPb.RetDiamondBox\", \"fields\": { \"retcode\": 1 } }");
+            try
+            {
+                UIRollItemView view = OpenChest();
+                Assert.True(GameSession.RunUntil(() => Child(view, "Panel_diamond_1").activeSelf && !Child(view, "Panel_bcmf").activeSelf),
+                    "the single draw shows no price");
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click("Supply_1c");
+                Assert.True(GameSession.RunUntil(() => Object.FindObjectsOfType<Text>().Any(t => t.text == TextCsv.Load("Tips_clone_19"))),
+                    "a refused draw shows no alert");
+                Assert.Contains(Command.REQ_DIAMOND_BOX, GameSession.Server.Requests.Skip(sent));
+                Assert.Equal(UIRollItemManager.ENUM_ROLL_TYPE.E_Roll_DiamondOne, UIRollItemManager.Instance.CurrentRollType);
+                Assert.Null(GameSession.Active<UIRollItemResultView>());
+            }
+            finally { Close(); }
+        }
+
+        static UIRollItemView OpenChest()
+        {
+            for (int i = 0; i < 3 && Player.Host.FindActive("sub_btn_bj_110400") == null; i++)
+                GameSession.Click("btn_rightdown_change");
+            GameSession.Click("sub_btn_bj_110400");
+            GameSession.Click("Image_zbbj");
+            UIRollItemView view = GameSession.Shown<UIRollItemView>();
+            Assert.NotNull(view);
+            return view;
+        }
+
+        static void Close()
+        {
+            GameSession.ToMainScreen();
+            for (int i = 0; i < 3 && Player.Host.FindActive("sub_btn_js_110200") == null; i++)
+                GameSession.Click("btn_rightdown_change");
+        }
+
+        static GameObject Child(Component view, string name)
+        {
+            return view.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
+        }
+    }
+}

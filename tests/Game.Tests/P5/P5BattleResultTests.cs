@@ -1,0 +1,85 @@
+using System.Linq;
+using game.modules.battle;
+using jalvonia.game.common.manager;
+using Xunit;
+
+namespace Game.Tests.P5
+{
+    /// <summary>
+    /// A level's battle played to its end as the player does (fight button, auto fight): the heroes beat the level's
+    /// monster, the game reports the stars it earned (REQ_PASS_MISS) and shows them, then the award the server answers.
+    /// </summary>
+    [Collection("Game")]
+    public class P5BattleResultTests
+    {
+        [Fact]
+        public void LevelPlayedToItsEndShowsItsStarsAndTheServersAward()
+        {
+            GameServer.Server server = StartLevel("{ \"type\": \"MsgPb.retPassMiss\", \"fields\": { \"exp\": 30, \"gold\": 240, \"hero_exp\": 50,"
+                + " \"award\": [ { \"itemid\": 3, \"itemnum\": 2 }, { \"itemid\": 4020201, \"itemnum\": 1 } ] } }");
+            try
+            {
+                // The player turns auto fight on; the two heroes beat the monster in the first round.
+                GameSession.Click("btn_zd");
+                UIBattleGradeView grade = null;
+                for (int i = 0; i < 4 && grade == null; i++) grade = GameSession.Shown<UIBattleGradeView>();
+                Assert.NotNull(grade);
+                Assert.Contains(game.common.Command.REQ_PASS_MISS, server.Requests);
+                Assert.Contains("1-2 " + TextCsv.Load("level_name_102"), GameSession.Texts(grade));
+                // All three stars: the win, over 30 % HP left, fewer than 10 rounds.
+                Assert.True(new[] { "Text_dc1", "Text_dc2", "Text_dc3" }.All(n => grade.transform.Find(n).gameObject.activeSelf));
+
+                GameSession.Click("Image_hero", go => go.GetComponents<game.common.ui.events.UIEventListener>().Any(l => l.enabled));
+                UIBattleResultShowView award = GameSession.Shown<UIBattleResultShowView>();
+                Assert.NotNull(award);
+                // The server's exp and gold, each hero's exp, and the two items with their counts.
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Count(t => t == "+50") == 2
+                    && GameSession.Texts(award).Contains("2") && GameSession.Texts(award).Contains("1")), string.Join(" | ", GameSession.Texts(award)));
+                Assert.Contains("30", GameSession.Texts(award));
+                Assert.Contains("240", GameSession.Texts(award));
+            }
+            finally
+            {
+                DOAUIPanelManager.Instance.CloseAllAlert();
+                GameSession.ToMainScreen();
+            }
+        }
+
+        [Fact]
+        public void RefusedPassShowsTheLoseViewWithItsRoundAndWaysToGrowStronger()
+        {
+            GameServer.Server server = StartLevel("{ \"type\": \"MsgPb.retPassMiss\", \"fields\": { \"retcode\": 1 } }");
+            try
+            {
+                GameSession.Click("btn_zd");
+                BattleResultLoseView lose = null;
+                for (int i = 0; i < 4 && lose == null; i++) lose = GameSession.Shown<BattleResultLoseView>();
+                Assert.NotNull(lose);
+                Assert.Null(GameSession.Active<UIBattleGradeView>());
+                // The rounds fought, and the shortcuts of the unlocked functions (heroes, equipment, team talent).
+                Assert.Contains(TextCsv.Load("UI_Levellose_countround", 1), GameSession.Texts(lose));
+                Assert.True(new[] { "ImportItem_1", "ImportItem_2", "ImportItem_3" }.All(n => lose.transform.Find(n).gameObject.activeInHierarchy));
+            }
+            finally
+            {
+                DOAUIPanelManager.Instance.CloseAllAlert();
+                GameSession.ToMainScreen();
+            }
+        }
+
+        // Enough stamina, the server's answer to the level's pass, then the campaign's second level is fought.
+        static GameServer.Server StartLevel(string passReply)
+        {
+            GameServer.Server server = GameSession.Open();
+            server.Push(game.common.Command.RET_PHY_CHANGE, "{ \"type\": \"MsgPb.PhyChg\", \"fields\": { \"phy\": 60 } }");
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.UserInfo.phy == 60));
+            GameSession.Reply("RET_PASS_MISS", passReply);
+
+            GameSession.Click("btn_fight");
+            GameSession.Click("Panel_level_2");
+            GameSession.Click("btn_level_zd");
+            Assert.NotNull(GameSession.Shown<BattleHeadPanelView>());
+            return server;
+        }
+    }
+}

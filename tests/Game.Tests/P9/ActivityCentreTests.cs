@@ -1,0 +1,83 @@
+using System.Linq;
+using game.common;
+using game.common.manager;
+using game.modules.operateActivity;
+using game.modules.operateactivity.oadrawcard;
+using game.modules.operateactivity.oamonthcard;
+using MsgPb;
+using Xunit;
+
+namespace Game.Tests.P9
+{
+    /// <summary>
+    /// Activity centre (part P9): the main screen's btn_hd_220300 (shown while an activity of the centre is enabled)
+    /// opens UIOperateActivityView, a tab for each enabled operate_activity row shown in the centre, in rank order:
+    /// the month card (always open) and the points draw (19, in the server's activity list). The first tab's page
+    /// shows at once; a tab's tap shows its page (activity_page_prefab) and asks for what it needs.
+    /// </summary>
+    [Collection("Game")]
+    public class ActivityCentreTests
+    {
+        static string PointsDraw(string timeEnd)
+        {
+            return "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, \"time_beg\": ${now_sec}, " +
+                "\"time_end\": " + timeEnd + ", \"activity_desc\": \"Points for every draw\", \"count_down\": 3600 } }";
+        }
+
+        static UIOperateActivityView OpenCentre()
+        {
+            GameSession.Open();
+            GameSession.ClickUpRight("btn_hd_220300");
+            UIOperateActivityView view = GameSession.Shown<UIOperateActivityView>();
+            Assert.NotNull(view);
+            return view;
+        }
+
+        [Fact]
+        public void ActivityButtonOpensTheCentreAndATabShowsItsPage()
+        {
+            UIOperateActivityView view = OpenCentre();
+            // operate_activity rows 20 (rank 1) and 19 (rank 2); the month card's page first, its two cards from
+            // pay_money 905/904 and month_card_foreign 1/2 (the player has neither card).
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Bonus 880 diamonds")), "the month card page was not shown");
+            string[] texts = GameSession.Texts(view);
+            Assert.Equal(new[] { "Month card", "Points draw" }, texts.Take(2));
+            Assert.Contains("25 yuan", texts);
+            Assert.Contains("30 days", texts);
+            UIOAMonthlyCardView card = GameSession.Active<UIOAMonthlyCardView>();
+
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", PointsDraw("2000000000"));
+            GameSession.Click("tab_19");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<UIOADrawCardMainView>() != null
+                && GameSession.Texts(view).Contains("Points for every draw")), "the points draw page was not shown");
+            Assert.False(card.gameObject.activeSelf);
+        }
+
+        // Rules the centre rests on.
+
+        [Fact]
+        public void AnEndedActivityLosesItsTabAndTheCentreShowsAnother()
+        {
+            UIOperateActivityView view = OpenCentre();
+            try
+            {
+                // The points draw page counts its activity down and closes it when the time is up.
+                GameSession.Reply("RET_DYNAMIC_ACTIVITY", PointsDraw("${now_sec}"));
+                GameSession.Click("tab_19");
+                Assert.True(GameSession.RunUntil(() => !OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_kp)),
+                    "the ended activity stayed open");
+                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("tab_19") == null
+                    && GameSession.Active<UIOAMonthlyCardView>() != null), "the ended tab stayed");
+                Assert.DoesNotContain("Points draw", GameSession.Texts(view));
+            }
+            finally
+            {
+                // The server opens it again, as it had it.
+                GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY,
+                    "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 1, \"activity_id\": 19, \"special_units\": { \"id\": 19 } } }");
+                GameSession.RunUntil(() => OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_kp));
+            }
+            Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("tab_19") != null), "a reopened activity got no tab");
+        }
+    }
+}

@@ -1,0 +1,77 @@
+using System.Linq;
+using game.common;
+using game.common.manager;
+using game.modules.operateactivity.oadrawcard;
+using jalvonia.game.common.manager;
+using jalvonia.game.common.ui;
+using MsgPb;
+using Xunit;
+
+namespace Game.Tests.P9
+{
+    /// <summary>
+    /// Limited-time points draw (part P9): the main screen's btn_xsjf (while activity 19 is open) asks for the draw
+    /// (REQ_DYNAMIC_PT_INFO) and opens UIOADrawCardView on a good reply: the rank rewards, the point chests, the
+    /// featured hero of the first rank reward, and the points ranking (REQ_RANK_LIST type 7, RET_RANK_LIST_CKINFO).
+    /// </summary>
+    [Collection("Game")]
+    public class PointsDrawTests
+    {
+        static UIOADrawCardView OpenDraw()
+        {
+            GameSession.Open();
+            GameSession.ClickUpRight("btn_xsjf");
+            UIOADrawCardView view = GameSession.Shown<UIOADrawCardView>();
+            Assert.NotNull(view);
+            return view;
+        }
+
+        [Fact]
+        public void PointsDrawButtonShowsTheRankingAndRewards()
+        {
+            UIOADrawCardView view = OpenDraw();
+            // The shipped replies: two players ahead, the player 3rd with 100 points; hero 1001 featured.
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Kasumi")), "the ranking was not shown");
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains("Reina", texts);
+            Assert.Contains("900", texts);
+            Assert.Contains("100", texts);
+            Assert.Contains(TextCsv.Load("dwa_currency_64", "3"), texts);
+            Assert.Equal(1, OADrawCardManager.Instance.retptInfo.rank_awards[0].items.Count(i => i.item_id == 2051001));
+            Assert.Contains(Command.REQ_DYNAMIC_PT_INFO, GameSession.Server.Requests);
+        }
+
+        // Rules the draw rests on.
+
+        [Fact]
+        public void ARefusedDrawInfoOpensNothing()
+        {
+            GameServer.Server server = GameSession.Open();
+            GameSession.Reply("RET_DYNAMIC_PT_INFO", "{ \"type\": \"MsgPb.RetptInfo\", \"fields\": { \"ret_code\": 2 } }");
+            int asked = server.Requests.Count(r => r == Command.REQ_DYNAMIC_PT_INFO);
+            GameSession.ClickUpRight("btn_xsjf");
+            Assert.True(GameSession.RunUntil(() => server.Requests.Count(r => r == Command.REQ_DYNAMIC_PT_INFO) > asked), "the draw was not asked for");
+            Player.Host.Wait(30);
+            Assert.Null(GameSession.Active<UIOADrawCardView>());
+            Assert.NotEqual(ModuleVoAssemble.oaDrawCard, DOAUIPanelManager.Instance.CurMainOpenPanelVo);
+        }
+
+        [Fact]
+        public void AClosedDrawLeavesItsView()
+        {
+            UIOADrawCardView view = OpenDraw();
+            try
+            {
+                GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY,
+                    "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 2, \"activity_id\": 19 } }");
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<UIOADrawCardView>() == null), "the closed draw stayed open");
+            }
+            finally
+            {
+                GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY,
+                    "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 1, \"activity_id\": 19, \"special_units\": { \"id\": 19 } } }");
+                GameSession.RunUntil(() => OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_kp));
+            }
+        }
+    }
+}
