@@ -1,4 +1,5 @@
 using System.Linq;
+using Game.Tests.P3;
 using game.common;
 using game.modules.battle;
 using game.modules.Shop;
@@ -25,13 +26,13 @@ namespace Game.Tests.P10
             {
                 ShopItemCell[] cells = OpenShop();
                 Assert.Equal(new[] { "Small exp pack", "Exp pack", "Item 1" }, cells.Select(c => Name(c)).ToArray());
-                Assert.Equal("500", Text(cells[0], "Text_shop_item_currency_discount"));
-                Assert.Equal("8/10 price", Text(cells[1], "Text_shop_discount"));
-                Assert.Equal(new[] { false, true, false }, cells.Select(c => Child(c, "Image_shop_item_soldout").activeSelf).ToArray());
+                Assert.Equal("500", MainScreenMenuTests.Text(cells[0], "Text_shop_item_currency_discount"));
+                Assert.Equal("8/10 price", MainScreenMenuTests.Text(cells[1], "Text_shop_discount"));
+                Assert.Equal(new[] { false, true, false }, cells.Select(c => MainScreenMenuTests.Child(c, "Image_shop_item_soldout").activeSelf).ToArray());
                 // Only the shops with an open rule show their tab (general, arena, trial).
                 ShopBasicView view = GameSession.Active<ShopBasicView>();
-                Assert.True(Child(view, "Btn_shop_tab_arena").activeSelf);
-                Assert.False(Child(view, "Btn_shop_tab_ladder").activeSelf);
+                Assert.True(MainScreenMenuTests.Child(view, "Btn_shop_tab_arena").activeSelf);
+                Assert.False(MainScreenMenuTests.Child(view, "Btn_shop_tab_ladder").activeSelf);
             }
             finally { Close(); }
         }
@@ -48,7 +49,7 @@ namespace Game.Tests.P10
                     GameServer.Server.DefaultDataDir, "replies", "RESPONSE_SHOP_ITEM_LIST.json"))
                     .Replace("\"pos\": 3, \"count\": 1, \"off_sale\": 100, \"left_count\": 1", "\"pos\": 3, \"count\": 1, \"off_sale\": 100, \"left_count\": 0"));
                 Buy(cells[2]);
-                Assert.True(GameSession.RunUntil(() => Child(Cells()[2], "Image_shop_item_soldout").activeSelf),
+                Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Child(Cells()[2], "Image_shop_item_soldout").activeSelf),
                     "the bought goods are not shown sold out");
                 Assert.True(GameSession.RunUntil(() => Shows(TextCsv.Load("Tips_shop_successbuy"))), "no purchase alert");
             }
@@ -75,7 +76,7 @@ namespace Game.Tests.P10
                 GameSession.Click("Image_refresh_btn");
                 ShopRefreshView refresh = GameSession.Shown<ShopRefreshView>();
                 Assert.NotNull(refresh);
-                Assert.Equal("10", Text(refresh, "Text_refresh_currency_num"));
+                Assert.Equal("10", MainScreenMenuTests.Text(refresh, "Text_refresh_currency_num"));
                 GameSession.Click("Image_refresh_authorization");
                 dialog = GameSession.Shown<UICommonDialog>();
                 Assert.NotNull(dialog);
@@ -96,14 +97,14 @@ namespace Game.Tests.P10
                 GameSession.Reply("REQUEST_SHOP_OPERATE_RESULT", "{ \"type\": \"MsgPb.ShopOperateResult\", \"fields\": { \"result\": 2 } }");
                 Buy(cells[2]);
                 Assert.True(GameSession.RunUntil(() => Shows(TextCsv.Load("Tips_shop_salenull"))), "no sold-out alert");
-                Assert.False(Child(Cells()[2], "Image_shop_item_soldout").activeSelf);
+                Assert.False(MainScreenMenuTests.Child(Cells()[2], "Image_shop_item_soldout").activeSelf);
             }
             finally { Close(); }
         }
 
         static ShopItemCell[] OpenShop()
         {
-            ShowButton("sub_btn_sd_110500");
+            MainScreenMenuTests.ClickMenuPage("sub_btn_sd_110500");
             GameSession.Click("sub_btn_sd_110500");
             Assert.NotNull(GameSession.Shown<ShopBasicView>());
             ShopItemCell[] cells = null;
@@ -127,14 +128,7 @@ namespace Game.Tests.P10
         static void Close()
         {
             GameSession.ToMainScreen();
-            ShowButton("sub_btn_js_110200");
-        }
-
-        // The lower right buttons show six at a time: page through them as a person does.
-        static void ShowButton(string name)
-        {
-            for (int i = 0; i < 3 && Player.Host.FindActive(name) == null; i++)
-                GameSession.Click("btn_rightdown_change");
+            MainScreenMenuTests.ClickMenuPage("sub_btn_js_110200");
         }
 
         static bool Shows(string text)
@@ -144,18 +138,8 @@ namespace Game.Tests.P10
 
         static string Name(Component cell)
         {
-            string text = Text(cell, "Text_shop_item_desc");
+            string text = MainScreenMenuTests.Text(cell, "Text_shop_item_desc");
             return text.Substring(text.IndexOf('>') + 1).Replace("</color>", "");
-        }
-
-        static GameObject Child(Component view, string name)
-        {
-            return view.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
-        }
-
-        static string Text(Component view, string name)
-        {
-            return Child(view, name).GetComponent<Text>().text;
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using Game.Tests.P3;
 using game.common;
 using game.common.manager;
 using Xunit;
@@ -27,7 +28,7 @@ namespace Game.Tests.P10
                 Assert.Contains("5", texts);
                 Assert.Contains("10 days", texts);
             }
-            finally { GameSession.ToMainScreen(); ShowButton("sub_btn_js_110200"); }
+            finally { GameSession.ToMainScreen(); MainScreenMenuTests.ClickMenuPage("sub_btn_js_110200"); }
         }
 
         [Fact]
@@ -45,23 +46,16 @@ namespace Game.Tests.P10
                     "no error alert was shown");
                 Assert.True(SignInDataManager.Instance.IsNeedUpdateInfo, "a refused info is not asked for again");
             }
-            finally { GameSession.ToMainScreen(); ShowButton("sub_btn_js_110200"); }
+            finally { GameSession.ToMainScreen(); MainScreenMenuTests.ClickMenuPage("sub_btn_js_110200"); }
         }
 
         static UISignView OpenSignIn()
         {
-            ShowButton("sub_btn_qd_210200");
+            MainScreenMenuTests.ClickMenuPage("sub_btn_qd_210200");
             GameSession.Click("sub_btn_qd_210200");
             UISignView view = GameSession.Shown<UISignView>();
             Assert.NotNull(view);
             return view;
-        }
-
-        // The lower right buttons show six at a time: page through them as a person does (and back for the next test).
-        static void ShowButton(string name)
-        {
-            for (int i = 0; i < 3 && Player.Host.FindActive(name) == null; i++)
-                GameSession.Click("btn_rightdown_change");
         }
     }
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using Game.Tests.P3;
 using game.common;
 using game.modules.rollitems;
 using UnityEngine;
@@ -26,7 +27,7 @@ namespace Game.Tests.P10
                 Assert.Contains("280", texts);
                 Assert.Contains("2520", texts);
                 // RET_DIAMOND_BOX_INFO: no free draw used today.
-                Assert.True(GameSession.RunUntil(() => Child(view, "Panel_bcmf").activeSelf && !Child(view, "Panel_diamond_1").activeSelf),
+                Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Child(view, "Panel_bcmf").activeSelf && !MainScreenMenuTests.Child(view, "Panel_diamond_1").activeSelf),
                     "the free draw is not offered");
                 Assert.True(UIRollItemManager.Instance.CheckIsHasFreeTimes());
             }
@@ -42,7 +43,7 @@ namespace Game.Tests.P10
             try
             {
                 UIRollItemView view = OpenChest();
-                Assert.True(GameSession.RunUntil(() => Child(view, "Panel_diamond_1").activeSelf && !Child(view, "Panel_bcmf").activeSelf),
+                Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Child(view, "Panel_diamond_1").activeSelf && !MainScreenMenuTests.Child(view, "Panel_bcmf").activeSelf),
                     "the single draw shows no price");
                 int sent = GameSession.Server.Requests.Length;
                 GameSession.Click("Supply_1c");
@@ -71,11 +72,6 @@ namespace Game.Tests.P10
             GameSession.ToMainScreen();
             for (int i = 0; i < 3 && Player.Host.FindActive("sub_btn_js_110200") == null; i++)
                 GameSession.Click("btn_rightdown_change");
-        }
-
-        static GameObject Child(Component view, string name)
-        {
-            return view.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
         }
     }
 }

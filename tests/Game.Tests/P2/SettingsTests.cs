@@ -1,4 +1,5 @@
 using System.Linq;
+using Game.Tests.P3;
 using game.modules.gamemain.settingsinfo;
 using game.modules.performance;
 using game.modules.VersionsUpdateInform;
@@ -24,14 +25,6 @@ namespace Game.Tests.P2
             GameSession.ToMainScreen();
         }
 
-        static void OpenSettingsTab()
-        {
-            GameSession.Open();
-            GameSession.Click("Panel_frame_information");
-            Assert.NotNull(GameSession.Shown<SettingsInfoView>());
-            GameSession.Click("tab_settings");
-        }
-
         [Fact]
         public void TextureQualityButtonSavesTheChoiceAndAsksForARestart()
         {
@@ -39,7 +32,7 @@ namespace Game.Tests.P2
             try
             {
                 DOAPerformance.Instance.TextureQuality = DOAPerformance.TextureQualityType.high;
-                OpenSettingsTab();
+                CommonUiTests.OpenSettingsTab();
                 GameSession.Click("btn_texturequality_2");      // the middle button: quality 1
                 UITextureQualityChangeView dialog = GameSession.Shown<UITextureQualityChangeView>();
                 Assert.NotNull(dialog);
@@ -61,7 +54,7 @@ namespace Game.Tests.P2
         [Fact]
         public void NoticeButtonShowsTheServersNotice()
         {
-            OpenSettingsTab();
+            CommonUiTests.OpenSettingsTab();
             GameSession.Click("notice_btn");
             VersionsUpdateInformView notice = GameSession.Shown<VersionsUpdateInformView>();
             Assert.NotNull(notice);

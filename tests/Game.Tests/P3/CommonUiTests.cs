@@ -65,7 +65,7 @@ namespace Game.Tests.P3
             Assert.Contains(TextCsv.Load("item_name_4020201"), GameSession.Texts(rewards));
         }
 
-        static void OpenSettingsTab()
+        internal static void OpenSettingsTab()
         {
             GameSession.Open();
             GameSession.Click("Panel_frame_information");

@@ -115,7 +115,7 @@ namespace Game.Tests.P3
             GameSession.Click(name);
         }
 
-        static void ClickMenuPage(string name)
+        internal static void ClickMenuPage(string name)
         {
             for (int i = 0; i < 3 && Player.Host.FindActive(name) == null; i++)
             {
