@@ -20,7 +20,7 @@ namespace Game.Tests.P5
             try
             {
                 // The player turns auto fight on; the two heroes beat the monster in the first round.
-                GameSession.Click("btn_zd");
+                AutoFight();
                 UIBattleGradeView grade = null;
                 for (int i = 0; i < 4 && grade == null; i++) grade = GameSession.Shown<UIBattleGradeView>();
                 Assert.NotNull(grade);
@@ -51,7 +51,7 @@ namespace Game.Tests.P5
             GameServer.Server server = StartLevel("{ \"type\": \"MsgPb.retPassMiss\", \"fields\": { \"retcode\": 1 } }");
             try
             {
-                GameSession.Click("btn_zd");
+                AutoFight();
                 BattleResultLoseView lose = null;
                 for (int i = 0; i < 4 && lose == null; i++) lose = GameSession.Shown<BattleResultLoseView>();
                 Assert.NotNull(lose);
@@ -65,6 +65,12 @@ namespace Game.Tests.P5
                 DOAUIPanelManager.Instance.CloseAllAlert();
                 GameSession.ToMainScreen();
             }
+        }
+
+        // Auto fight stays on from one battle to the next (BattleManager.IsAutoAttack): the button turns it on only when off.
+        static void AutoFight()
+        {
+            if (!BattleManager.Instance.IsAutoAttack) GameSession.Click("btn_zd");
         }
 
         // Enough stamina, the server's answer to the level's pass, then the campaign's second level is fought.
