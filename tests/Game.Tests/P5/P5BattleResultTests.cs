@@ -68,13 +68,13 @@ namespace Game.Tests.P5
         }
 
         // Auto fight stays on from one battle to the next (BattleManager.IsAutoAttack): the button turns it on only when off.
-        static void AutoFight()
+        internal static void AutoFight()
         {
             if (!BattleManager.Instance.IsAutoAttack) GameSession.Click("btn_zd");
         }
 
         // Enough stamina, the server's answer to the level's pass, then the campaign's second level is fought.
-        static GameServer.Server StartLevel(string passReply)
+        internal static GameServer.Server StartLevel(string passReply)
         {
             GameServer.Server server = GameSession.Open();
             server.Push(game.common.Command.RET_PHY_CHANGE, "{ \"type\": \"MsgPb.PhyChg\", \"fields\": { \"phy\": 60 } }");

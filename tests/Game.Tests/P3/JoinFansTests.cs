@@ -1,0 +1,50 @@
+using System.Linq;
+using game.modules.battle;
+using game.modules.fans;
+using jalvonia.game.common.manager;
+using Game.Tests.P5;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.P3
+{
+    /// <summary>
+    /// Join the fan group: closing a won level's award, past the fan level (common fans_level), a player not yet in the
+    /// group (UserInfo.only_one_reward[1] == 0) is asked to join; joining tells the server and opens the group's page.
+    /// </summary>
+    [Collection("Game")]
+    public class JoinFansTests
+    {
+        [Fact]
+        public void ClosingTheAwardOfTheFanLevelAsksToJoinAndJoiningTellsTheServer()
+        {
+            GameServer.Server server = P5BattleResultTests.StartLevel("{ \"type\": \"MsgPb.retPassMiss\", \"fields\": { \"exp\": 30, \"gold\": 240, \"hero_exp\": 50 } }");
+            try
+            {
+                P5BattleResultTests.AutoFight();
+                UIBattleGradeView grade = null;
+                for (int i = 0; i < 4 && grade == null; i++) grade = GameSession.Shown<UIBattleGradeView>();
+                Assert.NotNull(grade);
+                GameSession.Click("Image_hero", go => go.GetComponents<game.common.ui.events.UIEventListener>().Any(l => l.enabled));
+                UIBattleResultShowView award = GameSession.Shown<UIBattleResultShowView>();
+                Assert.NotNull(award);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains("240")));
+
+                GameSession.Click(award.gameObject);
+                JoinFansView fans = GameSession.Shown<JoinFansView>();
+                Assert.NotNull(fans);
+                Assert.Contains(TextCsv.Load("Fans_Team_02"), GameSession.Texts(fans));
+                EngineHost.OpenedUrls.Clear();
+                GameSession.Click("btn_qw");
+                Assert.True(GameSession.RunUntil(() => server.Requests.Contains(game.common.Command.REQ_ONLY_ONE_REWARD)));
+                Assert.Single(EngineHost.OpenedUrls);
+                Assert.Equal(1, UserManager.Instance.UserInfo.only_one_reward[1]);
+            }
+            finally
+            {
+                DOAUIPanelManager.Instance.CloseAllAlert();
+                GameSession.ToMainScreen();
+            }
+        }
+    }
+}
