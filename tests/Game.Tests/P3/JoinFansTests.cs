@@ -22,11 +22,8 @@ namespace Game.Tests.P3
             try
             {
                 P5BattleResultTests.AutoFight();
-                UIBattleGradeView grade = null;
-                for (int i = 0; i < 4 && grade == null; i++) grade = GameSession.Shown<UIBattleGradeView>();
-                Assert.NotNull(grade);
-                GameSession.Click("Image_hero", go => go.GetComponents<game.common.ui.events.UIEventListener>().Any(l => l.enabled));
-                UIBattleResultShowView award = GameSession.Shown<UIBattleResultShowView>();
+                Assert.NotNull(P5BattleResultTests.ShownAtBattleEnd<UIBattleGradeView>());
+                UIBattleResultShowView award = P5BattleResultTests.OpenAward();
                 Assert.NotNull(award);
                 Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains("240")));
 

@@ -21,16 +21,14 @@ namespace Game.Tests.P5
             {
                 // The player turns auto fight on; the two heroes beat the monster in the first round.
                 AutoFight();
-                UIBattleGradeView grade = null;
-                for (int i = 0; i < 4 && grade == null; i++) grade = GameSession.Shown<UIBattleGradeView>();
+                UIBattleGradeView grade = ShownAtBattleEnd<UIBattleGradeView>();
                 Assert.NotNull(grade);
                 Assert.Contains(game.common.Command.REQ_PASS_MISS, server.Requests);
                 Assert.Contains("1-2 " + TextCsv.Load("level_name_102"), GameSession.Texts(grade));
                 // All three stars: the win, over 30 % HP left, fewer than 10 rounds.
                 Assert.True(new[] { "Text_dc1", "Text_dc2", "Text_dc3" }.All(n => grade.transform.Find(n).gameObject.activeSelf));
 
-                GameSession.Click("Image_hero", go => go.GetComponents<game.common.ui.events.UIEventListener>().Any(l => l.enabled));
-                UIBattleResultShowView award = GameSession.Shown<UIBattleResultShowView>();
+                UIBattleResultShowView award = OpenAward();
                 Assert.NotNull(award);
                 // The server's exp and gold, each hero's exp, and the two items with their counts.
                 Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Count(t => t == "+50") == 2
@@ -52,8 +50,7 @@ namespace Game.Tests.P5
             try
             {
                 AutoFight();
-                BattleResultLoseView lose = null;
-                for (int i = 0; i < 4 && lose == null; i++) lose = GameSession.Shown<BattleResultLoseView>();
+                BattleResultLoseView lose = ShownAtBattleEnd<BattleResultLoseView>();
                 Assert.NotNull(lose);
                 Assert.Null(GameSession.Active<UIBattleGradeView>());
                 // The rounds fought, and the shortcuts of the unlocked functions (heroes, equipment, team talent).
@@ -65,6 +62,21 @@ namespace Game.Tests.P5
                 DOAUIPanelManager.Instance.CloseAllAlert();
                 GameSession.ToMainScreen();
             }
+        }
+
+        // A battle outlasts one wait step: the view its end shows, within four.
+        internal static T ShownAtBattleEnd<T>() where T : UnityEngine.Component
+        {
+            T view = null;
+            for (int i = 0; i < 4 && view == null; i++) view = GameSession.Shown<T>();
+            return view;
+        }
+
+        // The grade view's hero, once it takes taps, opens the award view.
+        internal static UIBattleResultShowView OpenAward()
+        {
+            GameSession.Click("Image_hero", go => go.GetComponents<game.common.ui.events.UIEventListener>().Any(l => l.enabled));
+            return GameSession.Shown<UIBattleResultShowView>();
         }
 
         // Auto fight stays on from one battle to the next (BattleManager.IsAutoAttack): the button turns it on only when off.
