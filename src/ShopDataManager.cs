@@ -317,10 +317,8 @@ public class ShopDataManager
     /// <param name="_returnCodeCallback">获取操作结果回调方法</param>
     public void ReqShopItemList(ShopType _shopType, System.Action<ResponseShopItemList> _succeedCallback = null, System.Action<uint> _returnCodeCallback = null)
     {
-        // Only types strictly between Unknown and Chip, except EquipmentWakeup, can request a
-        // list; Chip and higher are refused here, even though a SHOP_OPENED event for Chip still
-        // opens the sell view.
-        if (_shopType <= ShopType.ShopType_None || _shopType == ShopType.ShopType_EquipmentWakeup || _shopType >= ShopType.ShopType_Chip)
+        // Real shops run up to ShopType_End (exclusive); EquipmentWakeup has no list.
+        if (_shopType <= ShopType.ShopType_None || _shopType == ShopType.ShopType_EquipmentWakeup || _shopType >= ShopType.ShopType_End)
         {
             SuperDebug.LogErrorFormat("Request：{0}，无效的商店类型{1}", Command.REQUEST_SHOP_ITEM_LIST, _shopType);
             return;
