@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using game.common.ui.events;
@@ -172,11 +171,13 @@ namespace Game.Tests
             return root.GetComponentsInChildren<Text>(false).Select(t => t.text).ToArray();
         }
 
-        /// <summary>Runs frames at the player's real-time pace until the condition holds, for a bounded time.</summary>
+        /// <summary>
+        /// Runs frames at the player's real-time pace until the condition holds, for a bounded game time: the bound
+        /// counts frames, so a busy machine, whose frames fall behind the clock, gets as many frames as an idle one.
+        /// </summary>
         public static bool RunUntil(Func<bool> done)
         {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (watch.Elapsed < stepTime)
+            for (int frame = 0; frame < stepTime.TotalSeconds / EngineHost.FrameDelta; frame++)
             {
                 if (done()) return true;
                 Player.Host.Wait(1);
