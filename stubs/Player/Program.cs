@@ -171,6 +171,8 @@ namespace Player
                 Child(canvasAlert, "blur_" + i);
                 Child(canvasAlert, "alert_" + i);
             }
+            // The novice guide's overlay (Guide) and the fortune wheels go under GuideLayer.
+            Child(canvasAlert, "GuideLayer");
             Child(Child(canvasAlert, "TopPopLayer"), "UICommonGC");
             new GameObject("CameraUI").AddComponent<Camera>();
             new GameObject("CameraAlert").AddComponent<Camera>();

@@ -93,5 +93,73 @@ namespace Game.Tests.P4
                 TakeBackTicket();
             }
         }
+
+        // The draw's exchange button opens the star-stone score shop (UIRollStarStoneExchangeView), which asks for its
+        // goods (REQUEST_SHOP_ITEM_LIST, ShopType_StarStoneScore): each goods cell shows its name and count, goods with
+        // none left are sold out, and the list's refresh counts down from the server's auto_refresh_time.
+        [Fact]
+        public void ExchangeButtonOpensTheScoreShopWithItsGoodsSoldOutMarksAndRefreshCountdown()
+        {
+            try
+            {
+                UIRollStarStoneView draw = OpenDraw();
+                GameSession.Reply("RESPONSE_SHOP_ITEM_LIST", "{ \"type\": \"MsgPb.ResponseShopItemList\", \"fields\": { \"shop_type\": ${req.1}, \"auto_refresh_time\": 7200, \"item_list\": ["
+                    + "{ \"id\": 1001, \"pos\": 1, \"count\": 5, \"off_sale\": 100, \"left_count\": 1, \"total_left_count\": 1 },"
+                    + "{ \"id\": 1002, \"pos\": 2, \"count\": 1, \"off_sale\": 100, \"left_count\": 0, \"total_left_count\": 0 } ] } }");
+                UIRollStarStoneExchangeView shop = OpenShop(draw);
+                UIRollStarStoneExchangeCell[] cells = null;
+                Assert.True(GameSession.RunUntil(() => (cells = shop.GetComponentsInChildren<UIRollStarStoneExchangeCell>(false)).Length == 2),
+                    "the shop does not list its two goods");
+                Assert.EndsWith("Small exp packX5</color>", Text(cells[0], "Text_name_1"));
+                Assert.EndsWith("Exp packX1</color>", Text(cells[1], "Text_name_1"));
+                Assert.Equal(new[] { false, true }, cells.Select(c => PublicTools.FindChild(c.gameObject, "Image_soldout").activeSelf).ToArray());
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(shop).Any(t => t.StartsWith("Goods refresh in 01:59:") || t == "Goods refresh in 02:00:00")),
+                    "the refresh countdown is not shown");
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+                TakeBackTicket();
+            }
+        }
+
+        [Fact]
+        public void AShutScoreShopAlertsAndShowsNoneOfItsGoods()
+        {
+            try
+            {
+                UIRollStarStoneView draw = OpenDraw();
+                GameSession.Reply("RESPONSE_SHOP_ITEM_LIST", "{ \"type\": \"MsgPb.ResponseShopItemList\", \"fields\": { \"shop_type\": ${req.1}, \"auto_refresh_time\": 7200, \"item_list\": ["
+                    + "{ \"id\": 1001, \"pos\": 1, \"count\": 7, \"off_sale\": 100, \"left_count\": 1, \"total_left_count\": 1 } ] } }");
+                GameSession.Reply("REQUEST_SHOP_OPERATE_RESULT", "{ \"type\": \"MsgPb.ShopOperateResult\", \"fields\": { \"result\": 7 } }");
+                UIRollStarStoneExchangeView shop = OpenShop(draw);
+                Assert.True(GameSession.RunUntil(() =>
+                {
+                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                    return pup != null && GameSession.Texts(pup).Contains("This shop is closed.");
+                }), "no alert of the shut shop");
+                // The goods pushed before the refusal are not shown.
+                Player.Host.Wait(30);
+                Assert.DoesNotContain(shop.GetComponentsInChildren<UIRollStarStoneExchangeCell>(false), c => Text(c, "Text_name_1").EndsWith("Small exp packX7</color>"));
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+                TakeBackTicket();
+            }
+        }
+
+        static UIRollStarStoneExchangeView OpenShop(UIRollStarStoneView draw)
+        {
+            GameSession.Click(PublicTools.FindChild(draw.gameObject, "btn_jfdh"));
+            UIRollStarStoneExchangeView shop = GameSession.Shown<UIRollStarStoneExchangeView>();
+            Assert.NotNull(shop);
+            return shop;
+        }
+
+        static string Text(UnityEngine.Component cell, string name)
+        {
+            return PublicTools.FindChild(cell.gameObject, name).GetComponent<UnityEngine.UI.Text>().text;
+        }
     }
 }

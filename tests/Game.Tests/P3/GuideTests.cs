@@ -1,0 +1,116 @@
+using System.Collections.Generic;
+using System.Linq;
+using Assets.Scripts.lib.publicTools;
+using Assets.Scripts.lib.superGraphicRaycast;
+using game.common;
+using game.common.config;
+using jalvonia.game.common.manager;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.P3
+{
+    /// <summary>
+    /// Novice guide (part P3). With the guide setting on, the main screen starts the guide as it opens at the step the
+    /// user's guide record names (NTF_GUIDE_NODE). guide.csv: step 10901 circles the up-right group's page button with
+    /// its text, and its tap saves the record of step 10902 (REQ_GUIDE_NODE) and goes on to 10902, which circles the
+    /// bag button. Each test ends the guide (GuideOver), switches the setting off and gives back the user's record.
+    /// </summary>
+    [Collection("Game")]
+    public class GuideTests
+    {
+        static int guideId;
+        static List<int> guideAlready;
+
+        [Fact]
+        public void MainScreenStartsTheGuideAtTheSavedStepAndATapGoesOnToTheNextStep()
+        {
+            GameSession.Open();
+            try
+            {
+                Guide guide = StartGuide();
+                GameObject button = Player.Host.FindActive("sub_btn_upright_change");
+                Assert.Contains("Tap here to see the other buttons.", GameSession.Texts(guide));
+                GameObject circle = PublicTools.FindChild(guide.gameObject, "circle");
+                Assert.True(circle.activeSelf);
+                Assert.Equal(button.transform.position.x, circle.transform.position.x, 3);
+                Assert.Equal(button.transform.position.y, circle.transform.position.y, 3);
+                // Only the circled button takes taps: the raycasters let through objects tagged GuideClick alone.
+                Assert.True(SuperGraphicRaycastScript.Instance.filter);
+                Assert.Equal("GuideClick", button.tag);
+                Assert.NotEqual("GuideClick", Player.Host.FindActive("sub_btn_bb_110600").tag);
+
+                int saves = GameSession.Server.Requests.Count(r => r == Command.REQ_GUIDE_NODE);
+                GameSession.Click(button);
+                Assert.True(GameSession.RunUntil(() => guide.nowIndex == 10902
+                    && GameSession.Texts(guide).Contains("Tap here to open the bag.")), "the guide did not go on to its next step");
+                Assert.Equal(saves + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_GUIDE_NODE));
+                Assert.Equal(10902, UserManager.Instance.GuideId);
+                Assert.NotEqual("GuideClick", button.tag);
+                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("sub_btn_bb_110600").tag == "GuideClick"),
+                    "the next step's button does not take the taps");
+            }
+            finally
+            {
+                EndGuide();
+            }
+        }
+
+        [Fact]
+        public void ARefusedSaveAlertsAndTheGuideGoesOn()
+        {
+            GameSession.Open();
+            try
+            {
+                GameSession.Reply("RET_GUIDE_NODE", "{ \"type\": \"MsgPb.RetGuideNode\", \"fields\": { \"ret_code\": 1 } }");
+                Guide guide = StartGuide();
+                GameSession.Click(Player.Host.FindActive("sub_btn_upright_change"));
+                Assert.True(GameSession.RunUntil(() =>
+                {
+                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                    return pup != null && GameSession.Texts(pup).Contains("The guide step could not be saved.");
+                }), "no alert of the refused save");
+                Assert.Equal(10902, guide.nowIndex);
+            }
+            finally
+            {
+                EndGuide();
+            }
+        }
+
+        // The user's record names step 10901; the main screen starts the guide as it opens again (back from the bag).
+        static Guide StartGuide()
+        {
+            guideId = UserManager.Instance.GuideId;
+            guideAlready = new List<int>(UserManager.Instance.GuideAlready);
+            ConfigurationData.Instance.IsGuide = true;
+            GameSession.Server.Push(Command.NTF_GUIDE_NODE, "{ \"type\": \"MsgPb.NtfGuideNode\", \"fields\": { \"node\": \"10901\" } }");
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.GuideId == 10901), "the guide record did not arrive");
+            GameSession.Click("sub_btn_bb_110600");
+            Assert.NotNull(GameSession.Shown<game.modules.bag.UIBagView>());
+            GameSession.ToMainScreen();
+            Guide guide = GameSession.Shown<Guide>();
+            Assert.NotNull(guide);
+            Assert.True(GameSession.RunUntil(() => guide.nowIndex == 10901 && Player.Host.FindActive("sub_btn_upright_change").tag == "GuideClick"),
+                "the guide does not circle its step's button");
+            return guide;
+        }
+
+        // The last step's tap ends the guide as a player ends it (it opens the bag too); a guide stopped short is ended.
+        static void EndGuide()
+        {
+            if (Guide.isStart && Guide.Instance != null && Guide.Instance.nowIndex == 10902)
+            {
+                GameSession.Click("sub_btn_bb_110600");
+                GameSession.RunUntil(() => !Guide.isStart);
+            }
+            if (Guide.Instance != null) Guide.Instance.GuideOver();
+            ConfigurationData.Instance.IsGuide = false;
+            string record = guideId == 0 ? "" : guideId + (guideAlready.Count > 0 ? "$" + string.Join("%", guideAlready) : "");
+            GameSession.Server.Push(Command.NTF_GUIDE_NODE, "{ \"type\": \"MsgPb.NtfGuideNode\", \"fields\": { \"node\": \"" + record + "\" } }");
+            Assert.True(GameSession.RunUntil(() => !Guide.isStart && UserManager.Instance.GuideId == guideId), "the guide did not end");
+            Assert.Null(GameSession.Active<Guide>());
+            GameSession.ToMainScreen();
+        }
+    }
+}
