@@ -1,11 +1,12 @@
 namespace game.common
 {
     /// <summary>
-    /// The sources give no values: numbered in one order.
+    /// An item's type_big: Observe 1 (the resource items BagData shows by their type_small_subset), Title 6 (the type
+    /// AchievementItemCell shows as the title icon).
     /// </summary>
     public enum LabelMenuType
     {
-        Title,
-        Observe,
+        Title = 6,
+        Observe = 1,
     }
 }

@@ -3,6 +3,7 @@ using Game.Tests.P3;
 using game.common;
 using game.modules.battle;
 using game.modules.Shop;
+using jalvonia.game.common.manager;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -13,7 +14,9 @@ namespace Game.Tests.P10
     /// Shops (part P10): the main screen's shop button (WrapView(JGeneralShop) -> ShopTool.OpenShop -> ShopBasicView on
     /// the general shop's tab) asks for the shop's goods (REQUEST_SHOP_ITEM_LIST: the list is pushed, then the result)
     /// and shows each with its name, count, price, discount and sold-out mark; a goods cell opens its detail, whose buy
-    /// button sends the goods' place (REQUEST_SHOP_BUY_ITEM) once the player can pay; the paid refresh asks first.
+    /// button sends the goods' place (REQUEST_SHOP_BUY_ITEM) once the player can pay; the paid refresh asks first. A shop
+    /// opening while the bag holds goods to sell opens the sell panel over it (REQ_SELLITEM). The server's notice that
+    /// the high-level shop opens shows its entry on the main screen (ShopHighLevelShow), which opens that shop.
     /// </summary>
     [Collection("Game")]
     public class ShopTests
@@ -29,7 +32,7 @@ namespace Game.Tests.P10
                 Assert.Equal("500", MainScreenMenuTests.Text(cells[0], "Text_shop_item_currency_discount"));
                 Assert.Equal("8/10 price", MainScreenMenuTests.Text(cells[1], "Text_shop_discount"));
                 Assert.Equal(new[] { false, true, false }, cells.Select(c => MainScreenMenuTests.Child(c, "Image_shop_item_soldout").activeSelf).ToArray());
-                // Only the shops with an open rule show their tab (general, arena, trial).
+                // Only the shops with an open rule show their tab (general, arena, trial, chip).
                 ShopBasicView view = GameSession.Active<ShopBasicView>();
                 Assert.True(MainScreenMenuTests.Child(view, "Btn_shop_tab_arena").activeSelf);
                 Assert.False(MainScreenMenuTests.Child(view, "Btn_shop_tab_ladder").activeSelf);
@@ -100,6 +103,69 @@ namespace Game.Tests.P10
                 Assert.False(MainScreenMenuTests.Child(Cells()[2], "Image_shop_item_soldout").activeSelf);
             }
             finally { Close(); }
+        }
+
+        [Fact]
+        public void GoodsToSellOpenTheSellPanelWithTheShopWhichSellsThemOnceTheServerAgrees()
+        {
+            GameSession.Open().Push(Command.RET_ADDITEM, "{ \"type\": \"MsgPb.Additem\", \"fields\": { \"packtype\": 1, \"item\": { \"uid\": 4020301, \"itemid\": 4020301, \"num\": 2 } } }");
+            Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4020301).num == 2), "the goods did not reach the bag");
+            try
+            {
+                OpenShop();
+                SellGoodsView view = GameSession.Shown<SellGoodsView>();
+                Assert.NotNull(view);
+                // Two medals at 50 gold each.
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("100")), "the panel shows no price");
+                GameSession.Reply("RET_SELLITEM", "{ \"type\": \"MsgPb.RetSellItem\", \"fields\": { \"retcode\": 3 } }");
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click("Button_confirm");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Skip(sent).Contains(Command.REQ_SELLITEM)), "no sale sent");
+                Player.Host.Wait(30);
+                Assert.True(view.gameObject.activeInHierarchy, "a refused sale closed the panel");
+
+                GameSession.Reply("RET_SELLITEM", "{ \"type\": \"MsgPb.RetSellItem\", \"fields\": { \"retcode\": 0 } }");
+                GameSession.Click("Button_confirm");
+                Assert.NotNull(GameSession.Shown<UIAcquireGoodsView>());
+                Assert.Null(GameSession.Active<SellGoodsView>());
+            }
+            finally
+            {
+                GameSession.Server.Push(Command.RET_DELITEM, "{ \"type\": \"MsgPb.Delitem\", \"fields\": { \"packtype\": 1, \"uid\": 4020301 } }");
+                Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4020301).num == 0), "the goods stayed in the bag");
+                Close();
+            }
+        }
+
+        [Fact]
+        public void TheHighLevelShopsOpenNoticeShowsItsEntryWhichOpensTheShop()
+        {
+            GameSession.Open();
+            Assert.Null(Player.Host.FindActive("item_btn_shop_highLevel_button"));
+            GameSession.Server.Push(Command.NOTIFY_CLIENT_CREATE_MYSTERIOUS_SHOP_DIALOG_UI, HighLevelNotice(System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + 3600));
+            try
+            {
+                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("item_btn_shop_highLevel_button") != null), "the entry is not shown");
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click("Image_shop");
+                ShopBasicView view = GameSession.Shown<ShopBasicView>();
+                Assert.NotNull(view);
+                Assert.StartsWith("UIShopHighLevelViewNew", view.name);
+                Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<ShopItemCell>(false).Length == 3), "the high-level shop lists no goods");
+                Assert.Contains(Command.REQUEST_SHOP_ITEM_LIST, GameSession.Server.Requests.Skip(sent));
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+                // A notice whose time is long past closes the shop again.
+                GameSession.Server.Push(Command.NOTIFY_CLIENT_CREATE_MYSTERIOUS_SHOP_DIALOG_UI, HighLevelNotice(1));
+                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("item_btn_shop_highLevel_button") == null), "the entry stays");
+            }
+        }
+
+        static string HighLevelNotice(long endTime)
+        {
+            return "{ \"type\": \"MsgPb.OpenMysteriousShop\", \"fields\": { \"end_time\": " + endTime + " } }";
         }
 
         static ShopItemCell[] OpenShop()

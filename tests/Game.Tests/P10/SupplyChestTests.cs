@@ -11,7 +11,7 @@ namespace Game.Tests.P10
     /// <summary>
     /// Supply chests (part P10): the supply menu's equipment chest card (WrapView(JChests) -> UIRollItemView) asks for
     /// the chest's state (REQ_DIAMOND_BOX_INFO) and shows the single and ten draw prices of the common table, the
-    /// single draw free while today's free draw is unused; a draw sends its count (REQ_DIAMOND_BOX).
+    /// single draw free while today's free draw is unused; a draw sends its count (REQ_DIAMOND_BOX); the chip exchange button opens the chip shop (ShopType_Chip) with its goods.
     /// </summary>
     [Collection("Game")]
     public class SupplyChestTests
@@ -52,6 +52,24 @@ namespace Game.Tests.P10
                 Assert.Contains(Command.REQ_DIAMOND_BOX, GameSession.Server.Requests.Skip(sent));
                 Assert.Equal(UIRollItemManager.ENUM_ROLL_TYPE.E_Roll_DiamondOne, UIRollItemManager.Instance.CurrentRollType);
                 Assert.Null(GameSession.Active<UIRollItemResultView>());
+            }
+            finally { Close(); }
+        }
+
+        [Fact]
+        public void ChipExchangeOpensTheChipShopWithItsGoods()
+        {
+            GameSession.Open();
+            try
+            {
+                OpenChest();
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click("Button_xpdh");
+                game.modules.Shop.ShopBasicView shop = GameSession.Shown<game.modules.Shop.ShopBasicView>();
+                Assert.NotNull(shop);
+                Assert.True(GameSession.RunUntil(() => shop.GetComponentsInChildren<game.modules.Shop.ShopItemCell>(false).Length == 3),
+                    "the chip shop lists no goods");
+                Assert.Contains(Command.REQUEST_SHOP_ITEM_LIST, GameSession.Server.Requests.Skip(sent));
             }
             finally { Close(); }
         }
