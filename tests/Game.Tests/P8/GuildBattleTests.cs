@@ -33,5 +33,32 @@ namespace Game.Tests.P8
             Assert.Equal(reports + 1, Sent(Command.REQ_CONSORTIA_BATTLE_REPORT_LIST));
             Assert.Null(GameSession.Active<UIGuildBattleReport>());
         }
+
+        // Season awards: the battle view's award button lists the season tasks (daily_task rows of class 4) with their
+        // group's progress (REQ_DAILY_TASK_LIST, class 4), the award waiting to be taken first, and counts it.
+        [Fact]
+        public void BattleAwardButtonListsTheSeasonTasksWaitingFirst()
+        {
+            GameSession.Open();
+            InGuild(3, ", \"join_consortia_battle_match\": true");
+            GameSession.Reply("RET_DAILY_TASK_LIST", Msg("RetDailyTaskList", "\"dailytask\": ["
+                + " { \"progress\": 3, \"items\": [ { \"task_id\": 40001, \"state\": 0 } ] },"
+                + " { \"progress\": 12, \"items\": [ { \"task_id\": 40002, \"state\": 1 } ] } ]"));
+            GameSession.Reply("RET_CONSORTIA_BATTLE_INFO", Msg("RetConsortiaBattleInfo", "\"retcode\": 0,"
+                + " \"battle_position_count\": [ 3, 2, 1 ], \"rival_battle_position_count\": [ 4, 2, 1 ]"));
+            ClickHallButton("btn_battle");
+            Assert.NotNull(GameSession.Shown<UIGuildBattleView>());
+            int lists = Sent(Command.REQ_DAILY_TASK_LIST);
+            GameSession.Click("btn_jl");
+            UIGuildSeasonAwardView view = GameSession.Shown<UIGuildSeasonAwardView>();
+            Assert.NotNull(view);
+            WidgetSingleSeasonAward[] rows = null;
+            Assert.True(GameSession.RunUntil(() => (rows = view.GetComponentsInChildren<WidgetSingleSeasonAward>(false)).Length == 2
+                && GuildManager.Instance.CanGetFeatsAwardNum == 1), "the season tasks are not listed");
+            Assert.Equal(lists + 1, Sent(Command.REQ_DAILY_TASK_LIST));
+            Assert.Equal(new[] { "10/10", "3/5" }, rows.Select(r => r.transform.Find("Text_slider_num").GetComponent<UnityEngine.UI.Text>().text).ToArray());
+            Assert.True(rows[0].transform.Find("btn_lq").gameObject.activeSelf);
+            Assert.True(rows[1].transform.Find("btn_lq_grey").gameObject.activeSelf);
+        }
     }
 }

@@ -1,7 +1,9 @@
 using System.Linq;
 using game.common;
+using game.modules.battle;
 using game.modules.guild;
 using game.modules.guild.guildInfo;
+using game.modules.guild.guildinfo;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
 using Xunit;
@@ -90,6 +92,35 @@ namespace Game.Tests.P8
             Assert.Equal(new[] { "tester", "7", "0", "3/10" }, GameSession.Texts(rows[0]));
             Assert.Equal(new[] { "Ines", "12", GuildTextConst.DebrisNotEnough, "0", "4/10" }, GameSession.Texts(rows[1]));
             Assert.Contains("1/2", GameSession.Texts(page));
+        }
+
+        // Fragment ask-for: the exchange tab's ask button opens a cell a hero with its fragments of the next star's need
+        // (hero_star); a hero chosen and confirmed asks the guild for its fragments (REQ_CONSORTIA_EXCHANGE_GET), counts
+        // today's asks and closes the view.
+        [Fact]
+        public void ExchangeAskForAHerosFragmentsIsSent()
+        {
+            GameSession.Open();
+            InGuild(3, ", \"consortia_exchange_get_times\": 1");
+            InfoTab("btn_exchange");
+            Assert.NotNull(GameSession.Shown<GuildExchangePage>());
+            GameSession.Reply("RET_CONSORTIA_EXCHANGE_GET", Msg("RetConsortiaExchangeGet", "\"retcode\": 0"));
+            int asks = Sent(Command.REQ_CONSORTIA_EXCHANGE_GET);
+            GameSession.Click("Btn_askFor");
+            GuildExchangeAskForView view = GameSession.Shown<GuildExchangeAskForView>();
+            Assert.NotNull(view);
+            GuildExchangeAskForCell[] cells = null;
+            Assert.True(GameSession.RunUntil(() => (cells = view.GetComponentsInChildren<GuildExchangeAskForCell>(false)).Length == 2
+                && GameSession.Texts(view).Contains("0/20")), "no cell a hero");
+            string[] texts = GameSession.Texts(view);
+            foreach (string shown in new[] { "0/10", "7", "12" }) Assert.Contains(shown, texts);
+
+            GameSession.Click(cells[0].gameObject);
+            Assert.NotNull(GameSession.Shown<UICommonDialog>());
+            GameSession.Click("btn_confirm");
+            Assert.True(GameSession.RunUntil(() => GuildManager.Instance.ExchangeTodayAskForCount == 2), "the ask was not counted");
+            Assert.Equal(asks + 1, Sent(Command.REQ_CONSORTIA_EXCHANGE_GET));
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<GuildExchangeAskForView>() == null), "the view stays open");
         }
 
         // An ask when today's asks are used up is refused with a hint and opens nothing.

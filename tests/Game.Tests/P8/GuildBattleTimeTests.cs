@@ -1,0 +1,91 @@
+using System;
+using System.IO;
+using game.common;
+using game.modules.guild;
+using game.modules.guild.guildbattle;
+using jalvonia.game.common.manager;
+using jalvonia.game.common.network;
+using jalvonia.game.common.ui;
+using MsgPb;
+using Xunit;
+
+namespace Game.Tests.P8
+{
+    public partial class GuildManagerTests
+    {
+        // Guild battle by the server's time of day (society_battle_currency: sign-up 10:00, line-up 11:00): the server
+        // time comes from the login's user info, so these tests log in again (as ReconnectTests do) and put the time
+        // back; they run with the "Game Reconnect" collection, after the "Game" one.
+        [Collection("Game Reconnect")]
+        public class GuildBattleTimeTests : IDisposable
+        {
+            // Logs in again through the reconnect panel (a request the server leaves unanswered), the user info
+            // (RET_USERINFO) with this server time in ms, or the shipped one (now) when null.
+            static void LogIn(string msec)
+            {
+                GameSession.ToMainScreen();
+                string shipped = File.ReadAllText(Path.Combine(GameServer.Server.DefaultDataDir, "replies", "RET_USERINFO.json"));
+                GameSession.Reply("RET_USERINFO", msec == null ? shipped : shipped.Replace("\"msec\": ${now_ms}", "\"msec\": " + msec));
+                GameSession.Server.Ignore(Command.REQUEST_CHANGE_TITLE);
+                int logins = Sent(Command.REQLOINUSER);
+                DOAService.Instance.CallRemote(Command.REQUEST_CHANGE_TITLE, new RequestChangeTitle { id = 3 }, Command.TITLE_OPERATE_RESULT, bytes => { });
+                Assert.NotNull(GameSession.Shown<ReconnectManager>());
+                GameSession.Click("btn_confirm");
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQLOINUSER) > logins
+                    && DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.GameMain), "the game did not log in again");
+                GameSession.ToMainScreen();
+            }
+
+            // Today at this local time of day, in ms since 1970 (TimeUtils reads the server time in the local zone).
+            static string Today(double hours)
+            {
+                return (TimeUtils.ConvertDateTimeInt(DateTime.Today.AddHours(hours)) * 1000).ToString();
+            }
+
+            static UIGuildBattleView OpenBattle()
+            {
+                InGuild(3, ", \"join_consortia_battle_match\": true");
+                GameSession.Reply("RET_CONSORTIA_BATTLE_INFO", Msg("RetConsortiaBattleInfo", "\"retcode\": 0,"
+                    + " \"battle_position_count\": [ 3, 2, 1 ], \"rival_battle_position_count\": [ 4, 2, 1 ]"));
+                ClickHallButton("btn_battle");
+                UIGuildBattleView view = GameSession.Shown<UIGuildBattleView>();
+                Assert.NotNull(view);
+                return view;
+            }
+
+            public void Dispose()
+            {
+                GameSession.Reply("RET_CONSORTIA_INFO", Msg("RetConsortiaInfo", "\"retcode\": 1"));
+                LogIn(null);
+                Load();
+            }
+
+            // At 10:30 the battle view shows the sign-up panel, whose sign-up button joins the guild to the battle
+            // (REQ_CONSORTIA_BATTLE_JOIN) and turns to signed up; at 11:30 it shows the line-up panel, a member's
+            // line-up button and not the leader's adjust button.
+            [Fact]
+            public void SignUpAtHalfPastTenAndLineUpAtHalfPastEleven()
+            {
+                GameSession.Open();
+                LogIn(Today(10.5));
+                UIGuildBattleView view = OpenBattle();
+                Assert.Equal(EGuildBattleType.SignUp, GuildManager.Instance.BattleStatus.CurrentStatus);
+                Assert.True(GameSession.RunUntil(() => view.transform.Find("Panel_enroll").gameObject.activeSelf), "no sign-up panel");
+                GameSession.Reply("RET_CONSORTIA_BATTLE_JOIN", Msg("RetConsortiaBattleJoin", "\"retcode\": 0"));
+                int joins = Sent(Command.REQ_CONSORTIA_BATTLE_JOIN);
+                GameSession.Click("btn_bm");
+                Assert.True(GameSession.RunUntil(() => GuildManager.Instance.HasJoinBattle), "the guild did not join");
+                Assert.Equal(joins + 1, Sent(Command.REQ_CONSORTIA_BATTLE_JOIN));
+                Assert.True(view.transform.Find("Panel_enroll/btn_ybm").gameObject.activeSelf);
+                Assert.False(view.transform.Find("Panel_enroll/btn_bm").gameObject.activeSelf);
+
+                LogIn(Today(11.5));
+                view = OpenBattle();
+                Assert.True(GameSession.RunUntil(() => view.transform.Find("Panel_ready").gameObject.activeSelf), "no line-up panel");
+                Assert.False(view.transform.Find("Panel_enroll").gameObject.activeSelf);
+                Assert.True(view.transform.Find("Panel_ready/btn_zr").gameObject.activeSelf);
+                Assert.False(view.transform.Find("Panel_ready/btn_tz").gameObject.activeSelf);
+            }
+        }
+    }
+}
