@@ -3,6 +3,8 @@ using System.Linq;
 using game.common;
 using game.modules.guild;
 using game.modules.guild.guildScene;
+using game.modules.loading;
+using jalvonia.game.common.manager;
 using MsgPb;
 using Xunit;
 
@@ -12,12 +14,18 @@ namespace Game.Tests.P7
     /// Swimming pool race (part P7) in the running game: in a guild, the main screen's guild button opens the guild
     /// hall, whose pool opens the race's start panel (UIDailySwimmingView) after the pool's data
     /// (REQ_SWIMMING_POOL_PARTY_INFO), with the swims left of common's pool_level_time (3) and the islands' awards;
-    /// once the day's swims are used up the cooldown is cleared and the race does not start. Each test leaves the
-    /// player guildless again.
+    /// once the day's swims are used up the cooldown is cleared and the race does not start. With a swimsuit of a
+    /// heroine (item 4150001, bikini of hero 1002) the start goes through the loading screen (the pool row's tip) to
+    /// the swimsuit choice, whose start asks REQ_SWIMMING_POOL_PARTY_START and loads the race with the server's best
+    /// score; without one the start alerts and loads nothing. Each test leaves the player guildless and without the
+    /// swimsuit again, on the main screen.
     /// </summary>
     [Collection("Game")]
     public class SwimmingTests : IDisposable
     {
+        const string Swimsuit = "{ \"type\": \"MsgPb.Additem\", \"fields\": { \"packtype\": 1, \"item\": { \"uid\": 4150001, \"itemid\": 4150001, \"num\": 1 } } }";
+        const string SwimsuitGone = "{ \"type\": \"MsgPb.Delitem\", \"fields\": { \"packtype\": 1, \"uid\": 4150001 } }";
+
         static void Guild(string fields)
         {
             GameSession.Reply("RET_CONSORTIA_INFO", "{ \"type\": \"MsgPb.RetConsortiaInfo\", \"fields\": { " + fields + " } }");
@@ -43,6 +51,12 @@ namespace Game.Tests.P7
 
         public void Dispose()
         {
+            GameSession.ToMainScreen();
+            if (BagManager.Instance.GetItemDataByTid(4150001).num > 0)
+            {
+                GameSession.Server.Push(Command.RET_DELITEM, SwimsuitGone);
+                Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4150001).num == 0), "the swimsuit stayed in the bag");
+            }
             Guild("\"retcode\": 1");
         }
 
@@ -67,6 +81,42 @@ namespace Game.Tests.P7
                 PupOnlyText pup = GameSession.Active<PupOnlyText>();
                 return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("Tips_pool_time1"));
             }), "no alert that the swims are used up");
+            Assert.Null(GameSession.Active<UISwimmingPropView>());
+        }
+
+        [Fact]
+        public void ASwimsuitLeadsThroughTheChoiceToTheRaceWithTheBestScore()
+        {
+            OpenPool("\"max_score\": 77");
+            GameSession.Server.Push(Command.RET_ADDITEM, Swimsuit);
+            Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4150001).num == 1), "the swimsuit did not reach the bag");
+            GameSession.Click("btn_kstz");
+            UILoadingView loading = GameSession.Shown<UILoadingView>();
+            Assert.NotNull(loading);
+            Assert.Contains(TextCsv.Load("loading_tips_pool_01"), GameSession.Texts(loading));
+            UISwimmingPropView choice = GameSession.Shown<UISwimmingPropView>();
+            Assert.NotNull(choice);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(choice).Contains(TextCsv.Load("item_name_4150001"))), "the swimsuit is not shown");
+            Assert.Contains(TextCsv.Load("hero_name_1002"), GameSession.Texts(choice));
+            GameSession.Click("btn_ks");
+            UISwimmingBattleView race = GameSession.Shown<UISwimmingBattleView>();
+            Assert.NotNull(race);
+            Assert.Contains(Command.REQ_SWIMMING_POOL_PARTY_START, GameSession.Server.Requests);
+            Assert.Equal(4150001, SwimmingManager.Instance.PoolInfo.clothes_id);
+            Assert.Contains("77", GameSession.Texts(race));
+        }
+
+        [Fact]
+        public void WithoutASwimsuitTheStartAlertsAndLoadsNothing()
+        {
+            OpenPool("");
+            GameSession.Click("btn_kstz");
+            Assert.True(GameSession.RunUntil(() =>
+            {
+                PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("Localize_Text_Manual_Replace_31"));
+            }), "no alert that no heroine has a swimsuit");
+            Assert.Null(GameSession.Active<UILoadingView>());
             Assert.Null(GameSession.Active<UISwimmingPropView>());
         }
     }
