@@ -1,6 +1,7 @@
 using System.Linq;
 using game.common;
 using game.modules.operateactivity.oabeachfestival;
+using Assets.Scripts.lib.localData;
 using Xunit;
 
 namespace Game.Tests.P9
@@ -15,7 +16,7 @@ namespace Game.Tests.P9
         const string Board = "{ \"type\": \"MsgPb.RetBeachLifeInfo\", \"fields\": { \"ret_code\": 0, \"count_down\": 3600, " +
             "\"dice_num\": 2, \"get_gold\": 740, \"get_ticket\": 35, " +
             "\"board\": [ 1, 2, 3, 4, 2, 6, 7, 2, 8, 5, 3, 9, 2, 4, 7, 2, 6, 8, 3, 5, 2, 4 ], " +
-            "\"units\": [ { \"index\": 1 }, { \"index\": 2 }, { \"index\": 3 }, { \"index\": 4 }, { \"index\": 5 } ] } }";
+            "\"units\": [ { \"index\": 1 }, { \"index\": 2 }, { \"index\": 3 }, { \"index\": 4 }, { \"index\": 5 } ], \"battle_giveup\": [ 300 ] } }";
 
         static bool Alerted(string text)
         {
@@ -59,6 +60,80 @@ namespace Game.Tests.P9
             GameSession.ClickUpRight("btn_dfw");
             Assert.True(Alerted(TextCsv.Load("Localize_Text_Manual_Replace_68")), "no alert that the festival has ended");
             Assert.Null(GameSession.Active<BeachFestivalView>());
+        }
+
+        static string Gold(int num)
+        {
+            return "{ \"type\": \"MsgPb.MoneyChg\", \"fields\": { \"type\": 0, \"num\": " + num + " } }";
+        }
+
+        // A throw the player has gold for: the view goes on from the cell the server's dice give, then shows that cell's
+        // event with its award.
+        static BeachFestivalView Throw(int dice, int eventType, int award)
+        {
+            GameSession.Open();
+            GameSession.Server.Push(Command.RET_MONEY_CHANGE, Gold(1000));
+            Assert.True(GameSession.RunUntil(() => jalvonia.game.common.manager.UserManager.Instance.UserInfo.gold == 1000), "no gold was given");
+            GameSession.Reply("RET_BEACHLIFE_INFO", Board);
+            GameSession.Reply("RET_BEACHLIFE_DICE", "{ \"type\": \"MsgPb.RetBeachLifeDice\", \"fields\": { \"ret_code\": 0, \"dice_num\": " + dice +
+                ", \"event_type\": " + eventType + ", \"award\": { \"item_awards\": [ { \"item_id\": 1, \"num\": " + award + " } ] } } }");
+            GameSession.ClickUpRight("btn_dfw");
+            BeachFestivalView view = GameSession.Shown<BeachFestivalView>();
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("740")), "the board was not shown");
+            int thrown = GameSession.Server.Requests.Count(r => r == Command.REQ_BEACHLIFE_DICE);
+            GameSession.Click("Image_zz");
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains(TextCsv.Load("Localize_Text_Manual_Replace_6", "1"))), "no die was used");
+            Assert.Equal(thrown + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_BEACHLIFE_DICE));
+            return view;
+        }
+
+        static void TakeGoldBack()
+        {
+            GameSession.Server.Push(Command.RET_MONEY_CHANGE, Gold(0));
+            Assert.True(GameSession.RunUntil(() => jalvonia.game.common.manager.UserManager.Instance.UserInfo.gold == 0), "the gold was not taken back");
+            LocalAccountServerData.SetString("BEACH_GRID_HIDE", string.Empty);   // the cells passed, as a new board has them
+        }
+
+        // A coin cell (event 2) shows its award and adds it to the gold won.
+        [Fact]
+        public void AThrowMovesByTheServersDiceAndGivesTheCellsAward()
+        {
+            try
+            {
+                BeachFestivalView view = Throw(3, 2, 200);
+                BeachFestivalCommonEventView popup = GameSession.Shown<BeachFestivalCommonEventView>();
+                Assert.NotNull(popup);
+                Assert.Contains(string.Format(TextCsv.Load("beach_event_text_2").Split('：')[1], 200), GameSession.Texts(popup));
+                GameSession.Click("Button_qd");
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("940")), "the award was not added to the gold won");
+            }
+            finally
+            {
+                TakeGoldBack();
+            }
+        }
+
+        // A battle cell (event 7) asks the lap's pay (battle_giveup), paid with the board's gold won.
+        [Fact]
+        public void ABattleCellsPayIsTakenFromTheGoldWon()
+        {
+            try
+            {
+                BeachFestivalView view = Throw(6, 7, 0);
+                BeachFestivalBattleView battle = GameSession.Shown<BeachFestivalBattleView>();
+                Assert.NotNull(battle);
+                Assert.Contains("-300", GameSession.Texts(battle));
+                GameSession.Reply("RET_BEACHLIFE_AWARD", "{ \"type\": \"MsgPb.RetBeachLifeAward\", \"fields\": { \"ret_code\": 0 } }");
+                int paid = GameSession.Server.Requests.Count(r => r == Command.REQ_BEACHLIFE_AWARD);
+                GameSession.Click("Btn_pcmz");
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("440")), "the pay was not taken from the gold won");
+                Assert.Equal(paid + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_BEACHLIFE_AWARD));
+                Assert.Null(GameSession.Active<BeachFestivalBattleView>());
+            }
+            finally
+            {
+                TakeGoldBack();
+            }
         }
     }
 }

@@ -80,5 +80,62 @@ namespace Game.Tests.P9
             Player.Host.Wait(30);
             Assert.NotNull(Trial());
         }
+
+        static void StartRound()
+        {
+            Open(2);
+            GameSession.Click("Button_ksxl");
+            Assert.True(GameSession.RunUntil(() => Trial() == null), "the round did not start");
+        }
+
+        static Component Over(int overFlag)
+        {
+            GameSession.Server.Push(Command.RET_AUTOCHAMPIONBOXOVER, "{ \"type\": \"MsgPb.RetChampionBoxOver\", \"fields\": { \"overFlag\": " + overFlag + " } }");
+            Component result = null;
+            Assert.True(GameSession.RunUntil(() => (result = Shown("UIOAChampionPunchResultView")) != null), "no result was shown");
+            return result;
+        }
+
+        // A round's end pushed by the server shows the win panel (overFlag 0) or the fail panel, with the score the
+        // round added (the big skill's 260 over the 150 before); a tap on the result goes back to the trial page.
+        [Fact]
+        public void ARoundsEndShowsTheWinOrFailPanelWithTheRoundsScore()
+        {
+            StartRound();
+            GameSession.Server.Push(Command.RET_CHAMPIONBOXBIGSKILL, "{ \"type\": \"MsgPb.RetChampionBoxBigSkill\", \"fields\": { \"retcode\": 0, \"score\": 260, \"gold\": 300, \"diamond\": 12 } }");
+            Assert.True(GameSession.RunUntil(() => UIOAChampionPunchManager.Instance.CurrentScore == 260), "the skill's score was not taken");
+            Component result = Over(0);
+            Assert.True(result.transform.Find("Panel_wmgj").gameObject.activeSelf);
+            Assert.False(result.transform.Find("Panel_slsb").gameObject.activeSelf);
+            Assert.Equal("110", Text(result, "Text_jf_gj_num"));
+            GameSession.Click("Image_bg");
+            Assert.True(GameSession.RunUntil(() => Trial() != null), "the trial page was not shown again");
+
+            StartRound();
+            result = Over(1);
+            Assert.True(result.transform.Find("Panel_slsb").gameObject.activeSelf);
+            Assert.False(result.transform.Find("Panel_wmgj").gameObject.activeSelf);
+            Assert.Equal("0", Text(result, "Text_jf_sb_num"));
+            GameSession.Click("Image_bg");
+            Assert.True(GameSession.RunUntil(() => Trial() != null), "the trial page was not shown again");
+        }
+
+        // Leaving a round asks first: cancel keeps the round, confirm asks the server to end it and goes to the main screen.
+        [Fact]
+        public void LeavingARoundAsksFirst()
+        {
+            StartRound();
+            int ended = GameSession.Server.Requests.Count(r => r == Command.REQ_CHAMPIONBOXOVER);
+            jalvonia.game.common.manager.DOAUIPanelManager.Instance.Back2Panel();   // the back button's call
+            GameSession.Click("Btn_cancel");
+            Assert.True(GameSession.RunUntil(() => Shown("UIOAChampionPunchTipsView") == null), "the tips stayed open");
+            Assert.NotNull(Shown("UIOAChampionPunchView"));
+
+            jalvonia.game.common.manager.DOAUIPanelManager.Instance.Back2Panel();
+            GameSession.Click("Btn_confirm");
+            Assert.True(GameSession.RunUntil(() => jalvonia.game.common.manager.DOAUIPanelManager.Instance.CurMainOpenPanelVo
+                == jalvonia.game.common.ui.ModuleVoAssemble.GameMain), "the round was not left");
+            Assert.Equal(ended + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_CHAMPIONBOXOVER));
+        }
     }
 }

@@ -18,7 +18,9 @@ namespace Game.Tests.P9
         {
             return "{ \"type\": \"MsgPb.Ret2048Info\", \"fields\": { \"ret_code\": " + code + ", \"is_in_game\": " + inGame + ", \"time_end\": 2000000000, " +
                 "\"challenge_num\": " + plays + ", \"total_challenge_num\": 3, \"help_num\": 1, \"total_help_num\": 2, \"help_price\": 20, " +
-                "\"max_score\": 4096, \"get_gold\": 1500, \"max_gold\": 90000 } }";
+                "\"max_score\": 4096, \"get_gold\": 1500, \"max_gold\": 90000, " +
+                "\"gold_units\": [ { \"right\": 3, \"items\": [ { \"item_id\": 4010001, \"item_num\": 500 } ] } ], " +
+                "\"item_units\": [ { \"right\": 10, \"items\": [ { \"item_id\": 4030001, \"item_num\": 5 } ] } ] } }";
         }
 
         static Game2048MainView Open(int plays)
@@ -74,6 +76,54 @@ namespace Game.Tests.P9
             GameSession.Click("Button_start_start");
             Assert.True(Alerted(TextCsv.Load("Localize_Text_Manual_Replace_15")), "no alert that no plays are left");
             Assert.Equal(started, GameSession.Server.Requests.Count(r => r == Command.REQ_2048_START));
+        }
+
+        static Game2048RankView Ranking(string list)
+        {
+            Open(2);
+            GameSession.Reply("RET_RANK_LIST_2048_LIST", "{ \"type\": \"MsgPb.RetRankList2048List\", \"fields\": { " + list + " } }");
+            GameSession.Click("Image_btn_ranking");
+            Game2048RankView rank = GameSession.Shown<Game2048RankView>();
+            Assert.NotNull(rank);
+            return rank;
+        }
+
+        static string Row(int id, string name, int score, int rank)
+        {
+            return "{ \"user_id\": " + id + ", \"user_name\": \"" + name + "\", \"score\": " + score + ", \"rank\": " + rank + " }";
+        }
+
+        // The ranking places the player's best (4096, better than the listed 4000) between the others; a best below the
+        // list's last leaves the player unranked; a refused list alerts.
+        [Fact]
+        public void TheRankingPlacesThePlayersBestAndShowsUnrankedOrRefused()
+        {
+            Game2048RankView rank = Ranking("\"rank_self\": " + Row(9, "Me", 4000, 0) + ", \"rank_list\": [ " + Row(1, "Ann", 9000, 1) + ", " +
+                Row(2, "Bob", 5000, 2) + ", " + Row(3, "Cy", 3000, 3) + " ]");
+            Assert.True(GameSession.RunUntil(() => rank.transform.Find("Text_lszgf_num").GetComponent<UnityEngine.UI.Text>().text == "4096"), "no best score");
+            Assert.Equal("3", rank.transform.Find("Text_wdpm_num").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.False(rank.transform.Find("Text_wdpm_wsb").gameObject.activeSelf);
+
+            rank = Ranking("\"rank_self\": " + Row(9, "Me", 0, 0) + ", \"rank_list\": [ " + Row(1, "Ann", 9000, 1) + " ]");
+            Assert.True(GameSession.RunUntil(() => rank.transform.Find("Text_wdpm_wsb").gameObject.activeSelf), "not shown unranked");
+            Assert.Equal("", rank.transform.Find("Text_wdpm_num").GetComponent<UnityEngine.UI.Text>().text);
+
+            Ranking("\"retcode\": 1");
+            Assert.True(Alerted(TextCsv.Load("UI_common_abnormal_1")), "no alert that the ranking failed");
+        }
+
+        // The rules page shows the rule text of activity_2048_common and the gold and item awards of the game's reply.
+        [Fact]
+        public void TheRulesShowTheAwardsOfTheGame()
+        {
+            Open(2);
+            GameSession.Click("Button_question");
+            UI2048RuleView rules = GameSession.Shown<UI2048RuleView>();
+            Assert.NotNull(rules);
+            string[] texts = GameSession.Texts(rules);
+            Assert.Contains(TextCsv.Load("activity_2048_rule") + "\n", texts);
+            Assert.Contains(TextCsv.Load("Localize_Text_Manual_Replace_9", 3), texts);
+            Assert.Contains(TextCsv.Load("Localize_Text_Manual_Replace_10", 10), texts);
         }
     }
 }
