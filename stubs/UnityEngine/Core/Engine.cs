@@ -433,6 +433,7 @@ namespace UnityEngine
             ResumeCoroutines(3);
             CallAll("Update");
             Animation.Tick();
+            Animator.Tick();
             ResumeCoroutines(0);
             RunInvokes();
             CallAll("LateUpdate");

@@ -2,6 +2,8 @@
 // the state last played; a played state runs for its clip's length (1 s for a placeholder clip) on the frame clock.
 // As in Unity, a legacy Animation fires its clip's AnimationEvents at their times (each frame after Update) by calling
 // the named function on the scripts of its GameObject, and a clip that does not loop stops at its end.
+// An Animator's state plays the clip of the state's name once and fires its events the same way; an Animator enabled
+// in an active object enters its entry state (m_EntryState, set in prefabs.txt as its controller's default state).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -83,6 +85,36 @@ namespace UnityEngine
         readonly Dictionary<string, object> m_Values = new Dictionary<string, object>();
         string m_State = "";
         float m_StateStart;
+        [SerializeField] string m_EntryState;
+        [NonSerialized] AnimationClip m_Clip;
+        [NonSerialized] float m_EventTime;
+        [NonSerialized] int m_Plays;
+        [NonSerialized] bool m_Entered;
+
+        static readonly List<Animator> s_Animators = new List<Animator>();
+
+        public Animator() { s_Animators.Add(this); }
+
+        // Called by the frame loop after Update: enters the entry state, fires the events of the state's clip passed
+        // since the last frame. An Animator out of the active hierarchy starts again from its entry state.
+        internal static void Tick()
+        {
+            foreach (Animator a in s_Animators.ToArray())
+            {
+                GameObject go = a.m_GameObject;
+                if (!a || go == null || (a.m_Clip == null && string.IsNullOrEmpty(a.m_EntryState))) { s_Animators.Remove(a); continue; }
+                if (go.m_IsAsset) continue;
+                if (!a.m_Enabled || !go.activeInHierarchy) { a.m_Entered = false; a.m_Clip = null; continue; }
+                if (!a.m_Entered && !string.IsNullOrEmpty(a.m_EntryState)) a.Play(a.m_EntryState);
+                AnimationClip clip = a.m_Clip;
+                if (clip == null) continue;
+                int plays = a.m_Plays;
+                float now = (Time.time - a.m_StateStart) * a.speed, from = a.m_EventTime, upTo = Math.Min(now, clip.length);
+                a.m_EventTime = upTo;
+                Animation.FireEvents(go, clip, from, upTo, () => a.m_Plays == plays);
+                if (now >= clip.length && a.m_Plays == plays) a.m_Clip = null;
+            }
+        }
 
         public static int StringToHash(string name)
         {
@@ -144,6 +176,11 @@ namespace UnityEngine
         {
             m_State = stateName ?? "";
             m_StateStart = Time.time - (float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime);
+            m_Clip = Assets.Load(m_State, typeof(AnimationClip), null) as AnimationClip;
+            m_EventTime = Time.time - m_StateStart - 1e-4f;
+            m_Plays++;
+            m_Entered = true;
+            if (!s_Animators.Contains(this)) s_Animators.Add(this);
         }
         public void Play(int stateNameHash) { Play(stateNameHash, -1, float.NegativeInfinity); }
         public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, float.NegativeInfinity); }
@@ -310,23 +347,31 @@ namespace UnityEngine
             {
                 if (!s.m_Playing || s.clip == null) continue;
                 bool running = s.Running;
-                float len = s.length, upTo = running ? s.time : len, from = s.m_EventTime;
+                float upTo = running ? s.time : s.length, from = s.m_EventTime;
                 s.m_EventTime = upTo;
-                int first = len > 0f && from > 0f ? (int)(from / len) : 0, last = len > 0f ? (int)(upTo / len) : 0;
-                for (int k = first; k <= last; k++)
-                    foreach (AnimationEvent e in s.clip.events)
-                    {
-                        float at = k * len + e.time;
-                        if (at > from && at <= upTo && s.m_Playing) SendEvent(e);
-                    }
+                FireEvents(gameObject, s.clip, from, upTo, () => s.m_Playing);
                 if (!running) s.m_Playing = false;
             }
         }
 
-        // The function gets the parameter its signature asks for, as Unity passes it.
-        void SendEvent(AnimationEvent e)
+        // Fires the clip's events whose times (each loop of the clip) fall in (from, upTo], while playing() holds
+        // (an event may stop or replay its clip). Shared by Animation and Animator.
+        internal static void FireEvents(GameObject go, AnimationClip clip, float from, float upTo, Func<bool> playing)
         {
-            foreach (Component c in gameObject.GetComponents<MonoBehaviour>())
+            float len = clip.length;
+            int first = len > 0f && from > 0f ? (int)(from / len) : 0, last = len > 0f ? (int)(upTo / len) : 0;
+            for (int k = first; k <= last; k++)
+                foreach (AnimationEvent e in clip.events)
+                {
+                    float at = k * len + e.time;
+                    if (at > from && at <= upTo && playing()) SendEvent(go, e);
+                }
+        }
+
+        // The function gets the parameter its signature asks for, as Unity passes it.
+        static void SendEvent(GameObject go, AnimationEvent e)
+        {
+            foreach (Component c in go.GetComponents<MonoBehaviour>())
             {
                 System.Reflection.MethodInfo m = c ? Messages.Find(c.GetType(), e.functionName, -1) : null;
                 if (m == null) continue;

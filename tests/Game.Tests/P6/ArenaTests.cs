@@ -3,6 +3,7 @@ using Assets.Scripts.game.modules.Arena.Award;
 using Assets.Scripts.game.modules.Arena.BattleLog;
 using Assets.Scripts.game.modules.Arena.Integral;
 using Assets.Scripts.game.modules.Arena.Main;
+using Assets.Scripts.game.modules.Arena.Result;
 using Assets.Scripts.game.modules.Arena.Rule;
 using game.common;
 using game.modules.arena;
@@ -34,10 +35,15 @@ namespace Game.Tests.P6
                 + " \"buy_num\": 0, \"top_rank\": 3, \"area_list\": [ " + items + " ] } }";
         }
 
-        // The challenge's reply: the player (mt1) beat the first opponent, one hero a side.
-        const string Fight = "{ \"type\": \"MsgPb.RetBt\", \"fields\": { \"retcode\": 0, \"seq\": { \"sucess_userid\": 1,"
-            + " \"mt1\": { \"userid\": 1, \"name\": \"player\", \"pvp_data\": [ { \"heroid\": 1001, \"uid\": 1001, \"pos\": 1, \"hp\": 100, \"fashion\": 100101 } ] },"
-            + " \"mt2\": { \"userid\": 200, \"name\": \"alpha\", \"pvp_data\": [ { \"heroid\": 1002, \"uid\": 2002, \"pos\": 1, \"hp\": 120, \"fashion\": 100201 } ] } } } }";
+        // The challenge's reply: one hero a side; in the one round the player's hero (mt1) deals that damage to alpha's, whose half does nothing.
+        static string Fight(int winner, int damage)
+        {
+            return "{ \"type\": \"MsgPb.RetBt\", \"fields\": { \"retcode\": 0, \"seq\": { \"sucess_userid\": " + winner + ","
+                + " \"mt1\": { \"userid\": 1, \"name\": \"player\", \"icon\": 1, \"pvp_data\": [ { \"heroid\": 1001, \"uid\": 1001, \"pos\": 1, \"hp\": 100, \"lv\": 1, \"star\": 1, \"quality\": 1, \"fashion\": 100101 } ] },"
+                + " \"mt2\": { \"userid\": 200, \"name\": \"alpha\", \"icon\": 1, \"pvp_data\": [ { \"heroid\": 1002, \"uid\": 2002, \"pos\": 1, \"hp\": 120, \"lv\": 1, \"star\": 1, \"quality\": 1, \"fashion\": 100201 } ] },"
+                + " \"seqs\": [ { \"seqs\": [ { \"userid\": 1, \"skills\": [ { \"from\": 1001, \"skill\": 100101,"
+                + " \"efs\": [ { \"targetid\": 2002, \"hp_dec\": " + (-damage) + " } ] } ] }, { \"userid\": 200 } ] } ] } } }";
+        }
 
         static UIArenaMainView OpenArena()
         {
@@ -148,12 +154,12 @@ namespace Game.Tests.P6
             Assert.Null(GameSession.Active<UIAcquireGoodsView>());
         }
 
-        // Opens the arena with a challenge the player wins and taps the first opponent's challenge: the skip dialog asks.
-        static void ChallengeTheFirstOpponent()
+        // Opens the arena with the challenge's reply (by default one the player wins) and taps the first opponent's challenge: the skip dialog asks.
+        static void ChallengeTheFirstOpponent(string fight = null)
         {
             GameSession.Open();
             GameSession.Reply("RET_AREA_LIST", AreaList(4));
-            GameSession.Reply("RET_BT_AREA_CODE", Fight);
+            GameSession.Reply("RET_BT_AREA_CODE", fight ?? Fight(1, 120));
             Assert.NotNull(OpenArena());
             ArenaDataManager.Instance.IsSkipBattle = false;
             GameSession.Click("btn_arena_user_tz");
@@ -187,6 +193,40 @@ namespace Game.Tests.P6
             Assert.True(loading.transform.Find("Image_hero_left_1").gameObject.activeSelf);
             Assert.True(loading.transform.Find("Image_hero_right_1").gameObject.activeSelf);
             Assert.False(loading.transform.Find("Image_hero_right_2").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void PlayedChallengeWonShowsBothNamesAndRanksAndGoesBackToTheArena()
+        {
+            ChallengeTheFirstOpponent();
+            GameSession.Click("btn_qx");
+            UIArenaBattleWinnerView result = P5.P5BattleResultTests.ShownAtBattleEnd<UIArenaBattleWinnerView>();
+            Assert.NotNull(result);
+            string[] texts = GameSession.Texts(result);
+            Assert.Contains("player", texts);
+            Assert.Contains("alpha", texts);
+            // The player (rank 3) beat the opponent of the first button, of rank 5: each keeps its rank.
+            Assert.Equal("3", result.transform.Find("Text_winner_num").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal("5", result.transform.Find("Text_lose_num").GetComponent<UnityEngine.UI.Text>().text);
+            int lists = GameSession.Server.Requests.Count(r => r == Command.REQ_AREA_LIST);
+            Assert.True(GameSession.RunUntil(() => result.transform.Find("dianji_close").gameObject.activeSelf));    // taps close it after a moment
+            GameSession.Click(result.gameObject);
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<UIArenaMainView>() != null && BattleManager.Instance.battlePanelModel == null));
+            Assert.True(GameSession.Server.Requests.Count(r => r == Command.REQ_AREA_LIST) > lists);
+        }
+
+        [Fact]
+        public void PlayedChallengeLostShowsTheLoseViewWithTheOpponentsHpLeft()
+        {
+            ChallengeTheFirstOpponent(Fight(200, 30));
+            GameSession.Click("btn_qx");
+            BattleResultLoseView lose = P5.P5BattleResultTests.ShownAtBattleEnd<BattleResultLoseView>();
+            Assert.NotNull(lose);
+            // The rounds ran out with alpha alive: the bar shows the HP alpha kept (90 of 120).
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(lose).Contains("75%")), string.Join(" | ", GameSession.Texts(lose)));
+            Assert.True(GameSession.RunUntil(() => lose.GetComponents<game.common.ui.events.UIEventListener>().Any(l => l.enabled)));
+            GameSession.Click(lose.gameObject);
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<UIArenaMainView>() != null && BattleManager.Instance.battlePanelModel == null));
         }
 
         [Fact]

@@ -196,6 +196,8 @@ namespace game.modules.loading
             {
                 AddRoleResource(StaticData.IsIDExists<HeroObj>(hero.heroid) ? (BaseRoleData)new PvpHeroData(hero) : new PvpMonsterData(hero));
             }
+            // The battle's opening camera (BattleAnimationSubView) takes this clip only when it is loaded.
+            this.AddPath("Assets/Prefabs/AnimationClip/Camera/battle_start_camera.anim");
             this.AddPath("Assets/Prefabs/GUI/UIBattleHeadDisplayPrefab.prefab");
             this.AddPath("Assets/Prefabs/GUI/UIBattleBuffPrefab.prefab");
             this.AddPath("Assets/Prefabs/GUI/UIBattleHpBuff.prefab");
