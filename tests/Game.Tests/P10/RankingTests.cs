@@ -13,8 +13,15 @@ namespace Game.Tests.P10
     /// merged into the list by its power when it reaches the ranklist row's floor. Each page tab asks for its own list.
     /// </summary>
     [Collection("Game")]
-    public class RankingTests
+    public class RankingTests : System.IDisposable
     {
+        // The player leaves by the back button (btn_black): the view's Back() readies its next open for a caller's page
+        // (the guild hall's rank button opens the guild page).
+        public void Dispose()
+        {
+            if (GameSession.Active<UITotalRankingListView>() != null) GameSession.Click("btn_black");
+        }
+
         [Fact]
         public void RankingButtonOpensTheFormationListWithThePlayerRankedByPower()
         {

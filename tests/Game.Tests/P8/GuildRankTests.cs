@@ -25,6 +25,7 @@ namespace Game.Tests.P8
             string[] texts = GameSession.Texts(view);
             foreach (string shown in new[] { "Red Lions", "Blue Sharks", "Gamma", "Marlow", "90000", "5" }) Assert.Contains(shown, texts);
             Assert.False(view.transform.Find("Panel_gh/list_gh_ghzdl/Text_ghzdl_no_guild").gameObject.activeSelf);
+            GameSession.Click("btn_black");
         }
     }
 }
