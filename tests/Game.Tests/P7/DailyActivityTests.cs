@@ -74,6 +74,25 @@ namespace Game.Tests.P7
             Assert.Contains(TextCsv.Load("Auto_UIDailyGodnessPrefab_1"), GameSession.Texts(view));
         }
 
+        // The battlefield's start offers its difficulties (daily_woman_level); a difficulty asks REQ_BEAUTY_FIGHT_START,
+        // and a start the server refuses (its code 4) alerts with that code's tip and loads no battle.
+        [Fact]
+        public void ARefusedGoddessFightAlertsAndLoadsNoBattle()
+        {
+            OpenHub();
+            GameSession.Reply("RET_BEAUTY_FIGHT_START", "{ \"type\": \"MsgPb.RetBeautyFightStart\", \"fields\": { \"retcode\": 4 } }");
+            GameSession.Click("ActivityRoot/Card1/Click");
+            Assert.NotNull(GameSession.Shown<DailyGodnessView>());
+            GameSession.Click("Btn_kstz");
+            Assert.NotNull(GameSession.Shown<UIDailyActivitySelectView>());
+            int starts = GameSession.Server.Requests.Count(r => r == Command.REQ_BEAUTY_FIGHT_START);
+            GameSession.Click("Imagel_daily_select/cell");
+            Assert.True(Alerted(TextCsv.Load("Tips_activity_3")), "no alert of the refused start");
+            Assert.Equal(starts + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_BEAUTY_FIGHT_START));
+            Assert.Equal(1, DailyActivityManager.Instance.CurDiffcultId);
+            Assert.Null(GameSession.Active<game.modules.loading.UILoadingView>());
+        }
+
         [Fact]
         public void VirtualCardFetchesTheBattlesPoolBeforeItsViewOpens()
         {
@@ -108,6 +127,45 @@ namespace Game.Tests.P7
             Assert.NotNull(view);
             Assert.Equal(DailyActivityType.DailyExp, DailyActivityManager.Instance.CurDailyActivityType);
             Assert.Contains(TextCsv.Load("UI_daily_exp_challage3"), GameSession.Texts(view));
+        }
+
+        // A three-star difficulty (the drift's, daily_drift row 1) shows its sweep button in the difficulty list; the
+        // sweep asks REQ_ACTIVITY_SAODANG and shows the runs, each with its share of the gold; a sweep refused while
+        // the dungeon cools down alerts and shows none.
+        [Fact]
+        public void AThreeStarDifficultyIsSweptAndASweepWhileCoolingAlerts()
+        {
+            OpenHub();
+            MsgPb.ActivityInfoItem drift = DailyActivityManager.Instance.ActivityInfoItemList[(int)DailyActivityType.DailyDrift];
+            drift.star.Add(3);
+            try
+            {
+                GameSession.Reply("RET_ACTIVITY_SAODANG", "{ \"type\": \"MsgPb.retMissAward\", \"fields\": { \"retcode\": 5 } }");
+                GameSession.Click("ActivityRoot/Card3/Click");
+                Assert.NotNull(GameSession.Shown<DailyDriftEntranceView>());
+                if (Player.Host.FindActive("Button_Know") != null) GameSession.Click("Button_Know");
+                GameSession.Click("btn_kstz");
+                GameSession.Click("Btn_cyan_sd");
+                Assert.True(Alerted(TextCsv.Load("Tips_pool_cd1")), "no alert that the dungeon cools down");
+                Assert.Null(GameSession.Active<UIMopUpView>());
+
+                GameSession.Reply("RET_ACTIVITY_SAODANG", "{ \"type\": \"MsgPb.retMissAward\", \"fields\": { \"retcode\": 0, \"complete_num\": 2,"
+                    + " \"gold\": 100, \"award\": [ { \"award\": [ { \"itemid\": 3, \"itemnum\": 5 } ] }, { \"award\": [ { \"itemid\": 4020201, \"itemnum\": 1 } ] } ] } }");
+                int sweeps = GameSession.Server.Requests.Count(r => r == Command.REQ_ACTIVITY_SAODANG);
+                GameSession.Click("Btn_cyan_sd");
+                UIMopUpView view = GameSession.Shown<UIMopUpView>();
+                Assert.NotNull(view);
+                Assert.Equal(sweeps + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_ACTIVITY_SAODANG));
+                // A row a run, with no closing row of extra awards; the view offers no second sweep.
+                Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<MopUpItemCell>(false).Length == 2
+                    && GameSession.Texts(view).Count(t => t == "x50") == 2 && Player.Host.FindActive("btn_qd") != null), "the sweep's runs are not shown");
+                Assert.Null(Player.Host.FindActive("btn_sd2"));
+            }
+            finally
+            {
+                drift.star.Clear();
+                if (GameSession.Active<UIMopUpView>() != null) GameSession.Click("btn_mopup_close");
+            }
         }
 
         // A dungeon the server shuts and one whose tries are used up stay shut with their alert.
