@@ -166,6 +166,30 @@ namespace Game.Tests.P5
             Assert.True(NoobTaskProxy.Instance.GetChapter(1).HasReward());
             Assert.Contains(TextCsv.Load("noob_type_desc_1"), GameSession.Texts(view));
         }
+
+        [Fact]
+        public void GoalGroupsLookButtonListsItsGoalsAndAClaimAsksTheServerAndShowsTheAward()
+        {
+            GameServer.Server server = GameSession.Open();
+            GameSession.Reply("RET_NOVICE_GOAL_LIST", "{ \"type\": \"MsgPb.RetNoviceGoalList\", \"fields\": { \"task_list\": ["
+                + "{ \"task_id\": 11, \"state\": 3, \"progress\": 3 }, { \"task_id\": 12, \"state\": 2, \"progress\": 5 } ] } }");
+            GameSession.Click("btn_target");
+            NoobChapterTaskItem[] groups = null;
+            Assert.True(GameSession.RunUntil(() => (groups = GameSession.Shown<NoobChapterTaskView>().GetComponentsInChildren<NoobChapterTaskItem>(false)).Length == 2));
+            GameSession.Click(groups[0]._lookBtn.gameObject);
+            NoobLevelTaskView view = GameSession.Shown<NoobLevelTaskView>();
+            NoobLevelTaskItem[] goals = null;
+            Assert.True(GameSession.RunUntil(() => (goals = view.GetComponentsInChildren<NoobLevelTaskItem>(false)).Length == 2), Shows(view));
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains(TextCsv.Load("noob_task_desc_12"))), Shows(view));
+            // Goal 11 is claimed; goal 12 is reached and claimable.
+            Assert.True(goals[0]._completeBtn.activeSelf && goals[1]._takeBtn.activeSelf);
+
+            int asked = server.Requests.Count(r => r == game.common.Command.REQ_NOVICE_GOAL_AWARD);
+            GameSession.Click(goals[1]._takeBtn);
+            Assert.True(GameSession.RunUntil(() => server.Requests.Count(r => r == game.common.Command.REQ_NOVICE_GOAL_AWARD) == asked + 1));
+            Assert.NotNull(GameSession.Shown<UIAcquireGoodsView>());
+            Assert.True(GameSession.RunUntil(() => goals[1]._completeBtn.activeSelf && !goals[1]._takeBtn.activeSelf));
+        }
     }
 }
 
