@@ -267,6 +267,38 @@ namespace Game.Tests.P6
             }
         }
 
+        // The recorded match of battle 77: the player's hero 1001 fells rival-one's 1002 (120 HP) in one blow.
+        const string Replay = "{ \"type\": \"MsgPb.RetLadderBattleReplay\", \"fields\": { \"ret_code\": 0, \"replay\": { \"atk_id\": 1, \"atk_name\": \"player\","
+            + " \"atk_hero_list\": [ 1001 ], \"def_id\": 400, \"def_name\": \"rival-one\", \"def_hero_list\": [ 1002 ], \"succ_user_id\": 1, \"bt_seqs\": [ { \"sucess_userid\": 1,"
+            + " \"mt1\": { \"userid\": 1, \"name\": \"player\", \"icon\": 1, \"pvp_data\": [ { \"heroid\": 1001, \"uid\": 1001, \"pos\": 1, \"hp\": 100, \"lv\": 1, \"star\": 1, \"quality\": 1, \"fashion\": 100101 } ] },"
+            + " \"mt2\": { \"userid\": 400, \"name\": \"rival-one\", \"icon\": 1, \"pvp_data\": [ { \"heroid\": 1002, \"uid\": 2002, \"pos\": 1, \"hp\": 120, \"lv\": 1, \"star\": 1, \"quality\": 1, \"fashion\": 100201 } ] },"
+            + " \"seqs\": [ { \"seqs\": [ { \"userid\": 1, \"skills\": [ { \"from\": 1001, \"skill\": 100101, \"efs\": [ { \"targetid\": 2002, \"hp_dec\": -120 } ] } ] }, { \"userid\": 400 } ] } ] } ] } } }";
+
+        [Fact]
+        public void ReplayOfAWonRoundPlaysThroughTheLoadingToTheFinishAndBackToTheMatches()
+        {
+            try
+            {
+                OpenSchedule();
+                GameSession.Reply("RET_LADDER_BATTLE_REPLAY", Replay);
+                UIDWAWDSCDuel first = GameSession.Shown<UIDWAWDSCPrefab>().GetComponentsInChildren<UIDWAWDSCDuel>().Single(d => d.Data != null && d.Data.Round == 0);
+                GameSession.Click(first.mBtnbtn_play.gameObject);
+                Assert.NotNull(GameSession.Shown<game.modules.loading.BattleLadderLoadingView>());
+                Assert.Equal(EBattleType.Ladder, game.modules.battle.BattleManager.Instance.BattleType);
+                game.modules.battle.UIBattleLadderFinishView finish = P5.P5BattleResultTests.ShownAtBattleEnd<game.modules.battle.UIBattleLadderFinishView>();
+                Assert.NotNull(finish);
+                Assert.Equal("player", finish.transform.Find("Text_winner_name").GetComponent<UnityEngine.UI.Text>().text);
+                Assert.Equal("rival-one", finish.transform.Find("Text_loser_name").GetComponent<UnityEngine.UI.Text>().text);
+                GameSession.Click(finish.gameObject);
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<UIDWAWDSCPrefab>() != null && game.modules.battle.BattleManager.Instance.battlePanelModel == null));
+            }
+            finally
+            {
+                EndSchedule();
+                GameSession.ToMainScreen();
+            }
+        }
+
         [Fact]
         public void MatchesTabIsShutToAPlayerWhoDidNotSignUp()
         {

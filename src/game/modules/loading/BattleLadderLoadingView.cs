@@ -394,7 +394,9 @@ namespace game.modules.loading
 
             BattlePanelModel model = new BattlePanelModel();
             model.levelObj = _model.levelObj;
-            DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.ladderBattle, model);
+            // Closes the loading as the campaign loading does: kept hidden under the battle, the
+            // finish view's Back reopened it, and its Open read past the replay's hero lists.
+            DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.ladderBattle, model, false);
         }
 
         /// <summary>
