@@ -42,6 +42,30 @@ namespace Game.Tests.P9
         }
 
         [Fact]
+        public void AReachedOnlineTierIsClaimedAndShowsItsItems()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", OnlineAward);
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY_GET_AWARD", "{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { " +
+                "\"index\": 2, \"award\": { \"item_awards\": [ { \"item_id\": 4020202, \"num\": 3 } ] } } }");
+            GameSession.ClickUpRight("btn_zxjl");
+            UIOALoginTimeView view = GameSession.Shown<UIOALoginTimeView>();
+            Assert.NotNull(view);
+            UIOALoginTimeCell cell = null;
+            Assert.True(GameSession.RunUntil(() => (cell = view.GetComponentsInChildren<UIOALoginTimeCell>()
+                .FirstOrDefault(c => GameSession.Texts(c).Contains("20 minutes"))) != null), "the reached tier is not listed");
+            int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
+            GameObject get = cell.GetComponentsInChildren<Transform>(true).First(t => t.name == "btn_get").gameObject;
+            GameSession.Click(get);
+            UIAcquireGoodsView popup = GameSession.Shown<UIAcquireGoodsView>();
+            Assert.NotNull(popup);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(popup).Contains(TextCsv.Load("item_name_4020202"))), "the award is not shown");
+            Assert.Equal(sent + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
+            Assert.False(get.activeSelf);
+            Assert.True(cell.GetComponentsInChildren<Transform>(true).First(t => t.name == "Image_got").gameObject.activeSelf, "the tier is not shown claimed");
+        }
+
+        [Fact]
         public void GoldenEggButtonOpensTheHammersAndCost()
         {
             GameSession.Open();
@@ -59,6 +83,56 @@ namespace Game.Tests.P9
             Assert.Contains("3", texts);   // hammers left
             Assert.Contains("50", texts);  // diamonds a smash
             Assert.Contains("6", texts);   // hammers still to earn today
+        }
+
+        static GoldenEgg Eggs(int hammers, string smashReply)
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, " +
+                "\"activity_desc\": \"Smash the golden eggs\", \"count_down\": 3600, \"units\": [ { \"index\": 1, \"award_state\": 1 } ], " +
+                "\"gold_egg_extra_param\": { \"left_hammer_cnt\": " + hammers + ", \"everytimes_consume_hammer_cnt\": 1, " +
+                "\"today_hammer_limit\": 10, \"everytimes_consume_items\": [ { \"item_id\": 2, \"num\": 0 } ] } } }");
+            if (smashReply != null) GameSession.Reply("RET_DYNAMIC_ACTIVITY_GET_AWARD", smashReply);
+            GameSession.ClickUpRight("btn_zjd");
+            GoldenEgg view = GameSession.Shown<GoldenEgg>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Smash the golden eggs")), "the page did not show the activity");
+            GameSession.Click(view.JinDans[0]);
+            return view;
+        }
+
+        [Fact]
+        public void ASmashedEggUsesAHammerAndShowsItsAward()
+        {
+            GoldenEgg view = Eggs(3, "{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 0, " +
+                "\"award\": { \"item_awards\": [ { \"item_id\": 4020202, \"num\": 3 } ] }, " +
+                "\"gold_egg_extra_award\": { \"today_awards\": [ { \"item_id\": 2, \"num\": 30 } ] } } }");
+            UIAcquireGoodsView popup = GameSession.Shown<UIAcquireGoodsView>();
+            Assert.NotNull(popup);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(popup).Contains(TextCsv.Load("item_name_4020202"))), "the award is not shown");
+            Assert.Equal("2", view.TxtShengYuChuiZi.text);   // hammers left
+            Assert.Equal("30", view.TxtShouYi.text);         // today's gain
+            Assert.True(view.JinDanSuiPian[0].activeSelf, "the egg is not shown smashed");
+        }
+
+        [Fact]
+        public void NoHammerSendsNoSmashAndARefusedSmashKeepsTheHammers()
+        {
+            int sent = GameSession.Open().Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
+            Eggs(0, null);
+            Assert.True(GameSession.RunUntil(() =>
+            {
+                PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("Tips_recharge_egg"));
+            }), "no alert that the hammers ran out");
+            Player.Host.Wait(60);
+            Assert.Equal(sent, GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
+
+            GoldenEgg view = Eggs(3, "{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 5 } }");
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD) > sent), "the smash was not sent");
+            Assert.True(GameSession.RunUntil(() => view.JinDanSuiPian[0].activeSelf), "the refused smash was not answered");
+            Assert.Equal("3", view.TxtShengYuChuiZi.text);
+            Assert.Null(GameSession.Active<UIAcquireGoodsView>());
         }
 
         [Fact]

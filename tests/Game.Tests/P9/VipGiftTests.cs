@@ -1,4 +1,7 @@
 using System.Linq;
+using game.common;
+using game.modules.battle;
+using jalvonia.game.common.manager;
 using game.modules.operateactivity.oaviptimelimitgift;
 using UnityEngine;
 using UnityEngine.UI;
@@ -41,6 +44,52 @@ namespace Game.Tests.P9
             GameSession.Click(view.GetComponentsInChildren<OAVipTimeLimitGiftMenuBtn>()[1].gameObject);
             Assert.True(GameSession.RunUntil(() => Text(view, "Text_vip") == "5"), "the second pack was not shown");
             Assert.Equal("???", Text(view, "Text_price_num2"));
+        }
+
+        // Buying a pack: it is paid in diamonds after a confirmation; a pack dearer than the diamonds opens the
+        // recharge offer (the payment stays unpaid) and sends nothing.
+        static OAVipTimeLimitGiftView Pack(int overTheDiamonds)
+        {
+            GameSession.Open();
+            int price = UserManager.Instance.UserInfo.ticket + overTheDiamonds;
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, \"count_down\": 3600, " +
+                "\"units\": [ { \"index\": 1, \"left\": 10, \"right\": 3, \"award_state\": 2, \"award_desc_progress\": \"" + price + "\", " +
+                "\"items\": [ { \"item_id\": 4050001, \"item_num\": 2 } ] } ] } }");
+            GameSession.ClickUpRight("btn_xslb");
+            OAVipTimeLimitGiftView view = GameSession.Shown<OAVipTimeLimitGiftView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => Text(view, "Text_price_num2") == price.ToString()), "the pack was not shown");
+            return view;
+        }
+
+        [Fact]
+        public void APackIsBoughtWithTheDiamondsAfterAConfirmation()
+        {
+            OAVipTimeLimitGiftView view = Pack(0);
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY_GET_AWARD", "{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { " +
+                "\"award\": { \"item_awards\": [ { \"item_id\": 4050001, \"num\": 2 } ] } } }");
+            int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
+            GameSession.Click("btn_gm");
+            Assert.NotNull(GameSession.Shown<UICommonDialog>());
+            Assert.Equal(sent, GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
+            GameSession.Click("btn_confirm");
+            UIAcquireGoodsView popup = GameSession.Shown<UIAcquireGoodsView>();
+            Assert.NotNull(popup);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(popup).Contains(TextCsv.Load("item_name_4050001"))), "the pack is not shown");
+            Assert.Equal(sent + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
+            Assert.Equal(TextCsv.Load("UI_vip_7"), Text(view, "Text_gm"));
+        }
+
+        [Fact]
+        public void APackDearerThanTheDiamondsOffersRechargeAndSendsNothing()
+        {
+            Pack(10);
+            int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
+            GameSession.Click("btn_gm");
+            UICommonDialog dialog = GameSession.Shown<UICommonDialog>();
+            Assert.NotNull(dialog);
+            Assert.Contains(TextCsv.Load("text_recharge"), GameSession.Texts(dialog));
+            Assert.Equal(sent, GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
         }
     }
 }
