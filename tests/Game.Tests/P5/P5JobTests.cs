@@ -132,6 +132,8 @@ namespace Game.Tests.P5
             // Two runs and the closing row; each run gets half the gold.
             Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<MopUpItemCell>(false).Length == 3
                 && GameSession.Texts(view).Contains("x50") && GameSession.Texts(view).Contains(TextCsv.Load("UI_Levelmopup_boci", 2))), Shows(view));
+            // The player closes it (its close hides the rows for the next sweep).
+            GameSession.Click("btn_mopup_close");
         }
 
         [Fact]
