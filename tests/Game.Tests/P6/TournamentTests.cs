@@ -5,6 +5,7 @@ using game.modules.battle.tournament.view;
 using game.modules.operateactivity.oatodayactivity;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
+using game.modules.battle;
 using UnityEngine;
 using Xunit;
 
@@ -145,6 +146,103 @@ namespace Game.Tests.P6
             Player.Host.Wait(30);
             Assert.Null(GameSession.Active<UITournamentMainView>());
             Assert.NotEqual(ModuleVoAssemble.UITournamentMain, DOAUIPanelManager.Instance.CurMainOpenPanelVo);
+        }
+
+        // Opens the tournament (its fight window is open all week, room_common.csv) and taps the fight button: the
+        // match view asks for a room (REQ_MATCHROOM) and waits for an opponent.
+        static UITournamentMatchView OpenMatch(int matchCode)
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_ROOMPLAYERSEASONINFO", Season.Replace("RET", "0"));
+            GameSession.Reply("RET_MATCHROOM", "{ \"type\": \"MsgPb.RetMatchRoom\", \"fields\": { \"retcode\": " + matchCode + ", \"roomId\": 9 } }");
+            GameSession.Reply("RET_CANCELROOM", "{ \"type\": \"MsgPb.RetCancelRoom\", \"fields\": { \"retcode\": 0 } }");
+            JumpToTournament();
+            Assert.NotNull(GameSession.Shown<UITournamentMainView>());
+            int asked = GameSession.Server.Requests.Count(r => r == Command.REQ_MATCHROOM);
+            GameSession.Click("Btn_xls");
+            UITournamentMatchView match = GameSession.Shown<UITournamentMatchView>();
+            Assert.NotNull(match);
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_MATCHROOM) > asked), "no room asked for");
+            return match;
+        }
+
+        [Fact]
+        public void FightButtonAsksForARoomAndItsCancelGoesBack()
+        {
+            UITournamentMatchView match = OpenMatch(0);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(match).Contains("2s")), "no waiting counter");
+            Assert.Equal(9UL, TournamentManager.Instance.RoomId);
+            GameSession.Click("Btn_qxpp");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<UITournamentMatchView>() == null), "still matching");
+            Assert.Equal(Command.REQ_CANCELROOM, GameSession.Server.Requests.Last());
+            Assert.NotNull(GameSession.Shown<UITournamentMainView>());
+        }
+
+        static void ConfirmsAndGoesBack(string text)
+        {
+            UICommonDialog dialog = GameSession.Shown<UICommonDialog>();
+            Assert.NotNull(dialog);
+            Assert.Contains(TextCsv.Load(text), GameSession.Texts(dialog));
+            GameSession.Click("btn_confirm");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<UITournamentMatchView>() == null), "still matching");
+            Assert.NotNull(GameSession.Shown<UITournamentMainView>());
+        }
+
+        [Fact]
+        public void RefusedOrServerCancelledRoomShowsWhyAndGoesBack()
+        {
+            OpenMatch(2);                                   // any refusal but 1: the general notice
+            ConfirmsAndGoesBack("UI_room_47");
+            OpenMatch(0);
+            GameSession.Server.Push(Command.RET_AUTOCANCELROOM, "{ \"type\": \"MsgPb.RetAutoCancelRoom\", \"fields\": { \"roomId\": 9 } }");
+            ConfirmsAndGoesBack("UI_room_27");
+        }
+
+        [Fact]
+        public void FoundMatchShowsTheOpponentAndLetsThePlayerPickAFighter()
+        {
+            UITournamentMatchView match = OpenMatch(0);
+            ulong me = UserManager.Instance.UserInfo.charid;
+            try
+            {
+                // The room's two players and its pool of two heroes; the player picks first, one hero.
+                GameSession.Server.Push(Command.RET_MATCHROOMBCAST, "{ \"type\": \"MsgPb.RetMatchRoomBcast\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                    + " \"roomplayerinfos\": [ { \"userId\": " + me + ", \"name\": \"player\", \"score\": 1200, \"status\": 2, \"firstAct\": 2 },"
+                    + " { \"userId\": 500, \"name\": \"rival\", \"icon\": 1, \"score\": 1000, \"status\": 2, \"firstAct\": 1 } ],"
+                    + " \"roomHeroInfos\": [ { \"heroId\": 1001, \"isKnown\": 1 }, { \"heroId\": 1002, \"isKnown\": 1 } ], \"turnUserId\": " + me + ", \"selectHeroNum\": 1 } }");
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(match).Contains("rival")), "no opponent");
+                UITournamentChooseFighterView choose = GameSession.Shown<UITournamentChooseFighterView>();
+                Assert.NotNull(choose);
+                Assert.Contains(TextCsv.Load("UI_room_36", "1"), GameSession.Texts(choose));      // the player's turn: one to pick
+                UITournamentChooseCell[] pool = choose.GetComponentsInChildren<UITournamentChooseCell>();
+                Assert.Equal(2, pool.Length);
+                GameSession.Click("Button_confirm");            // nothing picked yet: a notice, no confirm sent
+                Assert.True(GameSession.RunUntil(() =>
+                {
+                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                    return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("Localize_Text_Manual_Replace_27"));
+                }), "no pick-first notice");
+                Assert.DoesNotContain(Command.REQ_ROOMHEROCONFIRM, GameSession.Server.Requests);
+                GameSession.Click(pool.Single(c => c.HeroInfo.heroId == 1002).gameObject);
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Last() == Command.REQ_ROOMHEROACTION), "no pick sent");
+                // The room tells both players of the pick: the hero joins the player's side.
+                GameSession.Server.Push(Command.RET_ROOMHEROACTIONBCAST, "{ \"type\": \"MsgPb.RetRoomHeroActionBcast\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                    + " \"userId\": " + me + ", \"selectHeroid\": 1002 } }");
+                Assert.True(GameSession.RunUntil(() => TournamentManager.Instance.OwnerHeroList.Any(h => h.heroId == 1002)), "no pick shown");
+                Assert.True(TournamentManager.Instance.IsSelectHeroMax());
+                // Confirmed, the room passes the turn to the rival: the player waits.
+                GameSession.Click("Button_confirm");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Last() == Command.REQ_ROOMHEROCONFIRM), "no confirm sent");
+                GameSession.Server.Push(Command.RET_ROOMHEROCONFIRMBCAST, "{ \"type\": \"MsgPb.RetRoomHeroConfirmBcast\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                    + " \"turnUserId\": 500, \"selectHeroNum\": 1 } }");
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(choose).Contains(TextCsv.Load("UI_room_37"))), "still the player's turn");
+                Assert.False(choose.transform.Find("Button_confirm").gameObject.activeSelf);
+            }
+            finally
+            {
+                TournamentManager.Instance.Clear();
+                GameSession.ToMainScreen();
+            }
         }
     }
 }
