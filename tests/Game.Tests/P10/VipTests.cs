@@ -1,0 +1,82 @@
+using System.Linq;
+using game.common;
+using game.modules.vip;
+using Xunit;
+
+namespace Game.Tests.P10
+{
+    /// <summary>
+    /// VIP privileges (part P10): the main screen's VIP badge (Image_information_vip) opens the VIP page of the recharge
+    /// panel at the player's level (VIP 0 shows VIP 1): the level's privileges from its vip_text, its free gift. The
+    /// gift opens a pop-up of the gift's items (gifts row itembaseid_free), whose claim (REQUEST_BUY_OR_GET_VIP_ITEM,
+    /// type free) shows those items once the server agrees; the claim button works only from the gift's VIP level on.
+    /// </summary>
+    [Collection("Game")]
+    public class VipTests
+    {
+        static UIVipGetFreeItemsView OpenFreeGift(int vipLevel)
+        {
+            GameSession.Open().Push(Command.SYNC_VIP_INFO, "{ \"type\": \"MsgPb.SyncVipInfo\", \"fields\": { \"level\": " + vipLevel + " } }");
+            Assert.True(GameSession.RunUntil(() => VipDataManager.Instance.VipLevel == vipLevel), "the VIP level was not synced");
+            GameSession.Click("Image_information_vip");
+            UIVipView page = GameSession.Shown<UIVipView>();
+            Assert.NotNull(page);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(page).Contains(TextCsv.Load("UI_vip_desc_1"))), "the privileges were not shown");
+            Assert.Contains(TextCsv.Load("UI_vip_17", 1), GameSession.Texts(page));
+            GameSession.Click("Panel_libao_vip");
+            UIVipGetFreeItemsView popup = GameSession.Shown<UIVipGetFreeItemsView>();
+            Assert.NotNull(popup);
+            Assert.Contains(TextCsv.Load("UI_vip_4", 1), GameSession.Texts(popup));
+            return popup;
+        }
+
+        static void BackToVip0()
+        {
+            GameSession.ToMainScreen();
+            GameSession.Server.Push(Command.SYNC_VIP_INFO, "{ \"type\": \"MsgPb.SyncVipInfo\", \"fields\": { \"level\": 0 } }");
+            Assert.True(GameSession.RunUntil(() => VipDataManager.Instance.VipLevel == 0), "the VIP level was not taken back");
+        }
+
+        static int Claims() { return GameSession.Server.Requests.Count(r => r == Command.REQUEST_BUY_OR_GET_VIP_ITEM); }
+
+        [Fact]
+        public void VipBadgeShowsTheLevelsPrivilegesAndItsFreeGiftIsClaimed()
+        {
+            try
+            {
+                OpenFreeGift(1);
+                GameSession.Reply("RESPONSE_VIP_OPERATE_RESULT", "{ \"type\": \"MsgPb.ResponseVipOperateResult\", \"fields\": { \"result\": 0 } }");
+                int sent = Claims();
+                GameSession.Click("Btn_lq");
+                UIAcquireGoodsView award = GameSession.Shown<UIAcquireGoodsView>();
+                Assert.NotNull(award);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains(TextCsv.Load("item_name_4020201"))), "the gift was not shown");
+                Assert.Equal(sent + 1, Claims());
+                Assert.Null(GameSession.Active<UIVipMovementInfoDataCell>().GetComponentsInChildren<UnityEngine.Transform>(false).FirstOrDefault(t => t.name == "Panel_libao_vip"));
+            }
+            finally { BackToVip0(); }
+        }
+
+        [Fact]
+        public void AClaimedGiftIsRefusedAndABelowLevelClaimSendsNothing()
+        {
+            try
+            {
+                OpenFreeGift(1);
+                GameSession.Reply("RESPONSE_VIP_OPERATE_RESULT", "{ \"type\": \"MsgPb.ResponseVipOperateResult\", \"fields\": { \"result\": 3 } }");
+                GameSession.Click("Btn_lq");
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<PupOnlyText>() != null
+                    && GameSession.Texts(GameSession.Active<PupOnlyText>()).Contains(TextCsv.Load("Vip_error_02"))), "the refusal was not shown");
+                Assert.Null(GameSession.Active<UIAcquireGoodsView>());
+                BackToVip0();
+
+                OpenFreeGift(0);
+                int sent = Claims();
+                GameSession.Click("Btn_lq");
+                Player.Host.Wait(30);
+                Assert.Equal(sent, Claims());
+            }
+            finally { BackToVip0(); }
+        }
+    }
+}
