@@ -8,6 +8,10 @@ namespace Game.Tests.P8
 {
     public partial class GuildManagerTests
     {
+        // The battle info's wins of each position: the view shows them instead of the line-up counts in the battle
+        // hours (12:00 to 16:00 by the server's time of day, which these tests take from now).
+        const string WinTimes = ", \"self_win_times\": [ 0, 0, 0 ], \"rival_win_times\": [ 0, 0, 0 ]";
+
         // Guild battle: a guild in this season's battle opens the battle view from the hall's battle button, with the
         // own and the rival guild and their scores from the battle info; the reports button without any report says so.
         [Fact]
@@ -16,7 +20,7 @@ namespace Game.Tests.P8
             GameSession.Open();
             InGuild(3, ", \"join_consortia_battle_match\": true");
             GameSession.Reply("RET_CONSORTIA_BATTLE_INFO", Msg("RetConsortiaBattleInfo", "\"retcode\": 0, \"battle_position_count\": [ 3, 2, 1 ],"
-                + " \"rival_consortia_name\": \"Night Falcons\", \"rival_battle_position_count\": [ 4, 2, 1 ], \"self_battle_score\": 12, \"rival_battle_score\": 9"));
+                + " \"rival_consortia_name\": \"Night Falcons\", \"rival_battle_position_count\": [ 4, 2, 1 ], \"self_battle_score\": 12, \"rival_battle_score\": 9" + WinTimes));
             ClickHallButton("btn_battle");
             UIGuildBattleView view = GameSession.Shown<UIGuildBattleView>();
             Assert.NotNull(view);
@@ -45,7 +49,7 @@ namespace Game.Tests.P8
                 + " { \"progress\": 3, \"items\": [ { \"task_id\": 40001, \"state\": 0 } ] },"
                 + " { \"progress\": 12, \"items\": [ { \"task_id\": 40002, \"state\": 1 } ] } ]"));
             GameSession.Reply("RET_CONSORTIA_BATTLE_INFO", Msg("RetConsortiaBattleInfo", "\"retcode\": 0,"
-                + " \"battle_position_count\": [ 3, 2, 1 ], \"rival_battle_position_count\": [ 4, 2, 1 ]"));
+                + " \"battle_position_count\": [ 3, 2, 1 ], \"rival_battle_position_count\": [ 4, 2, 1 ]" + WinTimes));
             ClickHallButton("btn_battle");
             Assert.NotNull(GameSession.Shown<UIGuildBattleView>());
             int lists = Sent(Command.REQ_DAILY_TASK_LIST);
