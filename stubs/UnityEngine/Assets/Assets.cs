@@ -196,7 +196,8 @@ namespace UnityEngine
         }
 
         // "Script(field=value;other=value)": the script with the values its prefab sets in those fields (ints, bools,
-        // floats, strings, enums), as a prefab keeps its serialized fields.
+        // floats, strings, enums; an asset field, e.g. an Animation's default clip m_Clip, names its asset), as a prefab
+        // keeps its serialized fields.
         static void AddScript(GameObject go, string spec, string owner)
         {
             string name = spec, values = null;
@@ -218,6 +219,7 @@ namespace UnityEngine
                         | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
                 if (f == null) { Debug.LogError("prefabs.txt: field '" + field + "' of '" + name + "' not found"); continue; }
                 f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, text)
+                    : typeof(Object).IsAssignableFrom(f.FieldType) ? Load(text, f.FieldType, null)
                     : Convert.ChangeType(text, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
             }
         }

@@ -285,10 +285,17 @@ namespace UnityEngine
         public Bounds localBounds { get; set; }
         public int GetClipCount() { return m_States.Count; }
 
-        // On a prefab placeholder a clip the scripts name exists as a blank 1 s clip.
+        // The default clip (clip, set in the prefab) is one of its states, as in Unity; on a prefab placeholder a clip the
+        // scripts name exists as a blank 1 s clip.
         AnimationState GetState(string name)
         {
             foreach (AnimationState s in m_States) if (s.name == name) return s;
+            if (m_Clip != null && m_Clip.name == name && name != null)
+            {
+                AnimationState own = new AnimationState { m_Owner = this, name = name, clip = m_Clip };
+                m_States.Add(own);
+                return own;
+            }
             if (name == null || m_GameObject == null || !m_GameObject.m_IsPlaceholder) return null;
             AnimationState made = new AnimationState { m_Owner = this, name = name, clip = new AnimationClip { name = name } };
             m_States.Add(made);

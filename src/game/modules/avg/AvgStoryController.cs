@@ -88,6 +88,7 @@ namespace game.modules.avg
             }
             _isSkipping = true;
             _currentStory.OnSkip();
+            Finish();
         }
 
         public void OnClickScreen()
