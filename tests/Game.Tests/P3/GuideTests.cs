@@ -14,7 +14,9 @@ namespace Game.Tests.P3
     /// Novice guide (part P3). With the guide setting on, the main screen starts the guide as it opens at the step the
     /// user's guide record names (NTF_GUIDE_NODE). guide.csv: step 10901 circles the up-right group's page button with
     /// its text, and its tap saves the record of step 10902 (REQ_GUIDE_NODE) and goes on to 10902, which circles the
-    /// bag button. Each test ends the guide (GuideOver), switches the setting off and gives back the user's record.
+    /// bag button. Step 10900 is a battle-talk step (type_guide 1): its talk shows first, a tap on the screen ends it
+    /// and circles the page button, whose tap goes on to 10902. Each test ends the guide (GuideOver), switches the
+    /// setting off and gives back the user's record.
     /// </summary>
     [Collection("Game")]
     public class GuideTests
@@ -78,20 +80,48 @@ namespace Game.Tests.P3
             }
         }
 
-        // The user's record names step 10901; the main screen starts the guide as it opens again (back from the bag).
-        static Guide StartGuide()
+        [Fact]
+        public void ABattleTalkStepShowsItsTalkAndATapOnTheScreenShowsTheCircle()
+        {
+            GameSession.Open();
+            try
+            {
+                Guide guide = StartGuide(10900);
+                game.common.guide.GuideDialogAnimationBattle talk = GameSession.Shown<game.common.guide.GuideDialogAnimationBattle>();
+                Assert.NotNull(talk);
+                Assert.Contains("Let me show you around first.", GameSession.Texts(talk));
+                // While the talk shows, the screen's buttons take no taps; a tap on the screen ends the talk and opens them.
+                int open = SuperGraphicRaycastScript.Instance.isOpen;
+                Assert.True(open <= 0);
+                Player.Host.Wait(45);
+                Input.SetMouseButton(0, true);
+                Player.Host.Wait(2);
+                Input.SetMouseButton(0, false);
+                Assert.True(GameSession.RunUntil(() => !talk.gameObject.activeSelf && SuperGraphicRaycastScript.Instance.isOpen == open + 1),
+                    "a tap did not end the talk");
+                GameSession.Click("sub_btn_upright_change");
+                Assert.True(GameSession.RunUntil(() => guide.nowIndex == 10902), "the guide did not go on after the talk step");
+            }
+            finally
+            {
+                EndGuide();
+            }
+        }
+
+        // The user's record names the step (10901); the main screen starts the guide as it opens again (back from the bag).
+        static Guide StartGuide(int step = 10901)
         {
             guideId = UserManager.Instance.GuideId;
             guideAlready = new List<int>(UserManager.Instance.GuideAlready);
             ConfigurationData.Instance.IsGuide = true;
-            GameSession.Server.Push(Command.NTF_GUIDE_NODE, "{ \"type\": \"MsgPb.NtfGuideNode\", \"fields\": { \"node\": \"10901\" } }");
-            Assert.True(GameSession.RunUntil(() => UserManager.Instance.GuideId == 10901), "the guide record did not arrive");
+            GameSession.Server.Push(Command.NTF_GUIDE_NODE, "{ \"type\": \"MsgPb.NtfGuideNode\", \"fields\": { \"node\": \"" + step + "\" } }");
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.GuideId == step), "the guide record did not arrive");
             GameSession.Click("sub_btn_bb_110600");
             Assert.NotNull(GameSession.Shown<game.modules.bag.UIBagView>());
             GameSession.ToMainScreen();
             Guide guide = GameSession.Shown<Guide>();
             Assert.NotNull(guide);
-            Assert.True(GameSession.RunUntil(() => guide.nowIndex == 10901 && Player.Host.FindActive("sub_btn_upright_change").tag == "GuideClick"),
+            Assert.True(GameSession.RunUntil(() => guide.nowIndex == step && Player.Host.FindActive("sub_btn_upright_change").tag == "GuideClick"),
                 "the guide does not circle its step's button");
             return guide;
         }

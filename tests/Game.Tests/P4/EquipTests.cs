@@ -10,6 +10,8 @@ namespace Game.Tests.P4
     /// Equipment (part P4): a slot of the hero detail opens UIEquipView (EquipManager.OpenView) on that piece: the
     /// weapon at level 1 of 10 (quality_up_level), the upgrade's gold cost (gold_cultivate row 1001: 100) and its attack
     /// now and at the next level (equipment_lv row 1: 10 a level + 5). The player has no gold: the upgrade asks for none.
+    /// The awaken tab sends the awakening (REQ_UPEQUIP_STAR); the server's success opens the result dialog, its refusal
+    /// for lack of materials alerts.
     /// </summary>
     [Collection("Game")]
     public class EquipTests
@@ -59,6 +61,46 @@ namespace Game.Tests.P4
             finally
             {
                 user.gold = gold;
+            }
+        }
+
+        [Fact]
+        public void AwakenTabSendsTheAwakeningAndShowsItsResult()
+        {
+            OpenWeapon();
+            try
+            {
+                GameSession.Click("Panel_equip_zbjx");
+                Assert.NotNull(GameSession.Shown<WidgetEquipAwaken>());
+                GameSession.Click("btn_equip_exclusive_jx");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Contains(Command.REQ_UPEQUIP_STAR)), "no awakening was sent");
+                Assert.NotNull(GameSession.Shown<AwakenDialog>());
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+            }
+        }
+
+        [Fact]
+        public void ARefusedAwakeningAlertsTheLackOfMaterials()
+        {
+            OpenWeapon();
+            try
+            {
+                GameSession.Reply("RET_UPEQUIP_STAR", "{ \"type\": \"MsgPb.RetUpQua\", \"fields\": { \"retcode\": 2 } }");
+                GameSession.Click("Panel_equip_zbjx");
+                GameSession.Click("btn_equip_exclusive_jx");
+                Assert.True(GameSession.RunUntil(() =>
+                {
+                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                    return pup != null && GameSession.Texts(pup).Contains("Not enough materials to awaken");
+                }), "no alert of the lack of materials");
+                Assert.Null(GameSession.Active<AwakenDialog>());
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
             }
         }
     }
