@@ -135,5 +135,59 @@ namespace Game.Tests.P9
                 TakeGoldBack();
             }
         }
+
+        // A guessing cell (event 8) opens the guessing game: the heroine's card (the middle one) is shown, turned down and
+        // shuffled; once the cards ask for a guess, a tap on one sends REQ_BEACHLIFE_AWARD and the server's award follows.
+        static BeachFestivalIGuessView Guess(string card, string awardReply)
+        {
+            Throw(8, 8, 0);
+            BeachFestivalIGuessView guess = GameSession.Shown<BeachFestivalIGuessView>();
+            Assert.NotNull(guess);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(guess).Contains("Find the heroine")), "the game has no title");
+            UnityEngine.GameObject picked = guess.GetComponentsInChildren<BeachFestivalGuessCardItem>(true).First(c => c.name == card).gameObject;
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(guess).Contains("Which card is hers?")), "the cards were not shuffled");
+            GameSession.Reply("RET_BEACHLIFE_AWARD", awardReply);
+            int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_BEACHLIFE_AWARD);
+            GameSession.Click(picked);
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_BEACHLIFE_AWARD) == sent + 1), "the guess was not sent");
+            return guess;
+        }
+
+        [Fact]
+        public void ARightGuessShowsTheAwardAndHerWordsAndATapGoesBackToTheBoard()
+        {
+            try
+            {
+                BeachFestivalIGuessView guess = Guess("Image_2", "{ \"type\": \"MsgPb.RetBeachLifeAward\", \"fields\": { \"ret_code\": 0, " +
+                    "\"award\": { \"item_awards\": [ { \"item_id\": 4020202, \"num\": 2 } ] } } }");
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(guess).Contains(TextCsv.Load("beach_guess_win_8"))), "her words were not shown");
+                Assert.Contains("2", GameSession.Texts(guess));   // the award's count, in the first of its two slots
+                Assert.False(guess.GetComponentsInChildren<UnityEngine.Transform>(true).First(t => t.name == "Image_jl_02").gameObject.activeSelf);
+                GameSession.Click(guess.gameObject);
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<BeachFestivalIGuessView>() == null
+                    && GameSession.Active<BeachFestivalView>() != null), "the board was not shown again");
+            }
+            finally
+            {
+                TakeGoldBack();
+            }
+        }
+
+        // A wrong guess sends the loss; an award refused as the festival ended alerts and goes back to the main screen.
+        [Fact]
+        public void ARefusedGuessAwardEndsAtTheMainScreen()
+        {
+            try
+            {
+                Guess("Image_1", "{ \"type\": \"MsgPb.RetBeachLifeAward\", \"fields\": { \"ret_code\": 2 } }");
+                Assert.True(Alerted(TextCsv.Load("beachlife_over_tips")), "no alert that the festival has ended");
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<BeachFestivalIGuessView>() == null
+                    && jalvonia.game.common.manager.DOAUIPanelManager.Instance.GetLastPanel() == jalvonia.game.common.ui.ModuleVoAssemble.GameMain), "the game stayed open");
+            }
+            finally
+            {
+                TakeGoldBack();
+            }
+        }
     }
 }

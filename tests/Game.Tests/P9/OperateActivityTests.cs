@@ -148,6 +148,23 @@ namespace Game.Tests.P9
             Assert.Contains(TextCsv.Load("today_notice_arrow") + TextCsv.Load("UI_Common_Text_252"), GameSession.Texts(view));
         }
 
+        [Fact]
+        public void ATodayRowJumpsToItsActivity()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_ARROW_START", "{ \"type\": \"MsgPb.RetArrowStart\", \"fields\": { \"retcode\": 0, \"data\": { " +
+                "\"has_join\": true, \"result\": { \"score\": 45, \"left_arrow_cnt\": 9 } } } }");
+            GameSession.Click("btn_jryg");
+            TodayActivityCell row = null;
+            Assert.True(GameSession.RunUntil(() => (row = UnityEngine.Object.FindObjectsOfType<TodayActivityCell>().FirstOrDefault(c =>
+                c.gameObject.activeInHierarchy && GameSession.Texts(c).Contains(TextCsv.Load("today_notice_arrow_desc")))) != null), "the archery row is not listed");
+            // today_notice row 4902 jumps to its jump_to_uid, 33901 (JActivityArrow): the archery's loading, then its round.
+            GameSession.Click(row.GetComponentsInChildren<Transform>(true).First(t => t.name == "btn_get").gameObject);
+            game.modules.operateActivity.OAArrow.OAArrowView arrow = GameSession.Shown<game.modules.operateActivity.OAArrow.OAArrowView>();
+            Assert.NotNull(arrow);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(arrow).Contains("9") && GameSession.Texts(arrow).Contains("45")), "the round was not shown");
+        }
+
         // Rules the activity buttons rest on.
 
         [Fact]

@@ -1728,10 +1728,11 @@ namespace jalvonia.game.common.ui
             BeachFestivalAwardDiceView = new OpenPanelVO(GamePathConfig.UIPrefabAssetPath + "UIBeachLifeGetDice02New.prefab",new string[]{
 				GamePathConfig.UIPrefabAssetPath+"UIBeachLifeGetDice02New.prefab",
 			}, LayerType.TypeAlert, true, ResourceBarType.kong, 0, false, false);
-            // Panel layer with a fixed-path effect prefab.
+            // Panel layer with a fixed-path effect prefab and the award slots' UIGoodsPrefab (its Awake takes them at once).
             BeachFestivalIGuessView = new OpenPanelVO(GamePathConfig.UIPrefabAssetPath + "UIBeachLifeSmallGame.prefab",new string[]{
 				GamePathConfig.UIPrefabAssetPath+"UIBeachLifeSmallGame.prefab",
 				"Assets/Prefabs/Effect/ui/eff_UIBeachLifeSmallGame_kp.prefab",
+				GamePathConfig.UIPrefabAssetPath+"UIGoodsPrefab.prefab",
 			}, LayerType.TypePanel, false, ResourceBarType.kong, 0, false, false);
             // The win view is non-modal and passes eight arguments, while the fail view below is
             // modal and stops after the modal flag.

@@ -1,0 +1,109 @@
+using System;
+using System.Linq;
+using game.common;
+using game.common.manager;
+using game.modules.operateactivity.oacandies;
+using MsgPb;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests.P9
+{
+    /// <summary>
+    /// Festival exchange (part P9): while the server has the exchange open (activity 18, pushed open here), the activity
+    /// centre lists its tab (operate_activity row 18); the tab's page asks for the rows, each a cost (extra 0) and a
+    /// reward. A row the bag can pay (4020201 x3, the player's own) comes first; its exchange sends
+    /// REQ_DYNAMIC_ACTIVITY_GET_AWARD with the row's index and shows the reward.
+    /// </summary>
+    [Collection("Game")]
+    public class FestivalExchangeTests : IDisposable
+    {
+        static string Rows(int leftOfFirst)
+        {
+            return "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, \"activity_desc\": \"Trade for festival goods\", \"units\": [ "
+                + "{ \"index\": 1, \"left\": " + leftOfFirst + ", \"right\": 1, \"items\": [ { \"item_id\": 4020201, \"item_num\": 3 }, { \"item_id\": 4020202, \"item_num\": 1, \"extra\": 1 } ] }, "
+                + "{ \"index\": 2, \"left\": 2, \"right\": 2, \"items\": [ { \"item_id\": 4020201, \"item_num\": 5 }, { \"item_id\": 4020204, \"item_num\": 1, \"extra\": 1 } ] } ] } }";
+        }
+
+        static UIOACandiesExchangeCell Row(string cost)
+        {
+            UIOACandiesExchangeCell cell = null;
+            Assert.True(GameSession.RunUntil(() => (cell = UnityEngine.Object.FindObjectsOfType<UIOACandiesExchangeCell>()
+                .FirstOrDefault(c => c.gameObject.activeInHierarchy && GameSession.Texts(c).Contains(cost))) != null), cost + " is not listed");
+            return cell;
+        }
+
+        static GameObject Child(Component cell, string name)
+        {
+            return cell.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
+        }
+
+        static void OpenExchange(string exchangeReply)
+        {
+            GameSession.Open().Push(Command.NTF_DYNAMIC_ACTIVITY,
+                "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 1, \"activity_id\": 18, \"special_units\": { \"id\": 18, \"endtime\": 2000000000 } } }");
+            Assert.True(GameSession.RunUntil(() => OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_ArticleExchange)));
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", Rows(1));
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY_GET_AWARD", exchangeReply);
+            GameSession.ClickUpRight("btn_hd_220300");
+            GameSession.Click("tab_18");
+            Assert.NotNull(GameSession.Shown<UIOACandiesExchangeView>());
+        }
+
+        public void Dispose()
+        {
+            GameSession.ToMainScreen();
+            GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY,
+                "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 2, \"activity_id\": 18 } }");
+            Assert.True(GameSession.RunUntil(() => !OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_ArticleExchange)));
+        }
+
+        [Fact]
+        public void TheCentresExchangeTabListsTheRowsAndExchangesOne()
+        {
+            OpenExchange("{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 0, "
+                + "\"award\": { \"item_awards\": [ { \"item_id\": 4020202, \"num\": 1 } ] } } }");
+            string cost = TextCsv.Load("item_name_4020201") + "x3";
+            UIOACandiesExchangeCell row = Row(cost);
+            Assert.Contains("Trade for festival goods", GameSession.Texts(GameSession.Active<UIOACandiesExchangeView>()));
+            Assert.Equal(row.transform.parent.GetChild(1), row.transform);   // the payable row first (after the template)
+            Assert.Equal("(0/1)", row.TxtDH.text);
+            int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", Rows(0));   // the server's rows after the exchange
+            GameSession.Click(row.BtnDH);
+            UIAcquireGoodsView popup = GameSession.Shown<UIAcquireGoodsView>();
+            Assert.NotNull(popup);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(popup).Contains(TextCsv.Load("item_name_4020202"))), "the reward is not shown");
+            Assert.Equal(sent + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
+            Assert.True(GameSession.RunUntil(() => Child(Row(cost), "Image_ydh").activeSelf), "the row is not shown exchanged");
+            Assert.False(Row(cost).BtnDH.activeSelf);
+        }
+
+        // Rules the exchange rests on.
+
+        [Fact]
+        public void TooFewItemsSendNothingAndARefusedExchangeKeepsTheRow()
+        {
+            OpenExchange("{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 1 } }");
+            int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
+            UIOACandiesExchangeCell dear = Row(TextCsv.Load("item_name_4020201") + "x5");
+            Assert.False(dear.BtnDH.activeSelf);
+            GameSession.Click(dear.BtnDHDis);
+            Assert.True(GameSession.RunUntil(() =>
+            {
+                PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("UI_Common_Text_165"));
+            }), "no alert of too few items");
+            Player.Host.Wait(30);
+            Assert.Equal(sent, GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
+
+            UIOACandiesExchangeCell row = Row(TextCsv.Load("item_name_4020201") + "x3");
+            GameSession.Click(row.BtnDH);
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD) > sent), "the exchange was not sent");
+            Player.Host.Wait(30);
+            Assert.Equal("(0/1)", row.TxtDH.text);
+            Assert.True(row.BtnDH.activeSelf, "the refused row lost its exchange");
+            Assert.Null(GameSession.Active<UIAcquireGoodsView>());
+        }
+    }
+}
