@@ -286,7 +286,8 @@ namespace UnityEngine
         public int GetClipCount() { return m_States.Count; }
 
         // The default clip (clip, set in the prefab) is one of its states, as in Unity; on a prefab placeholder a clip the
-        // scripts name exists as a blank 1 s clip.
+        // scripts name exists as a blank 1 s clip with the events clips.txt gives it (in Unity the clips set on the
+        // component carry their AnimationEvents).
         AnimationState GetState(string name)
         {
             foreach (AnimationState s in m_States) if (s.name == name) return s;
@@ -297,7 +298,7 @@ namespace UnityEngine
                 return own;
             }
             if (name == null || m_GameObject == null || !m_GameObject.m_IsPlaceholder) return null;
-            AnimationState made = new AnimationState { m_Owner = this, name = name, clip = new AnimationClip { name = name } };
+            AnimationState made = new AnimationState { m_Owner = this, name = name, clip = (AnimationClip)Assets.Load(name, typeof(AnimationClip), null) };
             m_States.Add(made);
             return made;
         }

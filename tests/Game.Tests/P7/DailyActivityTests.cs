@@ -168,6 +168,50 @@ namespace Game.Tests.P7
             }
         }
 
+        // The sweep-all button shows from level 20 or VIP 3 (common row 1's daily_activity_mopup): below both the hub
+        // offers none; at level 20 it asks REQ_ACTIVITY_SAODANG_ALL and shows a row for each dungeon swept, and a
+        // sweep-all the server refuses (nothing to sweep) alerts and shows none.
+        [Fact]
+        public void SweepAllShowsFromLevel20AndSweepsEachDungeon()
+        {
+            OpenHub();
+            Assert.Null(Player.Host.FindActive("Button_yjsd"));
+            GameSession.Server.Push(Command.RET_LV_CHANGE, "{ \"type\": \"MsgPb.RoleLvChg\", \"fields\": { \"lv\": 20 } }");
+            try
+            {
+                Assert.True(GameSession.RunUntil(() => UserManager.Instance.UserInfo.level == 20));
+                GameSession.Reply("RET_ACTIVITY_SAODANG_ALL", "{ \"type\": \"MsgPb.RetActivitySaoDangAll\", \"fields\": { \"retcode\": 1 } }");
+                SwitchTabs();
+                GameSession.Click("Button_yjsd");
+                Assert.True(Alerted(TextCsv.Load("UI_Common_Text_248")), "no alert that nothing is left to sweep");
+                Assert.Null(GameSession.Active<UIMopUpView>());
+
+                GameSession.Reply("RET_ACTIVITY_SAODANG_ALL", "{ \"type\": \"MsgPb.RetActivitySaoDangAll\", \"fields\": { \"items\": ["
+                    + " { \"itemid\": [ 4040001 ], \"count\": [ 100 ], \"type\": 0 }, { \"itemid\": [ 4020201 ], \"count\": [ 1 ], \"type\": 4 } ] } }");
+                int sweeps = GameSession.Server.Requests.Count(r => r == Command.REQ_ACTIVITY_SAODANG_ALL);
+                GameSession.Click("Button_yjsd");
+                UIMopUpView view = GameSession.Shown<UIMopUpView>();
+                Assert.NotNull(view);
+                Assert.Equal(sweeps + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_ACTIVITY_SAODANG_ALL));
+                Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<MopUpItemCell>(false).Length == 2), "a row for each swept dungeon is not shown");
+            }
+            finally
+            {
+                if (GameSession.Active<UIMopUpView>() != null) GameSession.Click("btn_mopup_close");
+                GameSession.Server.Push(Command.RET_LV_CHANGE, "{ \"type\": \"MsgPb.RoleLvChg\", \"fields\": { \"lv\": 1 } }");
+                GameSession.RunUntil(() => UserManager.Instance.UserInfo.level == 1);
+                SwitchTabs();
+                Assert.Null(Player.Host.FindActive("Button_yjsd"));
+            }
+        }
+
+        // The hub redraws its dungeons' tab (and its sweep-all button) when the player comes back to it from another tab.
+        static void SwitchTabs()
+        {
+            GameSession.Click("Panle_btn2");
+            GameSession.Click("Panle_btn1");
+        }
+
         // A dungeon the server shuts and one whose tries are used up stay shut with their alert.
         [Fact]
         public void ShutOrUsedUpDungeonsDoNotOpen()

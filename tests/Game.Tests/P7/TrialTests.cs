@@ -1,4 +1,7 @@
+using System.Linq;
 using game.common;
+using game.modules.battle;
+using game.modules.guide;
 using jalvonia.game.common.manager;
 using Xunit;
 
@@ -31,6 +34,33 @@ namespace Game.Tests.P7
             Assert.Contains(Command.REQ_CLIMBINFO, GameSession.Server.Requests);
             Assert.Equal(4, TrialManager.Instance.CurShowTrialId);
             Assert.Equal(13, TrialManager.Instance.PlayerIntegral);
+        }
+
+        // Floors cleared before (skip_num) at the player's one-key level (vip row 0's tower_level) offer the one-key
+        // clear as the tower opens; its confirm asks REQ_CLIM_MULTI_SKIP, and the tower moves up to the floor the
+        // reply gives.
+        [Fact]
+        public void TheOneKeyClearSkipsToTheFloorAfterTheClearedOnes()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_CLIMBINFO", "{ \"type\": \"MsgPb.RetCliMain\", \"fields\": { \"cur_id\": 2, \"skip_num\": 4 } }");
+            GameSession.Reply("RET_CLIM_MULTI_SKIP", "{ \"type\": \"MsgPb.RetCliMultiSkip\", \"fields\": { \"maininfo\": { \"cur_id\": 5, \"skip_num\": 4 } } }");
+            GameSession.Click("btn_sl_110900");
+            GameSession.Click("TrialRoot/Card0/Click");
+            UITrialMainView tower = GameSession.Shown<UITrialMainView>();
+            Assert.NotNull(tower);
+            // The tower's picture guide opens over it until read.
+            Assert.True(GameSession.RunUntil(() => UIPictureGuideManager.Instance.IsShowed(2) || Player.Host.FindActive("Button_Know") != null));
+            if (Player.Host.FindActive("Button_Know") != null) GameSession.Click("Button_Know");
+            Assert.NotNull(GameSession.Shown<UICommonDialog>());
+            Assert.Contains(TextCsv.Load("UI_tower_rule_explain11", 5), GameSession.Texts(GameSession.Active<UICommonDialog>()));
+            GameSession.Click("btn_confirm");
+            Assert.True(GameSession.RunUntil(() => TrialManager.Instance.CurShowTrialId == 5), "the tower did not move up to floor 5");
+            Assert.Contains(Command.REQ_CLIM_MULTI_SKIP, GameSession.Server.Requests);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(tower).Contains(TextCsv.Load("UI_tower_observe_level", 5))), "floor 5 is not shown");
+            // The new floor's camera fly-in ends (its clip's move1Over): the camera leaves the fly-in's root and taps work again.
+            Assert.True(GameSession.RunUntil(() => UnityEngine.Camera.main.transform.parent == DOALayerManager.Instance.RootContainerLayer.transform),
+                "the camera's fly-in did not end");
         }
     }
 }
