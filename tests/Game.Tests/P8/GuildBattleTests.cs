@@ -8,9 +8,10 @@ namespace Game.Tests.P8
 {
     public partial class GuildManagerTests
     {
-        // The battle info's wins of each position: the view shows them instead of the line-up counts in the battle
-        // hours (12:00 to 16:00 by the server's time of day, which these tests take from now).
-        const string WinTimes = ", \"self_win_times\": [ 0, 0, 0 ], \"rival_win_times\": [ 0, 0, 0 ]";
+        // The battle info's wins and losses of each position: the view shows them instead of the line-up counts from
+        // each position's battle hour on (12:00 to 16:00 by the server's time of day, which these tests take from now).
+        const string WinTimes = ", \"self_win_times\": [ 0, 0, 0 ], \"rival_win_times\": [ 0, 0, 0 ],"
+            + " \"self_lose_times\": [ 0, 0, 0 ], \"rival_lose_times\": [ 0, 0, 0 ]";
 
         // Guild battle: a guild in this season's battle opens the battle view from the hall's battle button, with the
         // own and the rival guild and their scores from the battle info; the reports button without any report says so.
