@@ -1,8 +1,11 @@
 using System.Linq;
 using game.common;
+using game.common.manager;
 using game.modules.battle;
+using game.modules.drawcard;
 using jalvonia.game.common.manager;
 using jalvonia.game.modules.DrawCard;
+using MsgPb;
 using Xunit;
 
 namespace Game.Tests.P10
@@ -12,7 +15,10 @@ namespace Game.Tests.P10
     /// type 1: its 16 hero slots from roll_card_ui rows 1-16, each hero's rollcard_pose). Its single draw (btn_lxone2),
     /// with no free draw or token left, costs common's one_gem_price (280) in diamonds, half of it for the day's first:
     /// the server's draw (REQ_CK) is shuffled over the heroes and its goods shown; fewer diamonds offer a recharge (its
-    /// confirmation) and send nothing. The server's pushes give the diamonds and take them back.
+    /// confirmation) and send nothing. The server's pushes give the diamonds and take them back. While the limited
+    /// draw (activity 7) is open, its soul card opens the view as type 2 (its featured fragment: the special unit's param1
+    /// 1 gives roll_card_small_drop bag 101, item 2051002 of type_big 3, hero 1002): its free single draw (btn_lxone3)
+    /// sends REQ_CK_LIMIT and the result view (UISoulCardView) shows the reply's goods; its refusal 1 alerts too few diamonds.
     /// </summary>
     [Collection("Game")]
     public class DrawResultTests
@@ -79,6 +85,62 @@ namespace Game.Tests.P10
                 Assert.True(GameSession.RunUntil(() => Draws() == sent + 1), "the half-price draw was not sent");
             }
             finally { GameSession.ToMainScreen(); Diamonds(diamonds); }
+        }
+
+        static void LimitedDraw(int ntfType)
+        {
+            GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY, "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": " +
+                ntfType + ", \"activity_id\": 7, \"special_units\": { \"id\": 7, \"param1\": 1 } } }");
+            Assert.True(GameSession.RunUntil(() => OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_limitck) == (ntfType == 1)),
+                "the limited draw did not open or close");
+        }
+
+        // The limited draw's view, its free draw owed; the limited draw is opened first (LimitedDraw(2) closes it).
+        static void OpenSoulDraw()
+        {
+            GameSession.Open();
+            LimitedDraw(1);
+            GameSession.Reply("RET_CK_INFO", "{ \"type\": \"MsgPb.RetChKaInfo\", \"fields\": { \"limit_gem_left\": 1 } }");
+            GameSession.Click("sub_btn_lx_110401");
+            Assert.NotNull(GameSession.Shown<UIDrawCardView>());
+            GameSession.Click("btn_soul");
+            Assert.NotNull(GameSession.Shown<UIRandomCardView>());
+        }
+
+        static int SoulDraws() { return GameSession.Server.Requests.Count(r => r == Command.REQ_CK_LIMIT); }
+
+        [Fact]
+        public void ASoulDrawWhileItsActivityIsOpenShowsTheServersGoods()
+        {
+            try
+            {
+                OpenSoulDraw();
+                GameSession.Reply("RET_CK_LIMIT", "{ \"type\": \"MsgPb.RetCkLimit\", \"fields\": { \"retcode\": 0, " +
+                    "\"items\": [ { \"items\": [ { \"flag\": 0, \"itemid\": 2051002, \"num\": 7 } ] } ] } }");
+                int sent = SoulDraws();
+                GameSession.Click("btn_lxone3");
+                UISoulCardView result = GameSession.Shown<UISoulCardView>();
+                Assert.NotNull(result);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(result).Contains("7")), "the goods were not shown");
+                Assert.Equal(sent + 1, SoulDraws());
+            }
+            finally { GameSession.ToMainScreen(); LimitedDraw(2); }
+        }
+
+        // Unlike the diamond draw's, the limited draw's refusal 1 (too few diamonds) alerts it.
+        [Fact]
+        public void ARefusedSoulDrawAlertsItAndShowsNoGoods()
+        {
+            try
+            {
+                OpenSoulDraw();
+                GameSession.Reply("RET_CK_LIMIT", "{ \"type\": \"MsgPb.RetCkLimit\", \"fields\": { \"retcode\": 1 } }");
+                GameSession.Click("btn_lxone3");
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<PupOnlyText>() != null &&
+                    GameSession.Texts(GameSession.Active<PupOnlyText>()).Contains(TextCsv.Load("Tips_clone_19"))), "the refusal was not alerted");
+                Assert.Null(GameSession.Active<UISoulCardView>());
+            }
+            finally { GameSession.ToMainScreen(); LimitedDraw(2); }
         }
     }
 }

@@ -4,6 +4,7 @@ using Assets.Scripts.lib.publicTools;
 using Assets.Scripts.lib.superGraphicRaycast;
 using game.common;
 using game.common.config;
+using game.modules.commonStory;
 using jalvonia.game.common.manager;
 using UnityEngine;
 using Xunit;
@@ -15,8 +16,9 @@ namespace Game.Tests.P3
     /// user's guide record names (NTF_GUIDE_NODE). guide.csv: step 10901 circles the up-right group's page button with
     /// its text, and its tap saves the record of step 10902 (REQ_GUIDE_NODE) and goes on to 10902, which circles the
     /// bag button. Step 10900 is a battle-talk step (type_guide 1): its talk shows first, a tap on the screen ends it
-    /// and circles the page button, whose tap goes on to 10902. Each test ends the guide (GuideOver), switches the
-    /// setting off and gives back the user's record.
+    /// and circles the page button, whose tap goes on to 10902. Step 10903 plays a story first (avgbefore_id: avg rows 1
+    /// and 2, through CommonDialogStory): a tap on its mask ends each line, then the page button is circled. Each test
+    /// ends the guide (GuideOver), switches the setting off and gives back the user's record.
     /// </summary>
     [Collection("Game")]
     public class GuideTests
@@ -108,8 +110,42 @@ namespace Game.Tests.P3
             }
         }
 
+        [Fact]
+        public void AStoryStepPlaysItsLinesOnTapsAndThenCirclesItsButton()
+        {
+            GameSession.Open();
+            try
+            {
+                Guide guide = StartGuide(10903, false);
+                CommonDialogStory story = GameSession.Shown<CommonDialogStory>();
+                Assert.NotNull(story);
+                GameObject mask = PublicTools.FindChild(story.gameObject, "Click_mask");
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(story).Contains(Line(1))), string.Join(" | ", GameSession.Texts(story)));
+                GameSession.Click(mask);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(story).Contains(Line(2))), string.Join(" | ", GameSession.Texts(story)));
+                // The step's button takes taps only once the story has ended.
+                GameObject button = Player.Host.FindActive("sub_btn_upright_change");
+                Assert.NotEqual("GuideClick", button.tag);
+                GameSession.Click(mask);
+                Assert.True(GameSession.RunUntil(() => !story.gameObject.activeSelf && button.tag == "GuideClick"
+                    && GameSession.Texts(guide).Contains("Tap here to see the other buttons.")), "the story did not end in the step's circle");
+                GameSession.Click(button);
+                Assert.True(GameSession.RunUntil(() => guide.nowIndex == 10902), "the guide did not go on after the story step");
+            }
+            finally
+            {
+                EndGuide();
+            }
+        }
+
+        static string Line(int row)
+        {
+            return TextCsv.Load("avg_ui_conversation_" + row).Split(':')[1];
+        }
+
         // The user's record names the step (10901); the main screen starts the guide as it opens again (back from the bag).
-        static Guide StartGuide(int step = 10901)
+        // A step with a story before it circles its button only after the story (circled false).
+        static Guide StartGuide(int step = 10901, bool circled = true)
         {
             guideId = UserManager.Instance.GuideId;
             guideAlready = new List<int>(UserManager.Instance.GuideAlready);
@@ -121,7 +157,7 @@ namespace Game.Tests.P3
             GameSession.ToMainScreen();
             Guide guide = GameSession.Shown<Guide>();
             Assert.NotNull(guide);
-            Assert.True(GameSession.RunUntil(() => guide.nowIndex == step && Player.Host.FindActive("sub_btn_upright_change").tag == "GuideClick"),
+            Assert.True(GameSession.RunUntil(() => guide.nowIndex == step && (!circled || Player.Host.FindActive("sub_btn_upright_change").tag == "GuideClick")),
                 "the guide does not circle its step's button");
             return guide;
         }
