@@ -3,6 +3,7 @@ using System.Linq;
 using game.common;
 using game.common.manager;
 using game.modules.operateactivity.oacandies;
+using game.modules.operateactivity.OAGoodExchange;
 using MsgPb;
 using UnityEngine;
 using Xunit;
@@ -13,7 +14,8 @@ namespace Game.Tests.P9
     /// Festival exchange (part P9): while the server has the exchange open (activity 18, pushed open here), the activity
     /// centre lists its tab (operate_activity row 18); the tab's page asks for the rows, each a cost (extra 0) and a
     /// reward. A row the bag can pay (4020201 x3, the player's own) comes first; its exchange sends
-    /// REQ_DYNAMIC_ACTIVITY_GET_AWARD with the row's index and shows the reward.
+    /// REQ_DYNAMIC_ACTIVITY_GET_AWARD with the row's index and shows the reward. The chip exchange (activity 56) has its own
+    /// page and cells for the same rows.
     /// </summary>
     [Collection("Game")]
     public class FestivalExchangeTests : IDisposable
@@ -25,12 +27,17 @@ namespace Game.Tests.P9
                 + "{ \"index\": 2, \"left\": 2, \"right\": 2, \"items\": [ { \"item_id\": 4020201, \"item_num\": 5 }, { \"item_id\": 4020204, \"item_num\": 1, \"extra\": 1 } ] } ] } }";
         }
 
-        static UIOACandiesExchangeCell Row(string cost)
+        static T Row<T>(string cost) where T : Component
         {
-            UIOACandiesExchangeCell cell = null;
-            Assert.True(GameSession.RunUntil(() => (cell = UnityEngine.Object.FindObjectsOfType<UIOACandiesExchangeCell>()
+            T cell = null;
+            Assert.True(GameSession.RunUntil(() => (cell = UnityEngine.Object.FindObjectsOfType<T>()
                 .FirstOrDefault(c => c.gameObject.activeInHierarchy && GameSession.Texts(c).Contains(cost))) != null), cost + " is not listed");
             return cell;
+        }
+
+        static UIOACandiesExchangeCell Row(string cost)
+        {
+            return Row<UIOACandiesExchangeCell>(cost);
         }
 
         static GameObject Child(Component cell, string name)
@@ -38,31 +45,36 @@ namespace Game.Tests.P9
             return cell.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
         }
 
-        static void OpenExchange(string exchangeReply)
+        static void OpenExchange(string exchangeReply, int id = 18)
         {
             GameSession.Open().Push(Command.NTF_DYNAMIC_ACTIVITY,
-                "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 1, \"activity_id\": 18, \"special_units\": { \"id\": 18, \"endtime\": 2000000000 } } }");
-            Assert.True(GameSession.RunUntil(() => OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_ArticleExchange)));
+                "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 1, \"activity_id\": " + id + ", \"special_units\": { \"id\": " + id + ", \"endtime\": 2000000000 } } }");
+            Assert.True(GameSession.RunUntil(() => OperateActivityManager.Instance.InquireOAIsOpen((DynamicActivityId)id)));
             GameSession.Reply("RET_DYNAMIC_ACTIVITY", Rows(1));
             GameSession.Reply("RET_DYNAMIC_ACTIVITY_GET_AWARD", exchangeReply);
             GameSession.ClickUpRight("btn_hd_220300");
-            GameSession.Click("tab_18");
-            Assert.NotNull(GameSession.Shown<UIOACandiesExchangeView>());
+            GameSession.Click("tab_" + id);
         }
 
         public void Dispose()
         {
             GameSession.ToMainScreen();
-            GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY,
-                "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 2, \"activity_id\": 18 } }");
-            Assert.True(GameSession.RunUntil(() => !OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_ArticleExchange)));
+            foreach (int id in new[] { 18, 56 }.Where(i => OperateActivityManager.Instance.InquireOAIsOpen((DynamicActivityId)i)))
+            {
+                GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY,
+                    "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 2, \"activity_id\": " + id + " } }");
+                Assert.True(GameSession.RunUntil(() => !OperateActivityManager.Instance.InquireOAIsOpen((DynamicActivityId)id)));
+            }
         }
+
+        const string Award = "{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 0, "
+            + "\"award\": { \"item_awards\": [ { \"item_id\": 4020202, \"num\": 1 } ] } } }";
 
         [Fact]
         public void TheCentresExchangeTabListsTheRowsAndExchangesOne()
         {
-            OpenExchange("{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 0, "
-                + "\"award\": { \"item_awards\": [ { \"item_id\": 4020202, \"num\": 1 } ] } } }");
+            OpenExchange(Award);
+            Assert.NotNull(GameSession.Shown<UIOACandiesExchangeView>());
             string cost = TextCsv.Load("item_name_4020201") + "x3";
             UIOACandiesExchangeCell row = Row(cost);
             Assert.Contains("Trade for festival goods", GameSession.Texts(GameSession.Active<UIOACandiesExchangeView>()));
@@ -79,12 +91,27 @@ namespace Game.Tests.P9
             Assert.False(Row(cost).BtnDH.activeSelf);
         }
 
+        [Fact]
+        public void TheCentresGoodsTabExchangesARow()
+        {
+            OpenExchange(Award, 56);
+            Assert.NotNull(GameSession.Shown<UIOAGoodExchangeView>());
+            string cost = TextCsv.Load("item_name_4020201") + "x3";
+            UIOAGoodExchangeCell row = Row<UIOAGoodExchangeCell>(cost);
+            Assert.Equal("(0/1)", row.TxtDH.text);
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", Rows(0));
+            GameSession.Click(row.BtnDH);
+            Assert.NotNull(GameSession.Shown<UIAcquireGoodsView>());
+            Assert.True(GameSession.RunUntil(() => Row<UIOAGoodExchangeCell>(cost).BtnYDH.activeSelf), "the row is not shown exchanged");
+        }
+
         // Rules the exchange rests on.
 
         [Fact]
         public void TooFewItemsSendNothingAndARefusedExchangeKeepsTheRow()
         {
             OpenExchange("{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 1 } }");
+            Assert.NotNull(GameSession.Shown<UIOACandiesExchangeView>());
             int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
             UIOACandiesExchangeCell dear = Row(TextCsv.Load("item_name_4020201") + "x5");
             Assert.False(dear.BtnDH.activeSelf);
