@@ -1,5 +1,6 @@
 using System.Linq;
 using game.common;
+using game.modules.battle;
 using game.modules.equip;
 using jalvonia.game.common.manager;
 using Xunit;
@@ -11,7 +12,8 @@ namespace Game.Tests.P4
     /// weapon at level 1 of 10 (quality_up_level), the upgrade's gold cost (gold_cultivate row 1001: 100) and its attack
     /// now and at the next level (equipment_lv row 1: 10 a level + 5). The player has no gold: the upgrade asks for none.
     /// The awaken tab sends the awakening (REQ_UPEQUIP_STAR); the server's success opens the result dialog, its refusal
-    /// for lack of materials alerts.
+    /// for lack of materials alerts. Its star-down (REQ_EQUIP_DS), for a weapon the server has given a star, asks first;
+    /// the server's success shows the materials it gives back, its refusal alerts.
     /// </summary>
     [Collection("Game")]
     public class EquipTests
@@ -101,6 +103,72 @@ namespace Game.Tests.P4
             finally
             {
                 GameSession.ToMainScreen();
+            }
+        }
+
+        // The server's update of the weapon's star (RET_UPDATEQUIP_PROP), as after an awakening or a star-down.
+        static void Star(int star)
+        {
+            GameSession.Server.Push(Command.RET_UPDATEQUIP_PROP, "{ \"type\": \"MsgPb.heroequip\", \"fields\": { \"heroID\": 1001, \"itemid\": 3010011, "
+                + "\"uid\": 10011, \"level\": 1, \"quality\": 1, \"star\": " + star + " } }");
+            Assert.True(GameSession.RunUntil(() => EquipManager.Instance.HeroEquips[1001][0].Star == star), "the weapon's star did not change");
+        }
+
+        static void StarDown(string reply)
+        {
+            OpenWeapon();
+            GameSession.Reply("RET_EQUIP_DS", "{ \"type\": \"MsgPb.RetEquipDnStar\", \"fields\": " + reply + " }");
+            GameSession.Click("Panel_equip_zbjx");
+            GameSession.Click("Button_star_down");
+            Assert.NotNull(GameSession.Shown<UICommonDialog>());
+            GameSession.Click("btn_confirm");
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Contains(Command.REQ_EQUIP_DS)), "no star-down was sent");
+        }
+
+        [Fact]
+        public void ConfirmedStarDownShowsTheMaterialsGivenBack()
+        {
+            GameSession.Open();
+            Star(1);
+            try
+            {
+                StarDown("{ \"items\": [ { \"item_id\": 4010001, \"num\": 2 } ] }");
+                UIAcquireGoodsView got = GameSession.Shown<UIAcquireGoodsView>();
+                Assert.NotNull(got);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(got).Contains(TextCsv.Load("item_name_4010001"))), "the materials are not shown");
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+                Star(0);
+            }
+        }
+
+        [Fact]
+        public void StarDownAtZeroStarsAsksNothingAndARefusalAlerts()
+        {
+            try
+            {
+                OpenWeapon();
+                GameSession.Click("Panel_equip_zbjx");
+                GameSession.Click("Button_star_down");
+                Player.Host.Wait(30);
+                Assert.Null(GameSession.Active<UICommonDialog>());
+                GameSession.ToMainScreen();
+
+                Star(1);
+                StarDown("{ \"retcode\": 1 }");
+                Assert.True(GameSession.RunUntil(() =>
+                {
+                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
+                    return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("UI_Common_Text_21"));
+                }), "no alert of the refusal");
+                Assert.Null(GameSession.Active<UIAcquireGoodsView>());
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+                Star(0);
             }
         }
     }
