@@ -185,6 +185,16 @@ namespace Game.Tests
             return done();
         }
 
+        /// <summary>Runs frames until the one-line alert (PupOnlyText) shows the text.</summary>
+        public static bool Alerted(string text)
+        {
+            return RunUntil(() =>
+            {
+                PupOnlyText pup = Active<PupOnlyText>();
+                return pup != null && Texts(pup).Contains(text);
+            });
+        }
+
         internal static void Copy(string from, string to)
         {
             Directory.CreateDirectory(to);

@@ -50,14 +50,14 @@ namespace Game.Tests.P10
             Player.Host.Wait(30);
             Assert.Equal("Anyone for the arena?", Input(view).text);
             GameSession.Click("Image_chat_send");
-            Assert.True(Alerted(TextCsv.Load("Tips_chat_3")), "a repeated message is not refused");
+            Assert.True(GameSession.Alerted(TextCsv.Load("Tips_chat_3")), "a repeated message is not refused");
             Assert.Equal(sent + 1, Sent());
 
             // The player has no guild: the guild channel takes no message.
             GameSession.Click("Btn_channel_2");
             Player.Host.Type("InputField_chat_input", "Guild hello");
             GameSession.Click("Image_chat_send");
-            Assert.True(Alerted(TextCsv.Load("Tips_chat_13")), "the guild channel without a guild is not refused");
+            Assert.True(GameSession.Alerted(TextCsv.Load("Tips_chat_13")), "the guild channel without a guild is not refused");
             Assert.Equal(sent + 1, Sent());
         }
 
@@ -97,9 +97,5 @@ namespace Game.Tests.P10
             return view.GetComponentsInChildren<InputField>(false).First();
         }
 
-        static bool Alerted(string text)
-        {
-            return GameSession.RunUntil(() => Object.FindObjectsOfType<Text>().Any(t => t.text == text && t.gameObject.activeInHierarchy));
-        }
     }
 }

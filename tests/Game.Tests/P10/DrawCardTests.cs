@@ -27,16 +27,10 @@ namespace Game.Tests.P10
             {
                 UIDrawCardView view = OpenDraw();
                 GameSession.Click(PublicTools.FindChild(view.gameObject, "btn_soul"));
-                Assert.True(GameSession.RunUntil(() => Alerts(TextCsv.Load("Localize_Text_Manual_Replace_33"))), "no alert of the shut limited draw");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_33")), "no alert of the shut limited draw");
                 Assert.Null(GameSession.Active<UIRandomCardView>());
             }
             finally { GameSession.ToMainScreen(); }
-        }
-
-        static bool Alerts(string text)
-        {
-            PupOnlyText pup = GameSession.Active<PupOnlyText>();
-            return pup != null && System.Array.IndexOf(GameSession.Texts(pup), text) >= 0;
         }
 
         static UIDrawCardView OpenDraw()

@@ -136,8 +136,7 @@ namespace Game.Tests.P10
                 OpenSoulDraw();
                 GameSession.Reply("RET_CK_LIMIT", "{ \"type\": \"MsgPb.RetCkLimit\", \"fields\": { \"retcode\": 1 } }");
                 GameSession.Click("btn_lxone3");
-                Assert.True(GameSession.RunUntil(() => GameSession.Active<PupOnlyText>() != null &&
-                    GameSession.Texts(GameSession.Active<PupOnlyText>()).Contains(TextCsv.Load("Tips_clone_19"))), "the refusal was not alerted");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_clone_19")), "the refusal was not alerted");
                 Assert.Null(GameSession.Active<UISoulCardView>());
             }
             finally { GameSession.ToMainScreen(); LimitedDraw(2); }

@@ -65,8 +65,7 @@ namespace Game.Tests.P10
                 OpenFreeGift(1);
                 GameSession.Reply("RESPONSE_VIP_OPERATE_RESULT", "{ \"type\": \"MsgPb.ResponseVipOperateResult\", \"fields\": { \"result\": 3 } }");
                 GameSession.Click("Btn_lq");
-                Assert.True(GameSession.RunUntil(() => GameSession.Active<PupOnlyText>() != null
-                    && GameSession.Texts(GameSession.Active<PupOnlyText>()).Contains(TextCsv.Load("Vip_error_02"))), "the refusal was not shown");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Vip_error_02")), "the refusal was not shown");
                 Assert.Null(GameSession.Active<UIAcquireGoodsView>());
                 BackToVip0();
 

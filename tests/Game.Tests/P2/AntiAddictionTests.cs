@@ -17,11 +17,7 @@ namespace Game.Tests.P2
             server.Push(Command.ANTI_ADDICTION_WARN, "{ \"type\": \"MsgPb.AntiAddictionWarn\", \"fields\": { \"online_time\": 12600 } }");
 
             string warning = TextCsv.Load("fangchenmi_tips_3_5h", 3);
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && System.Array.IndexOf(GameSession.Texts(pup), warning) >= 0;
-            }), "the play-time warning was not shown");
+            Assert.True(GameSession.Alerted(warning), "the play-time warning was not shown");
         }
     }
 }

@@ -29,11 +29,7 @@ namespace Game.Tests.P3
             UIAlbumMainView view = OpenAlbum();
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Heroines")), "the albums are not shown");
             GameSession.Click(MainScreenMenuTests.Child(Panel(view, "Panel02"), "click"));
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains("Reach level 20 first");
-            }), "no alert of the level the album needs");
+            Assert.True(GameSession.Alerted("Reach level 20 first"), "no alert of the level the album needs");
             Assert.Null(GameSession.Active<UIAlbumModuleView>());
         }
 

@@ -69,11 +69,7 @@ namespace Game.Tests.P3
                 GameSession.Reply("RET_GUIDE_NODE", "{ \"type\": \"MsgPb.RetGuideNode\", \"fields\": { \"ret_code\": 1 } }");
                 Guide guide = StartGuide();
                 GameSession.Click(Player.Host.FindActive("sub_btn_upright_change"));
-                Assert.True(GameSession.RunUntil(() =>
-                {
-                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                    return pup != null && GameSession.Texts(pup).Contains("The guide step could not be saved.");
-                }), "no alert of the refused save");
+                Assert.True(GameSession.Alerted("The guide step could not be saved."), "no alert of the refused save");
                 Assert.Equal(10902, guide.nowIndex);
             }
             finally

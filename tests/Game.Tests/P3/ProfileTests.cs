@@ -26,15 +26,6 @@ namespace Game.Tests.P3
             return view;
         }
 
-        static bool Alerted(string text)
-        {
-            return GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(text);
-            });
-        }
-
         static int Sent(Command request)
         {
             return GameSession.Server.Requests.Count(r => r == request);
@@ -58,7 +49,7 @@ namespace Game.Tests.P3
                 Player.Host.Type("Image_xgnc_name_bg", "Hero");
                 int sent = Sent(Command.REQ_SET_NICKNAME);
                 GameSession.Click("btn_xgnc_qd");
-                Assert.True(Alerted(TextCsv.Load("Tips_success_nicheng")), "no alert that the name is changed");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_success_nicheng")), "no alert that the name is changed");
                 Assert.Equal(sent + 1, Sent(Command.REQ_SET_NICKNAME));
                 Assert.True(GameSession.RunUntil(() => GameSession.Active<WidgetChangeName>() == null), "the name panel stayed open");
                 Assert.Equal("Hero", MainScreenMenuTests.Text(info, "Text_user_name"));
@@ -87,7 +78,7 @@ namespace Game.Tests.P3
                 Player.Host.Type("Image_xgnc_name_bg", "Somebody else");
                 Assert.Equal("Somebod", view.GetComponentsInChildren<UnityEngine.UI.InputField>().First().text);
                 GameSession.Click("btn_xgnc_qd");
-                Assert.True(Alerted(TextCsv.Load("Tips_makename_error04")), "a taken name is not refused");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_makename_error04")), "a taken name is not refused");
                 Assert.NotNull(GameSession.Active<WidgetChangeName>());
                 Assert.Equal("player", user.charname);
 
@@ -95,7 +86,7 @@ namespace Game.Tests.P3
                 user.ticket = 99;
                 int sent = Sent(Command.REQ_SET_NICKNAME);
                 GameSession.Click("btn_xgnc_qd");
-                Assert.True(Alerted(TextCsv.Load("UI_Common_Text_40")), "the lack of diamonds is not alerted");
+                Assert.True(GameSession.Alerted(TextCsv.Load("UI_Common_Text_40")), "the lack of diamonds is not alerted");
                 Assert.Null(GameSession.Active<WidgetChangeName>());
                 Player.Host.Wait(30);
                 Assert.Equal(sent, Sent(Command.REQ_SET_NICKNAME));
@@ -119,7 +110,7 @@ namespace Game.Tests.P3
                 Player.Host.Type("Image_xgqm_bg", "Hello there");
                 int sent = Sent(Command.REQ_SET_SIGN);
                 GameSession.Click("btn_xgqm_qd");
-                Assert.True(Alerted(TextCsv.Load("Tips_success_qianming")), "no alert that the signature is changed");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_success_qianming")), "no alert that the signature is changed");
                 Assert.Equal(sent + 1, Sent(Command.REQ_SET_SIGN));
                 Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Text(info, "Text_qm_nr") == "Hello there"),
                     "the signature is not shown");
@@ -141,13 +132,13 @@ namespace Game.Tests.P3
             int sent = Sent(Command.REQ_SET_SIGN);
             Player.Host.Type("Image_xgqm_bg", "Twenty-one characters");
             GameSession.Click("btn_xgqm_qd");
-            Assert.True(Alerted(TextCsv.Load("Tips_makeautograph_error01")), "a long signature is not refused");
+            Assert.True(GameSession.Alerted(TextCsv.Load("Tips_makeautograph_error01")), "a long signature is not refused");
             Assert.Equal(sent, Sent(Command.REQ_SET_SIGN));
 
             GameSession.Reply("RET_SET_SIGN", "{ \"type\": \"MsgPb.RetSetSign\", \"fields\": { \"retcode\": 1 } }");
             Player.Host.Type("Image_xgqm_bg", "Hello");
             GameSession.Click("btn_xgqm_qd");
-            Assert.True(Alerted(TextCsv.Load("Tips_makename_error05")), "a refused signature is not alerted");
+            Assert.True(GameSession.Alerted(TextCsv.Load("Tips_makename_error05")), "a refused signature is not alerted");
             Assert.Equal(sent + 1, Sent(Command.REQ_SET_SIGN));
             Assert.NotNull(GameSession.Active<WidgetChangeSignature>());
             Assert.Equal(sign, UserManager.Instance.UserInfo.sign);
@@ -180,7 +171,7 @@ namespace Game.Tests.P3
                 Assert.Equal(new[] { 3 }, locked.GetComponentsInChildren<WidgetHeadIcon>().Select(i => i.IconData.ID));
                 int sent = Sent(Command.REQ_SET_ICON);
                 GameSession.Click(Icon(owned, 2).gameObject);
-                Assert.True(Alerted(TextCsv.Load("Tips_success_head")), "no alert that the icon is changed");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_success_head")), "no alert that the icon is changed");
                 Assert.Equal(sent + 1, Sent(Command.REQ_SET_ICON));
                 Assert.Equal(2, UserManager.Instance.UserInfo.icon);
                 Assert.True(GameSession.RunUntil(() => GameSession.Active<WidgetChangeHeadIcon>() == null), "the icon panel stayed open");
@@ -200,7 +191,7 @@ namespace Game.Tests.P3
             int sent = Sent(Command.REQ_SET_ICON);
             // A locked icon names the hero that brings it and asks nothing.
             GameSession.Click(Icon(MainScreenMenuTests.Child(view, "Panel_jstx").GetComponent<WidgetHeadList>(), 3).gameObject);
-            Assert.True(Alerted("Get Hero 10091000 to use this head icon."), "the locked icon's hero is not named");
+            Assert.True(GameSession.Alerted("Get Hero 10091000 to use this head icon."), "the locked icon's hero is not named");
             Assert.Equal(sent, Sent(Command.REQ_SET_ICON));
 
             GameSession.Reply("RET_SET_ICON", "{ \"type\": \"MsgPb.RetSetIcon\", \"fields\": { \"retcode\": 1 } }");

@@ -93,11 +93,7 @@ namespace Game.Tests.P4
                 GameSession.Reply("RET_UPEQUIP_STAR", "{ \"type\": \"MsgPb.RetUpQua\", \"fields\": { \"retcode\": 2 } }");
                 GameSession.Click("Panel_equip_zbjx");
                 GameSession.Click("btn_equip_exclusive_jx");
-                Assert.True(GameSession.RunUntil(() =>
-                {
-                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                    return pup != null && GameSession.Texts(pup).Contains("Not enough materials to awaken");
-                }), "no alert of the lack of materials");
+                Assert.True(GameSession.Alerted("Not enough materials to awaken"), "no alert of the lack of materials");
                 Assert.Null(GameSession.Active<AwakenDialog>());
             }
             finally
@@ -158,11 +154,7 @@ namespace Game.Tests.P4
 
                 Star(1);
                 StarDown("{ \"retcode\": 1 }");
-                Assert.True(GameSession.RunUntil(() =>
-                {
-                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                    return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("UI_Common_Text_21"));
-                }), "no alert of the refusal");
+                Assert.True(GameSession.Alerted(TextCsv.Load("UI_Common_Text_21")), "no alert of the refusal");
                 Assert.Null(GameSession.Active<UIAcquireGoodsView>());
             }
             finally

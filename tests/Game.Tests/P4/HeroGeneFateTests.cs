@@ -61,11 +61,7 @@ namespace Game.Tests.P4
             GameObject main = PublicTools.FindChild(genes.gameObject, "Panel_main_gene1");
             GameSession.Click(PublicTools.FindChild(main, "btn_gene"));
             Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Contains(Command.REQ_UNLOCK_MAINGENE)), "no unlock was sent");
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains("Conditions not met");
-            }), "no alert that the unlock was refused");
+            Assert.True(GameSession.Alerted("Conditions not met"), "no alert that the unlock was refused");
             Assert.DoesNotContain(11, HeroDataManager.Instance.getHeroDataByConfigId(1001).heroInfoAll.gene.main_genelist);
             Assert.True(PublicTools.FindChild(main, "btn_gene_grey").activeSelf);
         }

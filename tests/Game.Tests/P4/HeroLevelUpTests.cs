@@ -78,11 +78,7 @@ namespace Game.Tests.P4
                 int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_HERO_CONSUME_EXP);
                 slot = OpenSlot(4020205, 7);
                 Assert.True(Player.Host.Click(slot.gameObject));
-                Assert.True(GameSession.RunUntil(() =>
-                {
-                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                    return pup != null && GameSession.Texts(pup).Contains("The hero has reached the highest level for now.");
-                }), "no alert of the level cap");
+                Assert.True(GameSession.Alerted("The hero has reached the highest level for now."), "no alert of the level cap");
                 Assert.Equal(3, slot.GoodsTotalNum);
                 Player.Host.Wait(30);
                 Assert.Equal(sent, GameSession.Server.Requests.Count(r => r == Command.REQ_HERO_CONSUME_EXP));

@@ -72,11 +72,7 @@ namespace Game.Tests.P4
                 Assert.Contains("100", texts);
                 Assert.Contains("0/2", texts);
                 GameSession.Click(PublicTools.FindChild(view.gameObject, "btn_sj"));
-                Assert.True(GameSession.RunUntil(() =>
-                {
-                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                    return pup != null && GameSession.Texts(pup).Contains("Not enough skill points");
-                }), "no alert of the lack of skill points");
+                Assert.True(GameSession.Alerted("Not enough skill points"), "no alert of the lack of skill points");
                 Assert.DoesNotContain(Command.REQ_UP_SKILLTREE, GameSession.Server.Requests);
             }
             finally

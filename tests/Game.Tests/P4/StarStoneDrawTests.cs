@@ -80,11 +80,7 @@ namespace Game.Tests.P4
                 UIRollStarStoneView view = OpenDraw();
                 GameSession.Reply("RET_DIAMOND_BOX", "{ \"type\": \"MsgPb.RetDiamondBox\", \"fields\": { \"retcode\": 1 } }");
                 GameSession.Click(PublicTools.FindChild(view.gameObject, "btn_gold1"));
-                Assert.True(GameSession.RunUntil(() =>
-                {
-                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                    return pup != null && GameSession.Texts(pup).Contains("Not enough gold");
-                }), "no alert of the lack of gold");
+                Assert.True(GameSession.Alerted("Not enough gold"), "no alert of the lack of gold");
                 Assert.Contains(Command.REQ_DIAMOND_BOX, GameSession.Server.Requests);
                 Assert.False(UIRollStarStoneManager.Instance.IsRollingStarStone);
             }
@@ -133,11 +129,7 @@ namespace Game.Tests.P4
                     + "{ \"id\": 1001, \"pos\": 1, \"count\": 7, \"off_sale\": 100, \"left_count\": 1, \"total_left_count\": 1 } ] } }");
                 GameSession.Reply("REQUEST_SHOP_OPERATE_RESULT", "{ \"type\": \"MsgPb.ShopOperateResult\", \"fields\": { \"result\": 7 } }");
                 UIRollStarStoneExchangeView shop = OpenShop(draw);
-                Assert.True(GameSession.RunUntil(() =>
-                {
-                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                    return pup != null && GameSession.Texts(pup).Contains("This shop is closed.");
-                }), "no alert of the shut shop");
+                Assert.True(GameSession.Alerted("This shop is closed."), "no alert of the shut shop");
                 // The goods pushed before the refusal are not shown.
                 Player.Host.Wait(30);
                 Assert.DoesNotContain(shop.GetComponentsInChildren<UIRollStarStoneExchangeCell>(false), c => Text(c, "Text_name_1").EndsWith("Small exp packX7</color>"));

@@ -68,7 +68,7 @@ namespace Game.Tests.P5
                 GameSession.Reply("RET_CHALLENGE_MAIL_AWARD", "{ \"type\": \"MsgPb.retChallengeMailAward\", \"fields\": { \"retcode\": 1 } }");
                 int claims = Claims(server);
                 GameSession.Click("jiangli_pos");
-                Assert.True(P5ChapterDifficultyTests.Alerted(TextCsv.Load("Localize_Text_Tool_1771")));
+                Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Tool_1771")));
                 Assert.Equal(claims + 1, Claims(server));
                 Assert.False(letter.transform.Find("Image_ywc").gameObject.activeSelf);
 

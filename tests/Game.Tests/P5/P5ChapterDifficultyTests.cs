@@ -19,15 +19,6 @@ namespace Game.Tests.P5
             return view == null ? "(not shown)" : string.Join(" | ", GameSession.Texts(view));
         }
 
-        internal static bool Alerted(string text)
-        {
-            return GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(text);
-            });
-        }
-
         // The fight button opens the campaign in its normal difficulty; the switch (btn_jy, btn_em) opens the other.
         internal static UIChapterView OpenDifficulty(string button)
         {
@@ -86,7 +77,7 @@ namespace Game.Tests.P5
                 Assert.True(GameSession.RunUntil(() => GameSession.Texts(info).Contains("0/3")), Shows(info));
                 Assert.True(info.transform.Find("btn_add").gameObject.activeSelf);
                 GameSession.Click("btn_level_zd");
-                Assert.True(Alerted(TextCsv.Load("UI_pvp_buychallenge1")));
+                Assert.True(GameSession.Alerted(TextCsv.Load("UI_pvp_buychallenge1")));
                 Assert.Equal(entered, server.Requests.Count(r => r == game.common.Command.REQ_ENTERY_MISS));
             }
             finally
@@ -121,7 +112,7 @@ namespace Game.Tests.P5
             {
                 Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<UILevelEMInfoItem>(false).Length == 2), Shows(view));
                 GameSession.Click(view.GetComponentsInChildren<UILevelEMInfoItem>(false)[1].transform.Find("Click").gameObject);
-                Assert.True(Alerted(TextCsv.Load("Tips_changeChapter_4", 99)));
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_changeChapter_4", 99)));
                 Assert.Null(GameSession.Active<game.modules.campaign.newSript.UIEmLevelInfoView>());
             }
             finally

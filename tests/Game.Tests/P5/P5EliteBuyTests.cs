@@ -57,7 +57,7 @@ namespace Game.Tests.P5
                 int asked = Asked();
                 GameSession.Click(view.transform.Find("btn_gm").gameObject);
                 Assert.True(GameSession.RunUntil(() => Asked() == asked + 1));
-                Assert.True(P5ChapterDifficultyTests.Alerted(TextCsv.Load("Tips_jingying_challenge")));
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_jingying_challenge")));
                 Assert.Null(GameSession.Active<UIHardLevelBuyNumView>());
             }
             finally

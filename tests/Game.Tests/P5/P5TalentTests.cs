@@ -105,7 +105,7 @@ namespace Game.Tests.P5
                 TeamFlairLevelUpView view = OpenLevelUp(100, 0);
                 int asked = Asked();
                 GameSession.Click(view.transform.Find("Btn_sj").gameObject);
-                Assert.True(P5ChapterDifficultyTests.Alerted(TextCsv.Load("UI_team_talent_czqn02")));
+                Assert.True(GameSession.Alerted(TextCsv.Load("UI_team_talent_czqn02")));
                 Assert.Equal(asked, Asked());
 
                 Money(7, 5);
@@ -113,7 +113,7 @@ namespace Game.Tests.P5
                 GameSession.Reply("RET_TALUP", "{ \"type\": \"MsgPb.RetTlup\", \"fields\": { \"retcode\": 1 } }");
                 GameSession.Click(view.transform.Find("Btn_sj").gameObject);
                 Assert.True(GameSession.RunUntil(() => Asked() == asked + 1));
-                Assert.True(P5ChapterDifficultyTests.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_81")));
+                Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_81")));
                 Assert.Contains("2/10", GameSession.Texts(view));
             }
             finally
@@ -145,7 +145,7 @@ namespace Game.Tests.P5
                 int asked = server.Requests.Count(r => r == Command.REQ_TALRESET);
                 GameSession.Click("Btn_qd");
                 Assert.True(GameSession.RunUntil(() => server.Requests.Count(r => r == Command.REQ_TALRESET) == asked + 1));
-                Assert.True(P5ChapterDifficultyTests.Alerted(TextCsv.Load("Tips_clone_19")));
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_clone_19")));
                 Assert.Equal(2, game.common.manager.TrainManager.Instance.GetLvByTal(110));
 
                 // The server resets the talents before it answers.

@@ -173,11 +173,7 @@ namespace Game.Tests.P6
             int lists = GameSession.Server.Requests.Count(r => r == Command.REQ_AREA_LIST);
             GameSession.Click("btn_tg");
             string result = TextCsv.Load("UI_pvp_tips5", "alpha", 10);                      // common.csv pvp_win_integral
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(result);
-            }), "no result shown");
+            Assert.True(GameSession.Alerted(result), "no result shown");
             Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_AREA_LIST) > lists));
         }
 

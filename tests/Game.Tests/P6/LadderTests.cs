@@ -52,15 +52,6 @@ namespace Game.Tests.P6
             Player.Host.Wait(10);
         }
 
-        static bool Alerted(string text)
-        {
-            return GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && System.Array.IndexOf(GameSession.Texts(pup), text) >= 0;
-            });
-        }
-
         [Fact]
         public void SignUpIsRefusedOutsideItsWindowAndWhenTheFieldIsFull()
         {
@@ -72,7 +63,7 @@ namespace Game.Tests.P6
                 // Outside the sign-up window: refused with a notice.
                 State(LadderState.LadderState_Normal);
                 GameSession.Click("btn_bm");
-                Assert.True(Alerted(TextCsv.Load("dwa_currency_1")), "no closed-window notice");
+                Assert.True(GameSession.Alerted(TextCsv.Load("dwa_currency_1")), "no closed-window notice");
                 Assert.Null(GameSession.Active<UIDWAApplyPrefab>());
 
                 // Sign-up open but the field full (64 of 64): the VIP warning instead of the sign-up page.
@@ -140,7 +131,7 @@ namespace Game.Tests.P6
             try
             {
                 UIDWAApplyPrefab page = SignUpPage(3);              // 3: fewer heroes than the ladder asks
-                Assert.True(Alerted(TextCsv.Load("dwa_currency_80")), "no refusal notice");
+                Assert.True(GameSession.Alerted(TextCsv.Load("dwa_currency_80")), "no refusal notice");
                 Assert.False(LadderManager.Instance.SignedUp);
                 Assert.True(page.gameObject.activeInHierarchy);
             }
@@ -173,7 +164,7 @@ namespace Game.Tests.P6
                 Assert.Contains("1.50", texts);                 // the odds, in hundredths
                 Assert.Contains("4.20", texts);
                 GameSession.Click("btn_pt");                    // a normal stake on the first contestant
-                Assert.True(Alerted(TextCsv.Load("dwa_currency_82")), "no stake placed");
+                Assert.True(GameSession.Alerted(TextCsv.Load("dwa_currency_82")), "no stake placed");
             }
             finally
             {
@@ -191,11 +182,11 @@ namespace Game.Tests.P6
             {
                 State(LadderState.LadderState_Normal);
                 GameSession.Click("btn_xz");
-                Assert.True(Alerted(TextCsv.Load("dwa_currency_1")), "no closed-window notice");
+                Assert.True(GameSession.Alerted(TextCsv.Load("dwa_currency_1")), "no closed-window notice");
 
                 State(LadderState.LadderState_SignUp);
                 GameSession.Click("btn_xz");
-                Assert.True(Alerted(TextCsv.Load("UI_Common_Text_143")), "no empty-list notice");
+                Assert.True(GameSession.Alerted(TextCsv.Load("UI_Common_Text_143")), "no empty-list notice");
                 Assert.Null(GameSession.Active<UIDWAWagerPrefab>());
             }
             finally
@@ -308,7 +299,7 @@ namespace Game.Tests.P6
             {
                 State(LadderState.LadderState_Eliminate, LadderSubState.LadderSubState_eRound2_beg);
                 GameSession.Click("tab_matches");
-                Assert.True(Alerted(TextCsv.Load("dwa_currency_5")), "no notice");
+                Assert.True(GameSession.Alerted(TextCsv.Load("dwa_currency_5")), "no notice");
                 Assert.Null(GameSession.Active<UIDWAWDSCPrefab>());
             }
             finally

@@ -108,11 +108,7 @@ namespace Game.Tests.P6
         {
             UITournamentShopView shop = OpenShop();
             GameSession.Click(Goods(shop, TextCsv.Load("item_name_4020202") + "X1").gameObject);
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("UI_room_15"));
-            }), "no sold-out notice");
+            Assert.True(GameSession.Alerted(TextCsv.Load("UI_room_15")), "no sold-out notice");
             Assert.Null(GameSession.Active<UITournamentShopGoodsDetailView>());
         }
 
@@ -217,11 +213,7 @@ namespace Game.Tests.P6
                 UITournamentChooseCell[] pool = choose.GetComponentsInChildren<UITournamentChooseCell>();
                 Assert.Equal(2, pool.Length);
                 GameSession.Click("Button_confirm");            // nothing picked yet: a notice, no confirm sent
-                Assert.True(GameSession.RunUntil(() =>
-                {
-                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                    return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("Localize_Text_Manual_Replace_27"));
-                }), "no pick-first notice");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_27")), "no pick-first notice");
                 Assert.DoesNotContain(Command.REQ_ROOMHEROCONFIRM, GameSession.Server.Requests);
                 GameSession.Click(pool.Single(c => c.HeroInfo.heroId == 1002).gameObject);
                 Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Last() == Command.REQ_ROOMHEROACTION), "no pick sent");

@@ -25,15 +25,6 @@ namespace Game.Tests.P7
             return hub;
         }
 
-        static bool Alerted(string text)
-        {
-            return GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(text);
-            });
-        }
-
         [Fact]
         public void DailyButtonOpensTheHubWithACardForEachDungeon()
         {
@@ -87,7 +78,7 @@ namespace Game.Tests.P7
             Assert.NotNull(GameSession.Shown<UIDailyActivitySelectView>());
             int starts = GameSession.Server.Requests.Count(r => r == Command.REQ_BEAUTY_FIGHT_START);
             GameSession.Click("Imagel_daily_select/cell");
-            Assert.True(Alerted(TextCsv.Load("Tips_activity_3")), "no alert of the refused start");
+            Assert.True(GameSession.Alerted(TextCsv.Load("Tips_activity_3")), "no alert of the refused start");
             Assert.Equal(starts + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_BEAUTY_FIGHT_START));
             Assert.Equal(1, DailyActivityManager.Instance.CurDiffcultId);
             Assert.Null(GameSession.Active<game.modules.loading.UILoadingView>());
@@ -146,7 +137,7 @@ namespace Game.Tests.P7
                 if (Player.Host.FindActive("Button_Know") != null) GameSession.Click("Button_Know");
                 GameSession.Click("btn_kstz");
                 GameSession.Click("Btn_cyan_sd");
-                Assert.True(Alerted(TextCsv.Load("Tips_pool_cd1")), "no alert that the dungeon cools down");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_pool_cd1")), "no alert that the dungeon cools down");
                 Assert.Null(GameSession.Active<UIMopUpView>());
 
                 GameSession.Reply("RET_ACTIVITY_SAODANG", "{ \"type\": \"MsgPb.retMissAward\", \"fields\": { \"retcode\": 0, \"complete_num\": 2,"
@@ -183,7 +174,7 @@ namespace Game.Tests.P7
                 GameSession.Reply("RET_ACTIVITY_SAODANG_ALL", "{ \"type\": \"MsgPb.RetActivitySaoDangAll\", \"fields\": { \"retcode\": 1 } }");
                 SwitchTabs();
                 GameSession.Click("Button_yjsd");
-                Assert.True(Alerted(TextCsv.Load("UI_Common_Text_248")), "no alert that nothing is left to sweep");
+                Assert.True(GameSession.Alerted(TextCsv.Load("UI_Common_Text_248")), "no alert that nothing is left to sweep");
                 Assert.Null(GameSession.Active<UIMopUpView>());
 
                 GameSession.Reply("RET_ACTIVITY_SAODANG_ALL", "{ \"type\": \"MsgPb.RetActivitySaoDangAll\", \"fields\": { \"items\": ["
@@ -224,12 +215,12 @@ namespace Game.Tests.P7
             {
                 gold.enabled = false;
                 daily.OnDailyItemClick(DailyActivityType.DailyGold);
-                Assert.True(Alerted(TextCsv.Load("level_banner_limited_tips")), "no alert that the dungeon is shut");
+                Assert.True(GameSession.Alerted(TextCsv.Load("level_banner_limited_tips")), "no alert that the dungeon is shut");
 
                 gold.enabled = true;
                 gold.join_times = daily.GetActivityLevelTime(DailyActivityType.DailyGold);
                 daily.OnDailyItemClick(DailyActivityType.DailyGold);
-                Assert.True(Alerted(TextCsv.Load("Tips_pool_time1")), "no alert that the tries are used up");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_pool_time1")), "no alert that the tries are used up");
                 Assert.Null(GameSession.Active<UIDailyActivityGoldView>());
             }
             finally

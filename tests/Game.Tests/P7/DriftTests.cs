@@ -46,11 +46,7 @@ namespace Game.Tests.P7
         public void ARefusedBeginAlertsAndLoadsNothing()
         {
             ChooseTheFirstDifficulty("\"retcode\": 1");
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("Tips_activity_1"));
-            }), "no alert of the refused begin");
+            Assert.True(GameSession.Alerted(TextCsv.Load("Tips_activity_1")), "no alert of the refused begin");
             Assert.Null(GameSession.Active<UILoadingView>());
             Assert.Null(GameSession.Active<DailyDriftView>());
         }

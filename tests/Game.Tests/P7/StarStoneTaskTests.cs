@@ -63,11 +63,7 @@ namespace Game.Tests.P7
             int used = GameSession.Server.Requests.Count(r => r == Command.REQ_USEITEM);
             int asked = GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_INFO);
             GameSession.Click("Button_buy");
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("starstone_task_tips20"));
-            }), "no alert that the task was sped up");
+            Assert.True(GameSession.Alerted(TextCsv.Load("starstone_task_tips20")), "no alert that the task was sped up");
             Assert.Equal(used + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_USEITEM));
             Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_INFO) > asked), "the list was not asked again");
             Assert.Null(GameSession.Active<WidgetSSSpeedUp>());

@@ -76,11 +76,7 @@ namespace Game.Tests.P7
             Assert.Equal(0, SwimmingManager.Instance.PoolInfo.left_cd_sec);
             Assert.Contains(TextCsv.Load("UI_daily_gold_challage", 0, 3), GameSession.Texts(view));
             GameSession.Click("btn_kstz");
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("Tips_pool_time1"));
-            }), "no alert that the swims are used up");
+            Assert.True(GameSession.Alerted(TextCsv.Load("Tips_pool_time1")), "no alert that the swims are used up");
             Assert.Null(GameSession.Active<UISwimmingPropView>());
         }
 
@@ -111,11 +107,7 @@ namespace Game.Tests.P7
         {
             OpenPool("");
             GameSession.Click("btn_kstz");
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("Localize_Text_Manual_Replace_31"));
-            }), "no alert that no heroine has a swimsuit");
+            Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_31")), "no alert that no heroine has a swimsuit");
             Assert.Null(GameSession.Active<UILoadingView>());
             Assert.Null(GameSession.Active<UISwimmingPropView>());
         }

@@ -64,11 +64,7 @@ namespace Game.Tests.P7
 
                 GameSession.Reply("RESP_WORLD_BOSS_RANK_INFO", "{ \"type\": \"WorldBoss.RespRankInfo\", \"fields\": { \"res_code\": 2 } }");
                 GameSession.Click("select_button_controller/tab_personal");
-                Assert.True(GameSession.RunUntil(() =>
-                {
-                    PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                    return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("UI_daily_boss_17", 2, WorldBossRankType.PersonalRank));
-                }), "no alert of the refused list");
+                Assert.True(GameSession.Alerted(TextCsv.Load("UI_daily_boss_17", 2, WorldBossRankType.PersonalRank)), "no alert of the refused list");
             }
             finally
             {
@@ -82,11 +78,7 @@ namespace Game.Tests.P7
         {
             WorldBossState before;
             OpenBoss("\"res_code\": 3, \"boss_id\": 1, \"state\": 4", out before);
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("UI_daily_boss_15", 3));
-            }), "no alert of the refusal");
+            Assert.True(GameSession.Alerted(TextCsv.Load("UI_daily_boss_15", 3)), "no alert of the refusal");
             Assert.Equal(before, WorldBossManager.Instance.State);
         }
     }

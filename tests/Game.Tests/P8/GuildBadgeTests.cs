@@ -30,11 +30,11 @@ namespace Game.Tests.P8
             GameSession.Reply("RET_CONSORTIA_CHANGE_ICON", Msg("RetConsortiaChangeIcon", "\"retcode\": 1"));
             int changes = Sent(Command.REQ_CONSORTIA_CHANGE_ICON);
             GameSession.Click(cells[1].transform.Find("btn_use").gameObject);
-            Assert.True(Alerted(GuildTextConst.GuildSingleBadgeText4), "no hint that the change is not allowed");
+            Assert.True(GameSession.Alerted(GuildTextConst.GuildSingleBadgeText4), "no hint that the change is not allowed");
             int lists = Sent(Command.REQ_CONSORTIA_ICON_LIST);
             GameSession.Reply("RET_CONSORTIA_CHANGE_ICON", Msg("RetConsortiaChangeIcon", "\"retcode\": 0"));
             GameSession.Click(cells[1].transform.Find("btn_use").gameObject);
-            Assert.True(Alerted(GuildTextConst.GuildSingleBadgeText3), "no hint that the badge is changed");
+            Assert.True(GameSession.Alerted(GuildTextConst.GuildSingleBadgeText3), "no hint that the badge is changed");
             Assert.Equal(changes + 2, Sent(Command.REQ_CONSORTIA_CHANGE_ICON));
             Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_CONSORTIA_ICON_LIST) == lists + 1), "the list was not reloaded");
         }

@@ -34,7 +34,7 @@ namespace Game.Tests.P8
 
             int reports = Sent(Command.REQ_CONSORTIA_BATTLE_REPORT_LIST);
             GameSession.Click("btn_zb");
-            Assert.True(Alerted(GuildTextConst.BattleText4), "no hint that there are no reports");
+            Assert.True(GameSession.Alerted(GuildTextConst.BattleText4), "no hint that there are no reports");
             Assert.Equal(reports + 1, Sent(Command.REQ_CONSORTIA_BATTLE_REPORT_LIST));
             Assert.Null(GameSession.Active<UIGuildBattleReport>());
         }

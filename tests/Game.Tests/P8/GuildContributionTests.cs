@@ -132,7 +132,7 @@ namespace Game.Tests.P8
             InfoTab("btn_exchange");
             Assert.NotNull(GameSession.Shown<GuildExchangePage>());
             GameSession.Click("Btn_askFor");
-            Assert.True(Alerted(GuildTextConst.TodayAskForCountNotEnough), "no hint that today's asks are used up");
+            Assert.True(GameSession.Alerted(GuildTextConst.TodayAskForCountNotEnough), "no hint that today's asks are used up");
             Assert.Null(GameSession.Active<game.modules.guild.guildinfo.GuildExchangeAskForView>());
         }
     }

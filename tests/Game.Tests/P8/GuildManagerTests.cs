@@ -55,15 +55,6 @@ namespace Game.Tests.P8
             Assert.True(GuildManager.Instance.HasGuild);
         }
 
-        static bool Alerted(string text)
-        {
-            return GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(text);
-            });
-        }
-
         // The main screen's guild button, on the bottom right row's second page when the first is shown.
         static void ClickGuildButton()
         {
@@ -177,7 +168,7 @@ namespace Game.Tests.P8
             GameSession.Open();
             InGuild(3);
             ClickHallButton("btn_battle");
-            Assert.True(Alerted(GuildTextConst.BattleText14), "no hint that the guild has not entered");
+            Assert.True(GameSession.Alerted(GuildTextConst.BattleText14), "no hint that the guild has not entered");
             Assert.Null(GameSession.Active<game.modules.guild.guildbattle.UIGuildBattleView>());
         }
 
@@ -232,7 +223,7 @@ namespace Game.Tests.P8
             Assert.NotNull(GameSession.Shown<WidgetGuildCreate>());
             Assert.True(Player.Host.Type("input_guild_name", "Gamma"));
             GameSession.Click("UIGuildMemberCreateNamePrefabNew(Clone)/btn_create");
-            Assert.True(Alerted(GuildTextConst.GuildSingleBadgeText6), "no alert that the player can't pay");
+            Assert.True(GameSession.Alerted(GuildTextConst.GuildSingleBadgeText6), "no alert that the player can't pay");
             Assert.Equal(creates, Sent(Command.REQ_CONSORTIA_CREATE));
         }
 
@@ -243,11 +234,11 @@ namespace Game.Tests.P8
             GameSession.Open();
             Load();
             GuildManager.Instance.OpenGuildFuncView(EGuildFuncType.Lottery);
-            Assert.True(Alerted(GuildTextConst.GuildManagerText1), "no alert that the player has no guild");
+            Assert.True(GameSession.Alerted(GuildTextConst.GuildManagerText1), "no alert that the player has no guild");
 
             InGuild(1);
             GuildManager.Instance.OpenGuildFuncView(EGuildFuncType.Lottery);
-            Assert.True(Alerted(string.Format(GuildTextConst.GuildManagerText2, 2)), "no alert of the lottery's guild level");
+            Assert.True(GameSession.Alerted(string.Format(GuildTextConst.GuildManagerText2, 2)), "no alert of the lottery's guild level");
             Assert.Null(GameSession.Active<game.modules.guild.guildLottery.GuildLotteryView>());
         }
 
@@ -317,7 +308,6 @@ namespace Game.Tests.P8
             Assert.Equal(1, GuildManager.Instance.EndTreasureAreaCount);
             Assert.Contains(5, GuildManager.Instance.IsTreasureHeros);
         }
-
 
         // Boss levels: the hall's boss button opens the boss levels with the current level's boss (society_boss_level),
         // the own and the rival guild's boss HP (of the monster's) and today's challenges; a card a level (the next locked),

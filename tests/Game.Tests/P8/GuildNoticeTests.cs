@@ -29,7 +29,7 @@ namespace Game.Tests.P8
             GameSession.Reply("RET_CONSORTIA_CHANGE_NOTICE", Msg("RetConsortiaChangeNotice", "\"retcode\": 1"));
             int changes = Sent(Command.REQ_CONSORTIA_CHANGE_NOTICE);
             GameSession.Click("btn_confirm");
-            Assert.True(Alerted(GuildTextConst.GuildCheckJoinText7), "no hint that the change was refused");
+            Assert.True(GameSession.Alerted(GuildTextConst.GuildCheckJoinText7), "no hint that the change was refused");
             Assert.Equal(changes + 1, Sent(Command.REQ_CONSORTIA_CHANGE_NOTICE));
             Assert.NotNull(GameSession.Active<WGChangeTextByType>());
             Assert.Equal("Meet at eight", GuildManager.Instance.Notice);

@@ -23,7 +23,7 @@ namespace Game.Tests.P8
             GameSession.Reply("RET_CONSORTIA_POSITION_AWARD", Msg("RetConsortiaPositionAward", "\"retcode\": 3"));
             int claims = Sent(Command.REQ_CONSORTIA_POSITION_AWARD);
             GameSession.Click("Btn_lq");
-            Assert.True(Alerted(GuildTextConst.GuildPositionAwardAlreadyGet), "no hint that the award is taken");
+            Assert.True(GameSession.Alerted(GuildTextConst.GuildPositionAwardAlreadyGet), "no hint that the award is taken");
             Assert.False(GuildManager.Instance.HasGetPositionAward);
             Assert.True(view.transform.Find("Btn_lq").gameObject.activeSelf);
 

@@ -39,7 +39,7 @@ namespace Game.Tests.P8
                 GameSession.Reply("RET_CONSORTIA_RECRUIT", Msg("RetConsortiaRecruit", "\"retcode\": 0"));
                 int recruits = Sent(Command.REQ_CONSORTIA_RECRUIT);
                 GameSession.Click(view.transform.Find("btn_recruit").gameObject);
-                Assert.True(Alerted(GuildTextConst.RecruitInfoText2), "no hint that the call is sent");
+                Assert.True(GameSession.Alerted(GuildTextConst.RecruitInfoText2), "no hint that the call is sent");
                 Assert.True(GameSession.RunUntil(() => GameSession.Active<GuildRecruitInfoView>() == null), "the recruit did not close");
                 Assert.Equal(recruits + 1, Sent(Command.REQ_CONSORTIA_RECRUIT));
                 Assert.Equal(1, GuildManager.Instance.TodayRecruitTimes);
@@ -73,7 +73,7 @@ namespace Game.Tests.P8
                 view = OpenRecruit();
                 GameSession.Reply("RET_CONSORTIA_RECRUIT", Msg("RetConsortiaRecruit", "\"retcode\": 2"));
                 GameSession.Click(view.transform.Find("btn_recruit").gameObject);
-                Assert.True(Alerted(GuildTextConst.GuildSingleBadgeText6), "no hint that the diamonds are short");
+                Assert.True(GameSession.Alerted(GuildTextConst.GuildSingleBadgeText6), "no hint that the diamonds are short");
                 Assert.Equal(recruits + 1, Sent(Command.REQ_CONSORTIA_RECRUIT));
                 Assert.NotNull(GameSession.Active<GuildRecruitInfoView>());
                 Assert.Equal(0, GuildManager.Instance.TodayRecruitTimes);

@@ -29,7 +29,7 @@ namespace Game.Tests.P8
             GameSession.Reply("RET_CONSORTIA_CHANGE_NAME", Msg("RetConsortiaChangeName", "\"retcode\": 2"));
             int renames = Sent(Command.REQ_CONSORTIA_CHANGE_NAME);
             GameSession.Click(view.transform.Find("btn_confirm").gameObject);
-            Assert.True(Alerted(GuildTextConst.GuildChangeGuildNameText3), "no hint that the name is taken");
+            Assert.True(GameSession.Alerted(GuildTextConst.GuildChangeGuildNameText3), "no hint that the name is taken");
             Assert.Equal(renames + 1, Sent(Command.REQ_CONSORTIA_CHANGE_NAME));
             Assert.NotNull(GameSession.Active<UIGuildChangeGuildNameView>());
 

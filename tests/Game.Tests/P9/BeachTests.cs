@@ -18,14 +18,6 @@ namespace Game.Tests.P9
             "\"board\": [ 1, 2, 3, 4, 2, 6, 7, 2, 8, 5, 3, 9, 2, 4, 7, 2, 6, 8, 3, 5, 2, 4 ], " +
             "\"units\": [ { \"index\": 1 }, { \"index\": 2 }, { \"index\": 3 }, { \"index\": 4 }, { \"index\": 5 } ], \"battle_giveup\": [ 300 ] } }";
 
-        static bool Alerted(string text)
-        {
-            return GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(text);
-            });
-        }
 
         [Fact]
         public void BeachButtonOpensTheBoardOfTheReply()
@@ -52,13 +44,13 @@ namespace Game.Tests.P9
             Assert.Equal(0, jalvonia.game.common.manager.UserManager.Instance.UserInfo.gold);
             int thrown = GameSession.Server.Requests.Count(r => r == Command.REQ_BEACHLIFE_DICE);
             GameSession.Click("Image_zz");
-            Assert.True(Alerted(TextCsv.Load("seashore_lack_gold_tips")), "no alert that gold is lacking");
+            Assert.True(GameSession.Alerted(TextCsv.Load("seashore_lack_gold_tips")), "no alert that gold is lacking");
             Assert.Equal(thrown, GameSession.Server.Requests.Count(r => r == Command.REQ_BEACHLIFE_DICE));
 
             GameSession.Open();
             GameSession.Reply("RET_BEACHLIFE_INFO", "{ \"type\": \"MsgPb.RetBeachLifeInfo\", \"fields\": { \"ret_code\": 1 } }");
             GameSession.ClickUpRight("btn_dfw");
-            Assert.True(Alerted(TextCsv.Load("Localize_Text_Manual_Replace_68")), "no alert that the festival has ended");
+            Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_68")), "no alert that the festival has ended");
             Assert.Null(GameSession.Active<BeachFestivalView>());
         }
 
@@ -180,7 +172,7 @@ namespace Game.Tests.P9
             try
             {
                 Guess("Image_1", "{ \"type\": \"MsgPb.RetBeachLifeAward\", \"fields\": { \"ret_code\": 2 } }");
-                Assert.True(Alerted(TextCsv.Load("beachlife_over_tips")), "no alert that the festival has ended");
+                Assert.True(GameSession.Alerted(TextCsv.Load("beachlife_over_tips")), "no alert that the festival has ended");
                 Assert.True(GameSession.RunUntil(() => GameSession.Active<BeachFestivalIGuessView>() == null
                     && jalvonia.game.common.manager.DOAUIPanelManager.Instance.GetLastPanel() == jalvonia.game.common.ui.ModuleVoAssemble.GameMain), "the game stayed open");
             }

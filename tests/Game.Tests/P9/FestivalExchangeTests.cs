@@ -116,11 +116,7 @@ namespace Game.Tests.P9
             UIOACandiesExchangeCell dear = Row(TextCsv.Load("item_name_4020201") + "x5");
             Assert.False(dear.BtnDH.activeSelf);
             GameSession.Click(dear.BtnDHDis);
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("UI_Common_Text_165"));
-            }), "no alert of too few items");
+            Assert.True(GameSession.Alerted(TextCsv.Load("UI_Common_Text_165")), "no alert of too few items");
             Player.Host.Wait(30);
             Assert.Equal(sent, GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
 

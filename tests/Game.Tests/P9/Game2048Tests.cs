@@ -33,15 +33,6 @@ namespace Game.Tests.P9
             return view;
         }
 
-        static bool Alerted(string text)
-        {
-            return GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(text);
-            });
-        }
-
         [Fact]
         public void GameButtonOpensTheScoresAndStartsARound()
         {
@@ -68,13 +59,13 @@ namespace Game.Tests.P9
             GameSession.Open();
             GameSession.Reply("RET_2048_INFO", Info(2, 3));
             GameSession.ClickUpRight("btn_2048");
-            Assert.True(Alerted(TextCsv.Load("Localize_Text_Manual_Replace_12")), "no alert that the event has ended");
+            Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_12")), "no alert that the event has ended");
             Assert.Null(GameSession.Active<Game2048MainView>());
 
             Open(0);
             int started = GameSession.Server.Requests.Count(r => r == Command.REQ_2048_START);
             GameSession.Click("Button_start_start");
-            Assert.True(Alerted(TextCsv.Load("Localize_Text_Manual_Replace_15")), "no alert that no plays are left");
+            Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_15")), "no alert that no plays are left");
             Assert.Equal(started, GameSession.Server.Requests.Count(r => r == Command.REQ_2048_START));
         }
 
@@ -109,7 +100,7 @@ namespace Game.Tests.P9
             Assert.Equal("", rank.transform.Find("Text_wdpm_num").GetComponent<UnityEngine.UI.Text>().text);
 
             Ranking("\"retcode\": 1");
-            Assert.True(Alerted(TextCsv.Load("UI_common_abnormal_1")), "no alert that the ranking failed");
+            Assert.True(GameSession.Alerted(TextCsv.Load("UI_common_abnormal_1")), "no alert that the ranking failed");
         }
 
         // The rules page shows the rule text of activity_2048_common and the gold and item awards of the game's reply.

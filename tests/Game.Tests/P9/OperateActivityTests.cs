@@ -120,11 +120,7 @@ namespace Game.Tests.P9
         {
             int sent = GameSession.Open().Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
             Eggs(0, null);
-            Assert.True(GameSession.RunUntil(() =>
-            {
-                PupOnlyText pup = GameSession.Active<PupOnlyText>();
-                return pup != null && GameSession.Texts(pup).Contains(TextCsv.Load("Tips_recharge_egg"));
-            }), "no alert that the hammers ran out");
+            Assert.True(GameSession.Alerted(TextCsv.Load("Tips_recharge_egg")), "no alert that the hammers ran out");
             Player.Host.Wait(60);
             Assert.Equal(sent, GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
 
