@@ -291,14 +291,12 @@ namespace UnityEngine
         AnimationState GetState(string name)
         {
             foreach (AnimationState s in m_States) if (s.name == name) return s;
-            if (m_Clip != null && m_Clip.name == name && name != null)
-            {
-                AnimationState own = new AnimationState { m_Owner = this, name = name, clip = m_Clip };
-                m_States.Add(own);
-                return own;
-            }
-            if (name == null || m_GameObject == null || !m_GameObject.m_IsPlaceholder) return null;
-            AnimationState made = new AnimationState { m_Owner = this, name = name, clip = (AnimationClip)Assets.Load(name, typeof(AnimationClip), null) };
+            if (name == null) return null;
+            AnimationClip clip;
+            if (m_Clip != null && m_Clip.name == name) clip = m_Clip;
+            else if (m_GameObject != null && m_GameObject.m_IsPlaceholder) clip = (AnimationClip)Assets.Load(name, typeof(AnimationClip), null);
+            else return null;
+            AnimationState made = new AnimationState { m_Owner = this, name = name, clip = clip };
             m_States.Add(made);
             return made;
         }
