@@ -85,8 +85,8 @@ namespace Game.Tests.P5
             if (!BattleManager.Instance.IsAutoAttack) GameSession.Click("btn_zd");
         }
 
-        // Enough stamina, the server's answer to the level's pass, then the campaign's second level is fought.
-        internal static GameServer.Server StartLevel(string passReply)
+        // Enough stamina, the server's answer to the level's pass, then the campaign's second level (or the one asked) is fought.
+        internal static GameServer.Server StartLevel(string passReply, int level = 2)
         {
             GameServer.Server server = GameSession.Open();
             server.Push(game.common.Command.RET_PHY_CHANGE, "{ \"type\": \"MsgPb.PhyChg\", \"fields\": { \"phy\": 60 } }");
@@ -94,7 +94,7 @@ namespace Game.Tests.P5
             GameSession.Reply("RET_PASS_MISS", passReply);
 
             GameSession.Click("btn_fight");
-            GameSession.Click("Panel_level_2");
+            GameSession.Click("Panel_level_" + level);
             GameSession.Click("btn_level_zd");
             Assert.NotNull(GameSession.Shown<BattleHeadPanelView>());
             return server;

@@ -54,12 +54,13 @@ namespace Game.Tests.P5
             {
                 user.chapinfos.cplist.Add(new retChapter { chapterid = 1, star_num = 5, award_flag = 0 });
                 user.missinfos.misslist.Add(new retMiss { missid = 101, star_num = 3 });
-                user.missinfos.misslist.Add(new retMiss { missid = 102, star_num = 2 });
+                user.missinfos.misslist.Add(new retMiss { missid = 102, star_num = 1 });
+                user.missinfos.misslist.Add(new retMiss { missid = 103, star_num = 1 });
             }), () =>
             {
                 Assert.True(campaign.NormalChapterIsFinish(1));
                 Assert.False(campaign.NormalChapterIsFinish(2));
-                Assert.Equal(2, campaign.GetLevelInfoById(102).star_num);
+                Assert.Equal(1, campaign.GetLevelInfoById(103).star_num);
                 // 5 stars reach the first tier (3), whose bit is 0: a chest to open.
                 Assert.True(campaign.GetChapterAllBoxOpen(1));
             });
