@@ -195,6 +195,13 @@ namespace Game.Tests
             });
         }
 
+        /// <summary>The server's push of the player's VIP level, waited for until the game holds it.</summary>
+        public static void SyncVip(int level)
+        {
+            Server.Push(game.common.Command.SYNC_VIP_INFO, "{ \"type\": \"MsgPb.SyncVipInfo\", \"fields\": { \"level\": " + level + " } }");
+            Assert.True(RunUntil(() => game.modules.vip.VipDataManager.Instance.VipLevel == level), "the VIP level was not synced");
+        }
+
         internal static void Copy(string from, string to)
         {
             Directory.CreateDirectory(to);

@@ -16,8 +16,8 @@ namespace Game.Tests.P10
     {
         static UIVipGetFreeItemsView OpenFreeGift(int vipLevel)
         {
-            GameSession.Open().Push(Command.SYNC_VIP_INFO, "{ \"type\": \"MsgPb.SyncVipInfo\", \"fields\": { \"level\": " + vipLevel + " } }");
-            Assert.True(GameSession.RunUntil(() => VipDataManager.Instance.VipLevel == vipLevel), "the VIP level was not synced");
+            GameSession.Open();
+            GameSession.SyncVip(vipLevel);
             GameSession.Click("Image_information_vip");
             UIVipView page = GameSession.Shown<UIVipView>();
             Assert.NotNull(page);
@@ -33,8 +33,7 @@ namespace Game.Tests.P10
         static void BackToVip0()
         {
             GameSession.ToMainScreen();
-            GameSession.Server.Push(Command.SYNC_VIP_INFO, "{ \"type\": \"MsgPb.SyncVipInfo\", \"fields\": { \"level\": 0 } }");
-            Assert.True(GameSession.RunUntil(() => VipDataManager.Instance.VipLevel == 0), "the VIP level was not taken back");
+            GameSession.SyncVip(0);
         }
 
         static int Claims() { return GameSession.Server.Requests.Count(r => r == Command.REQUEST_BUY_OR_GET_VIP_ITEM); }

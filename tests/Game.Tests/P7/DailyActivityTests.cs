@@ -84,6 +84,57 @@ namespace Game.Tests.P7
             Assert.Null(GameSession.Active<game.modules.loading.UILoadingView>());
         }
 
+        // A goddess fight won (difficulty 1: level 101's monster, auto fight) with all its HP left earns the three stars of
+        // daily_level_list row 2 (10 %, 50 %, 90 % HP) and opens difficulty 2; REQ_BEAUTY_FIGHT_END's award follows the grade
+        // panel, which shows the stars one by one and takes a tap only then: the battlefield's result shows the rounds, the
+        // HP left and the award.
+        [Fact]
+        public void AGoddessFightWonShowsItsGradeThenItsResult()
+        {
+            OpenHub();
+            MsgPb.ActivityInfoItem goddess = DailyActivityManager.Instance.ActivityInfoItemList[(int)DailyActivityType.DailyGodnessFight];
+            int maxPass = goddess.max_pass_id;
+            int[] stars = goddess.star.ToArray();
+            GameSession.Reply("RET_BEAUTY_FIGHT_END", "{ \"type\": \"MsgPb.RetBeautyFightEnd\", \"fields\": { \"award\": { \"item_awards\": ["
+                + " { \"item_id\": 4020201, \"num\": 2 } ] } } }");
+            try
+            {
+                GameSession.Click("ActivityRoot/Card1/Click");
+                Assert.NotNull(GameSession.Shown<DailyGodnessView>());
+                GameSession.Click("Btn_kstz");
+                Assert.NotNull(GameSession.Shown<UIDailyActivitySelectView>());
+                GameSession.Click("Imagel_daily_select/cell");
+                Assert.NotNull(GameSession.Shown<game.modules.battle.BattleHeadPanelView>());
+                Game.Tests.P5.P5BattleResultTests.AutoFight();
+                UIAcitvityGradeView grade = Game.Tests.P5.P5BattleResultTests.ShownAtBattleEnd<UIAcitvityGradeView>();
+                Assert.NotNull(grade);
+                Assert.Contains(Command.REQ_BEAUTY_FIGHT_END, GameSession.Server.Requests);
+                Assert.Equal(1d, game.modules.battle.BattleManager.Instance.battleView.CurrentMyHp / game.modules.battle.BattleManager.Instance.battleView.User1TotalHp);
+                Assert.True(new[] { "Text_dc1", "Text_dc2", "Text_dc3" }.All(n => grade.transform.Find(n).gameObject.activeSelf), "the three stars are not earned");
+                Assert.Equal(3, goddess.star[0]);
+                Assert.Equal(maxPass + 1, goddess.max_pass_id);
+                Assert.False(grade.transform.Find("Text_finish_continue").gameObject.activeSelf);
+
+                Assert.True(GameSession.RunUntil(() => grade.transform.Find("Text_finish_continue").gameObject.activeSelf), "the grade takes no tap");
+                GameSession.Click(grade.gameObject);
+                game.modules.battle.DailyGodnessResultView result = GameSession.Shown<game.modules.battle.DailyGodnessResultView>();
+                Assert.NotNull(result);
+                Assert.Null(GameSession.Active<UIAcitvityGradeView>());
+                string[] texts = GameSession.Texts(result);
+                Assert.Contains(TextCsv.Load("daily_result_2", game.modules.battle.BattleManager.Instance.battleProcessController.CurBand), texts);
+                Assert.Contains("100%", texts);
+                Assert.True(GameSession.RunUntil(() => result.transform.Find("Content").childCount == 1), "the award is not shown");
+            }
+            finally
+            {
+                goddess.star.Clear();
+                goddess.star.AddRange(stars);
+                goddess.max_pass_id = maxPass;
+                DOAUIPanelManager.Instance.CloseAllAlert();
+                GameSession.ToMainScreen();
+            }
+        }
+
         [Fact]
         public void VirtualCardFetchesTheBattlesPoolBeforeItsViewOpens()
         {
@@ -193,6 +244,29 @@ namespace Game.Tests.P7
                 GameSession.RunUntil(() => UserManager.Instance.UserInfo.level == 1);
                 SwitchTabs();
                 Assert.Null(Player.Host.FindActive("Button_yjsd"));
+            }
+        }
+
+        // Below level 20 the sweep-all button shows from VIP 3 (vip rows 0-3): not at VIP 2, at VIP 3 it does.
+        [Fact]
+        public void SweepAllShowsFromVip3BelowLevel20()
+        {
+            OpenHub();
+            try
+            {
+                GameSession.SyncVip(2);
+                SwitchTabs();
+                Assert.Null(Player.Host.FindActive("Button_yjsd"));
+                GameSession.SyncVip(3);
+                SwitchTabs();
+                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("Button_yjsd") != null), "VIP 3 shows no sweep-all");
+            }
+            finally
+            {
+                GameSession.SyncVip(0);
+                SwitchTabs();
+                Assert.Null(Player.Host.FindActive("Button_yjsd"));
+                GameSession.ToMainScreen();
             }
         }
 

@@ -2,6 +2,8 @@ using System.Linq;
 using game.common;
 using game.common.timer;
 using game.modules.starstonetask;
+using jalvonia.game.common.manager;
+using jalvonia.game.common.ui;
 using Xunit;
 
 namespace Game.Tests.P7
@@ -52,6 +54,110 @@ namespace Game.Tests.P7
             Assert.Equal(2, tasks.AllTaskList.Count);
             Assert.True(tasks.CheckHeroHaveTask(1002));
             Assert.Equal(ESSTaskListStatus.HaveNewTask, tasks.TaskListStatus);
+        }
+
+        // The observatory's assist button (Panel_hbhz) lists the friends (REQ_STAR_STONE_ACCELERATE_LIST), those who can be
+        // helped first; a friend's assist opens his working tasks. Helping a task the server says was helped before alerts;
+        // a help it takes (REQ_STAR_STONE_ACCELERATE_TASK) shows the award and counts the friend among the day's helped.
+        [Fact]
+        public void AssistHelpsAFriendsWorkingTask()
+        {
+            GameSession.Open();
+            int finish = ServerTime.Instance.GetTime() + 3600;
+            GameSession.Reply("RET_STAR_STONE_INFO", "{ \"type\": \"MsgPb.RetStarStoneInfo\", \"fields\": { \"data\": { \"tasks\": [ { \"taskid\": 7,"
+                + " \"taskseq\": 70, \"finishtime\": " + finish + ", \"heroid\": [ 1001 ] } ] } } }");
+            GameSession.Reply("RET_STAR_STONE_ACCELERATE_LIST", "{ \"type\": \"MsgPb.RetStarStoneAccelerateList\", \"fields\": { \"items\": ["
+                + " { \"role_id\": 900, \"name\": \"Busy\", \"icon\": 1, \"can_help\": false }, { \"role_id\": 901, \"name\": \"Free\", \"icon\": 2, \"can_help\": true } ] } }");
+            GameSession.Reply("RET_STAR_STONE_ACCELERATE_TASK", "{ \"type\": \"MsgPb.RetStarStoneAccelerate\", \"fields\": { \"retcode\": 2 } }");
+            try
+            {
+                GameSession.Click("btn_sl_110900");
+                GameSession.Click("TrialRoot/Card2/Click");
+                GameSession.Click("Panel_hbhz");
+                WidgetSSAssist assist = GameSession.Shown<WidgetSSAssist>();
+                Assert.NotNull(assist);
+                Assert.True(GameSession.RunUntil(() => assist.GetComponentsInChildren<AssitCell>(false).Length == 2), "the friends are not listed");
+                AssitCell[] friends = assist.GetComponentsInChildren<AssitCell>(false);
+                Assert.Contains("Free", GameSession.Texts(friends[0]));
+                Assert.Contains("Busy", GameSession.Texts(friends[1]));
+                Assert.Contains(Command.REQ_STAR_STONE_ACCELERATE_LIST, GameSession.Server.Requests);
+
+                GameSession.Click("Btn_tx");
+                Assert.True(GameSession.RunUntil(() => SSMainListView.CurrentPlayerID == 901
+                    && GameSession.Active<game.modules.starstonetask.assit.WidgetSSTaskHelpItem>() != null), "the friend's tasks are not shown");
+                int helps = GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_ACCELERATE_TASK);
+                GameSession.Click("btn_sx");
+                Assert.True(GameSession.Alerted(TextCsv.Load("UI_Common_Text_235")), "no alert that the task was helped before");
+                Assert.Null(GameSession.Active<UIAcquireGoodsView>());
+
+                GameSession.Reply("RET_STAR_STONE_ACCELERATE_TASK", "{ \"type\": \"MsgPb.RetStarStoneAccelerate\", \"fields\": { \"retcode\": 0,"
+                    + " \"awards\": { \"itemid\": [ 4020201 ], \"num\": [ 1 ] } } }");
+                GameSession.Click("btn_sx");
+                UIAcquireGoodsView award = GameSession.Shown<UIAcquireGoodsView>();
+                Assert.NotNull(award);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains(TextCsv.Load("item_name_4020201"))), "the award is not shown");
+                Assert.Equal(helps + 2, GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_ACCELERATE_TASK));
+                Assert.Contains(StarStoneTaskManager.Instance.AssitList, id => id == 901);
+            }
+            finally
+            {
+                StarStoneTaskManager.Instance.AssitList.Remove(901);
+                GameSession.ToMainScreen();
+            }
+        }
+
+        // With no scrolls left a working task's speed-up (Panel_js) offers to buy them (WidgetSSBuyScroll): 1 to 99, 20
+        // diamonds each (starstask_buytime row 1). A buy refused for want of diamonds offers a recharge and keeps the
+        // dialog; a buy taken (REQ_STAR_STONE_BUY_ACCELERATE_ITEM) closes it and counts the scrolls bought.
+        [Fact]
+        public void WithoutScrollsTheSpeedUpBuysThem()
+        {
+            GameSession.Open();
+            SetScrolls(0);
+            try
+            {
+                int finish = ServerTime.Instance.GetTime() + 3600;
+                GameSession.Reply("RET_STAR_STONE_INFO", "{ \"type\": \"MsgPb.RetStarStoneInfo\", \"fields\": { \"data\": { \"tasks\": [ { \"taskid\": 7,"
+                    + " \"taskseq\": 70, \"finishtime\": " + finish + ", \"heroid\": [ 1001 ] } ] } } }");
+                GameSession.Reply("RET_STAR_STONE_BUY_ACCELERATE_ITEM", "{ \"type\": \"MsgPb.RetStarStoneBuyAccelerateItem\", \"fields\": { \"retcode\": 1 } }");
+                GameSession.Click("btn_sl_110900");
+                GameSession.Click("TrialRoot/Card2/Click");
+                GameSession.Click("Panel_qsbt");
+                GameSession.Click("Panel_js");
+                WidgetSSBuyScroll view = GameSession.Shown<WidgetSSBuyScroll>();
+                Assert.NotNull(view);
+                Assert.Null(GameSession.Active<WidgetSSSpeedUp>());
+                Assert.Contains("<color=#00FF02FF>1</color>/99", GameSession.Texts(view));
+                Assert.Contains("20", GameSession.Texts(view));
+                GameSession.Click("Button_starlevel_add");
+                Assert.Contains("<color=#00FF02FF>2</color>/99", GameSession.Texts(view));
+                Assert.Contains("40", GameSession.Texts(view));
+
+                int buys = GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_BUY_ACCELERATE_ITEM);
+                GameSession.Click("Button_buy");
+                Assert.True(GameSession.RunUntil(() => DOAUIPanelManager.Instance.GetLastPanel()
+                    == ModuleVoAssemble.commonDialog), "no offer to recharge");
+                Assert.True(view.gameObject.activeInHierarchy);
+                DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.commonDialog);
+
+                GameSession.Reply("RET_STAR_STONE_BUY_ACCELERATE_ITEM", "{ \"type\": \"MsgPb.RetStarStoneBuyAccelerateItem\", \"fields\": { \"retcode\": 0 } }");
+                GameSession.Click("Button_buy");
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<WidgetSSBuyScroll>() == null), "the bought dialog stays open");
+                Assert.Equal(buys + 2, GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_BUY_ACCELERATE_ITEM));
+                Assert.Equal(2, StarStoneTaskManager.Instance.BuyScroll);
+            }
+            finally
+            {
+                SetScrolls(5);
+                GameSession.ToMainScreen();
+            }
+        }
+
+        // The player's speed-up scrolls (item 3, uid 11 of the login's bag) as the server changes their count.
+        static void SetScrolls(int count)
+        {
+            GameSession.Server.Push(Command.RET_NUMCHANGE, "{ \"type\": \"MsgPb.Changeitem\", \"fields\": { \"packtype\": 1, \"uid\": 11, \"num_left\": " + count + " } }");
+            Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(3).num == count), "the scrolls were not changed");
         }
 
         [Fact]
