@@ -155,10 +155,12 @@ namespace Game.Tests.P6
             JumpToTournament();
             Assert.NotNull(GameSession.Shown<UITournamentMainView>());
             int asked = GameSession.Server.Requests.Count(r => r == Command.REQ_MATCHROOM);
-            GameSession.Click("Btn_xls");
+            GameSession.Click("Btn_ttdz");     // the ranked fight: fewer played than room_common.csv's effective_score
             UITournamentMatchView match = GameSession.Shown<UITournamentMatchView>();
             Assert.NotNull(match);
             Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_MATCHROOM) > asked), "no room asked for");
+            // The room's pushes count only once its reply is read (a push may overtake it on the wire).
+            if (matchCode == 0) Assert.True(GameSession.RunUntil(() => TournamentManager.Instance.RoomId == 9), "no room");
             return match;
         }
 
@@ -235,6 +237,128 @@ namespace Game.Tests.P6
                 TournamentManager.Instance.Clear();
                 GameSession.ToMainScreen();
             }
+        }
+
+        // How many of these requests the game has sent so far (the list holds every test's).
+        static int Sent(Command request) { return GameSession.Server.Requests.Count(r => r == request); }
+
+        // A found match of two sides, the player (the room's owner, first to act) and the rival, over a pool of twelve
+        // (two heroes of the stand-in's data, six of each); each side takes six, one pick at a time as the room tells of
+        // them, and the room ends the picking: the fight's loading comes, then the battle's placing.
+        static void PicksOverToTheBattle(ulong me)
+        {
+            string pool = string.Join(",", Enumerable.Range(0, 12).Select(i => " { \"heroId\": " + (i < 6 ? 1001 : 1002) + ", \"isKnown\": 1 }"));
+            GameSession.Server.Push(Command.RET_MATCHROOMBCAST, "{ \"type\": \"MsgPb.RetMatchRoomBcast\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                + " \"roomplayerinfos\": [ { \"userId\": " + me + ", \"name\": \"player\", \"icon\": 1, \"score\": 1200, \"status\": 2, \"firstAct\": 2, \"isOwner\": 1 },"
+                + " { \"userId\": 500, \"name\": \"rival\", \"icon\": 1, \"score\": 1000, \"status\": 2, \"firstAct\": 1 } ],"
+                + " \"roomHeroInfos\": [" + pool + " ], \"turnUserId\": " + me + ", \"selectHeroNum\": 1 } }");
+            Assert.NotNull(GameSession.Shown<UITournamentChooseFighterView>());
+            for (int i = 0; i < 6; i++)
+            {
+                foreach (string pick in new[] { me + ", \"selectHeroid\": 1001", "500, \"selectHeroid\": 1002" })
+                    GameSession.Server.Push(Command.RET_ROOMHEROACTIONBCAST, "{ \"type\": \"MsgPb.RetRoomHeroActionBcast\", \"fields\": { \"retcode\": 0,"
+                        + " \"roomId\": 9, \"userId\": " + pick + " } }");
+            }
+            Assert.True(GameSession.RunUntil(() => TournamentManager.Instance.OppHeroList.Count == 6), "no picks shown");
+            Assert.Equal(6, TournamentManager.Instance.OwnerHeroList.Count);
+            GameSession.Server.Push(Command.RET_ROOM_STATUS_CHG, "{ \"type\": \"MsgPb.RetRoomStatusChg\", \"fields\": { \"retcode\": 0, \"roomId\": 9 } }");
+            BattleTournamentLoadingView loading = GameSession.Shown<BattleTournamentLoadingView>();
+            Assert.NotNull(loading);
+            Assert.True(GameSession.RunUntil(() => BattleManager.Instance.battlePanelModel != null
+                && BattleManager.Instance.battlePanelModel.BattleType == BattleType.Pvt && GameSession.Active<BattleTournamentLoadingView>() == null), "no battle");
+        }
+
+        // The finish view's quit goes back to the tournament.
+        static void QuitToTournament()
+        {
+            GameSession.Click("btn_quit");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<UITournamentFinishView>() == null
+                && GameSession.Active<UITournamentMainView>() != null), "not back to the tournament");
+        }
+
+        // The fight's time and heartbeat are the manager's for later tests too (the ranking reads the time).
+        static void EndFight()
+        {
+            TournamentManager.Instance.StartOrStopHeart(false);
+            TournamentManager.Instance.LastBattleTime = 0;
+            TournamentManager.Instance.Clear();
+            GameSession.ToMainScreen();
+        }
+
+        [Fact]
+        public void PlacedSidesFightUntilTheRoomSettlesAndTheWinIsShown()
+        {
+            OpenMatch(0);
+            ulong me = UserManager.Instance.UserInfo.charid;
+            int confirms = Sent(Command.REQ_ROOMHEROEMBATTLECONFIRM), rounds = Sent(Command.REQ_ROOMPVTCHANGEROUND), halves = Sent(Command.REQ_ROOMBTHALFSEQ);
+            try
+            {
+                PicksOverToTheBattle(me);
+                // The player places nothing: at the placing's end (room_common.csv) the game places four and confirms.
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMHEROEMBATTLECONFIRM) > confirms), "no placing confirmed");
+                Assert.Equal(4, TournamentManager.Instance.OwnerProcessNum());
+                // Both sides placed: the room's first confirm starts the fight with the rival's line-up.
+                GameSession.Server.Push(Command.RET_ROOMHEROEMBATTLECONFIRMBCAST, "{ \"type\": \"MsgPb.RetRoomHeroEmbattleConfirmBcast\", \"fields\": {"
+                    + " \"retcode\": 0, \"roomId\": 9, \"infos\": [ { \"userId\": " + me + ", \"status\": 5, \"curEmbattleStep\": 1, \"pos\": [ 1001, 1001, 0, 1001, 1001, 0 ] },"
+                    + " { \"userId\": 500, \"status\": 5, \"curEmbattleStep\": 1, \"pos\": [ 1002, 0, 0, 0, 0, 0 ] } ] } }");
+                Assert.True(GameSession.RunUntil(() => TournamentManager.Instance.IsStartBattle
+                    && BattleManager.Instance.battleRoleController.GetRoleByIndex(6) != null), "no fight");
+                // The player acts first: its client asks for the first half-round; as the room's owner it works the
+                // half-round out from the room's broadcast and sends it, and plays it from the room's next broadcast:
+                // the player's side attacks.
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPVTCHANGEROUND) > rounds), "no half-round asked for");
+                GameSession.Server.Push(Command.RET_ROOMPVTCHANGEROUNDBCAST, "{ \"type\": \"MsgPb.RoomPvtChangeRound\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                    + " \"pvtChangeRound\": { \"userId\": " + me + ", \"isPlayer\": true } } }");
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMBTHALFSEQ) > halves), "no half-round sent");
+                GameSession.Server.Push(Command.RET_ROOMBTHALFSEQBCAST, "{ \"type\": \"MsgPb.RoomBtHalfSeq\", \"fields\": { \"retcode\": 0, \"roomId\": 9, \"btHalfSeq\": { } } }");
+                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("Image_attack_our_side") != null), "not the player's turn");
+                // The room settles: the player won.
+                GameSession.Server.Push(Command.RET_ROOMSETTLEMENTINFOBCAST, "{ \"type\": \"MsgPb.RetRoomSettlementInfoBcast\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                    + " \"settlementInfo\": [ { \"userId\": " + me + ", \"isWin\": 1, \"killNum\": 6, \"aliveNum\": 4, \"score\": 1225, \"chgScore\": 25, \"level\": 3, \"smallLevel\": 1, \"name\": \"player\", \"icon\": 1 },"
+                    + " { \"userId\": 500, \"isWin\": 0, \"killNum\": 2, \"score\": 975, \"chgScore\": -25, \"level\": 3, \"smallLevel\": 1, \"name\": \"rival\", \"icon\": 1 } ] } }");
+                UITournamentFinishView finish = GameSession.Shown<UITournamentFinishView>();
+                Assert.NotNull(finish);
+                Assert.Equal(ModuleVoAssemble.UITournamentWin, DOAUIPanelManager.Instance.GetLastPanel());
+                string[] texts = GameSession.Texts(finish);
+                Assert.Contains("player", texts);
+                Assert.Contains("rival", texts);
+                // A ranked match (fewer than room_common.csv's effective_score fought): the season's score and wins take it.
+                Assert.Equal(1225, TournamentManager.Instance.TournamentInfo.score);
+                Assert.Equal(1, TournamentManager.Instance.TournamentInfo.wincnt);
+                QuitToTournament();
+            }
+            finally { EndFight(); }
+        }
+
+        [Fact]
+        public void SurrenderedBattleIsSettledUnfinishedAndTheLossShowsWhy()
+        {
+            OpenMatch(0);
+            ulong me = UserManager.Instance.UserInfo.charid;
+            int settlements = Sent(Command.REQ_ROOMSETTLEMENTINFO);
+            try
+            {
+                PicksOverToTheBattle(me);
+                // The player gives up (the dialog's give-up button): the battle stops and, unfinished, is sent to be settled.
+                GameSession.Click("Button_surrender");
+                UICommonDialog dialog = GameSession.Shown<UICommonDialog>();
+                Assert.NotNull(dialog);
+                Assert.Contains(TextCsv.Load("UI_room_25"), GameSession.Texts(dialog));
+                GameSession.Click("btn_cancel");
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMSETTLEMENTINFO) > settlements), "no settlement asked for");
+                // The room settles it as unfinished by the player: the rival won.
+                GameSession.Server.Push(Command.RET_ROOMSETTLEMENTINFOBCAST, "{ \"type\": \"MsgPb.RetRoomSettlementInfoBcast\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                    + " \"settlementInfo\": [ { \"userId\": 500, \"isWin\": 1, \"aliveNum\": 6, \"score\": 1025, \"chgScore\": 25, \"level\": 3, \"smallLevel\": 1, \"name\": \"rival\", \"icon\": 1 },"
+                    + " { \"userId\": " + me + ", \"isWin\": 0, \"aliveNum\": 6, \"failReason\": 1, \"score\": 1175, \"chgScore\": -25, \"level\": 3, \"smallLevel\": 1, \"name\": \"player\", \"icon\": 1 } ] } }");
+                UITournamentFinishView finish = GameSession.Shown<UITournamentFinishView>();
+                Assert.NotNull(finish);
+                Assert.Equal(ModuleVoAssemble.UITournamentLose, DOAUIPanelManager.Instance.GetLastPanel());
+                Assert.Contains(TextCsv.Load("UI_room_44"), GameSession.Texts(finish));      // lost by not finishing
+                Assert.Equal(1175, TournamentManager.Instance.TournamentInfo.score);
+                Assert.Equal(1, TournamentManager.Instance.TournamentInfo.losecnt);
+                QuitToTournament();
+            }
+            finally { EndFight(); }
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using AssemblyCSharp;
 using jalvonia.game.common.ui;
 using jalvonia.game.common.ui.model;
 using jalvonia.game.common.manager;
@@ -50,6 +51,8 @@ namespace game.modules.battle
         {
             base.Open(model);
             this._model = model as BattleTournamentLoadingModel;
+            // No waves of an earlier battle: the tournament battle's roles are only the placed ones (SetPvtRoleData).
+            BattleRoleDataManager.Instance.ClearData();
             ShowCards(this.Image_hero_left, this._model.OwnerDatas);
             ShowCards(this.Image_hero_right, this._model.OppDatas);
             SuperFunction.Instance.AddEventListener(base.gameObject, "stop", StartAnimStop);
@@ -75,6 +78,8 @@ namespace game.modules.battle
             SceneObj scene = StaticData.GetData<SceneObj>(this._model.levelObj.scene_id);
             AddPath("Assets/Prefabs/map/" + scene.scene_path + ".prefab");
             AddPath("Assets/Prefabs/map/PlaceArea.prefab");
+            // The slot markers of the placing (BattleEmbattleController.Init) are made at the battle's start.
+            AddPath("Assets/Prefabs/Effect/ui/EmbattlePosEffect.prefab");
             AddRoles(this._model.OwnerDatas);
             AddRoles(this._model.OppDatas);
             AddPath("Assets/Prefabs/GUI/UIBattleHeadDisplayPrefab.prefab");
@@ -163,6 +168,8 @@ namespace game.modules.battle
         private void EndAnimStop(SuperEvent obj)
         {
             SuperFunction.Instance.RemoveEventListener(base.gameObject, "stop");
+            // The battle's controllers (BattleManager.Init) follow the manager's type, as the campaign loading sets PVE.
+            BattleManager.Instance.BattleType = EBattleType.PVT;
             BattlePanelModel model = new BattlePanelModel();
             model.BattleType = BattleType.Pvt;
             model.levelObj = this._model.levelObj;
