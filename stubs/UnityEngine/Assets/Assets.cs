@@ -5,6 +5,7 @@
 // those scripts on its root; any other GameObject is a blank placeholder; other assets are blank placeholders of the
 // asked type (a TextAsset holds the bytes of its file when one exists). A clip's AnimationEvents are described in
 // Application.streamingAssetsPath/clips.txt, one clip a line: "<clip name or path>|<time>:<function>[:<string parameter>],...".
+// A described clip lasts to its last event when that comes after 1 s (a placeholder clip's length).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -110,6 +111,7 @@ namespace UnityEngine
                             functionName = parts[1].Trim(),
                             stringParameter = parts.Length > 2 ? parts[2].Trim() : ""
                         });
+                        clip.length = Math.Max(clip.length, float.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture));
                     }
                     break;
                 }

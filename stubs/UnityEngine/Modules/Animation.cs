@@ -240,6 +240,7 @@ namespace UnityEngine
         internal float m_Time;
         internal bool m_TimeSet;
         internal float m_EventTime;
+        internal int m_Plays;
 
         public AnimationClip clip { get; internal set; }
         public string name { get; set; }
@@ -331,6 +332,7 @@ namespace UnityEngine
             s.m_Playing = true;
             s.m_Start = Time.time;
             s.m_EventTime = -1f;
+            s.m_Plays++;
             if (!s_Playing.Contains(this)) s_Playing.Add(this);
             return true;
         }
@@ -355,8 +357,10 @@ namespace UnityEngine
                 bool running = s.Running;
                 float upTo = running ? s.time : s.length, from = s.m_EventTime;
                 s.m_EventTime = upTo;
-                FireEvents(gameObject, s.clip, from, upTo, () => s.m_Playing);
-                if (!running) s.m_Playing = false;
+                int plays = s.m_Plays;
+                FireEvents(gameObject, s.clip, from, upTo, () => s.m_Playing && s.m_Plays == plays);
+                // An event that played the state again (another clip under its name) leaves it playing.
+                if (!running && s.m_Plays == plays) s.m_Playing = false;
             }
         }
 

@@ -130,8 +130,10 @@ namespace Assets.Scripts.lib.superFunction
 
         /// <summary>
         /// Calls the object's listeners for the event's name with the event, its target set to the
-        /// object. Listeners added while it runs are called from the next dispatch on; a listener
-        /// removed while it runs is not called any more.
+        /// object. Listeners added while it runs are called from the next dispatch on; each listener
+        /// there when it began is called, even one an earlier listener removed (a camera clip's "stop"
+        /// ends its CameraToolUnit, which removes every listener of the camera, and still reaches the
+        /// views that listen for that "stop").
         /// </summary>
         public void DispatchEvent(GameObject _target, SuperEvent _event)
         {
@@ -144,10 +146,7 @@ namespace Assets.Scripts.lib.superFunction
             SuperFunctionUnit[] arr = units.ToArray();
             for (int i = 0; i < arr.Length; i++)
             {
-                if (dic.ContainsKey(arr[i].id))
-                {
-                    arr[i].callBack(_event);
-                }
+                arr[i].callBack(_event);
             }
         }
 
