@@ -2,6 +2,9 @@ using System.Linq;
 using game.common;
 using game.modules.operateactivity.oabeachfestival;
 using Assets.Scripts.lib.localData;
+using game.modules.battle;
+using game.modules.loading;
+using Game.Tests.P5;
 using Xunit;
 
 namespace Game.Tests.P9
@@ -128,6 +131,41 @@ namespace Game.Tests.P9
             }
         }
 
+        // A battle cell fought: the lap's difficulty row scales the level's monster (event 7's battle level) to the
+        // player's team, the beach loading shows its tip, the won battle sends the win and its view shows the award and
+        // the win words; a tap goes back to the board.
+        [Fact]
+        public void AFoughtBattleIsWonAndATapGoesBackToTheBoard()
+        {
+            try
+            {
+                Throw(6, 7, 0);
+                Assert.NotNull(GameSession.Shown<BeachFestivalBattleView>());
+                GameSession.Reply("RET_BEACHLIFE_AWARD", "{ \"type\": \"MsgPb.RetBeachLifeAward\", \"fields\": { \"ret_code\": 0, " +
+                    "\"award\": { \"item_awards\": [ { \"item_id\": 4020202, \"num\": 3 } ] } } }");
+                int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_BEACHLIFE_AWARD);
+                GameSession.Click("Button_jxyd");
+                BattleLoadingView loading = GameSession.Shown<BattleLoadingView>();
+                Assert.NotNull(loading);
+                Assert.Contains(TextCsv.Load("loading_tips_beach_01"), GameSession.Texts(loading));
+                Assert.NotNull(GameSession.Shown<BattleHeadPanelView>());
+                P5BattleResultTests.AutoFight();
+                BeachFestivalBattleWinView win = P5BattleResultTests.ShownAtBattleEnd<BeachFestivalBattleWinView>();
+                Assert.NotNull(win);
+                Assert.Equal(sent + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_BEACHLIFE_AWARD));
+                Assert.Contains(TextCsv.Load("beach_battle_win_7"), GameSession.Texts(win));
+                Assert.Contains("3", GameSession.Texts(win));
+                GameSession.Click(win.gameObject);
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<BeachFestivalBattleWinView>() == null
+                    && GameSession.Active<BeachFestivalView>() != null), "the board was not shown again");
+            }
+            finally
+            {
+                TakeGoldBack();
+                GameSession.ToMainScreen();
+            }
+        }
+
         // A guessing cell (event 8) opens the guessing game: the heroine's card (the middle one) is shown, turned down and
         // shuffled; once the cards ask for a guess, a tap on one sends REQ_BEACHLIFE_AWARD and the server's award follows.
         static BeachFestivalIGuessView Guess(string card, string awardReply)
@@ -162,6 +200,24 @@ namespace Game.Tests.P9
             finally
             {
                 TakeGoldBack();
+            }
+        }
+
+        // A wrong guess the server accepts shows her lose words with the award.
+        [Fact]
+        public void AnAcceptedWrongGuessShowsHerLoseWords()
+        {
+            try
+            {
+                BeachFestivalIGuessView guess = Guess("Image_1", "{ \"type\": \"MsgPb.RetBeachLifeAward\", \"fields\": { \"ret_code\": 0, " +
+                    "\"award\": { \"item_awards\": [ { \"item_id\": 4020202, \"num\": 1 } ] } } }");
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(guess).Contains(TextCsv.Load("beach_guess_lose_8"))), "her lose words were not shown");
+                Assert.DoesNotContain(TextCsv.Load("beach_guess_win_8"), GameSession.Texts(guess));
+            }
+            finally
+            {
+                TakeGoldBack();
+                GameSession.ToMainScreen();
             }
         }
 

@@ -1735,13 +1735,15 @@ namespace jalvonia.game.common.ui
 				GamePathConfig.UIPrefabAssetPath+"UIGoodsPrefab.prefab",
 			}, LayerType.TypePanel, false, ResourceBarType.kong, 0, false, false);
             // The win view is non-modal and passes eight arguments, while the fail view below is
-            // modal and stops after the modal flag.
+            // modal and stops after the modal flag. Both load the award slots' UIGoodsPrefab (their Awake takes them at once).
             BeachFestivalBattleWinView = new OpenPanelVO(GamePathConfig.UIPrefabAssetPath + "UIBeachLifeFinishPrefab.prefab",new string[]{
 				GamePathConfig.UIPrefabAssetPath+"UIBeachLifeFinishPrefab.prefab",
+				GamePathConfig.UIPrefabAssetPath+"UIGoodsPrefab.prefab",
 			}, LayerType.TypeAlert, false, ResourceBarType.kong, 0, false, false);
             // Modal; the options after the modal flag are defaults.
             BeachFestivalBattleFaileView = new OpenPanelVO(GamePathConfig.UIPrefabAssetPath + "UIBeachLifeFailPrefab.prefab",new string[]{
 				GamePathConfig.UIPrefabAssetPath+"UIBeachLifeFailPrefab.prefab",
+				GamePathConfig.UIPrefabAssetPath+"UIGoodsPrefab.prefab",
 			}, LayerType.TypeAlert, true);
 
             // 贵族斗技
