@@ -14,6 +14,10 @@ namespace Game.Tests.P4
     /// The awaken tab sends the awakening (REQ_UPEQUIP_STAR); the server's success opens the result dialog, its refusal
     /// for lack of materials alerts. Its star-down (REQ_EQUIP_DS), for a weapon the server has given a star, asks first;
     /// the server's success shows the materials it gives back, its refusal alerts.
+    /// The hero detail's one-key upgrade (btn_equip_dz, shown from player level 10: common one_key_displaygrade_level)
+    /// takes the first three pieces to the hero's quality cap (level 7: quality 2, the player has no scroll for it, so
+    /// levels 1 to 4 of quality 1): 3 x 4 x 100 gold the player lacks, 120 diamonds (common gold_price 10;1). It is allowed
+    /// from player level 20 or VIP 3 (one_key_upgrade_level, equip_op_vip_lvl); the tests set the level and give it back.
     /// </summary>
     [Collection("Game")]
     public class EquipTests
@@ -98,6 +102,82 @@ namespace Game.Tests.P4
             }
             finally
             {
+                GameSession.ToMainScreen();
+            }
+        }
+
+        static UIEquipOneKeyLevelupView OpenOneKeyUpgrade()
+        {
+            HeroDetailTests.OpenHeroDetail();
+            GameSession.Click("btn_equip_dz");
+            UIEquipOneKeyLevelupView popup = GameSession.Shown<UIEquipOneKeyLevelupView>();
+            Assert.NotNull(popup);
+            return popup;
+        }
+
+        [Fact]
+        public void OneKeyUpgradePricesTheMissingGoldAndBuysTheLevels()
+        {
+            GameSession.Start();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int level = user.level, diamonds = user.ticket;
+            user.level = 20;
+            user.ticket = 120;
+            try
+            {
+                UIEquipOneKeyLevelupView popup = OpenOneKeyUpgrade();
+                Assert.Contains("120", GameSession.Texts(popup));
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click("btn_gmbqh");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Skip(sent).Contains(Command.REQUPONEKEY)), "no one-key upgrade was sent");
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<UIEquipOneKeyLevelupView>() == null), "the upgrade did not close the pop-up");
+            }
+            finally
+            {
+                user.level = level;
+                user.ticket = diamonds;
+                GameSession.ToMainScreen();
+            }
+        }
+
+        [Fact]
+        public void OneKeyUpgradeBelowItsLevelAlertsWithoutDiamondsAsksToRechargeAndARefusalKeepsThePopup()
+        {
+            GameSession.Start();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int level = user.level, diamonds = user.ticket;
+            user.level = 10;
+            try
+            {
+                HeroDetailTests.OpenHeroDetail();
+                GameSession.Click("btn_equip_dz");
+                Assert.True(GameSession.Alerted(TextCsv.Load("UI_Common_Text_249", 20, 3)), "no alert of the level or VIP needed");
+                Assert.Null(GameSession.Active<UIEquipOneKeyLevelupView>());
+                GameSession.ToMainScreen();
+
+                // Without the diamonds the pop-up asks to recharge and sends nothing.
+                user.level = 20;
+                user.ticket = 0;
+                OpenOneKeyUpgrade();
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click("btn_gmbqh");
+                UICommonDialog dialog = GameSession.Shown<UICommonDialog>();
+                Assert.NotNull(dialog);
+                Assert.Contains(TextCsv.Load("text_recharge"), GameSession.Texts(dialog));
+                Assert.DoesNotContain(Command.REQUPONEKEY, GameSession.Server.Requests.Skip(sent));
+                GameSession.ToMainScreen();
+
+                user.ticket = 120;
+                UIEquipOneKeyLevelupView popup = OpenOneKeyUpgrade();
+                GameSession.Reply("RESPUPONEKEY", "{ \"type\": \"MsgPb.RespUpOneKey\", \"fields\": { \"resp_code\": 2 } }");
+                GameSession.Click("btn_gmbqh");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_35") + 2), "no alert of the refusal");
+                Assert.True(popup.gameObject.activeInHierarchy, "a refused upgrade closed the pop-up");
+            }
+            finally
+            {
+                user.level = level;
+                user.ticket = diamonds;
                 GameSession.ToMainScreen();
             }
         }

@@ -12,7 +12,10 @@ namespace Game.Tests.P4
     /// (HeroCommon.ExpTid), each with the count the bag holds (the user's data: three of 4020201, 10 exp). Hero 1001
     /// has 2400 exp at level 7 (hero_level_exp row 7: 2800 to level 8). A tap on an owned item uses one: the slot's
     /// count goes down and REQ_HERO_CONSUME_EXP goes out. The player's level caps the hero's: each test sets it (8, or
-    /// 7 for the cap) and gives it back.
+    /// 7 for the cap) and gives it back. A tap on a slot the bag lacks opens its purchase (shop_config row 8, the exp
+    /// shop: one place a slot, each from its level in group_shop_condition; shop_group 8002: 4020202 at 20 diamonds),
+    /// which buys with the player's diamonds (REQUEST_SHOP_BUY_ITEM, the place and count). The purchase tests keep the
+    /// player's level: closing the purchase shows the resource bar, which reads that level's player_level_exp row.
     /// </summary>
     [Collection("Game")]
     public class HeroLevelUpTests
@@ -25,7 +28,6 @@ namespace Game.Tests.P4
             ExpGoodsItem slot = null;
             Assert.True(GameSession.RunUntil(() => (slot = view.GetComponentsInChildren<ExpGoodsItem>(false)
                 .FirstOrDefault(s => s.ItemObj != null && s.ItemObj.ID == item)) != null), "the exp item slots are not shown");
-            Assert.Contains("3", GameSession.Texts(slot));
             Player.Host.Wait(45);
             return slot;
         }
@@ -52,6 +54,7 @@ namespace Game.Tests.P4
             try
             {
                 slot = OpenSlot(4020201, 8);
+                Assert.Contains("3", GameSession.Texts(slot));
                 Assert.True(Player.Host.Click(slot.gameObject));
                 Assert.Equal(2, slot.GoodsTotalNum);
                 Assert.Contains("2", GameSession.Texts(slot));
@@ -77,6 +80,7 @@ namespace Game.Tests.P4
                 Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4020205).num == 3), "the exp items did not reach the bag");
                 int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_HERO_CONSUME_EXP);
                 slot = OpenSlot(4020205, 7);
+                Assert.Contains("3", GameSession.Texts(slot));
                 Assert.True(Player.Host.Click(slot.gameObject));
                 Assert.True(GameSession.Alerted("The hero has reached the highest level for now."), "no alert of the level cap");
                 Assert.Equal(3, slot.GoodsTotalNum);
@@ -88,6 +92,72 @@ namespace Game.Tests.P4
                 Close(slot, level);
                 GameSession.Server.Push(Command.RET_DELITEM, "{ \"type\": \"MsgPb.Delitem\", \"fields\": { \"packtype\": 1, \"uid\": 4020205 } }");
                 Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4020205).num == 0), "the exp items stayed in the bag");
+            }
+        }
+
+        [Fact]
+        public void AnEmptySlotOpensItsPurchaseWhichBuysWithDiamonds()
+        {
+            GameSession.Start();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int level = user.level, diamonds = user.ticket;
+            ExpGoodsItem slot = null;
+            try
+            {
+                slot = OpenSlot(4020202, level);
+                Assert.Equal(0, slot.GoodsTotalNum);
+                user.ticket = 20;
+                GameSession.Click(slot.gameObject);
+                BuyPopupView popup = GameSession.Shown<BuyPopupView>();
+                Assert.NotNull(popup);
+                string[] texts = GameSession.Texts(popup);
+                Assert.Contains(TextCsv.Load("item_name_4020202"), texts);
+                Assert.Contains("20", texts);
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click("Button_grad_buy");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Skip(sent).Contains(Command.REQUEST_SHOP_BUY_ITEM)), "no purchase was sent");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_shop_successbuy")), "no alert of the purchase");
+                Assert.Null(GameSession.Active<BuyPopupView>());
+            }
+            finally
+            {
+                user.ticket = diamonds;
+                Close(slot, level);
+            }
+        }
+
+        /// <summary>The purchase asks for the diamonds first and the slot's shop level before it opens (4020206: level 30).</summary>
+        [Fact]
+        public void APurchaseWithoutDiamondsOrBelowItsLevelSendsNothing()
+        {
+            GameSession.Start();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int level = user.level, diamonds = user.ticket;
+            ExpGoodsItem slot = null;
+            try
+            {
+                int sent = GameSession.Server.Requests.Count(r => r == Command.REQUEST_SHOP_BUY_ITEM);
+                slot = OpenSlot(4020202, level);
+                user.ticket = 0;
+                GameSession.Click(slot.gameObject);
+                Assert.NotNull(GameSession.Shown<BuyPopupView>());
+                GameSession.Click("Button_grad_buy");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_shop_openlevel2")), "no alert of the missing diamonds");
+                GameSession.Click("Btn_close");
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<BuyPopupView>() == null), "the purchase did not close");
+
+                ExpGoodsItem locked = slot.GetComponentInParent<HeroMsgView>().GetComponentsInChildren<ExpGoodsItem>(false)
+                    .First(s => s.ItemObj.ID == 4020206);
+                GameSession.Click(locked.gameObject);
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_shop_openlevel1", 30)), "no alert of the shop level");
+                Assert.Null(GameSession.Active<BuyPopupView>());
+                Player.Host.Wait(30);
+                Assert.Equal(sent, GameSession.Server.Requests.Count(r => r == Command.REQUEST_SHOP_BUY_ITEM));
+            }
+            finally
+            {
+                user.ticket = diamonds;
+                Close(slot, level);
             }
         }
     }
