@@ -303,5 +303,58 @@ namespace Game.Tests.P7
                 gold.join_times = joins;
             }
         }
+
+        // A gold dungeon fight won (difficulty 1 of daily_gold_level: level 101's monster, auto fight) takes all the enemy's
+        // HP, the three stars of daily_level_list row 1 (10 %, 50 %, 90 % of it), which REQ_GOLD_ISLAND_END reports and
+        // which open difficulty 2; the grade panel takes a tap once its stars are shown and hands the reply's gold and award
+        // to the gold result, which shows the damage, its share and the award.
+        [Fact]
+        public void AGoldFightWonShowsItsGradeThenItsResult()
+        {
+            OpenHub();
+            MsgPb.ActivityInfoItem gold = DailyActivityManager.Instance.ActivityInfoItemList[(int)DailyActivityType.DailyGold];
+            int maxPass = gold.max_pass_id;
+            int[] stars = gold.star.ToArray();
+            GameSession.Reply("RET_GOLD_ISLAND_END", "{ \"type\": \"MsgPb.RetGoldIslandEnd\", \"fields\": { \"gold_num\": 300, \"awards\": { \"item_awards\": ["
+                + " { \"item_id\": 4020201, \"num\": 2 } ] } } }");
+            try
+            {
+                GameSession.Click("ActivityRoot/Card0/Click");
+                Assert.NotNull(GameSession.Shown<UIDailyActivityGoldView>());
+                GameSession.Click("Btn_kstz");
+                Assert.NotNull(GameSession.Shown<UIDailyActivitySelectView>());
+                GameSession.Click("Imagel_daily_select/cell");
+                Assert.NotNull(GameSession.Shown<game.modules.battle.BattleHeadPanelView>());
+                Assert.Contains(Command.REQ_GOLD_ISLAND_START, GameSession.Server.Requests);
+                Game.Tests.P5.P5BattleResultTests.AutoFight();
+                UIAcitvityGradeView grade = Game.Tests.P5.P5BattleResultTests.ShownAtBattleEnd<UIAcitvityGradeView>();
+                Assert.NotNull(grade);
+                Assert.Contains(Command.REQ_GOLD_ISLAND_END, GameSession.Server.Requests);
+                Assert.Equal(0d, game.modules.battle.BattleManager.Instance.battleView.CurrentEnemyHp);
+                int harm = (int)game.modules.battle.BattleManager.Instance.battleView.User2TotalHp;
+                Assert.True(new[] { "Text_dc1", "Text_dc2", "Text_dc3" }.All(n => grade.transform.Find(n).gameObject.activeSelf), "the three stars are not earned");
+                Assert.Equal(3, gold.star[0]);
+                Assert.Equal(maxPass + 1, gold.max_pass_id);
+
+                Assert.True(GameSession.RunUntil(() => grade.transform.Find("Text_finish_continue").gameObject.activeSelf), "the grade takes no tap");
+                GameSession.Click(grade.gameObject);
+                UIDailyActivityGoldFinishView result = GameSession.Shown<UIDailyActivityGoldFinishView>();
+                Assert.NotNull(result);
+                Assert.Null(GameSession.Active<UIAcitvityGradeView>());
+                string[] texts = GameSession.Texts(result);
+                Assert.Contains(harm.ToString(), texts);
+                Assert.Contains("100%", texts);
+                Assert.Contains("300", texts);
+                Assert.True(GameSession.RunUntil(() => result.transform.Find("Content").childCount == 1), "the award is not shown");
+            }
+            finally
+            {
+                gold.star.Clear();
+                gold.star.AddRange(stars);
+                gold.max_pass_id = maxPass;
+                DOAUIPanelManager.Instance.CloseAllAlert();
+                GameSession.ToMainScreen();
+            }
+        }
     }
 }
