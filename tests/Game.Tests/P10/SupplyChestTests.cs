@@ -11,7 +11,8 @@ namespace Game.Tests.P10
     /// <summary>
     /// Supply chests (part P10): the supply menu's equipment chest card (WrapView(JChests) -> UIRollItemView) asks for
     /// the chest's state (REQ_DIAMOND_BOX_INFO) and shows the single and ten draw prices of the common table, the
-    /// single draw free while today's free draw is unused; a draw sends its count (REQ_DIAMOND_BOX); the chip exchange button opens the chip shop (ShopType_Chip) with its goods.
+    /// single draw free while today's free draw is unused; a draw sends its count (REQ_DIAMOND_BOX) and a granted one shows its goods
+    /// in the result view (UIRollItemResultView), whose 'again' buttons draw again; the chip exchange button opens the chip shop (ShopType_Chip) with its goods.
     /// </summary>
     [Collection("Game")]
     public class SupplyChestTests
@@ -56,6 +57,58 @@ namespace Game.Tests.P10
             finally { Close(); }
         }
 
+        // A drawn chest's result (UIRollItemResultView) repeats the draw from its 'again once' (btn_zlyc): the view
+        // closes, the chest view plays its draw again and the result shows the new goods in place of the old; a repeat
+        // the server refuses for too few diamonds (retcode 1) closes the result with its alert. 'Again ten' (btn_zlsc)
+        // repeats a ten draw.
+        [Fact]
+        public void TheResultsAgainDrawsAgainAndARefusedRepeatAlerts()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_DIAMOND_BOX_INFO", "{ \"type\": \"MsgPb.RetDiamondBoxInfo\", \"fields\": { \"today_free_open_times\": 1 } }");
+            GameSession.Reply("RET_DIAMOND_BOX", DiamondBox(4020201));
+            try
+            {
+                UIRollItemView view = OpenChest();
+                Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Child(view, "Panel_diamond_1").activeSelf), "the single draw shows no price");
+                int sent = Draws();
+                GameSession.Click("Supply_1c");
+                UIRollItemResultView result = null;
+                Assert.True(GameSession.RunUntil(() => (result = GameSession.Active<UIRollItemResultView>()) != null
+                    && GameSession.Texts(result).Contains(TextCsv.Load("item_name_4020201"))), "the goods were not shown");
+                Assert.Equal(sent + 1, Draws());
+
+                GameSession.Reply("RET_DIAMOND_BOX", DiamondBox(4020202));
+                GameSession.Click("btn_zlyc", b => b.GetComponent<Button>().interactable);
+                Assert.True(GameSession.RunUntil(() => (result = GameSession.Active<UIRollItemResultView>()) != null
+                    && GameSession.Texts(result).Contains(TextCsv.Load("item_name_4020202"))
+                    && !GameSession.Texts(result).Contains(TextCsv.Load("item_name_4020201"))), "the new goods were not shown");
+                Assert.Equal(sent + 2, Draws());
+                Assert.Equal(UIRollItemManager.ENUM_ROLL_TYPE.E_Roll_DiamondOne, UIRollItemManager.Instance.CurrentRollType);
+
+                GameSession.Reply("RET_DIAMOND_BOX", "{ \"type\": \"MsgPb.RetDiamondBox\", \"fields\": { \"retcode\": 1 } }");
+                GameSession.Click("btn_zlyc", b => b.GetComponent<Button>().interactable);
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_clone_19")), "a refused repeat shows no alert");
+                Assert.Equal(sent + 3, Draws());
+                Assert.Null(GameSession.Active<UIRollItemResultView>());
+                Assert.NotNull(GameSession.Active<UIRollItemView>());
+
+                // A ten draw's result repeats it from its 'again ten' (btn_zlsc) the same way.
+                GameSession.Reply("RET_DIAMOND_BOX", DiamondBox(4020201, 10));
+                GameSession.Click("Supply_10c");
+                Assert.True(GameSession.RunUntil(() => (result = GameSession.Active<UIRollItemResultView>()) != null
+                    && GameSession.Texts(result).Contains(TextCsv.Load("item_name_4020201"))), "the ten goods were not shown");
+                GameSession.Reply("RET_DIAMOND_BOX", DiamondBox(4020202, 10));
+                GameSession.Click("btn_zlsc", b => b.GetComponent<Button>().interactable);
+                Assert.True(GameSession.RunUntil(() => (result = GameSession.Active<UIRollItemResultView>()) != null
+                    && GameSession.Texts(result).Contains(TextCsv.Load("item_name_4020202"))
+                    && !GameSession.Texts(result).Contains(TextCsv.Load("item_name_4020201"))), "the new ten goods were not shown");
+                Assert.Equal(sent + 5, Draws());
+                Assert.Equal(UIRollItemManager.ENUM_ROLL_TYPE.E_Roll_DiamondTen, UIRollItemManager.Instance.CurrentRollType);
+            }
+            finally { Close(); }
+        }
+
         [Fact]
         public void ChipExchangeOpensTheChipShopWithItsGoods()
         {
@@ -72,6 +125,16 @@ namespace Game.Tests.P10
                 Assert.Contains(Command.REQUEST_SHOP_ITEM_LIST, GameSession.Server.Requests.Skip(sent));
             }
             finally { Close(); }
+        }
+
+        static int Draws() { return GameSession.Server.Requests.Count(r => r == Command.REQ_DIAMOND_BOX); }
+
+        // The server's granted draw: one award of the item for each draw.
+        static string DiamondBox(int item, int draws = 1)
+        {
+            string award = "{ \"item_awards\": [ { \"item_id\": " + item + ", \"num\": 1 } ] }";
+            return "{ \"type\": \"MsgPb.RetDiamondBox\", \"fields\": { \"retcode\": 0, \"today_free_open_times\": 1, "
+                + "\"award\": [ " + string.Join(", ", Enumerable.Repeat(award, draws)) + " ] } }";
         }
 
         static UIRollItemView OpenChest()
