@@ -71,6 +71,7 @@ namespace UnityEngine
                 m_Enabled = value;
                 MonoBehaviour mb = this as MonoBehaviour;
                 if (mb != null) Engine.EnabledChanged(mb);
+                else if (!value && this is Animator) ((Animator)this).Disabled();
             }
         }
 

@@ -131,12 +131,13 @@ namespace UnityEngine
             }
         }
 
-        // The object has just become inactive in the hierarchy: OnDisable its scripts, stop their coroutines.
+        // The object has just become inactive in the hierarchy: OnDisable its scripts, stop their coroutines, reset its Animators.
         internal static void Deactivate(GameObject go)
         {
             if (go.m_IsAsset || go.m_Destroyed) return;
             foreach (Component c in go.m_Components.ToArray())
             {
+                if (c is Animator) ((Animator)c).Disabled();
                 MonoBehaviour mb = c as MonoBehaviour;
                 if (mb == null || mb.m_Destroyed) continue;
                 StopAllCoroutines(mb);

@@ -3,7 +3,8 @@
 // As in Unity, a legacy Animation fires its clip's AnimationEvents at their times (each frame after Update) by calling
 // the named function on the scripts of its GameObject, and a clip that does not loop stops at its end.
 // An Animator's state plays the clip of the state's name once and fires its events the same way; an Animator enabled
-// in an active object enters its entry state (m_EntryState, set in prefabs.txt as its controller's default state).
+// in an active object enters its entry state (m_EntryState, set in prefabs.txt as its controller's default state),
+// and again each time it is enabled after being disabled.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -115,6 +116,10 @@ namespace UnityEngine
                 if (now >= clip.length && a.m_Plays == plays) a.m_Clip = null;
             }
         }
+
+        // Disabled (its object deactivated or itself switched off): as in Unity it starts again from its entry state when
+        // enabled, even within the same frame.
+        internal void Disabled() { m_Entered = false; m_Clip = null; }
 
         public static int StringToHash(string name)
         {

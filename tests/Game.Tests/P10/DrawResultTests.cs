@@ -209,7 +209,8 @@ namespace Game.Tests.P10
         }
 
         // The soul result's draw again (btn_zlyc, shown once its reveal ends) costs common's roll_card_ship_cost (200):
-        // fewer diamonds offer a recharge and send nothing; enough send REQ_CK_LIMIT and the view shows the new goods.
+        // fewer diamonds offer a recharge and send nothing; enough send REQ_CK_LIMIT and the view shows the new goods, whose
+        // reveal (the view's animator switched off and on) ends in draw again once more.
         [Fact]
         public void ASoulDrawAgainShowsTheNewGoodsAndTooFewDiamondsOfferARecharge()
         {
@@ -241,6 +242,7 @@ namespace Game.Tests.P10
                 GameSession.Click(again);
                 Assert.True(GameSession.RunUntil(() => GameSession.Texts(result).Contains("9")), "the new goods were not shown");
                 Assert.Equal(sent + 1, SoulDraws());
+                Assert.True(GameSession.RunUntil(() => again.activeInHierarchy), "the new reveal did not end in draw again");
             }
             finally { GameSession.ToMainScreen(); LimitedDraw(2); Diamonds(diamonds); }
         }
