@@ -105,7 +105,7 @@ namespace UnityEngine
                 GameObject go = a.m_GameObject;
                 if (!a || go == null || (a.m_Clip == null && string.IsNullOrEmpty(a.m_EntryState))) { s_Animators.Remove(a); continue; }
                 if (go.m_IsAsset) continue;
-                if (!a.m_Enabled || !go.activeInHierarchy) { a.m_Entered = false; a.m_Clip = null; continue; }
+                if (!a.m_Enabled || !go.activeInHierarchy) { a.Disabled(); continue; }
                 if (!a.m_Entered && !string.IsNullOrEmpty(a.m_EntryState)) a.Play(a.m_EntryState);
                 AnimationClip clip = a.m_Clip;
                 if (clip == null) continue;
