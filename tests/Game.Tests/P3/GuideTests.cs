@@ -17,8 +17,10 @@ namespace Game.Tests.P3
     /// its text, and its tap saves the record of step 10902 (REQ_GUIDE_NODE) and goes on to 10902, which circles the
     /// bag button. Step 10900 is a battle-talk step (type_guide 1): its talk shows first, a tap on the screen ends it
     /// and circles the page button, whose tap goes on to 10902. Step 10903 plays a story first (avgbefore_id: avg rows 1
-    /// and 2, through CommonDialogStory): a tap on its mask ends each line, then the page button is circled. Each test
-    /// ends the guide (GuideOver), switches the setting off and gives back the user's record.
+    /// and 2, through CommonDialogStory): a tap on its mask ends each line, then the page button is circled. Step 10607
+    /// has no target: it ends when the challenge letter is closed (RestartGuide), then plays its story (avgafter_id, avg
+    /// rows 1 and 2) and, the last step, ends the guide. Each test ends the guide (GuideOver), switches the setting off
+    /// and gives back the user's record.
     /// </summary>
     [Collection("Game")]
     public class GuideTests
@@ -130,6 +132,41 @@ namespace Game.Tests.P3
             }
             finally
             {
+                EndGuide();
+            }
+        }
+
+        [Fact]
+        public void AStepEndedByItsViewPlaysTheStoryAfterItAndEndsTheGuide()
+        {
+            GameSession.Open();
+            try
+            {
+                StartGuide(10607, false);
+                P5.P5ChapterDifficultyTests.OpenDifficulty("btn_jy");
+                GameSession.Click("Panel_CL_btn");
+                Assert.NotNull(GameSession.Shown<game.modules.campaign.challengeletter.UIChallengeLetterInfo>());
+                int saves = GameSession.Server.Requests.Count(r => r == Command.REQ_GUIDE_NODE);
+                GameSession.Click("Btn_close");
+                CommonDialogStory story = GameSession.Shown<CommonDialogStory>();
+                Assert.NotNull(story);
+                Assert.Equal(saves + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_GUIDE_NODE));
+                GameObject mask = PublicTools.FindChild(story.gameObject, "Click_mask");
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(story).Contains(Line(1))), string.Join(" | ", GameSession.Texts(story)));
+                // While the story plays, only its mask takes taps.
+                Assert.True(SuperGraphicRaycastScript.Instance.filter);
+                Assert.Equal("GuideClick", mask.tag);
+                GameSession.Click(mask);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(story).Contains(Line(2))), string.Join(" | ", GameSession.Texts(story)));
+                GameSession.Click(mask);
+                Assert.True(GameSession.RunUntil(() => !Guide.isStart), "the guide did not end after the story");
+                Assert.False(SuperGraphicRaycastScript.Instance.filter);
+            }
+            finally
+            {
+                // The last step saved the guide as done (-1): the main screen, opened again, must not start another.
+                ConfigurationData.Instance.IsGuide = false;
+                P5.P5ChapterDifficultyTests.BackToNormal();
                 EndGuide();
             }
         }
