@@ -174,7 +174,11 @@ namespace Player
             // The novice guide's overlay (Guide) and the fortune wheels go under GuideLayer.
             Child(canvasAlert, "GuideLayer");
             Child(Child(canvasAlert, "TopPopLayer"), "UICommonGC");
-            new GameObject("CameraUI").AddComponent<Camera>();
+            // The UI camera is orthographic, a unit a pixel (a screen-space canvas's camera): a screen point maps to the
+            // UI's plane (the guild treasure map's areas are found so).
+            Camera cameraUi = new GameObject("CameraUI").AddComponent<Camera>();
+            cameraUi.orthographic = true;
+            cameraUi.orthographicSize = Screen.height / 2f;
             new GameObject("CameraAlert").AddComponent<Camera>();
             new GameObject("AVGCamera").AddComponent<Camera>();
             AddScript(new GameObject("GameRoot"), "GameRoot");

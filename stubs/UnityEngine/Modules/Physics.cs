@@ -1,6 +1,8 @@
 // Stand-in for the Unity engine (not Unity's code): colliders and rigidbodies keep their values;
-// there is no physics world, so raycasts hit nothing.
+// there is no physics world, so raycasts hit nothing, but Physics2D.RaycastAll with a zero direction (the one cast the
+// scripts make): a point query over the shapes of the polygon colliders (PolygonCollider2D) in the XY plane.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -51,6 +53,15 @@ namespace UnityEngine
         public Vector2 offset { get; set; }
         public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
         public bool OverlapPoint(Vector2 point) { return false; }
+
+        // Whether the world point lies inside the shape, taken into the collider's transform and offset, in the XY plane.
+        internal bool Holds(Vector2 point)
+        {
+            Vector3 local = transform.InverseTransformPoint(new Vector3(point.x, point.y, transform.position.z));
+            return Inside(new Vector2(local.x, local.y) - offset);
+        }
+
+        internal virtual bool Inside(Vector2 point) { return false; }
     }
     public class BoxCollider2D : Collider2D { public Vector2 size { get; set; } = Vector2.one; }
     public class CircleCollider2D : Collider2D { public float radius { get; set; } = 0.5f; }
@@ -61,6 +72,18 @@ namespace UnityEngine
         public int pathCount { get; set; } = 1;
         public Vector2[] GetPath(int index) { return m_Points; }
         public void SetPath(int index, Vector2[] points) { m_Points = points ?? new Vector2[0]; }
+
+        // Even-odd rule over the polygon's edges.
+        internal override bool Inside(Vector2 p)
+        {
+            bool inside = false;
+            for (int i = 0, j = m_Points.Length - 1; i < m_Points.Length; j = i++)
+            {
+                Vector2 a = m_Points[i], b = m_Points[j];
+                if ((a.y > p.y) != (b.y > p.y) && p.x < (b.x - a.x) * (p.y - a.y) / (b.y - a.y) + a.x) inside = !inside;
+            }
+            return inside;
+        }
     }
 
     public class Rigidbody : Component
@@ -209,9 +232,21 @@ namespace UnityEngine
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) { return new RaycastHit2D(); }
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) { return new RaycastHit2D(); }
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) { return new RaycastHit2D(); }
-        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction) { return new RaycastHit2D[0]; }
-        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance) { return new RaycastHit2D[0]; }
-        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance, int layerMask) { return new RaycastHit2D[0]; }
+        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction) { return RaycastAll(origin, direction, float.PositiveInfinity); }
+        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance) { return RaycastAll(origin, direction, distance, DefaultRaycastLayers); }
+
+        // Every enabled 2D collider of an active object on the mask's layers that holds the origin, at distance 0: the
+        // scripts cast with a zero direction, which Unity takes as a point query.
+        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance, int layerMask)
+        {
+            var hits = new List<RaycastHit2D>();
+            foreach (Collider2D c in Object.FindObjectsOfType<Collider2D>())
+            {
+                if (c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0 && c.Holds(origin))
+                    hits.Add(new RaycastHit2D { m_Collider = c, point = origin });
+            }
+            return hits.ToArray();
+        }
         public static Collider2D OverlapPoint(Vector2 point) { return null; }
         public static Collider2D OverlapPoint(Vector2 point, int layerMask) { return null; }
         public static Collider2D[] OverlapPointAll(Vector2 point) { return new Collider2D[0]; }

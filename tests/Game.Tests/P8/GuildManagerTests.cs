@@ -3,6 +3,7 @@ using System.Linq;
 using game.common;
 using game.modules.guild;
 using game.modules.guild.guildbosslevel;
+using game.modules.guild.guildTreasure.boss;
 using game.modules.guild.guildInfo;
 using game.modules.guild.guildLottery;
 using game.modules.guild.guildredpacket;
@@ -143,13 +144,15 @@ namespace Game.Tests.P8
 
         // Treasure hunt: the hall's wharf button opens the map, which asks for the guild's areas: a finished hunt, a boss
         // (its area opened by the beaten one before it), and an area above the guild's level (society_treasure_area).
+        // A tap on the map finds its area by the areas' 2D shapes: the locked one opens nothing, the boss's opens the
+        // boss view with the boss's HP left (of the monster's), today's tries left and the area's awards.
         [Fact]
         public void HallButtonOpensTheTreasureMap()
         {
             GameSession.Open();
             InGuild(3);
-            GameSession.Reply("RET_CONSORTIA_TREASURE_INFO", Msg("RetConsortiaTreasureInfo", "\"retcode\": 0, \"items\": ["
-                + " { \"area_id\": 1, \"hero_id\": 5, \"boss_hp\": 0, \"left_time\": 0 }, { \"area_id\": 2, \"hero_id\": 0, \"boss_hp\": 100 } ]"));
+            GameSession.Reply("RET_CONSORTIA_TREASURE_INFO", Msg("RetConsortiaTreasureInfo", "\"retcode\": 0, \"challenge_times\": 1, \"items\": ["
+                + " { \"area_id\": 1, \"hero_id\": 5, \"boss_hp\": 0, \"left_time\": 0 }, { \"area_id\": 2, \"hero_id\": 0, \"boss_hp\": 25 } ]"));
             int infos = Sent(Command.REQ_CONSORTIA_TREASURE_INFO);
             ClickHallButton("btn_wharf");
             game.modules.guild.guildTreasure.GuildTreasureView view = GameSession.Shown<game.modules.guild.guildTreasure.GuildTreasureView>();
@@ -159,6 +162,30 @@ namespace Game.Tests.P8
             Assert.True(view.transform.Find("Image_treasure_area_1/Image_bx").gameObject.activeSelf);
             Assert.Equal(string.Format(GuildTextConst.TreasureSceneBtnText1, 5), view.transform.Find("Image_treasure_area_3/Text_lock").GetComponent<UnityEngine.UI.Text>().text);
             Assert.True(view.transform.Find("Image_treasure_area_3/Image_lock").gameObject.activeSelf);
+
+            TapTreasureArea(view, 3);
+            Player.Host.Wait(30);
+            Assert.Null(GameSession.Active<GuildTreasureHuntBossView>());
+            TapTreasureArea(view, 2);
+            GuildTreasureHuntBossView boss = GameSession.Shown<GuildTreasureHuntBossView>();
+            Assert.NotNull(boss);
+            Assert.Equal(new[] { "25/50", "2", "5", "20" }, new[] { "Text_hp_num", "Text_time_num", "text_currency_num", "Text_guild_num" }
+                .Select(name => boss.transform.Find(name).GetComponent<UnityEngine.UI.Text>().text).ToArray());
+        }
+
+        // A person's tap on the middle of the map area's shape, where the UI camera shows it.
+        static void TapTreasureArea(game.modules.guild.guildTreasure.GuildTreasureView view, int area)
+        {
+            UnityEngine.PolygonCollider2D shape = view.transform.Find("Image_treasure_area_" + area + "/collider").GetComponent<UnityEngine.PolygonCollider2D>();
+            UnityEngine.Vector2 middle = shape.points.Aggregate(UnityEngine.Vector2.zero, (sum, point) => sum + point) / shape.points.Length;
+            UnityEngine.Vector3 screen = DOALayerManager.Instance.CameraUi1.WorldToScreenPoint(shape.transform.TransformPoint(middle));
+            Assert.True(screen.x > 0 && screen.x < UnityEngine.Screen.width && screen.y > 0 && screen.y < UnityEngine.Screen.height, "the area is off the screen");
+            Player.Host.Wait(45);
+            UnityEngine.Input.SetMousePosition(new UnityEngine.Vector3(screen.x, screen.y, 0f));
+            UnityEngine.Input.SetMouseButton(0, true);
+            Player.Host.Wait(1);
+            UnityEngine.Input.SetMouseButton(0, false);
+            Player.Host.Wait(1);
         }
 
         // Guild battle: a guild that has not entered this season's battle gets the hint, not the battle view.
