@@ -64,12 +64,12 @@ namespace Game.Tests.P9
 
         // A throw the player has gold for: the view goes on from the cell the server's dice give, then shows that cell's
         // event with its award.
-        static BeachFestivalView Throw(int dice, int eventType, int award)
+        static BeachFestivalView Throw(int dice, int eventType, int award, string board = Board)
         {
             GameSession.Open();
             GameSession.Server.Push(Command.RET_MONEY_CHANGE, Gold(1000));
             Assert.True(GameSession.RunUntil(() => jalvonia.game.common.manager.UserManager.Instance.UserInfo.gold == 1000), "no gold was given");
-            GameSession.Reply("RET_BEACHLIFE_INFO", Board);
+            GameSession.Reply("RET_BEACHLIFE_INFO", board);
             GameSession.Reply("RET_BEACHLIFE_DICE", "{ \"type\": \"MsgPb.RetBeachLifeDice\", \"fields\": { \"ret_code\": 0, \"dice_num\": " + dice +
                 ", \"event_type\": " + eventType + ", \"award\": { \"item_awards\": [ { \"item_id\": 1, \"num\": " + award + " } ] } } }");
             GameSession.ClickUpRight("btn_dfw");
@@ -157,6 +157,41 @@ namespace Game.Tests.P9
                 Assert.Contains("3", GameSession.Texts(win));
                 GameSession.Click(win.gameObject);
                 Assert.True(GameSession.RunUntil(() => GameSession.Active<BeachFestivalBattleWinView>() == null
+                    && GameSession.Active<BeachFestivalView>() != null), "the board was not shown again");
+            }
+            finally
+            {
+                TakeGoldBack();
+                GameSession.ToMainScreen();
+            }
+        }
+
+        // A battle cell of the second lap (game_is_over 1) asks that lap's pay and fights with its difficulty row, whose
+        // monster is too strong for the team: the lost battle sends the loss and its view shows the award and the lose
+        // words; a tap goes back to the board.
+        [Fact]
+        public void ALostBattleShowsTheLoseWordsAndATapGoesBackToTheBoard()
+        {
+            try
+            {
+                Throw(6, 7, 0, Board.Replace("\"battle_giveup\": [ 300 ]", "\"game_is_over\": 1, \"battle_giveup\": [ 300, 400 ]"));
+                BeachFestivalBattleView battle = GameSession.Shown<BeachFestivalBattleView>();
+                Assert.NotNull(battle);
+                Assert.Contains("-400", GameSession.Texts(battle));
+                GameSession.Reply("RET_BEACHLIFE_AWARD", "{ \"type\": \"MsgPb.RetBeachLifeAward\", \"fields\": { \"ret_code\": 0, " +
+                    "\"award\": { \"item_awards\": [ { \"item_id\": 4020202, \"num\": 2 } ] } } }");
+                int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_BEACHLIFE_AWARD);
+                GameSession.Click("Button_jxyd");
+                Assert.NotNull(GameSession.Shown<BattleHeadPanelView>());
+                P5BattleResultTests.AutoFight();
+                BeachFestivalBattleFaileView lose = P5BattleResultTests.ShownAtBattleEnd<BeachFestivalBattleFaileView>();
+                Assert.NotNull(lose);
+                Assert.Null(GameSession.Active<BeachFestivalBattleWinView>());
+                Assert.Equal(sent + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_BEACHLIFE_AWARD));
+                Assert.Contains(TextCsv.Load("beach_battle_lose_7"), GameSession.Texts(lose));
+                Assert.Contains("2", GameSession.Texts(lose));
+                GameSession.Click(lose.gameObject);
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<BeachFestivalBattleFaileView>() == null
                     && GameSession.Active<BeachFestivalView>() != null), "the board was not shown again");
             }
             finally
