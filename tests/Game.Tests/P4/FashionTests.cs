@@ -15,7 +15,8 @@ namespace Game.Tests.P4
     /// for each costume. A costume the server's hero update (RET_HEROCHANGE) gives the hero has a wear button: it asks the
     /// server (REQ_CHGMODEL), whose model change (RET_SYNMODELCHG) shows it worn; the test gives the costume back. A
     /// costume on sale shows its price; its buy button asks a player without the diamonds to recharge, else asks to
-    /// confirm and sends the purchase (REQ_BUYFASH). The tests set the player's diamonds and give them back.
+    /// confirm and sends the purchase (REQ_BUYFASH); one the server accepts opens FashionShowView, whose backdrop is the
+    /// hero's aptitude band (hero row 1001: aptitude 110). The tests set the player's diamonds and give them back.
     /// </summary>
     [Collection("Game")]
     public class FashionTests
@@ -118,6 +119,19 @@ namespace Game.Tests.P4
                 Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Skip(sent).Contains(Command.REQ_BUYFASH)), "no purchase was sent");
                 Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_166")), "no alert of the refusal");
                 Assert.Null(GameSession.Active<FashionShowView>());
+
+                // The server accepts: the costume is shown on its hero over the hidden costumes, until its pose ends and a tap closes it.
+                GameSession.Reply("RET_BUYFASH", "{ \"type\": \"MsgPb.RetBuyFash\", \"fields\": { \"retcode\": 0 } }");
+                GameSession.Click(PublicTools.FindChild(Card(view, "fashion_name_100102"), "btn_gm"));
+                GameSession.Click(PublicTools.FindChild(GameSession.Shown<FashionBuyPopView>().gameObject, "btn_gm"));
+                FashionShowView show = GameSession.Shown<FashionShowView>();
+                Assert.NotNull(show);
+                Assert.Contains(TextCsv.Load("fashion_name_100102"), GameSession.Texts(show));
+                Assert.False(view.gameObject.activeSelf);
+                Assert.True(GameSession.RunUntil(() => PublicTools.FindChild(show.gameObject, "Text_finish_continue").activeSelf), "the pose did not end");
+                GameSession.Click(PublicTools.FindChild(show.gameObject, "Image_click"));
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<FashionShowView>() == null), "the costume's show did not close");
+                Assert.True(view.gameObject.activeSelf, "the costumes are not shown again");
             }
             finally
             {

@@ -68,7 +68,7 @@ namespace Game.Tests.P4
 
         static HeroData Hero1001() { GameSession.Start(); return HeroDataManager.Instance.getHeroDataByConfigId(1001); }
 
-        // The hero's level and experience (hero_level_exp rows 19 and 20: 19000 to 21000 exp at level 20).
+        // The hero's level and experience (hero_level_exp rows 110019 and 110020: 19000 to 21000 exp at level 20).
         static void Level(HeroData hero, int level, uint exp)
         {
             hero.heroInfoAll.hero.level = level;

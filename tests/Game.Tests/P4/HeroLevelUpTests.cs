@@ -10,11 +10,11 @@ namespace Game.Tests.P4
     /// <summary>
     /// Hero level-up with exp items (part P4): the hero detail's level-up button opens the six exp item slots
     /// (HeroCommon.ExpTid), each with the count the bag holds (the user's data: three of 4020201, 10 exp). Hero 1001
-    /// has 2400 exp at level 7 (hero_level_exp row 7: 2800 to level 8). A tap on an owned item uses one: the slot's
+    /// has 2400 exp at level 7 (hero_level_exp row 110007: 2800 to level 8). A tap on an owned item uses one: the slot's
     /// count goes down and REQ_HERO_CONSUME_EXP goes out. The player's level caps the hero's: each test sets it (8, or
     /// 7 for the cap) and gives it back. A tap on a slot the bag lacks opens its purchase (shop_config row 8, the exp
     /// shop: one place a slot, each from its level in group_shop_condition; shop_group 8002: 4020202 at 20 diamonds),
-    /// which buys with the player's diamonds (REQUEST_SHOP_BUY_ITEM, the place and count). The purchase tests keep the
+    /// which buys with the player's diamonds (REQUEST_SHOP_BUY_ITEM, the place and count). The purchase test keeps the
     /// player's level: closing the purchase shows the resource bar, which reads that level's player_level_exp row.
     /// </summary>
     [Collection("Game")]
@@ -95,40 +95,10 @@ namespace Game.Tests.P4
             }
         }
 
+        /// <summary>An empty slot's purchase asks for the diamonds first and the slot's shop level before it opens (4020206:
+        /// level 30); with the diamonds it buys.</summary>
         [Fact]
-        public void AnEmptySlotOpensItsPurchaseWhichBuysWithDiamonds()
-        {
-            GameSession.Start();
-            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
-            int level = user.level, diamonds = user.ticket;
-            ExpGoodsItem slot = null;
-            try
-            {
-                slot = OpenSlot(4020202, level);
-                Assert.Equal(0, slot.GoodsTotalNum);
-                user.ticket = 20;
-                GameSession.Click(slot.gameObject);
-                BuyPopupView popup = GameSession.Shown<BuyPopupView>();
-                Assert.NotNull(popup);
-                string[] texts = GameSession.Texts(popup);
-                Assert.Contains(TextCsv.Load("item_name_4020202"), texts);
-                Assert.Contains("20", texts);
-                int sent = GameSession.Server.Requests.Length;
-                GameSession.Click("Button_grad_buy");
-                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Skip(sent).Contains(Command.REQUEST_SHOP_BUY_ITEM)), "no purchase was sent");
-                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_shop_successbuy")), "no alert of the purchase");
-                Assert.Null(GameSession.Active<BuyPopupView>());
-            }
-            finally
-            {
-                user.ticket = diamonds;
-                Close(slot, level);
-            }
-        }
-
-        /// <summary>The purchase asks for the diamonds first and the slot's shop level before it opens (4020206: level 30).</summary>
-        [Fact]
-        public void APurchaseWithoutDiamondsOrBelowItsLevelSendsNothing()
+        public void AnEmptySlotsPurchaseBuysWithDiamondsAndSendsNothingWithoutThemOrBelowItsLevel()
         {
             GameSession.Start();
             MsgPb.MainUserData user = UserManager.Instance.UserInfo;
@@ -138,6 +108,7 @@ namespace Game.Tests.P4
             {
                 int sent = GameSession.Server.Requests.Count(r => r == Command.REQUEST_SHOP_BUY_ITEM);
                 slot = OpenSlot(4020202, level);
+                Assert.Equal(0, slot.GoodsTotalNum);
                 user.ticket = 0;
                 GameSession.Click(slot.gameObject);
                 Assert.NotNull(GameSession.Shown<BuyPopupView>());
@@ -153,6 +124,19 @@ namespace Game.Tests.P4
                 Assert.Null(GameSession.Active<BuyPopupView>());
                 Player.Host.Wait(30);
                 Assert.Equal(sent, GameSession.Server.Requests.Count(r => r == Command.REQUEST_SHOP_BUY_ITEM));
+
+                user.ticket = 20;
+                GameSession.Click(slot.gameObject);
+                BuyPopupView popup = GameSession.Shown<BuyPopupView>();
+                Assert.NotNull(popup);
+                string[] texts = GameSession.Texts(popup);
+                Assert.Contains(TextCsv.Load("item_name_4020202"), texts);
+                Assert.Contains("20", texts);
+                GameSession.Click("Button_grad_buy");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQUEST_SHOP_BUY_ITEM) == sent + 1),
+                    "no purchase was sent");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_shop_successbuy")), "no alert of the purchase");
+                Assert.Null(GameSession.Active<BuyPopupView>());
             }
             finally
             {
