@@ -424,6 +424,8 @@ namespace UnityEngine
     {
         public RuntimeAnimatorController() { }
         public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
+        // Its trigger transitions: { from state ("*" for Any State), trigger, to state } (Assets: controllers.txt).
+        internal readonly List<string[]> m_Transitions = new List<string[]>();
     }
 
     public sealed class AnimatorOverrideController : RuntimeAnimatorController

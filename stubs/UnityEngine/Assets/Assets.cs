@@ -6,6 +6,8 @@
 // asked type (a TextAsset holds the bytes of its file when one exists). A clip's AnimationEvents are described in
 // Application.streamingAssetsPath/clips.txt, one clip a line: "<clip name or path>|<time>:<function>[:<string parameter>],...".
 // A described clip lasts to its last event when that comes after 1 s (a placeholder clip's length).
+// An animator controller's trigger transitions are described in Application.streamingAssetsPath/controllers.txt, one
+// controller a line: "<controller name or path>|<from state>:<trigger>:<to state>,..." ('*' as the from state is Any State).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,7 +22,7 @@ namespace UnityEngine
 
         internal static void ClearCaches()
         {
-            lock (s_Lock) { s_Prefabs = null; s_Clips = null; s_Cache.Clear(); } PrefabFields.Reset();
+            lock (s_Lock) { s_Prefabs = null; s_Clips = null; s_Controllers = null; s_Cache.Clear(); } PrefabFields.Reset();
         }
 
         static string Norm(string path) { return (path ?? "").Replace('\\', '/').Trim().TrimStart('/').ToLowerInvariant(); }
@@ -75,46 +77,66 @@ namespace UnityEngine
 
         static Dictionary<string, string[]> s_Clips;
 
-        // clips.txt read like prefabs.txt: the events of each described clip.
-        static AnimationClip MakeClip(string path, string name)
+        // "<path or name>|<item>,<item>..." lines of a file in streamingAssetsPath, under each form of the path.
+        static Dictionary<string, string[]> ReadDescriptions(string fileName)
         {
-            if (s_Clips == null)
-            {
-                var d = new Dictionary<string, string[]>();
-                string file = Path.Combine(Application.streamingAssetsPath ?? "", "clips.txt");
-                if (File.Exists(file))
-                    foreach (string raw in File.ReadAllLines(file))
-                    {
-                        string line = raw.IndexOf('#') >= 0 ? raw.Substring(0, raw.IndexOf('#')) : raw;
-                        int bar = line.IndexOf('|');
-                        if (bar < 0) continue;
-                        string key = Norm(line.Substring(0, bar));
-                        string[] events = line.Substring(bar + 1).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-                        foreach (string k in new[] { key, NoExt(key), FileName(key), NoExt(FileName(key)) })
-                            if (!d.ContainsKey(k)) d[k] = events;
-                    }
-                s_Clips = d;
-            }
-            var clip = new AnimationClip { name = name };
+            var d = new Dictionary<string, string[]>();
+            string file = Path.Combine(Application.streamingAssetsPath ?? "", fileName);
+            if (File.Exists(file))
+                foreach (string raw in File.ReadAllLines(file))
+                {
+                    string line = raw.IndexOf('#') >= 0 ? raw.Substring(0, raw.IndexOf('#')) : raw;
+                    int bar = line.IndexOf('|');
+                    if (bar < 0) continue;
+                    string key = Norm(line.Substring(0, bar));
+                    string[] items = line.Substring(bar + 1).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    foreach (string k in new[] { key, NoExt(key), FileName(key), NoExt(FileName(key)) })
+                        if (!d.ContainsKey(k)) d[k] = items;
+                }
+            return d;
+        }
+
+        static string[] Described(Dictionary<string, string[]> d, string path)
+        {
             string n = Norm(path);
             string[] found;
             foreach (string k in new[] { n, NoExt(n), FileName(n), NoExt(FileName(n)) })
-                if (s_Clips.TryGetValue(k, out found))
+                if (d.TryGetValue(k, out found)) return found;
+            return null;
+        }
+
+        static Dictionary<string, string[]> s_Controllers;
+
+        // controllers.txt: the trigger transitions of each described controller.
+        static RuntimeAnimatorController MakeController(string path, string name)
+        {
+            if (s_Controllers == null) s_Controllers = ReadDescriptions("controllers.txt");
+            var controller = new RuntimeAnimatorController { name = name };
+            foreach (string t in Described(s_Controllers, path) ?? new string[0])
+            {
+                string[] parts = t.Trim().Split(':');
+                if (parts.Length == 3) controller.m_Transitions.Add(new[] { parts[0].Trim(), parts[1].Trim(), parts[2].Trim() });
+            }
+            return controller;
+        }
+
+        // clips.txt read like prefabs.txt: the events of each described clip.
+        static AnimationClip MakeClip(string path, string name)
+        {
+            if (s_Clips == null) s_Clips = ReadDescriptions("clips.txt");
+            var clip = new AnimationClip { name = name };
+            foreach (string ev in Described(s_Clips, path) ?? new string[0])
+            {
+                string[] parts = ev.Trim().Split(':');
+                if (parts.Length < 2) continue;
+                clip.AddEvent(new AnimationEvent
                 {
-                    foreach (string ev in found)
-                    {
-                        string[] parts = ev.Trim().Split(':');
-                        if (parts.Length < 2) continue;
-                        clip.AddEvent(new AnimationEvent
-                        {
-                            time = float.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture),
-                            functionName = parts[1].Trim(),
-                            stringParameter = parts.Length > 2 ? parts[2].Trim() : ""
-                        });
-                        clip.length = Math.Max(clip.length, float.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture));
-                    }
-                    break;
-                }
+                    time = float.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture),
+                    functionName = parts[1].Trim(),
+                    stringParameter = parts.Length > 2 ? parts[2].Trim() : ""
+                });
+                clip.length = Math.Max(clip.length, float.Parse(parts[0], System.Globalization.CultureInfo.InvariantCulture));
+            }
             return clip;
         }
 
@@ -280,7 +302,7 @@ namespace UnityEngine
             if (type == typeof(Font)) return new Font(name);
             if (type == typeof(AudioClip)) return AudioClip.Create(name, 44100, 1, 44100, false);
             if (type == typeof(AnimationClip)) return MakeClip(path, name);
-            if (type == typeof(RuntimeAnimatorController)) return new RuntimeAnimatorController { name = name };
+            if (type == typeof(RuntimeAnimatorController)) return MakeController(path, name);
             if (!type.IsAbstract && typeof(Object).IsAssignableFrom(type))
             {
                 try

@@ -4,7 +4,8 @@
 // the named function on the scripts of its GameObject, and a clip that does not loop stops at its end.
 // An Animator's state plays the clip of the state's name once and fires its events the same way; an Animator enabled
 // in an active object enters its entry state (m_EntryState, set in prefabs.txt as its controller's default state),
-// and again each time it is enabled after being disabled.
+// and again each time it is enabled after being disabled. A trigger moves it along a transition of its controller on
+// that trigger (from its state, or from Any State; controllers.txt gives them) and is consumed, as in Unity.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -87,6 +88,7 @@ namespace UnityEngine
         string m_State = "";
         float m_StateStart;
         [SerializeField] string m_EntryState;
+        [SerializeField] RuntimeAnimatorController m_Controller;
         [NonSerialized] AnimationClip m_Clip;
         [NonSerialized] float m_EventTime;
         [NonSerialized] int m_Plays;
@@ -103,10 +105,11 @@ namespace UnityEngine
             foreach (Animator a in s_Animators.ToArray())
             {
                 GameObject go = a.m_GameObject;
-                if (!a || go == null || (a.m_Clip == null && string.IsNullOrEmpty(a.m_EntryState))) { s_Animators.Remove(a); continue; }
+                if (!a || go == null || (a.m_Clip == null && string.IsNullOrEmpty(a.m_EntryState) && !a.HasTransitions)) { s_Animators.Remove(a); continue; }
                 if (go.m_IsAsset) continue;
                 if (!a.m_Enabled || !go.activeInHierarchy) { a.Disabled(); continue; }
                 if (!a.m_Entered && !string.IsNullOrEmpty(a.m_EntryState)) a.Play(a.m_EntryState);
+                a.Transit();
                 AnimationClip clip = a.m_Clip;
                 if (clip == null) continue;
                 int plays = a.m_Plays;
@@ -115,6 +118,17 @@ namespace UnityEngine
                 Animation.FireEvents(go, clip, from, upTo, () => a.m_Plays == plays);
                 if (now >= clip.length && a.m_Plays == plays) a.m_Clip = null;
             }
+        }
+
+        bool HasTransitions { get { return m_Controller != null && m_Controller.m_Transitions.Count > 0; } }
+
+        // The first transition from the current state (or from Any State, "*") whose trigger is set takes the trigger
+        // and plays its state.
+        void Transit()
+        {
+            if (!HasTransitions) return;
+            foreach (string[] t in m_Controller.m_Transitions)
+                if ((t[0] == "*" || t[0] == m_State) && Get(t[1], false)) { m_Values[t[1]] = false; Play(t[2]); return; }
         }
 
         // Disabled (its object deactivated or itself switched off): as in Unity it starts again from its entry state when
@@ -131,7 +145,7 @@ namespace UnityEngine
             }
         }
 
-        public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+        public RuntimeAnimatorController runtimeAnimatorController { get { return m_Controller; } set { m_Controller = value; } }
         public Avatar avatar { get; set; }
         public float speed { get; set; } = 1f;
         public AnimatorUpdateMode updateMode { get; set; }
@@ -157,7 +171,11 @@ namespace UnityEngine
         T Get<T>(string name, T dflt) { object v; return name != null && m_Values.TryGetValue(name, out v) && v is T ? (T)v : dflt; }
         string NameOf(int id) { foreach (string n in m_Params.Keys) if (StringToHash(n) == id) return n; return "#" + id; }
 
-        public void SetTrigger(string name) { Set(name, AnimatorControllerParameterType.Trigger, true); }
+        public void SetTrigger(string name)
+        {
+            Set(name, AnimatorControllerParameterType.Trigger, true);
+            if (HasTransitions && !s_Animators.Contains(this)) s_Animators.Add(this);
+        }
         public void SetTrigger(int id) { SetTrigger(NameOf(id)); }
         public void ResetTrigger(string name) { Set(name, AnimatorControllerParameterType.Trigger, false); }
         public void ResetTrigger(int id) { ResetTrigger(NameOf(id)); }

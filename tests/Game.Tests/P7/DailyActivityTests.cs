@@ -356,5 +356,54 @@ namespace Game.Tests.P7
                 GameSession.ToMainScreen();
             }
         }
+
+        // An exp dungeon fight won (difficulty 1 of daily_exp_level: level 101's monster, auto fight) takes all the enemy's
+        // HP, the three stars of daily_level_list row 5 (10 %, 50 %, 90 % of it), which REQ_EXP_ACT_FINISH reports; the
+        // grade panel takes a tap once its stars are shown and hands the reply's award to the exp result, which shows the
+        // damage, its share and the award.
+        [Fact]
+        public void AnExpFightWonShowsItsGradeThenItsResult()
+        {
+            OpenHub();
+            MsgPb.ActivityInfoItem exp = DailyActivityManager.Instance.ActivityInfoItemList[(int)DailyActivityType.DailyExp];
+            int maxPass = exp.max_pass_id;
+            int[] stars = exp.star.ToArray();
+            GameSession.Reply("RET_EXP_ACT_FINISH", "{ \"type\": \"MsgPb.RetExpActResult\", \"fields\": { \"award\": [ { \"itemid\": 4020201, \"itemnum\": 2 } ] } }");
+            try
+            {
+                GameSession.Click("ActivityRoot/Card4/Click");
+                Assert.NotNull(GameSession.Shown<UIDailyActivityExpView>());
+                GameSession.Click("Btn_kstz");
+                Assert.NotNull(GameSession.Shown<UIDailyActivitySelectView>());
+                GameSession.Click("Imagel_daily_select/cell");
+                Assert.NotNull(GameSession.Shown<game.modules.battle.BattleHeadPanelView>());
+                Assert.Contains(Command.REQ_EXP_ACT_BEGIN, GameSession.Server.Requests);
+                Game.Tests.P5.P5BattleResultTests.AutoFight();
+                UIAcitvityGradeView grade = Game.Tests.P5.P5BattleResultTests.ShownAtBattleEnd<UIAcitvityGradeView>();
+                Assert.NotNull(grade);
+                Assert.Contains(Command.REQ_EXP_ACT_FINISH, GameSession.Server.Requests);
+                Assert.Equal(0d, game.modules.battle.BattleManager.Instance.battleView.CurrentEnemyHp);
+                int harm = (int)game.modules.battle.BattleManager.Instance.battleView.User2TotalHp;
+                Assert.True(new[] { "Text_dc1", "Text_dc2", "Text_dc3" }.All(n => grade.transform.Find(n).gameObject.activeSelf), "the three stars are not earned");
+
+                Assert.True(GameSession.RunUntil(() => grade.transform.Find("Text_finish_continue").gameObject.activeSelf), "the grade takes no tap");
+                GameSession.Click(grade.gameObject);
+                UIDailyExpResultView result = GameSession.Shown<UIDailyExpResultView>();
+                Assert.NotNull(result);
+                Assert.Null(GameSession.Active<UIAcitvityGradeView>());
+                string[] texts = GameSession.Texts(result);
+                Assert.Contains(harm.ToString(), texts);
+                Assert.Contains("100%", texts);
+                Assert.True(GameSession.RunUntil(() => result.transform.Find("Content").childCount == 1), "the award is not shown");
+            }
+            finally
+            {
+                exp.star.Clear();
+                exp.star.AddRange(stars);
+                exp.max_pass_id = maxPass;
+                DOAUIPanelManager.Instance.CloseAllAlert();
+                GameSession.ToMainScreen();
+            }
+        }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Assets.Scripts.game.modules.DailyActivity;
 using game.common;
 using game.modules.guild;
 using game.modules.guild.guildScene;
@@ -17,8 +18,10 @@ namespace Game.Tests.P7
     /// once the day's swims are used up the cooldown is cleared and the race does not start. With a swimsuit of a
     /// heroine (item 4150001, bikini of hero 1002) the start goes through the loading screen (the pool row's tip) to
     /// the swimsuit choice, whose start asks REQ_SWIMMING_POOL_PARTY_START and loads the race with the server's best
-    /// score; without one the start alerts and loads nothing. Each test leaves the player guildless and without the
-    /// swimsuit again, on the main screen.
+    /// score; without one the start alerts and loads nothing. In the race (daily_pool_level's two islands) a press
+    /// of an island's colour with its touch jumps onto it, one of another colour falls into the water; the race's end
+    /// is reported (REQ_SWIMMING_POOL_PARTY_END) and its result shown. Each test leaves the player guildless and
+    /// without the swimsuit again, on the main screen.
     /// </summary>
     [Collection("Game")]
     public class SwimmingTests : IDisposable
@@ -80,8 +83,7 @@ namespace Game.Tests.P7
             Assert.Null(GameSession.Active<UISwimmingPropView>());
         }
 
-        [Fact]
-        public void ASwimsuitLeadsThroughTheChoiceToTheRaceWithTheBestScore()
+        static UISwimmingBattleView Race()
         {
             OpenPool("\"max_score\": 77");
             GameSession.Server.Push(Command.RET_ADDITEM, Swimsuit);
@@ -98,8 +100,80 @@ namespace Game.Tests.P7
             UISwimmingBattleView race = GameSession.Shown<UISwimmingBattleView>();
             Assert.NotNull(race);
             Assert.Contains(Command.REQ_SWIMMING_POOL_PARTY_START, GameSession.Server.Requests);
+            return race;
+        }
+
+        [Fact]
+        public void ASwimsuitLeadsThroughTheChoiceToTheRaceWithTheBestScore()
+        {
+            UISwimmingBattleView race = Race();
             Assert.Equal(4150001, SwimmingManager.Instance.PoolInfo.clothes_id);
             Assert.Contains("77", GameSession.Texts(race));
+        }
+
+        // The race after its opening camera and the ready-go, played without the first race's guide (restored after).
+        static void Play(Action<UISwimmingBattleView> play)
+        {
+            UISwimmingBattleView race = Race();
+            bool guide = SwimmingManager.Instance.isGuide;
+            SwimmingManager.Instance.isGuide = false;
+            try
+            {
+                Assert.True(GameSession.RunUntil(() => SwimmingManager.Instance.GameStatus == SwimmingStatus.Start), "the race did not start");
+                play(race);
+            }
+            finally
+            {
+                SwimmingManager.Instance.isGuide = guide;
+            }
+        }
+
+        /// <summary>
+        /// A short press of the first island's colour (green, touch 1) lands on it for its 10 points, the red one on
+        /// the last island wins the race (the rival waits 2 s on each island); the end is reported and the result
+        /// shows the server's score; a tap on it goes back to the pool.
+        /// </summary>
+        [Fact]
+        public void TwoRightJumpsWinTheRaceAndShowTheResult()
+        {
+            Play(race =>
+            {
+                GameSession.Click("GreenRoot");
+                Assert.True(GameSession.RunUntil(() => SwimmingManager.Instance.swimmingRoleController.PlayerRole.PlayerDuckWeekIndex == 1
+                    && SwimmingManager.Instance.playerRoleStatus == RoleStatus.Idle), "the player did not land on the first island");
+                Assert.Contains("10", GameSession.Texts(race));
+                GameSession.Reply("RET_SWIMMING_POOL_PARTY_END", "{ \"type\": \"MsgPb.RetSwimmingPoolPartyEnd\", \"fields\": { \"score\": 30 } }");
+                GameSession.Click("RedRoot");
+                UISwimmingFinishView result = GameSession.Shown<UISwimmingFinishView>();
+                Assert.NotNull(result);
+                Assert.Equal(SwimmingStatus.PrefectWin, SwimmingManager.Instance.GameStatus);
+                Assert.Contains(Command.REQ_SWIMMING_POOL_PARTY_END, GameSession.Server.Requests);
+                Assert.Contains("30", GameSession.Texts(result));
+                Assert.Contains(TextCsv.Load("UI_pool_round", 1, 2), GameSession.Texts(result));
+                GameSession.Click(result.gameObject);
+                Assert.NotNull(GameSession.Shown<UIDailySwimmingView>());
+            });
+        }
+
+        /// <summary>
+        /// A press of another colour than the island's is a short jump: the player falls into the water, the race
+        /// ends on the spot (reported) and the result shows the round at the start.
+        /// </summary>
+        [Fact]
+        public void APressOfTheWrongColourFallsAndEndsTheRace()
+        {
+            Play(race =>
+            {
+                GameSession.Reply("RET_SWIMMING_POOL_PARTY_END", "{ \"type\": \"MsgPb.RetSwimmingPoolPartyEnd\", \"fields\": { } }");
+                GameSession.Click("RedRoot");
+                UISwimmingFinishView result = GameSession.Shown<UISwimmingFinishView>();
+                Assert.NotNull(result);
+                Assert.Equal(SwimmingStatus.FallWater, SwimmingManager.Instance.GameStatus);
+                Assert.Contains(Command.REQ_SWIMMING_POOL_PARTY_END, GameSession.Server.Requests);
+                Assert.Contains(TextCsv.Load("UI_pool_round", 1, 0), GameSession.Texts(result));
+                GameSession.Click(result.gameObject);
+                Assert.NotNull(GameSession.Shown<UIDailySwimmingView>());
+            });
         }
 
         [Fact]

@@ -1,12 +1,12 @@
 namespace game.modules.guild
 {
     /// <summary>
-    /// The sources give no values: numbered in one order.
+    /// The sources give no values: the race view casts a button to the island colour it matches (IslandColorType).
     /// </summary>
     public enum PlayerBtnType
     {
-        BlueBtn,
-        GreenBtn,
-        RedBtn,
+        BlueBtn = 4,
+        GreenBtn = 3,
+        RedBtn = 2,
     }
 }
