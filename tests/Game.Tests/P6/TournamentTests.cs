@@ -242,20 +242,21 @@ namespace Game.Tests.P6
         // How many of these requests the game has sent so far (the list holds every test's).
         static int Sent(Command request) { return GameSession.Server.Requests.Count(r => r == request); }
 
-        // A found match of two sides, the player (the room's owner, first to act) and the rival, over a pool of twelve
-        // (two heroes of the stand-in's data, six of each); each side takes six, one pick at a time as the room tells of
-        // them, and the room ends the picking: the fight's loading comes, then the battle's placing.
-        static void PicksOverToTheBattle(ulong me)
+        // A found match of two sides, the player (the room's owner, first to act unless the rival is) and the rival, over
+        // a pool of twelve (two heroes of the stand-in's data, six of each); each side takes six (the rival 1001 once: its
+        // re-placing keeps its heroes by id), one pick at a time as the room tells of them, and the room ends the picking:
+        // the fight's loading comes, then the battle's placing.
+        static void PicksOverToTheBattle(ulong me, bool rivalFirst = false)
         {
             string pool = string.Join(",", Enumerable.Range(0, 12).Select(i => " { \"heroId\": " + (i < 6 ? 1001 : 1002) + ", \"isKnown\": 1 }"));
             GameSession.Server.Push(Command.RET_MATCHROOMBCAST, "{ \"type\": \"MsgPb.RetMatchRoomBcast\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
-                + " \"roomplayerinfos\": [ { \"userId\": " + me + ", \"name\": \"player\", \"icon\": 1, \"score\": 1200, \"status\": 2, \"firstAct\": 2, \"isOwner\": 1 },"
-                + " { \"userId\": 500, \"name\": \"rival\", \"icon\": 1, \"score\": 1000, \"status\": 2, \"firstAct\": 1 } ],"
+                + " \"roomplayerinfos\": [ { \"userId\": " + me + ", \"name\": \"player\", \"icon\": 1, \"score\": 1200, \"status\": 2, \"firstAct\": " + (rivalFirst ? 1 : 2) + ", \"isOwner\": 1 },"
+                + " { \"userId\": 500, \"name\": \"rival\", \"icon\": 1, \"score\": 1000, \"status\": 2, \"firstAct\": " + (rivalFirst ? 2 : 1) + " } ],"
                 + " \"roomHeroInfos\": [" + pool + " ], \"turnUserId\": " + me + ", \"selectHeroNum\": 1 } }");
             Assert.NotNull(GameSession.Shown<UITournamentChooseFighterView>());
             for (int i = 0; i < 6; i++)
             {
-                foreach (string pick in new[] { me + ", \"selectHeroid\": 1001", "500, \"selectHeroid\": 1002" })
+                foreach (string pick in new[] { me + ", \"selectHeroid\": 1001", "500, \"selectHeroid\": " + (i == 1 ? 1001 : 1002) })
                     GameSession.Server.Push(Command.RET_ROOMHEROACTIONBCAST, "{ \"type\": \"MsgPb.RetRoomHeroActionBcast\", \"fields\": { \"retcode\": 0,"
                         + " \"roomId\": 9, \"userId\": " + pick + " } }");
             }
@@ -266,6 +267,177 @@ namespace Game.Tests.P6
             Assert.NotNull(loading);
             Assert.True(GameSession.RunUntil(() => BattleManager.Instance.battlePanelModel != null
                 && BattleManager.Instance.battlePanelModel.BattleType == BattleType.Pvt && GameSession.Active<BattleTournamentLoadingView>() == null), "no battle");
+        }
+
+        // The player places nothing: at the placing's end (room_common.csv) the game places four and confirms. Both sides
+        // placed, the room's first confirm (embattle step 1) starts the fight with the rival's line-up of two.
+        static void PlacedAndStarted(ulong me, int confirms)
+        {
+            Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMHEROEMBATTLECONFIRM) > confirms), "no placing confirmed");
+            Assert.Equal(4, TournamentManager.Instance.OwnerProcessNum());
+            PlacingConfirmed(me, 1);
+            Assert.True(GameSession.RunUntil(() => TournamentManager.Instance.IsStartBattle
+                && BattleManager.Instance.battleRoleController.GetRoleByIndex(7) != null), "no fight");
+        }
+
+        // The room's confirm of both sides' placing at this embattle step.
+        static void PlacingConfirmed(ulong me, int step)
+        {
+            GameSession.Server.Push(Command.RET_ROOMHEROEMBATTLECONFIRMBCAST, "{ \"type\": \"MsgPb.RetRoomHeroEmbattleConfirmBcast\", \"fields\": {"
+                + " \"retcode\": 0, \"roomId\": 9, \"infos\": [ { \"userId\": " + me + ", \"status\": 5, \"curEmbattleStep\": " + step + ", \"pos\": [ 1001, 1001, 0, 1001, 1001, 0 ] },"
+                + " { \"userId\": 500, \"status\": 5, \"curEmbattleStep\": " + step + ", \"pos\": [ 1002, 1001, 0, 0, 0, 0 ] } ] } }");
+        }
+
+        // A side's half-round: the room tells of it; the player's client (the room's owner) works it out and sends it,
+        // and plays it from the room's next broadcast.
+        static void HalfRound(ulong user, int halves)
+        {
+            GameSession.Server.Push(Command.RET_ROOMPVTCHANGEROUNDBCAST, "{ \"type\": \"MsgPb.RoomPvtChangeRound\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                + " \"pvtChangeRound\": { \"userId\": " + user + ", \"isPlayer\": true } } }");
+            Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMBTHALFSEQ) > halves), "no half-round sent");
+            GameSession.Server.Push(Command.RET_ROOMBTHALFSEQBCAST, "{ \"type\": \"MsgPb.RoomBtHalfSeq\", \"fields\": { \"retcode\": 0, \"roomId\": 9, \"btHalfSeq\": { } } }");
+        }
+
+        // The rival acts first: the player's client asks for no half-round, the rival's one comes from the room: the
+        // rival's side attacks.
+        static void RivalsHalfRound(int rounds, int halves)
+        {
+            Player.Host.Wait(30);
+            Assert.Equal(rounds, Sent(Command.REQ_ROOMPVTCHANGEROUND));
+            HalfRound(500, halves);
+            Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("Image_attack_opposite_side") != null
+                && BattleManager.Instance.battleProcessController.SideAttack == 1), "not the rival's turn");
+            Assert.Null(Player.Host.FindActive("Image_attack_our_side"));
+        }
+
+        // The player acts first: its client asks for the first half-round and plays the room's one: the player's side attacks.
+        static void PlayersHalfRound(ulong me, int rounds, int halves)
+        {
+            Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPVTCHANGEROUND) > rounds), "no half-round asked for");
+            HalfRound(me, halves);
+            Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("Image_attack_our_side") != null), "not the player's turn");
+        }
+
+        // The rival's side ends its turn (the room tells of it by the rival's battle-over).
+        static void RivalsTurnEnds()
+        {
+            GameSession.Server.Push(Command.RET_ROOMBATTLEOVERBCAST, "{ \"type\": \"MsgPb.RqRoomBattleOverBcast\", \"fields\": { \"retcode\": 0, \"roomId\": 9, \"userId\": 500 } }");
+        }
+
+        [Fact]
+        public void RivalsTurnEndsInAReplacingBeforeThePlayersTurn()
+        {
+            OpenMatch(0);
+            ulong me = UserManager.Instance.UserInfo.charid;
+            int confirms = Sent(Command.REQ_ROOMHEROEMBATTLECONFIRM), rounds = Sent(Command.REQ_ROOMPVTCHANGEROUND), halves = Sent(Command.REQ_ROOMBTHALFSEQ);
+            try
+            {
+                PicksOverToTheBattle(me, true);
+                PlacedAndStarted(me, confirms);
+                RivalsHalfRound(rounds, halves);
+                // The rival's turn over, the player's client asks for its own half-round and plays the room's broadcast of it.
+                RivalsTurnEnds();
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPVTCHANGEROUND) > rounds), "no half-round asked for");
+                HalfRound(me, halves + 1);
+                // Before its turn the player may place again in the middle of the fight; its confirm button sends the
+                // placing as it stands (the placing's end would send it moved first, REQ_ROOMHEROEMBATTLE).
+                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("Image_embattle_frame") != null), "no placing");
+                Assert.Contains(TextCsv.Load("UI_room_34"), GameSession.Texts(GameSession.Active<BattleTournamentPanelSubView>()));
+                Assert.Equal(1, BattleManager.Instance.battleProcessController.SideAttack);
+                int moves = Sent(Command.REQ_ROOMHEROEMBATTLE);
+                GameSession.Click("Button_confirm");
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMHEROEMBATTLECONFIRM) > confirms + 1), "no placing confirmed");
+                Assert.Equal(moves, Sent(Command.REQ_ROOMHEROEMBATTLE));
+                Assert.Null(Player.Host.FindActive("Image_embattle_frame"));
+                // The room's confirm of the later placing (embattle step 2): the player's turn.
+                PlacingConfirmed(me, 2);
+                Assert.True(GameSession.RunUntil(() => BattleManager.Instance.battleProcessController.SideAttack == 0), "not the player's turn");
+                Assert.NotNull(Player.Host.FindActive("Image_attack_our_side"));
+            }
+            finally { EndFight(); }
+        }
+
+        [Fact]
+        public void RivalsSkillSequencesPlayInTurnAndItsTurnEndsAfterThem()
+        {
+            OpenMatch(0);
+            ulong me = UserManager.Instance.UserInfo.charid;
+            int confirms = Sent(Command.REQ_ROOMHEROEMBATTLECONFIRM), rounds = Sent(Command.REQ_ROOMPVTCHANGEROUND), halves = Sent(Command.REQ_ROOMBTHALFSEQ);
+            try
+            {
+                PicksOverToTheBattle(me, true);
+                PlacedAndStarted(me, confirms);
+                RivalsHalfRound(rounds, halves);
+                // Two of the player's placed heroes, each hit by one of the rival's heroes; the room sends both attacks and
+                // the end of the rival's turn at once.
+                BattleRoleController roles = BattleManager.Instance.battleRoleController;
+                int[] targets = Enumerable.Range(0, 6).Where(i => roles.GetRoleByIndex(i) != null).Take(2).ToArray();
+                int[] hp = targets.Select(i => roles.GetRoleByIndex(i).DataRole.CurrentHp).ToArray();
+                for (int i = 0; i < 2; i++)
+                    GameSession.Server.Push(Command.RET_ROOMPLAYERSKILLSEQBCAST, "{ \"type\": \"MsgPb.RoomPlayerSkillseq\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                        + " \"skillSeq\": { \"from\": " + (6 + i) + ", \"skill\": 100101, \"efs\": [ { \"targetid\": " + targets[i] + ", \"hp_dec\": -" + (30 + i * 10) + " } ] } } }");
+                RivalsTurnEnds();
+                // The attacks play one after the other, and only then does the player's client ask for its half-round.
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPVTCHANGEROUND) > rounds), "no half-round asked for");
+                Assert.Equal(hp[0] - 30, roles.GetRoleByIndex(targets[0]).DataRole.CurrentHp);
+                Assert.Equal(hp[1] - 40, roles.GetRoleByIndex(targets[1]).DataRole.CurrentHp);
+            }
+            finally { EndFight(); }
+        }
+
+        // The player taps a placed hero's head (the placing's heads bear the same names): its client sends the order; as
+        // the room's owner it works the attack out from the room's broadcast of the order and sends it, and plays the
+        // room's broadcast of the attack: the rival's hero is hit.
+        static void Attack(ulong me, int hero)
+        {
+            BattleRole rival = BattleManager.Instance.battleRoleController.GetRoleByIndex(6);
+            int hp = rival.DataRole.CurrentHp, orders = Sent(Command.REQ_ROOMPLAYERPVTATTACK), attacks = Sent(Command.REQ_ROOMPLAYERSKILLSEQ);
+            GameSession.Click(EngineHost.AllObjects().Single(g => g.name == "Panel_Battle_hero_head_" + hero && g.activeInHierarchy && !g.GetComponent<BattleHeadView>().IsEmbattle));
+            Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPLAYERPVTATTACK) > orders), "no order sent");
+            GameSession.Server.Push(Command.RET_ROOMPLAYERPVTATTACKBCAST, "{ \"type\": \"MsgPb.RoomPlayerPvtattack\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                + " \"attackInfo\": { \"attack_userId\": " + me + ", \"source\": " + hero + ", \"target_source\": 6, \"combo\": 1, \"attack_type\": 1 } } }");
+            Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPLAYERSKILLSEQ) > attacks), "no attack sent");
+            GameSession.Server.Push(Command.RET_ROOMPLAYERSKILLSEQBCAST, "{ \"type\": \"MsgPb.RoomPlayerSkillseq\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                + " \"skillSeq\": { \"from\": " + hero + ", \"skill\": 100101, \"efs\": [ { \"targetid\": 6, \"hp_dec\": -10 } ] } } }");
+            Assert.True(GameSession.RunUntil(() => rival.DataRole.CurrentHp == hp - 10), "no attack played");
+        }
+
+        [Fact]
+        public void PlayersHeroesAttackInTurnAndTheRivalPlacesAgainBeforeItsTurn()
+        {
+            OpenMatch(0);
+            ulong me = UserManager.Instance.UserInfo.charid;
+            int confirms = Sent(Command.REQ_ROOMHEROEMBATTLECONFIRM), rounds = Sent(Command.REQ_ROOMPVTCHANGEROUND), halves = Sent(Command.REQ_ROOMBTHALFSEQ);
+            int overs = Sent(Command.REQ_ROOMBATTLEOVER);
+            try
+            {
+                PicksOverToTheBattle(me);
+                PlacedAndStarted(me, confirms);
+                PlayersHalfRound(me, rounds, halves);
+                // Each of the four placed heroes attacks once; after the last the player's turn is over.
+                BattleRoleController roles = BattleManager.Instance.battleRoleController;
+                int[] placed = Enumerable.Range(0, 6).Where(i => roles.GetRoleByIndex(i) != null).ToArray();
+                Assert.Equal(4, placed.Length);
+                foreach (int hero in placed)
+                {
+                    Assert.Equal(overs, Sent(Command.REQ_ROOMBATTLEOVER));
+                    Attack(me, hero);
+                }
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMBATTLEOVER) > overs), "the player's turn is not over");
+                // The rival's half-round: the player waits while the rival may place again.
+                HalfRound(500, halves + 1);
+                BattleTournamentPanelSubView panel = GameSession.Active<BattleTournamentPanelSubView>();
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(panel).Contains(TextCsv.Load("UI_room_30"))), "no wait for the rival's placing");
+                Assert.NotNull(Player.Host.FindActive("Image_attack_opposite_side"));
+                Assert.Equal(0, BattleManager.Instance.battleProcessController.SideAttack);
+                // The rival moves its heroes one slot on and confirms (embattle step 2): the rival's turn.
+                GameSession.Server.Push(Command.RET_ROOMHEROEMBATTLEBCAST, "{ \"type\": \"MsgPb.RetRoomHeroEmbattleBcast\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                    + " \"userId\": 500, \"pos\": [ 0, 1002, 1001, 0, 0, 0 ] } }");
+                Assert.True(GameSession.RunUntil(() => roles.GetRoleByIndex(8) != null && roles.GetRoleByIndex(6) == null), "the rival's heroes did not move");
+                PlacingConfirmed(me, 2);
+                Assert.True(GameSession.RunUntil(() => BattleManager.Instance.battleProcessController.SideAttack == 1), "not the rival's turn");
+            }
+            finally { EndFight(); }
         }
 
         // The finish view's quit goes back to the tournament.
@@ -294,24 +466,8 @@ namespace Game.Tests.P6
             try
             {
                 PicksOverToTheBattle(me);
-                // The player places nothing: at the placing's end (room_common.csv) the game places four and confirms.
-                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMHEROEMBATTLECONFIRM) > confirms), "no placing confirmed");
-                Assert.Equal(4, TournamentManager.Instance.OwnerProcessNum());
-                // Both sides placed: the room's first confirm starts the fight with the rival's line-up.
-                GameSession.Server.Push(Command.RET_ROOMHEROEMBATTLECONFIRMBCAST, "{ \"type\": \"MsgPb.RetRoomHeroEmbattleConfirmBcast\", \"fields\": {"
-                    + " \"retcode\": 0, \"roomId\": 9, \"infos\": [ { \"userId\": " + me + ", \"status\": 5, \"curEmbattleStep\": 1, \"pos\": [ 1001, 1001, 0, 1001, 1001, 0 ] },"
-                    + " { \"userId\": 500, \"status\": 5, \"curEmbattleStep\": 1, \"pos\": [ 1002, 0, 0, 0, 0, 0 ] } ] } }");
-                Assert.True(GameSession.RunUntil(() => TournamentManager.Instance.IsStartBattle
-                    && BattleManager.Instance.battleRoleController.GetRoleByIndex(6) != null), "no fight");
-                // The player acts first: its client asks for the first half-round; as the room's owner it works the
-                // half-round out from the room's broadcast and sends it, and plays it from the room's next broadcast:
-                // the player's side attacks.
-                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPVTCHANGEROUND) > rounds), "no half-round asked for");
-                GameSession.Server.Push(Command.RET_ROOMPVTCHANGEROUNDBCAST, "{ \"type\": \"MsgPb.RoomPvtChangeRound\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
-                    + " \"pvtChangeRound\": { \"userId\": " + me + ", \"isPlayer\": true } } }");
-                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMBTHALFSEQ) > halves), "no half-round sent");
-                GameSession.Server.Push(Command.RET_ROOMBTHALFSEQBCAST, "{ \"type\": \"MsgPb.RoomBtHalfSeq\", \"fields\": { \"retcode\": 0, \"roomId\": 9, \"btHalfSeq\": { } } }");
-                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("Image_attack_our_side") != null), "not the player's turn");
+                PlacedAndStarted(me, confirms);
+                PlayersHalfRound(me, rounds, halves);
                 // The room settles: the player won.
                 GameSession.Server.Push(Command.RET_ROOMSETTLEMENTINFOBCAST, "{ \"type\": \"MsgPb.RetRoomSettlementInfoBcast\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
                     + " \"settlementInfo\": [ { \"userId\": " + me + ", \"isWin\": 1, \"killNum\": 6, \"aliveNum\": 4, \"score\": 1225, \"chgScore\": 25, \"level\": 3, \"smallLevel\": 1, \"name\": \"player\", \"icon\": 1 },"
