@@ -246,12 +246,12 @@ namespace Game.Tests.P6
         // a pool of twelve (two heroes of the stand-in's data, six of each); each side takes six (the rival 1001 once: its
         // re-placing keeps its heroes by id), one pick at a time as the room tells of them, and the room ends the picking:
         // the fight's loading comes, then the battle's placing.
-        static void PicksOverToTheBattle(ulong me, bool rivalFirst = false)
+        static void PicksOverToTheBattle(ulong me, bool rivalFirst = false, bool robot = false)
         {
             string pool = string.Join(",", Enumerable.Range(0, 12).Select(i => " { \"heroId\": " + (i < 6 ? 1001 : 1002) + ", \"isKnown\": 1 }"));
             GameSession.Server.Push(Command.RET_MATCHROOMBCAST, "{ \"type\": \"MsgPb.RetMatchRoomBcast\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
                 + " \"roomplayerinfos\": [ { \"userId\": " + me + ", \"name\": \"player\", \"icon\": 1, \"score\": 1200, \"status\": 2, \"firstAct\": " + (rivalFirst ? 1 : 2) + ", \"isOwner\": 1 },"
-                + " { \"userId\": 500, \"name\": \"rival\", \"icon\": 1, \"score\": 1000, \"status\": 2, \"firstAct\": " + (rivalFirst ? 2 : 1) + " } ],"
+                + " { \"userId\": 500, \"name\": \"rival\", \"icon\": 1, \"score\": 1000, \"status\": 2, \"firstAct\": " + (rivalFirst ? 2 : 1) + ", \"userType\": " + (robot ? 1 : 0) + " } ],"
                 + " \"roomHeroInfos\": [" + pool + " ], \"turnUserId\": " + me + ", \"selectHeroNum\": 1 } }");
             Assert.NotNull(GameSession.Shown<UITournamentChooseFighterView>());
             for (int i = 0; i < 6; i++)
@@ -290,10 +290,10 @@ namespace Game.Tests.P6
 
         // A side's half-round: the room tells of it; the player's client (the room's owner) works it out and sends it,
         // and plays it from the room's next broadcast.
-        static void HalfRound(ulong user, int halves)
+        static void HalfRound(ulong user, int halves, bool isPlayer = true)
         {
             GameSession.Server.Push(Command.RET_ROOMPVTCHANGEROUNDBCAST, "{ \"type\": \"MsgPb.RoomPvtChangeRound\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
-                + " \"pvtChangeRound\": { \"userId\": " + user + ", \"isPlayer\": true } } }");
+                + " \"pvtChangeRound\": { \"userId\": " + user + ", \"isPlayer\": " + (isPlayer ? "true" : "false") + " } } }");
             Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMBTHALFSEQ) > halves), "no half-round sent");
             GameSession.Server.Push(Command.RET_ROOMBTHALFSEQBCAST, "{ \"type\": \"MsgPb.RoomBtHalfSeq\", \"fields\": { \"retcode\": 0, \"roomId\": 9, \"btHalfSeq\": { } } }");
         }
@@ -436,6 +436,53 @@ namespace Game.Tests.P6
                 Assert.True(GameSession.RunUntil(() => roles.GetRoleByIndex(8) != null && roles.GetRoleByIndex(6) == null), "the rival's heroes did not move");
                 PlacingConfirmed(me, 2);
                 Assert.True(GameSession.RunUntil(() => BattleManager.Instance.battleProcessController.SideAttack == 1), "not the rival's turn");
+            }
+            finally { EndFight(); }
+        }
+
+        // A robot rival (userType 1): the player's client places the robot's heroes as the placing opens, asks for the
+        // robot's half-round and orders the robot's heroes one after the other with no tap, then ends the robot's turn.
+        [Fact]
+        public void RobotRivalIsPlacedAndOrderedByThePlayersClient()
+        {
+            OpenMatch(0);
+            ulong me = UserManager.Instance.UserInfo.charid;
+            int confirms = Sent(Command.REQ_ROOMHEROEMBATTLECONFIRM), rounds = Sent(Command.REQ_ROOMPVTCHANGEROUND), halves = Sent(Command.REQ_ROOMBTHALFSEQ);
+            int moves = Sent(Command.REQ_ROOMHEROEMBATTLE), orders = Sent(Command.REQ_ROOMPLAYERPVTATTACK), attacks = Sent(Command.REQ_ROOMPLAYERSKILLSEQ);
+            int overs = Sent(Command.REQ_ROOMBATTLEOVER);
+            try
+            {
+                PicksOverToTheBattle(me, true, true);
+                // The robot's four are placed and confirmed before the player places any.
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMHEROEMBATTLECONFIRM) > confirms), "no robot placing confirmed");
+                Assert.Equal(moves + 1, Sent(Command.REQ_ROOMHEROEMBATTLE));
+                Assert.Equal(4, TournamentManager.Instance.OppProcessNum());
+                Assert.Equal(0, TournamentManager.Instance.OwnerProcessNum());
+                PlacedAndStarted(me, confirms + 1);
+                // The robot acts first: the client asks for its half-round (not the player's: isPlayer false) and the room relays it.
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPVTCHANGEROUND) > rounds), "no half-round asked for the robot");
+                HalfRound(me, halves, false);
+                Assert.True(GameSession.RunUntil(() => BattleManager.Instance.battleProcessController.SideAttack == 1
+                    && Player.Host.FindActive("Image_attack_opposite_side") != null), "not the robot's turn");
+                // Each of the robot's two heroes on the field is ordered in turn, the next once the room's attack is played.
+                BattleRoleController roles = BattleManager.Instance.battleRoleController;
+                int target = Enumerable.Range(0, 6).First(i => roles.GetRoleByIndex(i) != null);
+                for (int hero = 6; hero < 8; hero++)
+                {
+                    int done = hero - 6, hp = roles.GetRoleByIndex(target).DataRole.CurrentHp;
+                    Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPLAYERPVTATTACK) > orders + done), "no order for the robot's hero " + hero);
+                    Assert.Equal(orders + done + 1, Sent(Command.REQ_ROOMPLAYERPVTATTACK));
+                    GameSession.Server.Push(Command.RET_ROOMPLAYERPVTATTACKBCAST, "{ \"type\": \"MsgPb.RoomPlayerPvtattack\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                        + " \"attackInfo\": { \"attack_userId\": " + me + ", \"source\": " + hero + ", \"target_source\": " + target + ", \"combo\": 1, \"attack_type\": 1 } } }");
+                    Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPLAYERSKILLSEQ) > attacks + done), "no attack sent");
+                    GameSession.Server.Push(Command.RET_ROOMPLAYERSKILLSEQBCAST, "{ \"type\": \"MsgPb.RoomPlayerSkillseq\", \"fields\": { \"retcode\": 0, \"roomId\": 9,"
+                        + " \"skillSeq\": { \"from\": " + hero + ", \"skill\": 100101, \"efs\": [ { \"targetid\": " + target + ", \"hp_dec\": -10 } ] } } }");
+                    Assert.True(GameSession.RunUntil(() => roles.GetRoleByIndex(target).DataRole.CurrentHp == hp - 10), "no attack played");
+                }
+                // Both heroes done, the client ends the robot's turn; the room's broadcast of it brings the player's half-round.
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMBATTLEOVER) > overs), "the robot's turn is not over");
+                RivalsTurnEnds();
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPVTCHANGEROUND) > rounds + 1), "no half-round asked for the player");
             }
             finally { EndFight(); }
         }
