@@ -139,14 +139,69 @@ namespace Game.Tests.P7
         public void VirtualCardFetchesTheBattlesPoolBeforeItsViewOpens()
         {
             OpenHub();
-            GameSession.Reply("RET_VR_MAINDATA", "{ \"type\": \"MsgPb.ret_vr_main\", \"fields\": { \"boss\": [ 1002 ], \"teamer\": [ 1001, 1002 ],"
+            // The pool is read as ten tiles (DailyVirtualBattleView.HeroNum): a tile without a hero is 0.
+            GameSession.Reply("RET_VR_MAINDATA", "{ \"type\": \"MsgPb.ret_vr_main\", \"fields\": { \"boss\": [ 1002 ], \"teamer\": [ 1001, 1002, 0, 0, 0, 0, 0, 0, 0, 0 ],"
                 + " \"chgtimes\": 2, \"max_difficulty\": 4 } }");
             GameSession.Click("ActivityRoot/Card2/Click");
             DailyVirtualBattleView view = GameSession.Shown<DailyVirtualBattleView>();
             Assert.NotNull(view);
             Assert.Contains(Command.REQ_VR_MAINDATA, GameSession.Server.Requests);
             Assert.Equal(4, DailyActivityManager.Instance.virtualData.max_difficulty);
-            Assert.Equal(new[] { 1001, 1002 }, DailyActivityManager.Instance.virtualData.teamer.ToArray());
+            Assert.Equal(new[] { 1001, 1002, 0, 0, 0, 0, 0, 0, 0, 0 }, DailyActivityManager.Instance.virtualData.teamer.ToArray());
+        }
+
+        // The virtual battle's pool (RET_VR_MAINDATA's teamer, one tile a hero, ten tiles) fills the line-up slot by slot;
+        // a start with no hero picked alerts and lists no difficulty; with two picked the start lists daily_virtual_battle's
+        // difficulties and a difficulty opens the line-up screen (Embattle) with the picks, named at the fixed quality 25 the
+        // view gives them.
+        [Fact]
+        public void VirtualPicksFillTheLineUpAndADifficultyOpensItsEmbattle()
+        {
+            OpenHub();
+            string saved = Assets.Scripts.lib.localData.LocalAccountData.GetString(DailyVirtualBattleView.EMBATTLE_VIRTUAL);
+            GameSession.Reply("RET_VR_MAINDATA", "{ \"type\": \"MsgPb.ret_vr_main\", \"fields\": { \"boss\": [ 1002 ],"
+                + " \"teamer\": [ 1001, 1002, 0, 0, 0, 0, 0, 0, 0, 0 ], \"max_difficulty\": 1 } }");
+            try
+            {
+                Assets.Scripts.lib.localData.LocalAccountData.SetString(DailyVirtualBattleView.EMBATTLE_VIRTUAL, "");
+                GameSession.Click("ActivityRoot/Card2/Click");
+                DailyVirtualBattleView view = GameSession.Shown<DailyVirtualBattleView>();
+                Assert.NotNull(view);
+                Assert.Null(Player.Host.FindActive("Panel_hero_3"));
+                GameSession.Click("Button_tz");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_32")), "no alert of an empty line-up");
+                Assert.Null(GameSession.Active<UIDailyActivitySelectView>());
+
+                GameSession.Click("Panel_hero_1");
+                GameSession.Click("Panel_hero_2");
+                Assert.True(new[] { 1, 2 }.All(i => Slot(view, "Imagel_select_hero_" + i)) && !Slot(view, "Imagel_select_hero_3") && Slot(view, "Image_jy_hero1"),
+                    "the picks and the boss are not in their slots");
+                GameSession.Click("Button_tz");
+                UIDailyActivitySelectView select = GameSession.Shown<UIDailyActivitySelectView>();
+                Assert.NotNull(select);
+                Assert.Contains(TextCsv.Load("daily_virtual_difficulty_1"), GameSession.Texts(select));
+                GameSession.Click("Imagel_daily_select/cell");
+                game.modules.embattle.UIEmbattleView embattle = GameSession.Shown<game.modules.embattle.UIEmbattleView>();
+                Assert.NotNull(embattle);
+                Assert.True(DOAUIPanelManager.Instance.CurMainOpenPanelVo == jalvonia.game.common.ui.ModuleVoAssemble.Embattle);
+                Assert.True(GameSession.RunUntil(() => new[] { "hero_name_1001", "hero_name_1002" }
+                    .All(name => GameSession.Texts(embattle).Any(t => t.Contains(TextCsv.Load(name))))), "the picks are not in the line-up");
+                Assert.Equal(1, DailyActivityManager.Instance.CurDiffcultId);
+            }
+            finally
+            {
+                DOAUIPanelManager.Instance.CloseAllAlert();
+                GameSession.ToMainScreen();
+                Assets.Scripts.lib.localData.LocalAccountData.SetString(DailyVirtualBattleView.EMBATTLE_VIRTUAL, saved);
+            }
+        }
+
+        // A slot of the virtual line-up shows a hero when its head's portrait is on.
+        static bool Slot(DailyVirtualBattleView view, string slot)
+        {
+            Assets.Scripts.game.modules.Arena.Rank.UIArenaHeroHead head = view.GetComponentsInChildren<UnityEngine.Transform>(true)
+                .Single(t => t.name == slot).GetComponentInChildren<Assets.Scripts.game.modules.Arena.Rank.UIArenaHeroHead>(true);
+            return head.GetComponentsInChildren<UnityEngine.Transform>(true).First(t => t.name == "Image_hero_icon").gameObject.activeSelf;
         }
 
         [Fact]
