@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using game.common;
 using game.modules.battle.Tournament.element;
@@ -324,8 +325,10 @@ namespace Game.Tests.P6
             GameSession.Server.Push(Command.RET_ROOMBATTLEOVERBCAST, "{ \"type\": \"MsgPb.RqRoomBattleOverBcast\", \"fields\": { \"retcode\": 0, \"roomId\": 9, \"userId\": 500 } }");
         }
 
-        [Fact]
-        public void RivalsTurnEndsInAReplacingBeforeThePlayersTurn()
+        // The rival acts first: a found match through the picks and both sides' placing to the rival's half-round, then
+        // the test's own steps (given the player's id and the placing confirms, half-rounds asked for and half-rounds sent
+        // before the match), then the fight's end.
+        static void RivalActsFirst(Action<ulong, int, int, int> then)
         {
             OpenMatch(0);
             ulong me = UserManager.Instance.UserInfo.charid;
@@ -335,6 +338,16 @@ namespace Game.Tests.P6
                 PicksOverToTheBattle(me, true);
                 PlacedAndStarted(me, confirms);
                 RivalsHalfRound(rounds, halves);
+                then(me, confirms, rounds, halves);
+            }
+            finally { EndFight(); }
+        }
+
+        [Fact]
+        public void RivalsTurnEndsInAReplacingBeforeThePlayersTurn()
+        {
+            RivalActsFirst((me, confirms, rounds, halves) =>
+            {
                 // The rival's turn over, the player's client asks for its own half-round and plays the room's broadcast of it.
                 RivalsTurnEnds();
                 Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPVTCHANGEROUND) > rounds), "no half-round asked for");
@@ -353,21 +366,14 @@ namespace Game.Tests.P6
                 PlacingConfirmed(me, 2);
                 Assert.True(GameSession.RunUntil(() => BattleManager.Instance.battleProcessController.SideAttack == 0), "not the player's turn");
                 Assert.NotNull(Player.Host.FindActive("Image_attack_our_side"));
-            }
-            finally { EndFight(); }
+            });
         }
 
         [Fact]
         public void RivalsSkillSequencesPlayInTurnAndItsTurnEndsAfterThem()
         {
-            OpenMatch(0);
-            ulong me = UserManager.Instance.UserInfo.charid;
-            int confirms = Sent(Command.REQ_ROOMHEROEMBATTLECONFIRM), rounds = Sent(Command.REQ_ROOMPVTCHANGEROUND), halves = Sent(Command.REQ_ROOMBTHALFSEQ);
-            try
+            RivalActsFirst((me, confirms, rounds, halves) =>
             {
-                PicksOverToTheBattle(me, true);
-                PlacedAndStarted(me, confirms);
-                RivalsHalfRound(rounds, halves);
                 // Two of the player's placed heroes, each hit by one of the rival's heroes; the room sends both attacks and
                 // the end of the rival's turn at once.
                 BattleRoleController roles = BattleManager.Instance.battleRoleController;
@@ -381,8 +387,7 @@ namespace Game.Tests.P6
                 Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_ROOMPVTCHANGEROUND) > rounds), "no half-round asked for");
                 Assert.Equal(hp[0] - 30, roles.GetRoleByIndex(targets[0]).DataRole.CurrentHp);
                 Assert.Equal(hp[1] - 40, roles.GetRoleByIndex(targets[1]).DataRole.CurrentHp);
-            }
-            finally { EndFight(); }
+            });
         }
 
         // The player taps a placed hero's head (the placing's heads bear the same names): its client sends the order; as
