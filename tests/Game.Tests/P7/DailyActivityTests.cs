@@ -25,6 +25,34 @@ namespace Game.Tests.P7
             return hub;
         }
 
+        // A dungeon's card, its start, its first difficulty and the auto fight won, to the grade with its three stars earned.
+        static UIAcitvityGradeView FightWon<T>(string card) where T : UnityEngine.Component
+        {
+            GameSession.Click(card);
+            Assert.NotNull(GameSession.Shown<T>());
+            GameSession.Click("Btn_kstz");
+            Assert.NotNull(GameSession.Shown<UIDailyActivitySelectView>());
+            GameSession.Click("Imagel_daily_select/cell");
+            Assert.NotNull(GameSession.Shown<game.modules.battle.BattleHeadPanelView>());
+            Game.Tests.P5.P5BattleResultTests.AutoFight();
+            UIAcitvityGradeView grade = Game.Tests.P5.P5BattleResultTests.ShownAtBattleEnd<UIAcitvityGradeView>();
+            Assert.NotNull(grade);
+            Assert.True(new[] { "Text_dc1", "Text_dc2", "Text_dc3" }.All(n => grade.transform.Find(n).gameObject.activeSelf), "the three stars are not earned");
+            return grade;
+        }
+
+        // The grade takes a tap once its stars are shown and hands over to the dungeon's result, which shows the award: its texts.
+        static string[] GradeThenResult<T>(UIAcitvityGradeView grade) where T : UnityEngine.Component
+        {
+            Assert.True(GameSession.RunUntil(() => grade.transform.Find("Text_finish_continue").gameObject.activeSelf), "the grade takes no tap");
+            GameSession.Click(grade.gameObject);
+            T result = GameSession.Shown<T>();
+            Assert.NotNull(result);
+            Assert.Null(GameSession.Active<UIAcitvityGradeView>());
+            Assert.True(GameSession.RunUntil(() => result.transform.Find("Content").childCount == 1), "the award is not shown");
+            return GameSession.Texts(result);
+        }
+
         [Fact]
         public void DailyButtonOpensTheHubWithACardForEachDungeon()
         {
@@ -99,31 +127,16 @@ namespace Game.Tests.P7
                 + " { \"item_id\": 4020201, \"num\": 2 } ] } } }");
             try
             {
-                GameSession.Click("ActivityRoot/Card1/Click");
-                Assert.NotNull(GameSession.Shown<DailyGodnessView>());
-                GameSession.Click("Btn_kstz");
-                Assert.NotNull(GameSession.Shown<UIDailyActivitySelectView>());
-                GameSession.Click("Imagel_daily_select/cell");
-                Assert.NotNull(GameSession.Shown<game.modules.battle.BattleHeadPanelView>());
-                Game.Tests.P5.P5BattleResultTests.AutoFight();
-                UIAcitvityGradeView grade = Game.Tests.P5.P5BattleResultTests.ShownAtBattleEnd<UIAcitvityGradeView>();
-                Assert.NotNull(grade);
+                UIAcitvityGradeView grade = FightWon<DailyGodnessView>("ActivityRoot/Card1/Click");
                 Assert.Contains(Command.REQ_BEAUTY_FIGHT_END, GameSession.Server.Requests);
                 Assert.Equal(1d, game.modules.battle.BattleManager.Instance.battleView.CurrentMyHp / game.modules.battle.BattleManager.Instance.battleView.User1TotalHp);
-                Assert.True(new[] { "Text_dc1", "Text_dc2", "Text_dc3" }.All(n => grade.transform.Find(n).gameObject.activeSelf), "the three stars are not earned");
                 Assert.Equal(3, goddess.star[0]);
                 Assert.Equal(maxPass + 1, goddess.max_pass_id);
                 Assert.False(grade.transform.Find("Text_finish_continue").gameObject.activeSelf);
 
-                Assert.True(GameSession.RunUntil(() => grade.transform.Find("Text_finish_continue").gameObject.activeSelf), "the grade takes no tap");
-                GameSession.Click(grade.gameObject);
-                game.modules.battle.DailyGodnessResultView result = GameSession.Shown<game.modules.battle.DailyGodnessResultView>();
-                Assert.NotNull(result);
-                Assert.Null(GameSession.Active<UIAcitvityGradeView>());
-                string[] texts = GameSession.Texts(result);
+                string[] texts = GradeThenResult<game.modules.battle.DailyGodnessResultView>(grade);
                 Assert.Contains(TextCsv.Load("daily_result_2", game.modules.battle.BattleManager.Instance.battleProcessController.CurBand), texts);
                 Assert.Contains("100%", texts);
-                Assert.True(GameSession.RunUntil(() => result.transform.Find("Content").childCount == 1), "the award is not shown");
             }
             finally
             {
@@ -374,33 +387,18 @@ namespace Game.Tests.P7
                 + " { \"item_id\": 4020201, \"num\": 2 } ] } } }");
             try
             {
-                GameSession.Click("ActivityRoot/Card0/Click");
-                Assert.NotNull(GameSession.Shown<UIDailyActivityGoldView>());
-                GameSession.Click("Btn_kstz");
-                Assert.NotNull(GameSession.Shown<UIDailyActivitySelectView>());
-                GameSession.Click("Imagel_daily_select/cell");
-                Assert.NotNull(GameSession.Shown<game.modules.battle.BattleHeadPanelView>());
+                UIAcitvityGradeView grade = FightWon<UIDailyActivityGoldView>("ActivityRoot/Card0/Click");
                 Assert.Contains(Command.REQ_GOLD_ISLAND_START, GameSession.Server.Requests);
-                Game.Tests.P5.P5BattleResultTests.AutoFight();
-                UIAcitvityGradeView grade = Game.Tests.P5.P5BattleResultTests.ShownAtBattleEnd<UIAcitvityGradeView>();
-                Assert.NotNull(grade);
                 Assert.Contains(Command.REQ_GOLD_ISLAND_END, GameSession.Server.Requests);
                 Assert.Equal(0d, game.modules.battle.BattleManager.Instance.battleView.CurrentEnemyHp);
                 int harm = (int)game.modules.battle.BattleManager.Instance.battleView.User2TotalHp;
-                Assert.True(new[] { "Text_dc1", "Text_dc2", "Text_dc3" }.All(n => grade.transform.Find(n).gameObject.activeSelf), "the three stars are not earned");
                 Assert.Equal(3, gold.star[0]);
                 Assert.Equal(maxPass + 1, gold.max_pass_id);
 
-                Assert.True(GameSession.RunUntil(() => grade.transform.Find("Text_finish_continue").gameObject.activeSelf), "the grade takes no tap");
-                GameSession.Click(grade.gameObject);
-                UIDailyActivityGoldFinishView result = GameSession.Shown<UIDailyActivityGoldFinishView>();
-                Assert.NotNull(result);
-                Assert.Null(GameSession.Active<UIAcitvityGradeView>());
-                string[] texts = GameSession.Texts(result);
+                string[] texts = GradeThenResult<UIDailyActivityGoldFinishView>(grade);
                 Assert.Contains(harm.ToString(), texts);
                 Assert.Contains("100%", texts);
                 Assert.Contains("300", texts);
-                Assert.True(GameSession.RunUntil(() => result.transform.Find("Content").childCount == 1), "the award is not shown");
             }
             finally
             {
@@ -426,30 +424,15 @@ namespace Game.Tests.P7
             GameSession.Reply("RET_EXP_ACT_FINISH", "{ \"type\": \"MsgPb.RetExpActResult\", \"fields\": { \"award\": [ { \"itemid\": 4020201, \"itemnum\": 2 } ] } }");
             try
             {
-                GameSession.Click("ActivityRoot/Card4/Click");
-                Assert.NotNull(GameSession.Shown<UIDailyActivityExpView>());
-                GameSession.Click("Btn_kstz");
-                Assert.NotNull(GameSession.Shown<UIDailyActivitySelectView>());
-                GameSession.Click("Imagel_daily_select/cell");
-                Assert.NotNull(GameSession.Shown<game.modules.battle.BattleHeadPanelView>());
+                UIAcitvityGradeView grade = FightWon<UIDailyActivityExpView>("ActivityRoot/Card4/Click");
                 Assert.Contains(Command.REQ_EXP_ACT_BEGIN, GameSession.Server.Requests);
-                Game.Tests.P5.P5BattleResultTests.AutoFight();
-                UIAcitvityGradeView grade = Game.Tests.P5.P5BattleResultTests.ShownAtBattleEnd<UIAcitvityGradeView>();
-                Assert.NotNull(grade);
                 Assert.Contains(Command.REQ_EXP_ACT_FINISH, GameSession.Server.Requests);
                 Assert.Equal(0d, game.modules.battle.BattleManager.Instance.battleView.CurrentEnemyHp);
                 int harm = (int)game.modules.battle.BattleManager.Instance.battleView.User2TotalHp;
-                Assert.True(new[] { "Text_dc1", "Text_dc2", "Text_dc3" }.All(n => grade.transform.Find(n).gameObject.activeSelf), "the three stars are not earned");
 
-                Assert.True(GameSession.RunUntil(() => grade.transform.Find("Text_finish_continue").gameObject.activeSelf), "the grade takes no tap");
-                GameSession.Click(grade.gameObject);
-                UIDailyExpResultView result = GameSession.Shown<UIDailyExpResultView>();
-                Assert.NotNull(result);
-                Assert.Null(GameSession.Active<UIAcitvityGradeView>());
-                string[] texts = GameSession.Texts(result);
+                string[] texts = GradeThenResult<UIDailyExpResultView>(grade);
                 Assert.Contains(harm.ToString(), texts);
                 Assert.Contains("100%", texts);
-                Assert.True(GameSession.RunUntil(() => result.transform.Find("Content").childCount == 1), "the award is not shown");
             }
             finally
             {

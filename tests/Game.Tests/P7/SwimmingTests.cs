@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Assets.Scripts.game.modules.DailyActivity;
 using game.common;
+using game.modules.dailyactivity.swimmingpool;
 using game.modules.guild;
 using game.modules.guild.guildScene;
 using game.modules.loading;
@@ -18,10 +19,11 @@ namespace Game.Tests.P7
     /// once the day's swims are used up the cooldown is cleared and the race does not start. With a swimsuit of a
     /// heroine (item 4150001, bikini of hero 1002) the start goes through the loading screen (the pool row's tip) to
     /// the swimsuit choice, whose start asks REQ_SWIMMING_POOL_PARTY_START and loads the race with the server's best
-    /// score; without one the start alerts and loads nothing. In the race (daily_pool_level's two islands) a press
-    /// of an island's colour with its touch jumps onto it, one of another colour falls into the water; the race's end
-    /// is reported (REQ_SWIMMING_POOL_PARTY_END) and its result shown. Each test leaves the player guildless and
-    /// without the swimsuit again, on the main screen.
+    /// score; without one the start alerts and loads nothing. In the race (daily_poor_common's two rounds, each of
+    /// daily_pool_level's two islands; the first race under guide_activity's guide) a press of an island's colour with
+    /// its touch jumps onto it, one of another colour falls into the water; the race's end (last round won, fall, or
+    /// the rival first) is reported (REQ_SWIMMING_POOL_PARTY_END) and its result shown. Each test leaves the player
+    /// guildless and without the swimsuit again, on the main screen.
     /// </summary>
     [Collection("Game")]
     public class SwimmingTests : IDisposable
@@ -128,30 +130,99 @@ namespace Game.Tests.P7
             }
         }
 
+        // A press of the colour's button, and the player standing on the island it leads to.
+        static void Land(string colour, int island)
+        {
+            GameSession.Click(colour);
+            Assert.True(GameSession.RunUntil(() => SwimmingManager.Instance.swimmingRoleController.PlayerRole.PlayerDuckWeekIndex == island
+                && SwimmingManager.Instance.playerRoleStatus == RoleStatus.Idle), "the player did not land on island " + island);
+        }
+
+        // The race's end as the game leaves it: reported, the result shown (its round, its texts); a tap goes back to the pool.
+        static void Finish(SwimmingStatus status, int round, int island, params string[] texts)
+        {
+            UISwimmingFinishView result = GameSession.Shown<UISwimmingFinishView>();
+            Assert.NotNull(result);
+            Assert.Equal(status, SwimmingManager.Instance.GameStatus);
+            Assert.Contains(Command.REQ_SWIMMING_POOL_PARTY_END, GameSession.Server.Requests);
+            Assert.Contains(TextCsv.Load("UI_pool_round", round, island), GameSession.Texts(result));
+            Assert.All(texts, text => Assert.Contains(text, GameSession.Texts(result)));
+            GameSession.Click(result.gameObject);
+            Assert.NotNull(GameSession.Shown<UIDailySwimmingView>());
+        }
+
         /// <summary>
-        /// A short press of the first island's colour (green, touch 1) lands on it for its 10 points, the red one on
-        /// the last island wins the race (the rival waits 2 s on each island); the end is reported and the result
-        /// shows the server's score; a tap on it goes back to the pool.
+        /// The first race (no guide mark yet) shows guide_activity row 201 after the ready-go, pointing at the green
+        /// button: a press of another colour neither jumps nor ends it; the right press jumps, ends the guide for good
+        /// (marked) and hides it.
         /// </summary>
         [Fact]
-        public void TwoRightJumpsWinTheRaceAndShowTheResult()
+        public void TheFirstRaceShowsItsGuideUntilTheRightPress()
+        {
+            Race();
+            try
+            {
+                Assert.True(SwimmingManager.Instance.isGuide);
+                UISwimmingPoolGuideView guide = GameSession.Shown<UISwimmingPoolGuideView>();
+                Assert.NotNull(guide);
+                Assert.Contains(TextCsv.Load("guide_activity_201"), GameSession.Texts(guide));
+                GameSession.Click("RedRoot");
+                Player.Host.Wait(60);
+                Assert.Equal(0, SwimmingManager.Instance.swimmingRoleController.PlayerRole.PlayerDuckWeekIndex);
+                Assert.True(guide.gameObject.activeInHierarchy, "a wrong press ended the guide");
+                Land("GreenRoot", 1);
+                Assert.False(SwimmingManager.Instance.isGuide);
+                Assert.False(guide.gameObject.activeInHierarchy);
+            }
+            finally
+            {
+                SwimmingManager.Instance.isGuide = true;
+            }
+        }
+
+        // Round 1 (of daily_poor_common's two) won by its two right jumps: round 2 starts, the player back at the start.
+        static void WinRound1(UISwimmingBattleView race)
+        {
+            Land("GreenRoot", 1);
+            Assert.Contains("10", GameSession.Texts(race));
+            GameSession.Click("RedRoot");
+            Assert.True(GameSession.RunUntil(() => SwimmingManager.Instance.CurTurnIndex == 2 && SwimmingManager.Instance.GameStatus == SwimmingStatus.Start),
+                "round 2 did not start");
+            Assert.Equal(0, SwimmingManager.Instance.swimmingRoleController.PlayerRole.PlayerDuckWeekIndex);
+            Assert.Contains("2/2", GameSession.Texts(race));
+        }
+
+        /// <summary>
+        /// A short press of the first island's colour (green, touch 1) lands on it for its 10 points, the red one on
+        /// the last island wins the round (the rival waits 2 s on each island); the last round won wins the race: the
+        /// end is reported and the result shows the server's score; a tap on it goes back to the pool.
+        /// </summary>
+        [Fact]
+        public void RightJumpsWinBothRoundsAndShowTheResult()
         {
             Play(race =>
             {
-                GameSession.Click("GreenRoot");
-                Assert.True(GameSession.RunUntil(() => SwimmingManager.Instance.swimmingRoleController.PlayerRole.PlayerDuckWeekIndex == 1
-                    && SwimmingManager.Instance.playerRoleStatus == RoleStatus.Idle), "the player did not land on the first island");
-                Assert.Contains("10", GameSession.Texts(race));
+                WinRound1(race);
+                Land("GreenRoot", 1);
                 GameSession.Reply("RET_SWIMMING_POOL_PARTY_END", "{ \"type\": \"MsgPb.RetSwimmingPoolPartyEnd\", \"fields\": { \"score\": 30 } }");
                 GameSession.Click("RedRoot");
-                UISwimmingFinishView result = GameSession.Shown<UISwimmingFinishView>();
-                Assert.NotNull(result);
-                Assert.Equal(SwimmingStatus.PrefectWin, SwimmingManager.Instance.GameStatus);
-                Assert.Contains(Command.REQ_SWIMMING_POOL_PARTY_END, GameSession.Server.Requests);
-                Assert.Contains("30", GameSession.Texts(result));
-                Assert.Contains(TextCsv.Load("UI_pool_round", 1, 2), GameSession.Texts(result));
-                GameSession.Click(result.gameObject);
-                Assert.NotNull(GameSession.Shown<UIDailySwimmingView>());
+                Finish(SwimmingStatus.PrefectWin, 2, 2, "30");
+            });
+        }
+
+        /// <summary>
+        /// In round 2, a player who stands on an island while the rival lands on the last one first loses: the race
+        /// ends there (reported) and the result shows the round and the player's island.
+        /// </summary>
+        [Fact]
+        public void InRound2TheRivalLandingFirstEndsTheRace()
+        {
+            Play(race =>
+            {
+                WinRound1(race);
+                GameSession.Reply("RET_SWIMMING_POOL_PARTY_END", "{ \"type\": \"MsgPb.RetSwimmingPoolPartyEnd\", \"fields\": { \"score\": 20 } }");
+                Land("GreenRoot", 1);
+                Finish(SwimmingStatus.NpcWin, 2, 1, "20");
             });
         }
 
@@ -166,13 +237,7 @@ namespace Game.Tests.P7
             {
                 GameSession.Reply("RET_SWIMMING_POOL_PARTY_END", "{ \"type\": \"MsgPb.RetSwimmingPoolPartyEnd\", \"fields\": { } }");
                 GameSession.Click("RedRoot");
-                UISwimmingFinishView result = GameSession.Shown<UISwimmingFinishView>();
-                Assert.NotNull(result);
-                Assert.Equal(SwimmingStatus.FallWater, SwimmingManager.Instance.GameStatus);
-                Assert.Contains(Command.REQ_SWIMMING_POOL_PARTY_END, GameSession.Server.Requests);
-                Assert.Contains(TextCsv.Load("UI_pool_round", 1, 0), GameSession.Texts(result));
-                GameSession.Click(result.gameObject);
-                Assert.NotNull(GameSession.Shown<UIDailySwimmingView>());
+                Finish(SwimmingStatus.FallWater, 1, 0);
             });
         }
 
