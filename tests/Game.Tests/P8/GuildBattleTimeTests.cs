@@ -90,7 +90,7 @@ namespace Game.Tests.P8
                 // The line-up button opens the line-up (REQ_CONSORTIA_BATTLE_MEMBER_LIST). The view makes its slots of
                 // their prefab as that loads, a frame on, and takes the list to come after it (a server slower than
                 // the load; this one answers within the frame): so the first list is a refused one (its alert, empty
-                // slots), and the second opening, its slots made, shows the commander and the captains in order.
+                // slots), and the second opening, its slots made, shows the commander, the captains and the soldiers in order.
                 GameSession.Reply("RET_CONSORTIA_BATTLE_MEMBER_LIST", Msg("RetConsortiaBattleMemberList", "\"retcode\": 1"));
                 int lists = Sent(Command.REQ_CONSORTIA_BATTLE_MEMBER_LIST);
                 GameSession.Click("btn_zr");
@@ -98,7 +98,8 @@ namespace Game.Tests.P8
                 Assert.NotNull(lineUp);
                 Assert.True(GameSession.Alerted(GuildTextConst.GuildNodeContributionCardText4), "no alert of the refused line-up");
                 Assert.Equal(lists + 1, Sent(Command.REQ_CONSORTIA_BATTLE_MEMBER_LIST));
-                Assert.True(GameSession.RunUntil(() => lineUp.GetComponentsInChildren<UIGuildLineUpItem>(false).Length == 4), "no commander and captain slots");
+                Assert.True(GameSession.RunUntil(() => new[] { "node_ts", "Image_mj_fanwei" }
+                    .Sum(node => lineUp.transform.Find(node).GetComponentsInChildren<UIGuildLineUpItem>(false).Length) == 4), "no commander and captain slots");
                 Assert.DoesNotContain("Marlow", GameSession.Texts(lineUp));
                 GameSession.Click("btn_black");
                 Assert.True(GameSession.RunUntil(() => DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.guildBattleView), "the line-up did not go back");
@@ -106,7 +107,8 @@ namespace Game.Tests.P8
                 GameSession.Reply("RET_CONSORTIA_BATTLE_MEMBER_LIST", Msg("RetConsortiaBattleMemberList", "\"retcode\": 0,"
                     + " \"commander\": [ { \"role_id\": 9001, \"name\": \"Marlow\", \"icon\": 1, \"position\": 3, \"force\": 5200, \"feat\": 30 } ],"
                     + " \"captain\": [ { \"role_id\": 9002, \"name\": \"Ines\", \"icon\": 2, \"position\": 2, \"force\": 4100, \"feat\": 12 },"
-                    + " { \"role_id\": 9003, \"name\": \"Oskar\", \"icon\": 1, \"force\": 3900 } ]"));
+                    + " { \"role_id\": 9003, \"name\": \"Oskar\", \"icon\": 1, \"force\": 3900 } ],"
+                    + " \"soldier\": [ { \"role_id\": 9004, \"name\": \"Pia\", \"icon\": 1, \"position\": 1, \"force\": 2000, \"feat\": 3 } ]"));
                 GameSession.Click("btn_zr");
                 lineUp = GameSession.Shown<UIGuildBattleLineUpView>();
                 Assert.NotNull(lineUp);
@@ -117,12 +119,21 @@ namespace Game.Tests.P8
                 Assert.Equal(new[] { "Oskar", "3900", "0" }, SlotTexts(lineUp, "Image_mj_fanwei", 1));
                 Assert.Equal(string.Empty, lineUp.transform.Find("Image_mj_fanwei").GetChild(2).Find("Text_name").GetComponent<UnityEngine.UI.Text>().text);
                 Assert.Equal(string.Format(GuildTextConst.BattleText11, 2), lineUp.transform.Find("Image_mj_fanwei").GetChild(1).Find("Text_ranking_xf").GetComponent<UnityEngine.UI.Text>().text);
+                // The soldier list: a cell a soldier and an empty one after them (a place to move a member to).
+                UIGuildLineUpItem[] soldiers = lineUp.transform.Find("Image_xf_fanwei").GetComponentsInChildren<UIGuildLineUpItem>(false);
+                Assert.Equal(2, soldiers.Length);
+                Assert.Equal(new[] { "Pia", "2000", "3" }, SlotTexts(soldiers[0].transform));
+                Assert.Equal(new[] { string.Empty, "0", "0" }, SlotTexts(soldiers[1].transform));
             }
 
             // A line-up slot's name, fight power and feats.
             static string[] SlotTexts(UIGuildBattleLineUpView lineUp, string node, int index)
             {
-                UnityEngine.Transform slot = lineUp.transform.Find(node).GetChild(index);
+                return SlotTexts(lineUp.transform.Find(node).GetChild(index));
+            }
+
+            static string[] SlotTexts(UnityEngine.Transform slot)
+            {
                 return new[] { "Text_name", "Text_xf_zdl_num", "Text_xf_gx_num" }.Select(name => slot.Find(name).GetComponent<UnityEngine.UI.Text>().text).ToArray();
             }
         }

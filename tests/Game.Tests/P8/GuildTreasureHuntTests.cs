@@ -22,18 +22,8 @@ namespace Game.Tests.P8
             InGuild(3);
             try
             {
-                GameSession.Reply("RET_CONSORTIA_TREASURE_INFO", Msg("RetConsortiaTreasureInfo", "\"retcode\": 0, \"challenge_times\": 0, \"items\": ["
-                    + " { \"area_id\": 1, \"hero_id\": 1001, \"boss_hp\": 0, \"left_time\": 0, \"award\": { \"item_awards\": ["
-                    + " { \"item_id\": 4010001, \"num\": 2, \"time\": 1000, \"extra_param\": [ 1 ] },"
-                    + " { \"item_id\": 4010001, \"num\": 3, \"time\": 2000, \"extra_param\": [ 1 ] } ] } } ]"));
-                ClickHallButton("btn_wharf");
-                GuildTreasureView map = GameSession.Shown<GuildTreasureView>();
-                Assert.NotNull(map);
-                Assert.True(GameSession.RunUntil(() => map.transform.Find("Image_treasure_area_1/Image_bx").gameObject.activeSelf), "the map shows no finished hunt");
-
-                TapTreasureArea(map, 1);
-                GuildTreasureHuntInfoView view = GameSession.Shown<GuildTreasureHuntInfoView>();
-                Assert.NotNull(view);
+                GuildTreasureHuntInfoView view = OpenHunt(1001, 0, " { \"item_id\": 4010001, \"num\": 2, \"time\": 1000, \"extra_param\": [ 1 ] },"
+                    + " { \"item_id\": 4010001, \"num\": 3, \"time\": 2000, \"extra_param\": [ 1 ] }", "Image_bx");
                 Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<WGTreasureHuntLogText>(false).Length == 2), "the log shows no row a find");
                 string[] log = view.GetComponentsInChildren<WGTreasureHuntLogText>(false).Select(row => row.GetComponent<UnityEngine.UI.Text>().text).ToArray();
                 ItemQualityType quality = (ItemQualityType)StaticData.GetData<ItemObj>(4010001).item_frame;
@@ -68,6 +58,56 @@ namespace Game.Tests.P8
             {
                 GameSession.ToMainScreen();
             }
+        }
+
+        // Treasure hunt, running: area 1's hunt with an hour left shows the hunting mark on the map; its view counts the
+        // time down, shows the not-yet button instead of the collect, no finished effect, and logs only the finds whose
+        // time has come (not one stamped later than the server's time). Not started (no hero): the view shows the
+        // hero's place to fill and the hunt's choices and start button, not the log, the hero or the collect.
+        [Fact]
+        public void TappingARunningHuntCountsItsTimeDownAndANotStartedOneOffersTheHunt()
+        {
+            GameSession.Open();
+            InGuild(3);
+            try
+            {
+                GuildTreasureHuntInfoView view = OpenHunt(1001, 3600, " { \"item_id\": 4010001, \"num\": 2, \"time\": 1000, \"extra_param\": [ 1 ] },"
+                    + " { \"item_id\": 4010001, \"num\": 3, \"time\": 4000000000, \"extra_param\": [ 1 ] }", "Image_xbz");
+                Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<WGTreasureHuntLogText>(false).Length == 1), "the log shows no row for the find");
+                Player.Host.Wait(30);
+                Assert.Single(view.GetComponentsInChildren<WGTreasureHuntLogText>(false));
+                Assert.True(GameSession.RunUntil(() => view.transform.Find("HeroTrans").GetComponentInChildren<game.modules.gamemain.MainRole>() != null), "no hero on the hunt");
+                Assert.Equal(0, view.transform.Find("Image_map").childCount);
+                Assert.Equal(new[] { false, true, true, false, false, false }, new[] { "btn_get", "btn_no_get", "Image_treasuring", "Image_has_treasured", "btn_treasure", "Panel_time" }
+                    .Select(name => view.transform.Find(name).gameObject.activeSelf).ToArray());
+                UnityEngine.UI.Text time = view.transform.Find("Text_log_time_num").GetComponent<UnityEngine.UI.Text>();
+                Assert.True(GameSession.RunUntil(() => time.text == "00:59:58"), "the time left is not counted down from 01:00:00");
+
+                GameSession.ToMainScreen();
+                view = OpenHunt(0, 0, "", "Image_select");
+                Assert.Equal(new[] { true, false, false, true, true, false, false, false }, new[] { "btn_add", "Image_hero", "Panel_treasure_state",
+                    "btn_treasure", "Panel_time", "Panel_log", "btn_get", "btn_no_get" }.Select(name => view.transform.Find(name).gameObject.activeSelf).ToArray());
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+            }
+        }
+
+        // The hall's wharf button with area 1's hunt (this hero, time left and finds) from the server: the map shows the
+        // hunt's mark on the area, and a tap on the area opens the hunt's view.
+        static GuildTreasureHuntInfoView OpenHunt(int hero, int leftTime, string finds, string mark)
+        {
+            GameSession.Reply("RET_CONSORTIA_TREASURE_INFO", Msg("RetConsortiaTreasureInfo", "\"retcode\": 0, \"challenge_times\": 0, \"items\": ["
+                + " { \"area_id\": 1, \"hero_id\": " + hero + ", \"boss_hp\": 0, \"left_time\": " + leftTime + ", \"award\": { \"item_awards\": [" + finds + " ] } } ]"));
+            ClickHallButton("btn_wharf");
+            GuildTreasureView map = GameSession.Shown<GuildTreasureView>();
+            Assert.NotNull(map);
+            Assert.True(GameSession.RunUntil(() => map.transform.Find("Image_treasure_area_1/" + mark).gameObject.activeSelf), "the map shows no " + mark + " on the hunt's area");
+            TapTreasureArea(map, 1);
+            GuildTreasureHuntInfoView view = GameSession.Shown<GuildTreasureHuntInfoView>();
+            Assert.NotNull(view);
+            return view;
         }
     }
 }
