@@ -111,6 +111,22 @@ namespace Game.Tests.P6
             Assert.Contains("3", texts);                                                    // the best rank (top_rank)
         }
 
+        // The store button opens the shop on the arena shop's tab (ShopTool.OpenShop(ShopType_Arena)), which asks for its goods.
+        [Fact]
+        public void StoreButtonOpensTheShopOnTheArenaTab()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_AREA_LIST", AreaList(4));
+            Assert.NotNull(OpenArena());
+            int lists = GameSession.Server.Requests.Count(r => r == Command.REQUEST_SHOP_ITEM_LIST);
+            GameSession.Click("btn_sd");
+            game.modules.Shop.ShopBasicView shop = GameSession.Shown<game.modules.Shop.ShopBasicView>();
+            Assert.NotNull(shop);
+            Assert.Equal((int)ShopType.ShopType_Arena, shop.GetComponentInChildren<jalvonia.game.common.ui.tabButton.TabController>().CurrentIndex);
+            Assert.True(GameSession.RunUntil(() => shop.GetComponentsInChildren<game.modules.Shop.ShopItemCell>(false).Length == 3), "the arena shop lists no goods");
+            Assert.Equal(lists + 1, GameSession.Server.Requests.Count(r => r == Command.REQUEST_SHOP_ITEM_LIST));
+        }
+
         // Opens the arena with the player's points (RET_AREA_DAYAWARD) and taps the points button.
         static UIArenaIntegralView OpenPoints(int points, int claimCode)
         {
