@@ -107,6 +107,21 @@ namespace Game.Tests.P3
             Assert.Equal("Opens at level 10", Text(popUp, "Text_level"));
         }
 
+        [Fact]
+        public void ActivityNoticeShowsTheWorldBossUntilTappedAndOpensIt()
+        {
+            GameSession.Open();
+            // main_rightNotice.csv row 2: the world boss notice (type 6), open all day, every day.
+            GameMainView main = GameSession.Active<GameMainView>();
+            Assert.True(Child(main, "Panel_notice_activity").activeInHierarchy);
+            Assert.Equal("World Boss", Text(main, "Text_hdmc"));
+            Assert.Equal("Open all day", Text(main, "Text_act_state"));
+            GameSession.Click("Image_sidebar_frame1");
+            Assert.NotNull(GameSession.Shown<game.modules.WorldBoss.WorldBossView>());
+            // The tap is recorded for today: the notice is not shown again.
+            Assert.False(Child(main, "Panel_notice_activity").activeSelf);
+        }
+
         /// <summary>Taps a button of the main screen's lower-right group, turning its page first when the button is
         /// on the other page (the group shows six of its ten buttons at a time).</summary>
         internal static void ClickMenu(string name)

@@ -79,5 +79,28 @@ namespace Game.Tests.P3
                 user.ticket = ticket;
             }
         }
+
+        [Fact]
+        public void AGoldBuyWithACritShowsTheCritResultInsteadOfThePlainOne()
+        {
+            GameSession.Open();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int ticket = user.ticket;
+            user.ticket = 100;
+            try
+            {
+                GameSession.Reply("RET_BUY_GOLD", "{ \"type\": \"MsgPb.RetBuyGold\", \"fields\": { \"retcode\": 0, \"buy_times\": 1, \"add_gold_num\": 2000, \"crit_multi\": [2] } }");
+                GameSession.Click("Panel_resoure_gold");
+                AddGoldView view = GameSession.Shown<AddGoldView>();
+                view.isCanClick = true;
+                GameSession.Click("btn_dj");
+                Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Text(view, "Text_num_bj") == "+2000"), "the crit gold is not shown");
+                Assert.True(MainScreenMenuTests.Child(view, "Panel_gold_one_bj").activeSelf);
+            }
+            finally
+            {
+                user.ticket = ticket;
+            }
+        }
     }
 }
