@@ -1,4 +1,6 @@
 using System.Linq;
+using Game.Tests.P3;
+using game.common;
 using game.modules.friend;
 using Xunit;
 
@@ -8,6 +10,9 @@ namespace Game.Tests.P10
     /// Friends (part P10): the main screen's friend button (WrapView(JFriend) -> FriendTools.OpenFriendView -> FriendView)
     /// opens on the friend tab, which asks for the friend list (REQUEST_RELATIONSHIP_LIST: the list, today's stamina, then
     /// the result) and shows each friend with its level, the count against the friend table's limit and the stamina taken; a friend's row opens its detail, whose chat button opens the private chat with the friend.
+    /// A friend's row sends stamina (REQUEST_PRESENT_ENERGY) and takes the stamina the friend sent (REQUEST_TAKE_ENERGY,
+    /// the amount from the server's take-energy push). The request tab lists the incoming friend requests, each row
+    /// accepting or refusing its request (REQUEST_FRIEND_INVITE_RESULT), which drops it from the list.
     /// </summary>
     [Collection("Game")]
     public class FriendTests
@@ -53,6 +58,76 @@ namespace Game.Tests.P10
                 Assert.NotNull(GameSession.Shown<game.modules.chat.ChatPrivateView>());
             }
             finally { GameSession.ToMainScreen(); }
+        }
+
+        [Fact]
+        public void AFriendsRowSendsAndTakesStamina()
+        {
+            GameSession.Open();
+            GameSession.Reply("RESPONSE_RELATIONSHIP_LIST", "{ \"type\": \"MsgPb.ReponseRelationshipList\", \"fields\": { \"type\": 1, \"friend_list\": ["
+                + "{ \"is_take\": 1, \"is_present\": 1, \"extend_info\": { \"base_info\": { \"id\": 9001, \"name\": \"Alice\", \"portrait\": 1 }, \"level\": 8, \"type\": 1 } } ] } }");
+            try
+            {
+                GameSession.Click("btn_hy_310300");
+                FriendCell cell = null;
+                Assert.True(GameSession.RunUntil(() => (cell = GameSession.Active<FriendView>().GetComponentsInChildren<FriendCell>(false).FirstOrDefault()) != null),
+                    "the friend is not listed");
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click(MainScreenMenuTests.Child(cell, "Image_friend_cell_sendPhysical"));
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_friend_give")), "the sent stamina is not told");
+                Assert.Contains(Command.REQUEST_PRESENT_ENERGY, GameSession.Server.Requests.Skip(sent));
+
+                // The server tells the amount taken before it answers the take.
+                GameSession.Server.Push(Command.RESPONSE_TAKE_ENERGY_RESULT,
+                    "{ \"type\": \"MsgPb.ResponseTakeEnergyResult\", \"fields\": { \"type\": 2, \"left_count\": 18, \"count\": 2 } }");
+                GameSession.Click(MainScreenMenuTests.Child(cell, "Image_friend_cell_getPhysical"));
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<PupWithIcon>() != null
+                    && GameSession.Texts(GameSession.Active<PupWithIcon>()).Contains("+2")), "the taken stamina is not shown");
+                Assert.Contains(Command.REQUEST_TAKE_ENERGY, GameSession.Server.Requests.Skip(sent));
+                Assert.Contains("2/20", GameSession.Texts(GameSession.Active<FriendView>()));
+            }
+            finally { GameSession.ToMainScreen(); }
+        }
+
+        [Fact]
+        public void TheRequestTabAcceptsAndRefusesIncomingRequests()
+        {
+            GameSession.Open();
+            GameSession.Reply("RESPONSE_RELATIONSHIP_LIST", "{ \"type\": \"MsgPb.ReponseRelationshipList\", \"fields\": { \"type\": 1 } }");
+            try
+            {
+                GameSession.Click("btn_hy_310300");
+                FriendView view = GameSession.Shown<FriendView>();
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("0/50")), "the friend tab is not shown");
+                GameSession.Reply("RESPONSE_RELATIONSHIP_LIST", "{ \"type\": \"MsgPb.ReponseRelationshipList\", \"fields\": { \"type\": 3, \"friend_list\": ["
+                    + "{ \"extend_info\": { \"base_info\": { \"id\": 9003, \"name\": \"Carol\", \"portrait\": 1 }, \"level\": 5, \"type\": 3 } },"
+                    + "{ \"extend_info\": { \"base_info\": { \"id\": 9004, \"name\": \"Dave\", \"portrait\": 1 }, \"level\": 6, \"type\": 3 } } ] } }");
+                GameSession.Click("tab_apply");
+                // An accept also drops the player from the blacklist and the recommendations, which the server has sent.
+                foreach (int type in new[] { 2, 4 })
+                    GameSession.Server.Push(Command.RESPONSE_RELATIONSHIP_LIST, "{ \"type\": \"MsgPb.ReponseRelationshipList\", \"fields\": { \"type\": " + type + " } }");
+                Assert.True(GameSession.RunUntil(() => Rows(view).Length == 2), "the two requests are not listed");
+
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click(MainScreenMenuTests.Child(Row(view, "Carol"), "Image_friend_cell_agree"));
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_friend_agree")), "the accepted request is not told");
+                Assert.True(GameSession.RunUntil(() => Rows(view).Length == 1 && Row(view, "Dave") != null), "the accepted request stays listed");
+                GameSession.Click(MainScreenMenuTests.Child(Row(view, "Dave"), "Image_friend_cell_refuse"));
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_friend_refuse")), "the refused request is not told");
+                Assert.True(GameSession.RunUntil(() => Rows(view).Length == 0), "the refused request stays listed");
+                Assert.Equal(2, GameSession.Server.Requests.Skip(sent).Count(r => r == Command.REQUEST_FRIEND_INVITE_RESULT));
+            }
+            finally { GameSession.ToMainScreen(); }
+        }
+
+        static FriendCell[] Rows(FriendView view)
+        {
+            return view.GetComponentsInChildren<FriendCell>(false);
+        }
+
+        static FriendCell Row(FriendView view, string name)
+        {
+            return Rows(view).FirstOrDefault(c => GameSession.Texts(c).Contains(name));
         }
     }
 }
