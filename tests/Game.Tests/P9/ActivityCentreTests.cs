@@ -5,6 +5,7 @@ using game.modules.operateActivity;
 using game.modules.operateactivity.oadrawcard;
 using game.modules.operateactivity.oamonthcard;
 using MsgPb;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests.P9
@@ -51,6 +52,31 @@ namespace Game.Tests.P9
             Assert.True(GameSession.RunUntil(() => GameSession.Active<UIOADrawCardMainView>() != null
                 && GameSession.Texts(view).Contains("Points for every draw")), "the points draw page was not shown");
             Assert.False(card.gameObject.activeSelf);
+        }
+
+        // The fund (operate_activity 1, always open): its page asks for the class 3 tasks (daily_task 30001, 30002) and
+        // orders them by the states the server reports, the one to claim first. The test player has not bought the
+        // fund: no progress counts and nothing can be claimed or gone to.
+        [Fact]
+        public void FundTabShowsItsTasksInTheServersOrderButNoClaimBeforeTheFundIsBought()
+        {
+            UIOperateActivityView view = OpenCentre();
+            GameSession.Reply("RET_DAILY_TASK_LIST", "{ \"type\": \"MsgPb.RetDailyTaskList\", \"fields\": { \"dailytask\": [ " +
+                "{ \"progress\": 3, \"items\": [ { \"task_id\": 30001, \"state\": 0 } ] }, " +
+                "{ \"progress\": 12, \"items\": [ { \"task_id\": 30002, \"state\": 1 } ] } ] } }");
+            int asked = GameSession.Server.Requests.Count(r => r == Command.REQ_DAILY_TASK_LIST);
+            Assert.Equal("Fund", GameSession.Texts(view)[2]);
+            GameSession.Click("tab_1");
+            OAFundPage page = GameSession.Shown<OAFundPage>();
+            Assert.NotNull(page);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(page).Contains("Upgrade heroes 10 times")), "the fund's tasks were not shown");
+            Assert.Equal(asked + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_DAILY_TASK_LIST));
+            OAFundCell[] cells = page.GetComponentsInChildren<OAFundCell>(false);
+            Assert.Equal(new[] { "Upgrade heroes 10 times", "0/10", "Upgrade heroes 5 times", "0/5" },
+                cells.SelectMany(c => GameSession.Texts(c)));
+            Assert.DoesNotContain(cells.SelectMany(c => c.GetComponentsInChildren<Transform>(false)),
+                t => t.name == "btn_get" || t.name == "btn_go" || t.name == "btn_has_got");
+            Assert.NotNull(Player.Host.FindActive("Button_buy"));
         }
 
         // Rules the centre rests on.
