@@ -1,5 +1,8 @@
 using System.Linq;
+using Assets.Scripts.lib.publicTools;
+using game.modules.share;
 using game.modules.WorldBoss;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests.P7
@@ -7,7 +10,7 @@ namespace Game.Tests.P7
     /// <summary>
     /// World boss (part P7) in the running game: the challenges' world boss card opens WorldBossView, which asks for
     /// the boss (REQ_WORLD_BOSS_INFO): a boss being fought shows its hit points left; a refused request shows its
-    /// code and leaves the boss as it was.
+    /// code and leaves the boss as it was. Its fight is replayed as the fight's report (the game plays no battle scene for it).
     /// </summary>
     [Collection("Game")]
     public class WorldBossTests
@@ -69,6 +72,40 @@ namespace Game.Tests.P7
             finally
             {
                 // The boss view asks for the battle every 5 s: closed while its reply files stand, no poll meets an empty reply.
+                GameSession.ToMainScreen();
+            }
+        }
+
+        // The fight button sends REQ_WORLD_BOSS_BATTLE; its reply is replayed as the fight's report (WBSimulationFightView),
+        // skipped after its count-down: the awards the reply carries are shown and the report ends on its damage; closed,
+        // the boss view is back with the fight button in its cool-down.
+        [Fact]
+        public void FightReplaysTheReportWithItsDamageAndAwards()
+        {
+            WorldBossState before;
+            WorldBossView view = OpenBoss("\"res_code\": 0, \"boss_id\": 1, \"state\": 2, \"left_hp\": 400, \"total_hp\": 1000", out before);
+            GameSession.Reply("RESP_WORLD_BOSS_BATTLE", "{ \"type\": \"WorldBoss.RespBattle\", \"fields\": { \"res_code\": 0, \"damage\": 120,"
+                + " \"awards\": [ { \"id\": 4020201, \"count\": 2 } ], \"abs\": {} } }");
+            try
+            {
+                GameObject fightButton = GameSession.Click("Btn_kszd");
+                WBSimulationFightView fight = GameSession.Shown<WBSimulationFightView>();
+                Assert.NotNull(fight);
+                GameSession.Click("btn_tg", go => PointerClickComponent.Get(go).OnClick != null);
+                UIAcquireGoodsView got = GameSession.Shown<UIAcquireGoodsView>();
+                Assert.NotNull(got);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(got).Contains(TextCsv.Load("item_name_4020201"))), "the fight's awards are not shown");
+                string damage = "\n" + TextCsv.Load("UI_daily_boss_40", TextCsv.Load("wboss_name_1"), 120);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(fight).Contains(damage)), "the fight's damage is not shown");
+
+                GameSession.Click(PublicTools.FindChild(got.gameObject, "btn_qd"));
+                GameSession.Click("btn_tg", go => GameSession.Texts(fight).Contains(TextCsv.Load("UI_daily_boss_42")));
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<WBSimulationFightView>() == null && view.gameObject.activeInHierarchy),
+                    "the boss view is not back");
+                Assert.False(PointerClickComponent.Get(fightButton).enabled, "the fight button takes taps in its cool-down");
+            }
+            finally
+            {
                 GameSession.ToMainScreen();
             }
         }
