@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests.P3
 {
     /// <summary>
-    /// Part P3's panels behind the main screen's menus: the team menu's hall-of-glory card,
+    /// Part P3's panels behind the main screen's menus: the team menu's hall-of-glory card and a hero's favour page,
     /// and from the player-info panel's settings tab the terms (the common rule view) and the gift-code exchange with
     /// its reward popup.
     /// </summary>
@@ -27,6 +27,29 @@ namespace Game.Tests.P3
             Assert.Contains("Collect the whole team: first strike +10", GameSession.Texts(view));
             Assert.True(MainScreenMenuTests.Child(view, "Panel_troops3").activeSelf);
             Assert.False(MainScreenMenuTests.Child(view, "Panel_troops4").activeSelf);
+        }
+
+        [Fact]
+        public void HallOfGloryHeroShowsItsFavourAndTheOneKeyGiftRaisesIt()
+        {
+            GameSession.Open();
+            MainScreenMenuTests.ClickMenu("sub_btn_zd_110100");
+            GameSession.Click("Image_btnEnter4");
+            GameSession.Click("Panel_troops1");
+            game.modules.firstly.FirstlyCultivateView view = GameSession.Shown<game.modules.firstly.FirstlyCultivateView>();
+            Assert.NotNull(view);
+            // Hero 1001 is owned at favour quality 1, level 0, no favour exp: its first level asks 20.
+            Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Text(view, "Text_debris_num") == "0/20"), "the favour exp is not shown");
+            Assert.Contains(TextCsv.Load("hero_name_1001"), MainScreenMenuTests.Text(view, "Text_name"));
+            Assert.Equal("0", MainScreenMenuTests.Text(view, "Text_lv_num"));
+
+            // The bag holds team 1's favour item 4020201, so the one-key gift is offered; the server
+            // pushes the hero's new favour exp before its answer.
+            GameSession.Server.Push(Command.RET_HERO_FEXP_CHG, "{ \"type\": \"MsgPb.HeroFexpChg\", \"fields\": { \"typeID\": 1001, \"exp\": 15 } }");
+            GameSession.Reply("RET_ONEKEFIRST", "{ \"type\": \"MsgPb.RetFlOnekey\", \"fields\": { \"retcode\": 0 } }");
+            GameSession.Click("btn_yjzs");
+            Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Text(view, "Text_debris_num") == "15/20"), "the gift's exp is not shown");
+            Assert.Contains(Command.REQ_ONKEYFIRST, GameSession.Server.Requests);
         }
 
         [Fact]
