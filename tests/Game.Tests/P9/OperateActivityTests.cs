@@ -77,7 +77,8 @@ namespace Game.Tests.P9
             GameSession.ClickUpRight("btn_zjd");
             GoldenEgg view = GameSession.Shown<GoldenEgg>();
             Assert.NotNull(view);
-            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Smash the golden eggs")),
+            // The page keeps the last test's reply until this one comes: wait for this reply's cost.
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Smash the golden eggs") && GameSession.Texts(view).Contains("50")),
                 "the page did not show the activity");
             string[] texts = GameSession.Texts(view);
             Assert.Contains("3", texts);   // hammers left
@@ -89,14 +90,14 @@ namespace Game.Tests.P9
         {
             GameSession.Open();
             GameSession.Reply("RET_DYNAMIC_ACTIVITY", "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, " +
-                "\"activity_desc\": \"Smash the golden eggs\", \"count_down\": 3600, \"units\": [ { \"index\": 1, \"award_state\": 1 } ], " +
+                "\"activity_desc\": \"Smash the golden eggs with " + hammers + "\", \"count_down\": 3600, \"units\": [ { \"index\": 1, \"award_state\": 1 } ], " +
                 "\"gold_egg_extra_param\": { \"left_hammer_cnt\": " + hammers + ", \"everytimes_consume_hammer_cnt\": 1, " +
                 "\"today_hammer_limit\": 10, \"everytimes_consume_items\": [ { \"item_id\": 2, \"num\": 0 } ] } } }");
             if (smashReply != null) GameSession.Reply("RET_DYNAMIC_ACTIVITY_GET_AWARD", smashReply);
             GameSession.ClickUpRight("btn_zjd");
             GoldenEgg view = GameSession.Shown<GoldenEgg>();
             Assert.NotNull(view);
-            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Smash the golden eggs")), "the page did not show the activity");
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Smash the golden eggs with " + hammers)), "the page did not show the activity");
             GameSession.Click(view.JinDans[0]);
             return view;
         }
