@@ -2,6 +2,7 @@ using System.Linq;
 using Game.Tests.P3;
 using game.common;
 using game.modules.battle;
+using game.modules.ladder.ui;
 using game.modules.Shop;
 using jalvonia.game.common.manager;
 using UnityEngine;
@@ -16,7 +17,9 @@ namespace Game.Tests.P10
     /// and shows each with its name, count, price, discount and sold-out mark; a goods cell opens its detail, whose buy
     /// button sends the goods' place (REQUEST_SHOP_BUY_ITEM) once the player can pay; the paid refresh asks first. A shop
     /// opening while the bag holds goods to sell opens the sell panel over it (REQ_SELLITEM). The server's notice that
-    /// the high-level shop opens shows its entry on the main screen (ShopHighLevelShow), which opens that shop.
+    /// the high-level shop opens shows its entry on the main screen (ShopHighLevelShow), which opens that shop. The
+    /// ladder's exchange button opens the ladder shop (ShopType_SkyLadder) on the same view: it asks for the list and
+    /// shows the goods of its config groups, priced in the item the ladder shop takes.
     /// </summary>
     [Collection("Game")]
     public class ShopTests
@@ -32,10 +35,10 @@ namespace Game.Tests.P10
                 Assert.Equal("500", MainScreenMenuTests.Text(cells[0], "Text_shop_item_currency_discount"));
                 Assert.Equal("8/10 price", MainScreenMenuTests.Text(cells[1], "Text_shop_discount"));
                 Assert.Equal(new[] { false, true, false }, cells.Select(c => MainScreenMenuTests.Child(c, "Image_shop_item_soldout").activeSelf).ToArray());
-                // Only the shops with an open rule show their tab (general, arena, trial, chip).
+                // The shops with an open rule show their tab (general, arena, trial, chip, ladder).
                 ShopBasicView view = GameSession.Active<ShopBasicView>();
                 Assert.True(MainScreenMenuTests.Child(view, "Btn_shop_tab_arena").activeSelf);
-                Assert.False(MainScreenMenuTests.Child(view, "Btn_shop_tab_ladder").activeSelf);
+                Assert.True(MainScreenMenuTests.Child(view, "Btn_shop_tab_ladder").activeSelf);
             }
             finally { Close(); }
         }
@@ -161,6 +164,26 @@ namespace Game.Tests.P10
                 GameSession.Server.Push(Command.NOTIFY_CLIENT_CREATE_MYSTERIOUS_SHOP_DIALOG_UI, HighLevelNotice(1));
                 Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("item_btn_shop_highLevel_button") == null), "the entry stays");
             }
+        }
+
+        [Fact]
+        public void TheLaddersExchangeButtonOpensTheLadderShopWithItsConfiguredGoods()
+        {
+            GameSession.Open();
+            try
+            {
+                GameSession.Click("btn_jj_110800");
+                GameSession.Click("Image_combat");
+                Assert.NotNull(GameSession.Shown<UIDWAPrefab>());
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click("btn_dh");
+                Assert.NotNull(GameSession.Shown<ShopBasicView>());
+                Assert.True(GameSession.RunUntil(() => Cells().Length == 2), "the ladder shop does not list its two goods");
+                Assert.Contains(Command.REQUEST_SHOP_ITEM_LIST, GameSession.Server.Requests.Skip(sent));
+                Assert.Equal(new[] { "Small exp pack", "Exp pack" }, Cells().Select(c => Name(c)).ToArray());
+                Assert.Equal(new[] { "2", "4" }, Cells().Select(c => MainScreenMenuTests.Text(c, "Text_shop_item_currency_discount")).ToArray());
+            }
+            finally { Close(); }
         }
 
         static string HighLevelNotice(long endTime)

@@ -1,4 +1,6 @@
 using System.Linq;
+using Game.Tests.P3;
+using game.common;
 using game.modules.task;
 using Xunit;
 
@@ -7,7 +9,9 @@ namespace Game.Tests.P10
     /// <summary>
     /// Tasks (part P10): the main screen's task button (TaskView, FuncTask unlocked) opens on the daily tab, which asks
     /// for the day's tasks (REQ_DAILY_TASK_LIST) and lists each unlocked daily task of the task table with its text and
-    /// progress, the one whose award can be taken first, and the day's activity points.
+    /// progress, the one whose award can be taken first, and the day's activity points. The main tab's finished task
+    /// takes its award (REQ_DAILY_TASK_AWARD), and an activity box the day's points reach opens (REQ_DAILY_TASK_BOX_AWARD):
+    /// both show the configured award in the acquired-goods popup.
     /// </summary>
     [Collection("Game")]
     public class TaskTests
@@ -29,6 +33,69 @@ namespace Game.Tests.P10
             string[] texts = GameSession.Texts(view);
             Assert.Contains("<color=#cb9840>1</color>/3", texts);
             Assert.Contains("15", texts);
+        }
+
+        [Fact]
+        public void TheMainTabsFinishedTaskTakesItsAward()
+        {
+            GameSession.Open();
+            try
+            {
+                GameSession.Click("sub_btn_rw_210100");
+                TaskView view = GameSession.Shown<TaskView>();
+                Assert.NotNull(view);
+                // The stand-in answers each tab alike: the main task's award is offered once the main tab asks.
+                GameSession.Reply("RET_DAILY_TASK_LIST", "{ \"type\": \"MsgPb.RetDailyTaskList\", \"fields\": { \"dailytask\": ["
+                    + "{ \"progress\": 1, \"items\": [ { \"task_id\": 201, \"state\": 1 } ] } ] } }");
+                GameSession.Click("Panel_yeqian_main");
+                WidgetSingleTask[] tasks = null;
+                Assert.True(GameSession.RunUntil(() => (tasks = view.GetComponentsInChildren<WidgetSingleTask>(false)).Length == 2
+                    && MainScreenMenuTests.Text(tasks[0], "Text_main_title") == "Win a campaign battle"), "the main tab does not list its tasks");
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click(MainScreenMenuTests.Child(tasks[0], "btn_get"));
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Skip(sent).Contains(Command.REQ_DAILY_TASK_AWARD)), "no claim sent");
+                AssertAward(TextCsv.Load("item_name_3"));
+            }
+            finally
+            {
+                // The view reopens on the tab it was left on: leave it on the daily tab, with the day's tasks.
+                GameSession.Reply("RET_DAILY_TASK_LIST", System.IO.File.ReadAllText(System.IO.Path.Combine(
+                    GameServer.Server.DefaultDataDir, "replies", "RET_DAILY_TASK_LIST.json")));
+                GameSession.ToMainScreen();
+                GameSession.Click("sub_btn_rw_210100");
+                GameSession.Click("Panel_yeqian_daily");
+                GameSession.ToMainScreen();
+            }
+        }
+
+        [Fact]
+        public void AReachedActivityBoxOpensItsAward()
+        {
+            GameSession.Open();
+            try
+            {
+                GameSession.Click("sub_btn_rw_210100");
+                TaskView view = GameSession.Shown<TaskView>();
+                Assert.NotNull(view);
+                WidgetDailyAwardBox[] boxes = null;
+                // 15 points: the first box (10) is reached, the second (30) not.
+                Assert.True(GameSession.RunUntil(() => (boxes = view.GetComponentsInChildren<WidgetDailyAwardBox>(false)).Length == 2
+                    && MainScreenMenuTests.Text(boxes[1], "Text_num") == "30"), "the day's two boxes are not shown");
+                Assert.True(MainScreenMenuTests.Child(boxes[0], "eff_frame_xiao").activeSelf);
+                Assert.False(MainScreenMenuTests.Child(boxes[1], "eff_frame_xiao").activeSelf);
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click(MainScreenMenuTests.Child(boxes[0], "Image_icon_box"));
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Skip(sent).Contains(Command.REQ_DAILY_TASK_BOX_AWARD)), "no box claim sent");
+                AssertAward(TextCsv.Load("item_name_3"));
+            }
+            finally { GameSession.ToMainScreen(); }
+        }
+
+        static void AssertAward(string item)
+        {
+            UIAcquireGoodsView popup = GameSession.Shown<UIAcquireGoodsView>();
+            Assert.NotNull(popup);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(popup).Contains(item)), "the award is not shown");
         }
     }
 }
