@@ -1,0 +1,41 @@
+using System.Linq;
+using game.common;
+using jalvonia.game.common.manager;
+using Xunit;
+
+namespace Game.Tests.P8
+{
+    public partial class GuildManagerTests
+    {
+        // Group-buy purchase: a guild member's buy on a goods cell opens its detail; a buy the player's gold pays for is
+        // sent (REQ_CONSORTIA_BUY_GET_AWARD), the detail closes and the bought hint shows.
+        [Fact]
+        public void GroupBuyGoodsAreBought()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Server.Push(Command.RET_MONEY_CHANGE, "{ \"type\": \"MsgPb.MoneyChg\", \"fields\": { \"type\": 0, \"num\": 100 } }");
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.UserInfo.gold == 100), "the gold was not synced");
+            GameSession.Reply("RET_CONSORTIA_BUY_INFO", Msg("RetConsortiaBuyInfo", "\"ret_code\": 0, \"time_beg\": 0, \"time_end\": 2000000000, \"current_integral\": 340,"
+                + " \"buy_units\": [ { \"index\": 1, \"item_id\": 4020201, \"item_num\": 1, \"need_cost_item_id\": 4040001, \"need_cost_item_num\": 100 } ]"));
+            GameSession.Reply("RET_CONSORTIA_BUY_GET_AWARD", Msg("RetConsortiaBuyGetAward", "\"ret_code\": 0, \"index\": 1"));
+            GuildHappyShopProxy.Instance.StateChange();
+            Assert.True(GameSession.RunUntil(() => GuildHappyShopProxy.Instance.SocietyScore == 340), "no group-buy info");
+
+            GameSession.ClickUpRight("btn_qlg");
+            SocietyHappyShopView view = GameSession.Shown<SocietyHappyShopView>();
+            Assert.NotNull(view);
+            SocietyHappyShopBasicItem cell = null;
+            Assert.True(GameSession.RunUntil(() => (cell = view.GetComponentsInChildren<SocietyHappyShopBasicItem>(false)
+                .FirstOrDefault(c => GameSession.Texts(c).Any(t => t.Contains(TextCsv.Load("item_name_4020201"))))) != null), "no cell for the goods");
+            GameSession.Click(cell.transform.Find("btn_gm").gameObject);
+            ShopHappyBuyItemView detail = GameSession.Shown<ShopHappyBuyItemView>();
+            Assert.NotNull(detail);
+            int buys = Sent(Command.REQ_CONSORTIA_BUY_GET_AWARD);
+            GameSession.Click(detail.transform.Find("btn_buy_goods").gameObject);
+            Assert.True(GameSession.Alerted(TextCsv.Load("Tips_shop_successbuy")), "no hint that the goods were bought");
+            Assert.Equal(buys + 1, Sent(Command.REQ_CONSORTIA_BUY_GET_AWARD));
+            Assert.Null(GameSession.Active<ShopHappyBuyItemView>());
+        }
+    }
+}

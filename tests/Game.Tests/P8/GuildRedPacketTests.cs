@@ -1,0 +1,63 @@
+using System.Linq;
+using game.common;
+using game.modules.guild.guildredpacket;
+using jalvonia.game.common.manager;
+using Xunit;
+
+namespace Game.Tests.P8
+{
+    public partial class GuildManagerTests
+    {
+        // Red packet grab: a tap on the guild's gold packet that can still be had asks to grab it
+        // (REQ_CONSORTIA_GRAB_HONGBAO); after the opening effect the reply's award is shown.
+        [Fact]
+        public void GrabbedRedPacketShowsItsAward()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Reply("RET_CONSORTIA_HONGBAO_INFO", Msg("RetConsortiaHongbaoInfo", "\"retcode\": 0, \"grab_times\": 2, \"grab_total_times\": 5, \"gold_hongbao_state\": 0,"
+                + " \"consortia_hongbao_info\": [ { \"id\": 1, \"char_id\": 9002, \"state\": 0, \"res_type\": 1, \"res_num\": 5000, \"hongbao_left\": 3, \"hongbao_total\": 10 } ]"));
+            GameSession.Reply("RET_CONSORTIA_GRAB_HONGBAO", Msg("RetConsortiaGrabHongbao", "\"retcode\": 0, \"award\": { \"item_awards\": [ { \"item_id\": 4020201, \"num\": 1 } ] }"));
+            ClickHallButton("btn_bar");
+            GameSession.Click("Panel_redpacket");
+            GuildPacketMainView view = GameSession.Shown<GuildPacketMainView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("5000")), "the gold packet is not shown");
+            int grabs = Sent(Command.REQ_CONSORTIA_GRAB_HONGBAO);
+
+            GameSession.Click(view.transform.Find("Panel_ghhb/Panel_red_packet_gold/red_packet").gameObject);
+            UIAcquireGoodsView award = GameSession.Shown<UIAcquireGoodsView>();
+            Assert.NotNull(award);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains(TextCsv.Load("item_name_4020201"))), "the award is not shown");
+            Assert.Equal(grabs + 1, Sent(Command.REQ_CONSORTIA_GRAB_HONGBAO));
+        }
+
+        // Red packet send: the send tab's gold packet opens the choice of packets (society_redenvelopes); a packet the
+        // player's gold pays for is sent (REQ_CONSORTIA_SEND_HONGBAO), the choice closes and the reply's award is shown.
+        [Fact]
+        public void SentRedPacketShowsItsAward()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Server.Push(Command.RET_MONEY_CHANGE, "{ \"type\": \"MsgPb.MoneyChg\", \"fields\": { \"type\": 0, \"num\": 100 } }");
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.UserInfo.gold == 100), "the gold was not synced");
+            GameSession.Reply("RET_CONSORTIA_HONGBAO_INFO", Msg("RetConsortiaHongbaoInfo", "\"retcode\": 0, \"send_times\": 1, \"send_total_times\": 1"));
+            GameSession.Reply("RET_CONSORTIA_SEND_HONGBAO", Msg("RetConsortiaSendHongbao", "\"retcode\": 0, \"award\": { \"item_awards\": [ { \"item_id\": 4020201, \"num\": 1 } ] }"));
+            ClickHallButton("btn_bar");
+            GameSession.Click("Panel_redpacket");
+            GuildPacketMainView view = GameSession.Shown<GuildPacketMainView>();
+            Assert.NotNull(view);
+            GameSession.Click("btn_fhb");
+            GameSession.Click(view.transform.Find("Panel_fhb/Panel_red_packet_gold/red_packet").gameObject);
+            Assert.NotNull(GameSession.Shown<GuildRedPacketSelectView>());
+            int sends = Sent(Command.REQ_CONSORTIA_SEND_HONGBAO);
+
+            GameSession.Click("Button_fhb");
+            UIAcquireGoodsView award = GameSession.Shown<UIAcquireGoodsView>();
+            Assert.NotNull(award);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains(TextCsv.Load("item_name_4020201"))), "the award is not shown");
+            Assert.Equal(sends + 1, Sent(Command.REQ_CONSORTIA_SEND_HONGBAO));
+            Assert.Null(GameSession.Active<GuildRedPacketSelectView>());
+        }
+    }
+}
