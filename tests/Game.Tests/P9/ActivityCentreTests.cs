@@ -79,6 +79,46 @@ namespace Game.Tests.P9
             Assert.NotNull(Player.Host.FindActive("Button_buy"));
         }
 
+        static string WelfareList(bool claimed)
+        {
+            return "{ \"type\": \"MsgPb.SyncWorkdayWelfareList\", \"fields\": { \"week\": 1, \"workday_welfare\": [ " +
+                "{ \"id\": 1, \"value\": 2 }, { \"id\": 2, \"value\": 7, \"has_take_award\": " + (claimed ? 1 : 0) + " } ] } }";
+        }
+
+        static string[] Shown(OAWelfareCell[] cells)
+        {
+            return cells.Select(c => new[] { "btn_get", "btn_go", "Image_got" }.Single(n => c.transform.Find(n).gameObject.activeSelf)).ToArray();
+        }
+
+        // The workday welfare (operate_activity 2, open all week by common.workday_welfare_open_region): its page asks
+        // for its list and shows the tasks of the list the server pushed before its answer (workday_welfare_activity 1:
+        // workday_welfare 1 and 2), the one to claim first; the one under way shows its progress and can only be gone
+        // to. A claim the server grants (with the list pushed again) shows the task claimed, last.
+        [Fact]
+        public void WelfareTabShowsThePushedTasksToClaimFirstAndAClaimedOneLast()
+        {
+            UIOperateActivityView view = OpenCentre();
+            GameSession.Reply("WORKDAY_WELFARE_OPERATE_RESULT", "{ \"type\": \"MsgPb.WorkdayWelfareOperateResult\", \"fields\": { \"error\": 1 } }");
+            GameSession.Server.Push(Command.SYNC_WORKDAY_WELFARE_LIST, WelfareList(false));
+            int asked = GameSession.Server.Requests.Count(r => r == Command.REQUEST_WORKDAY_WELFARE_LIST);
+            Assert.Equal("Workday welfare", GameSession.Texts(view)[3]);
+            GameSession.Click("tab_2");
+            OAWelfarePage page = GameSession.Shown<OAWelfarePage>();
+            Assert.NotNull(page);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(page).Contains("Fight in the arena 5 time")), "the welfare tasks were not shown");
+            Assert.Equal(asked + 1, GameSession.Server.Requests.Count(r => r == Command.REQUEST_WORKDAY_WELFARE_LIST));
+            OAWelfareCell[] cells = page.GetComponentsInChildren<OAWelfareCell>(false);
+            Assert.Equal(new[] { "Fight in the arena 5 time", "5/5", "Upgrade heroes 3 times", "2/3" }, cells.SelectMany(c => GameSession.Texts(c)));
+            Assert.Equal(new[] { "btn_get", "btn_go" }, Shown(cells));
+
+            GameSession.Server.Push(Command.SYNC_WORKDAY_WELFARE_LIST, WelfareList(true));
+            GameSession.Click(cells[0].transform.Find("btn_get").gameObject);
+            Assert.True(GameSession.RunUntil(() => Shown(page.GetComponentsInChildren<OAWelfareCell>(false)).SequenceEqual(new[] { "btn_go", "Image_got" })),
+                "the claimed task was not shown last");
+            Assert.Equal(new[] { "Upgrade heroes 3 times", "2/3", "Fight in the arena 5 time", "5/5" },
+                page.GetComponentsInChildren<OAWelfareCell>(false).SelectMany(c => GameSession.Texts(c)));
+        }
+
         // Rules the centre rests on.
 
         [Fact]

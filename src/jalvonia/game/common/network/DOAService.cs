@@ -9,6 +9,7 @@ using game.modules.gameLogin;
 using game.modules.guild;
 using game.modules.ladder;
 using game.modules.materialArtStudy;
+using game.modules.operateActivity;
 using game.modules.Skill;
 using game.modules.starstonetask;
 using game.modules.vip;
@@ -122,6 +123,7 @@ namespace jalvonia.game.common.network
             UIEvent7DaysSignManager.Instance.RegisterServerPush();
             VipDataManager.Instance.RegisterServerPush();
             OperateActivityManager.Instance.RegisterServerPush();
+            OAWelfareDataManager.Instance.RegisterServerPush();
             GuildManager.Instance.RegisterServerPush();
             ArenaDataManager.Instance.RegisterServerPush();
             WYBQManager.Instance.RegisterServerPush();
