@@ -205,20 +205,34 @@ namespace UnityEngine
         }
 
         // A prefab's script holds an empty list or array in each serialized list or array field it leaves unset, as
-        // Unity's serializer gives it one.
+        // Unity's serializer gives it one, also inside the script's serializable structs.
         static void SerializedEmpty(Component c)
+        {
+            for (Type k = c.GetType(); k != null && k.Assembly != typeof(Component).Assembly; k = k.BaseType)
+                SerializedEmpty(c, k);
+        }
+
+        static void SerializedEmpty(object o, Type k)
         {
             const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public
                 | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly;
-            for (Type k = c.GetType(); k != null && k.Assembly != typeof(Component).Assembly; k = k.BaseType)
-                foreach (System.Reflection.FieldInfo f in k.GetFields(flags))
+            foreach (System.Reflection.FieldInfo f in k.GetFields(flags))
+            {
+                if (f.IsNotSerialized || f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false))) continue;
+                Type ft = f.FieldType;
+                bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
+                if ((ft.IsArray && ft.GetArrayRank() == 1) || list)
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly || (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false))) continue;
-                    Type ft = f.FieldType;
-                    bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
-                    if ((ft.IsArray && ft.GetArrayRank() == 1) || list)
-                        if (f.GetValue(c) == null) f.SetValue(c, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
+                    if (f.GetValue(o) == null) f.SetValue(o, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
                 }
+                else if (ft.IsValueType && !ft.IsPrimitive && !ft.IsEnum && ft.IsSerializable
+                    && ft.Assembly != typeof(Component).Assembly && ft.Assembly != typeof(object).Assembly)
+                {
+                    object v = f.GetValue(o);
+                    SerializedEmpty(v, ft);
+                    f.SetValue(o, v);
+                }
+            }
         }
 
         // "Script(field=value;other=value)": the script with the values its prefab sets in those fields (ints, bools,

@@ -14,7 +14,8 @@ namespace Game.Tests.P7
     /// (REQ_STAR_STONE_INFO) and shows the assists and attacks left of starstask_common row 1's (5 and 10); a
     /// dispatched task's heroes are busy and a task without heroes waits to be dispatched. Its task list speeds a
     /// working task up with the player's 5 scrolls (item 3 of starstask_common row 1), at most one a started hour left;
-    /// a refused speed-up keeps the dialog and asks for no new list.
+    /// a refused speed-up keeps the dialog and asks for no new list. A task not started is dispatched from its detail's
+    /// start story; the attack lists the rivals' tasks.
     /// </summary>
     [Collection("Game")]
     public class StarStoneTaskTests
@@ -149,6 +150,85 @@ namespace Game.Tests.P7
             finally
             {
                 SetScrolls(5);
+                GameSession.ToMainScreen();
+            }
+        }
+
+        // A task not started yet (row 8: 2 heroes) opens its detail from the task list; the first choice of its start story
+        // opens the dispatch. Sending with the slots empty alerts and asks nothing; the one-key choice fills them with the
+        // free heroes; a start refused as already started keeps the dispatch; a start taken (REQ_STAR_STONE_START_TASK)
+        // alerts, makes the heroes busy and goes back to the task list.
+        [Fact]
+        public void DispatchSendsTheChosenHeroesOnATask()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_STAR_STONE_INFO", "{ \"type\": \"MsgPb.RetStarStoneInfo\", \"fields\": { \"data\": { \"tasks\": [ { \"taskid\": 8,"
+                + " \"taskseq\": 80, \"borntime\": " + ServerTime.Instance.GetTime() + " } ] } } }");
+            GameSession.Reply("RET_STAR_STONE_START_TASK", "{ \"type\": \"MsgPb.RetStarStoneStartTask\", \"fields\": { \"retcode\": 1 } }");
+            try
+            {
+                GameSession.Click("btn_sl_110900");
+                GameSession.Click("TrialRoot/Card2/Click");
+                GameSession.Click("Panel_qsbt");
+                GameSession.Click(GameSession.Shown<WidgetSSTask>().transform.Find("Image_bg").gameObject);
+                Assert.NotNull(GameSession.Shown<WidgetSSTaskDetail>());
+                GameSession.Click("Panel_option_1/Button_choice_1");
+                SSTaskDispatchView view = GameSession.Shown<SSTaskDispatchView>();
+                Assert.NotNull(view);
+
+                int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_START_TASK);
+                GameSession.Click("Btn_qr");
+                Assert.True(GameSession.Alerted(TextCsv.Load("UI_Common_Text_234")), "no alert that heroes are wanted");
+                Assert.Equal(sent, GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_START_TASK));
+
+                GameSession.Click("Btn_yjxr");
+                GameSession.Click("Btn_qr");
+                Assert.True(GameSession.Alerted(TextCsv.Load("UI_Common_Text_233")), "no alert that the task was started before");
+                Assert.True(view.gameObject.activeInHierarchy);
+
+                GameSession.Reply("RET_STAR_STONE_START_TASK", "{ \"type\": \"MsgPb.RetStarStoneStartTask\", \"fields\": { \"retcode\": 0 } }");
+                GameSession.Click("Btn_qr");
+                Assert.True(GameSession.Alerted(TextCsv.Load("starstone_task_tips18")), "no alert that the task started");
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<SSTaskDispatchView>() == null
+                    && GameSession.Active<SSMainListView>() != null), "the task list is not shown again");
+                Assert.Equal(sent + 2, GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_START_TASK));
+                Assert.True(StarStoneTaskManager.Instance.CheckHeroHaveTask(1001) && StarStoneTaskManager.Instance.CheckHeroHaveTask(1002));
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+            }
+        }
+
+        // The observatory's attack (Panel_rxdn) lists the rivals' tasks (REQ_STAR_STONE_ATTACK_LIST); an attack the server
+        // refuses for want of attacks (REQ_STAR_STONE_ATTACK) alerts, counts no attack and asks for the list again.
+        [Fact]
+        public void AttackListsTheRivalsAndARefusedAttackAsksTheListAgain()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_STAR_STONE_ATTACK_LIST", "{ \"type\": \"MsgPb.RetStarStoneAttackList\", \"fields\": { \"items\": ["
+                + " { \"taskid\": 8, \"role_id\": 902, \"name\": \"Rival\", \"icon\": 1, \"force\": 900 } ] } }");
+            GameSession.Reply("RET_STAR_STONE_ATTACK", "{ \"type\": \"MsgPb.RetStarStoneAttack\", \"fields\": { \"retcode\": 2 } }");
+            try
+            {
+                GameSession.Click("btn_sl_110900");
+                GameSession.Click("TrialRoot/Card2/Click");
+                GameSession.Click("Panel_rxdn");
+                WidgetSSAttack view = GameSession.Shown<WidgetSSAttack>();
+                Assert.NotNull(view);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Rival")), "the rivals are not listed");
+
+                int listed = GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_ATTACK_LIST);
+                int attacks = StarStoneTaskManager.Instance.AttackTimes;
+                GameSession.Click("Btn_tx");
+                Assert.True(GameSession.Alerted(TextCsv.Load("UI_Common_Text_220")), "no alert that no attacks are left");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_STAR_STONE_ATTACK_LIST) > listed),
+                    "the list was not asked again");
+                Assert.Contains(Command.REQ_STAR_STONE_ATTACK, GameSession.Server.Requests);
+                Assert.Equal(attacks, StarStoneTaskManager.Instance.AttackTimes);
+            }
+            finally
+            {
                 GameSession.ToMainScreen();
             }
         }
