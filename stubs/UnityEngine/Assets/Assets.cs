@@ -186,8 +186,6 @@ namespace UnityEngine
             string[] scripts = ScriptsFor(assetName);
             if (scripts != null)
             {
-                // "<asset path>|" with no scripts: a prefab without game scripts (none is added on GetComponent).
-                go.m_ScriptsListed = scripts.Length == 0;
                 foreach (string s in scripts) AddScript(go, s, assetName);
                 string own = Norm(assetName);
                 foreach (KeyValuePair<string, string[]> child in s_Children)

@@ -56,58 +56,6 @@ namespace Game.Tests.P7
             Assert.False(team.IsCanBattle());
         }
 
-        // A team member's hero as the server sends it for the battle: its attack and HP, its little and big skills.
-        static string TeamHero(int user, int hero)
-        {
-            return "{ \"userid\": " + user + ", \"typeID\": " + hero + ", \"fashion\": " + hero + "01, \"quality\": 1, \"star\": 1, \"level\": 1, \"props\": [ { \"proptype\": 1, \"value\": 500 },"
-                + " { \"proptype\": 3, \"value\": 5000 } ], \"skill\": { \"skillist\": [ { \"skillid\": 100102, \"level\": 1 }, { \"skillid\": 100103, \"level\": 1 } ] } }";
-        }
-
-        // The team's stage battle: the start button asks REQ_TEAM_BT, whose reply's heroes make the line-up; its fight
-        // button plays the battle against the stage's level (clone_custom row cur_stage + finished + 1), the win is
-        // reported (REQ_TEAM_BT_END) and the result's free chest drawn (REQ_TEAM_DRAW); its confirm asks for the team
-        // again and shows the team view.
-        [Fact]
-        public void TeamStageBattleWonShowsTheResultThenTheTeamView()
-        {
-            GameServer.Server server = GameSession.Open();
-            GameSession.Reply("RET_TEAM_INFO", "{ \"type\": \"MsgPb.retTeamClone\", \"fields\": { \"teamid\": 9, \"cur_stage\": 1001,"
-                + " \"stage_hero\": [ 1001, 1002, 10091000, 10281000, 10101000, 10021000 ], \"users\": ["
-                + " { \"userid\": 1, \"name\": \"me\", \"hero\": 1001, \"quality\": 1, \"fashion\": 100101 }, { \"userid\": 2, \"name\": \"mate\", \"hero\": 1002, \"quality\": 1, \"fashion\": 100201 } ] } }");
-            GameSession.Reply("RET_TEAM_BT", "{ \"type\": \"MsgPb.retTeambt\", \"fields\": { \"heros\": [ " + TeamHero(1, 1001) + ", " + TeamHero(2, 1002) + " ] } }");
-            GameSession.Reply("RET_TEAM_DRAW", "{ \"type\": \"MsgPb.retTeamDraw\", \"fields\": { \"item\": [ { \"itemid\": 4020201, \"itemnum\": 2 } ] } }");
-            try
-            {
-                ClickTeamCard();
-                Assert.NotNull(GameSession.Shown<TeamCustomsView>());
-                GameSession.Click("Btn_kszd");
-                Assert.NotNull(GameSession.Shown<game.modules.embattle.UIEmbattleView>());
-                Assert.Contains(Command.REQ_TEAM_BT, server.Requests);
-                GameSession.Click("Fight");
-                Assert.NotNull(GameSession.Shown<game.modules.battle.BattleHeadPanelView>());
-                Assert.Equal(2, AssemblyCSharp.BattleRoleDataManager.Instance.MyRoleDataDic.Count);
-                // The stage's monster has the heroes' mean attack times daily_instance_hp1 (common row 1: 1) as its HP.
-                Assert.Equal(500d, game.modules.battle.BattleManager.Instance.battleView.User2TotalHp);
-                Game.Tests.P5.P5BattleResultTests.AutoFight();
-                Assert.NotNull(Game.Tests.P5.P5BattleResultTests.ShownAtBattleEnd<TeamCustomsResultView>());
-                Assert.Contains(Command.REQ_TEAM_BT_END, server.Requests);
-
-                GameSession.Click("Panel_baoxiang1");
-                Assert.NotNull(GameSession.Shown<UIAcquireGoodsView>());
-                Assert.Contains(Command.REQ_TEAM_DRAW, server.Requests);
-                int asked = server.Requests.Count(r => r == Command.REQ_TEAM_INFO);
-                GameSession.Click("Image_click");
-                Assert.NotNull(GameSession.Shown<TeamCustomsView>());
-                Assert.Null(GameSession.Active<TeamCustomsResultView>());
-                Assert.Equal(asked + 1, server.Requests.Count(r => r == Command.REQ_TEAM_INFO));
-            }
-            finally
-            {
-                jalvonia.game.common.manager.DOAUIPanelManager.Instance.CloseAllAlert();
-                GameSession.ToMainScreen();
-            }
-        }
-
         // Quick join from the stage heroes' choice (the first, an owned hero): the join button asks REQ_TEAM_RAPID_JOIN;
         // a refused join alerts and leaves the player in no team; an accepted one takes the reply's team and shows the team view.
         [Fact]

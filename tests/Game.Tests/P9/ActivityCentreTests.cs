@@ -127,8 +127,8 @@ namespace Game.Tests.P9
             UIOperateActivityView view = OpenCentre();
             try
             {
-                // The points draw page counts its activity down and closes it when the time is up.
-                GameSession.Reply("RET_DYNAMIC_ACTIVITY", PointsDraw("${now_sec}"));
+                // The points draw page counts its activity down and closes it when the time is up (here long past).
+                GameSession.Reply("RET_DYNAMIC_ACTIVITY", PointsDraw("1000000000"));
                 GameSession.Click("tab_19");
                 Assert.True(GameSession.RunUntil(() => !OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_kp)),
                     "the ended activity stayed open");
