@@ -126,6 +126,15 @@ namespace MsgPb
 			set { _dst_value = value; }
 		}
 
+		private ulong _role_id;
+		[global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"role_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+		[global::System.ComponentModel.DefaultValue(default(ulong))]
+		public ulong role_id
+		{
+			get { return _role_id; }
+			set { _role_id = value; }
+		}
+
 		private global::ProtoBuf.IExtension extensionObject;
 		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

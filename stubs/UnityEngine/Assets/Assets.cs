@@ -186,6 +186,9 @@ namespace UnityEngine
             string[] scripts = ScriptsFor(assetName);
             if (scripts != null)
             {
+                // "<asset path>|<engine components only>": a prefab without game scripts (none is added on GetComponent).
+                go.m_ScriptsListed = scripts.Length > 0 && Array.TrueForAll(scripts, s =>
+                    { Type t = FindScriptType(s.Split('(')[0].Trim()); return t != null && t.Assembly == typeof(GameObject).Assembly; });
                 foreach (string s in scripts) AddScript(go, s, assetName);
                 string own = Norm(assetName);
                 foreach (KeyValuePair<string, string[]> child in s_Children)

@@ -71,6 +71,25 @@ namespace Game.Tests.P10
                 "the banner does not show the system message");
         }
 
+        [Fact]
+        public void TappingAnotherPlayersMessageOpensTheirCard()
+        {
+            // The reply names the player the request asked for.
+            GameSession.Open();
+            GameSession.Reply("RET_PLAYER_DETAIL", "{ \"type\": \"MsgPb.RetPlayerDetail\", \"fields\": { \"role_name\": \"Player ${req.1}\" } }");
+            ChatView view = OpenChat(false);
+            Push(1, 0, "Hi from Bob", 777);
+            Text message = null;
+            Assert.True(GameSession.RunUntil(() => (message = view.GetComponentsInChildren<Text>(false)
+                .FirstOrDefault(t => t.text == "Hi from Bob")) != null), "the pushed world message is not shown");
+            GameSession.Click(message.gameObject);
+            ChatPlayerDetailView card = GameSession.Shown<ChatPlayerDetailView>();
+            Assert.NotNull(card);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(card).Contains("Player 777")), "the card does not show the player asked for");
+            GameSession.Click("Image_chat_player_detail_close");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<ChatPlayerDetailView>() == null), "the card did not close");
+        }
+
         static ChatView OpenChat(bool open = true)
         {
             if (open) GameSession.Open();
@@ -80,10 +99,10 @@ namespace Game.Tests.P10
             return view;
         }
 
-        // A plain text message (content type 0) of the channel, as the server pushes it.
-        static void Push(int channel, ulong dst, string text)
+        // A plain text message (content type 0) of the channel from the sender, as the server pushes it.
+        static void Push(int channel, ulong dst, string text, ulong sender = 0)
         {
-            GameSession.Server.Push(Command.NTF_CHAT, "{ \"type\": \"MsgPb.NtfChat\", \"fields\": { \"chat_info\": { \"dst_value\": " + dst
+            GameSession.Server.Push(Command.NTF_CHAT, "{ \"type\": \"MsgPb.NtfChat\", \"fields\": { \"chat_info\": { \"role_id\": " + sender + ", \"dst_value\": " + dst
                 + ", \"content\": { \"type\": " + channel + ", \"params\": [\"0\", \"" + text + "\"] } } } }");
         }
 

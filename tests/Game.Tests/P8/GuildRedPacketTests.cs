@@ -32,8 +32,9 @@ namespace Game.Tests.P8
             Assert.Equal(grabs + 1, Sent(Command.REQ_CONSORTIA_GRAB_HONGBAO));
         }
 
-        // Red packet send: the send tab's gold packet opens the choice of packets (society_redenvelopes); a packet the
-        // player's gold pays for is sent (REQ_CONSORTIA_SEND_HONGBAO), the choice closes and the reply's award is shown.
+        // Red packet send: the send tab's diamond packet opens the choice of packets (closed again), its gold packet the
+        // choice of gold packets (society_redenvelopes); a packet the player's gold pays for is sent
+        // (REQ_CONSORTIA_SEND_HONGBAO), the choice closes and the reply's award is shown.
         [Fact]
         public void SentRedPacketShowsItsAward()
         {
@@ -48,6 +49,11 @@ namespace Game.Tests.P8
             GuildPacketMainView view = GameSession.Shown<GuildPacketMainView>();
             Assert.NotNull(view);
             GameSession.Click("btn_fhb");
+            GameSession.Click(view.transform.Find("Panel_fhb/Panel_red_packet_diamond/red_packet").gameObject);
+            GuildRedPacketSelectView choice = GameSession.Shown<GuildRedPacketSelectView>();
+            Assert.NotNull(choice);
+            GameSession.Click(choice.transform.Find("Btn_close").gameObject);
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<GuildRedPacketSelectView>() == null), "the diamond packets' choice did not close");
             GameSession.Click(view.transform.Find("Panel_fhb/Panel_red_packet_gold/red_packet").gameObject);
             Assert.NotNull(GameSession.Shown<GuildRedPacketSelectView>());
             int sends = Sent(Command.REQ_CONSORTIA_SEND_HONGBAO);

@@ -45,12 +45,12 @@ namespace Game.Tests.P9
             return cell.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
         }
 
-        static void OpenExchange(string exchangeReply, int id = 18)
+        static void OpenExchange(string exchangeReply, int id = 18, string rows = null)
         {
             GameSession.Open().Push(Command.NTF_DYNAMIC_ACTIVITY,
                 "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 1, \"activity_id\": " + id + ", \"special_units\": { \"id\": " + id + ", \"endtime\": 2000000000 } } }");
             Assert.True(GameSession.RunUntil(() => OperateActivityManager.Instance.InquireOAIsOpen((DynamicActivityId)id)));
-            GameSession.Reply("RET_DYNAMIC_ACTIVITY", Rows(1));
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", rows ?? Rows(1));
             GameSession.Reply("RET_DYNAMIC_ACTIVITY_GET_AWARD", exchangeReply);
             GameSession.ClickUpRight("btn_hd_220300");
             GameSession.Click("tab_" + id);
@@ -59,7 +59,7 @@ namespace Game.Tests.P9
         public void Dispose()
         {
             GameSession.ToMainScreen();
-            foreach (int id in new[] { 18, 56 }.Where(i => OperateActivityManager.Instance.InquireOAIsOpen((DynamicActivityId)i)))
+            foreach (int id in new[] { 16, 17, 18, 56 }.Where(i => OperateActivityManager.Instance.InquireOAIsOpen((DynamicActivityId)i)))
             {
                 GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY,
                     "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 2, \"activity_id\": " + id + " } }");
@@ -103,6 +103,38 @@ namespace Game.Tests.P9
             GameSession.Click(row.BtnDH);
             Assert.NotNull(GameSession.Shown<UIAcquireGoodsView>());
             Assert.True(GameSession.RunUntil(() => Row<UIOAGoodExchangeCell>(cost).BtnYDH.activeSelf), "the row is not shown exchanged");
+        }
+
+        // The candy shop (activity 16): a box a unit (right the old price, left the price, award_state the buys left); a
+        // box with no buys left can't be bought, a box the reply lacks is hidden.
+        [Fact]
+        public void TheCentresCandyShopTabShowsTheBoxesOfTheReply()
+        {
+            OpenExchange(Award, 16, "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, \"count_down\": 3600, \"units\": [ "
+                + "{ \"index\": 0, \"left\": 20, \"right\": 50, \"award_state\": 2, \"items\": [ { \"item_id\": 4020201, \"item_num\": 1 } ] }, "
+                + "{ \"index\": 1, \"left\": 30, \"right\": 60, \"award_state\": 0, \"items\": [ { \"item_id\": 4020202, \"item_num\": 1 } ] } ] } }");
+            UIOACandiesBoxView page = GameSession.Shown<UIOACandiesBoxView>();
+            Assert.NotNull(page);
+            Assert.True(GameSession.RunUntil(() => page.Awards[0].Price.text == "20"), "the first box is not shown");
+            Assert.Equal(new[] { "50", "2" }, new[] { page.Awards[0].OriginalPrice.text, page.Awards[0].Times.text });
+            Assert.True(page.Awards[0].BtnGM.activeSelf);
+            Assert.True(page.Awards[1].BtnGMDis.activeSelf && !page.Awards[1].BtnGM.activeSelf, "the sold-out box can be bought");
+            Assert.False(page.Awards[2].gameObject.activeSelf);
+        }
+
+        // The candy tasks (activity 17): the claimable task first, then the others by progress.
+        [Fact]
+        public void TheCentresCandyTasksTabListsTheTaskToClaimFirst()
+        {
+            OpenExchange(Award, 17, "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, \"activity_desc\": \"Tasks for candies\", \"units\": [ "
+                + "{ \"index\": 3, \"left\": 1, \"right\": 4, \"award_state\": 0, \"award_desc\": \"Buy stamina 4 times\", \"items\": [ { \"item_id\": 4020202, \"item_num\": 1 } ] }, "
+                + "{ \"index\": 4, \"left\": 2, \"right\": 2, \"award_state\": 1, \"award_desc\": \"Win 2 arena fights\", \"items\": [ { \"item_id\": 4020202, \"item_num\": 1 } ] } ] } }");
+            UIOACandiesSendView page = GameSession.Shown<UIOACandiesSendView>();
+            Assert.NotNull(page);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(page).Contains("Tasks for candies")), "the tasks are not shown");
+            UIOACandiesSendCell[] cells = page.GetComponentsInChildren<UIOACandiesSendCell>(false);
+            Assert.Equal(new[] { "Win 2 arena fights", "Buy stamina 4 times" }, cells.Select(c => c.TextDesc.text));
+            Assert.Equal(new[] { true, false }, cells.Select(c => c.BtnGet.activeSelf));
         }
 
         // Rules the exchange rests on.

@@ -66,6 +66,7 @@ namespace game.modules.bianqiang
             wybqs.Add(new HeroGene());
             wybqs.Add(new HeroQinRe());
             wybqs.Add(new HeroJiXianTuPo());
+            wybqs.Add(new HeroXingShi());
 
             wybqs.Add(new HeroQianNeng());
             wybqs.Add(new HeroPhotoAlbum());

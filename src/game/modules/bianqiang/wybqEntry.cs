@@ -76,6 +76,7 @@ namespace game.modules.bianqiang
             wybqs.Add(new HeroSkillLevel());
             wybqs.Add(new HeroQinRe());
             wybqs.Add(new HeroJiXianTuPo());
+            wybqs.Add(new HeroXingShi());
             wybqs.Add(new HeroQianNeng());
             wybqs.Add(new HeroPhotoAlbum());
 

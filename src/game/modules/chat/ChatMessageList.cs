@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using game.common;
+using game.common.ui.events;
+using jalvonia.game.common.manager;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -96,6 +99,12 @@ namespace game.modules.chat
             item.transform.SetParent(_content, false);
             Text text = item.AddComponent<Text>();
             text.text = GetShowContent(data.chatInfo);
+            // Another player's message opens that player's card when tapped.
+            ulong senderId = data.chatInfo.role_id;
+            if (data.chatInfo.content.type != (int)ChatChannelType.CHAT_CHANNEL_SYSTEM && senderId != UserManager.Instance.UserInfo.charid)
+            {
+                UIEventListener.Get(item).onClick = go => ChatInterface.OpenChatDetailView(senderId);
+            }
             // The newest message sits at the bottom for BottomToTop and at the top otherwise.
             bool atEnd = (_sortType == MessageSortType.BottomToTop) == isNewest;
             if (atEnd)

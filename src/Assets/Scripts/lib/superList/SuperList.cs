@@ -43,9 +43,12 @@ namespace Assets.Scripts.lib.superList
             get { return _showIndex; }
         }
 
+        /// <summary>
+        /// The cell template: its callers hide it right after Init and then fill the list.
+        /// </summary>
         public GameObject go
         {
-            get { return gameObject; }
+            get { return GetTemplate(); }
         }
 
         /// <summary>
