@@ -351,6 +351,14 @@ namespace game.modules.hero
             HeroListControl.ResetHeroList();
             HeroListControl.SelectHero(mSelectedHero);
             TabControl.SetToButton(mBagModel.TabIndex);
+            // The slot the caller names is selected, as a click on it selects it.
+            for (int i = 0; i < mXingYunView.mSlots.Count; i++)
+            {
+                if (mXingYunView.mSlots[i].SlotPosition == mBagModel.SelectedSlot && mXingYunView.mSlots[i].Unlocked())
+                {
+                    mXingYunView.mSlots[i].isOn = true;
+                }
+            }
         }
     }
 

@@ -118,6 +118,8 @@ namespace game.modules.hero
         public void SlotClicked(HeroXingYunStoneSlotView slotView)
         {
             CurrentSelectedSlot = slotView;
+            if (OnSlotSelected != null)
+                OnSlotSelected(slotView.SlotPosition, slotView.Stone);
         }
 
         public void CancelSelection()
