@@ -11,8 +11,9 @@ namespace Game.Tests.P4
     /// Star stones on heroes (part P4). The player's star-stone bag holds two stones (the login data's stone pack) and
     /// seat 1 (starstone_seat row 1, unlocked by FuncXingYunSlot1) is free on both heroes: the get-stronger advisor
     /// lists the star-stone entry (stronger_hero row 111) with one seat to fill, and its go button opens the
-    /// star-stone bag on slot 1, which lists the two stones. In the bag, hole 1 takes a stone and gives it back, and a
-    /// stone's enhance asks for the stone experience its next level costs (starstone_exp row 1: 100).
+    /// star-stone bag on slot 1, which lists the two stones. In the bag, hole 1 takes a stone (reaching resonance 1)
+    /// and gives it back, a stone's enhance asks for the stone experience its next level costs (starstone_exp row 1:
+    /// 100), and chosen stones break into stone experience.
     /// </summary>
     [Collection("Game")]
     public class StarStoneBagTests
@@ -47,6 +48,8 @@ namespace Game.Tests.P4
                     + ", \"item\": { \"uid\": 901, \"itemid\": 5200001, \"level\": 1, \"pos\": 1 } } }");
                 Assert.True(GameSession.RunUntil(() => hole.Stone != null && hole.Stone.uid == 901), "hole 1 does not show the stone");
                 Assert.Equal("Attack", hole.MainAttrName.text);
+                // One stone of a star or more reaches resonance 1 (starstone_fata row 1): its effect plays.
+                Assert.True(GameSession.RunUntil(() => bag.mXingYunView.effGongMing.activeSelf), "the resonance does not play");
 
                 // The other stone chosen beside the filled hole shows the hole's stone with its take-off button.
                 ClickStone(bag, 902, "Defence stone +3");
