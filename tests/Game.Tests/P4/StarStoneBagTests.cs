@@ -110,7 +110,7 @@ namespace Game.Tests.P4
                 Assert.DoesNotContain(Command.REQ_STONE_DECOMP, GameSession.Server.Requests);
 
                 GameSession.Reply("RET_STONE_DECOMP", "{ \"type\": \"MsgPb.retDecStone\", \"fields\": { \"retcode\": 0, \"exp\": 35 } }");
-                GameSession.Click(bag.GetComponentsInChildren<HeroXingYunBagCell>(false).First(c => (c.GetContainedObject() as ItemStarStoneData)?.uid == 902).gameObject);
+                GameSession.Click(Cell(bag, 902));
                 Assert.Equal("20", bag.BagControl.Text_khd_num.text);
                 GameSession.Click(bag.DecomposeControl.BtnCompose.gameObject);
                 UIAcquireGoodsView got = GameSession.Shown<UIAcquireGoodsView>();
@@ -144,12 +144,17 @@ namespace Game.Tests.P4
             return bag;
         }
 
+        static UnityEngine.GameObject Cell(HeroXingYunBagView bag, ulong uid)
+        {
+            return bag.GetComponentsInChildren<HeroXingYunBagCell>(false).First(c => (c.GetContainedObject() as ItemStarStoneData)?.uid == uid).gameObject;
+        }
+
         /// <summary>Taps the bag's cell of that stone; the stone's panel shows it.</summary>
         static void ClickStone(HeroXingYunBagView bag, ulong uid, string name)
         {
-            GameSession.Click(bag.GetComponentsInChildren<HeroXingYunBagCell>(false).First(c => (c.GetContainedObject() as ItemStarStoneData)?.uid == uid).gameObject);
+            GameSession.Click(Cell(bag, uid));
             Assert.True(GameSession.RunUntil(() => bag.BagStoneProperty.gameObject.activeInHierarchy && bag.BagStoneProperty.Name.text == name),
-                "the stone's panel does not show it: " + bag.BagStoneProperty.gameObject.activeInHierarchy + " [" + (bag.BagStoneProperty.Name == null ? "null" : bag.BagStoneProperty.Name.text) + "] cells " + bag.GetComponentsInChildren<HeroXingYunBagCell>(false).Length);
+                "the stone's panel does not show it");
         }
     }
 }

@@ -2,10 +2,8 @@ using System;
 using System.IO;
 using System.Linq;
 using game.common;
-using game.common.manager;
 using game.modules.operateactivity.oacandies;
 using game.modules.operateactivity.oadiscount;
-using MsgPb;
 using UnityEngine;
 using Xunit;
 
@@ -25,27 +23,16 @@ namespace Game.Tests.P9
             + "{ \"index\": 0, \"item_id\": 4020201, \"item_num\": 1, \"old_price\": 50, \"now_price\": 0, \"user_limit\": 2, \"svr_limit\": -1 }, "
             + "{ \"index\": 1, \"item_id\": 4020202, \"item_num\": 1, \"old_price\": 80, \"now_price\": 0, \"user_limit\": 0, \"svr_limit\": -1 } ] } } }";
 
+        const string Bought = "{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 0 } }";
+
         static UIOADiscountCell Row(string name)
         {
-            UIOADiscountCell cell = null;
-            Assert.True(GameSession.RunUntil(() => (cell = UnityEngine.Object.FindObjectsOfType<UIOADiscountCell>()
-                .FirstOrDefault(c => c.gameObject.activeInHierarchy && GameSession.Texts(c).Contains(name))) != null), name + " is not listed");
-            return cell;
+            return FestivalExchangeTests.Row<UIOADiscountCell>(name);
         }
 
         static GameObject Buy(Component cell)
         {
-            return cell.GetComponentsInChildren<Transform>(true).First(t => t.name == "btn_gm").gameObject;
-        }
-
-        static void OpenTab(int id, string goods)
-        {
-            GameSession.Open().Push(Command.NTF_DYNAMIC_ACTIVITY,
-                "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 1, \"activity_id\": " + id + ", \"special_units\": { \"id\": " + id + ", \"endtime\": 2000000000 } } }");
-            Assert.True(GameSession.RunUntil(() => OperateActivityManager.Instance.InquireOAIsOpen((DynamicActivityId)id)));
-            GameSession.Reply("RET_DYNAMIC_ACTIVITY", goods);
-            GameSession.ClickUpRight("btn_hd_220300");
-            GameSession.Click("tab_" + id);
+            return FestivalExchangeTests.Child(cell, "btn_gm");
         }
 
         public void Dispose()
@@ -53,19 +40,13 @@ namespace Game.Tests.P9
             // The main screen asks for the daily recharge (activity 57) as it comes back and on an activity's push: its
             // answer (the shipped one) must have its units.
             GameSession.Reply("RET_DYNAMIC_ACTIVITY", File.ReadAllText(Path.Combine(GameServer.Server.DefaultDataDir, "replies", "RET_DYNAMIC_ACTIVITY.json")));
-            GameSession.ToMainScreen();
-            foreach (int id in new[] { 29, 31 }.Where(i => OperateActivityManager.Instance.InquireOAIsOpen((DynamicActivityId)i)))
-            {
-                GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY, "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 2, \"activity_id\": " + id + " } }");
-                Assert.True(GameSession.RunUntil(() => !OperateActivityManager.Instance.InquireOAIsOpen((DynamicActivityId)id)));
-            }
+            FestivalExchangeTests.CloseActivities(29, 31);
         }
 
         [Fact]
         public void TheCentresDiscountTabListsTheGoodsAndBuysOne()
         {
-            OpenTab(29, Goods);
-            GameSession.Reply("RET_DYNAMIC_ACTIVITY_GET_AWARD", "{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 0 } }");
+            FestivalExchangeTests.OpenExchange(Bought, 29, Goods);
             UIOADiscountCell row = Row(TextCsv.Load("item_name_4020201"));
             Assert.Contains("Goods at a discount", GameSession.Texts(GameSession.Active<UIOADiscountView>()));
             Assert.Equal(new[] { TextCsv.Load("item_name_4020201"), "50", "0", "2 left to buy" }, GameSession.Texts(row).Skip(1).Take(4));   // after the icon's count
@@ -95,7 +76,7 @@ namespace Game.Tests.P9
         public void TheCentresWeekDiscountTabShowsTheDayOnSaleAndAnotherDaysGoods()
         {
             long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-            OpenTab(31, "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, \"count_down\": 3600, \"selling_week_extra_param\": { \"infos\": [ "
+            FestivalExchangeTests.OpenExchange(Bought, 31, "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, \"count_down\": 3600, \"selling_week_extra_param\": { \"infos\": [ "
                 + Day(now - 172800, now - 86400, 4020201) + ", " + Day(now - 3600, 2000000000, 4020202) + " ] } } }");
             Assert.True(GameSession.RunUntil(() => UnityEngine.Object.FindObjectsOfType<UIOADiscountWeekCell>().Any(c => c.gameObject.activeInHierarchy
                 && GameSession.Texts(c).Contains(TextCsv.Load("item_name_4020202")))), "the day on sale's goods are not listed");

@@ -27,7 +27,7 @@ namespace Game.Tests.P9
                 + "{ \"index\": 2, \"left\": 2, \"right\": 2, \"items\": [ { \"item_id\": 4020201, \"item_num\": 5 }, { \"item_id\": 4020204, \"item_num\": 1, \"extra\": 1 } ] } ] } }";
         }
 
-        static T Row<T>(string cost) where T : Component
+        internal static T Row<T>(string cost) where T : Component
         {
             T cell = null;
             Assert.True(GameSession.RunUntil(() => (cell = UnityEngine.Object.FindObjectsOfType<T>()
@@ -40,12 +40,12 @@ namespace Game.Tests.P9
             return Row<UIOACandiesExchangeCell>(cost);
         }
 
-        static GameObject Child(Component cell, string name)
+        internal static GameObject Child(Component cell, string name)
         {
             return cell.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
         }
 
-        static void OpenExchange(string exchangeReply, int id = 18, string rows = null)
+        internal static void OpenExchange(string exchangeReply, int id = 18, string rows = null)
         {
             GameSession.Open().Push(Command.NTF_DYNAMIC_ACTIVITY,
                 "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 1, \"activity_id\": " + id + ", \"special_units\": { \"id\": " + id + ", \"endtime\": 2000000000 } } }");
@@ -58,8 +58,14 @@ namespace Game.Tests.P9
 
         public void Dispose()
         {
+            CloseActivities(16, 17, 18, 56);
+        }
+
+        /// <summary>Back to the main screen, then the server closes those of the activities still open.</summary>
+        internal static void CloseActivities(params int[] ids)
+        {
             GameSession.ToMainScreen();
-            foreach (int id in new[] { 16, 17, 18, 56 }.Where(i => OperateActivityManager.Instance.InquireOAIsOpen((DynamicActivityId)i)))
+            foreach (int id in ids.Where(i => OperateActivityManager.Instance.InquireOAIsOpen((DynamicActivityId)i)))
             {
                 GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY,
                     "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 2, \"activity_id\": " + id + " } }");
