@@ -34,8 +34,8 @@ namespace Game.Tests.P2
                 ConfigurationData.Instance.ThirdPayIsOpen = false;
                 DropMadePage();
                 GameSession.ClickUpRight("btn_cz_212100");
-                view = GameSession.Shown<UIChargeVipView>();
-                Assert.False(view.transform.Find("Panel_wymd").gameObject.activeSelf);
+                Assert.NotNull(GameSession.Shown<UIChargeVipView>());
+                Assert.Null(Player.Host.FindActive("Image_webpay"));
             }
             finally
             {
