@@ -1,6 +1,6 @@
 // The short host example: the Unity player's part and no more. It sets the application paths, builds the first
 // scene with ShellRoot, knows each scene's root scripts (scene files are not written), runs the frame loop, and
-// reads typed commands so a person can use the UI: dump, click NAME, type NAME TEXT, wait N, quit.
+// reads typed commands so a person can use the UI: dump, click NAME, type NAME TEXT, wait N, pause, resume, quit.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -59,8 +59,13 @@ namespace Player
                         Console.WriteLine(words.Length > 2 && Host.Type(words[1], words[2]) ? "typed" : "no such input field");
                         Host.Wait(1);
                         break;
+                    case "pause": // the game to the background and back (OnApplicationPause), as the device sends it
+                    case "resume":
+                        EngineHost.SetPaused(words[0] == "pause");
+                        Host.Wait(1);
+                        break;
                     default:
-                        Console.WriteLine("commands: dump, click NAME, type NAME TEXT, wait N, quit");
+                        Console.WriteLine("commands: dump, click NAME, type NAME TEXT, wait N, pause, resume, quit");
                         break;
                 }
             }

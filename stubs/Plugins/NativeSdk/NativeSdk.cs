@@ -7,7 +7,8 @@
 //   3  charge: recorded and never paid (no payment answer is sent).
 //   other codes (app start, create role, guide end, pay, event log): recorded, nothing sent.
 // The device's notification service (the game's NotifyService plugin) keeps the scheduled local notifications
-// in Notifications: UnityAddNotify adds one by id, UnityRemoveNotify removes it, UnityClearNotification clears all.
+// in Notifications: UnityAddNotify adds one by id, UnityRemoveNotify removes it, UnityClearNotification clears all;
+// each added and each cleared notification is printed to the console, as the device would show and take them back.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -39,9 +40,18 @@ namespace NativeSdkStandIn
                 return new AndroidJavaObject(ActivityClass);
             lock (Notifications)
             {
-                if (member == "UnityAddNotify") Notifications[Convert.ToInt32(args[0])] = args[args.Length - 2] as string;
-                else if (member == "UnityRemoveNotify") Notifications.Remove(Convert.ToInt32(args[0]));
-                else if (member == "UnityClearNotification") Notifications.Clear();
+                if (member == "UnityAddNotify")
+                {
+                    Notifications[Convert.ToInt32(args[0])] = args[args.Length - 2] as string;
+                    Console.WriteLine("NativeSdk: notification " + args[0] + " in " + Convert.ToInt64(args[1]) / 1000 + " s: " + args[args.Length - 2]);
+                }
+                else if (member == "UnityRemoveNotify" && Notifications.Remove(Convert.ToInt32(args[0])))
+                    Console.WriteLine("NativeSdk: notification " + args[0] + " cleared");
+                else if (member == "UnityClearNotification")
+                {
+                    foreach (int id in Notifications.Keys) Console.WriteLine("NativeSdk: notification " + id + " cleared");
+                    Notifications.Clear();
+                }
             }
             if (member != "GetUntiyMessage" || args == null || args.Length == 0)
                 return returnType != null && returnType.IsValueType ? Activator.CreateInstance(returnType) : null;
