@@ -2,6 +2,7 @@ using System.Linq;
 using game.common;
 using game.modules.herorebirth;
 using game.modules.modules.HeroRebirth;
+using jalvonia.game.common.manager;
 using Xunit;
 
 namespace Game.Tests.P4
@@ -36,6 +37,32 @@ namespace Game.Tests.P4
             string[] texts = GameSession.Texts(info);
             Assert.Contains("5", texts);
             Assert.Contains("10", texts);
+        }
+
+        /// <summary>An accepted level reset plays the rebirth effect; at its end (effect_stop) the refund is shown.</summary>
+        [Fact]
+        public void AnAcceptedLevelResetShowsTheRefundWhenItsEffectEnds()
+        {
+            GameSession.Start();
+            GameSession.Server.Push(Command.RET_ADDITEM, "{ \"type\": \"MsgPb.Additem\", \"fields\": { \"packtype\": 1, \"item\": { \"uid\": 4050001, \"itemid\": 4050001, \"num\": 10 } } }");
+            try
+            {
+                Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4050001).num == 10), "the crystals did not reach the bag");
+                OpenRebirth();
+                GameSession.Reply("RET_BORN", "{ \"type\": \"MsgPb.RetBorn\", \"fields\": { \"retcode\": 0, \"items\": [ { \"item_id\": 4020204, \"num\": 2 } ] } }");
+                GameSession.Click("Image_jinyan");
+                Assert.NotNull(GameSession.Shown<HeroRebirthInfoView>());
+                GameSession.Click("Btn_cs");
+                UIAcquireGoodsView got = GameSession.Shown<UIAcquireGoodsView>();
+                Assert.NotNull(got);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(got).Contains(TextCsv.Load("item_name_4020204"))), "the refund is not shown");
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+                GameSession.Server.Push(Command.RET_DELITEM, "{ \"type\": \"MsgPb.Delitem\", \"fields\": { \"packtype\": 1, \"uid\": 4050001 } }");
+                Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4050001).num == 0), "the crystals stayed in the bag");
+            }
         }
 
         [Fact]

@@ -41,6 +41,34 @@ namespace Game.Tests.P9
             Assert.True(view.transform.Find("Panel_vip").gameObject.activeSelf, "the VIP row is hidden");
         }
 
+        // A paid draw spins the counter and plays the diamond effect; at its end (effect_stop) the next draw can be made.
+        [Fact]
+        public void ADrawEndsWithItsEffectAndASecondDrawIsSent()
+        {
+            OpenWithDraw(1);   // row 1: 100 diamonds, no VIP level
+            OAFortuneCatView view = GameSession.Shown<OAFortuneCatView>();
+            Assert.True(GameSession.RunUntil(() => Text(view, "Text_maxGet") == "300"), "the draw was not shown");
+            MsgPb.MainUserData user = jalvonia.game.common.manager.UserManager.Instance.UserInfo;
+            int ticket = user.ticket;
+            user.ticket = 1000;
+            try
+            {
+                GameSession.Reply("RET_DYNAMIC_ACTIVITY_GET_AWARD", "{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 0, " +
+                    "\"index\": 1, \"award\": { \"item_awards\": [ { \"item_id\": 4050001, \"num\": 150 } ] } } }");
+                int claims = GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
+                GameSession.Click("Button_invest");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD) == claims + 1), "no draw was sent");
+                Assert.True(GameSession.RunUntil(() => view.transform.Find("eff_diamond").gameObject.activeSelf), "the diamond effect was not played");
+                Assert.True(GameSession.RunUntil(() => !view.transform.Find("eff_diamond").gameObject.activeSelf), "the diamond effect did not end");
+                GameSession.Click("Button_invest");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD) == claims + 2), "no second draw was sent");
+            }
+            finally
+            {
+                user.ticket = ticket;
+            }
+        }
+
         // Rules of the draw: one the player can't pay is not sent (a recharge is offered); a draw with no row has ended.
         [Fact]
         public void ADrawIsNotSentUnpaidAndAnUnknownDrawHasEnded()
