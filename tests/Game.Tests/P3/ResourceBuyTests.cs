@@ -51,7 +51,7 @@ namespace Game.Tests.P3
         }
 
         [Fact]
-        public void OneGoldBuyShowsTheServersGoldAndARefusedBuyShowsNone()
+        public void AGoldBuyShowsTheServersGoldUntilItsEffectEndsAndASecondBuyIsSent()
         {
             GameSession.Open();
             MsgPb.MainUserData user = UserManager.Instance.UserInfo;
@@ -59,20 +59,19 @@ namespace Game.Tests.P3
             user.ticket = 100;
             try
             {
-                GameSession.Reply("RET_BUY_GOLD", "{ \"type\": \"MsgPb.RetBuyGold\", \"fields\": { \"retcode\": 2, \"buy_times\": 1 } }");
+                GameSession.Reply("RET_BUY_GOLD", "{ \"type\": \"MsgPb.RetBuyGold\", \"fields\": { \"retcode\": 0, \"buy_times\": 1, \"add_gold_num\": 1000, \"crit_multi\": [1] } }");
                 GameSession.Click("Panel_resoure_gold");
                 AddGoldView view = GameSession.Shown<AddGoldView>();
                 int asked = GameSession.Server.Requests.Count(r => r == Command.REQ_BUY_GOLD);
                 GameSession.Click("btn_dj");
-                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_BUY_GOLD) > asked), "no buy was sent");
-                Player.Host.Wait(30);
-                Assert.False(MainScreenMenuTests.Child(view, "Panel_gold_one").activeSelf);
-
-                GameSession.Reply("RET_BUY_GOLD", "{ \"type\": \"MsgPb.RetBuyGold\", \"fields\": { \"retcode\": 0, \"buy_times\": 1, \"add_gold_num\": 1000, \"crit_multi\": [1] } }");
-                view.isCanClick = true;
-                GameSession.Click("btn_dj");
                 Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Child(view, "Panel_gold_one").activeSelf), "the bought gold is not shown");
                 Assert.Contains("+1000", GameSession.Texts(view));
+                Assert.True(GameSession.RunUntil(() => !MainScreenMenuTests.Child(view, "Panel_gold_one").activeSelf), "the bought gold stayed shown");
+
+                GameSession.Click("btn_dj");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_BUY_GOLD) == asked + 2), "no second buy was sent");
+                Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Child(view, "Panel_gold_one").activeSelf), "the second buy's gold is not shown");
+                Assert.True(GameSession.RunUntil(() => !MainScreenMenuTests.Child(view, "Panel_gold_one").activeSelf), "the second buy's gold stayed shown");
             }
             finally
             {
@@ -92,7 +91,6 @@ namespace Game.Tests.P3
                 GameSession.Reply("RET_BUY_GOLD", "{ \"type\": \"MsgPb.RetBuyGold\", \"fields\": { \"retcode\": 0, \"buy_times\": 1, \"add_gold_num\": 2000, \"crit_multi\": [2] } }");
                 GameSession.Click("Panel_resoure_gold");
                 AddGoldView view = GameSession.Shown<AddGoldView>();
-                view.isCanClick = true;
                 GameSession.Click("btn_dj");
                 Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Text(view, "Text_num_bj") == "+2000"), "the crit gold is not shown");
                 Assert.True(MainScreenMenuTests.Child(view, "Panel_gold_one_bj").activeSelf);
