@@ -41,6 +41,33 @@ namespace Game.Tests.P9
             Assert.Contains(Command.REQ_DYNAMIC_PT_INFO, GameSession.Server.Requests);
         }
 
+        // A diamond draw hides the view while the roulette turns; at its end (drawCardAnimStop) the result opens, and
+        // its confirm button goes back to the draw.
+        [Fact]
+        public void ADrawShowsItsResultAfterTheRouletteAndGoesBack()
+        {
+            UIOADrawCardView view = OpenDraw();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int ticket = user.ticket;
+            user.ticket = 10000;
+            try
+            {
+                GameSession.Reply("RET_DYNAMIC_PT_CK", "{ \"type\": \"MsgPb.RetBuyPt\", \"fields\": { \"retcode\": 0, " +
+                    "\"items\": [ { \"flag\": 0, \"itemid\": 4020204, \"num\": 1 } ] } }");
+                GameSession.Click("btn_gm1");
+                UIOADrawCardShowItem result = GameSession.Shown<UIOADrawCardShowItem>();
+                Assert.NotNull(result);
+                Assert.Contains(Command.REQ_DYNAMIC_PT_CK, GameSession.Server.Requests);
+                GameSession.Click("btn_qd");
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<UIOADrawCardShowItem>() == null
+                    && P3.MainScreenMenuTests.Child(GameSession.Active<UIOADrawCardView>(), "btn_gm1").activeInHierarchy), "the draw was not shown again");
+            }
+            finally
+            {
+                user.ticket = ticket;
+            }
+        }
+
         // Rules the draw rests on.
 
         [Fact]
