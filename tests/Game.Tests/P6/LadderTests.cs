@@ -172,6 +172,28 @@ namespace Game.Tests.P6
             }
         }
 
+        // The bet page, a full page, is left by the back button to the ladder's page.
+        [Fact]
+        public void BetPageLeavesByTheBackButtonToTheLadder()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_LADDER_BET_LIST", BetList.Replace("UNITS", "{ \"user_id\": 301, \"name\": \"favourite\", \"bet_rate\": 150 }"));
+            Assert.NotNull(OpenLadder());
+            try
+            {
+                State(LadderState.LadderState_SignUp);
+                GameSession.Click("btn_xz");
+                Assert.NotNull(GameSession.Shown<UIDWAWagerPrefab>());
+                GameSession.Click("btn_black");
+                Assert.NotNull(GameSession.Shown<PanelZSC1>());
+                Assert.Null(GameSession.Active<UIDWAWagerPrefab>());
+            }
+            finally
+            {
+                State(LadderState.LadderState_Normal);
+            }
+        }
+
         [Fact]
         public void BetsAreOfferedOnlyDuringSignUpAndWithContestants()
         {

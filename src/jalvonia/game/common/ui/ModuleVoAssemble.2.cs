@@ -599,11 +599,11 @@ namespace jalvonia.game.common.ui
 				GamePathConfig.UIPrefabAssetPath+"UILadderBattle_Test.prefab",				
 			}, LayerType.TypePanel, false, ResourceBarType.kong, 0, false, true);
 
-            // A modal entry on the panel layer with the time resource bar. It stops after the
-            // number, so the remaining options are defaults.
+            // A modal entry on the panel layer with the time resource bar; the back button, as the
+            // ladder's other full pages have, is its only way out.
             ladderBet = new OpenPanelVO(GamePathConfig.UIPrefabAssetPath + "UIDWAWagerPrefabNew.prefab",new string[]{
 				GamePathConfig.UIPrefabAssetPath+"UIDWAWagerPrefabNew.prefab",
-			}, LayerType.TypePanel, true, ResourceBarType.time, 0);
+			}, LayerType.TypePanel, true, ResourceBarType.time, 0, false, true);
             // Panel layer with the normal resource bar and the trailing true.
             dailyActivityMain = new OpenPanelVO(GamePathConfig.UIPrefabAssetPath + "UIEveryDayPrefab_newNew.prefab",new string[]{
 				GamePathConfig.UIPrefabAssetPath + "UIEveryDayPrefab_newNew.prefab",				
