@@ -166,7 +166,7 @@ namespace Game.Tests.P7
         // The virtual battle's pool (RET_VR_MAINDATA's teamer, one tile a hero, ten tiles) fills the line-up slot by slot;
         // a start with no hero picked alerts and lists no difficulty; with two picked the start lists daily_virtual_battle's
         // difficulties and a difficulty opens the line-up screen (Embattle) with the picks, named at the fixed quality 25 the
-        // view gives them.
+        // view gives them; its back button leaves to the battle's page, whose back button leaves to the hub.
         [Fact]
         public void VirtualPicksFillTheLineUpAndADifficultyOpensItsEmbattle()
         {
@@ -200,12 +200,56 @@ namespace Game.Tests.P7
                 Assert.True(GameSession.RunUntil(() => new[] { "hero_name_1001", "hero_name_1002" }
                     .All(name => GameSession.Texts(embattle).Any(t => t.Contains(TextCsv.Load(name))))), "the picks are not in the line-up");
                 Assert.Equal(1, DailyActivityManager.Instance.CurDiffcultId);
+
+                // The back button leaves the line-up to the virtual battle's page, and the page to the daily hub.
+                GameSession.Click("btn_black");
+                Assert.NotNull(GameSession.Shown<DailyVirtualBattleView>());
+                GameSession.Click("btn_black");
+                Assert.NotNull(GameSession.Shown<UIDailyActivityMainView>());
+                Assert.True(DOAUIPanelManager.Instance.CurMainOpenPanelVo == jalvonia.game.common.ui.ModuleVoAssemble.dailyActivityMain);
             }
             finally
             {
                 DOAUIPanelManager.Instance.CloseAllAlert();
                 GameSession.ToMainScreen();
                 Assets.Scripts.lib.localData.LocalAccountData.SetString(DailyVirtualBattleView.EMBATTLE_VIRTUAL, saved);
+            }
+        }
+
+        // The virtual battle's line-up (Embattle) for its first difficulty, with heroes 1001 and 1002 picked against boss 1002.
+        static game.modules.embattle.UIEmbattleView VirtualLineUp()
+        {
+            OpenHub();
+            Assets.Scripts.lib.localData.LocalAccountData.SetString(DailyVirtualBattleView.EMBATTLE_VIRTUAL, "1001$1002$0$0$0$0");
+            GameSession.Reply("RET_VR_MAINDATA", "{ \"type\": \"MsgPb.ret_vr_main\", \"fields\": { \"boss\": [ 1002 ],"
+                + " \"teamer\": [ 1001, 1002, 0, 0, 0, 0, 0, 0, 0, 0 ], \"max_difficulty\": 1 } }");
+            GameSession.Click("ActivityRoot/Card2/Click");
+            GameSession.Click("Button_tz");
+            GameSession.Click("Imagel_daily_select/cell");
+            return GameSession.Shown<game.modules.embattle.UIEmbattleView>();
+        }
+
+        // The line-up's fight button starts the virtual battle (REQ_VR_FT_BEGIN); won, REQ_VR_FT_FINISH's award follows the
+        // grade (stars by the heroes left, daily_level_list row 3), and the battle's result shows the survivors and the award.
+        [Fact]
+        public void AVirtualBattleFoughtFromItsLineUpShowsItsResult()
+        {
+            try
+            {
+                Assert.NotNull(VirtualLineUp());
+                GameSession.Reply("RET_VR_FT_FINISH", "{ \"type\": \"MsgPb.ret_vr_finish\", \"fields\": { \"award\": [ { \"itemid\": 4020201, \"num\": 2 } ] } }");
+                GameSession.Click("Fight");
+                Assert.Contains(Command.REQ_VR_FT_BEGIN, GameSession.Server.Requests);
+                Game.Tests.P5.P5BattleResultTests.AutoFight();
+                UIAcitvityGradeView grade = Game.Tests.P5.P5BattleResultTests.ShownAtBattleEnd<UIAcitvityGradeView>();
+                Assert.NotNull(grade);
+                Assert.Contains(Command.REQ_VR_FT_FINISH, GameSession.Server.Requests);
+                Assert.Contains(TextCsv.Load("daily_result_1", 2), GradeThenResult<UIDailyVirtualResultView>(grade));
+            }
+            finally
+            {
+                DOAUIPanelManager.Instance.CloseAllAlert();
+                GameSession.ToMainScreen();
             }
         }
 

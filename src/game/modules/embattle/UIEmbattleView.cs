@@ -242,7 +242,8 @@ namespace game.modules.embattle
             }
 
             // Team customs shows only the fight button. Power, hero cards and the swap tip are
-            // hidden, and InitHeroInfosData fills no cards for it.
+            // hidden, and InitHeroInfosData fills no cards for it. Other line-ups show the fight
+            // button when their model carries a fight to start (the virtual battle's).
             if (m_ModelData.EmbattleEnterType == EmbattleType.TEAM_CUSTOMS)
             {
                 m_TotalPowerPanel.SetActive(false);
@@ -255,7 +256,7 @@ namespace game.modules.embattle
                 m_TotalPowerPanel.SetActive(true);
                 m_HeroHeadInfosPanel.SetActive(true);
                 m_TipsObj.SetActive(true);
-                m_FightBtn.SetActive(false);
+                m_FightBtn.SetActive(m_ModelData.FightAction != null);
             }
         }
 
@@ -360,11 +361,12 @@ namespace game.modules.embattle
                 return;
             }
 
-            // The next Open becomes a full fresh entry.
+            // The next Open becomes a full fresh entry. Back to the caller's panel closes this one,
+            // so the caller's own back leaves to the screen before it, not to this line-up again.
             m_IsBack = true;
             if (m_ModelData.openPanel != null)
             {
-                DOAUIPanelManager.Instance.OpenPanel(m_ModelData.openPanel);
+                DOAUIPanelManager.Instance.OpenPanel(m_ModelData.openPanel, null, false);
             }
             else
             {

@@ -1059,10 +1059,10 @@ namespace jalvonia.game.common.ui
 				GamePathConfig.UIPrefabAssetPath+"UIGoodsPrefabNew.prefab",
 			}, LayerType.TypeAlert, false, ResourceBarType.kong, 0, false, false);
 
-            // Alert with the goods prefab.
+            // Alert with the goods prefab its award rows take at once (UIGoodsPrefab).
             dailyVirtualResultView = new OpenPanelVO(GamePathConfig.UIPrefabAssetPath + "UIDailyVirtualFinishPrefab.prefab",new string[]{
 				GamePathConfig.UIPrefabAssetPath+"UIDailyVirtualFinishPrefab.prefab",
-				GamePathConfig.UIPrefabAssetPath+"UIGoodsPrefabNew.prefab",
+				GamePathConfig.UIPrefabAssetPath+"UIGoodsPrefab.prefab",
 			}, LayerType.TypeAlert, false, ResourceBarType.kong, 0, false, false);
 
             // Uses the plain UIHeroLeverUPPrefab.
