@@ -855,5 +855,10 @@ namespace game.common
         RET_STONE_STR = 844,
         // The play-time warning the server pushes (AntiAddictionWarn), which FatigueManager listens for.
         ANTI_ADDICTION_WARN = 845,
+        // The martial-art study's try, unlock and save (RequestFightTeamScourMartialArtsTraining,
+        // RequestFightTeamScourUnlockMartialArts, RequestMartialArtsSaveTemporaryData).
+        REQUEST_FIGHT_TEAM_SCOUR_MARTIAL_ARTS_TRAINING = 846,
+        REQUEST_FIGHT_TEAM_SCOUR_UNLOCK_MARTIAL_ARTS = 847,
+        REQUEST_MARTIAL_ARTS_SAVE_TEMPORARY_DATA = 848,
     }
 }

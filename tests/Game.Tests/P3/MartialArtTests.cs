@@ -64,6 +64,124 @@ namespace Game.Tests.P3
             }
         }
 
+        const string Tries = "{ \"type\": \"MsgPb.ResponseTemporaryMartialArtsData\", \"fields\": { \"id\": 1, \"prop_list\": [ PROPS ] } }";
+
+        // Study 1 tried once (its cost, corps_study_consume row 1, paid): the pushed try shows on the attribute rows;
+        // save sends the try to be kept and shows the saved values the server pushes.
+        [Fact]
+        public void AStudyTriedOnceShowsTheTryAndSaveKeepsIt()
+        {
+            UIMartialArtStudyView view = OpenSavedStudy();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int gold = user.gold, points = user.martial_arts;
+            try
+            {
+                user.gold = 1000;
+                user.martial_arts = 10;
+                GameSession.Reply("RESPONSE_MARTIAL_ARTS_TEMPORARY_DATA", Tries.Replace("PROPS", "{ \"type\": 1, \"value\": 5 }, { \"type\": 2, \"value\": -2 }"));
+                GameSession.Click("Btn_study");
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("+5")), "the try is not shown");
+                Assert.Contains("-2", GameSession.Texts(view));
+                Assert.Contains(Command.REQUEST_FIGHT_TEAM_SCOUR_MARTIAL_ARTS_TRAINING, GameSession.Server.Requests);
+
+                GameSession.Reply("RESPONSE_FIGHT_TEAM_SCOUR_MARTIAL_ARTS", "{ \"type\": \"MsgPb.ResponseFightTeamScourMartialArts\", \"fields\": { \"id\": 1,"
+                    + " \"data_list\": [ { \"type\": 1, \"value\": 35 }, { \"type\": 2, \"value\": 10 } ] } }");
+                GameSession.Click("Btn_save");
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("35/101")), "the kept try is not shown");
+                Assert.DoesNotContain("+5", GameSession.Texts(view));
+                Assert.Contains(Command.REQUEST_MARTIAL_ARTS_SAVE_TEMPORARY_DATA, GameSession.Server.Requests);
+            }
+            finally
+            {
+                Leave(gold, points);
+            }
+        }
+
+        // Ten tries cost ten times a try: short of it alerts and asks nothing; paid, the ten pushed tries show one row
+        // each, a row kept adds its values to the compare rows, and save sends the kept rows' indices.
+        [Fact]
+        public void TenTriesShowARowEachAndSaveSendsTheKeptOnes()
+        {
+            UIMartialArtStudyView view = OpenSavedStudy();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int gold = user.gold, points = user.martial_arts;
+            try
+            {
+                user.gold = 1000;
+                user.martial_arts = 100;
+                int tries = GameSession.Server.Requests.Count(r => r == Command.REQUEST_FIGHT_TEAM_SCOUR_MARTIAL_ARTS_TRAINING);
+                GameSession.Click("Btn_study_ten");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_corps_lack")), "no alert of the cost");
+                Assert.Equal(tries, GameSession.Server.Requests.Count(r => r == Command.REQUEST_FIGHT_TEAM_SCOUR_MARTIAL_ARTS_TRAINING));
+
+                user.gold = 10000;
+                GameSession.Reply("RESPONSE_MARTIAL_ARTS_TEMPORARY_DATA", Tries.Replace("PROPS", string.Join(", ", Enumerable.Range(1, 10)
+                    .Select(i => "{ \"type\": 1, \"value\": " + i + " }, { \"type\": 2, \"value\": -1 }"))));
+                GameSession.Click("Btn_study_ten");
+                Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<game.modules.materialartstudy.UIMartialTenDataItem>(false).Length == 10),
+                    "the ten tries are not shown");
+                game.modules.materialartstudy.UIMartialTenDataItem third = view.GetComponentsInChildren<game.modules.materialartstudy.UIMartialTenDataItem>(false)[2];
+                Assert.Contains("3", GameSession.Texts(third));
+                third.GetComponentsInChildren<UnityEngine.UI.Toggle>(true)[0].isOn = true;
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("+3")), "the kept row is not added up");
+
+                GameSession.Click("Btn_save");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Contains(Command.REQUEST_MARTIAL_ARTS_SAVE_TEMPORARY_DATA)), "nothing was kept");
+                Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<game.modules.materialartstudy.UIMartialTenDataItem>(false).Length == 0),
+                    "the tries are still shown");
+            }
+            finally
+            {
+                Leave(gold, points);
+            }
+        }
+
+        // The first locked study, its conditions met (study 2: player level 10), offers its unlock; the unlock
+        // (REQUEST_FIGHT_TEAM_SCOUR_UNLOCK_MARTIAL_ARTS) opens it.
+        [Fact]
+        public void TheNextStudyIsUnlockedOnceItsConditionsAreMet()
+        {
+            UIMartialArtStudyView view = OpenStudy();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int level = user.level;
+            try
+            {
+                GameSession.Click(view.GetComponentsInChildren<UIMartialArtStudyLockItem>().First(cell => cell.index == 1).gameObject);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Karate study")), "the second study was not shown");
+                Assert.False(MainScreenMenuTests.Child(view, "Btn_unlock").activeSelf);
+                user.level = 10;
+                GameSession.Click(view.GetComponentsInChildren<UIMartialArtStudyLockItem>().First(cell => cell.index == 0).gameObject);
+                GameSession.Click(view.GetComponentsInChildren<UIMartialArtStudyLockItem>().First(cell => cell.index == 1).gameObject);
+                GameSession.Click("Btn_unlock");
+                Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Child(view, "Panel_power").activeSelf), "the study was not unlocked");
+                Assert.Contains(Command.REQUEST_FIGHT_TEAM_SCOUR_UNLOCK_MARTIAL_ARTS, GameSession.Server.Requests);
+                Assert.True(MartialArtManager.Instance.MaterialArtItemList[1].curIsOpen);
+            }
+            finally
+            {
+                user.level = level;
+                MartialArtManager.Instance.ClearData();
+                GameSession.ToMainScreen();
+            }
+        }
+
+        // Study 1 shown with the attributes the server saved.
+        static UIMartialArtStudyView OpenSavedStudy()
+        {
+            UIMartialArtStudyView view = OpenStudy();
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("30/101")), "the saved attack is not shown");
+            return view;
+        }
+
+        // The player's gold and points given back, the studies' data forgotten (asked again at the next open).
+        static void Leave(int gold, int points)
+        {
+            UserManager.Instance.UserInfo.gold = gold;
+            UserManager.Instance.UserInfo.martial_arts = points;
+            MartialArtManager.Instance.ClearData();
+            GameSession.ToMainScreen();
+        }
+
         static UIMartialArtStudyView OpenStudy()
         {
             GameSession.Open();
