@@ -26,7 +26,7 @@ namespace Game.Tests.P4
 
         /// <summary>Leaves the panel by the back button, as a person does: the formation and swap views take their
         /// model again only after their own Back.</summary>
-        static void Leave<T>() where T : UnityEngine.Component
+        internal static void Leave<T>() where T : UnityEngine.Component
         {
             if (GameSession.Active<T>() == null) return;
             GameSession.Click("btn_black");

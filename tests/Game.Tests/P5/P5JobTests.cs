@@ -33,6 +33,8 @@ namespace Game.Tests.P5
             Assert.True(EmbattleDataManager.Instance.HeroIsOn(1002));
             // The heroes of the player's formation, with their levels.
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("12") && GameSession.Texts(view).Contains("7")), Shows(view));
+            // Left by the back button, as a person does: the formation takes its next caller's model only after its own Back.
+            Game.Tests.P4.HeroSwapTests.Leave<UIEmbattleView>();
         }
 
         [Fact]

@@ -36,6 +36,28 @@ namespace Game.Tests.P7
             return view;
         }
 
+        // The task list is left by the back button to the observatory, and the observatory, reopened, by its back button
+        // to the trials it came from (its picture guide, shown while unread, read first).
+        [Fact]
+        public void TheListAndTheObservatoryAreLeftByTheBackButton()
+        {
+            GameSession.Open();
+            Assets.Scripts.lib.localData.LocalAccountData.SetInt(StaticData.GetData<PictureGuideObj>(6).mark_string, 1);
+            GameSession.Click("btn_sl_110900");
+            Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("TrialRoot/Card2/Click") != null), "the trials are not shown");
+            jalvonia.game.common.ui.model.OpenPanelVO trials = DOAUIPanelManager.Instance.CurMainOpenPanelVo;
+            GameSession.Click("TrialRoot/Card2/Click");
+            GameSession.Click("Panel_qsbt");
+            Assert.NotNull(GameSession.Shown<SSMainListView>());
+            GameSession.Click("btn_black");
+            Assert.NotNull(GameSession.Shown<StarStoneTaskMainView>());
+            Assert.Null(GameSession.Active<SSMainListView>());
+            GameSession.Click("btn_black");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<StarStoneTaskMainView>() == null
+                && DOAUIPanelManager.Instance.CurMainOpenPanelVo == trials), "the observatory is not left to the trials");
+            GameSession.ToMainScreen();
+        }
+
         [Fact]
         public void StarStoneCardOpensTheObservatoryWithTheTasksLeft()
         {
