@@ -5,7 +5,8 @@ namespace Assets.Scripts.lib.superList
 {
     /// <summary>
     /// One cell of a SuperList. The list hands it its position (index) and its data (dch, read back
-    /// by GetContainedObject) and marks it selected; a click on the cell is reported to the list.
+    /// by GetContainedObject) and marks it selected; a click on the cell is sent upward (CellClick) to the list
+    /// and every other CellClick above it, such as its view's.
     /// Subclasses show the data in SetData and the highlight in SetSelected.
     /// </summary>
     public class SuperListCell : MonoBehaviour, IPointerClickHandler, IPointerDownHandler, IPointerUpHandler, IEventSystemHandler
@@ -56,10 +57,7 @@ namespace Assets.Scripts.lib.superList
 
         public virtual void OnPointerClick(PointerEventData eventData)
         {
-            if (superList != null)
-            {
-                superList.CellClick(this);
-            }
+            SendMessageUpwards("CellClick", this, SendMessageOptions.DontRequireReceiver);
         }
 
         public virtual void OnPointerDown(PointerEventData eventData)
