@@ -1,6 +1,6 @@
 // The short host example: the Unity player's part and no more. It sets the application paths, builds the first
 // scene with ShellRoot, knows each scene's root scripts (scene files are not written), runs the frame loop, and
-// reads typed commands so a person can use the UI: dump, click NAME, type NAME TEXT, wait N, quit.
+// reads typed commands so a person can use the UI: dump, click NAME [N], type NAME [N] TEXT, drag NAME DX DY, wait N, quit.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -41,6 +41,10 @@ namespace Player
                 line = line.Trim();
                 if (line.Length == 0) continue;
                 string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+                // click NAME N, type NAME N TEXT: the Nth object of that name in the dump's order.
+                string[] rest = words.Length > 2 ? words[2].Split(new[] { ' ' }, 2) : new string[0];
+                int nth = 0;
+                if (rest.Length > 0 && (words[0] == "click" || words[0] == "type" && rest.Length > 1) && int.TryParse(rest[0], out nth)) words[2] = rest.Length > 1 ? rest[1] : null;
                 switch (words[0])
                 {
                     case "quit":
@@ -52,15 +56,19 @@ namespace Player
                         Host.Wait(words.Length > 1 ? int.Parse(words[1]) : 1);
                         break;
                     case "click":
-                        Console.WriteLine(words.Length > 1 && Host.Click(words[1]) ? "clicked" : "no such object");
+                        Console.WriteLine(words.Length > 1 && Host.Click(words[1], nth) ? "clicked" : "no such object");
                         Host.Wait(1);
                         break;
                     case "type":
-                        Console.WriteLine(words.Length > 2 && Host.Type(words[1], words[2]) ? "typed" : "no such input field");
+                        Console.WriteLine(words.Length > 2 && Host.Type(words[1], words[2], nth) ? "typed" : "no such input field");
                         Host.Wait(1);
                         break;
+                    case "drag":
+                        Console.WriteLine(rest.Length > 1 && Host.Drag(Host.FindActive(words[1]), new Vector2(float.Parse(rest[0]), float.Parse(rest[1])))
+                            ? "dragged" : "no such object");
+                        break;
                     default:
-                        Console.WriteLine("commands: dump, click NAME, type NAME TEXT, wait N, quit");
+                        Console.WriteLine("commands: dump, click NAME [N], type NAME [N] TEXT, drag NAME DX DY, wait N, quit");
                         break;
                 }
             }
@@ -158,12 +166,13 @@ namespace Player
             foreach (string name in new[] { "NoneUI", "MainLayer", "EffectLayer", "RootContainer", "CameraContainer", "CameraLayer",
                 "HpBarLayer", "BuffHintLayer", "HeroLayer", "DamageLayer", "TopEffectLayer" })
                 new GameObject(name);
+            // The UI canvas draws through CameraUI, the alert canvas through CameraAlert (made below).
             GameObject canvasUi = new GameObject("CanvasUI", typeof(RectTransform));
-            canvasUi.AddComponent<Canvas>();
+            Canvas uiCanvas = canvasUi.AddComponent<Canvas>();
             foreach (string name in new[] { "PanelLayer", "MainResouce", "BackButtonLayer", "ServerLayer", "FightPowerLayer" })
                 Child(canvasUi, name);
             GameObject canvasAlert = new GameObject("CanvasAlert", typeof(RectTransform));
-            canvasAlert.AddComponent<Canvas>();
+            Canvas alertCanvas = canvasAlert.AddComponent<Canvas>();
             Child(canvasAlert, "AlertLayer");
             for (int i = 0; i < 5; i++)
             {
@@ -174,12 +183,16 @@ namespace Player
             // The novice guide's overlay (Guide) and the fortune wheels go under GuideLayer.
             Child(canvasAlert, "GuideLayer");
             Child(Child(canvasAlert, "TopPopLayer"), "UICommonGC");
-            // The UI camera is orthographic, a unit a pixel (a screen-space canvas's camera): a screen point maps to the
+            // The UI cameras are orthographic, a unit a pixel (a screen-space canvas's camera): a screen point maps to the
             // UI's plane (the guild treasure map's areas are found so).
-            Camera cameraUi = new GameObject("CameraUI").AddComponent<Camera>();
-            cameraUi.orthographic = true;
-            cameraUi.orthographicSize = Screen.height / 2f;
-            new GameObject("CameraAlert").AddComponent<Camera>();
+            foreach (Canvas canvas in new[] { uiCanvas, alertCanvas })
+            {
+                Camera cameraUi = new GameObject(canvas == uiCanvas ? "CameraUI" : "CameraAlert").AddComponent<Camera>();
+                cameraUi.orthographic = true;
+                cameraUi.orthographicSize = Screen.height / 2f;
+                canvas.renderMode = RenderMode.ScreenSpaceCamera;
+                canvas.worldCamera = cameraUi;
+            }
             new GameObject("AVGCamera").AddComponent<Camera>();
             AddScript(new GameObject("GameRoot"), "GameRoot");
         }
@@ -202,24 +215,40 @@ namespace Player
         public static string Dump()
         {
             StringBuilder sb = new StringBuilder();
-            foreach (GameObject go in EngineHost.AllObjects())
+            Walk((t, depth) =>
             {
-                if (go.transform.parent == null && go.activeInHierarchy) DumpObject(sb, go.transform, 0);
-            }
+                sb.Append(' ', depth * 2).Append(t.name);
+                // GetComponents, not GetComponent: on a prefab placeholder GetComponent adds what it asks for.
+                foreach (Text text in t.GetComponents<Text>())
+                    if (!string.IsNullOrEmpty(text.text)) sb.Append(" \"").Append(text.text).Append('"');
+                foreach (InputField input in t.GetComponents<InputField>())
+                    sb.Append(" [input \"").Append(input.text).Append("\"]");
+                sb.Append('\n');
+            });
             return sb.ToString();
         }
 
-        static void DumpObject(StringBuilder sb, Transform t, int depth)
+        /// <summary>Each active object with its depth, in the dump's order: the roots, each followed by its children.</summary>
+        static void Walk(Action<Transform, int> visit)
+        {
+            foreach (GameObject go in EngineHost.AllObjects())
+                if (go.transform.parent == null && go.activeInHierarchy) Walk(go.transform, 0, visit);
+        }
+
+        static void Walk(Transform t, int depth, Action<Transform, int> visit)
         {
             if (!t.gameObject.activeSelf) return;
-            sb.Append(' ', depth * 2).Append(t.name);
-            // GetComponents, not GetComponent: on a prefab placeholder GetComponent adds what it asks for.
-            foreach (Text text in t.GetComponents<Text>())
-                if (!string.IsNullOrEmpty(text.text)) sb.Append(" \"").Append(text.text).Append('"');
-            foreach (InputField input in t.GetComponents<InputField>())
-                sb.Append(" [input \"").Append(input.text).Append("\"]");
-            sb.Append('\n');
-            for (int i = 0; i < t.childCount; i++) DumpObject(sb, t.GetChild(i), depth + 1);
+            visit(t, depth);
+            for (int i = 0; i < t.childCount; i++) Walk(t.GetChild(i), depth + 1, visit);
+        }
+
+        /// <summary>The Nth (from 1) active object of that name (or path ending) in the dump's order; 0: the deepest-last found.</summary>
+        public static GameObject FindActive(string name, int nth)
+        {
+            if (nth <= 0) return FindActive(name);
+            GameObject found = null;
+            Walk((t, depth) => { if ((t.name == name || PathOf(t).EndsWith("/" + name)) && --nth == 0) found = t.gameObject; });
+            return found;
         }
 
         /// <summary>The active object of that name (or path ending), the deepest-last found.</summary>
@@ -240,30 +269,67 @@ namespace Player
         }
 
         /// <summary>Pointer down, up and click on the object, as a touch on it sends them.</summary>
-        public static bool Click(string name)
+        public static bool Click(string name, int nth = 0)
         {
-            return Click(FindActive(name));
+            return Click(FindActive(name, nth));
         }
 
         /// <summary>Pointer down, up and click on this object (one of several of the same name, such as a list's items).</summary>
         public static bool Click(GameObject go)
         {
             if (go == null || !go.activeInHierarchy) return false;
-            PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = go;
+            PointerEventData data = Press(go);
             data.pointerEnter = go;
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerEnterHandler);
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
+            // The finger lifts: the engine's mouse button 0 goes down and up the next frame (Input.GetMouseButtonDown/Up).
+            Input.SetMouseButton(0, false);
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerClickHandler);
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerExitHandler);
             return true;
         }
 
-        /// <summary>Types the text into the input field, then ends the edit.</summary>
-        public static bool Type(string name, string text)
+        /// <summary>A finger on the object: the engine's mouse is at its place on the screen, button 0 pressed.</summary>
+        static PointerEventData Press(GameObject go)
         {
-            GameObject go = FindActive(name);
+            Canvas[] canvases = go.transform.root.GetComponents<Canvas>();
+            Vector2 place = RectTransformUtility.WorldToScreenPoint(canvases.Length > 0 ? canvases[0].worldCamera : Camera.main, go.transform.position);
+            Input.SetMousePosition(place);
+            Input.SetMouseButton(0, true);
+            PointerEventData data = new PointerEventData(EventSystem.current);
+            data.pointerPress = go;
+            data.position = data.pressPosition = place;
+            return data;
+        }
+
+        /// <summary>A finger pressed on the object moves by delta over two frames and lifts: pointer down, drag begin,
+        /// drag, drag end and up, as Unity's input module sends them (no click after a drag).</summary>
+        public static bool Drag(GameObject go, Vector2 delta)
+        {
+            if (go == null || !go.activeInHierarchy) return false;
+            PointerEventData data = Press(go);
+            data.pointerDrag = go;
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.beginDragHandler);
+            data.dragging = true;
+            Wait(1);
+            data.delta = delta;
+            data.position += delta;
+            Input.SetMousePosition(data.position);
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.dragHandler);
+            Wait(1);
+            Input.SetMouseButton(0, false);
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.endDragHandler);
+            Wait(1);
+            return true;
+        }
+
+        /// <summary>Types the text into the input field, then ends the edit.</summary>
+        public static bool Type(string name, string text, int nth = 0)
+        {
+            GameObject go = FindActive(name, nth);
             InputField[] inputs = go == null ? new InputField[0] : go.GetComponentsInChildren<InputField>();
             InputField input = inputs.Length > 0 ? inputs[0] : null;
             if (input == null) return false;
