@@ -69,7 +69,7 @@ namespace Game.Tests.P10
         }
 
         [Fact]
-        public void AReachedActivityBoxOpensItsAward()
+        public void AReachedActivityBoxOpensItsAwardWhoseItemShowsItsTip()
         {
             GameSession.Open();
             try
@@ -87,6 +87,13 @@ namespace Game.Tests.P10
                 GameSession.Click(MainScreenMenuTests.Child(boxes[0], "Image_icon_box"));
                 Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Skip(sent).Contains(Command.REQ_DAILY_TASK_BOX_AWARD)), "no box claim sent");
                 AssertAward(TextCsv.Load("item_name_3"));
+                // The award's item shows its tip while pressed, placed beside it through the UI camera; the release
+                // hides it again.
+                GameSession.Click(MainScreenMenuTests.Child(GameSession.Active<UIAcquireGoodsView>(), "UIGoodsPrefabNew"));
+                UICommonItemScript tip = UnityEngine.EngineHost.AllObjects().SelectMany(go => go.GetComponents<UICommonItemScript>()).FirstOrDefault();
+                Assert.NotNull(tip);
+                Assert.True(GameSession.RunUntil(() => tip.GetComponent<UnityEngine.CanvasGroup>().alpha == 1f), "the tip was not placed");
+                Assert.Contains(TextCsv.Load("item_name_3"), string.Join("|", tip.GetComponentsInChildren<UnityEngine.UI.Text>(true).Select(t => t.text)));
             }
             finally { GameSession.ToMainScreen(); }
         }

@@ -32,12 +32,7 @@ namespace Game.Tests.P3
         [Fact]
         public void HallOfGloryHeroShowsItsFavourAndTheOneKeyGiftRaisesIt()
         {
-            GameSession.Open();
-            MainScreenMenuTests.ClickMenu("sub_btn_zd_110100");
-            GameSession.Click("Image_btnEnter4");
-            GameSession.Click("Panel_troops1");
-            game.modules.firstly.FirstlyCultivateView view = GameSession.Shown<game.modules.firstly.FirstlyCultivateView>();
-            Assert.NotNull(view);
+            game.modules.firstly.FirstlyCultivateView view = OpenFavourPage();
             // Hero 1001 is owned at favour quality 1, level 0, no favour exp: its first level asks 20.
             Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Text(view, "Text_debris_num") == "0/20"), "the favour exp is not shown");
             Assert.Contains(TextCsv.Load("hero_name_1001"), MainScreenMenuTests.Text(view, "Text_name"));
@@ -50,6 +45,30 @@ namespace Game.Tests.P3
             GameSession.Click("btn_yjzs");
             Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Text(view, "Text_debris_num") == "15/20"), "the gift's exp is not shown");
             Assert.Contains(Command.REQ_ONKEYFIRST, GameSession.Server.Requests);
+        }
+
+        // A press on an exp item spends one at once (its picture flies to the favour bar, placed through the UI camera);
+        // the release, which the item reads from the engine's mouse button, sends the spend.
+        [Fact]
+        public void HallOfGloryExpItemSendsItsSpendOnRelease()
+        {
+            OpenFavourPage();
+            int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_USEITEM);
+            GameSession.Click(Player.Host.FindActive("Exp_item_cell(Clone)", 1));
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_USEITEM) == sent + 1),
+                "the spend was not sent");
+        }
+
+        // Hero 1001's favour page: the team menu's hall of glory, its first hero.
+        static game.modules.firstly.FirstlyCultivateView OpenFavourPage()
+        {
+            GameSession.Open();
+            MainScreenMenuTests.ClickMenu("sub_btn_zd_110100");
+            GameSession.Click("Image_btnEnter4");
+            GameSession.Click("Panel_troops1");
+            game.modules.firstly.FirstlyCultivateView view = GameSession.Shown<game.modules.firstly.FirstlyCultivateView>();
+            Assert.NotNull(view);
+            return view;
         }
 
         [Fact]

@@ -24,5 +24,28 @@ namespace Game.Tests.P3
             Assert.Equal(2, view.GetComponentsInChildren<UnityEngine.Transform>(false).Count(t => t.name == "Point_pos(Clone)"));
             Assert.False(MainScreenMenuTests.Child(view, "Button_Know").activeSelf);
         }
+
+        // A drag to the left turns to the last picture, whose button marks the guide read and closes it.
+        [Fact]
+        public void DraggedToTheLastPictureTheGuideClosesWithItsButton()
+        {
+            GameSession.Open();
+            try
+            {
+                GameSession.Click("btn_jj_110800");
+                GameSession.Click("Image_combat");
+                UIPictureGuideView view = GameSession.Shown<UIPictureGuideView>();
+                Assert.NotNull(view);
+                Assert.True(Player.Host.Drag(MainScreenMenuTests.Child(view, "ImageViewport"), new UnityEngine.Vector2(-100f, 0f)));
+                GameSession.Click("Button_Know");
+                Assert.True(GameSession.RunUntil(() => !view.gameObject.activeInHierarchy), "the guide did not close");
+                Assert.True(Assets.Scripts.lib.localData.LocalAccountData.HasKey("picture_guide_dwa"));
+            }
+            finally
+            {
+                Assets.Scripts.lib.localData.LocalAccountData.DeleteKey("picture_guide_dwa");
+                GameSession.ToMainScreen();
+            }
+        }
     }
 }

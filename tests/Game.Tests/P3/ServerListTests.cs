@@ -1,0 +1,47 @@
+using System.Linq;
+using game.common.ui.events;
+using game.modules.gameLogin;
+using jalvonia.game.common.manager;
+using jalvonia.game.common.ui;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests.P3
+{
+    /// <summary>
+    /// Choosing a server (ServerListView, part P3): the player-info panel's exit goes back to the login panel, whose
+    /// server button lists the stand-in's servers, zones 1 and 2. My servers hold zone 1 (played), the recommended list
+    /// zone 2; a tap on a row sends it up to the view (SuperListCell's CellClick), which chooses that zone for the login.
+    /// </summary>
+    [Collection("Game")]
+    public class ServerListTests
+    {
+        [Fact]
+        public void AnotherServerIsChosenAndLoggedInTo()
+        {
+            GameSession.Open();
+            GameSession.Click("Panel_frame_information");
+            GameSession.Click("exit_btn");
+            Assert.True(GameSession.RunUntil(() => DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.GameLogin
+                && Player.Host.FindActive("Login_blackbg") != null), "the login panel did not open again");
+            GameSession.Click("Button_IKonw", go => go.GetComponents<UIEventListener>().Any(l => l.enabled));
+            GameSession.Click("Panel_xuanqu");
+            // The second row of the lists, in the dump's order: the recommended zone 2 after my zone 1.
+            GameObject row = null;
+            Assert.True(GameSession.RunUntil(() => (row = Player.Host.FindActive("cell", 2)) != null), "the servers are not listed");
+            Assert.Equal(new[] { "2", "Local 2" }, new[] { "Text_right_num", "Text_right_name" }
+                .Select(name => row.transform.Find(name).GetComponent<Text>().text).ToArray());
+            GameSession.Click(row);
+            Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("Text_qu_name") != null
+                && Player.Host.FindActive("Text_qu_name").GetComponent<Text>().text == "Local 2"), "the login does not show zone 2");
+            GameSession.Click("Login_blackbg", go => go.GetComponents<Image>().Any(image => image.raycastTarget));
+            GameSession.Click("btn_go");
+            Assert.True(GameSession.RunUntil(() => DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.GameMain
+                && GameSession.Active<game.modules.gamemain.GameMainView>() != null), "the main screen did not open");
+            Assert.Equal(2, GameLoginManager.Instance.currentServer.gamezone);
+            // The main screen asks for its notices and activities as it opens: let them be answered.
+            Player.Host.Wait(90);
+        }
+    }
+}
