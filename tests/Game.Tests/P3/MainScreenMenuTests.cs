@@ -2,6 +2,7 @@ using System.Linq;
 using game.common;
 using game.modules.gamemain;
 using game.modules.gamemain.settingsinfo;
+using game.modules.loading;
 using jalvonia.game.common.manager;
 using UnityEngine;
 using Xunit;
@@ -120,6 +121,29 @@ namespace Game.Tests.P3
             Assert.NotNull(GameSession.Shown<game.modules.WorldBoss.WorldBossView>());
             // The tap is recorded for today: the notice is not shown again.
             Assert.False(Child(main, "Panel_notice_activity").activeSelf);
+        }
+
+        // A level-4 player (player_level_exp row 4: 66 stamina at most) sees the main screen's stamina against that cap.
+        [Fact]
+        public void ALevel4PlayerSeesTheStaminaCapOfTheLevel()
+        {
+            GameServer.Server server = GameSession.Open();
+            int phy = UserManager.Instance.UserInfo.phy;
+            server.Push(Command.RET_LV_CHANGE, "{ \"type\": \"MsgPb.RoleLvChg\", \"fields\": { \"lv\": 4 } }");
+            try
+            {
+                Assert.True(GameSession.RunUntil(() => UserManager.Instance.UserInfo.level == 4));
+                server.Push(Command.RET_PHY_CHANGE, "{ \"type\": \"MsgPb.PhyChg\", \"fields\": { \"phy\": 30 } }");
+                MainResouceView bar = GameSession.Shown<MainResouceView>();
+                Assert.True(GameSession.RunUntil(() => Text(bar, "Text_vitality_num") == "30/66"), "the stamina of level 4 is not shown");
+                GameSession.ToMainScreen();
+            }
+            finally
+            {
+                server.Push(Command.RET_LV_CHANGE, "{ \"type\": \"MsgPb.RoleLvChg\", \"fields\": { \"lv\": 1 } }");
+                server.Push(Command.RET_PHY_CHANGE, "{ \"type\": \"MsgPb.PhyChg\", \"fields\": { \"phy\": " + phy + " } }");
+                GameSession.RunUntil(() => UserManager.Instance.UserInfo.level == 1 && UserManager.Instance.UserInfo.phy == phy);
+            }
         }
 
         /// <summary>Taps a button of the main screen's lower-right group, turning its page first when the button is
