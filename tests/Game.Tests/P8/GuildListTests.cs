@@ -19,6 +19,21 @@ namespace Game.Tests.P8
             return view;
         }
 
+        // Guilds of levels 4 and 5 (society_level rows 4-5 give their member caps) list, a cell each.
+        [Fact]
+        public void GuildsOfLevels4And5List()
+        {
+            GameSession.Open();
+            Load();
+            GameSession.Reply("RET_CONSORTIA_LIST", Msg("RetConsortiaList", "\"page_nr\": 0, \"total_page\": 1, \"items\": ["
+                + " { \"id\": 11, \"name\": \"Delta\", \"level\": 4, \"icon\": 1, \"apply_level\": 1, \"people_count\": 20 },"
+                + " { \"id\": 12, \"name\": \"Epsilon\", \"level\": 5, \"icon\": 1, \"apply_level\": 1, \"people_count\": 31 } ]"));
+            ClickGuildButton();
+            GuildListView view = GameSession.Shown<GuildListView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<WidgetSingleGuildInfo>(false).Length == 2), "the list is not shown");
+        }
+
         // Guild search: the list's search box sends the typed name (REQ_CONSORTIA_SEARCH) and the list shows the guilds
         // of its reply instead.
         [Fact]
