@@ -33,9 +33,28 @@ namespace Game.Tests.P3
             Assert.Null(GameSession.Active<UIAlbumModuleView>());
         }
 
-        static UIAlbumMainView OpenAlbum()
+        // A hero placed in album 11 (quality 3, below the top) scores by album 11's power bands; the album's page shows
+        // the placed hero and the locked third place with its price in diamonds (album_list row 113).
+        [Fact]
+        public void AnAlbumWithAPlacedHeroShowsItsScoreAndPage()
+        {
+            UIAlbumMainView view = OpenAlbum("{ \"type\": \"MsgPb.RespAlbumData\", \"fields\": { \"res_code\": 0, \"data\": [ "
+                + "{ \"id\": 11, \"quality\": 3, \"unlock\": 2, \"grid\": [ { \"grid_id\": 111, \"unlock\": 1, \"hero_id\": 1001 }, "
+                + "{ \"grid_id\": 112, \"unlock\": 1 }, { \"grid_id\": 113, \"unlock\": 0 } ] }, "
+                + "{ \"id\": 12, \"quality\": 1, \"unlock\": 0, \"grid\": [ { \"grid_id\": 121 }, { \"grid_id\": 122 }, { \"grid_id\": 123 } ] }, "
+                + "{ \"id\": 13 }, { \"id\": 14 } ] } }");
+            Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Text(Panel(view, "Panel01"), "Text_zdl_num") != "0"), "the placed hero adds no score");
+            GameSession.Click(MainScreenMenuTests.Child(Panel(view, "Panel01"), "click"));
+            UIAlbumModuleView page = GameSession.Shown<UIAlbumModuleView>();
+            Assert.NotNull(page);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(page).Contains("150")), "the locked place's price is not shown");
+        }
+
+        // The albums the server sends, when not the shipped reply.
+        static UIAlbumMainView OpenAlbum(string albums = null)
         {
             GameSession.Open();
+            if (albums != null) GameSession.Reply("RESP_ALBUM_DATA", albums);
             MainScreenMenuTests.ClickMenu("sub_btn_zd_110100");
             GameSession.Click("Image_btnEnter7");
             UIAlbumMainView view = GameSession.Shown<UIAlbumMainView>();
