@@ -30,5 +30,21 @@ namespace Game.Tests.P8
             Assert.Equal(tries + 1, Sent(Command.REQ_CONSORTIA_LOTTERY_TRY));
             Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_CONSORTIA_LOTTERY_INFO) == infos + 1), "the spin did not end");
         }
+
+        // Lottery after a draw: four of the six options on the target (society_lottery_probability's option 1) show
+        // society_lottery_reward row 5's two awards.
+        [Fact]
+        public void LotteryAfterADrawShowsTheAwardsOfItsMatches()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Reply("RET_CONSORTIA_LOTTERY_INFO", Msg("RetConsortiaLotteryInfo", "\"retcode\": 0, \"lottery_times\": 1, \"lottery_prize_times\": 0,"
+                + " \"last_result_option\": [ 1, 2, 1, 1, 2, 1 ]"));
+            ClickHallButton("btn_bar");
+            GameSession.Click("Panel_lottery");
+            GuildLotteryView view = GameSession.Shown<GuildLotteryView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<WidgetLotteryAward>(false).Length == 2), "the awards of four matches are not shown");
+        }
     }
 }
