@@ -377,6 +377,28 @@ namespace Game.Tests.P8
             Player.Host.Wait(60);
         }
 
+        // Boss fight screen: a tap on the current level's card opens it with the boss's introduction and its awards
+        // (society_boss_level row 1); society_boss_common's open hours (all day) let the challenge through.
+        [Fact]
+        public void BossLevelCardOpensTheFightScreen()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Reply("RET_CONSORTIA_BOSS_MISSION_INFO", Msg("RetConsortiaBossMissionInfo", "\"retcode\": 0, \"last_pass_mission_id\": 0,"
+                + " \"self_left_hp\": 25, \"rival_left_hp\": 40, \"rival_consortia_name\": \"Night Falcons\", \"match_state\": 1, \"challenge_times\": 1"));
+            ClickHallButton("btn_boss");
+            GuildBossMainView view = GameSession.Shown<GuildBossMainView>();
+            Assert.NotNull(view);
+            SingleLevelItem[] cards = null;
+            Assert.True(GameSession.RunUntil(() => (cards = view.GetComponentsInChildren<SingleLevelItem>(false)).Length == 2), "no card for the level and the next");
+            GameSession.Click(cards[0].gameObject);
+            GuildBossFightView fight = GameSession.Shown<GuildBossFightView>();
+            Assert.NotNull(fight);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(fight).Contains(TextCsv.Load("society_boss_introduction_1"))), "the boss's introduction is not shown");
+            DOAUIPanelManager.Instance.BackPanel();
+            Player.Host.Wait(60);
+        }
+
         // Members: the hall's hall button opens the guild info on its member tab, a cell a member of the reply's page.
         [Fact]
         public void HallButtonOpensTheMemberList()
