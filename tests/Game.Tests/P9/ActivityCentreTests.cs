@@ -5,6 +5,7 @@ using game.modules.operateActivity;
 using game.modules.operateactivity.oadrawcard;
 using game.modules.operateactivity.oamonthcard;
 using MsgPb;
+using NativeSdkStandIn;
 using UnityEngine;
 using Xunit;
 
@@ -77,6 +78,20 @@ namespace Game.Tests.P9
             Assert.DoesNotContain(cells.SelectMany(c => c.GetComponentsInChildren<Transform>(false)),
                 t => t.name == "btn_get" || t.name == "btn_go" || t.name == "btn_has_got");
             Assert.NotNull(Player.Host.FindActive("Button_buy"));
+        }
+
+        // The fund's buy charges pay_money row 906 (pay_use 7) through the native SDK, whose stand-in never pays: the
+        // fund stays unbought.
+        [Fact]
+        public void FundBuyChargesTheFundAndStaysUnpaid()
+        {
+            OpenCentre();
+            GameSession.Click("tab_1");
+            Assert.NotNull(GameSession.Shown<OAFundPage>());
+            GameSession.Click("Button_buy");
+            Assert.Contains(NativeSdk.Calls, c => c.StartsWith("3 ") && c.Contains("fund_98"));
+            Player.Host.Wait(30);
+            Assert.False(jalvonia.game.common.manager.UserManager.Instance.UserInfo.fund_enabled);
         }
 
         static string WelfareList(bool claimed)
