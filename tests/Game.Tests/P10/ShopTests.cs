@@ -129,8 +129,13 @@ namespace Game.Tests.P10
 
                 GameSession.Reply("RET_SELLITEM", "{ \"type\": \"MsgPb.RetSellItem\", \"fields\": { \"retcode\": 0 } }");
                 GameSession.Click("Button_confirm");
-                Assert.NotNull(GameSession.Shown<UIAcquireGoodsView>());
+                UIAcquireGoodsView popup = GameSession.Shown<UIAcquireGoodsView>();
+                Assert.NotNull(popup);
                 Assert.Null(GameSession.Active<SellGoodsView>());
+                // The sale's gold (item 1, drawn with resouse_type_observe row 1's icon) shows and the popup closes.
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(popup).Contains(TextCsv.Load("item_name_1"))), "the gold is not shown");
+                GameSession.Click("btn_qd");
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<UIAcquireGoodsView>() == null), "the popup did not close");
             }
             finally
             {
