@@ -163,6 +163,8 @@ namespace Game.Tests.P6
                 Assert.Contains("favourite", texts);
                 Assert.Contains("1.50", texts);                 // the odds, in hundredths
                 Assert.Contains("4.20", texts);
+                Assert.Contains("10000", texts);                // the stakes (dwa_basic row 1: the normal, the high one)
+                Assert.Contains("50000", texts);
                 GameSession.Click("btn_pt");                    // a normal stake on the first contestant
                 Assert.True(GameSession.Alerted(TextCsv.Load("dwa_currency_82")), "no stake placed");
             }
