@@ -91,5 +91,21 @@ namespace Game.Tests.P9
             Assert.Contains(TextCsv.Load("text_recharge"), GameSession.Texts(dialog));
             Assert.Equal(sent, GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
         }
+
+        // A pack above the player's VIP level offers its go button, which opens the VIP page (system_unlock 33204 and
+        // vip row 4: the VIP 4 page).
+        [Fact]
+        public void APacksGoButtonOpensTheVipPage()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, \"count_down\": 3600, " +
+                "\"units\": [ { \"index\": 1, \"right\": 4, \"award_state\": 0, \"award_desc_progress\": \"2000\", \"items\": [ { \"item_id\": 4050001, \"item_num\": 1 } ] } ] } }");
+            GameSession.ClickUpRight("btn_xslb");
+            Assert.NotNull(GameSession.Shown<OAVipTimeLimitGiftView>());
+            GameSession.Click("Btn_qw");
+            game.modules.vip.UIVipView page = GameSession.Shown<game.modules.vip.UIVipView>();
+            Assert.NotNull(page);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(page).Contains(TextCsv.Load("UI_vip_17", 4))), "the VIP 4 page is not shown");
+        }
     }
 }
