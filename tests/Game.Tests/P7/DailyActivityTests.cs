@@ -34,6 +34,9 @@ namespace Game.Tests.P7
             Assert.NotNull(GameSession.Shown<UIDailyActivitySelectView>());
             GameSession.Click("Imagel_daily_select/cell");
             Assert.NotNull(GameSession.Shown<game.modules.battle.BattleHeadPanelView>());
+            // The enemy's name: custome_level 101's enemy_info, hero 1001's look.
+            Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("Text_Battle_user2_name")?.GetComponent<UnityEngine.UI.Text>().text
+                == TextCsv.Load("hero_name_1001")), "the enemy's name is not shown");
             Game.Tests.P5.P5BattleResultTests.AutoFight();
             UIAcitvityGradeView grade = Game.Tests.P5.P5BattleResultTests.ShownAtBattleEnd<UIAcitvityGradeView>();
             Assert.NotNull(grade);
