@@ -336,28 +336,41 @@ namespace Game.Tests.P8
             Assert.Contains(5, GuildManager.Instance.IsTreasureHeros);
         }
 
+        // The boss levels of a level-3 guild, two of today's challenges used, as the hall's boss button opens them.
+        static GuildBossMainView OpenBossLevels()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Reply("RET_CONSORTIA_BOSS_MISSION_INFO", Msg("RetConsortiaBossMissionInfo", "\"retcode\": 0, \"last_pass_mission_id\": 0,"
+                + " \"self_left_hp\": 25, \"rival_left_hp\": 40, \"rival_consortia_name\": \"Night Falcons\", \"match_state\": 1, \"challenge_times\": 2"));
+            ClickHallButton("btn_boss");
+            GuildBossMainView view = GameSession.Shown<GuildBossMainView>();
+            Assert.NotNull(view);
+            return view;
+        }
+
+        // The level cards: the current level's and the next.
+        static SingleLevelItem[] Cards(GuildBossMainView view)
+        {
+            SingleLevelItem[] cards = null;
+            Assert.True(GameSession.RunUntil(() => (cards = view.GetComponentsInChildren<SingleLevelItem>(false)).Length == 2), "no card for the level and the next");
+            return cards;
+        }
+
         // Boss levels: the hall's boss button opens the boss levels with the current level's boss (society_boss_level),
         // the own and the rival guild's boss HP (of the monster's) and today's challenges; a card a level (the next locked),
         // each with its clear ranking.
         [Fact]
         public void HallButtonOpensTheBossLevels()
         {
-            GameSession.Open();
-            InGuild(3);
-            GameSession.Reply("RET_CONSORTIA_BOSS_MISSION_INFO", Msg("RetConsortiaBossMissionInfo", "\"retcode\": 0, \"last_pass_mission_id\": 0,"
-                + " \"self_left_hp\": 25, \"rival_left_hp\": 40, \"rival_consortia_name\": \"Night Falcons\", \"match_state\": 1, \"challenge_times\": 2"));
-
-            ClickHallButton("btn_boss");
-            GuildBossMainView view = GameSession.Shown<GuildBossMainView>();
-            Assert.NotNull(view);
+            GuildBossMainView view = OpenBossLevels();
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Night Falcons")), "the rival guild is not shown");
             string[] texts = GameSession.Texts(view);
             Assert.Contains("50%", texts);
             Assert.Contains("80%", texts);
             Assert.Contains(TextCsv.Load(StaticData.GetData<SocietyBossLevelObj>(1).society_boss_name), texts);
             Assert.Equal(2, GuildManager.Instance.BossLevelChallengeTimes);
-            SingleLevelItem[] cards = null;
-            Assert.True(GameSession.RunUntil(() => (cards = view.GetComponentsInChildren<SingleLevelItem>(false)).Length == 2), "no card for the level and the next");
+            SingleLevelItem[] cards = Cards(view);
             Assert.Contains(GuildTextConst.GuildBossText1, GameSession.Texts(cards[1]));
 
             // A level's rank button: the guilds that cleared it first, and the own guild's place.
@@ -382,16 +395,7 @@ namespace Game.Tests.P8
         [Fact]
         public void BossLevelCardOpensTheFightScreen()
         {
-            GameSession.Open();
-            InGuild(3);
-            GameSession.Reply("RET_CONSORTIA_BOSS_MISSION_INFO", Msg("RetConsortiaBossMissionInfo", "\"retcode\": 0, \"last_pass_mission_id\": 0,"
-                + " \"self_left_hp\": 25, \"rival_left_hp\": 40, \"rival_consortia_name\": \"Night Falcons\", \"match_state\": 1, \"challenge_times\": 1"));
-            ClickHallButton("btn_boss");
-            GuildBossMainView view = GameSession.Shown<GuildBossMainView>();
-            Assert.NotNull(view);
-            SingleLevelItem[] cards = null;
-            Assert.True(GameSession.RunUntil(() => (cards = view.GetComponentsInChildren<SingleLevelItem>(false)).Length == 2), "no card for the level and the next");
-            GameSession.Click(cards[0].gameObject);
+            GameSession.Click(Cards(OpenBossLevels())[0].gameObject);
             GuildBossFightView fight = GameSession.Shown<GuildBossFightView>();
             Assert.NotNull(fight);
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(fight).Contains(TextCsv.Load("society_boss_introduction_1"))), "the boss's introduction is not shown");
