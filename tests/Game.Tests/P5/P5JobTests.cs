@@ -61,6 +61,21 @@ namespace Game.Tests.P5
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains(TextCsv.Load("chapter_name_1"))), Shows(view));
         }
 
+        // A chapter not yet introduced (its local key 0) opens its intro over the chapter; the intro's clip ends with "over"
+        // and the chapter is shown again.
+        [Fact]
+        public void ANewChaptersIntroEndsAndShowsTheChapter()
+        {
+            GameSession.Open();
+            Assets.Scripts.lib.localData.LocalAccountServerData.SetInt("1", 0);
+            GameSession.Click("btn_fight");
+            game.modules.campaign.normalchapter.UINormalChapterOpenView intro = GameSession.Shown<game.modules.campaign.normalchapter.UINormalChapterOpenView>();
+            Assert.NotNull(intro);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(intro).Contains("The Harbour")), Shows(intro));
+            Assert.True(GameSession.RunUntil(() => DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.chapter), "the intro did not end");
+            Assert.NotNull(GameSession.Shown<UIChapterView>());
+        }
+
         [Fact]
         public void LevelFightButtonStartsTheBattleOfTheFormationAndItsPauseLeavesIt()
         {
