@@ -61,8 +61,8 @@ namespace Game.Tests.P5
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains(TextCsv.Load("chapter_name_1"))), Shows(view));
         }
 
-        // A chapter not yet introduced (its local key 0) opens its intro over the chapter; the intro's clip ends with "over"
-        // and the chapter is shown again.
+        // The fight button on a chapter not yet introduced (its local key 0) opens the chapter's intro first; the intro's
+        // clip ends with "over" and the chapter opens (WrapViewManager's close callback).
         [Fact]
         public void ANewChaptersIntroEndsAndShowsTheChapter()
         {
