@@ -2,6 +2,7 @@ using System.Linq;
 using game.common;
 using game.modules.battle;
 using game.modules.guide;
+using game.modules.trial;
 using jalvonia.game.common.manager;
 using Xunit;
 
@@ -61,6 +62,32 @@ namespace Game.Tests.P7
             // The new floor's camera fly-in ends (its clip's move1Over): the camera leaves the fly-in's root and taps work again.
             Assert.True(GameSession.RunUntil(() => UnityEngine.Camera.main.transform.parent == DOALayerManager.Instance.RootContainerLayer.transform),
                 "the camera's fly-in did not end");
+        }
+
+
+        // A floor's prize waits (last_have_income): the tower opens at its chest; a tap on the chest (SuperRaycast's
+        // GetMouseClick) plays its opening, whose end asks for the award (REQ_CLIM_BOX) and shows it; leaving the award
+        // panel collects the prize (REQ_CLIM_DROP).
+        [Fact]
+        public void TheFloorPrizeChestShowsItsAwardAndLeavingCollectsIt()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_CLIMBINFO", "{ \"type\": \"MsgPb.RetCliMain\", \"fields\": { \"cur_id\": 5, \"last_have_income\": true } }");
+            GameSession.Reply("RET_CLIM_BOX", "{ \"type\": \"MsgPb.RetCliBox\", \"fields\": { \"award\": [ { \"item_id\": 3, \"num\": 500 } ] } }");
+            GameSession.Click("btn_sl_110900");
+            GameSession.Click("TrialRoot/Card0/Click");
+            Assert.NotNull(GameSession.Shown<UITrialMainView>());
+            if (GameSession.RunUntil(() => Player.Host.FindActive("Button_Know") != null)) GameSession.Click("Button_Know");
+            UnityEngine.GameObject chest = null;
+            Assert.True(GameSession.RunUntil(() => (chest = Player.Host.FindActive("S_Main_Map_DailyHigher_pata_Prize")) != null
+                && TrialManager.Instance.StatusType == TrialStatusType.Award), "the prize chest is not shown");
+            Assets.Scripts.lib.superFunction.SuperFunction.Instance.DispatchEvent(chest, new Assets.Scripts.lib.superFunction.SuperEvent("GetMouseClick"));
+            UITrialOpenBoxView award = GameSession.Shown<UITrialOpenBoxView>();
+            Assert.NotNull(award);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains("500")), string.Join(" | ", GameSession.Texts(award)));
+            GameSession.Click("Btn_lk");
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Contains(Command.REQ_CLIM_DROP) && !chest.activeSelf),
+                "the prize was not collected");
         }
     }
 }
