@@ -41,6 +41,42 @@ namespace Game.Tests.P9
             Assert.Contains(Command.REQ_DYNAMIC_PT_INFO, GameSession.Server.Requests);
         }
 
+        // The rule button shows the draw's rule text; a point chest shows its award; a box draw (cktype 1, one free)
+        // asks REQ_DYNAMIC_PT_CK and shows what it gave over the result's background.
+        [Fact]
+        public void TheRuleAChestAndADrawsResultAreShown()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_DYNAMIC_PT_INFO", "{ \"type\": \"MsgPb.RetptInfo\", \"fields\": { \"cktype\": 1, \"free_times\": 1,"
+                + " \"time_end\": 2000000000, \"text_desc\": \"Draw and score\", \"pt_awards\": [ { \"index\": 1, \"right\": 100,"
+                + " \"award_state\": 1, \"items\": [ { \"item_id\": 3, \"item_num\": 1000 } ] } ],"
+                + " \"rank_awards\": [ { \"left\": 1, \"right\": 1, \"items\": [ { \"item_id\": 2051001, \"item_num\": 1 } ] } ] } }");
+            GameSession.Reply("RET_DYNAMIC_PT_CK", "{ \"type\": \"MsgPb.RetBuyPt\", \"fields\": { \"items\": [ { \"itemid\": 3, \"num\": 777 } ] } }");
+            GameSession.ClickUpRight("btn_xsjf");
+            Assert.NotNull(GameSession.Shown<UIOADrawCardView>());
+
+            GameSession.Click("Button_rule");
+            UIOADrawCardRuleView rule = GameSession.Shown<UIOADrawCardRuleView>();
+            Assert.NotNull(rule);
+            Assert.Contains("Draw and score", GameSession.Texts(rule));
+            GameSession.Click("btn_close");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<UIOADrawCardRuleView>() == null), "the rule stayed open");
+
+            GameSession.Click("Panel_box1");
+            UIOADrawCardInteralAward chest = GameSession.Shown<UIOADrawCardInteralAward>();
+            Assert.NotNull(chest);
+            Assert.Contains("1000", GameSession.Texts(chest));
+            GameSession.Click("Btn_close_popup");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<UIOADrawCardInteralAward>() == null), "the chest stayed open");
+
+            GameSession.Click("btn_gm1");
+            UIOADrawCardShowItem result = GameSession.Shown<UIOADrawCardShowItem>();
+            Assert.NotNull(result);
+            Assert.Contains(Command.REQ_DYNAMIC_PT_CK, GameSession.Server.Requests);
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(result).Contains("777")), string.Join(" | ", GameSession.Texts(result)));
+            GameSession.Click("btn_qd");
+        }
+
         // Rules the draw rests on.
 
         [Fact]
