@@ -108,6 +108,33 @@ namespace Game.Tests.P8
             Assert.Contains(GuildTextConst.SingleGuildInfoText1, texts);
         }
 
+        // The list's rows show each guild of the shipped reply (name, level, leader); a row's tap opens the guild's
+        // details with its leader, members, power and introduction.
+        [Fact]
+        public void GuildListRowsShowTheirGuildsAndARowItsDetails()
+        {
+            GameSession.Open();
+            Load();
+            ClickGuildButton();
+            GuildListView view = GameSession.Shown<GuildListView>();
+            Assert.NotNull(view);
+            WidgetSingleGuildInfo[] cells = null;
+            Assert.True(GameSession.RunUntil(() => (cells = view.GetComponentsInChildren<WidgetSingleGuildInfo>(false)).Length == 2), "the list is not shown");
+            Assert.Equal(new[] { "Harbour Lions", "3", "Marlow" }, new[] { "text_name", "text_level", "text_leader" }
+                .Select(n => cells[0].transform.Find(n).GetComponent<UnityEngine.UI.Text>().text));
+            Assert.Equal(new[] { "Night Falcons", "2" }, new[] { "text_name", "text_level" }
+                .Select(n => cells[1].transform.Find(n).GetComponent<UnityEngine.UI.Text>().text));
+
+            GameSession.Click(cells[1].gameObject);
+            WidgetGuildDetails details = GameSession.Shown<WidgetGuildDetails>();
+            Assert.NotNull(details);
+            string[] texts = GameSession.Texts(details);
+            Assert.Contains("Night Falcons", texts);
+            Assert.Contains("Ines", texts);
+            Assert.Contains("31000", texts);
+            Assert.Contains("Daily boss runs", texts);
+        }
+
         // Guild hall: with a guild the guild button opens the hall, which reloads the guild.
         [Fact]
         public void GuildButtonWithAGuildOpensTheHall()
