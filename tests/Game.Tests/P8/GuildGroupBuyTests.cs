@@ -37,5 +37,36 @@ namespace Game.Tests.P8
             Assert.Equal(buys + 1, Sent(Command.REQ_CONSORTIA_BUY_GET_AWARD));
             Assert.Null(GameSession.Active<ShopHappyBuyItemView>());
         }
+
+        // Score chests: each chest shows its award's score; a reached chest is claimed (REQ_CONSORTIA_BUY_GET_INTEGRAL_AWARD)
+        // and shows open, one not reached yet previews its award.
+        [Fact]
+        public void GroupBuyScoreChestIsClaimedAndAnotherPreviewed()
+        {
+            GameSession.Open();
+            InGuild(3);
+            GameSession.Reply("RET_CONSORTIA_BUY_INFO", Msg("RetConsortiaBuyInfo", "\"ret_code\": 0, \"time_beg\": 0, \"time_end\": 2000000000, \"current_integral\": 150,"
+                + " \"integral_units\": [ { \"index\": 1, \"right\": 100, \"award_state\": 1, \"items\": [ { \"item_id\": 3, \"item_num\": 500 } ] },"
+                + " { \"index\": 2, \"right\": 300, \"award_state\": 0, \"items\": [ { \"item_id\": 4020201, \"item_num\": 1 } ] } ]"));
+            GameSession.Reply("RET_CONSORTIA_BUY_GET_INTEGRAL_AWARD", Msg("RetConsortiaBuyGetIntegralAward", "\"ret_code\": 0, \"index\": 1"));
+            GuildHappyShopProxy.Instance.StateChange();
+            Assert.True(GameSession.RunUntil(() => GuildHappyShopProxy.Instance.SocietyScore == 150), "no group-buy info");
+
+            GameSession.ClickUpRight("btn_qlg");
+            SocietyHappyShopView view = GameSession.Shown<SocietyHappyShopView>();
+            Assert.NotNull(view);
+            TagIndexItem[] chests = view.GetComponentsInChildren<TagIndexItem>(false);
+            Assert.Equal("100", chests.Single(c => c.name == "Panel_gift1")._text_num.text);
+            Assert.Equal("300", chests.Single(c => c.name == "Panel_gift2")._text_num.text);
+            int claims = Sent(Command.REQ_CONSORTIA_BUY_GET_INTEGRAL_AWARD);
+            GameSession.Click("Panel_gift1");
+            Assert.True(GameSession.RunUntil(() => chests.Single(c => c.name == "Panel_gift1").open_go.activeSelf), "the claimed chest is not open");
+            Assert.Equal(claims + 1, Sent(Command.REQ_CONSORTIA_BUY_GET_INTEGRAL_AWARD));
+
+            GameSession.Click("Panel_gift2");
+            SocietyHappyShopRewardView preview = GameSession.Shown<SocietyHappyShopRewardView>();
+            Assert.NotNull(preview);
+            Assert.Contains(GameSession.Texts(preview), t => t.Contains(TextCsv.Load("item_name_4020201")));
+        }
     }
 }
