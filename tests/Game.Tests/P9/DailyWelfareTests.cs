@@ -31,5 +31,26 @@ namespace Game.Tests.P9
             Assert.True(packs[0].CanGet());
             Assert.False(packs[1].CanGet());   // the second is bought today
         }
+
+        // A pack shows its contents in its slots; its buy goes to the native SDK's payment (SDKTCI.Charge with the pack's
+        // pay_money row), whose stand-in never pays; the close button closes the packs.
+        [Fact]
+        public void APacksBuyGoesToThePaymentAndTheCloseButtonClosesThePacks()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", "{ \"type\": \"MsgPb.RetDynamicActivity\", \"fields\": { \"ret_code\": 0, " +
+                "\"time_end\": 3600, \"count_down\": 3600, \"units\": [ { \"index\": 1, \"right\": 12, \"items\": [ { \"item_id\": 4020201, \"item_num\": 5 } ] } ] } }");
+            GameSession.ClickUpRight("btn_mrfl");
+            OADailyPackage view = GameSession.Shown<OADailyPackage>();
+            Assert.NotNull(view);
+            OADailyPackageCell pack = null;
+            Assert.True(GameSession.RunUntil(() => (pack = view.PresentRoot.GetComponentsInChildren<OADailyPackageCell>().FirstOrDefault()) != null), "no pack");
+            Assert.Equal(4020201, pack.Items[0].GetComponentInChildren<game.modules.operateactivity.OAGoodExchange.UIOAGoodItemTipFix>().ItemID);
+            int calls = NativeSdkStandIn.NativeSdk.Calls.Count;
+            GameSession.Click(pack.ImgBtn.gameObject);
+            Assert.Contains(NativeSdkStandIn.NativeSdk.Calls.Skip(calls), c => c.Contains("daily_pack_12"));
+            GameSession.Click("btn_close");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<OADailyPackage>() == null), "the packs stayed open");
+        }
     }
 }
