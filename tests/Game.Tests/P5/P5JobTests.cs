@@ -169,6 +169,23 @@ namespace Game.Tests.P5
             Assert.Contains(TextCsv.Load("noob_type_desc_1"), GameSession.Texts(view));
         }
 
+        // The line-up group (goal type 2) lists its goal with the type's icon (task_rw_zr).
+        [Fact]
+        public void LineUpGoalsShowTheirIcon()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_NOVICE_GOAL_LIST", "{ \"type\": \"MsgPb.RetNoviceGoalList\", \"fields\": { \"task_list\": ["
+                + "{ \"task_id\": 11, \"state\": 1, \"progress\": 0 }, { \"task_id\": 21, \"state\": 1, \"progress\": 0 } ] } }");
+            GameSession.Click("btn_target");
+            NoobChapterTaskItem[] groups = null;
+            Assert.True(GameSession.RunUntil(() => (groups = GameSession.Shown<NoobChapterTaskView>().GetComponentsInChildren<NoobChapterTaskItem>(false)).Length == 2));
+            GameSession.Click(groups[1]._lookBtn.gameObject);
+            NoobLevelTaskItem goal = null;
+            Assert.True(GameSession.RunUntil(() => (goal = GameSession.Shown<NoobLevelTaskView>().GetComponentsInChildren<NoobLevelTaskItem>(false).FirstOrDefault()) != null
+                && goal._imageRwCard.sprite != null), "the goal's icon is not shown");
+            Assert.Contains(TextCsv.Load("noob_task_desc_21"), GameSession.Texts(goal));
+        }
+
         [Fact]
         public void GoalGroupsLookButtonListsItsGoalsAndAClaimAsksTheServerAndShowsTheAward()
         {
