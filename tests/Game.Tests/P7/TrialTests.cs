@@ -88,6 +88,9 @@ namespace Game.Tests.P7
             GameSession.Click("Btn_lk");
             Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Contains(Command.REQ_CLIM_DROP) && !chest.activeSelf),
                 "the prize was not collected");
+            // The tower moves on to the next floor; its camera fly-in ends before the tower may close (the fly-in's root goes with it).
+            Assert.True(GameSession.RunUntil(() => UnityEngine.Camera.main.transform.parent == DOALayerManager.Instance.RootContainerLayer.transform),
+                "the camera's fly-in did not end");
         }
     }
 }
