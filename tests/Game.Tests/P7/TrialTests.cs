@@ -35,6 +35,9 @@ namespace Game.Tests.P7
             Assert.Contains(Command.REQ_CLIMBINFO, GameSession.Server.Requests);
             Assert.Equal(4, TrialManager.Instance.CurShowTrialId);
             Assert.Equal(13, TrialManager.Instance.PlayerIntegral);
+            // The camera flies to the waiting prize; the fly-in ends before the tower may close (the fly-in's root goes with it).
+            Assert.True(GameSession.RunUntil(() => UnityEngine.Camera.main.transform.parent == DOALayerManager.Instance.RootContainerLayer.transform),
+                "the camera's fly-in did not end");
         }
 
         // Floors cleared before (skip_num) at the player's one-key level (vip row 0's tower_level) offer the one-key
