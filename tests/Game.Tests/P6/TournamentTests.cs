@@ -30,7 +30,7 @@ namespace Game.Tests.P6
             // Each row of the list has its own jump button: tap the tournament row's one, as a person does.
             TodayActivityCell row = null;
             Assert.True(GameSession.RunUntil(() => (row = EngineHost.AllObjects().SelectMany(go => go.GetComponents<TodayActivityCell>())
-                .FirstOrDefault(c => c.gameObject.activeInHierarchy && GameSession.Texts(c).Contains("today_notice_tournament_desc"))) != null),
+                .FirstOrDefault(c => c.gameObject.activeInHierarchy && GameSession.Texts(c).Contains(TextCsv.Load("today_notice_tournament_desc")))) != null),
                 "no tournament row");
             GameSession.Click(row.transform.Find("btn_get").gameObject);
         }
