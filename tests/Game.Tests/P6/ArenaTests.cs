@@ -225,6 +225,9 @@ namespace Game.Tests.P6
             GameSession.Click(result.gameObject);
             Assert.True(GameSession.RunUntil(() => GameSession.Active<UIArenaMainView>() != null && BattleManager.Instance.battlePanelModel == null));
             Assert.True(GameSession.Server.Requests.Count(r => r == Command.REQ_AREA_LIST) > lists);
+            // The fight's loading panel is gone from the stack: back leaves the arena for the hub, not for a new fight.
+            GameSession.Click("btn_black");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<UICompetitiveGameView>() != null && GameSession.Active<BattlePvpLoadingView>() == null));
         }
 
         [Fact]

@@ -259,7 +259,7 @@ namespace game.modules.loading
             SuperFunction.Instance.RemoveEventListener(base.gameObject, "stop");
             BattlePanelModel model = new BattlePanelModel();
             model.levelObj = this._model.levelObj;
-            DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.Battle, model);
+            DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.Battle, model, false);
         }
 
         private void AddPath(string path)
