@@ -32,6 +32,8 @@ namespace Game.Tests.P6
             Assert.True(GameSession.RunUntil(() => (row = EngineHost.AllObjects().SelectMany(go => go.GetComponents<TodayActivityCell>())
                 .FirstOrDefault(c => c.gameObject.activeInHierarchy && GameSession.Texts(c).Contains(TextCsv.Load("today_notice_tournament_desc")))) != null),
                 "no tournament row");
+            // Open all day: its name without the not-open mark.
+            Assert.Contains(TextCsv.Load("today_notice_tournament"), GameSession.Texts(row));
             GameSession.Click(row.transform.Find("btn_get").gameObject);
         }
 

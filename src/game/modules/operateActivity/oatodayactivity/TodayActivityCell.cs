@@ -33,7 +33,7 @@ namespace game.modules.operateactivity.oatodayactivity
             if (m_data != null)
             {
                 // Activities that are not open right now get an extra text appended to their name.
-                _text_cz.text = m_data.openState != 1 ? string.Format("{0}{1}", m_data.cellName, TextCsv.Load("UI_Common_Text_252")) : m_data.cellName;
+                _text_cz.text = m_data.openState == 1 ? string.Format("{0}{1}", m_data.cellName, TextCsv.Load("UI_Common_Text_252")) : m_data.cellName;
 
                 _text_jl.text = m_data.cellDesc;
             }
