@@ -139,10 +139,10 @@ namespace Game.Tests.P9
             GameSession.Click("btn_jryg");
             TodayActivityView view = GameSession.Shown<TodayActivityView>();
             Assert.NotNull(view);
-            // today_notice row 4902: the archery activity, open all day (its name is followed by the "open" mark).
+            // today_notice row 4902: the archery activity, open all day (its name without the not-open mark).
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains(TextCsv.Load("today_notice_arrow_desc"))),
                 "the preview does not list the archery activity");
-            Assert.Contains(TextCsv.Load("today_notice_arrow") + TextCsv.Load("UI_Common_Text_252"), GameSession.Texts(view));
+            Assert.Contains(TextCsv.Load("today_notice_arrow"), GameSession.Texts(view));
         }
 
         [Fact]
