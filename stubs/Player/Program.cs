@@ -310,7 +310,7 @@ namespace Player
         }
 
         /// <summary>A finger pressed on the object moves by delta over two frames and lifts: pointer down, drag begin,
-        /// drag, drag end and up, as Unity's input module sends them (no click after a drag).</summary>
+        /// drag (and exit, when the finger leaves the object), drag end and up, as Unity's input module sends them (no click after a drag).</summary>
         public static bool Drag(GameObject go, Vector2 delta)
         {
             if (go == null || !go.activeInHierarchy) return false;
@@ -324,6 +324,11 @@ namespace Player
             data.position += delta;
             Input.SetMousePosition(data.position);
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.dragHandler);
+            // A finger that leaves the object's rect sends it pointer exit, as Unity's input module does.
+            Canvas[] canvases = go.transform.root.GetComponents<Canvas>();
+            if (go.transform is RectTransform && !RectTransformUtility.RectangleContainsScreenPoint((RectTransform)go.transform, data.position,
+                canvases.Length > 0 ? canvases[0].worldCamera : Camera.main))
+                ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerExitHandler);
             Wait(1);
             Input.SetMouseButton(0, false);
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerUpHandler);
