@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (not Unity's code): asset loading. Unity's bundles can't be read here.
 // A prefab is described in Application.streamingAssetsPath/prefabs.txt, one a line: "<asset path>|<Script1>,<Script2>"
 // ('#' starts a comment); "<asset path>/<child path>|<Script1>" describes a child of that prefab carrying just those game
-// scripts (cards a prefab holds). A GameObject asked for by a name or path that matches a line is a placeholder prefab with
+// scripts (cards a prefab holds); "<asset path>/<child path>|GameObject(m_IsActive=false)" keeps that child inactive in
+// the prefab, as Unity's m_IsActive does. A GameObject asked for by a name or path that matches a line is a placeholder prefab with
 // those scripts on its root; any other GameObject is a blank placeholder; other assets are blank placeholders of the
 // asked type (a TextAsset holds the bytes of its file when one exists). A clip's AnimationEvents are described in
 // Application.streamingAssetsPath/clips.txt, one clip a line: "<clip name or path>|<time>:<function>[:<string parameter>],...".
@@ -197,6 +198,8 @@ namespace UnityEngine
                     string parent = child.Key.Substring(0, bar);
                     if (Array.IndexOf(new[] { parent, NoExt(parent), FileName(parent), NoExt(FileName(parent)) }, own) < 0) continue;
                     GameObject c = go.transform.Find(child.Key.Substring(bar + 1)).gameObject;
+                    // "<prefab path>/<child path>|GameObject(m_IsActive=false)": a child the prefab keeps inactive.
+                    if (child.Value.Length == 1 && child.Value[0].Replace(" ", "") == "GameObject(m_IsActive=false)") { c.SetActive(false); continue; }
                     c.m_ScriptsListed = true;
                     foreach (string s in child.Value) AddScript(c, s, child.Key);
                 }
