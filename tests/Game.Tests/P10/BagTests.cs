@@ -36,6 +36,9 @@ namespace Game.Tests.P10
                 .TakeWhile(d => d != null).Select(d => d.itemObj.ID).OrderBy(id => id).ToArray();
             Assert.Equal(new[] { 3, 4020201 }, shown);
             Assert.True(cells[0].selected);
+            // A cell shows its item's count and name (the item icon's parts).
+            UIBagItemContainer pack = cells.First(c => ((UIBagItemData)c.GetContainedObject()).ItemData?.itemObj.ID == 4020201);
+            Assert.Equal(new[] { "3", "<color=#ffffff>Small exp pack</color>" }, GameSession.Texts(pack));
         }
 
         [Fact]

@@ -21,7 +21,8 @@ namespace Game.Tests.P10
         {
             GameSession.Open().Push(Command.RESPONSE_MAIL_LIST, "{ \"type\": \"MsgPb.ResponseMailList\", \"fields\": { \"mail_list\": ["
                 + "{ \"id\": 701, \"subject\": \"Welcome\", \"name\": \"Staff\", \"create_time\": ${now_sec} },"
-                + "{ \"id\": 702, \"subject\": \"Arena reward\", \"name\": \"Arena\", \"create_time\": ${now_sec} } ] } }");
+                + "{ \"id\": 702, \"subject\": \"Arena reward\", \"name\": \"Arena\", \"create_time\": ${now_sec},"
+                + " \"item_list\": [ { \"itembaseid\": 2, \"count\": 60 } ] } ] } }");
 
             GameSession.Click("btn_yj_310200");
             EmailView view = GameSession.Shown<EmailView>();
@@ -31,6 +32,9 @@ namespace Game.Tests.P10
                 "the box does not list the two mails");
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Welcome") && GameSession.Texts(view).Contains("Arena reward")),
                 "the mails' subjects are not shown");
+            // A mail with an attachment shows its first goods' count and name in its row.
+            EmailCell reward = view.GetComponentsInChildren<EmailCell>(false).First(c => GameSession.Texts(c).Contains("Arena reward"));
+            Assert.Equal(new[] { "60", "<color=#ffffff>Diamonds</color>" }, GameSession.Texts(reward).Take(2));
         }
 
         [Fact]

@@ -50,6 +50,29 @@ namespace Game.Tests.P3
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(page).Contains("150")), "the locked place's price is not shown");
         }
 
+        // A hero placed by hand: the album page's first place opens the hero picker, which lists the player's two heroes
+        // a cell each (UIAlbumHeroSelectCell); a hero's place button asks the server (REQ_ALBUM_HERO_JOIN), whose consent
+        // puts the hero in the place.
+        [Fact]
+        public void AHeroPlacedFromThePickerTakesThePlace()
+        {
+            UIAlbumMainView view = OpenAlbum();
+            GameSession.Click(MainScreenMenuTests.Child(Panel(view, "Panel01"), "click"));
+            UIAlbumModuleView page = GameSession.Shown<UIAlbumModuleView>();
+            Assert.NotNull(page);
+            UnityEngine.Transform place = MainScreenMenuTests.Child(page, "Panel01").transform;
+            GameSession.Click(MainScreenMenuTests.Child(place, "click"));
+            UIAlbumSelectView picker = GameSession.Shown<UIAlbumSelectView>();
+            Assert.NotNull(picker);
+            UIAlbumHeroSelectCell[] cells = null;
+            Assert.True(GameSession.RunUntil(() => (cells = picker.GetComponentsInChildren<UIAlbumHeroSelectCell>(false)).Length == 2), "the picker lists no heroes");
+            Assert.Contains("Score", GameSession.Texts(cells[0]));
+            GameSession.Click(MainScreenMenuTests.Child(cells[1], "btn_fr"));
+            Assert.True(GameSession.Alerted("Hero placed."), "the placing is not confirmed");
+            Assert.Contains(game.common.Command.REQ_ALBUM_HERO_JOIN, GameSession.Server.Requests);
+            Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Text(place, "Text_hero_name").Contains(">Hero<")), "the place does not show the hero");
+        }
+
         // The albums the server sends, when not the shipped reply.
         static UIAlbumMainView OpenAlbum(string albums = null)
         {

@@ -74,7 +74,7 @@ namespace Game.Tests.P9
             Assert.Equal(asked + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_DAILY_TASK_LIST));
             OAFundCell[] cells = page.GetComponentsInChildren<OAFundCell>(false);
             Assert.Equal(new[] { "Upgrade heroes 10 times", "0/10", "Upgrade heroes 5 times", "0/5" },
-                cells.SelectMany(c => GameSession.Texts(c)));
+                cells.SelectMany(Task));
             Assert.DoesNotContain(cells.SelectMany(c => c.GetComponentsInChildren<Transform>(false)),
                 t => t.name == "btn_get" || t.name == "btn_go" || t.name == "btn_has_got");
             Assert.NotNull(Player.Host.FindActive("Button_buy"));
@@ -100,6 +100,12 @@ namespace Game.Tests.P9
                 "{ \"id\": 1, \"value\": 2 }, { \"id\": 2, \"value\": 7, \"has_take_award\": " + (claimed ? 1 : 0) + " } ] } }";
         }
 
+        // A task cell's name and progress (beside its award's icon).
+        static string[] Task(Component cell)
+        {
+            return new[] { P3.MainScreenMenuTests.Text(cell, "Text_single_name"), P3.MainScreenMenuTests.Text(cell, "Text_single_progress") };
+        }
+
         static string[] Shown(OAWelfareCell[] cells)
         {
             return cells.Select(c => new[] { "btn_get", "btn_go", "Image_got" }.Single(n => c.transform.Find(n).gameObject.activeSelf)).ToArray();
@@ -123,7 +129,7 @@ namespace Game.Tests.P9
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(page).Contains("Fight in the arena 5 time")), "the welfare tasks were not shown");
             Assert.Equal(asked + 1, GameSession.Server.Requests.Count(r => r == Command.REQUEST_WORKDAY_WELFARE_LIST));
             OAWelfareCell[] cells = page.GetComponentsInChildren<OAWelfareCell>(false);
-            Assert.Equal(new[] { "Fight in the arena 5 time", "5/5", "Upgrade heroes 3 times", "2/3" }, cells.SelectMany(c => GameSession.Texts(c)));
+            Assert.Equal(new[] { "Fight in the arena 5 time", "5/5", "Upgrade heroes 3 times", "2/3" }, cells.SelectMany(Task));
             Assert.Equal(new[] { "btn_get", "btn_go" }, Shown(cells));
 
             GameSession.Server.Push(Command.SYNC_WORKDAY_WELFARE_LIST, WelfareList(true));
@@ -131,7 +137,7 @@ namespace Game.Tests.P9
             Assert.True(GameSession.RunUntil(() => Shown(page.GetComponentsInChildren<OAWelfareCell>(false)).SequenceEqual(new[] { "btn_go", "Image_got" })),
                 "the claimed task was not shown last");
             Assert.Equal(new[] { "Upgrade heroes 3 times", "2/3", "Fight in the arena 5 time", "5/5" },
-                page.GetComponentsInChildren<OAWelfareCell>(false).SelectMany(c => GameSession.Texts(c)));
+                page.GetComponentsInChildren<OAWelfareCell>(false).SelectMany(Task));
         }
 
         // Rules the centre rests on.

@@ -49,7 +49,8 @@ namespace Game.Tests.P9
             FestivalExchangeTests.OpenExchange(Bought, 29, Goods);
             UIOADiscountCell row = Row(TextCsv.Load("item_name_4020201"));
             Assert.Contains("Goods at a discount", GameSession.Texts(GameSession.Active<UIOADiscountView>()));
-            Assert.Equal(new[] { TextCsv.Load("item_name_4020201"), "50", "0", "2 left to buy" }, GameSession.Texts(row).Skip(1).Take(4));   // after the icon's count
+            Assert.Equal(new[] { TextCsv.Load("item_name_4020201"), "50", "0", "2 left to buy" },
+                new[] { "Text_item_name", "Text_yj_num", "Text_xj_num", "Text_buy_num" }.Select(n => P3.MainScreenMenuTests.Text(row, n)));
             int sent = GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
 
             GameSession.Click(Buy(Row(TextCsv.Load("item_name_4020202"))));
@@ -82,7 +83,7 @@ namespace Game.Tests.P9
                 && GameSession.Texts(c).Contains(TextCsv.Load("item_name_4020202")))), "the day on sale's goods are not listed");
             GameSession.Click("dayNormalTabBtn_0");
             Assert.True(GameSession.RunUntil(() => UnityEngine.Object.FindObjectsOfType<UIOADiscountWeekCell>().Where(c => c.gameObject.activeInHierarchy)
-                .Select(c => GameSession.Texts(c)[1]).SequenceEqual(new[] { TextCsv.Load("item_name_4020201") })), "the first day's goods are not listed");
+                .Select(c => P3.MainScreenMenuTests.Text(c, "Text_item_name")).SequenceEqual(new[] { TextCsv.Load("item_name_4020201") })), "the first day's goods are not listed");
         }
     }
 }
