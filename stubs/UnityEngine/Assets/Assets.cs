@@ -8,7 +8,8 @@
 // Application.streamingAssetsPath/clips.txt, one clip a line: "<clip name or path>|<time>:<function>[:<string parameter>],...".
 // A described clip lasts to its last event when that comes after 1 s (a placeholder clip's length).
 // An animator controller's trigger transitions are described in Application.streamingAssetsPath/controllers.txt, one
-// controller a line: "<controller name or path>|<from state>:<trigger>:<to state>,..." ('*' as the from state is Any State).
+// controller a line: "<controller name or path>|<from state>:<trigger>:<to state>,..." ('*' as the from state is Any State;
+// no trigger, "<from state>::<to state>": taken when the from state's clip ends, Unity's exit time).
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -5,7 +5,8 @@
 // An Animator's state plays the clip of the state's name once and fires its events the same way; an Animator enabled
 // in an active object enters its entry state (m_EntryState, set in prefabs.txt as its controller's default state),
 // and again each time it is enabled after being disabled. A trigger moves it along a transition of its controller on
-// that trigger (from its state, or from Any State; controllers.txt gives them) and is consumed, as in Unity.
+// that trigger (from its state, or from Any State; controllers.txt gives them) and is consumed, as in Unity; a transition
+// without a trigger is taken when its state's clip has played to its end (Unity's exit time).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -123,12 +124,19 @@ namespace UnityEngine
         bool HasTransitions { get { return m_Controller != null && m_Controller.m_Transitions.Count > 0; } }
 
         // The first transition from the current state (or from Any State, "*") whose trigger is set takes the trigger
-        // and plays its state.
+        // and plays its state; one without a trigger is taken once its state's clip has played to its end (exit time).
         void Transit()
         {
             if (!HasTransitions) return;
             foreach (string[] t in m_Controller.m_Transitions)
-                if ((t[0] == "*" || t[0] == m_State) && Get(t[1], false)) { m_Values[t[1]] = false; Play(t[2]); return; }
+            {
+                if (t[1].Length == 0 ? t[0] == m_State && m_Clip == null : (t[0] == "*" || t[0] == m_State) && Get(t[1], false))
+                {
+                    if (t[1].Length > 0) m_Values[t[1]] = false;
+                    Play(t[2]);
+                    return;
+                }
+            }
         }
 
         // Disabled (its object deactivated or itself switched off): as in Unity it starts again from its entry state when

@@ -90,6 +90,32 @@ namespace Game.Tests.P4
             }
         }
 
+        // A granted ticket draw rolls the planet (its roll sounds, sound rows 96 and 97) and shows the drawn stone; once the
+        // roll is back at idle the result's confirm closes it and the draw's Back leaves the draw.
+        [Fact]
+        public void AGrantedDrawShowsTheStoneAndBackLeavesTheDraw()
+        {
+            try
+            {
+                UIRollStarStoneView view = OpenDraw();
+                GameSession.Reply("RET_DIAMOND_BOX", "{ \"type\": \"MsgPb.RetDiamondBox\", \"fields\": { \"retcode\": 0, \"open_times\": 3, "
+                    + "\"award\": [ { \"item_awards\": [ { \"item_id\": 5200002, \"num\": 1 } ] } ] } }");
+                GameSession.Click(PublicTools.FindChild(view.gameObject, "btn_diamond1"));
+                UIRollStarStoneResultView result = GameSession.Shown<UIRollStarStoneResultView>();
+                Assert.NotNull(result);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(result).Contains("Defence stone")), "the drawn stone is not shown");
+                GameSession.Click(PublicTools.FindChild(result.gameObject, "btn_qd"));
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<UIRollStarStoneResultView>() == null), "the result stays open");
+                GameSession.Click("btn_black");
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<UIRollStarStoneView>() == null), "Back does not leave the draw");
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+                TakeBackTicket();
+            }
+        }
+
         // The draw's exchange button opens the star-stone score shop (UIRollStarStoneExchangeView), which asks for its
         // goods (REQUEST_SHOP_ITEM_LIST, ShopType_StarStoneScore): each goods cell shows its name and count, goods with
         // none left are sold out, and the list's refresh counts down from the server's auto_refresh_time.
