@@ -281,6 +281,8 @@ namespace Game.Tests.P10
                 UIDrawCardShowHeroView show = GameSession.Shown<UIDrawCardShowHeroView>();
                 Assert.NotNull(show);
                 Assert.True(GameSession.RunUntil(() => GameSession.Texts(show).Contains(TextCsv.Load("hero_name_1002"))), "the hero was not shown");
+                // An owned hero comes as its fragments: the show tells how many (hero 1002's resolve_fragment).
+                Assert.Contains("Already owned: 10 fragments instead", GameSession.Texts(show));
                 GameSession.Click(PublicTools.FindChild(show.gameObject, "Click"));
                 result = GameSession.Shown<UISoulCardView>();
                 Assert.NotNull(result);

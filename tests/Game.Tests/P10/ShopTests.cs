@@ -31,7 +31,7 @@ namespace Game.Tests.P10
             try
             {
                 ShopItemCell[] cells = OpenShop();
-                Assert.Equal(new[] { "Small exp pack", "Exp pack", "Item 1" }, cells.Select(c => Name(c)).ToArray());
+                Assert.Equal(new[] { "Small exp pack", "Exp pack", "Gold" }, cells.Select(c => Name(c)).ToArray());
                 Assert.Equal("500", MainScreenMenuTests.Text(cells[0], "Text_shop_item_currency_discount"));
                 Assert.Equal("8/10 price", MainScreenMenuTests.Text(cells[1], "Text_shop_discount"));
                 Assert.Equal(new[] { false, true, false }, cells.Select(c => MainScreenMenuTests.Child(c, "Image_shop_item_soldout").activeSelf).ToArray());

@@ -81,6 +81,10 @@ namespace Game.Tests.P4
                 Assert.Equal("100", enhance.CostExp.text);
                 GameSession.Click(enhance.BtnEnhance.gameObject);
                 Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Contains(Command.REQ_STONE_STR)), "no enhance was sent");
+                // The granted enhance's change of the stone to level 2 shows its level-2 value (starstone_value_main: attack 100).
+                GameSession.Server.Push(Command.RET_CHANGE_STONE, AttackStone(2));
+                Assert.True(GameSession.RunUntil(() => enhance.StoneProperty.MainProperty.Value.text == "+100"), "the levelled stone's value is not shown");
+                GameSession.Server.Push(Command.RET_CHANGE_STONE, AttackStone(1));
 
                 int sent = GameSession.Server.Requests.Length;
                 GameSession.Server.Push(Command.RET_EXP_STONE, "{ \"type\": \"MsgPb.RoleStoneExp\", \"fields\": { \"exp\": 0 } }");
@@ -93,6 +97,7 @@ namespace Game.Tests.P4
             finally
             {
                 GameSession.Server.Push(Command.RET_EXP_STONE, "{ \"type\": \"MsgPb.RoleStoneExp\", \"fields\": { \"exp\": 0 } }");
+                GameSession.Server.Push(Command.RET_CHANGE_STONE, AttackStone(1));
                 GameSession.ToMainScreen();
             }
         }
@@ -122,6 +127,11 @@ namespace Game.Tests.P4
             {
                 GameSession.ToMainScreen();
             }
+        }
+
+        static string AttackStone(int level)
+        {
+            return "{ \"type\": \"MsgPb.Changestone\", \"fields\": { \"item\": { \"uid\": 901, \"itemid\": 5200001, \"level\": " + level + " } } }";
         }
 
         /// <summary>The main screen's advisor entry to the bag, which lists the two stones.</summary>
