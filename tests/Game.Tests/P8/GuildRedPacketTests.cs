@@ -8,24 +8,28 @@ namespace Game.Tests.P8
 {
     public partial class GuildManagerTests
     {
-        // Red packet grab: a tap on the guild's gold packet that can still be had asks to grab it
-        // (REQ_CONSORTIA_GRAB_HONGBAO); after the opening effect the reply's award is shown.
+        // Red packet grab: the guild's gold and diamond packets show their amounts and luckiest members; a tap on the
+        // diamond packet that can still be had asks to grab it (REQ_CONSORTIA_GRAB_HONGBAO); after its opening effect
+        // the reply's award is shown.
         [Fact]
         public void GrabbedRedPacketShowsItsAward()
         {
             GameSession.Open();
             InGuild(3);
-            GameSession.Reply("RET_CONSORTIA_HONGBAO_INFO", Msg("RetConsortiaHongbaoInfo", "\"retcode\": 0, \"grab_times\": 2, \"grab_total_times\": 5, \"gold_hongbao_state\": 0,"
-                + " \"consortia_hongbao_info\": [ { \"id\": 1, \"char_id\": 9002, \"state\": 0, \"res_type\": 1, \"res_num\": 5000, \"hongbao_left\": 3, \"hongbao_total\": 10 } ]"));
+            GameSession.Reply("RET_CONSORTIA_HONGBAO_INFO", Msg("RetConsortiaHongbaoInfo", "\"retcode\": 0, \"grab_times\": 2, \"grab_total_times\": 5, \"gold_hongbao_state\": 0, \"ticket_hongbao_state\": 0,"
+                + " \"consortia_hongbao_info\": [ { \"id\": 1, \"char_id\": 9002, \"state\": 0, \"res_type\": 1, \"res_num\": 5000, \"hongbao_left\": 3, \"hongbao_total\": 10 },"
+                + " { \"id\": 2, \"char_id\": 9002, \"state\": 0, \"res_type\": 2, \"res_num\": 300, \"hongbao_left\": 4, \"hongbao_total\": 10, \"lucky_name\": \"Ines\" } ]"));
             GameSession.Reply("RET_CONSORTIA_GRAB_HONGBAO", Msg("RetConsortiaGrabHongbao", "\"retcode\": 0, \"award\": { \"item_awards\": [ { \"item_id\": 4020201, \"num\": 1 } ] }"));
             ClickHallButton("btn_bar");
             GameSession.Click("Panel_redpacket");
             GuildPacketMainView view = GameSession.Shown<GuildPacketMainView>();
             Assert.NotNull(view);
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("5000")), "the gold packet is not shown");
+            Assert.Equal(new[] { "300", "Ines" }, new[] { "Text_total", "Text_lucky_name" }.Select(n =>
+                view.transform.Find("Panel_ghhb/Panel_red_packet_diamond/" + n).GetComponent<UnityEngine.UI.Text>().text).ToArray());
             int grabs = Sent(Command.REQ_CONSORTIA_GRAB_HONGBAO);
 
-            GameSession.Click(view.transform.Find("Panel_ghhb/Panel_red_packet_gold/red_packet").gameObject);
+            GameSession.Click(view.transform.Find("Panel_ghhb/Panel_red_packet_diamond/red_packet").gameObject);
             UIAcquireGoodsView award = GameSession.Shown<UIAcquireGoodsView>();
             Assert.NotNull(award);
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains(TextCsv.Load("item_name_4020201"))), "the award is not shown");
@@ -34,7 +38,8 @@ namespace Game.Tests.P8
 
         // Red packet send: the send tab's diamond packet opens the choice of packets (closed again), its gold packet the
         // choice of gold packets (society_redenvelopes); a packet the player's gold pays for is sent
-        // (REQ_CONSORTIA_SEND_HONGBAO), the choice closes and the reply's award is shown.
+        // (REQ_CONSORTIA_SEND_HONGBAO), the choice closes and the reply's award is shown; closed, the send page counts the
+        // send.
         [Fact]
         public void SentRedPacketShowsItsAward()
         {
@@ -64,6 +69,10 @@ namespace Game.Tests.P8
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains(TextCsv.Load("item_name_4020201"))), "the award is not shown");
             Assert.Equal(sends + 1, Sent(Command.REQ_CONSORTIA_SEND_HONGBAO));
             Assert.Null(GameSession.Active<GuildRedPacketSelectView>());
+            UnityEngine.UI.Text count = view.transform.Find("Panel_fhb/Text_fhbcs_num").GetComponent<UnityEngine.UI.Text>();
+            Assert.Equal("1/1", count.text);
+            GameSession.Click("btn_qd");
+            Assert.True(GameSession.RunUntil(() => count.text == "0/1"), "the send is not counted");
         }
     }
 }

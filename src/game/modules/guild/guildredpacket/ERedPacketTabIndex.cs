@@ -1,11 +1,11 @@
 namespace game.modules.guild.guildredpacket
 {
     /// <summary>
-    /// The sources give no values: numbered in one order.
+    /// The red packet view's tab indices (GuildPacketMainView: 0 the guild page, 1 the send page, 2 the grab page).
     /// </summary>
     public enum ERedPacketTabIndex
     {
-        SendPacket,
-        GrabPacket,
+        SendPacket = 1,
+        GrabPacket = 2,
     }
 }
