@@ -1,6 +1,8 @@
 using game.common;
 using game.modules.guild;
 using game.modules.guild.guildInfo;
+using game.modules.guild.guildinfo;
+using jalvonia.game.common.manager;
 using Xunit;
 
 namespace Game.Tests.P8
@@ -35,6 +37,29 @@ namespace Game.Tests.P8
             Assert.True(GameSession.Alerted(GuildTextConst.GuildCheckJoinText5), "no hint that the applicant is gone");
             Assert.Contains("Teodor", GameSession.Texts(page));
             Assert.Equal(answers + 2, Sent(Command.REQ_CONSORTIA_ACCEPT));
+        }
+
+        // A plain member's info view has no check tab: the applications page (kept hidden by the prefab until its tab
+        // shows it) shows on no tab. The exchange tab's ask lists the player's two heroes without the no-heroes line.
+        [Fact]
+        public void PlainMemberSeesNoApplicationsAndAsksWithoutTheNoHeroesLine()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_CONSORTIA_INFO", Msg("RetConsortiaInfo", "\"retcode\": 0, \"id\": 42, \"name\": \"Gamma\", \"level\": 3,"
+                + " \"icon\": 1, \"people_count\": 12, \"chairman_name\": \"Marlow\", \"chairman_role_id\": 9001, \"position\": 0, \"has_read_notice\": true"));
+            Load();
+            InfoTab("btn_member");
+            Assert.Null(GameSession.Active<WidgetGuildCheckJoin>());
+            GameSession.Click("btn_exchange");
+            Assert.NotNull(GameSession.Shown<GuildExchangePage>());
+            Assert.Null(GameSession.Active<WidgetGuildCheckJoin>());
+
+            GameSession.Click("Btn_askFor");
+            GuildExchangeAskForView ask = GameSession.Shown<GuildExchangeAskForView>();
+            Assert.NotNull(ask);
+            Assert.True(GameSession.RunUntil(() => ask.GetComponentsInChildren<GuildExchangeAskForCell>(false).Length == 2), "the heroes are not listed");
+            Assert.DoesNotContain(TextCsv.Load("Guild_exchange_3"), GameSession.Texts(ask));
+            DOAUIPanelManager.Instance.CloseAllAlert();
         }
     }
 }

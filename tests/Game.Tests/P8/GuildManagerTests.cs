@@ -430,6 +430,46 @@ namespace Game.Tests.P8
             Player.Host.Wait(60);
         }
 
+        // Boss fight: the fight screen's challenge, accepted (REQ_CONSORTIA_BOSS_MANUAL_BATTLE_START), fights the level's
+        // stage (society_boss_level's society_level) against the boss's health left; the fight's end reports the damage
+        // (REQ_CONSORTIA_BOSS_MANUAL_BATTLE_END) and the settlement shows the reply's.
+        [Fact]
+        public void BossChallengeFightsTheStageAndSettlesTheDamage()
+        {
+            GuildBossMainView view = OpenBossLevels();
+            GameSession.Reply("RET_CONSORTIA_BOSS_MISSION_DETAIL", Msg("RetConsortiaBossMissionDetail", "\"retcode\": 0, \"boss_left_hp\": 25"));
+            GameSession.Reply("RET_CONSORTIA_BOSS_MANUAL_BATTLE_START", Msg("RetConsortiaBossManualBattleStart", "\"retcode\": 0"));
+            GameSession.Reply("RET_CONSORTIA_BOSS_MANUAL_BATTLE_END", Msg("RetConsortiaBossBattleResult", "\"retcode\": 0,"
+                + " \"result\": { \"hurt_hp\": [ 25 ], \"items\": [ { \"awards\": [ { \"item_id\": 4020201, \"num\": 2 } ] } ] }"));
+            GameSession.Click(Cards(view)[0].gameObject);
+            Assert.NotNull(GameSession.Shown<GuildBossFightView>());
+            int ends = Sent(Command.REQ_CONSORTIA_BOSS_MANUAL_BATTLE_END);
+
+            GameSession.Click("Btn_kstz");
+            Assert.True(GameSession.RunUntil(() => game.modules.battle.BattleManager.Instance.battleRoleController?.GetRoleByIndex(6) != null), "no fight");
+            P5.P5BattleResultTests.AutoFight();
+            GuildBossBattleSettlementView settlement = P5.P5BattleResultTests.ShownAtBattleEnd<GuildBossBattleSettlementView>();
+            Assert.NotNull(settlement);
+            Assert.Contains("25", GameSession.Texts(settlement));
+            Assert.Equal(ends + 1, Sent(Command.REQ_CONSORTIA_BOSS_MANUAL_BATTLE_END));
+            GameSession.Click("btn_close");
+            Assert.NotNull(GameSession.Shown<GuildBossFightView>());
+        }
+
+        // Research: the hall's research button lists the four auras, the treasure aura with its bonus (society_skill
+        // row 40001: 50 tenths of a percent).
+        [Fact]
+        public void ResearchShowsTheTreasureAurasBonus()
+        {
+            GameSession.Open();
+            InGuild(3);
+            ClickHallButton("btn_strc");
+            game.modules.guild.guildSTRC.GuildSTRCView view = GameSession.Shown<game.modules.guild.guildSTRC.GuildSTRCView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<game.modules.guild.guildSTRC.WidgetSingleGuildSkill>(false).Length == 4), "the auras are not listed");
+            Assert.Contains(TextCsv.Load("Guild_skill_desc_4", 5f), GameSession.Texts(view));
+        }
+
         // Members: the hall's hall button opens the guild info on its member tab, a cell a member of the reply's page.
         [Fact]
         public void HallButtonOpensTheMemberList()
@@ -505,15 +545,16 @@ namespace Game.Tests.P8
         {
             GameSession.Open();
             InGuild(3);
-            GameSession.Reply("RET_CONSORTIA_LOTTERY_INFO", Msg("RetConsortiaLotteryInfo", "\"retcode\": 0, \"lottery_times\": 1, \"lottery_prize_times\": 1"));
+            GameSession.Reply("RET_CONSORTIA_LOTTERY_INFO", Msg("RetConsortiaLotteryInfo", "\"retcode\": 0, \"lottery_times\": 0, \"lottery_prize_times\": 1"));
 
             ClickHallButton("btn_bar");
             GameSession.Click("Panel_lottery");
             GuildLotteryView view = GameSession.Shown<GuildLotteryView>();
             Assert.NotNull(view);
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("3/4")), "the draws left are not shown");
-            Assert.Contains("0", GameSession.Texts(view));
-            Assert.Equal(1, GuildManager.Instance.LotteryTimes);
+            Assert.Equal("1", view.transform.Find("Panel_mfcycs/Text_free_num").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.True(view.transform.Find("Panel_mfcycs").gameObject.activeSelf);
+            Assert.Equal(0, GuildManager.Instance.LotteryTimes);
         }
 
         // Red packets: the amusement hall's red packets open on the guild's packets, with the reply's gold packet.
