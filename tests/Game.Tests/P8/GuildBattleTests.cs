@@ -65,5 +65,40 @@ namespace Game.Tests.P8
             Assert.True(rows[0].transform.Find("btn_lq").gameObject.activeSelf);
             Assert.True(rows[1].transform.Find("btn_lq_grey").gameObject.activeSelf);
         }
+
+        // Battle reports: the reports button lists the reply's reports a row each, with each side's points by position
+        // (society_battle_currency row 1: a won soldier 1, a won captain 3, a commander's empty rival slot 3) and the
+        // two guilds' totals.
+        [Fact]
+        public void ReportsButtonListsTheReportsWithTheirPoints()
+        {
+            GameSession.Open();
+            InGuild(3, ", \"join_consortia_battle_match\": true");
+            GameSession.Reply("RET_CONSORTIA_BATTLE_INFO", Msg("RetConsortiaBattleInfo", "\"retcode\": 0, \"battle_position_count\": [ 3, 2, 1 ],"
+                + " \"rival_battle_position_count\": [ 4, 2, 1 ]" + WinTimes));
+            GameSession.Reply("RET_CONSORTIA_BATTLE_REPORT_LIST", Msg("RetConsortiaBattleReportList", "\"retcode\": 0, \"report_total\": 3,"
+                + " \"rival_consortia_name\": \"Night Falcons\", \"items\": ["
+                + " { \"self\": { \"role_id\": 501, \"name\": \"Vesna\", \"icon\": 1 }, \"rival\": { \"role_id\": 601, \"name\": \"Doran\", \"icon\": 2 }, \"winner_role_id\": 501, \"battle_position\": 1 },"
+                + " { \"self\": { \"role_id\": 502, \"name\": \"Kalle\", \"icon\": 2 }, \"rival\": { \"role_id\": 602, \"name\": \"Mira\", \"icon\": 1 }, \"winner_role_id\": 602, \"battle_position\": 2 },"
+                + " { \"self\": { \"role_id\": 503, \"name\": \"Ottar\", \"icon\": 1 }, \"winner_role_id\": 503, \"battle_position\": 3 } ]"));
+            ClickHallButton("btn_battle");
+            Assert.NotNull(GameSession.Shown<UIGuildBattleView>());
+            GameSession.Click("btn_zb");
+            UIGuildBattleReport view = GameSession.Shown<UIGuildBattleReport>();
+            Assert.NotNull(view);
+            WidgetSingleReport[] rows = null;
+            Assert.True(GameSession.RunUntil(() => (rows = view.GetComponentsInChildren<WidgetSingleReport>(false)).Length == 3), "no row a report");
+            Assert.Equal(new[] { "Vesna", "1", "Doran", "0" }, Points(rows[0]));
+            Assert.Equal(new[] { "Kalle", "0", "Mira", "3" }, Points(rows[1]));
+            Assert.Equal(new[] { "4", "3" }, new[] { "Text_myself_zjf_num", "Text_rival_zjf_num" }
+                .Select(n => view.transform.Find(n).GetComponent<UnityEngine.UI.Text>().text).ToArray());
+        }
+
+        // A report row's names and points, own side first.
+        static string[] Points(WidgetSingleReport row)
+        {
+            return new[] { "Panel_myself", "Panel_rival" }.SelectMany(side => new[] { "Text_myself_name", "Text_myself_jf_num" }
+                .Select(n => row.transform.Find(side + "/" + n).GetComponent<UnityEngine.UI.Text>().text)).ToArray();
+        }
     }
 }
