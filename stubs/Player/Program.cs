@@ -4,6 +4,7 @@
 // pause, resume, quit.
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
@@ -57,7 +58,8 @@ namespace Player
                         Host.Wait(words.Length > 1 ? int.Parse(words[1]) : 1);
                         break;
                     case "click":
-                        Console.WriteLine(words.Length > 1 && Host.Click(words[1], nth) ? "clicked" : "no such object");
+                        GameObject target = words.Length > 1 ? Host.FindActive(words[1], nth) : null;
+                        Console.WriteLine(target == null ? "no such object" : Host.Click(target) ? "clicked" : "the tap reached nothing (the game's input is closed)");
                         Host.Wait(1);
                         break;
                     case "type":
@@ -175,10 +177,13 @@ namespace Player
             // The UI canvas draws through CameraUI, the alert canvas through CameraAlert (made below).
             GameObject canvasUi = new GameObject("CanvasUI", typeof(RectTransform));
             Canvas uiCanvas = canvasUi.AddComponent<Canvas>();
+            // The game's canvases take touches through its own raycaster, which holds its input switch.
+            AddScript(canvasUi, "Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycast");
             foreach (string name in new[] { "PanelLayer", "MainResouce", "BackButtonLayer", "ServerLayer", "FightPowerLayer" })
                 Child(canvasUi, name);
             GameObject canvasAlert = new GameObject("CanvasAlert", typeof(RectTransform));
             Canvas alertCanvas = canvasAlert.AddComponent<Canvas>();
+            AddScript(canvasAlert, "Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycast");
             Child(canvasAlert, "AlertLayer");
             for (int i = 0; i < 5; i++)
             {
@@ -280,12 +285,17 @@ namespace Player
             return Click(FindActive(name, nth));
         }
 
-        /// <summary>Pointer down, up and click on this object (one of several of the same name, such as a list's items).</summary>
+        /// <summary>Pointer down, up and click on this object (one of several of the same name, such as a list's items);
+        /// false when its canvas's raycasters give the touch no target (the game's input closed): the finger only lifts.</summary>
         public static bool Click(GameObject go)
         {
             if (go == null || !go.activeInHierarchy) return false;
             PointerEventData data = Press(go);
-            data.pointerEnter = go;
+            if (data.pointerEnter == null)
+            {
+                Input.SetMouseButton(0, false);
+                return false;
+            }
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerEnterHandler);
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
             // The finger lifts: the engine's mouse button 0 goes down and up the next frame (Input.GetMouseButtonDown/Up).
@@ -296,16 +306,26 @@ namespace Player
             return true;
         }
 
-        /// <summary>A finger on the object: the engine's mouse is at its place on the screen, button 0 pressed.</summary>
+        /// <summary>A finger on the object: the engine's mouse is at its place on the screen (a 3D object's collider's, through
+        /// the main camera), button 0 pressed. The raycasters of the object's canvas decide, as the input module asks them,
+        /// whether the touch reaches it (pointerEnter null when not); an object with none (a 3D one) takes it.</summary>
         static PointerEventData Press(GameObject go)
         {
             Canvas[] canvases = go.transform.root.GetComponents<Canvas>();
-            Vector2 place = RectTransformUtility.WorldToScreenPoint(canvases.Length > 0 ? canvases[0].worldCamera : Camera.main, go.transform.position);
+            Collider[] colliders = go.GetComponents<Collider>();
+            Vector3 at = canvases.Length == 0 && colliders.Length > 0 ? colliders[0].bounds.center : go.transform.position;
+            Vector2 place = RectTransformUtility.WorldToScreenPoint(canvases.Length > 0 ? canvases[0].worldCamera : Camera.main, at);
             Input.SetMousePosition(place);
             Input.SetMouseButton(0, true);
             PointerEventData data = new PointerEventData(EventSystem.current);
-            data.pointerPress = go;
+            data.pointerPress = data.pointerEnter = go;
             data.position = data.pressPosition = place;
+            List<RaycastResult> hits = new List<RaycastResult>();
+            BaseRaycaster[] raycasters = go.transform.root.GetComponents<BaseRaycaster>();
+            foreach (BaseRaycaster raycaster in raycasters)
+                if (raycaster.IsActive()) raycaster.Raycast(data, hits);
+            EventSystem.current.SetPointerOver(hits.Count > 0 ? hits[0].gameObject : null);
+            if (raycasters.Length > 0 && hits.Count == 0) data.pointerEnter = null;
             return data;
         }
 
@@ -315,6 +335,11 @@ namespace Player
         {
             if (go == null || !go.activeInHierarchy) return false;
             PointerEventData data = Press(go);
+            if (data.pointerEnter == null)
+            {
+                Input.SetMouseButton(0, false);
+                return false;
+            }
             data.pointerDrag = go;
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.beginDragHandler);

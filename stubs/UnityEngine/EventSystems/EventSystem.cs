@@ -1,7 +1,7 @@
 // Stand-in for Unity's uGUI EventSystem. Nothing is drawn, so there is nothing to hit: RaycastAll gives what the
-// active raycasters find (the built-in ones find nothing) and no pointer is ever over a UI object. Scenes are not
-// written here, so `current` makes an EventSystem object the first time one is asked for and none exists, as
-// every Unity UI scene has one.
+// active raycasters find (a GraphicRaycaster, the object the host's finger is on) and the pointer is over the object a
+// raycaster gave the host's last press (SetPointerOver, stand-in only). Scenes are not written here, so `current`
+// makes an EventSystem object the first time one is asked for and none exists, as every Unity UI scene has one.
 using System.Collections.Generic;
 
 namespace UnityEngine.EventSystems
@@ -11,6 +11,7 @@ namespace UnityEngine.EventSystems
         static readonly List<EventSystem> m_EventSystems = new List<EventSystem>();
 
         GameObject m_CurrentSelected;
+        GameObject m_PointerOver;
         bool m_SelectionGuard;
 
         public static EventSystem current
@@ -68,9 +69,12 @@ namespace UnityEngine.EventSystems
             m_SelectionGuard = false;
         }
 
-        public bool IsPointerOverGameObject() { return false; }
+        // Stand-in only: the host, as the input module, gives the object a raycaster found under its last press (null: none).
+        public void SetPointerOver(GameObject go) { m_PointerOver = go; }
 
-        public bool IsPointerOverGameObject(int pointerId) { return false; }
+        public bool IsPointerOverGameObject() { return m_PointerOver != null; }
+
+        public bool IsPointerOverGameObject(int pointerId) { return m_PointerOver != null; }
 
         public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
         {

@@ -36,6 +36,8 @@ namespace Game.Tests.P3
                 GameSession.Click("Image_combat");
                 UIPictureGuideView view = GameSession.Shown<UIPictureGuideView>();
                 Assert.NotNull(view);
+                // A person looks before dragging: the game takes no touches while the guide's panel tweens in.
+                Player.Host.Wait(45);
                 Assert.True(Player.Host.Drag(MainScreenMenuTests.Child(view, "ImageViewport"), new UnityEngine.Vector2(-100f, 0f)));
                 GameSession.Click("Button_Know");
                 Assert.True(GameSession.RunUntil(() => !view.gameObject.activeInHierarchy), "the guide did not close");

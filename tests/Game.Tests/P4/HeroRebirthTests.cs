@@ -39,7 +39,7 @@ namespace Game.Tests.P4
             Assert.Contains("10", texts);
         }
 
-        /// <summary>An accepted level reset plays the rebirth effect; at its end (effect_stop) the refund is shown.</summary>
+        /// <summary>An accepted level reset plays the rebirth effect, taking no taps; at its end (effect_stop) the refund is shown.</summary>
         [Fact]
         public void AnAcceptedLevelResetShowsTheRefundWhenItsEffectEnds()
         {
@@ -53,6 +53,10 @@ namespace Game.Tests.P4
                 GameSession.Click("Image_jinyan");
                 Assert.NotNull(GameSession.Shown<HeroRebirthInfoView>());
                 GameSession.Click("Btn_cs");
+                // While the effect plays, the game's input is closed: a tap on the level reset reaches nothing.
+                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("eff_fighter_revivie") != null), "no rebirth effect");
+                Assert.NotNull(Player.Host.FindActive("Image_jinyan"));
+                Assert.False(Player.Host.Click("Image_jinyan"));
                 UIAcquireGoodsView got = GameSession.Shown<UIAcquireGoodsView>();
                 Assert.NotNull(got);
                 Assert.True(GameSession.RunUntil(() => GameSession.Texts(got).Contains(TextCsv.Load("item_name_4020204"))), "the refund is not shown");

@@ -91,7 +91,10 @@ namespace Assets.Scripts.lib.superRaycast
             {
                 return;
             }
-            SuperFunction.Instance.DispatchEvent(target, new SuperEvent(_eventName));
+            // The listeners read the mouse button (0) at data[1], after the hit.
+            SuperEvent e = new SuperEvent(_eventName);
+            e.data = new object[] { hit, 0 };
+            SuperFunction.Instance.DispatchEvent(target, e);
         }
     }
 }
