@@ -123,6 +123,17 @@ namespace Game.Tests.P3
             Assert.False(Child(main, "Panel_notice_activity").activeSelf);
         }
 
+        // The main screen's hero takes taps on its body (HeroBodyTrigger): a tap on its head plays the head pose.
+        [Fact]
+        public void ATapOnTheMainScreensHeroPlaysThePoseOfThePartTapped()
+        {
+            GameSession.Open();
+            UIRole role = MainGameManager.Instance.uiRole;
+            Assert.True(GameSession.RunUntil(() => MainGameManager.Instance.openTouch && !role.IsPlayingAnim), "the hero takes no taps");
+            GameSession.Click("MainRole/head");
+            Assert.True(role.IsPlayingAnim, "the tap on the hero played no pose");
+        }
+
         // A level-4 player (player_level_exp row 4: 66 stamina at most) sees the main screen's stamina against that cap.
         [Fact]
         public void ALevel4PlayerSeesTheStaminaCapOfTheLevel()
