@@ -28,6 +28,7 @@ namespace Game.Tests.P8
             SocietyHappyShopBasicItem cell = null;
             Assert.True(GameSession.RunUntil(() => (cell = view.GetComponentsInChildren<SocietyHappyShopBasicItem>(false)
                 .FirstOrDefault(c => GameSession.Texts(c).Any(t => t.Contains(TextCsv.Load("item_name_4020201"))))) != null), "no cell for the goods");
+            Assert.Single(view.GetComponentsInChildren<SocietyHappyShopBasicItem>(false));    // no empty row of the cell template
             GameSession.Click(cell.transform.Find("btn_gm").gameObject);
             ShopHappyBuyItemView detail = GameSession.Shown<ShopHappyBuyItemView>();
             Assert.NotNull(detail);
