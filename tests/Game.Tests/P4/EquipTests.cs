@@ -78,6 +78,9 @@ namespace Game.Tests.P4
             {
                 GameSession.Click("Panel_equip_zbjx");
                 Assert.NotNull(GameSession.Shown<WidgetEquipAwaken>());
+                // The page of the awaken tab alone, with the node of a weapon below the top star.
+                Assert.Null(GameSession.Active<WidgetEquipUpgrade>());
+                Assert.Null(Player.Host.FindActive("comp_max"));
                 GameSession.Click("btn_equip_exclusive_jx");
                 Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Contains(Command.REQ_UPEQUIP_STAR)), "no awakening was sent");
                 Assert.NotNull(GameSession.Shown<AwakenDialog>());
@@ -103,6 +106,60 @@ namespace Game.Tests.P4
             finally
             {
                 GameSession.ToMainScreen();
+            }
+        }
+
+        // The server's update of the armour's level (RET_UPDATEQUIP_PROP): level 10 is quality 1's cap.
+        static void ArmourLevel(int level)
+        {
+            GameSession.Server.Push(Command.RET_UPDATEQUIP_PROP, "{ \"type\": \"MsgPb.heroequip\", \"fields\": { \"heroID\": 1001, \"itemid\": 3010012, "
+                + "\"uid\": 10012, \"level\": " + level + ", \"quality\": 1, \"star\": 0 } }");
+            Assert.True(GameSession.RunUntil(() => EquipManager.Instance.HeroEquips[1001][1].Level == level), "the armour's level did not change");
+        }
+
+        // The upgrade page shows the node of the piece shown: the weapon below its cap only the level-up, the armour at
+        // its cap only the quality-up (100 gold and one 4010001). Without the gold it asks to buy gold and sends nothing;
+        // with them it is sent for the armour, whose result names it.
+        [Fact]
+        public void QualityUpShowsForThePieceAtItsCapAndIsSentForIt()
+        {
+            GameSession.Open();
+            ArmourLevel(10);
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int gold = user.gold;
+            try
+            {
+                UIEquipView view = OpenWeapon();
+                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("node_upgrade_not_max") != null), "no level-up for the weapon");
+                Assert.Null(Player.Host.FindActive("node_upgrade_max"));
+                GameSession.Click(view.transform.Find("equip_item_2").GetChild(0).gameObject);
+                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("node_upgrade_max") != null), "no quality-up for the armour");
+                Assert.Null(Player.Host.FindActive("node_upgrade_not_max"));
+
+                user.gold = 99;
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click("btn_equip_quality_sp");
+                UICommonDialog dialog = GameSession.Shown<UICommonDialog>();
+                Assert.NotNull(dialog);
+                Assert.Contains(TextCsv.Load("UI_buygold_confirm"), GameSession.Texts(dialog));
+                GameSession.Click("btn_cancel");
+                Assert.DoesNotContain(Command.REQ_UPEQUIP_QUA, GameSession.Server.Requests.Skip(sent));
+
+                user.gold = 100;
+                GameSession.Server.Push(Command.RET_ADDITEM, "{ \"type\": \"MsgPb.Additem\", \"fields\": { \"packtype\": 1, \"item\": { \"uid\": 4010001, \"itemid\": 4010001, \"num\": 1 } } }");
+                Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4010001).num == 1), "no material");
+                GameSession.Click("btn_equip_quality_sp");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Skip(sent).Contains(Command.REQ_UPEQUIP_QUA)), "no quality-up was sent");
+                UpgradeDialog result = GameSession.Shown<UpgradeDialog>();
+                Assert.NotNull(result);
+                Assert.Contains(GameSession.Texts(result), t => t.Contains(TextCsv.Load("equip_name_2")));
+            }
+            finally
+            {
+                user.gold = gold;
+                GameSession.ToMainScreen();
+                GameSession.Server.Push(Command.RET_DELITEM, "{ \"type\": \"MsgPb.Delitem\", \"fields\": { \"packtype\": 1, \"uid\": 4010001 } }");
+                ArmourLevel(1);
             }
         }
 
