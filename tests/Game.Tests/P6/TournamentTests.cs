@@ -78,17 +78,18 @@ namespace Game.Tests.P6
             + " { \"id\": 1501, \"pos\": 1, \"off_sale\": 100, \"count\": 2, \"total_buy_cnt\": 3, \"item_cd\": 3600 },"
             + " { \"id\": 1502, \"pos\": 2, \"off_sale\": 100, \"count\": 1, \"cur_buy_cnt\": 1, \"total_buy_cnt\": 1, \"item_cd\": 3600 } ] } }";
 
-        static UITournamentShopView OpenShop()
+        static UITournamentShopView OpenShop(string goods = Shop, int count = 2)
         {
             GameSession.Open();
             GameSession.Reply("RET_ROOMPLAYERSEASONINFO", Season.Replace("RET", "0"));
-            GameSession.Reply("RESPONSE_CROSSSVR_SHOP_ITEM_LIST", Shop);
+            GameSession.Reply("RESPONSE_CROSSSVR_SHOP_ITEM_LIST", goods);
             JumpToTournament();
             Assert.NotNull(GameSession.Shown<UITournamentMainView>());
             GameSession.Click("Image_sd");
             UITournamentShopView shop = GameSession.Shown<UITournamentShopView>();
             Assert.NotNull(shop);
-            Assert.True(GameSession.RunUntil(() => shop.GetComponentsInChildren<UITournamentShopItemCell>().Length == 2), "no goods");
+            Player.Host.Wait(10);
+            Assert.True(GameSession.RunUntil(() => shop.GetComponentsInChildren<UITournamentShopItemCell>().Length == count), "not " + count + " goods");
             return shop;
         }
 
@@ -113,6 +114,44 @@ namespace Game.Tests.P6
             GameSession.Click(Goods(shop, TextCsv.Load("item_name_4020202") + "X1").gameObject);
             Assert.True(GameSession.Alerted(TextCsv.Load("UI_room_15")), "no sold-out notice");
             Assert.Null(GameSession.Active<UITournamentShopGoodsDetailView>());
+        }
+
+        [Fact]
+        public void EmptyShopShowsNoGoodsRow()
+        {
+            OpenShop("{ \"type\": \"MsgPb.ResponseCrossSvrShopItemList\", \"fields\": { \"shop_type\": 15, \"item_list\": [] } }", 0);
+        }
+
+        // A tap on goods opens their detail: a buy the tournament coins do not pay for (2 x 300) is refused without a
+        // request; one they pay for is sent (REQUEST_SHOP_BUY_ITEM), the refreshed list closes the detail.
+        [Fact]
+        public void GoodsAreBoughtWithTheCoinsAndRefusedWithoutThem()
+        {
+            MsgPb.MainUserData user = null;
+            int coins = 0;
+            try
+            {
+                UITournamentShopView shop = OpenShop();
+                user = UserManager.Instance.UserInfo;
+                coins = user.crossCoin;
+                user.crossCoin = 599;
+                GameSession.Click(Goods(shop, TextCsv.Load("item_name_4020201") + "X2").gameObject);
+                Assert.NotNull(GameSession.Shown<UITournamentShopGoodsDetailView>());
+                int sent = GameSession.Server.Requests.Length;
+                GameSession.Click("btn_buy_goods");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_shop_room1")), "no notice of the missing coins");
+                Assert.DoesNotContain(Command.REQUEST_SHOP_BUY_ITEM, GameSession.Server.Requests.Skip(sent));
+
+                user.crossCoin = 600;
+                GameSession.Click("btn_buy_goods");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_shop_successbuy")), "no notice of the buy");
+                Assert.Contains(Command.REQUEST_SHOP_BUY_ITEM, GameSession.Server.Requests.Skip(sent));
+                Assert.Null(GameSession.Active<UITournamentShopGoodsDetailView>());
+            }
+            finally
+            {
+                if (user != null) user.crossCoin = coins;
+            }
         }
 
         [Fact]
