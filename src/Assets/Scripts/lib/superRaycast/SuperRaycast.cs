@@ -8,13 +8,14 @@ namespace Assets.Scripts.lib.superRaycast
     /// Touches on the 3D scene: while open, a press on a collider sends it the SuperFunction event
     /// "GetMouseButtonDown" and the release "GetMouseClick". Presses over the UI are left to the UI
     /// unless NoneCheckUi is set. With filter on, only objects tagged filterTag are reached. The
-    /// switch counts like SuperGraphicRaycast's (IsOpen above 0 means open).
+    /// switch counts like SuperGraphicRaycast's (IsOpen above 0 means open); it starts shut and
+    /// GameRoot opens it.
     /// </summary>
     public class SuperRaycast : MonoBehaviour
     {
         private static SuperRaycast _Instance;
 
-        public int IsOpen = 1;
+        public int IsOpen = 0;
 
         public static bool filter;
 
