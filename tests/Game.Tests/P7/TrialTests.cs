@@ -41,13 +41,13 @@ namespace Game.Tests.P7
         }
 
         // Floors cleared before (skip_num) at the player's one-key level (vip row 0's tower_level) offer the one-key
-        // clear as the tower opens; its confirm asks REQ_CLIM_MULTI_SKIP, and the tower moves up to the floor the
-        // reply gives.
+        // clear as the tower opens; its confirm asks REQ_CLIM_MULTI_SKIP, and the camera flies from floor 3 to its door
+        // (floor 3's tower_camera3) and the tower moves up to the floor the reply gives.
         [Fact]
         public void TheOneKeyClearSkipsToTheFloorAfterTheClearedOnes()
         {
             GameSession.Open();
-            GameSession.Reply("RET_CLIMBINFO", "{ \"type\": \"MsgPb.RetCliMain\", \"fields\": { \"cur_id\": 2, \"skip_num\": 4 } }");
+            GameSession.Reply("RET_CLIMBINFO", "{ \"type\": \"MsgPb.RetCliMain\", \"fields\": { \"cur_id\": 3, \"skip_num\": 4 } }");
             GameSession.Reply("RET_CLIM_MULTI_SKIP", "{ \"type\": \"MsgPb.RetCliMultiSkip\", \"fields\": { \"maininfo\": { \"cur_id\": 5, \"skip_num\": 4 } } }");
             GameSession.Click("btn_sl_110900");
             GameSession.Click("TrialRoot/Card0/Click");
@@ -67,16 +67,16 @@ namespace Game.Tests.P7
                 "the camera's fly-in did not end");
         }
 
-
-        // A floor's prize waits (last_have_income): the tower opens at its chest; a tap on the chest (SuperRaycast's
-        // GetMouseClick) plays its opening, whose end asks for the award (REQ_CLIM_BOX) and shows it; leaving the award
-        // panel collects the prize (REQ_CLIM_DROP).
+        // A floor's prize waits (last_have_income): the tower opens at floor 3's chest; the player's tap on the chest (the
+        // game's SuperRaycast finds its collider) plays its opening, whose end asks for the award (REQ_CLIM_BOX) and shows
+        // it; leaving the award panel collects the prize (REQ_CLIM_DROP) and the camera flies on to the door (floor 3's
+        // tower_camera3) and the next floor.
         [Fact]
         public void TheFloorPrizeChestShowsItsAwardAndLeavingCollectsIt()
         {
             GameSession.Open();
-            GameSession.Reply("RET_CLIMBINFO", "{ \"type\": \"MsgPb.RetCliMain\", \"fields\": { \"cur_id\": 5, \"last_have_income\": true } }");
-            GameSession.Reply("RET_CLIM_BOX", "{ \"type\": \"MsgPb.RetCliBox\", \"fields\": { \"award\": [ { \"item_id\": 3, \"num\": 500 } ] } }");
+            GameSession.Reply("RET_CLIMBINFO", "{ \"type\": \"MsgPb.RetCliMain\", \"fields\": { \"cur_id\": 4, \"last_have_income\": true } }");
+            GameSession.Reply("RET_CLIM_BOX", "{ \"type\": \"MsgPb.RetCliBox\", \"fields\": { \"award\": [ { \"item_id\": 3, \"num\": 700 } ] } }");
             GameSession.Click("btn_sl_110900");
             GameSession.Click("TrialRoot/Card0/Click");
             Assert.NotNull(GameSession.Shown<UITrialMainView>());
@@ -84,16 +84,55 @@ namespace Game.Tests.P7
             UnityEngine.GameObject chest = null;
             Assert.True(GameSession.RunUntil(() => (chest = Player.Host.FindActive("S_Main_Map_DailyHigher_pata_Prize")) != null
                 && TrialManager.Instance.StatusType == TrialStatusType.Award), "the prize chest is not shown");
-            Assets.Scripts.lib.superFunction.SuperFunction.Instance.DispatchEvent(chest, new Assets.Scripts.lib.superFunction.SuperEvent("GetMouseClick"));
+            GameSession.Click(chest);
             UITrialOpenBoxView award = GameSession.Shown<UITrialOpenBoxView>();
             Assert.NotNull(award);
-            Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains("500")), string.Join(" | ", GameSession.Texts(award)));
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains("700")), string.Join(" | ", GameSession.Texts(award)));
             GameSession.Click("Btn_lk");
             Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Contains(Command.REQ_CLIM_DROP) && !chest.activeSelf),
                 "the prize was not collected");
-            // The tower moves on to the next floor; its camera fly-in ends before the tower may close (the fly-in's root goes with it).
-            Assert.True(GameSession.RunUntil(() => UnityEngine.Camera.main.transform.parent == DOALayerManager.Instance.RootContainerLayer.transform),
-                "the camera's fly-in did not end");
+            // The tower moves on to floor 4; its camera fly-in ends before the tower may close (the fly-in's root goes with it).
+            Assert.True(GameSession.RunUntil(() => TrialManager.Instance.CurShowTrialId == 4
+                && UnityEngine.Camera.main.transform.parent == DOALayerManager.Instance.RootContainerLayer.transform),
+                "the camera's fly-in did not end on floor 4");
+        }
+
+        // The shipped tower (floor 1, its two heroes unhurt): the player's tap on the enemy asks for the floor's difficulties
+        // (REQ_CLIM_STAGE) and shows them; the first one's fight loads the battle; won, the game reports it
+        // (REQ_CLIM_CHAL_FINISH) and shows the win screen; a tap there asks for the tower again, now on floor 2 with
+        // floor 1's prize waiting, and the camera flies from the beaten enemy to the prize (tower_camera2).
+        [Fact]
+        public void AFloorFoughtFromItsEnemyShowsTheWinAndTheCameraFliesToThePrize()
+        {
+            GameServer.Server server = GameSession.Open();
+            try
+            {
+                GameSession.Click("btn_sl_110900");
+                GameSession.Click("TrialRoot/Card0/Click");
+                Assert.NotNull(GameSession.Shown<UITrialMainView>());
+                if (GameSession.RunUntil(() => Player.Host.FindActive("Button_Know") != null)) GameSession.Click("Button_Know");
+                Assert.True(GameSession.RunUntil(() => TrialManager.Instance.StatusType == TrialStatusType.Enemy), "the enemy takes no tap");
+                GameSession.Click(Player.Host.FindActive("EnemyRoot").transform.GetChild(0).gameObject);
+                Assert.NotNull(GameSession.Shown<UITrialSelectDiffcultView>());
+                Assert.Contains(Command.REQ_CLIM_STAGE, server.Requests);
+                GameSession.Click("Panel_up_bg_1/Btn_tiaozhan");
+                Assert.NotNull(GameSession.Shown<game.modules.battle.BattleHeadPanelView>());
+                Game.Tests.P5.P5BattleResultTests.AutoFight();
+                GameSession.Reply("RET_CLIMBINFO", "{ \"type\": \"MsgPb.RetCliMain\", \"fields\": { \"cur_id\": 2, \"last_have_income\": true,"
+                    + " \"heros\": [ { \"heroid\": 1001, \"hp_p\": 100 }, { \"heroid\": 1002, \"hp_p\": 100 } ] } }");
+                UITrialBattleWinView win = Game.Tests.P5.P5BattleResultTests.ShownAtBattleEnd<UITrialBattleWinView>();
+                Assert.NotNull(win);
+                Assert.Contains(Command.REQ_CLIM_CHAL_FINISH, server.Requests);
+                Assert.True(GameSession.RunUntil(() => win.transform.Find("Text_finish_continue").gameObject.activeSelf), "the win screen takes no tap");
+                GameSession.Click(win.gameObject);
+                Assert.True(GameSession.RunUntil(() => TrialManager.Instance.StatusType == TrialStatusType.Award
+                    && UnityEngine.Camera.main.transform.position == new UnityEngine.Vector3(0f, 2.5f, 16f)), "the camera did not fly to the prize");
+            }
+            finally
+            {
+                DOAUIPanelManager.Instance.CloseAllAlert();
+                GameSession.ToMainScreen();
+            }
         }
     }
 }
