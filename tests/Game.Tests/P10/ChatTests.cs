@@ -39,11 +39,14 @@ namespace Game.Tests.P10
         [Fact]
         public void SendRulesRefuseRepeatsAndTheGuildChannelWithoutAGuild()
         {
-            // A refused send keeps the text; the same world text is not sent twice in a row.
+            // An empty send is refused; a refused send keeps the text; the same world text is not sent twice in a row.
             GameSession.Open();
             GameSession.Reply("RET_CHAT", "{ \"type\": \"MsgPb.RetChat\", \"fields\": { \"ret_code\": 5 } }");
             ChatView view = OpenChat(false);
             int sent = Sent();
+            Player.Host.Type("InputField_chat_input", "");
+            GameSession.Click("Image_chat_send");
+            Assert.True(GameSession.Alerted("Please enter some text first."), "an empty message is not refused");
             Player.Host.Type("InputField_chat_input", "Anyone for the arena?");
             GameSession.Click("Image_chat_send");
             Assert.True(GameSession.RunUntil(() => Sent() == sent + 1), "the message was not sent");

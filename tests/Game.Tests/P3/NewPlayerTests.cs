@@ -50,6 +50,8 @@ namespace Game.Tests.P3
             game.modules.battle.BattlePveProcessController battle = null;
             Assert.True(GameSession.RunUntil(() => (battle = game.modules.battle.BattleManager.Instance.battleProcessController
                 as game.modules.battle.BattlePveProcessController) != null && GuideDemonstration.isStart), "the prologue battle did not start");
+            // The first wave's enemy is named by its monster row (1000105).
+            Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("Text_Battle_user2_name")?.GetComponent<Text>().text == "Street Brawler"), "the enemy is not named");
             for (int frame = 0; frame < 400 && GuideDemonstration.isStart; frame++)
             {
                 GuideBattleObj step = StaticData.GetData<GuideBattleObj>(GuideDemonstration.Instance.nowIndex);

@@ -79,6 +79,35 @@ namespace Game.Tests.P3
             }
         }
 
+        // With 2 bought, the batch buys the day's last 3 (rows 3-5: 120 diamonds); once the server counts 5, the redraw
+        // prices the greyed batch on rows 6-15 (1050).
+        [Fact]
+        public void TheBatchConfirmNamesItsPriceAndBuysAndTheDaysLastBuyRedrawsThePanel()
+        {
+            GameSession.Open();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int ticket = user.ticket, bought = user.today_gold_buy_times;
+            user.ticket = 1000;
+            user.today_gold_buy_times = 2;
+            try
+            {
+                GameSession.Reply("RET_BUY_GOLD", "{ \"type\": \"MsgPb.RetBuyGold\", \"fields\": { \"retcode\": 0, \"buy_times\": 3, \"add_gold_num\": 3000, \"crit_multi\": [1, 1, 1] } }");
+                GameSession.Click("Panel_resoure_gold");
+                AddGoldView view = GameSession.Shown<AddGoldView>();
+                GameSession.Click("btn_dj10");
+                var confirm = GameSession.Shown<game.modules.resouce.addgold.AddGoldConfirmView>();
+                Assert.Contains("Spend 120 gems to buy gold 3 times?", GameSession.Texts(confirm));
+                GameSession.Server.Push(Command.RET_BUY_GOLD_TIMES_CHG, "{ \"type\": \"MsgPb.RetBuyGoldTimesChg\", \"fields\": { \"times\": 5 } }");
+                GameSession.Click("btn_confirm");
+                Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Text(view, "Text_UseDiamondNum_ten") == "x1050"), "the spent day is not redrawn");
+            }
+            finally
+            {
+                user.ticket = ticket;
+                user.today_gold_buy_times = bought;
+            }
+        }
+
         [Fact]
         public void AGoldBuyWithACritShowsTheCritResultInsteadOfThePlainOne()
         {

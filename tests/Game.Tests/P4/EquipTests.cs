@@ -88,6 +88,26 @@ namespace Game.Tests.P4
             }
         }
 
+        // An awakening to the second star (the server's update, then its success) shows that star's awakening art
+        // (equipment_star row 1103).
+        [Fact]
+        public void AnAwakeningToTheSecondStarShowsItsArt()
+        {
+            OpenWeapon();
+            try
+            {
+                GameSession.Click("Panel_equip_zbjx");
+                Star(2);
+                GameSession.Click("btn_equip_exclusive_jx");
+                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("eff_equip_awaken_2(Clone)") != null), "no awakening art");
+            }
+            finally
+            {
+                Star(0);
+                GameSession.ToMainScreen();
+            }
+        }
+
         [Fact]
         public void ARefusedAwakeningAlertsTheLackOfMaterials()
         {

@@ -78,6 +78,30 @@ namespace Game.Tests.P5
             Assert.NotNull(GameSession.Shown<UIChapterView>());
         }
 
+        // Chapter 2 reached (the server's chapter push) is introduced with its own picture and outline.
+        [Fact]
+        public void TheSecondChaptersIntroShowsItsOutline()
+        {
+            GameServer.Server server = GameSession.Open();
+            CampaignDataManager.Instance.CurChapterDiffType = game.common.ChapterDiffType.NormalDiff;
+            server.Push(game.common.Command.RET_SINGLE_CHAPTER, "{ \"type\": \"MsgPb.retChapter\", \"fields\": { \"chapterid\": 2, \"star_num\": 0 } }");
+            Assert.True(GameSession.RunUntil(() => CampaignDataManager.Instance.ChapterList.Any(c => c.chapterid == 2)), "chapter 2 was not reached");
+            try
+            {
+                Assets.Scripts.lib.localData.LocalAccountServerData.SetInt("2", 0);
+                GameSession.Click("btn_fight");
+                var intro = GameSession.Shown<game.modules.campaign.normalchapter.UINormalChapterOpenView>();
+                Assert.NotNull(intro);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(intro).Contains("The Old Town")), Shows(intro));
+            }
+            finally
+            {
+                CampaignDataManager.Instance.ChapterList.RemoveAll(c => c.chapterid == 2);
+                CampaignDataManager.Instance.PassChapterDic.Remove(2);
+                GameSession.ToMainScreen();
+            }
+        }
+
         [Fact]
         public void LevelFightButtonStartsTheBattleOfTheFormationAndItsPauseLeavesIt()
         {
@@ -216,7 +240,7 @@ namespace Game.Tests.P5
             NoobLevelTaskView view = GameSession.Shown<NoobLevelTaskView>();
             NoobLevelTaskItem[] goals = null;
             Assert.True(GameSession.RunUntil(() => (goals = view.GetComponentsInChildren<NoobLevelTaskItem>(false)).Length == 2), Shows(view));
-            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains(TextCsv.Load("noob_task_desc_12"))), Shows(view));
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Get three stars on stage 2-2")), Shows(view));
             // Goal 11 is claimed; goal 12 is reached and claimable.
             Assert.True(goals[0]._completeBtn.activeSelf && goals[1]._takeBtn.activeSelf);
 

@@ -44,6 +44,29 @@ namespace Game.Tests.P6
             Assert.Contains(Command.REQ_LADDER_SIGN_UP_COUNT, GameSession.Server.Requests);
         }
 
+        // The review tab's last top eight (REQ_LADDER_REVIEW) with an empty slot (user 0) shows the slot's blank head
+        // (common icon_renwu1) and the players around it, beside the player's record.
+        [Fact]
+        public void ReviewShowsABracketWithAnEmptySlot()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_LADDER_REVIEW", "{ \"type\": \"MsgPb.RetLadderReview\", \"fields\": { \"ret_code\": 0, \"top_eight_info\": { \"units\": ["
+                + " { \"user_id\": 501, \"user_name\": \"first-a\" }, { \"user_id\": 0 }, { \"user_id\": 502, \"user_name\": \"third-c\" } ] } } }");
+            try
+            {
+                OpenLadder();
+                GameSession.Click("tab_review");
+                UIDWAZSC3Prefab review = GameSession.Shown<UIDWAZSC3Prefab>();
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(review).Contains("third-c")), "the bracket is not shown");
+                Assert.True(GameSession.RunUntil(() => review.mHeroInfos[1].mImgImage_hero_head.sprite != null), "the empty slot has no head");
+                Assert.Contains("My record", GameSession.Texts(GameSession.Shown<UIDWAMyRecord>()));
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+            }
+        }
+
         static void State(LadderState state, LadderSubState sub = LadderSubState.LadderSubState_null)
         {
             GameSession.Server.Push(Command.NTF_LADDER_STATE, "{ \"type\": \"MsgPb.NtfLadderState\", \"fields\": { \"main_state\": " + (int)state

@@ -166,6 +166,26 @@ namespace Game.Tests.P7
             Assert.Equal(new[] { 1001, 1002, 0, 0, 0, 0, 0, 0, 0, 0 }, DailyActivityManager.Instance.virtualData.teamer.ToArray());
         }
 
+        // A pool led by a hero other than 1001/1002 (1003's fight portrait) fills every tile after it.
+        [Fact]
+        public void APoolWithHero1003FillsAllItsTiles()
+        {
+            OpenHub();
+            GameSession.Reply("RET_VR_MAINDATA", "{ \"type\": \"MsgPb.ret_vr_main\", \"fields\": { \"boss\": [ 1002 ],"
+                + " \"teamer\": [ 1003, 1001, 0, 0, 0, 0, 0, 0, 0, 0 ], \"max_difficulty\": 1 } }");
+            try
+            {
+                GameSession.Click("ActivityRoot/Card2/Click");
+                Assert.NotNull(GameSession.Shown<DailyVirtualBattleView>());
+                Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("Panel_hero_2") != null && Player.Host.FindActive("Panel_hero_3") == null),
+                    "the pool's tiles after hero 1003 are not filled");
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+            }
+        }
+
         // The virtual battle's pool (RET_VR_MAINDATA's teamer, one tile a hero, ten tiles) fills the line-up slot by slot;
         // a start with no hero picked alerts and lists no difficulty; with two picked the start lists daily_virtual_battle's
         // difficulties and a difficulty opens the line-up screen (Embattle) with the picks, named at the fixed quality 25 the
@@ -246,6 +266,7 @@ namespace Game.Tests.P7
                 Game.Tests.P5.P5BattleResultTests.AutoFight();
                 UIAcitvityGradeView grade = Game.Tests.P5.P5BattleResultTests.ShownAtBattleEnd<UIAcitvityGradeView>();
                 Assert.NotNull(grade);
+                Assert.Contains("Win with 3 heroes standing", GameSession.Texts(grade));
                 Assert.Contains(Command.REQ_VR_FT_FINISH, GameSession.Server.Requests);
                 Assert.Contains(TextCsv.Load("daily_result_1", 2), GradeThenResult<UIDailyVirtualResultView>(grade));
             }

@@ -193,7 +193,9 @@ namespace Game.Tests.P7
                 GameSession.Click("TrialRoot/Card2/Click");
                 GameSession.Click("Panel_qsbt");
                 GameSession.Click(GameSession.Shown<WidgetSSTask>().transform.Find("Image_bg").gameObject);
-                Assert.NotNull(GameSession.Shown<WidgetSSTaskDetail>());
+                WidgetSSTaskDetail detail = GameSession.Shown<WidgetSSTaskDetail>();
+                Assert.NotNull(detail);
+                Assert.Contains("Chart the stars seen from the harbour.", GameSession.Texts(detail));
                 GameSession.Click("Panel_option_1/Button_choice_1");
                 SSTaskDispatchView view = GameSession.Shown<SSTaskDispatchView>();
                 Assert.NotNull(view);

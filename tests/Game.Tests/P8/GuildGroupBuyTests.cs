@@ -67,6 +67,7 @@ namespace Game.Tests.P8
             SocietyHappyShopRewardView preview = GameSession.Shown<SocietyHappyShopRewardView>();
             Assert.NotNull(preview);
             Assert.Contains(GameSession.Texts(preview), t => t.Contains(TextCsv.Load("item_name_4020201")));
+            Assert.Contains("Reach 300 group-buy points to get this reward.", GameSession.Texts(preview));
         }
     }
 }
