@@ -34,6 +34,7 @@ namespace Game.Tests.P9
             OADailyGoalsView view = GameSession.Shown<OADailyGoalsView>();
             Assert.NotNull(view);
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("Win two arena fights")), "today's goal was not shown");
+            Assert.Equal("20", view.transform.Find("Panel_awardItem1/Text_goods_num1").GetComponent<UnityEngine.UI.Text>().text);   // today's reward in its slot
             Assert.True(Child(view, "Button_daily_get").activeSelf, "today's reward is not offered");
             int claims = GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
             GameSession.Click("Button_daily_get");

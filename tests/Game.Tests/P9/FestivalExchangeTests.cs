@@ -141,6 +141,7 @@ namespace Game.Tests.P9
             UIOACandiesSendCell[] cells = page.GetComponentsInChildren<UIOACandiesSendCell>(false);
             Assert.Equal(new[] { "Win 2 arena fights", "Buy stamina 4 times" }, cells.Select(c => c.TextDesc.text));
             Assert.Equal(new[] { true, false }, cells.Select(c => c.BtnGet.activeSelf));
+            Assert.Contains(TextCsv.Load("item_name_4020202"), cells[0].transform.Find("UIGoodsPrefab1/Text_goods_item").GetComponent<UnityEngine.UI.Text>().text);
         }
 
         // Rules the exchange rests on.
