@@ -4,6 +4,7 @@ using System.Linq;
 using game.common;
 using game.modules.guild;
 using game.modules.guild.guildbattle;
+using game.modules.guild.guildTreasure.boss;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
 using jalvonia.game.common.ui;
@@ -124,6 +125,43 @@ namespace Game.Tests.P8
                 Assert.Equal(2, soldiers.Length);
                 Assert.Equal(new[] { "Pia", "2000", "3" }, SlotTexts(soldiers[0].transform));
                 Assert.Equal(new[] { string.Empty, "0", "0" }, SlotTexts(soldiers[1].transform));
+            }
+
+            // Treasure boss fight at noon (fights are taken from 10:00 to 22:00): the boss view's challenge, refused as the
+            // boss is beaten (its alert), then accepted (REQ_CONSORTIA_TREASURE_BATTLE): the reply's fight is played on the
+            // area's stage (society_treasure_area custome_id) and its result shows the damage and the boss's health left;
+            // a tap on it shows the area's award, whose closing brings the boss view back.
+            [Fact]
+            public void TreasureBossFightAtNoonShowsItsResult()
+            {
+                GameSession.Open();
+                LogIn(Today(12));
+                InGuild(3);
+                GameSession.Reply("RET_CONSORTIA_TREASURE_INFO", Msg("RetConsortiaTreasureInfo", "\"retcode\": 0, \"challenge_times\": 1, \"items\": [ { \"area_id\": 1, \"boss_hp\": 40 } ]"));
+                GameSession.Reply("RET_CONSORTIA_TREASURE_BATTLE", Msg("RetConsortiaTreasureBattle", "\"retcode\": 4"));
+                ClickHallButton("btn_wharf");
+                Assert.NotNull(GameSession.Shown<game.modules.guild.guildTreasure.GuildTreasureView>());
+                GameSession.Click("Image_treasure_area_1");
+                Assert.NotNull(GameSession.Shown<GuildTreasureHuntBossView>());
+                GameSession.Click("btn_tz");
+                Assert.True(GameSession.Alerted(GuildTextConst.TreasureHuntBossText5), "no alert that the boss is beaten");
+
+                GameSession.Reply("RET_CONSORTIA_TREASURE_BATTLE", Msg("RetConsortiaTreasureBattle", "\"retcode\": 0, \"area_id\": 1, \"left_hp\": 10, \"seq\": { \"sucess_userid\": 1,"
+                    + " \"mt1\": { \"userid\": 1, \"name\": \"player\", \"lv\": 1, \"icon\": 1, \"pvp_data\": [ { \"heroid\": 1002, \"uid\": 1002, \"pos\": 2, \"hp\": 100, \"lv\": 12, \"star\": 2, \"quality\": 1, \"fashion\": 100201 } ] },"
+                    + " \"mt2\": { \"userid\": 0, \"name\": \"boss\", \"lv\": 10, \"icon\": 1, \"pvp_data\": [ { \"heroid\": 910201, \"uid\": 910201, \"pos\": 2, \"hp\": 40, \"lv\": 10 } ] },"
+                    + " \"seqs\": [ { \"seqs\": [ { \"userid\": 1, \"skills\": [ { \"from\": 1002, \"skill\": 100101, \"efs\": [ { \"targetid\": 910201, \"hp_dec\": -30 } ] } ] }, { \"userid\": 0 } ] } ] }"));
+                int fights = Sent(Command.REQ_CONSORTIA_TREASURE_BATTLE);
+                GameSession.Click("btn_tz");
+                game.modules.guild.guildTreasure.GuildTreasureBossResultView result = P5.P5BattleResultTests.ShownAtBattleEnd<game.modules.guild.guildTreasure.GuildTreasureBossResultView>();
+                Assert.NotNull(result);
+                Assert.Equal(fights + 1, Sent(Command.REQ_CONSORTIA_TREASURE_BATTLE));
+                Assert.Equal(new[] { "30", "20%" }, new[] { "Text_hurt_num", "Text_damage_num" }.Select(n => result.transform.Find(n).GetComponent<UnityEngine.UI.Text>().text).ToArray());
+                GameSession.Click(result.gameObject);
+                UIAcquireGoodsView award = GameSession.Shown<UIAcquireGoodsView>();
+                Assert.NotNull(award);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains(TextCsv.Load("item_name_4010001"))), "the area's award is not shown");
+                GameSession.Click("btn_qd");
+                Assert.NotNull(GameSession.Shown<GuildTreasureHuntBossView>());
             }
 
             // A line-up slot's name, fight power and feats.

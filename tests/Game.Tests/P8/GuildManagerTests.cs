@@ -364,12 +364,12 @@ namespace Game.Tests.P8
         }
 
         // The boss levels of a level-3 guild, two of today's challenges used, as the hall's boss button opens them.
-        static GuildBossMainView OpenBossLevels()
+        static GuildBossMainView OpenBossLevels(string fields = "")
         {
             GameSession.Open();
             InGuild(3);
             GameSession.Reply("RET_CONSORTIA_BOSS_MISSION_INFO", Msg("RetConsortiaBossMissionInfo", "\"retcode\": 0, \"last_pass_mission_id\": 0,"
-                + " \"self_left_hp\": 25, \"rival_left_hp\": 40, \"rival_consortia_name\": \"Night Falcons\", \"match_state\": 1, \"challenge_times\": 2"));
+                + " \"self_left_hp\": 25, \"rival_left_hp\": 40, \"rival_consortia_name\": \"Night Falcons\", \"match_state\": 1, \"challenge_times\": 2" + fields));
             ClickHallButton("btn_boss");
             GuildBossMainView view = GameSession.Shown<GuildBossMainView>();
             Assert.NotNull(view);
@@ -430,13 +430,15 @@ namespace Game.Tests.P8
             Player.Host.Wait(60);
         }
 
-        // Boss fight: the fight screen's challenge, accepted (REQ_CONSORTIA_BOSS_MANUAL_BATTLE_START), fights the level's
-        // stage (society_boss_level's society_level) against the boss's health left; the fight's end reports the damage
-        // (REQ_CONSORTIA_BOSS_MANUAL_BATTLE_END) and the settlement shows the reply's.
+        // Boss fight after three revives: the card shows the revive boost (society_revert_buff's last entry, as past its
+        // end: the second buff it names, 20 %); the fight screen's challenge, accepted (REQ_CONSORTIA_BOSS_MANUAL_BATTLE_START),
+        // fights the level's stage (society_boss_level's society_level) against the boss's health left, the heroes with the
+        // boost's buffs; the fight's end reports the damage (REQ_CONSORTIA_BOSS_MANUAL_BATTLE_END) and the settlement shows the reply's.
         [Fact]
         public void BossChallengeFightsTheStageAndSettlesTheDamage()
         {
-            GuildBossMainView view = OpenBossLevels();
+            GuildBossMainView view = OpenBossLevels(", \"reset_times\": 3");
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(Cards(view)[0]).Contains(string.Format(GuildTextConst.GuildBossText9, 20))), "the card shows no revive boost");
             GameSession.Reply("RET_CONSORTIA_BOSS_MISSION_DETAIL", Msg("RetConsortiaBossMissionDetail", "\"retcode\": 0, \"boss_left_hp\": 25"));
             GameSession.Reply("RET_CONSORTIA_BOSS_MANUAL_BATTLE_START", Msg("RetConsortiaBossManualBattleStart", "\"retcode\": 0"));
             GameSession.Reply("RET_CONSORTIA_BOSS_MANUAL_BATTLE_END", Msg("RetConsortiaBossBattleResult", "\"retcode\": 0,"
@@ -447,6 +449,8 @@ namespace Game.Tests.P8
 
             GameSession.Click("Btn_kstz");
             Assert.True(GameSession.RunUntil(() => game.modules.battle.BattleManager.Instance.battleRoleController?.GetRoleByIndex(6) != null), "no fight");
+            Assert.Contains(Enumerable.Range(0, 6).Select(AssemblyCSharp.BattleRoleDataManager.Instance.getRoleData).Where(hero => hero != null)
+                .SelectMany(hero => hero.BuffList), buff => buff.buffObj.ID == 9100022);
             P5.P5BattleResultTests.AutoFight();
             GuildBossBattleSettlementView settlement = P5.P5BattleResultTests.ShownAtBattleEnd<GuildBossBattleSettlementView>();
             Assert.NotNull(settlement);
@@ -575,6 +579,12 @@ namespace Game.Tests.P8
             Assert.Contains("Ines", GameSession.Texts(view));
             Assert.Equal(RedPacketStatus.Got, GuildManager.Instance.GuildGoldReadPacketStatus);
             Assert.Equal(2, GuildManager.Instance.LeftGrabRedPacketTimes);
+            // The gold packet, already grabbed: its count left, its stamp and no effect; the research packet, not sent,
+            // keeps its effect hidden.
+            UnityEngine.Transform gold = view.transform.Find("Panel_ghhb/Panel_red_packet_gold");
+            Assert.Equal("<color=#58FF59FF>3</color>/10", gold.Find("Text_hb_num").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal(new[] { true, false, false }, new[] { gold.Find("Image_yqg"), gold.Find("eff"),
+                view.transform.Find("Panel_ghhb/Panel_red_packet_research/eff") }.Select(t => t.gameObject.activeSelf).ToArray());
         }
 
         // A refused impeachment vote leaves the vote open, and a refused red packet info keeps the last counts.
