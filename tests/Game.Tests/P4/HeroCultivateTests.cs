@@ -141,6 +141,59 @@ namespace Game.Tests.P4
             }
         }
 
+        // Quality-up: hero 1002's strength rank (level 1, quality_fame_small row 102) opens its training, which shows the
+        // next rank (row 103: +2, 400 gold, three quality stones 4010001, attack +20). Without the stones it is refused;
+        // with them the training is sent (REQ_UPSMALLQUA).
+        [Fact]
+        public void StrengthTrainingShowsItsMaterialsAndIsSentWithThem()
+        {
+            GameSession.Start();
+            int gold = UserManager.Instance.UserInfo.gold;
+            try
+            {
+                Gold(400);
+                GameSession.Open();
+                GameSession.Click("sub_btn_js_110200");
+                game.modules.card.CardLibraryView library = GameSession.Shown<game.modules.card.CardLibraryView>();
+                game.modules.card.CardHeroCell card = null;
+                Assert.True(GameSession.RunUntil(() => (card = library.GetComponentsInChildren<game.modules.card.CardHeroCell>(false)
+                    .FirstOrDefault(c => GameSession.Texts(c).Any(t => t.Contains(">Hero Two<")))) != null), "no card of hero 1002");
+                GameSession.Click(PublicTools.FindChild(card.gameObject, "btn_yc"));
+                GameSession.Click("btn_equip_qh");
+                GameSession.Click("Panel_grade_dw");
+                Assert.NotNull(GameSession.Shown<HeroQualitySubView>());
+                GameSession.Click("Panel_str");
+                HeroQualityInfoView info = GameSession.Shown<HeroQualityInfoView>();
+                Assert.NotNull(info);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(info).Contains("0/3")), "the stones needed are not shown");
+                Assert.Contains("+2", GameSession.Texts(info));
+                Assert.Contains("+20", GameSession.Texts(info));
+                Assert.Contains("400", GameSession.Texts(info));
+
+                int sent = Sent(Command.REQ_UPSMALLQUA);
+                GameSession.Click("btn_xx");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Tips_hero_qualityup_lack_item")), "no alert of the missing stones");
+                Assert.Equal(sent, Sent(Command.REQ_UPSMALLQUA));
+
+                Stones(3);
+                GameSession.Click("btn_xx");
+                Assert.True(GameSession.RunUntil(() => Sent(Command.REQ_UPSMALLQUA) == sent + 1), "the training was not sent");
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+                Stones(0);
+                Gold(gold);
+            }
+        }
+
+        static void Stones(int num)
+        {
+            if (num > 0) GameSession.Server.Push(Command.RET_ADDITEM, "{ \"type\": \"MsgPb.Additem\", \"fields\": { \"packtype\": 1, \"item\": { \"uid\": 4010001, \"itemid\": 4010001, \"num\": " + num + " } } }");
+            else GameSession.Server.Push(Command.RET_DELITEM, "{ \"type\": \"MsgPb.Delitem\", \"fields\": { \"packtype\": 1, \"uid\": 4010001 } }");
+            Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4010001).num == num), "the stones were not synced");
+        }
+
         // The server's pushes: the hero's fragments in the bag and the player's gold.
         static void Fragments(int num)
         {
