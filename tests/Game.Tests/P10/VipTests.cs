@@ -56,6 +56,31 @@ namespace Game.Tests.P10
             finally { BackToVip0(); }
         }
 
+        // The level's paid gift (vip row itembaseid_pay: gifts row 2, 100 gems) lists its two rewards; its purchase, once
+        // confirmed and agreed by the server, shows them and marks the gift bought.
+        [Fact]
+        public void ThePaidGiftListsItsRewardsAndIsBought()
+        {
+            try
+            {
+                GameSession.Open();
+                GameSession.SyncVip(2);
+                GameSession.Click("Image_information_vip");
+                UIVipMovementInfoDataCell page = null;
+                Assert.True(GameSession.RunUntil(() => (page = GameSession.Active<UIVipMovementInfoDataCell>()) != null
+                    && page.GetComponentsInChildren<UIVipGiftDataCell>(false).Length == 2), "the paid gift's rewards are not listed");
+                Assert.Contains("100", GameSession.Texts(page));
+                GameSession.Reply("RESPONSE_VIP_OPERATE_RESULT", "{ \"type\": \"MsgPb.ResponseVipOperateResult\", \"fields\": { \"result\": 0 } }");
+                GameSession.Click("Button_gm");
+                GameSession.Click("btn_confirm");
+                UIAcquireGoodsView award = GameSession.Shown<UIAcquireGoodsView>();
+                Assert.NotNull(award);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(award).Contains(TextCsv.Load("item_name_4010001"))), "the gift was not shown");
+                Assert.Contains(TextCsv.Load("UI_vip_7"), GameSession.Texts(page));
+            }
+            finally { BackToVip0(); }
+        }
+
         [Fact]
         public void AClaimedGiftIsRefusedAndABelowLevelClaimSendsNothing()
         {
