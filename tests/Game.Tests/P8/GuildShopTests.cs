@@ -24,6 +24,24 @@ namespace Game.Tests.P8
                 "no guild shop tab");
         }
 
+        // Guild trade shop: the guild info's exchange page's shop button opens the shop on the trade shop's tab
+        // (ShopType_ClubTrade, shop_basic_rule row 12), which asks for its goods and lists them.
+        [Fact]
+        public void ExchangeShopButtonOpensTheTradeShop()
+        {
+            GameSession.Open();
+            InGuild(3);
+            ClickHallButton("btn_hall");
+            GameSession.Click("btn_exchange");
+            int lists = Sent(Command.REQUEST_SHOP_ITEM_LIST);
+            GameSession.Click("Btn_shop");
+            ShopBasicView view = GameSession.Shown<ShopBasicView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<ShopItemCell>(false).Length == 3), "the trade shop lists no goods");
+            Assert.Equal(lists + 1, Sent(Command.REQUEST_SHOP_ITEM_LIST));
+            Assert.Equal((int)MsgPb.ShopType.ShopType_ClubTrade, view.GetComponentInChildren<jalvonia.game.common.ui.tabButton.TabController>().CurrentIndex);
+        }
+
         // Guild war shop: the battle view's shop button opens the shop on the war shop's tab (ShopType_ClubWar, shown only
         // to a guild member), which asks for its goods and lists them; its back button goes back to the battle view.
         [Fact]
