@@ -15,10 +15,10 @@ namespace MsgPb
 	[global::ProtoBuf.ProtoContract(Name=@"BUFF_TYPE")]
 	public enum BUFF_TYPE
 	{
-		[global::ProtoBuf.ProtoEnum(Name=@"BUFF_HALO", Value = 1)]
-		BUFF_HALO = 1,
-		[global::ProtoBuf.ProtoEnum(Name=@"BUFF_TALENT", Value = 2)]
-		BUFF_TALENT = 2
+		[global::ProtoBuf.ProtoEnum(Name=@"BUFF_HALO", Value = 2)]
+		BUFF_HALO = 2,
+		[global::ProtoBuf.ProtoEnum(Name=@"BUFF_TALENT", Value = 3)]
+		BUFF_TALENT = 3
 	}
 
 	/// <summary>

@@ -1,11 +1,11 @@
 namespace game.common
 {
     /// <summary>
-    /// The sources give no values: numbered in one order.
+    /// BuffObj.buff_type values: the numbers HeroData compares (aura 2, talent 3).
     /// </summary>
     public enum BuffType
     {
-        Original,
-        Aura,
+        Original = 3,
+        Aura = 2,
     }
 }
