@@ -42,6 +42,19 @@ namespace Game.Tests.P4
             Assert.Contains("15", texts);
         }
 
+        // The first open from another slot shows that piece, not the weapon.
+        [Fact]
+        public void SlotOtherThanTheWeaponOpensThatPiece()
+        {
+            HeroDetailTests.OpenHeroDetail();
+            GameSession.Click("UIEquipItem_1");
+            UIEquipView view = GameSession.Shown<UIEquipView>();
+            Assert.NotNull(view);
+            Player.Host.Wait(5);
+            Assert.Contains(GameSession.Texts(view), t => t.Contains(">" + TextCsv.Load("equip_name_2") + "<"));
+            Assert.DoesNotContain(GameSession.Texts(view), t => t.Contains(">" + TextCsv.Load("equip_name_1") + "<"));
+        }
+
         [Fact]
         public void UpgradeWithoutGoldSendsNothingAndARefusedUpgradeKeepsTheLevel()
         {
@@ -92,7 +105,7 @@ namespace Game.Tests.P4
         }
 
         // An awakening to the second star (the server's update, then its success) shows that star's awakening art
-        // (equipment_star row 1103).
+        // (equipment_star row 1103) on the piece's big picture.
         [Fact]
         public void AnAwakeningToTheSecondStarShowsItsArt()
         {
@@ -102,12 +115,35 @@ namespace Game.Tests.P4
                 GameSession.Click("Panel_equip_zbjx");
                 Star(2);
                 GameSession.Click("btn_equip_exclusive_jx");
+                // The big picture with its art shows on the upgrade tab (UIEquipView hides it on the awaken tab).
+                GameSession.Click(GameSession.Shown<AwakenDialog>().gameObject);
+                GameSession.Click("Panel_equip_zbqh");
                 Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("eff_equip_awaken_2(Clone)") != null), "no awakening art");
             }
             finally
             {
                 Star(0);
                 GameSession.ToMainScreen();
+            }
+        }
+
+        // A weapon at the top star (5, equipment_star row 1106) shows the awaken tab's top-star node.
+        [Fact]
+        public void TopStarWeaponShowsTheTopStarNode()
+        {
+            GameSession.Open();
+            try
+            {
+                Star(WidgetEquipAwaken.MaxStar);
+                OpenWeapon();
+                GameSession.Click("Panel_equip_zbjx");
+                Assert.NotNull(Player.Host.FindActive("comp_max"));
+                Assert.Null(Player.Host.FindActive("comp_not_max"));
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+                Star(0);
             }
         }
 
