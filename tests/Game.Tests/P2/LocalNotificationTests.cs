@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using game.common.manager;
 using NativeSdkStandIn;
 using UnityEngine;
 using Xunit;
@@ -24,7 +26,36 @@ namespace Game.Tests.P2
             EngineHost.SetPaused(false);
 
             Assert.Equal(TextCsv.Load("push_stamina_full"), scheduled[4]);
+            // Every function is unlocked and the championship and arena reminders are on by default (types 3 and 4).
+            Assert.Equal(TextCsv.Load("push_championship"), scheduled[5]);
+            Assert.Equal(TextCsv.Load("push_arena"), scheduled[6]);
             lock (NativeSdk.Notifications) Assert.Empty(NativeSdk.Notifications);
+        }
+
+        // The points draw (19) ending more than an hour away: the main screen sets its reminder (push_message row 8).
+        [Fact]
+        public void PointsDrawEndingLaterIsRemindedOnPause()
+        {
+            GameSession.Open();
+            string shipped = File.ReadAllText(Path.Combine(GameServer.Server.DefaultDataDir, "replies", "RET_DYNAMIC_ACTIVITY_LIST.json"));
+            try
+            {
+                GameSession.Reply("RET_DYNAMIC_ACTIVITY_LIST", shipped.Replace("{ \"id\": 19 }, { \"id\": 27, \"endtime\"", "{ \"id\": 19, \"endtime\": 2000000000 }, { \"id\": 27, \"endtime\""));
+                OperateActivityManager.Instance.ReqEnableOAList();
+                Assert.True(GameSession.RunUntil(() => OperateActivityManager.Instance.GetOAData(MsgPb.DynamicActivityId.DynamicActivity_kp).specialUnit.endtime > 0), "no end time");
+
+                EngineHost.SetPaused(true);
+                Dictionary<int, string> scheduled;
+                lock (NativeSdk.Notifications) scheduled = new Dictionary<int, string>(NativeSdk.Notifications);
+                EngineHost.SetPaused(false);
+                Assert.Equal(TextCsv.Load("push_points_draw_end"), scheduled[8]);
+            }
+            finally
+            {
+                GameSession.Open();
+                OperateActivityManager.Instance.ReqEnableOAList();
+                Assert.True(GameSession.RunUntil(() => OperateActivityManager.Instance.GetOAData(MsgPb.DynamicActivityId.DynamicActivity_kp).specialUnit.endtime == 0));
+            }
         }
     }
 }

@@ -2183,7 +2183,7 @@ namespace game.modules.gamemain {
     private DOALocalNotification.NotifyConfig XianShiJiFenChouKa() {
       OAData drawCardData = OperateActivityManager.Instance.GetOAData(DynamicActivityId.DynamicActivity_kp, true);
       var config = new DOALocalNotification.NotifyConfig();
-      config.Content = StaticData.GetData<PushMessageObj>(8).desc;
+      config.Content = TextCsv.Load(StaticData.GetData<PushMessageObj>(8).desc);
       config.TimeInterval = new TimeSpan(0, 0, 0, 0);
 
       // The reminder is set one hour before the activity ends. Example: endtime 1,000,000 gives a
