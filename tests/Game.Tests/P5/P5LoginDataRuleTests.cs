@@ -80,6 +80,15 @@ namespace Game.Tests.P5
             });
         }
 
+        // A locked level's alert names the level it waits for as chapter-stage (level_order packs difficulty, chapter, stage).
+        [Fact]
+        public void LockedLevelsAlertNamesTheNeededLevelByChapterAndStage()
+        {
+            GameSession.Open();
+            Assert.Equal(TextCsv.Load("UI_system_unlock_custom", TextCsv.Load("UI_normal_level"), 1, 3), CampaignDataManager.Instance.GetPassLevelContent(103));
+            Assert.Equal(TextCsv.Load("UI_system_unlock_custom", TextCsv.Load("UI_hard_level"), 1, 2), CampaignDataManager.Instance.GetPassLevelContent(1102));
+        }
+
         [Fact]
         public void FullFormationHasNoFreePositionAndAnEmptyOneStartsAtTheFirst()
         {
@@ -129,6 +138,8 @@ namespace Game.Tests.P5
 
                 Assert.Equal(new[] { 0, 3 }, roles.MyRoleDataDic.Keys);
                 Assert.Equal(500, roles.getRoleData(0).CurrentHp);
+                // Hero 1001's talent tree (skill_model 13) holds buff 1001301, buff_type 3: a talent, as HeroData reads it.
+                Assert.Contains(1001301, roles.getRoleData(0).talentBuffDataDic.Keys);
                 Assert.True(game.common.tools.BattleTool.IsFront(0));
                 Assert.True(game.common.tools.BattleTool.IsBehind(3));
                 Assert.Equal(2, game.common.tools.BattleTool.GetFriendLiveNum(0));

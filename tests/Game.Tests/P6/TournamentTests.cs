@@ -136,7 +136,9 @@ namespace Game.Tests.P6
                 coins = user.crossCoin;
                 user.crossCoin = 599;
                 GameSession.Click(Goods(shop, TextCsv.Load("item_name_4020201") + "X2").gameObject);
-                Assert.NotNull(GameSession.Shown<UITournamentShopGoodsDetailView>());
+                UITournamentShopGoodsDetailView detail = GameSession.Shown<UITournamentShopGoodsDetailView>();
+                Assert.NotNull(detail);
+                Assert.Contains(TextCsv.Load("item_desc_two_4020201"), GameSession.Texts(detail));
                 int sent = GameSession.Server.Requests.Length;
                 GameSession.Click("btn_buy_goods");
                 Assert.True(GameSession.Alerted(TextCsv.Load("Tips_shop_room1")), "no notice of the missing coins");
