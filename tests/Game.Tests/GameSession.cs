@@ -146,7 +146,8 @@ namespace Game.Tests
             Assert.True(RunUntil(() => target.activeInHierarchy), target.name + " was not shown");
             // A person looks before tapping: a panel ignores taps for a moment after it opens (FirstSetNameView 1 s).
             Player.Host.Wait(45);
-            Assert.True(Player.Host.Click(target));
+            // While the game's input is closed (rows or a panel animating in) the tap reaches nothing: tap again.
+            Assert.True(RunUntil(() => Player.Host.Click(target)), target.name + " took no tap: the game's input stayed closed");
             Player.Host.Wait(1);
         }
 
