@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (not Unity's code): Input with no device. The host may set the pointer
-// (Input.SetMouse* are stand-in only); otherwise there are no touches, keys or buttons.
+// (Input.SetMouse* are stand-in only), whose button 0 is also touch 0; otherwise there are no touches, keys or buttons.
 using System;
 using System.Collections.Generic;
 
@@ -51,9 +51,14 @@ namespace UnityEngine
         static Vector3 s_Mouse;
         static readonly bool[] s_Buttons = new bool[3];
         static readonly int[] s_DownFrame = { -1, -1, -1 }, s_UpFrame = { -1, -1, -1 };
+        static int s_MovedFrame = -1;
 
         // Stand-in only: lets a host move the pointer and press a button (down/up take effect this frame).
-        public static void SetMousePosition(Vector3 position) { s_Mouse = position; }
+        public static void SetMousePosition(Vector3 position)
+        {
+            if (s_Buttons[0] && position != s_Mouse) s_MovedFrame = Time.frameCount + 1;
+            s_Mouse = position;
+        }
         public static void SetMouseButton(int button, bool down)
         {
             if (button < 0 || button > 2 || s_Buttons[button] == down) return;
@@ -64,6 +69,7 @@ namespace UnityEngine
         internal static void Reset()
         {
             s_Mouse = Vector3.zero;
+            s_MovedFrame = -1;
             for (int i = 0; i < 3; i++) { s_Buttons[i] = false; s_DownFrame[i] = s_UpFrame[i] = -1; }
         }
 
@@ -74,9 +80,19 @@ namespace UnityEngine
         public static bool GetMouseButtonDown(int button) { return button >= 0 && button < 3 && s_DownFrame[button] == Time.frameCount; }
         public static bool GetMouseButtonUp(int button) { return button >= 0 && button < 3 && s_UpFrame[button] == Time.frameCount; }
 
-        public static int touchCount { get { return 0; } }
-        public static Touch[] touches { get { return new Touch[0]; } }
-        public static Touch GetTouch(int index) { throw new ArgumentException("Index out of bounds."); }
+        // The finger is button 0 at the pointer: Began the frame it goes down, Moved the frame after it moves, Ended the
+        // frame it lifts (a tap's the frame after its Began, as a touch has one phase a frame).
+        static int TouchEndFrame { get { return s_UpFrame[0] == s_DownFrame[0] ? s_UpFrame[0] + 1 : s_UpFrame[0]; } }
+        public static int touchCount { get { return s_DownFrame[0] >= 0 && Time.frameCount >= s_DownFrame[0] && (s_Buttons[0] || Time.frameCount <= TouchEndFrame) ? 1 : 0; } }
+        public static Touch[] touches { get { return touchCount > 0 ? new[] { GetTouch(0) } : new Touch[0]; } }
+        public static Touch GetTouch(int index)
+        {
+            if (index < 0 || index >= touchCount) throw new ArgumentException("Index out of bounds.");
+            int frame = Time.frameCount;
+            TouchPhase phase = frame == s_DownFrame[0] ? TouchPhase.Began : !s_Buttons[0] && frame == TouchEndFrame ? TouchPhase.Ended
+                : frame == s_MovedFrame ? TouchPhase.Moved : TouchPhase.Stationary;
+            return new Touch { position = s_Mouse, rawPosition = s_Mouse, phase = phase, tapCount = 1 };
+        }
         public static bool touchSupported { get { return true; } }
         public static bool touchPressureSupported { get { return false; } }
         public static bool multiTouchEnabled { get; set; } = true;

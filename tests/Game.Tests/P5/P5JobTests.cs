@@ -5,6 +5,7 @@ using game.modules.noobtask;
 using game.modules.team;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.ui;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests.P5
@@ -35,6 +36,32 @@ namespace Game.Tests.P5
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("12") && GameSession.Texts(view).Contains("7")), Shows(view));
             // Left by the back button, as a person does: the formation takes its next caller's model only after its own Back.
             Game.Tests.P4.HeroSwapTests.Leave<UIEmbattleView>();
+        }
+
+        // The line-up reads the finger as touch 0 and casts it through the main camera: a hero dragged onto an empty
+        // slot stands there, and leaving the line-up saves the new order.
+        [Fact]
+        public void AHeroDraggedOntoAnEmptySlotStandsThereAndLeavingSavesTheLineUp()
+        {
+            GameServer.Server server = GameSession.Open();
+            GameSession.Click("sub_btn_bz_110300");
+            Assert.NotNull(GameSession.Shown<UIEmbattleView>());
+            EmbattleItemCtrl from = Player.Host.FindActive("characterRoot3").GetComponent<EmbattleItemCtrl>();
+            EmbattleItemCtrl to = Player.Host.FindActive("characterRoot4").GetComponent<EmbattleItemCtrl>();
+            Assert.True(GameSession.RunUntil(() => from.Role != null), "the slot's hero did not load");
+            Transform hero = from.Role;
+            Camera camera = Camera.main;
+            Vector3 delta = camera.WorldToScreenPoint(to.transform.position) - camera.WorldToScreenPoint(hero.GetComponent<Collider>().bounds.center);
+            Player.Host.Wait(45);
+            // An account or server switch earlier in the session forces the 3D input count to 1 while a request is in
+            // flight, whose reply then opens it once more; the line-up takes a drag only at 1, as after a start.
+            Assets.Scripts.lib.superRaycast.SuperRaycast.SetIsOpenForce(1, "test");
+            Assert.True(Player.Host.Drag(hero.gameObject, delta));
+            Assert.True(to.Role == hero && hero.parent == to.transform && from.Role == null, "the hero stands at " + hero.parent.name);
+
+            int saved = server.Requests.Count(r => r == game.common.Command.REQ_UP_PVEFORMATION);
+            Game.Tests.P4.HeroSwapTests.Leave<UIEmbattleView>();
+            Assert.True(GameSession.RunUntil(() => server.Requests.Count(r => r == game.common.Command.REQ_UP_PVEFORMATION) == saved + 1));
         }
 
         [Fact]
