@@ -67,7 +67,8 @@ namespace Game.Tests.P3
                 Player.Host.Wait(15);
             }
             Assert.False(GuideDemonstration.isStart, "the prologue's guide did not end");
-            Assert.Equal(battlesOk + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_DEMO_BATTLE_OK));
+            // The end's request waits behind one in flight (a heartbeat) when there is one.
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_DEMO_BATTLE_OK) == battlesOk + 1));
             Assert.True(GameSession.RunUntil(() => DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.GameMain
                 && GameSession.Active<game.modules.gamemain.GameMainView>() != null), "the main screen did not open after the prologue");
             Player.Host.Wait(90);
