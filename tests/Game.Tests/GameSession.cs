@@ -85,6 +85,8 @@ namespace Game.Tests
             jalvonia.game.common.network.DOAService.Instance.CallRemote(game.common.Command.REQVERSION, new MsgPb.ReqVersion { ver = 1 },
                 game.common.Command.RETVERSION, bytes => answered = true);
             Assert.True(RunUntil(() => answered), "the game's requests get no replies: a reply handler threw in an earlier test");
+            Assert.True(RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen > 0),
+                "the game's input stays closed: a view closed it in an earlier test and never opened it again");
             return server;
         }
 
@@ -104,6 +106,8 @@ namespace Game.Tests
             for (int i = 0; i < 20 && (panels.CurMainOpenPanelVo != ModuleVoAssemble.GameMain
                 || panels.GetLastPanel() != ModuleVoAssemble.GameMain); i++)
             {
+                // A person presses back once the game takes touches again (an effect or rows animating in close them).
+                RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen > 0);
                 // No main panel while the main screen tops the stack: the game is bringing it back; closing it would end it.
                 if (panels.CurMainOpenPanelVo == null && panels.GetLastPanel() == ModuleVoAssemble.GameMain) { }
                 else if (panels.CurMainOpenPanelVo != null && panels.GetLastPanel() != panels.CurMainOpenPanelVo) panels.CloseAllAlert();
