@@ -26,6 +26,7 @@ namespace Game.Tests
         static string dataDir;
         static Exception failed;
         static readonly List<string> written = new List<string>();
+        static string lastTest = "the start";
 
         public static GameServer.Server Server { get { Start(); return server; } }
 
@@ -85,8 +86,13 @@ namespace Game.Tests
             jalvonia.game.common.network.DOAService.Instance.CallRemote(game.common.Command.REQVERSION, new MsgPb.ReqVersion { ver = 1 },
                 game.common.Command.RETVERSION, bytes => answered = true);
             Assert.True(RunUntil(() => answered), "the game's requests get no replies: a reply handler threw in an earlier test");
-            Assert.True(RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen > 0),
-                "the game's input stays closed: a view closed it in an earlier test and never opened it again");
+            // A view that closed the input and never opened it again fails the next test only: the input is opened for later ones.
+            bool open = RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen > 0);
+            if (!open) Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycast.SetIsOpenForce(1, "GameSession");
+            Assert.True(open, "the game's input stays closed: a view closed it in " + lastTest + " and never opened it again");
+            System.Reflection.MethodBase test = new System.Diagnostics.StackTrace().GetFrames().Select(frame => frame.GetMethod())
+                .FirstOrDefault(method => method != null && method.IsDefined(typeof(FactAttribute), true));
+            if (test != null) lastTest = test.DeclaringType.Name + "." + test.Name;
             return server;
         }
 

@@ -256,7 +256,7 @@ namespace Game.Tests.P9
             }
         }
 
-        // A wrong guess sends the loss; an award refused as the festival ended alerts and goes back to the main screen.
+        // A wrong guess sends the loss; an award refused as the festival ended alerts and goes back to the main screen, which takes touches.
         [Fact]
         public void ARefusedGuessAwardEndsAtTheMainScreen()
         {
@@ -266,6 +266,8 @@ namespace Game.Tests.P9
                 Assert.True(GameSession.Alerted(TextCsv.Load("beachlife_over_tips")), "no alert that the festival has ended");
                 Assert.True(GameSession.RunUntil(() => GameSession.Active<BeachFestivalIGuessView>() == null
                     && jalvonia.game.common.manager.DOAUIPanelManager.Instance.GetLastPanel() == jalvonia.game.common.ui.ModuleVoAssemble.GameMain), "the game stayed open");
+                // The guess closed the input; the refusal opens it again, so the main screen takes touches.
+                Assert.True(GameSession.RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen > 0), "the input stayed closed");
             }
             finally
             {

@@ -156,7 +156,7 @@ namespace game.modules.operateactivity.oabeachfestival
                 _cards[i].ClickAction = (isTrue, card) =>
                 {
                     // Blocks further clicks so only one guess is sent; it is opened again once the
-                    // result is shown.
+                    // award's reply is in, granted or refused.
                     SuperGraphicRaycast.SetIsOpen(false, "BeachGuessView->ShowResult");
                     SuperDebug.LogWarning((isTrue) ? "猜对了" : "猜错了");
                     card.RollOver(true, isTrue,()=>  
@@ -229,7 +229,6 @@ namespace game.modules.operateactivity.oabeachfestival
                     };
                     
                     _text_finish_continue.SetActive(true);
-                    SuperGraphicRaycast.SetIsOpen(true, "BeachGuessView->ShowResult");
                 }
                 else if (_info.ret_code == 1)
                 {
@@ -241,6 +240,7 @@ namespace game.modules.operateactivity.oabeachfestival
                     AlertPup.Instance().Alert(TextCsv.Load("beachlife_over_tips"));
                     WrapViewManager.Instance.WrapView(EFuncUnlockType.JGameMain);
                 }
+                SuperGraphicRaycast.SetIsOpen(true, "BeachGuessView->ShowResult");
             });
         }
 
