@@ -21,7 +21,7 @@ namespace Game.Tests.P6
     public class TournamentTests
     {
         const string Season = "{ \"type\": \"MsgPb.RetRoomPlayerSeasonInfo\", \"fields\": { \"retcode\": RET, \"gameType\": 2,"
-            + " \"roominfo\": { \"score\": 1200, \"level\": 3, \"smallLevel\": 1, \"heroIds\": [ 5, 6 ] } } }";
+            + " \"roominfo\": { \"score\": 1200, \"level\": 3, \"smallLevel\": 1, \"heroIds\": [ 1001, 1002 ] } } }";
 
         static void JumpToTournament()
         {
@@ -69,8 +69,13 @@ namespace Game.Tests.P6
             TournamentManager tournament = TournamentManager.Instance;
             Assert.Equal(1200, tournament.TournamentInfo.score);
             Assert.Equal(TournamentGameType.PowerInherit, tournament.tournamentGameType);
-            Assert.Equal(new[] { 5, 6 }, tournament.TournamentInfo.heroIds.ToArray());
+            Assert.Equal(new[] { 1001, 1002 }, tournament.TournamentInfo.heroIds.ToArray());
             Assert.Equal(ModuleVoAssemble.UITournamentMain, DOAUIPanelManager.Instance.CurMainOpenPanelVo);
+            // The season's new heroes tip: a row a hero, with its name.
+            UITournamentNewHeroView tip = GameSession.Shown<UITournamentNewHeroView>();
+            Assert.NotNull(tip);
+            Assert.Equal(new[] { TextCsv.Load("hero_name_1001"), TextCsv.Load("hero_name_1002") }, tip.transform.Find("Panel_list").GetComponentsInChildren<UnityEngine.UI.Text>(false)
+                .Where(text => text.name == "Text_hero_name").Select(text => text.text).ToArray());
         }
 
         // The cross-server shop (type 15): three of goods 1501 left, goods 1502 sold out (shop_group.csv rows).
