@@ -87,7 +87,7 @@ namespace Game.Tests
                 game.common.Command.RETVERSION, bytes => answered = true);
             Assert.True(RunUntil(() => answered), "the game's requests get no replies: a reply handler threw in an earlier test");
             // A view that closed the input and never opened it again fails the next test only: the input is opened for later ones.
-            bool open = RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen > 0);
+            bool open = TakesTouches();
             if (!open) Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycast.SetIsOpenForce(1, "GameSession");
             Assert.True(open, "the game's input stays closed: a view closed it in " + lastTest + " and never opened it again");
             System.Reflection.MethodBase test = new System.Diagnostics.StackTrace().GetFrames().Select(frame => frame.GetMethod())
@@ -113,7 +113,7 @@ namespace Game.Tests
                 || panels.GetLastPanel() != ModuleVoAssemble.GameMain); i++)
             {
                 // A person presses back once the game takes touches again (an effect or rows animating in close them).
-                RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen > 0);
+                TakesTouches();
                 // No main panel while the main screen tops the stack: the game is bringing it back; closing it would end it.
                 if (panels.CurMainOpenPanelVo == null && panels.GetLastPanel() == ModuleVoAssemble.GameMain) { }
                 else if (panels.CurMainOpenPanelVo != null && panels.GetLastPanel() != panels.CurMainOpenPanelVo) panels.CloseAllAlert();
@@ -194,6 +194,12 @@ namespace Game.Tests
                 Player.Host.Wait(1);
             }
             return done();
+        }
+
+        /// <summary>Runs frames until the game takes touches (its input, closed by an effect, a fly-in or a request in flight, is open).</summary>
+        public static bool TakesTouches()
+        {
+            return RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen > 0);
         }
 
         /// <summary>Runs frames until the one-line alert (PupOnlyText) shows the text.</summary>

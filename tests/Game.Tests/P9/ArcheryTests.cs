@@ -51,7 +51,7 @@ namespace Game.Tests.P9
             GameSession.Reply("RET_ARROW_ACTION", "{ \"type\": \"MsgPb.RetArrowAction\", \"fields\": { \"retcode\": 2 } }");
             int synced = GameSession.Server.Requests.Count(r => r == Command.REQ_ARROW_ACTION);
             // A shot is a touch: the player shoots once the intro has ended and the game takes touches again.
-            Assert.True(GameSession.RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen > 0), "the intro did not end");
+            Assert.True(GameSession.TakesTouches(), "the intro did not end");
             OAArrowManager.Instance.UseArrow(1);
             Assert.Equal("6", view.transform.Find("Text_kunai_num").GetComponent<UnityEngine.UI.Text>().text);
             Assert.True(GameSession.RunUntil(() => GameSession.Active<OAArrowView>() == null

@@ -267,7 +267,7 @@ namespace Game.Tests.P9
                 Assert.True(GameSession.RunUntil(() => GameSession.Active<BeachFestivalIGuessView>() == null
                     && jalvonia.game.common.manager.DOAUIPanelManager.Instance.GetLastPanel() == jalvonia.game.common.ui.ModuleVoAssemble.GameMain), "the game stayed open");
                 // The guess closed the input; the refusal opens it again, so the main screen takes touches.
-                Assert.True(GameSession.RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen > 0), "the input stayed closed");
+                Assert.True(GameSession.TakesTouches(), "the input stayed closed");
             }
             finally
             {
