@@ -37,6 +37,7 @@ namespace Game.Tests.P4
             string[] texts = GameSession.Texts(info);
             Assert.Contains("5", texts);
             Assert.Contains("10", texts);
+            Assert.Contains(texts, t => t.Contains(TextCsv.Load("item_name_4020204")));
         }
 
         /// <summary>An accepted level reset plays the rebirth effect, taking no taps; at its end (effect_stop) the refund is shown.</summary>

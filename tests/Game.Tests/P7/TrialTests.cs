@@ -12,7 +12,7 @@ namespace Game.Tests.P7
     /// Trial tower (part P7) in the running game: the main screen's trial button opens the hub on its challenge tab
     /// (daily_show row 3: tower, team dungeon, star-stone tasks, world boss); the tower's card asks for the tower's
     /// main data (REQ_CLIMBINFO) and opens the tower (UITrialMainView) on the floor the reply gives (the floor below
-    /// while its income waits), with the player's points summed.
+    /// while its income waits), with the player's points summed; its score awards open and close.
     /// </summary>
     [Collection("Game")]
     public class TrialTests
@@ -38,6 +38,11 @@ namespace Game.Tests.P7
             // The camera flies to the waiting prize; the fly-in ends before the tower may close (the fly-in's root goes with it).
             Assert.True(GameSession.RunUntil(() => UnityEngine.Camera.main.transform.parent == DOALayerManager.Instance.RootContainerLayer.transform),
                 "the camera's fly-in did not end");
+            // The score awards open from their button and close with their own (the view's Back).
+            GameSession.Click("Btn_jl");
+            Assert.NotNull(GameSession.Shown<UITrialAwardView>());
+            GameSession.Click("btn_close");
+            Assert.True(GameSession.RunUntil(() => GameSession.Active<UITrialAwardView>() == null), "the award screen did not close");
         }
 
         // Floors cleared before (skip_num) at the player's one-key level (vip row 0's tower_level) offer the one-key
