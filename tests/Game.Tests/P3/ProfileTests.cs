@@ -191,7 +191,7 @@ namespace Game.Tests.P3
             int sent = Sent(Command.REQ_SET_ICON);
             // A locked icon names the hero that brings it and asks nothing.
             GameSession.Click(Icon(MainScreenMenuTests.Child(view, "Panel_jstx").GetComponent<WidgetHeadList>(), 3).gameObject);
-            Assert.True(GameSession.Alerted("Get Hero 10091000 to use this head icon."), "the locked icon's hero is not named");
+            Assert.True(GameSession.Alerted("Get Robin to use this head icon."), "the locked icon's hero is not named");
             Assert.Equal(sent, Sent(Command.REQ_SET_ICON));
 
             GameSession.Reply("RET_SET_ICON", "{ \"type\": \"MsgPb.RetSetIcon\", \"fields\": { \"retcode\": 1 } }");

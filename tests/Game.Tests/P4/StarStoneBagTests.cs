@@ -116,7 +116,7 @@ namespace Game.Tests.P4
 
                 GameSession.Reply("RET_STONE_DECOMP", "{ \"type\": \"MsgPb.retDecStone\", \"fields\": { \"retcode\": 0, \"exp\": 35 } }");
                 GameSession.Click(Cell(bag, 902));
-                Assert.Equal("20", bag.BagControl.Text_khd_num.text);
+                Assert.Equal("620", bag.BagControl.Text_khd_num.text);          // its own 20 and its levels 2 and 3 (starstone_exp: 200, 400)
                 GameSession.Click(bag.DecomposeControl.BtnCompose.gameObject);
                 UIAcquireGoodsView got = GameSession.Shown<UIAcquireGoodsView>();
                 Assert.NotNull(got);

@@ -26,12 +26,12 @@ namespace Game.Tests.P6
     [Collection("Game")]
     public class ArenaTests
     {
-        static string AreaList(int challengesLeft)
+        static string AreaList(int challengesLeft, int refreshesLeft = 0)
         {
             string[] names = { "alpha", "bravo", "player", "delta", "echo" };
             string items = string.Join(", ", names.Select((name, i) => "{ \"rank\": " + (i + 1) + ", \"icon\": 1, \"targetId\": "
                 + (name == "player" ? 1 : 200 + i) + ", \"fashion\": 100101, \"name\": \"" + name + "\", \"power\": " + (1000 * (5 - i)) + " }"));
-            return "{ \"type\": \"MsgPb.RetAreaList\", \"fields\": { \"chg_num_left\": " + challengesLeft + ", \"chg_cd\": 0, \"fresh_num\": 0,"
+            return "{ \"type\": \"MsgPb.RetAreaList\", \"fields\": { \"chg_num_left\": " + challengesLeft + ", \"chg_cd\": 0, \"fresh_num\": " + refreshesLeft + ","
                 + " \"buy_num\": 0, \"top_rank\": 3, \"area_list\": [ " + items + " ] } }";
         }
 
@@ -66,6 +66,20 @@ namespace Game.Tests.P6
             Assert.Contains("echo", texts);
             Assert.Contains("4/5", texts);      // challenges left of the free ones (common.csv pvp_free_challenge)
             Assert.Equal(5, ArenaDataManager.Instance.ArenaData.area_list.Count);
+        }
+
+        // Two refreshes left of the most (pvp_refresh_times' last row: 5), the free one (common.csv pvp_free_refresh) used:
+        // the next refresh is priced by the table's row 4 (5 - 2 + 1); the count and the opponents are shown.
+        [Fact]
+        public void TwoRefreshesLeftShowTheirCountAndTheOpponents()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_AREA_LIST", AreaList(4, 2));
+            UIArenaMainView view = OpenArena();
+            Assert.NotNull(view);
+            string[] texts = GameSession.Texts(view);
+            Assert.Contains(TextCsv.Load("UI_Common_Text_156", "2/5"), texts);
+            Assert.Contains("alpha", texts);
         }
 
         [Fact]

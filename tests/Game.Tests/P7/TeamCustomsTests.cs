@@ -34,7 +34,7 @@ namespace Game.Tests.P7
             string[] texts = GameSession.Texts(view);
             Assert.Contains(TextCsv.Load("Tips_clone_25") + "\r\n" + TextCsv.Load("hero_name_1001"), texts);
             Assert.Contains(TextCsv.Load("Tips_clone_25") + "\r\n" + TextCsv.Load("hero_name_1002"), texts);
-            Assert.Contains(TextCsv.Load("Tips_clone_25") + "\r\n" + "Hero 10091000", texts);
+            Assert.Contains(TextCsv.Load("Tips_clone_25") + "\r\n" + TextCsv.Load("hero_name_10091000"), texts);
             Assert.Contains("06", texts);
             Assert.Contains("x0", texts);
         }
@@ -54,6 +54,33 @@ namespace Game.Tests.P7
             Assert.Equal(1, team.GetFinishNum());
             Assert.True(team.IsPass());
             Assert.False(team.IsCanBattle());
+        }
+
+        // Hero 1001's second stage, the player having finished one: the start button's line-up (REQ_TEAM_BT's hero) fights
+        // the level of clone_custom row cur_stage + finished + 1 (1003), whose guard has the hero's attack times
+        // daily_instance_hp2 (common row 1: 2) as its HP.
+        [Fact]
+        public void SecondStageIsFoughtWithTheSecondStagesGuard()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_TEAM_INFO", "{ \"type\": \"MsgPb.retTeamClone\", \"fields\": { \"teamid\": 9, \"cur_stage\": 1001, \"users\": ["
+                + " { \"userid\": 1, \"name\": \"me\", \"hero\": 1001, \"quality\": 1, \"fashion\": 100101, \"finish\": 1 } ] } }");
+            GameSession.Reply("RET_TEAM_BT", "{ \"type\": \"MsgPb.retTeambt\", \"fields\": { \"heros\": [ { \"userid\": 1, \"typeID\": 1001, \"fashion\": 100101,"
+                + " \"quality\": 1, \"star\": 1, \"level\": 1, \"props\": [ { \"proptype\": 1, \"value\": 500 }, { \"proptype\": 3, \"value\": 5000 } ],"
+                + " \"skill\": { \"skillist\": [ { \"skillid\": 100102, \"level\": 1 }, { \"skillid\": 100103, \"level\": 1 } ] } } ] } }");
+            try
+            {
+                ClickTeamCard();
+                Assert.NotNull(GameSession.Shown<TeamCustomsView>());
+                GameSession.Click("Btn_kszd");
+                GameSession.Click("Fight");
+                Assert.NotNull(GameSession.Shown<game.modules.battle.BattleHeadPanelView>());
+                Assert.Equal(1000d, game.modules.battle.BattleManager.Instance.battleView.User2TotalHp);
+            }
+            finally
+            {
+                Game.Tests.P5.P5AvgStoryTests.LeaveBattle();
+            }
         }
 
         // Quick join from the stage heroes' choice (the first, an owned hero): the join button asks REQ_TEAM_RAPID_JOIN;
