@@ -64,6 +64,37 @@ namespace Game.Tests.P5
             }
         }
 
+        // A first clear: the award's tap goes back to the chapter, whose level shows its new stars (each with its effect,
+        // the input closed meanwhile) and takes taps again.
+        [Fact]
+        public void FirstClearGoesBackToTheChapterWithTheLevelsNewStarsAndTheChapterTakesTaps()
+        {
+            GameServer.Server server = StartLevel("{ \"type\": \"MsgPb.retPassMiss\", \"fields\": { \"gold\": 240 } }");
+            try
+            {
+                AutoFight();
+                Assert.NotNull(ShownAtBattleEnd<UIBattleGradeView>());
+                // The server's push of the level passed with its stars.
+                server.Push(game.common.Command.RET_SINGLE_MISS, "{ \"type\": \"MsgPb.retMiss\", \"fields\": { \"missid\": 102, \"star_num\": 3 } }");
+                Assert.True(GameSession.RunUntil(() => CampaignDataManager.Instance.LevelIsPass(102)));
+                UIBattleResultShowView award = OpenAward();
+                GameSession.Click(award.name, go => go.GetComponents<game.common.ui.events.UIEventListener>().Any(l => l.enabled));
+                // Level 102 first asks the player to join the fan group (common fans_level); its close goes on to the chapter.
+                GameSession.Click("Btn_close");
+                Assert.NotNull(GameSession.Shown<UIChapterView>());
+                UnityEngine.Transform level = Player.Host.FindActive("Panel_level_2").transform;
+                Assert.True(GameSession.RunUntil(() => new[] { "Image_star1", "Image_star2", "Image_star3" }.All(n => level.Find(n).gameObject.activeSelf)));
+                GameSession.Click("Panel_level_3");
+                Assert.NotNull(GameSession.Shown<UINormalLevelInfoView>());
+            }
+            finally
+            {
+                DOAUIPanelManager.Instance.CloseAllAlert();
+                GameSession.ToMainScreen();
+                CampaignDataManager.Instance.Setdata(UserManager.Instance.UserInfo.chapinfos, UserManager.Instance.UserInfo.missinfos);
+            }
+        }
+
         // A battle outlasts one wait step: the view its end shows, within four.
         internal static T ShownAtBattleEnd<T>() where T : UnityEngine.Component
         {
