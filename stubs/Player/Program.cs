@@ -329,8 +329,8 @@ namespace Player
             return data;
         }
 
-        /// <summary>A finger pressed on the object moves by delta over two frames and lifts: pointer down, drag begin,
-        /// drag (and exit, when the finger leaves the object), drag end and up, as Unity's input module sends them (no click after a drag).</summary>
+        /// <summary>A finger pressed on the object moves by delta over two frames and lifts: pointer down, then drag begin
+        /// and drag at the moved place (and exit, when the finger leaves the object), drag end and up, as Unity's input module sends them (no click after a drag).</summary>
         public static bool Drag(GameObject go, Vector2 delta)
         {
             if (go == null || !go.activeInHierarchy) return false;
@@ -342,12 +342,13 @@ namespace Player
             }
             data.pointerDrag = go;
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.pointerDownHandler);
-            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.beginDragHandler);
-            data.dragging = true;
             Wait(1);
             data.delta = delta;
             data.position += delta;
             Input.SetMousePosition(data.position);
+            // The drag begins once the finger has moved (past Unity's drag threshold), so begin drag sees the moved position.
+            ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.beginDragHandler);
+            data.dragging = true;
             ExecuteEvents.ExecuteHierarchy(go, data, ExecuteEvents.dragHandler);
             // A finger that leaves the object's rect sends it pointer exit, as Unity's input module does.
             Canvas[] canvases = go.transform.root.GetComponents<Canvas>();

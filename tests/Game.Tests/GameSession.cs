@@ -114,6 +114,8 @@ namespace Game.Tests
             {
                 // A person presses back once the game takes touches again (an effect or rows animating in close them).
                 TakesTouches();
+                // The wait may have brought the main screen back (a view's close reopens it): then there is nothing to close.
+                if (panels.CurMainOpenPanelVo == ModuleVoAssemble.GameMain && panels.GetLastPanel() == ModuleVoAssemble.GameMain) break;
                 // No main panel while the main screen tops the stack: the game is bringing it back; closing it would end it.
                 if (panels.CurMainOpenPanelVo == null && panels.GetLastPanel() == ModuleVoAssemble.GameMain) { }
                 else if (panels.CurMainOpenPanelVo != null && panels.GetLastPanel() != panels.CurMainOpenPanelVo) panels.CloseAllAlert();

@@ -426,6 +426,8 @@ namespace UnityEngine
         public AnimationClip[] animationClips { get; set; } = new AnimationClip[0];
         // Its trigger transitions: { from state ("*" for Any State), trigger, to state } (Assets: controllers.txt).
         internal readonly List<string[]> m_Transitions = new List<string[]>();
+        // Its default state, the one Entry leads to (controllers.txt: "::<state>").
+        internal string m_DefaultState;
     }
 
     public sealed class AnimatorOverrideController : RuntimeAnimatorController

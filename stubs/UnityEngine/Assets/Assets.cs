@@ -9,7 +9,8 @@
 // A described clip lasts to its last event when that comes after 1 s (a placeholder clip's length).
 // An animator controller's trigger transitions are described in Application.streamingAssetsPath/controllers.txt, one
 // controller a line: "<controller name or path>|<from state>:<trigger>:<to state>,..." ('*' as the from state is Any State;
-// no trigger, "<from state>::<to state>": taken when the from state's clip ends, Unity's exit time).
+// no trigger, "<from state>::<to state>": taken when the from state's clip ends, Unity's exit time; "::<state>": the
+// default state, entered first).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -117,7 +118,8 @@ namespace UnityEngine
             foreach (string t in Described(s_Controllers, path) ?? new string[0])
             {
                 string[] parts = t.Trim().Split(':');
-                if (parts.Length == 3) controller.m_Transitions.Add(new[] { parts[0].Trim(), parts[1].Trim(), parts[2].Trim() });
+                if (parts.Length == 3 && parts[0].Trim().Length == 0 && parts[1].Trim().Length == 0) controller.m_DefaultState = parts[2].Trim();
+                else if (parts.Length == 3) controller.m_Transitions.Add(new[] { parts[0].Trim(), parts[1].Trim(), parts[2].Trim() });
             }
             return controller;
         }

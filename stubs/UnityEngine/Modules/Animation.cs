@@ -3,10 +3,11 @@
 // As in Unity, a legacy Animation fires its clip's AnimationEvents at their times (each frame after Update) by calling
 // the named function on the scripts of its GameObject, and a clip that does not loop stops at its end.
 // An Animator's state plays the clip of the state's name once and fires its events the same way; an Animator enabled
-// in an active object enters its entry state (m_EntryState, set in prefabs.txt as its controller's default state),
-// and again each time it is enabled after being disabled. A trigger moves it along a transition of its controller on
-// that trigger (from its state, or from Any State; controllers.txt gives them) and is consumed, as in Unity; a transition
-// without a trigger is taken when its state's clip has played to its end (Unity's exit time).
+// in an active object enters its entry state (m_EntryState, set in prefabs.txt, else its controller's default state,
+// controllers.txt '::<state>'), and again each time it is enabled after being disabled or given a controller. A trigger
+// moves it along a transition of its controller on that trigger (from its state, or from Any State; controllers.txt gives
+// them) and is consumed, as in Unity; a transition without a trigger is taken when its state's clip has played to its end
+// (Unity's exit time).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -106,10 +107,10 @@ namespace UnityEngine
             foreach (Animator a in s_Animators.ToArray())
             {
                 GameObject go = a.m_GameObject;
-                if (!a || go == null || (a.m_Clip == null && string.IsNullOrEmpty(a.m_EntryState) && !a.HasTransitions)) { s_Animators.Remove(a); continue; }
+                if (!a || go == null || (a.m_Clip == null && string.IsNullOrEmpty(a.EntryState) && !a.HasTransitions)) { s_Animators.Remove(a); continue; }
                 if (go.m_IsAsset) continue;
                 if (!a.m_Enabled || !go.activeInHierarchy) { a.Disabled(); continue; }
-                if (!a.m_Entered && !string.IsNullOrEmpty(a.m_EntryState)) a.Play(a.m_EntryState);
+                if (!a.m_Entered && !string.IsNullOrEmpty(a.EntryState)) a.Play(a.EntryState);
                 a.Transit();
                 AnimationClip clip = a.m_Clip;
                 if (clip == null) continue;
@@ -122,6 +123,9 @@ namespace UnityEngine
         }
 
         bool HasTransitions { get { return m_Controller != null && m_Controller.m_Transitions.Count > 0; } }
+
+        // The state it enters: the one set on it in prefabs.txt, else its controller's default state (Unity's Entry).
+        string EntryState { get { return !string.IsNullOrEmpty(m_EntryState) || m_Controller == null ? m_EntryState : m_Controller.m_DefaultState; } }
 
         // The first transition from the current state (or from Any State, "*") whose trigger is set takes the trigger
         // and plays its state; one without a trigger is taken once its state's clip has played to its end (exit time).
@@ -153,7 +157,12 @@ namespace UnityEngine
             }
         }
 
-        public RuntimeAnimatorController runtimeAnimatorController { get { return m_Controller; } set { m_Controller = value; } }
+        // A controller given to it starts it again from its entry state, as in Unity.
+        public RuntimeAnimatorController runtimeAnimatorController
+        {
+            get { return m_Controller; }
+            set { m_Controller = value; m_Entered = false; if (value != null && !s_Animators.Contains(this)) s_Animators.Add(this); }
+        }
         public Avatar avatar { get; set; }
         public float speed { get; set; } = 1f;
         public AnimatorUpdateMode updateMode { get; set; }

@@ -87,7 +87,7 @@ namespace Game.Tests.P10
         static AchievementTabBtn[] Tabs(AchievementTabType type)
         {
             return GameSession.Active<AchievementView>().GetComponentsInChildren<AchievementTabBtn>(false)
-                .Where(t => t.achievementTabBtnType == type && t.transform.parent.GetComponent<jalvonia.game.common.ui.tabButton.TabController>() != null).ToArray();
+                .Where(t => t.achievementTabBtnType == type).ToArray();
         }
 
         static string Name(Component tab)

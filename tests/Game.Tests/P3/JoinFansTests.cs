@@ -34,7 +34,7 @@ namespace Game.Tests.P3
                 EngineHost.OpenedUrls.Clear();
                 GameSession.Click("btn_qw");
                 Assert.True(GameSession.RunUntil(() => server.Requests.Contains(game.common.Command.REQ_ONLY_ONE_REWARD)));
-                Assert.Single(EngineHost.OpenedUrls);
+                Assert.Equal("http://patch.example/fans/index.html", EngineHost.OpenedUrls.Single());   // local.xml's fansUrl
                 Assert.Equal(1, UserManager.Instance.UserInfo.only_one_reward[1]);
             }
             finally

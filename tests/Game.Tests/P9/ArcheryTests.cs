@@ -43,16 +43,17 @@ namespace Game.Tests.P9
             Assert.Equal(35, OAArrowManager.Instance.ArrowCount);
         }
 
-        // A shot costs an arrow and is synced with the server; a refused sync ends the round at the main screen.
+        // A tapped monster is shot: an arrow is spent and the shot synced with the server; a refused sync ends the round at the main screen.
         [Fact]
         public void ARefusedShotSyncReturnsToTheMainScreen()
         {
             OAArrowView view = Open(7);
             GameSession.Reply("RET_ARROW_ACTION", "{ \"type\": \"MsgPb.RetArrowAction\", \"fields\": { \"retcode\": 2 } }");
             int synced = GameSession.Server.Requests.Count(r => r == Command.REQ_ARROW_ACTION);
-            // A shot is a touch: the player shoots once the intro has ended and the game takes touches again.
+            // A shot is a tap on a monster: the hero shoots once the intro has ended and the game takes touches again.
             Assert.True(GameSession.TakesTouches(), "the intro did not end");
-            OAArrowManager.Instance.UseArrow(1);
+            ReadTheGuide();
+            GameSession.Click("arrow_monster_01(Clone)");
             Assert.Equal("6", view.transform.Find("Text_kunai_num").GetComponent<UnityEngine.UI.Text>().text);
             Assert.True(GameSession.RunUntil(() => GameSession.Active<OAArrowView>() == null
                 && DOAUIPanelManager.Instance.GetLastPanel() == ModuleVoAssemble.GameMain), "the refused round stayed open");

@@ -14,19 +14,19 @@ namespace Game.Tests.P9
     [Collection("Game")]
     public class Game2048Tests
     {
-        static string Info(int code, int plays, int inGame = 0)
+        static string Info(int code, int plays, int inGame = 0, string round = "")
         {
-            return "{ \"type\": \"MsgPb.Ret2048Info\", \"fields\": { \"ret_code\": " + code + ", \"is_in_game\": " + inGame + ", \"time_end\": 2000000000, " +
+            return "{ \"type\": \"MsgPb.Ret2048Info\", \"fields\": { \"ret_code\": " + code + ", \"is_in_game\": " + inGame + ", \"time_end\": 2000000000, " + round +
                 "\"challenge_num\": " + plays + ", \"total_challenge_num\": 3, \"help_num\": 1, \"total_help_num\": 2, \"help_price\": 20, " +
                 "\"max_score\": 4096, \"get_gold\": 1500, \"max_gold\": 90000, " +
                 "\"gold_units\": [ { \"right\": 3, \"items\": [ { \"item_id\": 4010001, \"item_num\": 500 } ] } ], " +
                 "\"item_units\": [ { \"right\": 10, \"items\": [ { \"item_id\": 4030001, \"item_num\": 5 } ] } ] } }";
         }
 
-        static Game2048MainView Open(int plays)
+        static Game2048MainView Open(int plays, int inGame = 0, string round = "")
         {
             GameSession.Open();
-            GameSession.Reply("RET_2048_INFO", Info(0, plays));
+            GameSession.Reply("RET_2048_INFO", Info(0, plays, inGame, round));
             GameSession.ClickUpRight("btn_2048");
             Game2048MainView view = GameSession.Shown<Game2048MainView>();
             Assert.NotNull(view);
@@ -50,6 +50,21 @@ namespace Game.Tests.P9
                 "the plays left were not asked again");
             Assert.Equal(started + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_2048_START));
             Assert.False(view.transform.Find("Panel_game_start").gameObject.activeSelf);
+        }
+
+        // A round in play one move from a full board: a swipe left moves the last row's tiles, and the tile that comes
+        // fills the board with no pair to merge, so the round ends (the lose panel with the round's score).
+        [Fact]
+        public void ASwipeMovesTheTilesAndAFullBoardEndsTheRound()
+        {
+            Game2048MainView view = Open(2, 1, "\"score\": 300, \"board\": [ 2, 4, 8, 16, 32, 64, 128, 256, 4, 8, 16, 64, 0, 32, 2, 8 ], ");
+            UnityEngine.Transform nodes = view.transform.Find("Panel_nodes");
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(nodes).Skip(12).Take(4).SequenceEqual(new[] { "", "32", "2", "8" })), "the round was not shown");
+            // While a request is in flight the game takes no touch: swipe again.
+            Assert.True(GameSession.RunUntil(() => Player.Host.Drag(Player.Host.FindActive("scrollArea"), new UnityEngine.Vector2(-200f, 0f))), "the swipe reached nothing");
+            Assert.True(GameSession.RunUntil(() => view.transform.Find("Panel_gameover").gameObject.activeSelf), "the full board did not end the round");
+            Assert.Equal(new[] { "32", "2", "8" }, GameSession.Texts(nodes).Skip(12).Take(3));
+            Assert.Equal("300", view.transform.Find("Text_score_lose").GetComponent<UnityEngine.UI.Text>().text);
         }
 
         // Rules the game rests on: an ended event opens nothing; with no plays left no round is asked for.
