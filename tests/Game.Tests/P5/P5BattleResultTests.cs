@@ -79,8 +79,9 @@ namespace Game.Tests.P5
                 Assert.True(GameSession.RunUntil(() => CampaignDataManager.Instance.LevelIsPass(102)));
                 UIBattleResultShowView award = OpenAward();
                 GameSession.Click(award.name, go => go.GetComponents<game.common.ui.events.UIEventListener>().Any(l => l.enabled));
-                // Level 102 first asks the player to join the fan group (common fans_level); its close goes on to the chapter.
-                GameSession.Click("Btn_close");
+                // Level 102 asks a player not yet in the fan group to join, once (common fans_level); its close goes on to the chapter.
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<game.modules.fans.JoinFansView>() != null || GameSession.Active<UIChapterView>() != null));
+                if (GameSession.Active<game.modules.fans.JoinFansView>() != null) GameSession.Click("Btn_close");
                 Assert.NotNull(GameSession.Shown<UIChapterView>());
                 UnityEngine.Transform level = Player.Host.FindActive("Panel_level_2").transform;
                 Assert.True(GameSession.RunUntil(() => new[] { "Image_star1", "Image_star2", "Image_star3" }.All(n => level.Find(n).gameObject.activeSelf)));
