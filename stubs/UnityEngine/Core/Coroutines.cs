@@ -14,7 +14,7 @@ namespace UnityEngine
         internal IEnumerator m_Root;
         internal string m_Method;
         internal bool m_Done;
-        internal int m_WaitKind;      // 0 next frame, 1 scaled seconds, 2 end of frame, 3 fixed update, 4 condition
+        internal int m_WaitKind;      // 0 next frame, 1 scaled seconds, 2 end of frame, 3 fixed update, 4 condition, 5 async operation (frame start)
         internal int m_WaitFrame;
         internal float m_WaitUntil;
         internal Func<bool> m_Condition;
@@ -59,7 +59,7 @@ namespace UnityEngine
         public override bool keepWaiting { get { return m_Predicate(); } }
     }
 
-    // Finished at once unless a subclass says otherwise; a coroutine yielding it resumes the next frame.
+    // Finished at once unless a subclass says otherwise; a coroutine yielding it resumes at the next frame's start.
     public class AsyncOperation : YieldInstruction
     {
         Action<AsyncOperation> m_Completed;

@@ -349,7 +349,7 @@ namespace UnityEngine
             else if (y is WaitForEndOfFrame) co.m_WaitKind = 2;
             else if (y is WaitForFixedUpdate) co.m_WaitKind = 3;
             else if (y is Coroutine) { Coroutine other = (Coroutine)y; co.m_WaitKind = 4; co.m_Condition = () => other.m_Done; }
-            else if (y is AsyncOperation) { AsyncOperation op = (AsyncOperation)y; co.m_WaitKind = 4; co.m_Condition = () => op.isDone; }
+            else if (y is AsyncOperation) { AsyncOperation op = (AsyncOperation)y; co.m_WaitKind = 5; co.m_Condition = () => op.isDone; }
             else if (y is CustomYieldInstruction) { CustomYieldInstruction ci = (CustomYieldInstruction)y; co.m_WaitKind = 4; co.m_Condition = () => !ci.keepWaiting; }
         }
 
@@ -368,7 +368,8 @@ namespace UnityEngine
                     case 2: go = kind == 2; break;
                     case 3: go = kind == 3 && co.m_WaitFrame < Time.frameCount; break;
                     default:
-                        if (kind != 0 || co.m_WaitFrame >= Time.frameCount) { go = false; break; }
+                        // 4 in the frame's update pass, 5 (an async operation) in the pass at the frame's start.
+                        if (kind != (co.m_WaitKind == 5 ? 5 : 0) || co.m_WaitFrame >= Time.frameCount) { go = false; break; }
                         try { go = co.m_Condition(); }
                         catch (Exception e) { Debug.LogException(e); co.m_Done = true; go = false; }
                         break;
@@ -421,6 +422,10 @@ namespace UnityEngine
 
             for (int i = s_TimedDestroy.Count - 1; i >= 0; i--)
                 if (Time.time >= s_TimedDestroy[i].Value) { QueueDestroy(s_TimedDestroy[i].Key); s_TimedDestroy.RemoveAt(i); }
+
+            // Finished async loads (asset bundle requests, scene and resource loads) are taken in at the frame's start,
+            // before any Update, as Unity's EarlyUpdate.UpdatePreloading does: a coroutine yielding one goes on there.
+            ResumeCoroutines(5);
 
             foreach (MonoBehaviour mb in Behaviours.ToArray())
             {

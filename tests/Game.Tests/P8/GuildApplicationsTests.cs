@@ -40,9 +40,9 @@ namespace Game.Tests.P8
         }
 
         // A plain member's info view has no check tab: the applications page (kept hidden by the prefab until its tab
-        // shows it) shows on no tab. The exchange tab's ask lists the player's two heroes without the no-heroes line.
+        // shows it) shows on no tab. The exchange tab's ask lists the player's two heroes under its description.
         [Fact]
-        public void PlainMemberSeesNoApplicationsAndAsksWithoutTheNoHeroesLine()
+        public void PlainMemberSeesNoApplicationsAndAsksUnderTheDescription()
         {
             GameSession.Open();
             GameSession.Reply("RET_CONSORTIA_INFO", Msg("RetConsortiaInfo", "\"retcode\": 0, \"id\": 42, \"name\": \"Gamma\", \"level\": 3,"
@@ -58,7 +58,7 @@ namespace Game.Tests.P8
             GuildExchangeAskForView ask = GameSession.Shown<GuildExchangeAskForView>();
             Assert.NotNull(ask);
             Assert.True(GameSession.RunUntil(() => ask.GetComponentsInChildren<GuildExchangeAskForCell>(false).Length == 2), "the heroes are not listed");
-            Assert.DoesNotContain(TextCsv.Load("Guild_exchange_3"), GameSession.Texts(ask));
+            Assert.Contains(TextCsv.Load("Guild_exchange_3"), GameSession.Texts(ask));
             DOAUIPanelManager.Instance.CloseAllAlert();
         }
     }

@@ -88,33 +88,19 @@ namespace Game.Tests.P8
                 Assert.True(view.transform.Find("Panel_ready/btn_zr").gameObject.activeSelf);
                 Assert.False(view.transform.Find("Panel_ready/btn_tz").gameObject.activeSelf);
 
-                // The line-up button opens the line-up (REQ_CONSORTIA_BATTLE_MEMBER_LIST). The view makes its slots of
-                // their prefab as that loads, a frame on, and takes the list to come after it (a server slower than
-                // the load; this one answers within the frame): so the first list is a refused one (its alert, empty
-                // slots), and the second opening, its slots made, shows the commander, the captains and the soldiers in order.
-                GameSession.Reply("RET_CONSORTIA_BATTLE_MEMBER_LIST", Msg("RetConsortiaBattleMemberList", "\"retcode\": 1"));
-                int lists = Sent(Command.REQ_CONSORTIA_BATTLE_MEMBER_LIST);
-                GameSession.Click("btn_zr");
-                UIGuildBattleLineUpView lineUp = GameSession.Shown<UIGuildBattleLineUpView>();
-                Assert.NotNull(lineUp);
-                Assert.True(GameSession.Alerted(GuildTextConst.GuildNodeContributionCardText4), "no alert of the refused line-up");
-                Assert.Equal(lists + 1, Sent(Command.REQ_CONSORTIA_BATTLE_MEMBER_LIST));
-                Assert.True(GameSession.RunUntil(() => new[] { "node_ts", "Image_mj_fanwei" }
-                    .Sum(node => lineUp.transform.Find(node).GetComponentsInChildren<UIGuildLineUpItem>(false).Length) == 4), "no commander and captain slots");
-                Assert.DoesNotContain("Marlow", GameSession.Texts(lineUp));
-                GameSession.Click("btn_black");
-                Assert.True(GameSession.RunUntil(() => DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.guildBattleView), "the line-up did not go back");
-
+                // The line-up button opens the line-up (REQ_CONSORTIA_BATTLE_MEMBER_LIST): the commander, the captains and
+                // the soldiers in order, the first time it opens.
                 GameSession.Reply("RET_CONSORTIA_BATTLE_MEMBER_LIST", Msg("RetConsortiaBattleMemberList", "\"retcode\": 0,"
                     + " \"commander\": [ { \"role_id\": 9001, \"name\": \"Marlow\", \"icon\": 1, \"position\": 3, \"force\": 5200, \"feat\": 30 } ],"
                     + " \"captain\": [ { \"role_id\": 9002, \"name\": \"Ines\", \"icon\": 2, \"position\": 2, \"force\": 4100, \"feat\": 12 },"
                     + " { \"role_id\": 9003, \"name\": \"Oskar\", \"icon\": 1, \"force\": 3900 } ],"
                     + " \"soldier\": [ { \"role_id\": 9004, \"name\": \"Pia\", \"icon\": 1, \"position\": 1, \"force\": 2000, \"feat\": 3 } ]"));
+                int lists = Sent(Command.REQ_CONSORTIA_BATTLE_MEMBER_LIST);
                 GameSession.Click("btn_zr");
-                lineUp = GameSession.Shown<UIGuildBattleLineUpView>();
+                UIGuildBattleLineUpView lineUp = GameSession.Shown<UIGuildBattleLineUpView>();
                 Assert.NotNull(lineUp);
                 Assert.True(GameSession.RunUntil(() => GameSession.Texts(lineUp).Contains("Oskar")), "the captains are not shown");
-                Assert.Equal(lists + 2, Sent(Command.REQ_CONSORTIA_BATTLE_MEMBER_LIST));
+                Assert.Equal(lists + 1, Sent(Command.REQ_CONSORTIA_BATTLE_MEMBER_LIST));
                 Assert.Equal(new[] { "Marlow", "5200", "30" }, SlotTexts(lineUp, "node_ts", 0));
                 Assert.Equal(new[] { "Ines", "4100", "12" }, SlotTexts(lineUp, "Image_mj_fanwei", 0));
                 Assert.Equal(new[] { "Oskar", "3900", "0" }, SlotTexts(lineUp, "Image_mj_fanwei", 1));

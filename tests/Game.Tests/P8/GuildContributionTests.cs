@@ -24,7 +24,7 @@ namespace Game.Tests.P8
 
         // Contribution: the info view's contribution tab shows the guild's liveness, the contributions left today, the
         // three contribution cards (society_contribute) and the four boxes' needs (society_daily_contribute); a box whose
-        // need is met opens with its awards, and taking it marks it taken.
+        // need is met opens with its awards (their items shown), and taking it marks it taken.
         [Fact]
         public void ContributionTabShowsTheCardsAndABoxIsTaken()
         {
@@ -44,6 +44,7 @@ namespace Game.Tests.P8
             Assert.NotNull(box);
             Assert.True(box.transform.Find("data_model_2").gameObject.activeSelf);
             Assert.False(box.transform.Find("data_model_3").gameObject.activeSelf);
+            Assert.Contains(GameSession.Texts(box), t => t.Contains(TextCsv.Load("item_name_4010001")));
             GameSession.Click("btn_get");
             Assert.True(GameSession.RunUntil(() => GuildManager.Instance.GuildContributeGiftType[1]), "the box was not marked taken");
             Assert.Equal(awards + 1, Sent(Command.REQ_CONSORTIA_CONTRIBUTE_AWARD));
@@ -73,9 +74,9 @@ namespace Game.Tests.P8
             DOAUIPanelManager.Instance.CloseAllAlert();
         }
 
-        // Hero-fragment exchange: the info view's exchange tab lists the members' asks, a row each with the fragments
-        // given so far of the hero's need (hero.csv), the player's own ask without a give button and another's that the
-        // player's bag can't serve marked so; asks left today from the guild info.
+        // Hero-fragment exchange: the info view's exchange tab lists the members' asks, a row each with the asked hero's
+        // fragment (hero.csv fragment_id) and the fragments given so far of the hero's need, the player's own ask without
+        // a give button and another's that the player's bag can't serve marked so; asks left today from the guild info.
         [Fact]
         public void ExchangeTabListsTheMembersAsks()
         {
@@ -89,8 +90,10 @@ namespace Game.Tests.P8
             Assert.NotNull(page);
             GuildExchangeItem[] rows = null;
             Assert.True(GameSession.RunUntil(() => (rows = page.GetComponentsInChildren<GuildExchangeItem>(false)).Length == 2), "no row an ask");
-            Assert.Equal(new[] { "tester", "7", "0", "3/10" }, GameSession.Texts(rows[0]));
-            Assert.Equal(new[] { "Ines", "12", GuildTextConst.DebrisNotEnough, "0", "4/10" }, GameSession.Texts(rows[1]));
+            Assert.Contains(">" + TextCsv.Load("hero_name_1001") + "<", GameSession.Texts(rows[0])[0]);
+            Assert.Contains(">" + TextCsv.Load("hero_name_1002") + "<", GameSession.Texts(rows[1])[0]);
+            Assert.Equal(new[] { "tester", "7", "0", "3/10" }, GameSession.Texts(rows[0]).Skip(1));
+            Assert.Equal(new[] { "Ines", "12", GuildTextConst.DebrisNotEnough, "0", "4/10" }, GameSession.Texts(rows[1]).Skip(1));
             Assert.Contains("1/2", GameSession.Texts(page));
         }
 

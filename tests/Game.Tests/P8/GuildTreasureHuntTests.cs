@@ -94,6 +94,47 @@ namespace Game.Tests.P8
             }
         }
 
+        // Treasure hunt, started: a hero chosen for area 1, the time and yield tabs show each patrol's cost
+        // (society_treasure_area_patrol, time tab * 10 + yield tab); the start of the free 4-hour low-yield patrol is sent
+        // (REQ_CONSORTIA_TREASURE_START) and the view counts its four hours down.
+        [Fact]
+        public void AHeroChosenStartsTheChosenPatrol()
+        {
+            GameSession.Open();
+            InGuild(3);
+            try
+            {
+                GuildTreasureHuntInfoView view = OpenHunt(0, 0, "", "Image_select");
+                GameSession.Click("btn_add");
+                WGTreasureHuntChoseHero choice = GameSession.Shown<WGTreasureHuntChoseHero>();
+                Assert.NotNull(choice);
+                TreasureHeroCell[] heroes = null;
+                Assert.True(GameSession.RunUntil(() => (heroes = choice.GetComponentsInChildren<TreasureHeroCell>(false)).Length > 0), "no row a hero");
+                GameSession.Click(heroes[0].gameObject);
+                GameSession.Click("btn_qd");
+                Assert.True(GameSession.RunUntil(() => view.transform.Find("Image_hero").gameObject.activeSelf), "no hero chosen");
+
+                UnityEngine.UI.Text cost = view.transform.Find("Text_time_currency_num").GetComponent<UnityEngine.UI.Text>();
+                foreach (string[] tap in new[] { new[] { "tab_8h", "1000" }, new[] { "tab_level_2", "4000" }, new[] { "tab_4h", "2000" }, new[] { "tab_level_1", "0" } })
+                {
+                    GameSession.Click(tap[0]);
+                    Assert.True(GameSession.RunUntil(() => cost.text == tap[1]), tap[0] + " does not show its patrol's cost");
+                }
+                GameSession.Reply("RET_CONSORTIA_TREASURE_START", Msg("RetConsortiaTreasureStart", "\"retcode\": 0"));
+                int starts = Sent(Command.REQ_CONSORTIA_TREASURE_START);
+                GameSession.Click("btn_treasure");
+                Assert.True(GameSession.Alerted(GuildTextConst.TreasureHuntInfoText1), "no hint that the hunt started");
+                Assert.Equal(starts + 1, Sent(Command.REQ_CONSORTIA_TREASURE_START));
+                Assert.True(view.transform.Find("btn_no_get").gameObject.activeSelf);
+                UnityEngine.UI.Text time = view.transform.Find("Text_log_time_num").GetComponent<UnityEngine.UI.Text>();
+                Assert.True(GameSession.RunUntil(() => time.text == "03:59:59"), "the four hours are not counted down");
+            }
+            finally
+            {
+                GameSession.ToMainScreen();
+            }
+        }
+
         // The hall's wharf button with area 1's hunt (this hero, time left and finds) from the server: the map shows the
         // hunt's mark on the area, and a tap on the area opens the hunt's view.
         static GuildTreasureHuntInfoView OpenHunt(int hero, int leftTime, string finds, string mark)
