@@ -95,13 +95,15 @@ namespace Game.Tests.P8
         }
 
         // Treasure hunt, started: a hero chosen for area 1, the time and yield tabs show each patrol's cost
-        // (society_treasure_area_patrol, time tab * 10 + yield tab); the start of the free 4-hour low-yield patrol is sent
-        // (REQ_CONSORTIA_TREASURE_START) and the view counts its four hours down.
+        // (society_treasure_area_patrol, time tab * 10 + yield tab); the 4-hour middle-yield patrol's 2000 gold is counted
+        // from the player's purse (gold is a currency item): short of it the start is refused with a hint, with it the
+        // start is sent (REQ_CONSORTIA_TREASURE_START) and the view counts its four hours down.
         [Fact]
         public void AHeroChosenStartsTheChosenPatrol()
         {
             GameSession.Open();
             InGuild(3);
+            int gold = jalvonia.game.common.manager.UserManager.Instance.UserInfo.gold;
             try
             {
                 GuildTreasureHuntInfoView view = OpenHunt(0, 0, "", "Image_select");
@@ -115,13 +117,18 @@ namespace Game.Tests.P8
                 Assert.True(GameSession.RunUntil(() => view.transform.Find("Image_hero").gameObject.activeSelf), "no hero chosen");
 
                 UnityEngine.UI.Text cost = view.transform.Find("Text_time_currency_num").GetComponent<UnityEngine.UI.Text>();
-                foreach (string[] tap in new[] { new[] { "tab_8h", "1000" }, new[] { "tab_level_2", "4000" }, new[] { "tab_4h", "2000" }, new[] { "tab_level_1", "0" } })
+                foreach (string[] tap in new[] { new[] { "tab_8h", "1000" }, new[] { "tab_level_2", "4000" }, new[] { "tab_4h", "2000" } })
                 {
                     GameSession.Click(tap[0]);
                     Assert.True(GameSession.RunUntil(() => cost.text == tap[1]), tap[0] + " does not show its patrol's cost");
                 }
                 GameSession.Reply("RET_CONSORTIA_TREASURE_START", Msg("RetConsortiaTreasureStart", "\"retcode\": 0"));
                 int starts = Sent(Command.REQ_CONSORTIA_TREASURE_START);
+                Gold(1999);
+                GameSession.Click("btn_treasure");
+                Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_186", TextCsv.Load("item_name_1"))), "no hint of the gold short");
+                Assert.Equal(starts, Sent(Command.REQ_CONSORTIA_TREASURE_START));
+                Gold(2000);
                 GameSession.Click("btn_treasure");
                 Assert.True(GameSession.Alerted(GuildTextConst.TreasureHuntInfoText1), "no hint that the hunt started");
                 Assert.Equal(starts + 1, Sent(Command.REQ_CONSORTIA_TREASURE_START));
@@ -131,8 +138,15 @@ namespace Game.Tests.P8
             }
             finally
             {
+                Gold(gold);
                 GameSession.ToMainScreen();
             }
+        }
+
+        static void Gold(int num)
+        {
+            GameSession.Server.Push(Command.RET_MONEY_CHANGE, "{ \"type\": \"MsgPb.MoneyChg\", \"fields\": { \"type\": 0, \"num\": " + num + " } }");
+            Assert.True(GameSession.RunUntil(() => jalvonia.game.common.manager.UserManager.Instance.UserInfo.gold == num), "the gold was not given");
         }
 
         // The hall's wharf button with area 1's hunt (this hero, time left and finds) from the server: the map shows the
