@@ -59,7 +59,8 @@ namespace Game.Tests.P9
         {
             Game2048MainView view = Open(2, 1, "\"score\": 300, \"board\": [ 2, 4, 8, 16, 32, 64, 128, 256, 4, 8, 16, 64, 0, 32, 2, 8 ], ");
             UnityEngine.Transform nodes = view.transform.Find("Panel_nodes");
-            Assert.True(GameSession.RunUntil(() => GameSession.Texts(nodes).Skip(12).Take(4).SequenceEqual(new[] { "", "32", "2", "8" })), "the round was not shown");
+            Assert.True(GameSession.RunUntil(() => GameSession.Texts(nodes).Skip(12).Take(4).SequenceEqual(new[] { "", "32", "2", "8" })),
+                "the round was not shown: " + string.Join(",", GameSession.Texts(nodes)));
             // While a request is in flight the game takes no touch: swipe again.
             Assert.True(GameSession.RunUntil(() => Player.Host.Drag(Player.Host.FindActive("scrollArea"), new UnityEngine.Vector2(-200f, 0f))), "the swipe reached nothing");
             Assert.True(GameSession.RunUntil(() => view.transform.Find("Panel_gameover").gameObject.activeSelf), "the full board did not end the round");
