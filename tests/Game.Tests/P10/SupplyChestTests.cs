@@ -24,9 +24,9 @@ namespace Game.Tests.P10
             try
             {
                 UIRollItemView view = OpenChest();
-                string[] texts = GameSession.Texts(view);
-                Assert.Contains("280", texts);
-                Assert.Contains("2520", texts);
+                // The single price is hidden once the reply says today's draw is free, which may come before the view shows.
+                Assert.Equal("280", MainScreenMenuTests.Text(view, "Text_diamond_num_1"));
+                Assert.Contains("2520", GameSession.Texts(view));
                 // RET_DIAMOND_BOX_INFO: no free draw used today.
                 Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Child(view, "Panel_bcmf").activeSelf && !MainScreenMenuTests.Child(view, "Panel_diamond_1").activeSelf),
                     "the free draw is not offered");

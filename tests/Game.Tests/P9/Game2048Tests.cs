@@ -52,6 +52,13 @@ namespace Game.Tests.P9
             Assert.False(view.transform.Find("Panel_game_start").gameObject.activeSelf);
         }
 
+        // The tiles as shown: an empty cell keeps its last number, faded out by its CanvasGroup (Game2048NodeItem.UpdateUI).
+        static string[] Tiles(UnityEngine.Transform nodes)
+        {
+            return nodes.GetComponentsInChildren<Game2048NodeItem>()
+                .Select(n => n.GetComponent<UnityEngine.CanvasGroup>().alpha > 0.5f ? n.transform.Find("empty/Text").GetComponent<UnityEngine.UI.Text>().text : "").ToArray();
+        }
+
         // A round in play one move from a full board: a swipe left moves the last row's tiles, and the tile that comes
         // fills the board with no pair to merge, so the round ends (the lose panel with the round's score).
         [Fact]
@@ -59,12 +66,12 @@ namespace Game.Tests.P9
         {
             Game2048MainView view = Open(2, 1, "\"score\": 300, \"board\": [ 2, 4, 8, 16, 32, 64, 128, 256, 4, 8, 16, 64, 0, 32, 2, 8 ], ");
             UnityEngine.Transform nodes = view.transform.Find("Panel_nodes");
-            Assert.True(GameSession.RunUntil(() => GameSession.Texts(nodes).Skip(12).Take(4).SequenceEqual(new[] { "", "32", "2", "8" })),
-                "the round was not shown: " + string.Join(",", GameSession.Texts(nodes)));
+            Assert.True(GameSession.RunUntil(() => Tiles(nodes).Skip(12).Take(4).SequenceEqual(new[] { "", "32", "2", "8" })),
+                "the round was not shown: " + string.Join(",", Tiles(nodes)));
             // While a request is in flight the game takes no touch: swipe again.
             Assert.True(GameSession.RunUntil(() => Player.Host.Drag(Player.Host.FindActive("scrollArea"), new UnityEngine.Vector2(-200f, 0f))), "the swipe reached nothing");
             Assert.True(GameSession.RunUntil(() => view.transform.Find("Panel_gameover").gameObject.activeSelf), "the full board did not end the round");
-            Assert.Equal(new[] { "32", "2", "8" }, GameSession.Texts(nodes).Skip(12).Take(3));
+            Assert.Equal(new[] { "32", "2", "8" }, Tiles(nodes).Skip(12).Take(3));
             Assert.Equal("300", view.transform.Find("Text_score_lose").GetComponent<UnityEngine.UI.Text>().text);
         }
 
