@@ -10,7 +10,8 @@ namespace Game.Tests.P9
     /// <summary>
     /// Champion punch (part P9): the main screen's btn_gjzq opens the ring (UIOAChampionPunchView), which loads the map
     /// and boxers of its champion_box_common row and then its trial page; the page asks for the rounds left and the
-    /// score awards (RET_CHAMPIONBOXINFO), and its start button starts a round (REQ_CHAMPIONBOXSTART).
+    /// score awards (RET_CHAMPIONBOXINFO), and its start button starts a round (REQ_CHAMPIONBOXSTART), where a swipe punches
+    /// down a boxer in reach (REQ_CHAMPIONBOXKILLMONSTER).
     /// </summary>
     [Collection("Game")]
     public class ChampionPunchTests
@@ -62,6 +63,16 @@ namespace Game.Tests.P9
             Assert.Contains("300", texts);   // gold won, and the second score award
             Assert.Contains("12", texts);    // diamonds won
             Assert.Contains("100", texts);   // the first score award
+
+            // A boxer walks in from below (bornPos 1); a swipe down once it is in reach (max_attack_space) asks for the kill.
+            GameSession.Server.Push(Command.RET_CHAMPIONBOXGENMONSTER, "{ \"type\": \"MsgPb.RetChampionBoxGenMonster\", \"fields\": "
+                + "{ \"monsterInfo\": { \"id\": 7, \"bornPos\": 1, \"speed\": 1 } } }");
+            UIOAChampionPunchManager punch = UIOAChampionPunchManager.Instance;
+            Assert.True(GameSession.RunUntil(() => punch.GetEnemyInfo(1) != null && Vector3.Distance(punch.MainCharaTrans.localPosition,
+                punch.GetEnemyInfo(1).ModelTrans.localPosition) < punch.ChampionBoxCommon.max_attack_space), "no boxer came in reach");
+            int kills = GameSession.Server.Requests.Count(r => r == Command.REQ_CHAMPIONBOXKILLMONSTER);
+            Assert.True(GameSession.RunUntil(() => Player.Host.Drag(Player.Host.FindActive("Click_mask"), new Vector2(0f, -100f))), "the swipe reached nothing");
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_CHAMPIONBOXKILLMONSTER) > kills), "the swipe sent no kill");
         }
 
         // Rules the ring rests on: with no rounds left the start button is shut; a refused start keeps the trial page.
