@@ -39,6 +39,12 @@ namespace Game.Tests.P10
             // A cell shows its item's count and name (the item icon's parts).
             UIBagItemContainer pack = cells.First(c => ((UIBagItemData)c.GetContainedObject()).ItemData?.itemObj.ID == 4020201);
             Assert.Equal(new[] { "3", "<color=#ffffff>Small exp pack</color>" }, GameSession.Texts(pack));
+
+            // A kind tab lists only its kind: the Equip tab lists neither consumable and shows its frame.
+            GameSession.Click(PublicTools.FindChild(view.gameObject, "tab_equip"));
+            Image frame = PublicTools.FindChild(view.gameObject, "Image_frame_type_big").GetComponent<Image>();
+            Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<UIBagItemContainer>(false).Length == 0
+                && frame.sprite != null && frame.sprite.name.Contains("knapsack_frame_zhuangbei")), "the Equip tab lists other kinds");
         }
 
         [Fact]
