@@ -56,7 +56,7 @@ namespace Game.Tests.P10
             finally { BackToVip0(); }
         }
 
-        // The level's paid gift (vip row itembaseid_pay: gifts row 2, 100 gems) lists its two rewards; its purchase, once
+        // The level's paid gift (vip row itembaseid_pay: gifts row 2, 100 diamonds) lists its two rewards; its purchase, once
         // confirmed and agreed by the server, shows them and marks the gift bought.
         [Fact]
         public void ThePaidGiftListsItsRewardsAndIsBought()

@@ -96,7 +96,7 @@ namespace Game.Tests.P3
                 AddGoldView view = GameSession.Shown<AddGoldView>();
                 GameSession.Click("btn_dj10");
                 var confirm = GameSession.Shown<game.modules.resouce.addgold.AddGoldConfirmView>();
-                Assert.Contains("Spend 120 gems to buy gold 3 times?", GameSession.Texts(confirm));
+                Assert.Contains("Spend 120 diamonds to buy gold 3 times?", GameSession.Texts(confirm));
                 GameSession.Server.Push(Command.RET_BUY_GOLD_TIMES_CHG, "{ \"type\": \"MsgPb.RetBuyGoldTimesChg\", \"fields\": { \"times\": 5 } }");
                 GameSession.Click("btn_confirm");
                 Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Text(view, "Text_UseDiamondNum_ten") == "x1050"), "the spent day is not redrawn");

@@ -9,7 +9,7 @@ namespace Game.Tests.P4
 {
     /// <summary>
     /// Hero rebirth (part P4): the hero detail's rebirth button opens HeroRebirthView (WrapView(JHeroRebirth)) with a
-    /// button per reset kind (reborn.csv: each costs 10 crystals 4050001). The level reset is open from level 2 and
+    /// button per reset kind (reborn.csv: each costs 10 diamonds 4050001). The level reset is open from level 2 and
     /// lists the experience refund: 90% of the hero's 2400 exp as exp items, largest first (2160: two 1000s, one 100,
     /// six 10s: three kinds), and the level row's reborn cost (5). The breakthrough reset needs quality 2 (locked).
     /// </summary>
@@ -48,7 +48,7 @@ namespace Game.Tests.P4
             GameSession.Server.Push(Command.RET_ADDITEM, "{ \"type\": \"MsgPb.Additem\", \"fields\": { \"packtype\": 1, \"item\": { \"uid\": 4050001, \"itemid\": 4050001, \"num\": 10 } } }");
             try
             {
-                Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4050001).num == 10), "the crystals did not reach the bag");
+                Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4050001).num == 10), "the diamonds did not reach the bag");
                 OpenRebirth();
                 GameSession.Reply("RET_BORN", "{ \"type\": \"MsgPb.RetBorn\", \"fields\": { \"retcode\": 0, \"items\": [ { \"item_id\": 4020204, \"num\": 2 } ] } }");
                 GameSession.Click("Image_jinyan");
@@ -66,19 +66,19 @@ namespace Game.Tests.P4
             {
                 GameSession.ToMainScreen();
                 GameSession.Server.Push(Command.RET_DELITEM, "{ \"type\": \"MsgPb.Delitem\", \"fields\": { \"packtype\": 1, \"uid\": 4050001 } }");
-                Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4050001).num == 0), "the crystals stayed in the bag");
+                Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4050001).num == 0), "the diamonds stayed in the bag");
             }
         }
 
         [Fact]
-        public void LockedResetOpensNothingAndAResetWithoutCrystalsSendsNoRequest()
+        public void LockedResetOpensNothingAndAResetWithoutDiamondsSendsNoRequest()
         {
             OpenRebirth();
             GameSession.Click("Image_dw");
             Player.Host.Wait(30);
             Assert.Null(GameSession.Active<HeroRebirthInfoView>());
 
-            // The player owns no crystals: confirming the level reset is refused before any request.
+            // The player owns no diamonds: confirming the level reset is refused before any request.
             GameSession.Click("Image_jinyan");
             Assert.NotNull(GameSession.Shown<HeroRebirthInfoView>());
             GameSession.Click("Btn_cs");

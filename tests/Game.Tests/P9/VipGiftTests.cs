@@ -35,7 +35,7 @@ namespace Game.Tests.P9
             Assert.NotNull(view);
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("VIP gifts for a week")), "the activity was not shown");
             Assert.Equal(2, view.GetComponentsInChildren<OAVipTimeLimitGiftMenuBtn>().Length);
-            // The first pack: VIP 3, 1000 at 8 tenths, two rebirth crystals.
+            // The first pack: VIP 3, 1000 at 8 tenths, two diamonds (4050001).
             Assert.Equal("3", Text(view, "Text_vip"));
             Assert.Equal("800", Text(view, "Text_price_num2"));
             Assert.Equal(TextCsv.Load("item_name_4050001"), Text(view, "Text_box_name"));
