@@ -71,7 +71,7 @@ namespace Game.Tests.P4
         }
 
         [Fact]
-        public void LockedResetOpensNothingAndAResetWithoutDiamondsSendsNoRequest()
+        public void LockedResetOpensNothingAndAResetWithoutCrystalsSendsNoRequest()
         {
             OpenRebirth();
             GameSession.Click("Image_dw");
