@@ -31,6 +31,8 @@ namespace Game.Tests.P10
             try
             {
                 ShopItemCell[] cells = OpenShop();
+                // The shipped bag holds nothing to sell (its hourglass is not sold): no sell panel.
+                Assert.Null(GameSession.Active<SellGoodsView>());
                 Assert.Equal(new[] { "Small exp pack", "Exp pack", "Gold" }, cells.Select(c => Name(c)).ToArray());
                 Assert.Equal("500", MainScreenMenuTests.Text(cells[0], "Text_shop_item_currency_discount"));
                 Assert.Equal("8/10 price", MainScreenMenuTests.Text(cells[1], "Text_shop_discount"));
