@@ -96,13 +96,12 @@ namespace AssemblyCSharp
         public static Color PurpleColor = (Color32)new Color32(202, 117, 234, 255);
 
         /// <summary>
-        /// The hex ffe88a is (255, 232, 138), but OrangeColor below uses 242 for green, so the
-        /// string and the Color differ here.
+        /// The hex ffe88a is (255, 232, 138), and OrangeColor below uses the same RGB.
         /// </summary>
         public static string OrangeStr = "#ffe88a";
         [System.Obsolete("use OrangeColor")]
         public static Color TextQualityOrange = new Color(1, 0.775f, 0);
-        public static Color OrangeColor = (Color32)new Color32(255, 242, 138, 255);
+        public static Color OrangeColor = (Color32)new Color32(255, 232, 138, 255);
 
         public static string RedStr = "#ff8a8a";
         [System.Obsolete("use RedColor")]
