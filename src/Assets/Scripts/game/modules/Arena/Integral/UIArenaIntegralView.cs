@@ -51,8 +51,7 @@ namespace Assets.Scripts.game.modules.Arena.Integral{
 			var btnClose = PublicTools.FindChild (this.gameObject, "btn_close");
 			UIEventListener.Get (btnClose).onClick = this.OnCloseBtnClick;
 
-			// Both handlers are added in Awake and no removal appears in this class, so the bus
-			// keeps a reference to this view.
+			// Both handlers are added in Awake and removed in OnDestroy.
 			EventBus.Instance.Add (ArenaEvent.GetIntegralAward, ResetDataList);
 			EventBus.Instance.Add (ArenaEvent.RefreshIntegralView, RefreshIntegralView);
 
@@ -60,6 +59,11 @@ namespace Assets.Scripts.game.modules.Arena.Integral{
 		}
 
 		void Start(){
+		}
+
+		void OnDestroy(){
+			EventBus.Instance.Remove (ArenaEvent.GetIntegralAward, ResetDataList);
+			EventBus.Instance.Remove (ArenaEvent.RefreshIntegralView, RefreshIntegralView);
 		}
 
 		void Update(){
