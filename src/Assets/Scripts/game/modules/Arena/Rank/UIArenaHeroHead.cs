@@ -111,6 +111,8 @@ namespace Assets.Scripts.game.modules.Arena.Rank
         public void SetHeroData(int heroId)
         {
             HeroObj heroObj = StaticData.GetData<HeroObj>(heroId);
+            Image_goods_shade.SetActive(true);
+            Image_hero_icon_frame.SetActive(true);
             Image_hero_icon.SetActive(true);
             TextureUtil.SetImageWithPng(Image_hero_icon, FashionTools.GetHeroDefaultFashionFromConfig(heroId).HeadIcon, GameUIPath.GoodsIcon);
             // A null HeroData leaves the quality panel with no hero's stars.
@@ -128,6 +130,8 @@ namespace Assets.Scripts.game.modules.Arena.Rank
 
         public void SetHeroData(HeroObj heroObj)
         {
+            Image_goods_shade.SetActive(true);
+            Image_hero_icon_frame.SetActive(true);
             Image_hero_icon.SetActive(true);
             TextureUtil.SetImageWithPng(Image_hero_icon, FashionTools.GetHeroDefaultFashionFromConfig(heroObj.ID).HeadIcon, GameUIPath.GoodsIcon);
             for (int i = 0; i < 7; i++)
@@ -156,6 +160,8 @@ namespace Assets.Scripts.game.modules.Arena.Rank
                 }
             }
 
+            Image_goods_shade.SetActive(true);
+            Image_hero_icon_frame.SetActive(true);
             Image_hero_icon.SetActive(true);
             // A non-zero fashion takes priority; otherwise the iconName set when building the list
             // is used.
@@ -202,6 +208,8 @@ namespace Assets.Scripts.game.modules.Arena.Rank
                     }
                 }
 
+                Image_goods_shade.SetActive(true);
+                Image_hero_icon_frame.SetActive(true);
                 Image_hero_icon.SetActive(true);
                 Image_icon_add.SetActive(false);
                 //装备界面
@@ -245,6 +253,8 @@ namespace Assets.Scripts.game.modules.Arena.Rank
             }
 
             HeroObj heroObj = StaticData.GetData<HeroObj>(heroData.heroid);
+            Image_goods_shade.SetActive(true);
+            Image_hero_icon_frame.SetActive(true);
             Image_hero_icon.SetActive(true);
 
             if (heroData.fashion != 0)
@@ -285,6 +295,8 @@ namespace Assets.Scripts.game.modules.Arena.Rank
             }
 
             HeroObj heroObj = StaticData.GetData<HeroObj>(heroData.hero);
+            Image_goods_shade.SetActive(true);
+            Image_hero_icon_frame.SetActive(true);
             Image_hero_icon.SetActive(true);
 
             if (heroData.fashion != 0)
@@ -319,7 +331,7 @@ namespace Assets.Scripts.game.modules.Arena.Rank
             {
                 _starList[i].SetActive(false);
             }
-            // Shade and frame are hidden here, and no setter above turns them back on.
+            // Shade and frame are hidden here; the hero setters above turn them back on.
             Image_goods_shade.SetActive(false);
             Image_hero_icon_frame.SetActive(false);
             Image_hero_icon.SetActive(false);
