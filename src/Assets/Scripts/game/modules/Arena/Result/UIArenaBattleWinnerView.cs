@@ -366,6 +366,7 @@ namespace Assets.Scripts.game.modules.Arena.Result
                     _rankLose.gameObject.SetActive(false);
                     _rankWinText.gameObject.SetActive(false);
                     _rankLoseText.gameObject.SetActive(false);
+                    _wsbImage.SetActive(false);
                 }
             }
         }
