@@ -103,10 +103,10 @@ namespace Assets.Scripts.lib.eventBus
 			int eventKey = simpleEvent.eventName.GetHashCode();
 			if (_eventCallBackDic.ContainsKey(eventKey))
 			{
-				List<Action<SimpleEvent>> callbacks = _eventCallBackDic[eventKey];
+				List<Action<SimpleEvent>> callbacks = new List<Action<SimpleEvent>>(_eventCallBackDic[eventKey]);
 				// The count is read once, so handlers added during this dispatch first run on the
-				// next one. Removing a handler during dispatch shifts the indices of those after
-				// it.
+				// next one. Handlers are run from a copy, so removing one during dispatch does not
+				// affect this dispatch.
 				int n = callbacks.Count;
 				for (int i = 0; i < n; i++)
 				{
@@ -124,7 +124,7 @@ namespace Assets.Scripts.lib.eventBus
 			int eventKey = eventName.GetHashCode();
 			if (_eventCallBackDic.ContainsKey(eventKey))
 			{
-				List<Action<SimpleEvent>> callbacks = _eventCallBackDic[eventKey];
+				List<Action<SimpleEvent>> callbacks = new List<Action<SimpleEvent>>(_eventCallBackDic[eventKey]);
 				int n = callbacks.Count;
 				for (int i = 0; i < n; i++)
 				{
