@@ -167,14 +167,14 @@ namespace Assets.Scripts.utils
         /// </summary>
         public void Hide()
         {
-            // Without a carrier, OnDestroy skips the callback, so a pooled dot that is destroyed
-            // is not removed from the hidden list.
+            // The carrier is cleared; OnDestroy still reports a pooled dot that is destroyed
+            // so it is removed from the hidden list.
             m_carrier = null;
         }
 
         private void OnDestroy()
         {
-            if (!m_isInitiative && m_carrier != null && onDestroy != null)
+            if (!m_isInitiative && onDestroy != null)
             {
                 onDestroy(this);
             }

@@ -176,7 +176,11 @@ namespace Assets.Scripts.utils
         /// </summary>
         private void OnDestroyRedDot(RedDot redDot)
         {
-            RemoveShowRedDot(redDot.redDotType, redDot.carrier);
+            // A pooled dot has no carrier, and a null key would throw in the lookup.
+            if (!ReferenceEquals(redDot.carrier, null))
+            {
+                RemoveShowRedDot(redDot.redDotType, redDot.carrier);
+            }
 
             if (m_hideRedDotList.ContainsKey(redDot.redDotType))
             {
