@@ -23,10 +23,15 @@ public class BagItemCell : MonoBehaviour
 		 m_uiItem = GetComponent<UIItem>();
          m_uiItem.IsIconSetNativeSize = true;
 		 m_uiItem.OnlyFrame();
-         // The listener is added on Awake with no matching removal shown, so a cell receives
-         // events for as long as the bus keeps it.
+         // The listener is added on Awake and removed on OnDestroy, so a cell receives
+         // events for as long as it exists.
          EventBus.Instance.Add("REFRESH_BAG_RED_DOT", RefreshRedDot);
 	}
+
+    void OnDestroy()
+    {
+        EventBus.Instance.Remove("REFRESH_BAG_RED_DOT", RefreshRedDot);
+    }
 
     void RefreshRedDot(Assets.Scripts.lib.eventBus.SimpleEvent obj)
     {
