@@ -62,6 +62,7 @@ public class UIChapterAwardView : ViewBase
     private LevelAwardModel _awardModel;
     private GameObject _Image_levelaward_ylq;
     private List<UIItemHead> _itemList = new List<UIItemHead>();//奖励列表
+    private static Material _grayMaterial;
     [UIList("Image_levelaward_goods", 1, 4)]
     List<GameObject> _goodRootArr;
     [UIChild("allClose")]
@@ -87,6 +88,15 @@ public class UIChapterAwardView : ViewBase
             itemGo.transform.SetParent(_goodRootArr[i].transform, false);
             _itemList.Add(itemGo.AddComponent<UIItemHead>());
         }
+    }
+
+    private static Material GetGrayMaterial()
+    {
+        if (_grayMaterial == null)
+        {
+            _grayMaterial = new Material(Shader.Find("Custom/UI/GrayMask"));
+        }
+        return _grayMaterial;
     }
 
     // Use this for initialization
@@ -134,8 +144,8 @@ public class UIChapterAwardView : ViewBase
             _starInfo.text = string.Format(curStarInt + "/" + boxStarInt, new object[] { });
             _getBtn.GetComponent<Button>().interactable = false;
             _getBtn.GetComponent<Image>().raycastTarget = false;
-            // Every grey state builds a new Material from the GrayMask shader on each call.
-            _getBtn.GetComponent<Image>().material = new Material(Shader.Find("Custom/UI/GrayMask"));
+            // Every grey state uses one shared Material built from the GrayMask shader.
+            _getBtn.GetComponent<Image>().material = GetGrayMaterial();
             _getBtn.GetComponent<Image>().material.SetFloat("_ShowGrayState", 1);
             _Image_levelaward_ylq.SetActive(false);
             _btnText.text = TextCsv.Load("UI_button_common_1", new object[] { });
@@ -146,7 +156,7 @@ public class UIChapterAwardView : ViewBase
             _starInfo.text = string.Format(boxStarInt + "/" + boxStarInt, new object[] { });
             _getBtn.GetComponent<Button>().interactable = false;
             _getBtn.GetComponent<Image>().raycastTarget = false;
-            _getBtn.GetComponent<Image>().material = new Material(Shader.Find("Custom/UI/GrayMask"));
+            _getBtn.GetComponent<Image>().material = GetGrayMaterial();
             _getBtn.GetComponent<Image>().material.SetFloat("_ShowGrayState", 1);
             _Image_levelaward_ylq.SetActive(true);
             _btnText.text = TextCsv.Load("UI_button_common_38", new object[] { });
@@ -196,7 +206,7 @@ public class UIChapterAwardView : ViewBase
         if (retData.retcode == 0)
         {
             _getBtn.GetComponent<Button>().interactable = false;
-            _getBtn.GetComponent<Image>().material = new Material(Shader.Find("Custom/UI/GrayMask"));
+            _getBtn.GetComponent<Image>().material = GetGrayMaterial();
             _getBtn.GetComponent<Image>().material.SetFloat("_ShowGrayState", 1);
             _btnText.text = TextCsv.Load("UI_button_common_38", new object[] { });
             if (_awardModel.GetAction != null)
