@@ -295,7 +295,7 @@ public class DOALocalNotification : MonoBehaviour
 
     private static void AddNotify(int id, DateTime time, TimeSpan interval, string smallIcon, string title, string content)
     {
-        var nativeClass = new AndroidJavaClass(fullClassName);
+        using (var nativeClass = new AndroidJavaClass(fullClassName))
         if (nativeClass != null)
         {
             // The plugin takes a delay from now in milliseconds; a time already past gives a
@@ -308,7 +308,7 @@ public class DOALocalNotification : MonoBehaviour
 
     private static void RemoveNotify(int id)
     {
-        var nativeClass = new AndroidJavaClass(fullClassName);
+        using (var nativeClass = new AndroidJavaClass(fullClassName))
         if (nativeClass != null)
         {
             nativeClass.CallStatic("UnityRemoveNotify", id);
@@ -320,7 +320,7 @@ public class DOALocalNotification : MonoBehaviour
     /// </summary>
     private static void ClearAll()
     {
-        var nativeClass = new AndroidJavaClass(fullClassName);
+        using (var nativeClass = new AndroidJavaClass(fullClassName))
         if (nativeClass != null)
         {
             nativeClass.CallStatic("UnityClearNotification");
