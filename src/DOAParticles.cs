@@ -16,6 +16,7 @@ public class DOAParticles : MonoBehaviour {
         if (mask == null || cvs == null || srect == null)
         {
             Destroy(this);
+            return;
         }
         updateClip();
         // Setting the property before Start only records the flag while srect is null, so the
@@ -23,6 +24,14 @@ public class DOAParticles : MonoBehaviour {
         if (mUpdateClipWhenScrollPositionChanged)
         {
             srect.onValueChanged.AddListener(scrollValueChangedListener);
+        }
+    }
+
+    private void OnDestroy()
+    {
+        if (srect != null)
+        {
+            srect.onValueChanged.RemoveListener(scrollValueChangedListener);
         }
     }
 
