@@ -314,6 +314,7 @@ public class DailyActivityManager
             // The server list replaces the whole local list, and one cooldown finish time is
             // appended per item, so both lists share the same indexing.
             _activityInfoItemList = ret.items;
+            _dailyCDFinishTimeList.Clear();
             int currentTime = ServerTime.Instance.GetTime();
             for (int i = 0; i < _activityInfoItemList.Count; i++)
             {
