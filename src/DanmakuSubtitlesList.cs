@@ -120,9 +120,9 @@ public class DanmakuSubtitlesList : MonoBehaviour
                 }
                 else
                 {
-                    // Stops this frame's pass once the queue is empty, so later items skip one
-                    // frame of movement.
-                    break;
+                    // Nothing is queued, so the lane stays idle and the pass goes on to the later
+                    // items.
+                    continue;
                 }
             }
         }
