@@ -39,6 +39,10 @@ public class EnableCameraDepth : MonoBehaviour
         }
 
         Restore();
+        if (cam == null)
+        {
+            return;
+        }
         _currentCamera = cam;
         _currentOriginDepthMode = _currentCamera.depthTextureMode;
 
