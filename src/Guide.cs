@@ -356,14 +356,14 @@ public class Guide : MonoBehaviour
 
                     objs[i] = _obj;
 
-                    // isHaveChildren ends up holding only the last target's tagChildren flag, yet
-                    // it later decides how objs[0] is tagged. tagChildren must have at least as
+                    // isHaveChildren holds the first target's tagChildren flag, which later
+                    // decides how objs[0] is tagged. tagChildren must have at least as
                     // many entries as gameObjectNames or this indexing throws.
-                    if (tagChildrens[i])
+                    if (i == 0 && tagChildrens[i])
                     {
                         isHaveChildren = true;
                     }
-                    else
+                    else if (i == 0)
                     {
                         isHaveChildren = false;
                     }
@@ -576,10 +576,9 @@ public class Guide : MonoBehaviour
                         objs[i].ClearTag();
                     }
                 }
-                else
+                else if (objs[i] != null)
                 {
-                    // Untagged targets are reset to NORMAL_TAG_NAME. A null target here would
-                    // throw, unlike the tagChildren branch, which checks for null.
+                    // Untagged targets are reset to NORMAL_TAG_NAME.
                     objs[i].tag = PublicTools.NORMAL_TAG_NAME;
                 }
             }
@@ -780,7 +779,7 @@ public class Guide : MonoBehaviour
                             objs[i].ClearTag();
                         }
                     }
-                    else
+                    else if (objs[i] != null)
                     {
                         objs[i].tag = PublicTools.NORMAL_TAG_NAME;
                     }
