@@ -83,9 +83,10 @@ public class GuideDialogColorContent : MonoBehaviour
                 if (this._OnPlayEnd != null && !isCall)
                 {
                     this.gameObject.SetActive(false);
-                    this._OnPlayEnd();
+                    Action onEnd = this._OnPlayEnd;
                     this._OnPlayEnd = null;
                     isCall = true;
+                    onEnd();
                 }
             }
         }
@@ -105,9 +106,9 @@ public class GuideDialogColorContent : MonoBehaviour
         }
         _avgModelPositionLR = (AvgPositionLR)_avgModelPositionLRs[_index];
         _heroid = _heroids[_index];
-        // Both the ASCII and the full-width colon split the line. Text without a colon leaves only
+        // The first ASCII or full-width colon splits the line. Text without a colon leaves only
         // one part, and reading [1] then throws.
-        _guideConversation = TextCsv.Load(_contentList[_index]).Split(':', '：');
+        _guideConversation = TextCsv.Load(_contentList[_index]).Split(new[] { ':', '：' }, 2);
         this._talker.text = _guideConversation[0];
         this.SetUIPosition();
         this._talkContent.text = _guideConversation[1];
