@@ -75,7 +75,7 @@ public class GuideDialogContent : MonoBehaviour
         this._avgModelPositionLR = avgModelPositionLR;
         this._OnPlayEnd = OnPlayEnd;
         _heroid = heroid;
-        _guideConversation = TextCsv.Load(content).Split(':', '：');
+        _guideConversation = TextCsv.Load(content).Split(new char[] { ':', '：' }, 2);
         this._talker.text = _guideConversation[0];
         this.SetUIPosition();
         this._talkContent.text = string.Empty;
