@@ -164,6 +164,10 @@ public class GuideMask : MonoBehaviour {
         // Flash sequence: fade in from 0 to 0.6 over 0.5 s, hold for 1 s, then fade from 1 down to
         // 0 over 1 s. Each step writes its own id into _errorTweenId, so Remove always cancels the
         // step that is currently live.
+        if (_errorTweenId > 0)
+        {
+            SuperTween.Instance.Remove(_errorTweenId);
+        }
         _errorTweenId = SuperTween.Instance.To(0, 0.6f, 0.5f, (value) => { 
             upImage.alpha = value;
             leftImage.alpha = value;
