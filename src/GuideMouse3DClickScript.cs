@@ -47,7 +47,17 @@ public class GuideMouse3DClickScript : MonoBehaviour
         if (_callBackDown != null)
         {
             _callBackDown();
+            if (_callBack != null)
+            {
+                SuperFunction.Instance.RemoveEventListener(gameObject, "GetMouseClick", Click);
+            }
             Destroy(this);
         }
+    }
+    void OnDestroy()
+    {
+        // Guide.GuideOver also destroys this component; its listeners go with it.
+        SuperFunction.Instance.RemoveEventListener(gameObject, "GetMouseClick", Click);
+        SuperFunction.Instance.RemoveEventListener(gameObject, "GetMouseButtonDown", Down);
     }
 }
