@@ -202,6 +202,10 @@ public class GuildHappyShopProxy
             p = 1.0f * value / (1.0f * start.value) * start.process;
             return p;
         }
+        if (_silder.Count == 1)
+        {
+            return 1f;
+        }
         for (int i = 1; i < _silder.Count; ++i)
         {
             if (value >= _silder[i].value)
@@ -369,7 +373,10 @@ public class GuildHappyShopProxy
             var info = FindAwradInfoByIndex(index);
             // Marks the chest claimed locally instead of refetching. info is null if the index is
             // no longer in the cached list.
-            info.award_state = (int)DynamicAwardState.DynamicAward_has_get;
+            if (info != null)
+            {
+                info.award_state = (int)DynamicAwardState.DynamicAward_has_get;
+            }
             var evt = _factory_create(GET_AWARD, 1);
             evt.data[0] = index;
             EventBus.Instance.Dispatch(evt);
