@@ -34,9 +34,15 @@ public class HeroRebirthItemCell : Assets.Scripts.lib.superList.SuperListCell, I
     {
         this.InitAllChildren();
         m_uiItem = GetComponent<UIItem>();
-        // Listeners are added on Awake; nothing in this cell removes them.
+        // Listeners are added on Awake and removed on OnDestroy.
         EventBus.Instance.Add(HeroRebirthInfoView.CONSUMEL_EVENT, ConsumelHandler);
         EventBus.Instance.Add(HeroRebirthInfoView.DISCOUNT_EVENT, DiscountHandler);
+    }
+
+    void OnDestroy()
+    {
+        EventBus.Instance.Remove(HeroRebirthInfoView.CONSUMEL_EVENT, ConsumelHandler);
+        EventBus.Instance.Remove(HeroRebirthInfoView.DISCOUNT_EVENT, DiscountHandler);
     }
 
     void ConsumelHandler(SimpleEvent obj)
