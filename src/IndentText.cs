@@ -83,8 +83,9 @@ public class IndentText : Text, ILayoutSelfController, ILayoutController {
         if (textModified) {
             StringBuilder sb = new StringBuilder(m_Text.Length + lines.Length);
             for (int i = 0; i < lines.Length; i++) {
-                // AppendLine adds a newline after every line, including the last.
-                sb.AppendLine(lines[i]);
+                // A newline goes between lines, not after the last.
+                sb.Append(lines[i]);
+                if (i < lines.Length - 1) { sb.Append('\n'); }
             }
             m_modifiedText = sb.ToString();
         }
