@@ -160,10 +160,14 @@ public class MopUpItemCell : MonoBehaviour
         // stay in the grid.
         InitItem(data._itemDataList, data.LevelMopUpType);
         _goodCgList = new List<CanvasGroup>();
-        // The fade list is rebuilt from every child of Root, including inactive pooled ones, not
-        // just this call's items.
+        // The fade list is rebuilt from the active children of Root, which are this call's items;
+        // inactive pooled ones are skipped.
         for (int i = 0; i < _itemRoot.transform.childCount; i++)
         {
+            if (!_itemRoot.transform.GetChild(i).gameObject.activeSelf)
+            {
+                continue;
+            }
             CanvasGroup cg = _itemRoot.transform.GetChild(i).GetComponent<CanvasGroup>();
             _goodCgList.Add(cg);
         }
@@ -253,8 +257,8 @@ public class MopUpItemCell : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns every icon in use to the pool and hides it. The icons stay under Root, which is why
-    /// the fade list picks them up again.
+    /// Returns every icon in use to the pool and hides it. The icons stay under Root, so the fade
+    /// list skips them while they are inactive.
     /// </summary>
     public void Dispose()
     {
