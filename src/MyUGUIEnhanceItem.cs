@@ -23,6 +23,15 @@ public class MyUGUIEnhanceItem : EnhanceItem
 
     private DailyLevelListObj leveloObj;
 
+    private Material _grayMat;
+
+    private Material GetGrayMaterial()
+    {
+        if (_grayMat == null)
+            _grayMat = new Material(Shader.Find("Custom/UI/GrayMask"));
+        return _grayMat;
+    }
+
     protected override void OnAwake()
     {
         _click = PublicTools.FindChild(gameObject, "Click");
@@ -62,13 +71,14 @@ public class MyUGUIEnhanceItem : EnhanceItem
             {
                 // Unlocked but disabled cards are grayed out the same way as locked ones, but keep
                 // the lock icon hidden.
-                _bg.GetComponent<Image>().material = new Material(Shader.Find("Custom/UI/GrayMask"));
+                _bg.GetComponent<Image>().material = GetGrayMaterial();
                 _bg.GetComponent<Image>().material.SetFloat("_ShowGrayState", 1);
             }
         }
         else
         {
-            _bg.GetComponent<Image>().material = new Material(Shader.Find("Custom/UI/GrayMask"));
+            _lockObj.SetActive(true);
+            _bg.GetComponent<Image>().material = GetGrayMaterial();
             _bg.GetComponent<Image>().material.SetFloat("_ShowGrayState", 1);
         }
     }
