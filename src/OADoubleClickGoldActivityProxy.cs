@@ -181,6 +181,7 @@ public class OADoubleClickGoldActivityProxy
             return val;
         }
 
+        val = a_info.process;
         for (int i = 1; i < _silder.Count; i++)
         {
             if (click_gold_count >= _silder[i].value)
