@@ -28,11 +28,11 @@ public class ShopBasicRuleObj : CsvBase
     public ShopBasicRuleObj() { }
 
     /// <summary>
-    /// refreshExpend is already filled by Init. It is allocated here only if it is null.
+    /// refreshExpend is already filled by Init. It is allocated here if it is null or shorter than refresh_cost.
     /// </summary>
     public override void Build()
     {
-        if(refreshExpend == null)
+        if(refreshExpend == null || refreshExpend.Length < refresh_cost.Length)
         {
             refreshExpend = new int[refresh_cost.Length];
         }
