@@ -118,11 +118,13 @@ public class ShopDataManager
     # region   初始化
 
     /// <summary>
-    /// Drops the singleton so the next Instance call builds a fresh one; handlers already
-    /// registered on the old object stay registered.
+    /// Drops the singleton so the next Instance call builds a fresh one; event bus handlers
+    /// registered on the old object are removed.
     /// </summary>
     public void Reset()
     {
+        EventBus.Instance.Remove("SHOP_OPENED", SomeOneShopOpened);
+        EventBus.Instance.Remove(GameMainViewEvent.MAIN_VIEW_STATE_CHANGE, MainViewStateChange);
         _instance = null;
     }
 
