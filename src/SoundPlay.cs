@@ -90,7 +90,7 @@ public class SoundPlay
 	
 	public void SetMusicVolume(int volume)
 	{
-		AudioPlay.Instance.SetMusicVolume(volume);
+		AudioPlay.Instance.SetMusicVolume(volume / 1000f);
 	}
 
 	/// <summary>
