@@ -560,7 +560,7 @@ public class SwimmingManager
             string[] timeArray = value.Split('%');
             if (Convert.ToInt32(timeArray[0]) == 4040001)
             {
-                double beiShu = Convert.ToDouble(timeArray[1]);
+                double beiShu = Convert.ToDouble(timeArray[1], System.Globalization.CultureInfo.InvariantCulture);
                 if (beiShu > 0)
                 {
                     model.goldExtraNum = (int) (model.goldNum*beiShu);
@@ -572,7 +572,7 @@ public class SwimmingManager
             }
             else if (Convert.ToInt32(timeArray[0]) == 4050001)
             {
-                double beiShu = Convert.ToDouble(timeArray[1]);
+                double beiShu = Convert.ToDouble(timeArray[1], System.Globalization.CultureInfo.InvariantCulture);
                 if (beiShu > 0)
                 {
                     model.diamondExtraNum = (int)(model.diamondNum * beiShu);
