@@ -33,10 +33,9 @@ public class TextCsv {
 					SuperDebug.LogError("<color=#07FFFFFF>text.csv</color>表中ID为<color=#07FFFFFF>" + strs[0] + "</color> 重复！！！");
 				}
 
-				// A duplicate id is logged above and then Add throws, so the first entry is kept
-				// only if the line is malformed.
+				// A duplicate id is logged above and the first entry is kept.
 				if (strs.Length == 2) {
-					dic.Add(strs[0], strs[1]);
+					if (!dic.ContainsKey(strs[0])) dic.Add(strs[0], strs[1]);
 				} else {
 					SuperDebug.LogError("Error lineStr:" + lineStr);					
 				}
