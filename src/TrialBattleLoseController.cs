@@ -94,13 +94,17 @@ public class TrialBattleLoseController
                 TrialManager.Instance.CurDifficultId + 1, 0,
                 RetCliInfoChg.maininfo.star, RetCliInfoChg.maininfo.score_day);
 
-            // The loss panel opens only through the lineup update, so it never appears when no
-            // hero died.
+            // The loss panel opens through the lineup update when a hero died, and directly
+            // otherwise.
             if (dieNum > 0)
             {
                 //更新英雄阵容
                 EmbattleDataManager.Instance.GetActivityEmbattleInfo(EmbattleType.TRIALBATTLE,
                     GetEmbattleList);
+            }
+            else
+            {
+                OpenPanel();
             }
         }
     }
