@@ -540,10 +540,9 @@ public class TrialManager
         for (int i = 0; i < HeroList.Count; i++)
         {
             MsgPb.CliHero cliHeroData = GetHeroCliData(HeroList[i].ID);
-            // This uses a strict greater-than on level, unlike the greater-or-equal test in
-            // HasHeroWithoutFullAnger, so a hero exactly at the minimum level is counted by one
-            // and not the other.
-            if (cliHeroData.hp_p > 0 && cliHeroData.anger < 1000 && HeroList[i].Level > _minLevel)
+            // This uses the same greater-or-equal test on level as HasHeroWithoutFullAnger, so a
+            // hero exactly at the minimum level is counted by both.
+            if (cliHeroData.hp_p > 0 && cliHeroData.anger < 1000 && HeroList[i].Level >= _minLevel)
             {
                 TrialSelectHeroData data = new TrialSelectHeroData();
                 data.herodata = HeroList[i];
@@ -639,10 +638,9 @@ public class TrialManager
                 TrialBuffData trialBuffData = new TrialBuffData();
                 double[] singleData = values[i];
                 double valueData = 0;
-                // The rate flag is read from _buffList at the same index as the dictionary entry,
-                // so the percent sign is right only when each index in the dictionary lines up
-                // with the same index in _buffList.
-                bool israte = StaticData.GetData<TowerBuffGroupObj>(_buffList[i].buffid).is_rate;
+                // The rate flag is read from the first buff in _buffList whose group has the same
+                // attribute type as the dictionary entry.
+                bool israte = StaticData.GetData<TowerBuffGroupObj>(_buffList.Find(x => (AttributeType)StaticData.GetData<TowerBuffGroupObj>(x.buffid).buff_type == types[i]).buffid).is_rate;
                 // The shown value is index 0 when it is non-zero, otherwise index 1; a buff with
                 // both parts set shows only index 0.
                 if (!singleData[0].Equals(0))
