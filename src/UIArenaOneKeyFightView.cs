@@ -83,11 +83,13 @@ public class UIArenaOneKeyFightView : jalvonia.game.common.ui.ViewBase {
         // 购买冷却时间，如果所需次数大于0，根据服务器已经购买次数判断出本次需要消耗的钻石数
         if (needBuyClearCdNum > 0)
         {
-            // 从 4 减去所需购买冷却时间的次数开始，到序号为4的项全部累加
-            int index = 4 - needBuyClearCdNum;
-            // Cooldown costs are summed from row 4 - n up to row 4; e.g. n = 2 sums rows 2, 3 and
-            // 4.
-            for (int i = index; i < 5; ++i)
+            // 从 4 + 已购买次数 减去所需购买冷却时间的次数开始，到序号为 3 + 已购买次数 的项全部累加
+            int lastIndex = 4 + ArenaDataManager.Instance.ArenaData.buy_num;
+            int index = lastIndex - needBuyClearCdNum;
+            // The clear after fight k costs row id k (list index k - 1), as in
+            // ArenaDataManager.ChangeLocalData; the n clears still needed are the last n, up to the
+            // one after fight 4 + buy_num. E.g. no purchases and n = 2 sums list indexes 2 and 3.
+            for (int i = index; i < lastIndex; ++i)
             {
                 buyClearCdDiamondNum += dataList[i].challenge_cd_cost;
             }
