@@ -111,16 +111,15 @@ public class UIBattleBuffHintUnit : MonoBehaviour
             isuse = false;
             if (_type == BuffAnimType.Good)
             {
-                // Count > 0 only shows that some fighter has a stack; the indexer needs this _root
-                // to have an entry.
-                if (UIBattleBuffHintTool.Instance.CurExistUp.Count > 0)
+                // The indexer needs this _root to have an entry, so the key itself is checked.
+                if (UIBattleBuffHintTool.Instance.CurExistUp.ContainsKey(_root))
                 {
                     UIBattleBuffHintTool.Instance.CurExistUp[_root].Remove(this);
                 }
             }
             else
             {
-                if (UIBattleBuffHintTool.Instance.CurExistDown.Count > 0)
+                if (UIBattleBuffHintTool.Instance.CurExistDown.ContainsKey(_root))
                 {
                     UIBattleBuffHintTool.Instance.CurExistDown[_root].Remove(this);
                 }
