@@ -19,6 +19,7 @@ public class UIChapterNameItem : MonoBehaviour {
     Text _chapterName;
     public int ChapterId;
     Image Image_map_title_bg;
+    Material _grayMaterial;
     void Awake() {
         _chapterName = PublicTools.FindChild(gameObject, "Text_map_title_name").GetComponent<Text>();
         Image_map_title_bg = PublicTools.FindChild(gameObject, "Image_map_title_bg").GetComponent<Image>();
@@ -39,11 +40,13 @@ public class UIChapterNameItem : MonoBehaviour {
     /// </summary>
     public void SetChpaterName(CustomeChapterObj data) {
         _chapterName.text = data.chapter_name;
-        // A new grey material is created on every call to a locked chapter. Clearing the material
+        // One grey material is created for a locked chapter and reused on later calls. Clearing the material
         // restores the default look once the chapter opens.
         if (CampaignDataManager.Instance.GetNormalChapterInfoById(data.ID) == null)
         {
-            Image_map_title_bg.material = new Material(Shader.Find("Custom/UI/GrayMask"));
+            if (_grayMaterial == null)
+                _grayMaterial = new Material(Shader.Find("Custom/UI/GrayMask"));
+            Image_map_title_bg.material = _grayMaterial;
             Image_map_title_bg.material.SetFloat( "_ShowGrayState" , 1f );
         } else
         {
