@@ -992,6 +992,11 @@ public class UIChapterView : ViewBase
                     return;
                 }
                 _chpaterEffectDic[_chapterStaticData.chapter_effect[index]] = go;
+                if (_levelContent == null)
+                {
+                    go.SetActive(false);
+                    return;
+                }
                 go.transform.SetParent(_levelContent.transform, false);
             });
         }
