@@ -114,7 +114,7 @@ public class UIDailyActivityExpView : ViewBase
 
 
         // Any embattle sync for ACTIVITYEXP reloads this screen; the handler is registered here
-        // and never removed in the shown code.
+        // and removed in OnDestroy.
         EventBus.Instance.Add(CardChangeEvent.FinishSyncEmbattleInfo, OnFinishSyncEmbattleInfo);
     }
 
@@ -406,6 +406,11 @@ public class UIDailyActivityExpView : ViewBase
     private void Dispose()
     {
 
+    }
+
+    void OnDestroy()
+    {
+        EventBus.Instance.Remove(CardChangeEvent.FinishSyncEmbattleInfo, OnFinishSyncEmbattleInfo);
     }
 
     private void OnFinishSyncEmbattleInfo(SimpleEvent se)
