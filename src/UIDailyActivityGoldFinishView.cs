@@ -28,6 +28,7 @@ public class UIDailyActivityGoldFinishView : ViewBase
     [UIChild("Content")]
     private GameObject _content;
     private List<GameObject> _itemList = new List<GameObject>();
+    private int _showVersion;
     private void Awake()
     {
         this.InitAllChildren();
@@ -58,9 +59,14 @@ public class UIDailyActivityGoldFinishView : ViewBase
 
     private IEnumerator ShowItem()
     {
+        int version = _showVersion;
         for (int i = 0; i < _model.items.Count; i++)
         {
             yield return Yielders.WaitForSeconds(0.1f);
+            if (version != _showVersion || _content == null)
+            {
+                yield break;
+            }
             ItemData data = _model.items[i];
             GameObject go = GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/GUI/UIGoodsPrefabNew.prefab", null);
             go.AddComponent<UIItemHead>().SetItemInfo(data, true, true);
@@ -84,6 +90,7 @@ public class UIDailyActivityGoldFinishView : ViewBase
 
     private void Dispose()
     {
+        _showVersion++;
         SuperTween.Instance.RemoveWithTag("tweenTag", false);
         for (int i = 0; i < _itemList.Count; i++)
         {
