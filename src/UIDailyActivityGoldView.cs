@@ -107,6 +107,11 @@ public class UIDailyActivityGoldView : ViewBase
     {
     }
 
+    private void OnDestroy()
+    {
+        EventBus.Instance.Remove(CardChangeEvent.FinishSyncEmbattleInfo, OnFinishSyncEmbattleInfo);
+    }
+
     public override void Open(PanelModelBase model)
     {
         // Auto-lineup can be used once per Open and is re-armed here.
