@@ -39,10 +39,15 @@ public class UIDailyActivitySelectView : ViewBase
         _superList.CellClickIndexHandle = CellClickIndexHandle;
 
 
-        // Added in Awake and never removed in this class, so the handler lives as long as the view
+        // Added in Awake and removed in OnDestroy, so the handler lives as long as the view
         // object.
         EventBus.Instance.Add("UpdateDiffSelectNumText",UpdateNumText);
         
+    }
+
+    void OnDestroy()
+    {
+        EventBus.Instance.Remove("UpdateDiffSelectNumText", UpdateNumText);
     }
 
 
