@@ -112,6 +112,10 @@ public class UIDailySwimmingView : ViewBase
 		UpdateOpenTime();
 		// Runs once straight away so the text is right before the first timer tick. The timer is
 		// registered only while a cooldown remains.
+		if (SwimmingManager.Instance.PoolInfo.left_cd_sec > 0)
+		{
+			SwimmingManager.Instance.PoolInfo.left_cd_sec += 1;
+		}
 		UpdateCd();
 		if (SwimmingManager.Instance.PoolInfo.left_cd_sec > 0)
 		{
@@ -234,6 +238,7 @@ public class UIDailySwimmingView : ViewBase
 
 	public override void Close()
 	{
+		TimerManager.Instance.UnRegister(UpdateCd);
 		base.Close();
 	}
 }
