@@ -51,12 +51,16 @@ public class UIDrawDiaHeroItem : MonoBehaviour
         var heroObj = StaticData.GetData<HeroObj>(heroId);
         TextureUtil.SetImageWithPng(_careerImage, "hero_career_" + heroObj.career, game.modules.GameUIPath.Common);
 
-        // AddComponent runs on every InitView call, so each call adds another UIArenaHeroHead and
-        // another PointerClickComponent to the same objects.
-        _heroHead.AddComponent<UIArenaHeroHead>().SetHeroData(heroObj);
+        // The UIArenaHeroHead and PointerClickComponent are added on the first InitView call and
+        // reused on later calls.
+        var heroHead = _heroHead.GetComponent<UIArenaHeroHead>();
+        if (heroHead == null) heroHead = _heroHead.AddComponent<UIArenaHeroHead>();
+        heroHead.SetHeroData(heroObj);
         this._heroName.text = TextCsv.Load(heroObj.name);
 
-        _click.AddComponent<PointerClickComponent>().OnClick = (click) =>
+        var clickComponent = _click.GetComponent<PointerClickComponent>();
+        if (clickComponent == null) clickComponent = _click.AddComponent<PointerClickComponent>();
+        clickComponent.OnClick = (click) =>
         {
             SoundPlay.Instance.PlayEffectByID(35);
             var index = HeroDataManager.Instance.getIndexByHeroId(heroId);
