@@ -63,6 +63,8 @@ public class UIEvent7DaysSignCell: SuperListCell
 
     private int m_RemainderStartTime;
 
+    private Material m_GrayMaterial;
+
     private void Awake()
     {
         this.InitAllChildren();
@@ -88,8 +90,8 @@ public class UIEvent7DaysSignCell: SuperListCell
 
         if (m_Data.state == 0)
         {
-            // LoginTime is added here but not in InitData, so this countdown and the first one
-            // drawn can differ by that amount.
+            // LoginTime is added here as in InitData, so this countdown matches the first one
+            // drawn.
             int remainTime = m_RemainderStartTime - ServerTime.Instance.GetTime() + UIEvent7DaysSignManager.Instance.LoginTime;
             if (m_Data.state == 0 && remainTime <= 0)
             {
@@ -168,7 +170,7 @@ public class UIEvent7DaysSignCell: SuperListCell
         m_SignDayTip.text = GetSignDayText(data.day);
 
         m_RemainderStartTime = UIEvent7DaysSignManager.Instance.GetRemainderTime(data.day);
-        UpdateCellBtnState(m_RemainderStartTime - ServerTime.Instance.GetTime());
+        UpdateCellBtnState(m_RemainderStartTime - ServerTime.Instance.GetTime() + UIEvent7DaysSignManager.Instance.LoginTime);
 
         ActivitySignObj currObj = null;
         List<ActivitySignObj> list = StaticData.GetList<ActivitySignObj>();
@@ -243,12 +245,16 @@ public class UIEvent7DaysSignCell: SuperListCell
                 }
             }
 
-            // Hides the item slots left unused; hero slots at those positions stay as they were.
+            // Hides the item and hero slots left unused.
             for (; j < m_ItemPrefArray.Length; j++)
             {
                 if (m_ItemPrefArray[j] != null)
                 {
                     m_ItemPrefArray[j].SetActive(false);
+                }
+                if (m_HeroPrefArray[j] != null)
+                {
+                    m_HeroPrefArray[j].SetActive(false);
                 }
             }
         }
@@ -265,8 +271,12 @@ public class UIEvent7DaysSignCell: SuperListCell
                 m_RemainTimeObj.SetActive(false);
                 m_GetBtnObj.SetActive(true);
                 m_GetBtnText.text = TextCsv.Load("UI_button_common_38");
-                // Creates a new gray material every time the cell enters this state.
-                m_GetBtnImg.material = new Material(Shader.Find("Custom/UI/GrayMask"));
+                // Creates the gray material once and reuses it whenever the cell enters this state.
+                if (m_GrayMaterial == null)
+                {
+                    m_GrayMaterial = new Material(Shader.Find("Custom/UI/GrayMask"));
+                }
+                m_GetBtnImg.material = m_GrayMaterial;
                 m_GetBtnImg.material.SetFloat("_ShowGrayState", 1);
                 m_GetBtn.interactable = false;
                 m_BqBtn.SetActive(false);
