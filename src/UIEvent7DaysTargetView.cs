@@ -141,6 +141,8 @@ public class UIEvent7DaysTargetView : ViewBase
     private bool m_IsNeedInitIndex;
     //打开界面传进来的model
     private PanelModelBase m_BaseModel;
+    //正在运行的加载协程
+    private IEnumerator m_InitInfoCoroutine;
 
     //点击查看大奖才显示的界面
     [UIChild("Panel_popUp")]
@@ -222,6 +224,7 @@ public class UIEvent7DaysTargetView : ViewBase
 
     private void OnDestroy()
     {
+        EventBus.Instance.Remove("RECONNECT_SUCCESS", new Action<SimpleEvent>(OnNetworkReconnect));
         if (m_ItemIconPref != null)
         {
             GameObject.Destroy(m_ItemIconPref);
@@ -254,7 +257,8 @@ public class UIEvent7DaysTargetView : ViewBase
                 UpdateDaysProgress(i);
             }
         }
-        StartCoroutineManager.Start(InitInfo(model));
+        m_InitInfoCoroutine = InitInfo(model);
+        StartCoroutineManager.Start(m_InitInfoCoroutine);
 
         // These listeners are removed in Back or Close, but only after initialization has
         // finished.
@@ -317,15 +321,18 @@ public class UIEvent7DaysTargetView : ViewBase
                     m_TimePanel.SetActive(false);
                     m_TimeOverPanel.SetActive(true);
                 }
-                // The event day is computed from the old m_RemainEventDays. For example, if 4 days
-                // were left and now 3 are left, day 8 - 4 = 4 is refreshed and ungreyed.
+                // The event day is computed from the new whole-day count. For example, if 4 days
+                // were left and now 3 are left, day 8 - 3 = 5 is refreshed and ungreyed.
                 if (m_RemainEventDays != day)
                 {
+                    m_RemainEventDays = day;
                     int curEventDay = c_TotalEventDays - m_RemainEventDays;
                     UIEvent7DaysTargetManager.Instance.EventDays = curEventDay;
-                    RequestGetTargetDaysInfo((uint)curEventDay);
-                    SetDaysTabGrayState(curEventDay - 1);
-                    m_RemainEventDays = day;
+                    if (curEventDay < c_TotalEventDays)
+                    {
+                        RequestGetTargetDaysInfo((uint)curEventDay);
+                        SetDaysTabGrayState(curEventDay - 1);
+                    }
                     UpdateTotalProgress();
                 }
                 if (m_RemainderTimePopupTextObj.activeSelf && day > 0)
@@ -643,13 +650,13 @@ public class UIEvent7DaysTargetView : ViewBase
         GameObject normalGo = m_DaysBtnNormalList[day - 1];
         int totalGetAwardNum = 0, totalAwardNum = 0;
         List<Event7DaysTargetCellDataInfo> listData = UIEvent7DaysTargetManager.Instance.GetEventInfo((uint)day);
-        // The Count loop below runs even when listData is null.
+        // The Count loop below is skipped when listData is null.
         if (listData != null)
         {
             totalAwardNum = listData.Count;
         }
         int totalCanGetTargetNum = 0;
-        for (int i = 0; i < listData.Count; ++i)
+        for (int i = 0; listData != null && i < listData.Count; ++i)
         {
             if (listData[i].m_CellData.state == (uint)TaskState.Finished)
             {
@@ -806,6 +813,7 @@ public class UIEvent7DaysTargetView : ViewBase
                     // The default is the first visible button, which maps to type index 0.
                     m_TabsBtnCtrl.DefaultIndex = remainDiffNumber;
                     m_TabsBtnCtrl.Reset();
+                    m_CurrentTypeIdIndex = 0;
                 }
                 // m_CurrentTypeIdIndex is kept across days, so it must be a valid index for the
                 // new day's type list.
@@ -890,9 +898,13 @@ public class UIEvent7DaysTargetView : ViewBase
 
     private IEnumerator NetworkReconnectCoroutine()
     {
-        StartCoroutineManager.Stop(InitInfo(m_BaseModel));
+        if (m_InitInfoCoroutine != null)
+        {
+            StartCoroutineManager.Stop(m_InitInfoCoroutine);
+        }
         yield return Yielders.EndOfFrame;
-        StartCoroutineManager.Start(InitInfo(m_BaseModel));
+        m_InitInfoCoroutine = InitInfo(m_BaseModel);
+        StartCoroutineManager.Start(m_InitInfoCoroutine);
     }
 
     #region 网络请求
