@@ -39,6 +39,8 @@ public class UIHardLevelBuyNumView : ViewBase
 
     private int _diamoindNum = 0;
 
+    private Material _grayMaterial;
+
     private BuyNumModel _model;
     private CommonObj _commonObj;
     private CustomeLevelObj _levelObj;
@@ -80,6 +82,15 @@ public class UIHardLevelBuyNumView : ViewBase
     {
     }
 
+    void OnDestroy()
+    {
+        if (_grayMaterial != null)
+        {
+            Destroy(_grayMaterial);
+            _grayMaterial = null;
+        }
+    }
+
     /// <summary>
     /// The purchase cap is the common reset_time plus the VIP bonus when that VIP function is
     /// unlocked. Example: 2 base plus 1 VIP gives 3 purchases.
@@ -107,7 +118,11 @@ public class UIHardLevelBuyNumView : ViewBase
 
             // Greying needs the material, the raycast switch and the disabled Button together; the
             // listener is also disabled so clicks stop reaching OnBuyNumClick.
-            _buyBtn.GetComponent<Image>().material = new Material(Shader.Find("Custom/UI/GrayMask"));
+            if (_grayMaterial == null)
+            {
+                _grayMaterial = new Material(Shader.Find("Custom/UI/GrayMask"));
+            }
+            _buyBtn.GetComponent<Image>().material = _grayMaterial;
             _buyBtn.GetComponent<Image>().material.SetFloat("_ShowGrayState", 1);
             _buyBtn.GetComponent<Image>().raycastTarget = false;
 
