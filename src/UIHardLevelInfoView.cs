@@ -300,8 +300,8 @@ public class UIHardLevelInfoView : ViewBase
         retMiss missInfo = CampaignDataManager.Instance.GetLevelInfoById(_levelId);
         if (missInfo != null)
         {
-            // Here the attempt limit is checked against 3, not pve_buy_challenge.
-            if (missInfo.use_num >= 3)
+            // Here the attempt limit is checked against pve_buy_challenge.
+            if (missInfo.use_num >= commonObj.pve_buy_challenge)
             {
                 AlertPup.Instance().AlertOfTextID("UI_pvp_buychallenge1");
                 return;
@@ -318,17 +318,17 @@ public class UIHardLevelInfoView : ViewBase
     {
         SoundPlay.Instance.PlayEffectByID(51);
 
-        // _sdFlag records which sweep was sent so MopUpSuccess can build the matching result
-        // model; 0 means one sweep and 1 means three.
+        // _sdFlag records which sweep was sent, and is set again when its reply comes, so
+        // MopUpSuccess builds the matching result model; 0 means one sweep and 1 means three.
         _sdFlag = 0;
-        CampaignDataManager.Instance.OnMopUp(_model.levelObj.ID, 0, MopUpSuccess);
+        CampaignDataManager.Instance.OnMopUp(_model.levelObj.ID, 0, (award) => { _sdFlag = 0; MopUpSuccess(award); });
     }
 
     private void OnMopUp3BtnClick(GameObject go)
     {
         SoundPlay.Instance.PlayEffectByID(51);
         _sdFlag = 1;
-        CampaignDataManager.Instance.OnMopUp(_model.levelObj.ID, 1, MopUpSuccess);
+        CampaignDataManager.Instance.OnMopUp(_model.levelObj.ID, 1, (award) => { _sdFlag = 1; MopUpSuccess(award); });
     }
 
     private void MopUpSuccess(retMissAward award)
