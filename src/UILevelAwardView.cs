@@ -32,6 +32,8 @@ public class UILevelAwardView : ViewBase
 
     private Image _BtnText;
 
+    private Material _grayMaterial;
+
     public UILevelAwardView()
     {
     }
@@ -55,6 +57,23 @@ public class UILevelAwardView : ViewBase
     private void Update()
     {
 
+    }
+
+    private void OnDestroy()
+    {
+        if (_grayMaterial != null)
+        {
+            Destroy(_grayMaterial);
+        }
+    }
+
+    private Material GetGrayMaterial()
+    {
+        if (_grayMaterial == null)
+        {
+            _grayMaterial = new Material(Shader.Find("Custom/UI/GrayMask"));
+        }
+        return _grayMaterial;
     }
 
     public override void Open(PanelModelBase model)
@@ -89,15 +108,15 @@ public class UILevelAwardView : ViewBase
         {
             _starInfo.text = string.Format(curStarNum + "/" + curBoxStar);
             _getBtn.GetComponent<Button>().interactable = false;
-            // Each gray state builds a fresh Material on the button image rather than sharing one.
-            _getBtn.GetComponent<Image>().material = new Material(Shader.Find("Custom/UI/GrayMask"));
+            // Each gray state reuses one gray Material on the button image.
+            _getBtn.GetComponent<Image>().material = GetGrayMaterial();
             _getBtn.GetComponent<Image>().material.SetFloat("_ShowGrayState", 1f); // 置灰
         }
         else if (curStarNum >= curBoxStar && data.IsReceive)
         {
             _starInfo.text = string.Format(curBoxStar + "/" + curBoxStar);
             _getBtn.GetComponent<Button>().interactable = false;
-            _getBtn.GetComponent<Image>().material = new Material(Shader.Find("Custom/UI/GrayMask"));
+            _getBtn.GetComponent<Image>().material = GetGrayMaterial();
             _getBtn.GetComponent<Image>().material.SetFloat("_ShowGrayState", 1f);// 置灰
         }
 
@@ -135,7 +154,7 @@ public class UILevelAwardView : ViewBase
         if (msg.retcode == 0)
         {
             _getBtn.GetComponent<Button>().interactable = false;
-            _getBtn.GetComponent<Image>().material = new Material(Shader.Find("Custom/UI/GrayMask"));
+            _getBtn.GetComponent<Image>().material = GetGrayMaterial();
             _getBtn.GetComponent<Image>().material.SetFloat("_ShowGrayState", 1f); // 置灰
             SuperDebug.Log("领取成功");
             // Listeners receive the box position as data[0] to refresh that chapter box.
