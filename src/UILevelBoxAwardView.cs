@@ -51,6 +51,8 @@ public class UILevelBoxAwardView : ViewBase
 
     private List<ItemData> _itemDataList = new List<ItemData>();
 
+    private Material _grayMaterial;
+
     public UILevelBoxAwardView()
     {
     }
@@ -105,7 +107,7 @@ public class UILevelBoxAwardView : ViewBase
         {
             _getBtn.SetActive(true);
             _getBtn.GetComponent<Button>().interactable = false;
-            _getBtn.GetComponent<Image>().material = new Material(Shader.Find("Custom/UI/GrayMask"));
+            _getBtn.GetComponent<Image>().material = GetGrayMaterial();
             _getBtn.GetComponent<Image>().material.SetFloat("_ShowGrayState", 1f); // 置灰
             _getBtn.GetComponent<Image>().raycastTarget = false;
             _alreadyGetImage.SetActive(false);
@@ -176,7 +178,7 @@ public class UILevelBoxAwardView : ViewBase
         if (msg.retcode == 0)
         {
             _getBtn.GetComponent<Button>().interactable = false;
-            _getBtn.GetComponent<Image>().material = new Material(Shader.Find("Custom/UI/GrayMask"));
+            _getBtn.GetComponent<Image>().material = GetGrayMaterial();
             _getBtn.GetComponent<Image>().material.SetFloat("_ShowGrayState", 1f); // 置灰
 
             UIAcquireGoodsModel model = new UIAcquireGoodsModel();
@@ -199,6 +201,24 @@ public class UILevelBoxAwardView : ViewBase
         else
         {
             SuperDebug.Log("不能领取");
+        }
+    }
+
+    private Material GetGrayMaterial()
+    {
+        if (_grayMaterial == null)
+        {
+            _grayMaterial = new Material(Shader.Find("Custom/UI/GrayMask"));
+        }
+        return _grayMaterial;
+    }
+
+    private void OnDestroy()
+    {
+        if (_grayMaterial != null)
+        {
+            Destroy(_grayMaterial);
+            _grayMaterial = null;
         }
     }
 
