@@ -227,7 +227,7 @@ public class UILevelEMInfoItem : MonoBehaviour
         {
             _lockObj.SetActive(true);
             //没数据 但是满足条件
-            if (_needLevelId == 0 || CampaignDataManager.Instance.LevelIsOpen(_needLevelId))
+            if ((_needLevelId == 0 || CampaignDataManager.Instance.LevelIsOpen(_needLevelId)) && _needPlayerLevel <= UserManager.Instance.UserInfo.level)
             {
                 _lockRoot.SetActive(true);
                 if (CampaignDataManager.Instance.OpenLevelId == m_data.customeLevelObj.ID)
