@@ -224,7 +224,7 @@ public class UILevelInfoItem : MonoBehaviour, IPointerClickHandler {
     /// <summary>
     /// The guide effect shows only when no guide is running, the chapter is on normal difficulty,
     /// the player is at or below weak_guide_level, and the level is new. The "ClickOther" listener
-    /// is added only when the effect object is first created and removed every time the effect is
+    /// is added every time the effect is shown and removed every time the effect is
     /// hidden.
     /// </summary>
     void SetWeedGuildEffect() {
@@ -233,6 +233,8 @@ public class UILevelInfoItem : MonoBehaviour, IPointerClickHandler {
             if (_isNewLevel) {
                 if (_weekGuildEffect) {
                     _weekGuildEffect.SetActive(true);
+                    EventBus.Instance.Remove("ClickOther", ShowWeekGuildEffect);
+                    EventBus.Instance.Add("ClickOther", ShowWeekGuildEffect);
                 } else {
                     _weekGuildEffect = GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/Effect/ui/eff_ui_UIGuideMask3.prefab", null);
                     _weekGuildEffect.transform.SetParent(transform, false);
