@@ -151,7 +151,8 @@ public class UINormalLevelInfoView : ViewBase
         UIEventListener.Get(_btnSd50).onClick = OnSd50BtnClick;
         UIEventListener.Get(_closeBtn).onClick = OnCloseBtnClick;
         _commonObj = StaticData.GetData<CommonObj>(1);//获取关卡初始化扣除体力
-        // Recolors the stamina cost whenever main resources change while the panel exists.
+        // Recolors the stamina cost whenever main resources change while the panel exists;
+        // OnDestroy removes the handler.
         EventBus.Instance.Add("MAIN_RESOURCE_CHANGE", UpdateVitColor);
     }
 
@@ -186,9 +187,8 @@ public class UINormalLevelInfoView : ViewBase
         {
             _itemDatas[i].gameObject.SetActive(false);
         }
-        // Assumes no more drops than cells created; a level with more than five drops indexes past
-        // _itemDatas.
-        for (int i = 0; i < _levelDropDataList.Count; i++)
+        // Only as many drops as cells created so far are shown.
+        for (int i = 0; i < Mathf.Min(_levelDropDataList.Count, _itemDatas.Count); i++)
         {
             _itemDatas[i].gameObject.SetActive(true);
             _itemDatas[i].SetData(_levelDropDataList[i]);
@@ -266,7 +266,7 @@ public class UINormalLevelInfoView : ViewBase
 
             _sd50UnLockText.text = TextCsv.Load("UI_Resources_Currency_3" , 50.ToString()).Replace("\\n" , string.Format("\n"));
             // Below the sweep star count the buttons keep their normal look but their Button
-            // components are disabled, so clicks do nothing.
+            // components are disabled; clicks still reach OnMopUp, whose checks alert the reason.
             if (_data.curStarNum >= sweep_star)
             {
                 _btnSd.GetComponent<Button>().enabled = true;
@@ -285,6 +285,11 @@ public class UINormalLevelInfoView : ViewBase
             _btnSd.GetComponent<Button>().enabled = false;
             _btnSd10.GetComponent<Button>().enabled = false;
         }
+    }
+
+    private void OnDestroy()
+    {
+        EventBus.Instance.Remove("MAIN_RESOURCE_CHANGE", UpdateVitColor);
     }
 
     private void UpdateVitColor(SimpleEvent se = null)
@@ -310,7 +315,8 @@ public class UINormalLevelInfoView : ViewBase
         SoundPlay.Instance.PlayEffectByID(51);
         // Sweep flags sent to OnMopUp: 0 single, 1 ten, 2 ten while canMopUp10 is false, 3 fifty.
         _sdFlag = 0;
-        CampaignDataManager.Instance.OnMopUp(_data.levelObj.ID, _sdFlag, MopUpSuccess);
+        int flag = _sdFlag;
+        CampaignDataManager.Instance.OnMopUp(_data.levelObj.ID, flag, (award) => { _sdFlag = flag; MopUpSuccess(award); });
     }
 
     private void OnSd10BtnClick(GameObject go)
@@ -324,7 +330,8 @@ public class UINormalLevelInfoView : ViewBase
         {
             _sdFlag = 2;
         }
-        CampaignDataManager.Instance.OnMopUp(_data.levelObj.ID, _sdFlag, MopUpSuccess);
+        int flag = _sdFlag;
+        CampaignDataManager.Instance.OnMopUp(_data.levelObj.ID, flag, (award) => { _sdFlag = flag; MopUpSuccess(award); });
     }
 
     private void OnSd50BtnClick(GameObject go)
@@ -337,7 +344,8 @@ public class UINormalLevelInfoView : ViewBase
             return;
         }
         _sdFlag = 3;
-        CampaignDataManager.Instance.OnMopUp(_data.levelObj.ID, _sdFlag, MopUpSuccess);
+        int flag = _sdFlag;
+        CampaignDataManager.Instance.OnMopUp(_data.levelObj.ID, flag, (award) => { _sdFlag = flag; MopUpSuccess(award); });
     }
 
     private void MopUpSuccess(MsgPb.retMissAward award)
@@ -345,8 +353,7 @@ public class UINormalLevelInfoView : ViewBase
         // A sweep with no completed runs opens no result panel even on success.
         if (award.retcode == 0 && award.complete_num > 0)
         {
-            // _sdFlag is read in the callback, so a later sweep click before it arrives changes
-            // the flag passed here.
+            // _sdFlag is restored to the request's flag just before this callback runs.
             MopUpPanelModel model = new MopUpPanelModel(award, _sdFlag, _levelId);
             model.LevelMopUpType = LevelMopUpType.NORMAL;
             model.CloseAction = () => { };
