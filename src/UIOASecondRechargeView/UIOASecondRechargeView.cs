@@ -154,10 +154,10 @@ namespace UIOASecondRechargeView
             UIOASecondRechargeManager.Instance.CurrentAwardIndex = response.index;
             UIOASecondRechargeManager.Instance.OASecondRechargeInfoData = response;
             m_CurrentAwardInfo = StaticData.GetData<SuperAwardObj>(response.index);
-            // This overwrites the index from the response set two lines above, so the award list
-            // below is always read from stage 1, while the need-pay check uses the stage at
+            // This keeps the index from the response set two lines above, so the award list
+            // below and the need-pay check both use the stage at
             // response.index.
-            UIOASecondRechargeManager.Instance.CurrentAwardIndex = 1;
+            UIOASecondRechargeManager.Instance.CurrentAwardIndex = response.index;
 
             // 更新界面数据
             int needRechargeNum = m_CurrentAwardInfo.need_pay - response.recharge_count;
