@@ -25,8 +25,13 @@ public class UIPropertyCell : SuperListCell
     private void Awake()
     {
         this.InitAllChildren();
-        // This subscribes on Awake, and nothing shown here removes the subscription.
+        // This subscribes on Awake, and OnDestroy removes the subscription.
         EventBus.Instance.Add("change_value", ValueChangedAnim);
+    }
+
+    private void OnDestroy()
+    {
+        EventBus.Instance.Remove("change_value", ValueChangedAnim);
     }
 
     /// <summary>
