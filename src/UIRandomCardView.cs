@@ -503,7 +503,7 @@ public class UIRandomCardView : ViewBase
     private void SoulDrawCardReq(int kind)
     {
         // Input stays disabled from the request until RefreshUI re-enables it. On a nonzero
-        // retcode nothing shown here turns it back on.
+        // retcode SoulDrawCardSuccess turns it back on.
         SetEventListener(false);
         SoundPlay.Instance.PlayEffectByID(51);
         ReqCkLimit p = new ReqCkLimit();
@@ -515,6 +515,7 @@ public class UIRandomCardView : ViewBase
     private void SoulDrawCardSuccess(byte[] data, int kind)
     {
         _soulResult = ProtobufHelper.DeSerialize<MsgPb.RetCkLimit>(data);
+        _isAgain = false;
         if (_soulResult.retcode == 0)
         {
             int needTicetNum = StaticData.GetData<CommonObj>(1).roll_card_ship_cost;
@@ -536,7 +537,12 @@ public class UIRandomCardView : ViewBase
             
             StartCoroutineManager.Start(RandomAnim());
         }
-        else if (_soulResult.retcode == 1)
+        else
+        {
+            SetEventListener(true);
+        }
+
+        if (_soulResult.retcode == 1)
         {
             AlertPup.Instance().AlertOfTextID("Tips_clone_19");
         }
@@ -553,6 +559,7 @@ public class UIRandomCardView : ViewBase
     private void DrawCardSuccess(MsgPb.RetChka result)
     {
         _result = result;
+        _isAgain = false;
         if (result.retcode == 0)
         {
             SetEventListener(false);
@@ -2137,6 +2144,7 @@ public class UIRandomCardView : ViewBase
                 root.GetComponent<CanvasGroup>().alpha = 1;
             }
 
+            GameObject target = go;
             GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/Effect/ui/eff_ty_gezi_lingqu.prefab",
                 effectObj =>
                 {
@@ -2149,7 +2157,7 @@ public class UIRandomCardView : ViewBase
                         return;
                     }
 
-                    effectObj.transform.SetParent(go.transform, false);
+                    effectObj.transform.SetParent(target.transform, false);
                 });
             
             // Every spawned card is tracked so Dispose can destroy it before the next draw or on
