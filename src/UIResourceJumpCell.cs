@@ -577,6 +577,8 @@ public class UIResourceJumpCell : SuperListCell
 				break;
 		}
 		
+		// The hard-level fights left before this sweep, as UIHardLevelInfoView passes them.
+		m_UsedSaodaoTimes = GetHardLeftFightNum();
 		CampaignDataManager.Instance.OnMopUp(m_Data.m_StageId, (int)type, MopUpSuccess);
 	}
 	
