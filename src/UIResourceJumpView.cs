@@ -395,7 +395,7 @@ public class UIResourceJumpView : ViewBase
 
     private void ClickFiftyTimes(bool value)
     {
-        // Unlike the other two handlers, this one does not return when unchecked, so it still
+        // Like the other two handlers, this one returns when unchecked, so only a checked toggle
         // selects index 2 and clears the other toggles.
         if (!value)
         {
@@ -403,6 +403,7 @@ public class UIResourceJumpView : ViewBase
             {
                 m_FiftyTimesToggle.isOn = true;
             }
+            return;
         }
 
         ChangeTimesSelectValue(2);
