@@ -63,6 +63,9 @@ public class UISignCell : SuperListCell
     /// </summary>
     new public void OnDestroy()
     {
+        EventBus.Instance.Remove(SignInDataManager.Instance.EventAutoSign, OnAutoClicked);
+        EventBus.Instance.Remove(SignInDataManager.Instance.EventStartSignEffect, ShowOrHideFrameEffect);
+        EventBus.Instance.Remove(SignInDataManager.Instance.EventStopSignEffect, ShowOrHideFrameEffect);
         if (m_ItemGoodsObj != null)
         {
             Destroy(m_ItemGoodsObj);
@@ -140,12 +143,12 @@ public class UISignCell : SuperListCell
                 m_GetMore.SetActive(true);
                 m_ItemGoodsMask.SetActive(true);
                 // The double-claim glow shows only when the player's VIP level reaches the
-                // required one; the cell still listens for auto-sign either way.
+                // required one; only then does the cell listen for auto-sign.
                 if (VipDataManager.Instance.VipLevel >= m_Data.double_vip)
                 {
                     SetEffectState(true);
+                    EventBus.Instance.Add(SignInDataManager.Instance.EventAutoSign, OnAutoClicked);
                 }
-                EventBus.Instance.Add(SignInDataManager.Instance.EventAutoSign, OnAutoClicked);
                 break;
             case 3:
                 m_AllGetBg.SetActive(true);
@@ -156,8 +159,8 @@ public class UISignCell : SuperListCell
     }
 
     /// <summary>
-    /// Effect listeners are added or removed only when the frame's active state flips, so repeated
-    /// calls never subscribe twice.
+    /// Effect listeners are added only when the frame turns on and always removed when it is turned
+    /// off, so repeated calls never subscribe twice.
     /// </summary>
     private void SetEffectState(bool isDisplay)
     {
@@ -171,11 +174,8 @@ public class UISignCell : SuperListCell
         }
         else
         {
-            if (m_FrameEffect.activeSelf)
-            {
-                EventBus.Instance.Remove(SignInDataManager.Instance.EventStartSignEffect, ShowOrHideFrameEffect);
-                EventBus.Instance.Remove(SignInDataManager.Instance.EventStopSignEffect, ShowOrHideFrameEffect);
-            }
+            EventBus.Instance.Remove(SignInDataManager.Instance.EventStartSignEffect, ShowOrHideFrameEffect);
+            EventBus.Instance.Remove(SignInDataManager.Instance.EventStopSignEffect, ShowOrHideFrameEffect);
         }
         m_FrameEffect.SetActive(isDisplay);
     }
