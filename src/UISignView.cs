@@ -132,6 +132,15 @@ public class UISignView : ViewBase
         m_CellObj.SetActive(false);
     }
 
+    void OnDestroy()
+    {
+        EventBus.Instance.Remove("RECONNECT_SUCCESS", OnNetworkReconnect);
+        EventBus.Instance.Remove(SignInDataManager.Instance.EventUpdateSignDays, OnSignDaysUpdate);
+        EventBus.Instance.Remove(SignInDataManager.Instance.EventCloseSignRewardWindow, OnCloseSignRewardWindow);
+        EventBus.Instance.Remove(SignInDataManager.Instance.EventOpenSignRewardWindow, OnOpenSignRewardWindow);
+        EventBus.Instance.Remove(SignInDataManager.Instance.EventUpdateTotalReward, OnUpdateSignTotalReward);
+    }
+
     /// <summary>
     /// 初始化界面协程
     /// </summary>
