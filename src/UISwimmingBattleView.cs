@@ -123,8 +123,7 @@ public class UISwimmingBattleView : game.modules.dailyactivity.DailyActivityBatt
 		UIEventListener.Get(_startBtn).onClick = OnStartBtnClick;
 		UIEventListener.Get(_pauseBtn).onClick = OnPauseBtnClick;
 		
-		// Handlers are registered on the shared event bus here; nothing in this class removes
-		// them.
+		// Handlers are registered on the shared event bus here; OnDestroy removes them.
 		EventBus.Instance.Add("UpdateTurnNum", UpdateTurnNum);
 		EventBus.Instance.Add("UpdateGoldNum", UpdateGoldNum);
 		EventBus.Instance.Add("UpdateTicketNum", UpdateTicketNum);
@@ -142,6 +141,17 @@ public class UISwimmingBattleView : game.modules.dailyactivity.DailyActivityBatt
 	
 	private void Start()
 	{
+	}
+	
+	private void OnDestroy()
+	{
+		EventBus.Instance.Remove("UpdateTurnNum", UpdateTurnNum);
+		EventBus.Instance.Remove("UpdateGoldNum", UpdateGoldNum);
+		EventBus.Instance.Remove("UpdateTicketNum", UpdateTicketNum);
+		EventBus.Instance.Remove("UpdateIntegral", UpdateIntegral);
+		EventBus.Instance.Remove("guideSuccessToNext", GuideMoveNext);
+		EventBus.Instance.Remove("ShowGuide", ShowGuide);
+		EventBus.Instance.Remove("GuideOver", GuideOver);
 	}
 	
 	private void Update()
@@ -213,6 +223,8 @@ public class UISwimmingBattleView : game.modules.dailyactivity.DailyActivityBatt
 		// plays, which later calls ReadyGO.
 		SuperFunction.Instance.AddEventListener(_mainCamera.gameObject, "stop", (se)=>
 		{
+			if(this == null || _readygoEffetct == null)
+				return;
 			SwimmingManager.Instance.GameStatus = SwimmingStatus.Ready;
 			_readygoEffetct.gameObject.SetActive(true);
 			_readygoEffetct.SetTrigger("show");
@@ -403,6 +415,7 @@ public class UISwimmingBattleView : game.modules.dailyactivity.DailyActivityBatt
 			{
 				touchType = PlayerTouchType.little;
 				curJumpType = JumpType.Near;
+				_curDownTime = 0f;
 			}
 			
 			//是否引导
