@@ -129,10 +129,9 @@ public class UISwimmingPropView : ViewBase
         {
             ItemObj itemObj = StaticData.GetData<ItemObj>(poolInfo.clothes_id);
             _curHeroId = itemObj.bikini_by_hero[0];
-            // This index is into the hero's swimsuit list, but InitView passes it to the dots and
-            // to InitSuperList, which treat it as a hero index. FindIndex returns -1 if the
-            // swimsuit is not found.
-            _selectIndex = _heroEquipDic[_curHeroId].FindIndex(x => x.poolEquipId == poolInfo.clothes_id);
+            // This index is the hero's position in the hero list, which InitView passes to the dots
+            // and to InitSuperList. The first hero is used if the hero is not in the list.
+            _selectIndex = Math.Max(0, _heroIdList.IndexOf(_curHeroId));
         }
         SuperDebug.Log("_selectIndex " + _selectIndex + "     _curHeroId " + _curHeroId);
     }
@@ -161,12 +160,13 @@ public class UISwimmingPropView : ViewBase
             // from earlier opens.
             if (i < _dotItemList.Count)
                 continue;
-            // The load is asynchronous, so the dots created here may not be in _dotItemList yet
-            // when SelectDotItem runs below.
+            // The load is asynchronous, so each dot re-applies the selection once it is in
+            // _dotItemList.
             GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/GUI/UIDotItem.prefab", (go) =>
             {
                 go.transform.SetParent(_showPointRoot.transform, false);
                 _dotItemList.Add(go.GetComponent<UISwimmingDotItem>());
+                SelectDotItem(_selectIndex);
             });
         }
 
