@@ -18,6 +18,7 @@ public class UISwimmingRankAwardItemCell : SuperListCell
     /// There are four slots, so a reward list longer than four shows only its first four items.
     /// </summary>
     private UIItemHead[] _itemArr = new UIItemHead[4];
+    private SwimmingRankAwardData _curData;
 
     void Awake()
     {
@@ -33,6 +34,11 @@ public class UISwimmingRankAwardItemCell : SuperListCell
                 go.SetActive(false);
                 go.transform.SetParent(_root.transform, false);
                 go.transform.localScale = new Vector3(0.85f, 0.85f, 0.85f);
+                if (_curData != null && index < _curData._itemdataList.Count)
+                {
+                    go.SetActive(true);
+                    _itemArr[index].SetItemInfo(_curData._itemdataList[index], true, true);
+                }
             });
         }
     }
@@ -61,8 +67,11 @@ public class UISwimmingRankAwardItemCell : SuperListCell
         {
             _rankText.text = TextCsv.Load("UI_pool_ranking1", data.rankText);
         }
+        _curData = data;
         for (int i = 0; i < _itemArr.Length; i++)
         {
+            if (_itemArr[i] == null)
+                continue;
             // Slots beyond the item count are hidden. With two items, slots 0 and 1 are shown and
             // slots 2 and 3 are hidden.
             if (i <= data._itemdataList.Count - 1)
