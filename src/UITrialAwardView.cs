@@ -40,8 +40,8 @@ public class UITrialAwardView : ViewBase
     private CanvasGroup _cg;
     private GameObject _integralClick;
     /// <summary>
-    /// Index of the pending claim; RetCellAward reads it, so only the most recent click is
-    /// credited.
+    /// Index of the claim whose reply is being handled; each request's callback sets it before
+    /// RetCellAward reads it.
     /// </summary>
     private int _clickIndex;
     private GameObject _root;
@@ -117,10 +117,10 @@ public class UITrialAwardView : ViewBase
         // Already claimed entries send no request.
         if (!awardDataList[i].isGet)
         {
-            _clickIndex = i;
+            int index = i;
             ReqCliAwardGet msg = new ReqCliAwardGet();
             msg.id = awardDataList[i].id;
-            DOAService.Instance.CallRemote<ReqCliAwardGet>(Command.REQ_CLIM_PT_AWARD, msg, Command.RET_CLIM_PT_AWARD, RetCellAward);
+            DOAService.Instance.CallRemote<ReqCliAwardGet>(Command.REQ_CLIM_PT_AWARD, msg, Command.RET_CLIM_PT_AWARD, bytes => { _clickIndex = index; RetCellAward(bytes); });
         }
     }
 
