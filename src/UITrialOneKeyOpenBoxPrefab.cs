@@ -144,9 +144,9 @@ public class UITrialOneKeyOpenBoxPrefab : ViewBase
                     {
                         FloorAwardInfo award = new FloorAwardInfo();
                         award.floor = itemDataList[i].item_id;
-                        // Each entry carries the full batch size rather than 1, and a floor can
-                        // appear up to curNum times.
-                        award.num = curNum;
+                        // Each entry carries a single box, and a floor can appear up to curNum
+                        // times.
+                        award.num = 1;
                         req.info_list.Add(award);
                     }
                 }
