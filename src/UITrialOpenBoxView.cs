@@ -72,6 +72,8 @@ public class UITrialOpenBoxView : ViewBase
 
     private BuyTowerBoxObj obj;
 
+    private Material _grayMaterial;
+
     public UITrialOpenBoxView()
     {
     }
@@ -263,7 +265,11 @@ public class UITrialOpenBoxView : ViewBase
         {
             this._noNumText.gameObject.SetActive(true);
             this._priceText.gameObject.SetActive(false);
-            this._againBuyBtn.GetComponent<UnityEngine.UI.Image>().material = new Material(Shader.Find("Custom/UI/GrayMask"));
+            if (this._grayMaterial == null)
+            {
+                this._grayMaterial = new Material(Shader.Find("Custom/UI/GrayMask"));
+            }
+            this._againBuyBtn.GetComponent<UnityEngine.UI.Image>().material = this._grayMaterial;
             this._againBuyBtn.GetComponent<UnityEngine.UI.Image>().material.SetFloat("_ShowGrayState", 1f);
             this._againBuyBtn.GetComponent<UnityEngine.UI.Image>().raycastTarget = false;
             this._againBuyBtn.GetComponent<UnityEngine.UI.Button>().enabled = false;
