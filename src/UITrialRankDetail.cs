@@ -46,7 +46,7 @@ public class UITrialRankDetail : ViewBase
 
     private GameObject[] _heroRoot = new GameObject[6];
 
-    private List<GameObject> _headObjList = new List<GameObject>();
+    private List<GameObject> _headObjList = new List<GameObject>(new GameObject[6]);
 
     private void Awake()
     {
@@ -73,8 +73,8 @@ public class UITrialRankDetail : ViewBase
             _heroRoot[i] = PublicTools.FindChild(base.gameObject, "Image_ranking_hero_" + index);
         }
 
-        // Heads load through a callback, so _headObjList is filled in load order and may be
-        // shorter than six until every load has finished.
+        // Heads load through a callback, so each entry of _headObjList stays null until the
+        // load for its slot has finished.
         for (int i = 0; i < _heroRoot.Length; i++)
         {
             // The copy keeps each callback on its own slot rather than the loop's last value.
@@ -84,7 +84,12 @@ public class UITrialRankDetail : ViewBase
                 go.AddComponent<UIArenaHeroHead>();
                 go.transform.SetParent(_heroRoot[index].transform, false);
                 go.SetActive(false);
-                _headObjList.Add(go);
+                _headObjList[index] = go;
+                if (detialData != null && index < detialData.heroDataList.Count)
+                {
+                    go.SetActive(true);
+                    go.GetComponent<UIArenaHeroHead>().SetHeroDetialData(detialData.heroDataList[index]);
+                }
             }, true);
         }
     }
@@ -119,10 +124,11 @@ public class UITrialRankDetail : ViewBase
     {
         TextureUtil.SetImageWithPng(_heroHead, detialData.iconName, GameUIPath.GoodsIcon);
 
-        // Up to six heroes are shown and the extra slots are hidden; this assumes all six head
-        // objects have already loaded.
+        // Up to six heroes are shown and the extra slots are hidden; heads that have not loaded
+        // yet are filled when their load finishes.
         for (int i = 0; i < 6; i++)
         {
+            if (_headObjList[i] == null) continue;
             if (i < detialData.heroDataList.Count)
             {
                 _headObjList[i].SetActive(true);
