@@ -158,8 +158,9 @@ public class UITrialRankView : jalvonia.game.common.ui.ViewBase {
         }
 
         // Ranks are renumbered by position after sorting, so the server's order only sets the
-        // starting layout. _rankIndex is only set when the player is in the list, and otherwise
-        // keeps its earlier value.
+        // starting layout. _rankIndex is reset to 0 and is only set when the player is in the
+        // list.
+        _rankIndex = 0;
         for (int i = 0; i < rankItemList.Count; i++)
         {
             rankItemList[i].Rank = i + 1;
@@ -181,7 +182,7 @@ public class UITrialRankView : jalvonia.game.common.ui.ViewBase {
 
     /// <summary>
     /// Sorts by score descending and, for equal scores, by floor descending. Fully equal rows
-    /// return 1 both ways, so their order is not stable.
+    /// compare as equal, so their order is not stable.
     /// </summary>
     private void SortRankList(List<TrialRankData> rankItemList)
     {
@@ -196,7 +197,7 @@ public class UITrialRankView : jalvonia.game.common.ui.ViewBase {
                     if (x.floorNum >= y.floorNum)
                     {
                         if (x.floorNum == y.floorNum)
-                            return 1;
+                            return 0;
                         else
                             return -1;
                     }
