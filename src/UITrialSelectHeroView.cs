@@ -55,9 +55,13 @@ public class UITrialSelectHeroView : ViewBase
         UIEventListener.Get(_closeBtn).onClick = OnCloseBtnClick;
         UIEventListener.Get(_leftBtn).onClick = OnLeftBtnClick;
         UIEventListener.Get(_rightBtn).onClick = OnRightBtnClick;
-        // This listener is added and never removed here, so each Awake registers another one.
+        // This listener is added here and removed again in OnDestroy.
         EventBus.Instance.Add("SelectOneBuffAndBuy", SelectOneBuffAndBuy);
         _tipText.text = TextCsv.Load("UI_tower_select_condition", TrialManager.Instance.MinLevel);
+    }
+    void OnDestroy()
+    {
+        EventBus.Instance.Remove("SelectOneBuffAndBuy", SelectOneBuffAndBuy);
     }
     void Start()
     {
