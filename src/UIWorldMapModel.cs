@@ -156,10 +156,13 @@ public class UIWorldMapModel : MonoBehaviour
 
     public void MoveToRotation(float value)
     {
-        // The tween gets no tag, so Dispose cannot cancel it.
+        // The tween gets no tag, so Dispose cannot cancel it; its steps after the model is
+        // destroyed do nothing.
         SuperTween.Instance.To(gameObject.transform.localEulerAngles.z, value, enterRegionTime,
             (float z) =>
             {
+                if (this == null)
+                    return;
                 gameObject.transform.localEulerAngles = new Vector3(gameObject.transform.localEulerAngles.x,
                     gameObject.transform.localEulerAngles.y, z);
             },
@@ -277,6 +280,7 @@ public class UIWorldMapModel : MonoBehaviour
                 Touch touch = Input.GetTouch(0);
                 switch (touch.phase)
                 {
+                    case TouchPhase.Canceled:
                     case TouchPhase.Ended:
                         // _isLongDown is not cleared here; the delayed call clears it, so a press
                         // before it fires can still cancel it through delayID.
@@ -322,10 +326,11 @@ public class UIWorldMapModel : MonoBehaviour
         int regionId = Convert.ToInt32(se.data[0]);
         Action callback = se.data[1] as Action;
         SuperDebug.Log("regionId:" + regionId + "  _curRegionId:" + _curRegionId);
-        // _curRegionId is not updated here, so asking for the same region twice repeats the
+        // _curRegionId is updated here, so asking for the same region twice does not repeat the
         // flight.
         if (regionId != _curRegionId)
         {
+            _curRegionId = regionId;
             SuperRaycast.SetIsOpen(false, "UIWorldMapModel->EnterRegion");
             CustomeRegionObj data = StaticData.GetData<CustomeRegionObj>(regionId);
             MoveToRotation((float)data.region_longitude / 1000);
