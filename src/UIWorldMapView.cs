@@ -127,8 +127,18 @@ public class UIWorldMapView : ViewBase
     private void InitData()
     {
 
-        // The result is held only in a local and is not used further here.
+        // The region holding the current chapter becomes the highest open region.
         var _curId = CampaignDataManager.Instance.GetCurNormalChapterInfo().chapterid;
+        for (int i = 0; i < _regionList.Count; i++)
+        {
+            for (int j = 0; j < _regionList[i].region_chapter.Length; j++)
+            {
+                if (_regionList[i].region_chapter[j] == _curId)
+                {
+                    _curOpenRegionID = _regionList[i].ID;
+                }
+            }
+        }
 
     }
 
