@@ -33,16 +33,11 @@ namespace game.common.effect
             if (startTime != -1)
             {
                 float disTime = Time.time - startTime;
-                if (disTime >= stopPoint)
-                {
-                    startTime = -1;
-                    Trigger("effect_stop");
-                }
                 if (hitTime != null && hitTime.Count > curHit)
                 {
                     // Only one hit is raised per frame, so several hit times passed in one frame
-                    // come out over consecutive frames.
-                    if (disTime >= hitTime[curHit])
+                    // come out over consecutive frames; once stopPoint is reached all due hits are raised.
+                    while (hitTime.Count > curHit && disTime >= hitTime[curHit])
                     {
                         string[] param = null;
                         if (hitParam != null && hitParam.Count > curHit)
@@ -52,7 +47,16 @@ namespace game.common.effect
                         }
                         TriggerParam("effect_hit", param);
                         curHit++;
+                        if (disTime < stopPoint)
+                        {
+                            break;
+                        }
                     }
+                }
+                if (disTime >= stopPoint)
+                {
+                    startTime = -1;
+                    Trigger("effect_stop");
                 }
 
             }
