@@ -85,7 +85,7 @@ namespace game.common.effect
                         // as position and 3 to 5 as rotation; fewer than six entries means no
                         // offset.
                         pos = _carrierGo.transform.TransformPoint(new Vector3(_effectObj.eff_offset[0] / 1000f, _effectObj.eff_offset[1] / 1000f, _effectObj.eff_offset[2] / 1000f));
-                        angles = _carrierGo.transform.TransformDirection(new Vector3(_effectObj.eff_offset[3] / 1000f, _effectObj.eff_offset[4] / 1000f, _effectObj.eff_offset[5] / 1000f));
+                        angles = (_carrierGo.transform.rotation * Quaternion.Euler(_effectObj.eff_offset[3] / 1000f, _effectObj.eff_offset[4] / 1000f, _effectObj.eff_offset[5] / 1000f)).eulerAngles;
                     }
                     if (_effectObj.radios > 0)
                     {
@@ -115,7 +115,7 @@ namespace game.common.effect
                     if (_effectObj.eff_offset.Length >= 6)
                     {
                         pos = joint.transform.TransformPoint(new Vector3(_effectObj.eff_offset[0] / 1000f, _effectObj.eff_offset[1] / 1000f, _effectObj.eff_offset[2] / 1000f));
-                        angles = joint.transform.TransformDirection(new Vector3(_effectObj.eff_offset[3] / 1000f, _effectObj.eff_offset[4] / 1000f, _effectObj.eff_offset[5] / 1000f));
+                        angles = (joint.transform.rotation * Quaternion.Euler(_effectObj.eff_offset[3] / 1000f, _effectObj.eff_offset[4] / 1000f, _effectObj.eff_offset[5] / 1000f)).eulerAngles;
                     }
                     go.transform.position = pos;
                     go.transform.eulerAngles = angles;
@@ -128,7 +128,7 @@ namespace game.common.effect
                     if (_effectObj.eff_offset.Length >= 6)
                     {
                         pos = _carrierGo.transform.TransformPoint(new Vector3(_effectObj.eff_offset[0] / 1000f, _effectObj.eff_offset[1] / 1000f, _effectObj.eff_offset[2] / 1000f));
-                        angles = _carrierGo.transform.TransformDirection(new Vector3(_effectObj.eff_offset[3] / 1000f, _effectObj.eff_offset[4] / 1000f, _effectObj.eff_offset[5] / 1000f));
+                        angles = (_carrierGo.transform.rotation * Quaternion.Euler(_effectObj.eff_offset[3] / 1000f, _effectObj.eff_offset[4] / 1000f, _effectObj.eff_offset[5] / 1000f)).eulerAngles;
                     }
 
                     // Height is fixed at 1.8 world units regardless of the carrier and offset.
@@ -171,6 +171,10 @@ namespace game.common.effect
             {
                 GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/Effect/" + _effectObj.camera_effect + ".prefab", (cameraObj) =>
                 {
+                    if (_cameraObj != null)
+                    {
+                        UnityEngine.Object.Destroy(_cameraObj);
+                    }
                     _cameraObj = cameraObj;
                     _cameraObj.transform.SetParent(Camera.main.transform.parent, false);
                     _cameraObj.transform.localPosition = Camera.main.transform.localPosition;
@@ -217,10 +221,10 @@ namespace game.common.effect
                 for (int i = 0; i < _effectObj.joint_sub.Length; i++)
                 {
                     string[] data = _effectObj.joint_sub[i].Split('%');
-                    // Moves the re-parented parts back under the most recently loaded instance
+                    // Moves the re-parented parts back under the stopped instance
                     // before destroying it, since they would otherwise stay on the carrier.
                     GameObject elemGo = PublicTools.FindChild(_carrierGo, data[0]);
-                    elemGo.transform.SetParent(EffectObj.transform, false);
+                    elemGo.transform.SetParent(go.transform, false);
 
                 }
             }
@@ -234,7 +238,7 @@ namespace game.common.effect
             }
             // The unit removes itself from the manager only when the last repeat stops; earlier
             // stops just destroy that instance.
-            if (index == _num - 1)
+            if (index >= _num - 1)
             {
                 EffectManager.Instance.DeleteEffect(this);
             }
