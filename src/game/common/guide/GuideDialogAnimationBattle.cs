@@ -209,8 +209,9 @@ namespace game.common.guide
                     // The object is deactivated before the callback, so a callback that reopens
                     // the dialog is not undone afterwards.
                     this.gameObject.SetActive(false);
-                    this._OnPlayEnd();
+                    Action onEnd = this._OnPlayEnd;
                     this._OnPlayEnd = null;
+                    onEnd();
                 }
             }
         }
