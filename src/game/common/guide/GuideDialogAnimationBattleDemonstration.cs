@@ -156,7 +156,7 @@ namespace game.common.guide
 
         /// <summary>
         /// Shows the line at _index, or ends the dialog once all lines have been shown. The end
-        /// callback is cleared after it runs, so extra clicks do nothing.
+        /// callback is cleared before it runs, so extra clicks do nothing.
         /// </summary>
         private void SetUp()
         {
@@ -219,8 +219,9 @@ namespace game.common.guide
                 if (this._OnPlayEnd != null)
                 {
                     this.gameObject.SetActive(false);
-                    this._OnPlayEnd();
+                    Action onEnd = this._OnPlayEnd;
                     this._OnPlayEnd = null;
+                    onEnd();
                 }
             }
         }
