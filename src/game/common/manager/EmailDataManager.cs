@@ -74,12 +74,21 @@ namespace game.common.manager
             for (int i = 0; i < removeCount; i++)
             {
                 // A fresh enumerator is taken on each pass because Remove invalidates the old one.
-                // Each pass drops whichever key the dictionary yields first, which Dictionary does
-                // not promise to be the oldest mail.
+                // Each pass drops the mail with the earliest create_time.
                 Dictionary<ulong, MailData>.Enumerator _enumerator = _allEmailDataDic.GetEnumerator();
                 if (_enumerator.MoveNext())
                 {
-                    _allEmailDataDic.Remove(_enumerator.Current.Key);
+                    ulong oldestKey = _enumerator.Current.Key;
+                    var oldestTime = _enumerator.Current.Value.create_time;
+                    while (_enumerator.MoveNext())
+                    {
+                        if (_enumerator.Current.Value.create_time < oldestTime)
+                        {
+                            oldestKey = _enumerator.Current.Key;
+                            oldestTime = _enumerator.Current.Value.create_time;
+                        }
+                    }
+                    _allEmailDataDic.Remove(oldestKey);
                 }
             }
 
