@@ -184,6 +184,8 @@ namespace game.common.manager
             m_LimitTitleStartupTimeDic.Clear();
             if (m_JustGetTitleList != null)
                 m_JustGetTitleList.Clear();
+            needTitleCount = 0;
+            receiveTitleCount = 0;
 
             EventBus.Instance.Remove(TitleEventManager.TitleEventShowAward, showAwardTitle);
         }
@@ -579,12 +581,12 @@ namespace game.common.manager
                             MsgPb.UserInfo tmpinfo = retRank.userInfo[i];
                             if (tmpinfo.userid == UserManager.Instance.UserInfo.charid)
                             {
-                                rankTemp = i;
+                                rankTemp = i + 1;
                                 break;
                             }
                         }
-                        // -1 when the player is not in the returned list, otherwise a zero-based
-                        // index.
+                        // -1 when the player is not in the returned list, otherwise a one-based
+                        // rank.
                         TTRank = rankTemp;//从0开始排名，需要加1
                     }
                     else
