@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Collections.Generic;
 
 using game.common.config;
 using jalvonia.game.common.network;
@@ -311,7 +312,9 @@ namespace game.common.manager
             BaseRoleData target = BattleRoleDataManager.Instance.getRoleData(targetSource);
             int careerType = atk.Career + 2;//1攻击型 2防御型
             int targetCareerType = target.Career + 2;//1攻击型 2防御型
-            double[] temp = new double[2];
+            double[] temp;
+            Dictionary<int, double[]> atkTemp = new Dictionary<int, double[]>();
+            Dictionary<int, double[]> targetTemp = new Dictionary<int, double[]>();
             int length = _talist.list.Count;
             for (int i = 0; i < length; i++)
             {
@@ -329,12 +332,14 @@ namespace game.common.manager
                             int attributeType = teamTalentDevelopObj.attribute1_type[2];
                             if (teamTalentDevelopObj.effect_type && careerType == attribute1 && targetCareerType == attribute2)
                             {
+                                temp = atkTemp.ContainsKey(attributeType) ? atkTemp[attributeType] : (atkTemp[attributeType] = new double[2]);
                                 temp[0] += teamTalentDevelopObj.attribute1_value_baifenbi[0] + teamTalentDevelopObj.attribute1_value_baifenbi[1] * tempTele.lv + teamTalentDevelopObj.attribute1_value_baifenbi[2];
                                 temp[1] += teamTalentDevelopObj.attribute1_value_juedui[0] + teamTalentDevelopObj.attribute1_value_juedui[1] * tempTele.lv + teamTalentDevelopObj.attribute1_value_juedui[2];
                                 atk.teamTalentAddAttributeTemporyDic[attributeType] = temp;
                             }
                             else if (!teamTalentDevelopObj.effect_type && careerType == attribute2 && targetCareerType == attribute1)
                             {
+                                temp = targetTemp.ContainsKey(attributeType) ? targetTemp[attributeType] : (targetTemp[attributeType] = new double[2]);
                                 temp[0] += teamTalentDevelopObj.attribute1_value_baifenbi[0] + teamTalentDevelopObj.attribute1_value_baifenbi[1] * tempTele.lv + teamTalentDevelopObj.attribute1_value_baifenbi[2];
                                 temp[1] += teamTalentDevelopObj.attribute1_value_juedui[0] + teamTalentDevelopObj.attribute1_value_juedui[1] * tempTele.lv + teamTalentDevelopObj.attribute1_value_juedui[2];
                                 target.teamTalentAddAttributeTemporyDic[attributeType] = temp;
@@ -348,12 +353,14 @@ namespace game.common.manager
                             int attributeType = teamTalentDevelopObj.attribute2_type[2];
                             if (teamTalentDevelopObj.effect_type && careerType == attribute1 && targetCareerType == attribute2)
                             {
+                                temp = atkTemp.ContainsKey(attributeType) ? atkTemp[attributeType] : (atkTemp[attributeType] = new double[2]);
                                 temp[0] += teamTalentDevelopObj.attribute2_value_baifenbi[0] + teamTalentDevelopObj.attribute2_value_baifenbi[1] * tempTele.lv + teamTalentDevelopObj.attribute2_value_baifenbi[2];
                                 temp[1] += teamTalentDevelopObj.attribute2_value_juedui[0] + teamTalentDevelopObj.attribute2_value_juedui[1] * tempTele.lv + teamTalentDevelopObj.attribute2_value_juedui[2];
                                 atk.teamTalentAddAttributeTemporyDic[attributeType] = temp;
                             }
                             else if (!teamTalentDevelopObj.effect_type && careerType == attribute2 && targetCareerType == attribute1)
                             {
+                                temp = targetTemp.ContainsKey(attributeType) ? targetTemp[attributeType] : (targetTemp[attributeType] = new double[2]);
                                 temp[0] += teamTalentDevelopObj.attribute2_value_baifenbi[0] + teamTalentDevelopObj.attribute2_value_baifenbi[1] * tempTele.lv + teamTalentDevelopObj.attribute2_value_baifenbi[2];
                                 temp[1] += teamTalentDevelopObj.attribute2_value_juedui[0] + teamTalentDevelopObj.attribute2_value_juedui[1] * tempTele.lv + teamTalentDevelopObj.attribute2_value_juedui[2];
                                 target.teamTalentAddAttributeTemporyDic[attributeType] = temp;
