@@ -36,6 +36,10 @@ namespace game.common.manager
         /// </summary>
         public void PlayRole(FashionData fashionData, MainRole curRole)
         {
+            if (_curRole)
+            {
+                SuperFunction.Instance.RemoveEventListener(_curRole.gameObject, "pose_stop", PoseStop);
+            }
             _curRole = curRole;
             _fashionData = fashionData;
             PlaySoundAndAnim();
