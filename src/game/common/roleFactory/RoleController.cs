@@ -296,20 +296,20 @@ namespace game.common.roleFactory
 
 		public bool PlayEffect(int effectId, Action<EffectUnit> loadEffectOk)
 		{
-			// Time.deltaTime is used as the frame marker; a repeat id with an unchanged value is
+			// Time.frameCount is used as the frame marker; a repeat id within the same frame is
 			// ignored and returns false.
-			if (_lastPlayEffectTime == Time.deltaTime && _lastPlayEffectIdDic.ContainsKey(effectId))
+			if (_lastPlayEffectTime == Time.frameCount && _lastPlayEffectIdDic.ContainsKey(effectId))
 			{
 				return false;
 			}
 
-			if (_lastPlayEffectTime != Time.deltaTime)
+			if (_lastPlayEffectTime != Time.frameCount)
 			{
 				_lastPlayEffectIdDic.Clear();
 			}
 
 			_lastPlayEffectIdDic.Add(effectId, true);
-			_lastPlayEffectTime = Time.deltaTime;
+			_lastPlayEffectTime = Time.frameCount;
 			
 			EffectManager.Instance.PlayEffect(effectId, gameObject, null, null, loadEffectOk);
 			
