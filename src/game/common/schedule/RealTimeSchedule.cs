@@ -324,6 +324,7 @@ namespace game.common.schedule
 
             DateTime current = TimeUtils.GetTime(m_realTime);
 
+            try {
             for (int i = 0;i<m_listTickCallback.Count;i++){
                 m_tickDispatchEvens.Add(m_listTickCallback[i]);
             }
@@ -342,11 +343,11 @@ namespace game.common.schedule
 
             // 分级别
             key = (current.Minute * KeyWithOneMinute) + key;
-            CheckAndDispatchEvents(key, current);
+            if (current.Minute != 0) CheckAndDispatchEvents(key, current);
 
             // 时级别
             key = (current.Hour * KeyWithOneHour) + key;
-            CheckAndDispatchEvents(key, current);
+            if (current.Hour != 0) CheckAndDispatchEvents(key, current);
 
             // 日级别
             key = (current.Day * KeyWithOneDay) + key;
@@ -360,8 +361,12 @@ namespace game.common.schedule
             key = (current.Year * KeyWithOneYear) + key;
             CheckAndDispatchEvents(key, current);
 
-            // Recorded only after all callbacks have run.
+            } finally {
+            m_tickDispatchEvens.Clear();
+            m_scheduleDispatchEvents.Clear();
+            // Recorded after the callbacks have run, even if one of them throws.
             m_lastTime = m_realTime;
+            }
         }
 
         /// <summary>
