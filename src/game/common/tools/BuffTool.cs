@@ -125,7 +125,7 @@ namespace game.common.tools
                     //洗牌算法
                     for (int i = 0; i < ret.Count; i++)
                     {
-                        int rand = UnityEngine.Random.Range(0, ret.Count);
+                        int rand = UnityEngine.Random.Range(i, ret.Count);
                         int temp = ret[i];
                         ret[i] = ret[rand];
                         ret[rand] = temp;
