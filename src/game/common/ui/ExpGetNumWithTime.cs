@@ -46,8 +46,8 @@ namespace game.common.ui {
             if (mStartAccumulate)
             {
                 limitTimeCounter += Time.deltaTime;
-                // Accumulation starts only after the hold passes limitTime. maxValue is read but
-                // never applied.
+                // Accumulation starts only after the hold passes limitTime. maxValue caps the
+                // step.
                 if (limitTimeCounter > limitTime)
                 {
                     accumulateTime += Time.deltaTime;
@@ -59,8 +59,8 @@ namespace game.common.ui {
                     {
                         sampleTime -= sampleInterval;
                         // The step grows by 1 per 1/acceleration seconds accumulated, and is
-                        // capped at 10.
-                        int acc = Mathf.Min(1 + Mathf.FloorToInt(accumulateTime * acceleration), 10);
+                        // capped at maxValue.
+                        int acc = Mathf.Min(1 + Mathf.FloorToInt(accumulateTime * acceleration), maxValue);
                         if (OnNumChange != null)
                         {
                             OnNumChange(acc);
