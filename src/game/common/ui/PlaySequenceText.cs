@@ -36,7 +36,7 @@ namespace game.common.ui
 
 	    void Awake() 
         {
-            // X and Y must be non-zero, because Update divides index by Y. For 4 by 4, each frame
+            // X and Y must be non-zero, because Update divides index by X. For 4 by 4, each frame
             // is 0.25 of the texture on each axis.
             xRatio = 1f / X;
             yRatio = 1f / Y;
@@ -77,9 +77,9 @@ namespace game.common.ui
                 time = 0;
                 index += 1;
                 x = (meshMaterial.mainTextureOffset.x + xRatio) % 1;
-                // index / Y is integer division, so it gives the current row. For Y = 4, index 5
+                // index / X is integer division, so it gives the current row. For X = 4, index 5
                 // gives row 1, so y = 0.75 - 0.25 = 0.5.
-                y = defaultOffsetY - index / Y * yRatio;
+                y = defaultOffsetY - index / X * yRatio;
                 
                 if (index >= X * Y)
                 {
