@@ -84,8 +84,8 @@ namespace game.data
                 {
                     int hitDistribute = skillData.injure_point_list[i];
                     InjureEffectData data = new InjureEffectData();
-                    // Each hit except the last takes the ceiling of its share; the last takes the
-                    // remainder, so the parts add up exactly to the total. For example, 10 over
+                    // Each hit except the last takes the ceiling of its share, capped at what is
+                    // left; the last takes the remainder, so the parts add up exactly to the total. For example, 10 over
                     // points {1,1,1} gives 4, 4, 2.
                     if (i == endIndex - 1)
                     {
@@ -93,14 +93,14 @@ namespace game.data
                     }
                     else
                     {
-                        data.Damage = (int)System.Math.Ceiling(_damage * (double)hitDistribute / (double)totalPoint);
+                        data.Damage = System.Math.Min((int)System.Math.Ceiling(_damage * (double)hitDistribute / (double)totalPoint), System.Math.Max(0, _damage - injureSumDamage));
                     }
                     data.isCrit = this.isCrit;
                     data.isBlock = this.isBlock;
                     _injureEffectList.Add(data);
-                    // Always adds the ceiling value, including on the last pass; the last entry
-                    // was already assigned before this.
-                    injureSumDamage = injureSumDamage + (int)System.Math.Ceiling(_damage * (double)hitDistribute / (double)totalPoint);
+                    // Adds the value assigned to this entry; the last entry was already assigned
+                    // before this.
+                    injureSumDamage = injureSumDamage + data.Damage;
                 }
             }
         }
