@@ -752,7 +752,12 @@ namespace game.data
             }
             bool hasOneSameBuffHasAdd = this.addOneBuffToBuffList(buffData);
             this.addOneBuffArt(buffData, hasOneSameBuffHasAdd);
-            this.addOneBuffLogic(buffData);
+            // A refreshed shield or stat transfer keeps the entry already in the list, so its logic
+            // is not applied a second time.
+            if (!hasOneSameBuffHasAdd || (buffData.buffObj.buff_subType != 17 && buffData.buffObj.buff_subType != 2))
+            {
+                this.addOneBuffLogic(buffData);
+            }
         }
 
 		//添加buff管理 
