@@ -198,9 +198,8 @@ namespace game.data
             //改变buff效果发生概率
             else if (attributeType == 4)
             {
-                // The rate is truncated to an int before it is stored, so a fractional override
-                // loses its fraction.
-                _effect_rate_base = (int)result;
+                // The rate is stored as a float, so a fractional override keeps its fraction.
+                _effect_rate_base = (float)result;
             }
             //改变buff效果持续的回合数
             else if (attributeType == 5)
@@ -323,6 +322,7 @@ namespace game.data
 
             //通过skill改变了的不可变属性，也要赋值
             data.source = source;
+            data.sourceId = sourceId;
             data.targetSource = targetSource;
             data._target_area = this._target_area;
             data._target_num = this._target_num;
@@ -331,9 +331,9 @@ namespace game.data
             data._round_num = this._round_num;
             data._continue_rate = this._continue_rate;
 
-            // The override dictionary is shared by reference, so later overrides on either
-            // instance affect both.
-            data._changeParamDic = this._changeParamDic;
+            // The override dictionary is copied, so later overrides on either instance affect
+            // only that instance.
+            data._changeParamDic = new Dictionary<int, double>(this._changeParamDic);
 
             data.buffValue = buffValue;
 
