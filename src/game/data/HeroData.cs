@@ -1803,6 +1803,8 @@ namespace game.data
         {
             get
             {
+                if (hasNoHeroLevel > 0)
+                    return 0;
                 HeroStarObj star = StaticData.GetData<HeroStarObj>(GetStarId());
                 return star.star_add_firstattack;
             }
