@@ -109,8 +109,7 @@ namespace game.data
                     if (changeAttModle.Length > 0)
                     {
                         // The target must already be in the halo or talent dictionaries. If it is
-                        // missing, an error is logged and targetBuffData stays null for the loop
-                        // below.
+                        // missing, an error is logged and its changes are skipped.
                         int targetBuffId = int.Parse(changeAttModle[1]);
                         BuffData targetBuffData = null;
                         if (haloBuffDataDic.ContainsKey(targetBuffId))
@@ -126,7 +125,7 @@ namespace game.data
                             SuperDebug.LogError("改变的buffId在天赋树之前的的节点找不到，请策划查看下配置表 " + targetBuffId);
                         }
 
-                        for (int n = 4; n < changeAttModle.Length; n += 2)
+                        for (int n = 4; targetBuffData != null && n < changeAttModle.Length; n += 2)
                         {
                             int type = int.Parse(changeAttModle[n - 1]);
                             float calculation = float.Parse(changeAttModle[n]);
