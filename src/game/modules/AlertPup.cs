@@ -71,8 +71,8 @@ namespace game.modules
 		}
 
 		/// <summary>
-		/// Each call loads its own icon pop-up. The callback reads the fields when the load
-		/// finishes, so a later call before then can change what an earlier pop-up shows.
+		/// Each call loads its own icon pop-up. The callback uses this call's arguments, so a
+		/// later call before the load finishes does not change what an earlier pop-up shows.
 		/// </summary>
 		public void Alert(string finalContent,string imageName, string imagePath = "Assets/UIResource/Icon/GoodsIcon/", string firstContent = ""){
 			finalMsg = finalContent;
@@ -83,7 +83,7 @@ namespace game.modules
 				
 				PupWithIcon _script = null;
 				_script = obj.GetComponent<PupWithIcon>();
-				_script.Setup(finalMsg,iconName,iconPath,firstMsg);
+				_script.Setup(finalContent,imageName,imagePath,firstContent);
 				_script.Play();		
 			});
 		}
