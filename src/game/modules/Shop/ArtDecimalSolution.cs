@@ -52,7 +52,10 @@ namespace game.modules.Shop
             else 
             {
                 _decimalPoint.transform.parent.gameObject.SetActive(false);
-                _decimals.transform.parent.gameObject.SetActive(false);
+                if (_decimals != null)
+                {
+                    _decimals.transform.parent.gameObject.SetActive(false);
+                }
             }
 
 
