@@ -36,6 +36,11 @@ namespace game.modules.Shop
       }
     }
 
+    protected virtual void OnDestroy()
+    {
+      EventBus.Instance.Remove(ShopConst.PALY_GOODS_REFRESH_ANIMATION, PlayRefreshAnim);
+    }
+
     private void PlayRefreshAnim(SimpleEvent obj)
     {
       // Pooled cells that are inactive ignore the event, so hidden cells do not fire the trigger.
