@@ -50,7 +50,7 @@ namespace game.modules.Shop
                 // ends the timer.
                 _remainingTime -= _nowServerTime - _preServerTime;
                 _preServerTime = _nowServerTime;
-                _refreshTime.text = GetTimerShowString(_remainingTime);
+                _refreshTime.text = GetTimerShowString(Mathf.Max(_remainingTime, 0));
             }
             else
             {
@@ -76,9 +76,11 @@ namespace game.modules.Shop
         {
             _timerShowFormot = timerShowFormot;
             // A zero or negative time shows zero and fires the callback at once without starting
-            // the repeat; the stored callback and state are left unchanged.
+            // the repeat; any countdown still running is stopped first.
             if (remainingTime <= 0)
             {
+                m_activate = false;
+                CancelInvoke("Run");
                 _refreshTime.text = GetTimerShowString(0);
                 if (timerEndCallBack != null)
                 {
