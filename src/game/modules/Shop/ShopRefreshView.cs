@@ -50,6 +50,7 @@ namespace game.modules.Shop
             ShopTool.SetIconByCurrencyType(_currencyIcon, (CurrencyType)_shopRefreshModel.shopBasicRuleObj.refresh_currency);
 
             // 设置消费值
+            _currencyNum.text = string.Empty;
             for (int i = 0; i < _shopRefreshModel.shopBasicRuleObj.refresh_cost.Length; i++)
             {
                 refreshPrice = _shopRefreshModel.shopBasicRuleObj.refresh_cost[i].Split('%');
@@ -57,7 +58,7 @@ namespace game.modules.Shop
                 // '%' makes refreshPrice[1] out of range.
                 if (int.Parse(refreshPrice[0]) == _shopRefreshModel.alreadyRefreshTimes + 1)
                 {
-                    // If no entry matches, the number shown earlier is left unchanged.
+                    // If no entry matches, the number is left empty.
                     _currencyNum.text = refreshPrice[1];
                 }
             }
