@@ -33,6 +33,11 @@ namespace game.modules.Shop
             EventBus.Instance.Add("BAG_ITEM_CHANGE", UpdateResourceNum);
         }
 
+        void OnDestroy()
+        {
+            EventBus.Instance.Remove("BAG_ITEM_CHANGE", UpdateResourceNum);
+        }
+
         /// <summary>
         /// 更新资源数量
         /// </summary>
