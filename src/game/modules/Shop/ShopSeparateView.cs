@@ -121,6 +121,10 @@ namespace game.modules.shop
         private void RefreshGoods(GameObject go)
         {
             SoundPlay.Instance.PlayEffectByID(51);
+            if (m_shopItemList == null)
+            {
+                return;
+            }
             // The refresh limit is checked before the confirm panel opens; at or past the limit
             // only a tip is shown.
             if (m_shopItemList.refresh_count >= m_shopBasicRuleObj.refresh_limit_count)
