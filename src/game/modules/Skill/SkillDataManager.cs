@@ -47,7 +47,7 @@ namespace game.modules.Skill
             for (int k = 0; k < heros.Count; k++)
             {
                 var h = heros[k].heroObj.ID;
-                for (int j = 1; j < 3; j++)
+                for (int j = 1; j <= 3; j++)
                 {
                     int treeId = SkillTrainData.GetTreeId(h, (SkillTreeType)j);
                     SkillModelObj heroModelObj = StaticData.GetData<SkillModelObj>(treeId);
@@ -147,11 +147,11 @@ namespace game.modules.Skill
         {
             int todayGold = 0;
             //计算技能点
-            for (int make = 0; make < buffObj.level_up_need_coin.Length; ++make)
+            for (int make = 0; make < buffObj.buff_lv_consume.Length; ++make)
             {
-                // Adds the same buff_lv_consume entry once per coin entry. buffLevel 0 would index
-                // -1 and throw.
-                todayGold += buffObj.buff_lv_consume[buffLevel - 1];
+                // Sums the skill point cost of every level already reached.
+                if (make < buffLevel)
+                    todayGold += buffObj.buff_lv_consume[make];
             }
 
             return todayGold;
