@@ -79,8 +79,8 @@ namespace game.modules.skill
 
         /// <summary>
         /// Duration is distance divided by speed, so 10 units at speed 5 takes 2 seconds. A speed
-        /// of 0 gives an infinite or NaN duration. On completion the callback is invoked without a
-        /// null check, and then the effect goes back to the pool.
+        /// of 0 gives an infinite or NaN duration. On completion the callback, if given, is invoked,
+        /// and then the effect goes back to the pool.
         /// </summary>
         public void Move3DEffectByName(string effectName, GameObject root, Action<GameObject> callBack,Vector3 startPos ,Vector3 endPos,float moveSpeed)
         {
@@ -92,7 +92,10 @@ namespace game.modules.skill
                     effecObj.transform.position = v;
                 }, () =>
                 {
-                    callBack(effecObj);
+                    if (callBack != null)
+                    {
+                        callBack(effecObj);
+                    }
                     effecObj.SetActive(false);
                     _effectPoolDic[effectName].Add(effecObj);
                     _effectUseDic[effectName].Remove(effecObj);
