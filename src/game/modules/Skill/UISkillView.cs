@@ -41,6 +41,8 @@ namespace game.modules.Skill
     {
         // Tween动画Tag
         const string _treeTweenTag = "TreeTweenTag";
+        // OnCellClick closed the raycasts and its tagged delayed call has not reopened them yet
+        private bool _cellClickRaycastClosed;
         // 摄像机
         private Camera _mainCamera;
         // 技能树总根节点
@@ -246,11 +248,6 @@ namespace game.modules.Skill
             UIEventListener.Get(_prebtn).onClick = OnPreBtnClick;
             UIEventListener.Get(_nextBtn).onClick = OnNextBtnClick;
             UIEventListener.Get(_tipBtn).onClick = OnTipBtnClick;
-            // These bus listeners are added once per component lifetime and never removed in
-            // Close. The handlers assume _curItem and _bollItemDic are filled in.
-            EventBus.Instance.Add("UpdateBollBuff", BuffLevelUp);
-            EventBus.Instance.Add("UpdateBollSkill", SkillLevelUp);
-            EventBus.Instance.Add("ClickBoll", OnBollRaycast);
             _skillImage.GetComponent<CanvasGroup>().alpha = 1;
 
             _itemHead = GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/GUI/UIGoodsPrefabNew.prefab", null, true)
@@ -303,6 +300,12 @@ namespace game.modules.Skill
 
             EventBus.Instance.Add(EventEnum.RECONNECT_SUCCESS, onReconnectSuccess);
 
+            // These bus listeners are added on each Open and removed in Close. The handlers
+            // assume _curItem and _bollItemDic are filled in.
+            EventBus.Instance.Add("UpdateBollBuff", BuffLevelUp);
+            EventBus.Instance.Add("UpdateBollSkill", SkillLevelUp);
+            EventBus.Instance.Add("ClickBoll", OnBollRaycast);
+
             this._model = model as SkillTrainModel;
             this._treeType = this._model.treeType;
 
@@ -345,10 +348,19 @@ namespace game.modules.Skill
             EventBus.Instance.Remove(EventEnum.GOLD_RESOURCE_CHANGE, UpdateResInfo);
 
             EventBus.Instance.Remove(EventEnum.RECONNECT_SUCCESS, onReconnectSuccess);
+            EventBus.Instance.Remove("UpdateBollBuff", BuffLevelUp);
+            EventBus.Instance.Remove("UpdateBollSkill", SkillLevelUp);
+            EventBus.Instance.Remove("ClickBoll", OnBollRaycast);
 
             // Pending tree tweens are removed first so a delayed InitAll or animation cannot fire
             // after the tree is destroyed.
             SuperTween.Instance.RemoveWithTag(_treeTweenTag);
+            if (_cellClickRaycastClosed)
+            {
+                _cellClickRaycastClosed = false;
+                SuperRaycast.SetIsOpen(true, "UISkillView->OnCellClick");
+                SuperGraphicRaycast.SetIsOpen(true, "UISkillView->OnCellClick");
+            }
             _superList.SetSelectedIndex(-1);
             _superList.ResetSelectIndex();
             UISkillEffectController.Instance.Dispose();
@@ -928,6 +940,7 @@ namespace game.modules.Skill
                 {
                     SuperRaycast.SetIsOpen(false, "UISkillView->OnCellClick");
                     SuperGraphicRaycast.SetIsOpen(false, "UISkillView->OnCellClick");
+                    _cellClickRaycastClosed = true;
                     SuperTween.Instance.RemoveWithTag(_treeTweenTag);
                     DisposeEffect();
                     this.PlayLineAnim(_treeType);
@@ -935,6 +948,7 @@ namespace game.modules.Skill
                     {
                         DisposeBollPart();
                         InitAll();
+                        _cellClickRaycastClosed = false;
                         SuperRaycast.SetIsOpen(true, "UISkillView->OnCellClick");
                         SuperGraphicRaycast.SetIsOpen(true, "UISkillView->OnCellClick");
                     });
