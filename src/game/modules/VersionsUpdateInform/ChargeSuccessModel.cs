@@ -49,9 +49,18 @@ namespace game.modules.VersionsUpdateInform
 
         private void RetCallback(string json)
         {
-            // A reply that cannot be parsed throws here and does not fall back to the default
-            // text.
-            var phpData = LitJson.JsonMapper.ToObject<game.modules.phpcount.data.PhpRetNotificationData>(json);
+            // A reply that cannot be parsed falls back to the default text.
+            game.modules.phpcount.data.PhpRetNotificationData phpData;
+            try
+            {
+                phpData = LitJson.JsonMapper.ToObject<game.modules.phpcount.data.PhpRetNotificationData>(json);
+            }
+            catch (Exception e)
+            {
+                SetDefaultValue();
+                SuperDebug.LogError("Error phpMessage: " + e.Message);
+                return;
+            }
             if (phpData == null)
             {
                 SetDefaultValue();
