@@ -48,6 +48,8 @@ namespace game.modules.WorldBoss
 
         private int m_nowGetIndex;
 
+        private List<ItemData> m_nowGetAwardDatas;
+
         private void Awake()
         {
             this.InitAllChildren();
@@ -115,6 +117,10 @@ namespace game.modules.WorldBoss
 
         private void SetPersonalDamageAward(RespDamageAwardInfo _ret)
         {
+            if (m_type != WorldBossAwardType.PersonalDamageAward)
+            {
+                return;
+            }
             m_textDesc.text = TextCsv.Load("UI_daily_boss_7", _ret.damage);
             m_cellDatas.Clear();
             for (int i = 0; i < _ret.info.Count; i++)
@@ -277,9 +283,10 @@ namespace game.modules.WorldBoss
 
         private void ClickPersonalDamageGetAward(int _index)
         {
-            // Kept for the callback, which reads the same row; RefreshUI rebuilds m_cellDatas and
+            // The row's rewards are kept for the callback, since RefreshUI rebuilds m_cellDatas and
             // may reorder it afterwards.
             m_nowGetIndex = _index;
+            m_nowGetAwardDatas = m_cellDatas[m_nowGetIndex].awardDatas;
             SoundPlay.Instance.PlayEffectByID(51);
             ReqGetAward reqGetAward = new ReqGetAward();
             reqGetAward.idx = m_cellDatas[m_nowGetIndex].personalDamageAwardId;
@@ -293,7 +300,7 @@ namespace game.modules.WorldBoss
                 List<ItemData> getItemDataList = new List<ItemData>();
                 // The reward popup is built from the client row data rather than the response, so
                 // it shows the configured items.
-                List<ItemData> personalDamageAwardDataList = m_cellDatas[m_nowGetIndex].awardDatas;
+                List<ItemData> personalDamageAwardDataList = m_nowGetAwardDatas;
                 for (int i = 0; i < personalDamageAwardDataList.Count; i++)
                 {
                     ItemData data = new ItemData(personalDamageAwardDataList[i].itemid, personalDamageAwardDataList[i].num);
