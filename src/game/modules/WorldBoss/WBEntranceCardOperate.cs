@@ -21,8 +21,13 @@ namespace game.modules.WorldBoss
         private void Awake()
         {
             m_textDesc.text = string.Empty;
-            // Subscribed for the component's lifetime; this script never removes this handler.
+            // Subscribed for the component's lifetime; removed in OnDestroy.
             EventBus.Instance.Add("WORLD_BOSS_IN_PROGRESS_CHANGE", WorldBossInProgressChange);
+        }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("WORLD_BOSS_IN_PROGRESS_CHANGE", WorldBossInProgressChange);
         }
 
         private void WorldBossInProgressChange(SimpleEvent obj)
