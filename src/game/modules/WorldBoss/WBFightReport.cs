@@ -103,8 +103,9 @@ namespace game.modules.WorldBoss
                 {
                     return true;
                 }
+                return false;
             }
-            // Entries with differing names or damage still match when both have index -1.
+            // Entries without index -1 match by index alone.
             if (_itemA.index == _itemB.index)
             {
                 return true;
