@@ -1,5 +1,6 @@
 using System.Linq;
 using Assets.Scripts.lib.publicTools;
+using game.common;
 using game.modules.share;
 using game.modules.WorldBoss;
 using UnityEngine;
@@ -37,6 +38,14 @@ namespace Game.Tests.P7
             Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("40%")), "the boss's hit points are not shown");
             Assert.Equal(WorldBossState.FightingNormal, WorldBossManager.Instance.State);
             Assert.Equal(1, WorldBossManager.Instance.BossID);
+
+            // The fight's info, asked every few seconds, shows the hit points it brings at once.
+            GameSession.Reply("RESP_WORLD_BOSS_BATTLE_INFO", "{ \"type\": \"WorldBoss.RespBattleInfo\", \"fields\": {"
+                + " \"respHp\": { \"left_hp\": 250 }, \"respRankInfo\": {}, \"respBattleReport\": {} } }");
+            int sent = GameSession.Server.Requests.Length;
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Skip(sent).Contains(Command.REQ_WORLD_BOSS_BATTLE_INFO)), "no fight info asked");
+            Player.Host.Wait(30);
+            Assert.Contains("25%", GameSession.Texts(view));
         }
 
         // The boss's ranking opens on the players' damage (REQ_WORLD_BOSS_RANK_INFO of type 1) with the player's own row;

@@ -29,7 +29,7 @@ namespace game.modules.WorldBoss
 
         /// <summary>
         /// Starts with boss 1 and its config; real values arrive only after ReqInfo succeeds. Each
-        /// construction adds another daily-reset listener, and nothing shown removes it.
+        /// construction adds a daily-reset listener, and Reset removes it.
         /// </summary>
         public WorldBossManager()
         {
@@ -37,7 +37,12 @@ namespace game.modules.WorldBoss
             Config=StaticData.GetData<WorldbossObj>(1);
             NowFightAwards = new List<ItemData>();
             PersonalDamageAwardCondition = new List<long>();
-            EventBus.Instance.Add("EVERYDAY_DATA_RESET", e => ReqInfo(new ReqInfo(), null));  //每日清零 拉取协议
+            EventBus.Instance.Add("EVERYDAY_DATA_RESET", EverydayDataReset);  //每日清零 拉取协议
+        }
+
+        private void EverydayDataReset(SimpleEvent e)
+        {
+            ReqInfo(new ReqInfo(), null);
         }
 
         public WorldBossState State { get; private set; }
@@ -116,6 +121,7 @@ namespace game.modules.WorldBoss
         public void Reset()
         {
             m_Instance = null;
+            EventBus.Instance.Remove("EVERYDAY_DATA_RESET", EverydayDataReset);
             WBEntranceEffectPool.Dispose();
             WBSimulationFightManager.Instance.Reset();
         }
@@ -390,8 +396,8 @@ namespace game.modules.WorldBoss
             Action<RespBattleInfo> callback = (RespBattleInfo _ret) =>
                 {
                     //dispatch bossHP
-                    EventBus.Instance.Dispatch("WORLD_BOSS_S2C_RESP_BOSS_HP");
                     BossLeftHP = _ret.respHp.left_hp;
+                    EventBus.Instance.Dispatch("WORLD_BOSS_S2C_RESP_BOSS_HP");
 
                     //dispatch rank list
                     var e = new SimpleEvent("WORLD_BOSS_S2C_RESP_RANK");
