@@ -827,6 +827,7 @@ namespace game.modules.WorldBoss
                 //隐藏BOSS图片
                 m_imgBoss.gameObject.SetActive(false);
                 //隐藏BOSS
+                m_nowLoadingEffId = -1;
                 if (m_effNowBoss != null)
                 {
                     EffectManager.Instance.DeleteEffect(m_effNowBoss);
@@ -847,6 +848,7 @@ namespace game.modules.WorldBoss
                     towEffId = m_wbMonsterObj.rage_effect;
                 }
                 //如果当前Boss和原来相同，直接显示
+                m_nowLoadingEffId = -1;
                 if (m_effNowBoss != null)
                 {
                     // A state with no boss effect, for example EndVictory, removes the current
