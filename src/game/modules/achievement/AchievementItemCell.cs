@@ -102,7 +102,7 @@ namespace game.modules.achievement
             _itemName.text = itemName;
             // A finished achievement shows the full target even if the server count is lower or
             // higher, so the bar reads e.g. 10/10 rather than 7/10.
-            int showProgress = m_cellData.serverData.is_finish ? m_cellData.config.achievement_condition_client : (int)m_cellData.serverData.count;
+            int showProgress = m_cellData.serverData == null ? 0 : (m_cellData.serverData.is_finish ? m_cellData.config.achievement_condition_client : (int)m_cellData.serverData.count);
             if (m_cellData.config.is_need_article)
             {
                 // Ratio in 0..1 for the slider, e.g. 3 of 10 gives 0.3. A zero condition with
@@ -152,7 +152,7 @@ namespace game.modules.achievement
                     _itemUnfinished.SetActive(false);
                     break;
             }
-            uint timestamp = m_cellData.serverData.timestamp;
+            uint timestamp = m_cellData.serverData != null ? m_cellData.serverData.timestamp : 0u;
             // A zero timestamp means no completion time, so the date label is hidden.
             if (timestamp != 0)
             {
