@@ -72,8 +72,8 @@ namespace game.modules.achievement
                         m_listSubTypeObj.Add(subTypeDic.Value[0]);
                 }
             }
-            // Sorts by rank. Equal ranks return 1, so their relative order is not fixed.
-            m_listSubTypeObj.Sort((x, y) => { return x.achievement_rank_id >= y.achievement_rank_id ? 1 : -1; });
+            // Sorts by rank. Equal ranks compare as equal, so their relative order is not fixed.
+            m_listSubTypeObj.Sort((x, y) => { return x.achievement_rank_id.CompareTo(y.achievement_rank_id); });
 
             _tabBtnCreater.Init(_tabControllerBigType, _tabControllerSubType, m_listSubTypeObj);
 
@@ -351,7 +351,7 @@ namespace game.modules.achievement
         }
 
         /// <summary>
-        /// Returns the index set before sorting, not the position in the sorted list; 0 when not
+        /// Returns the target's position in the sorted list; 0 when not
         /// found.
         /// </summary>
         int GetTargetIndex(List<AchievementItemCellData> cellList)
@@ -362,7 +362,7 @@ namespace game.modules.achievement
                 {
                     if (cellList[i].config.ID == _targetObj.ID)
                     {
-                        return cellList[i].index;
+                        return i;
                     }
                 }
             }
