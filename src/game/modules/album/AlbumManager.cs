@@ -543,8 +543,8 @@ namespace game.modules.album
 			int startSeconds = this.albumCommonObj.album_start_time / 100 * 3600 + this.albumCommonObj.album_start_time % 100 * 60;
 			int endSeconds = this.albumCommonObj.album_end_time / 100 * 3600 + this.albumCommonObj.album_end_time % 100 * 60;
 			DateTime endTime = new DateTime(nowTime.Year, nowTime.Month, nowTime.Day, this.albumCommonObj.album_end_time / 100, this.albumCommonObj.album_end_time % 100, 0);
-			// A positive time is a first-open deadline. While it is set, entry is always allowed.
-			if (this._albumData.time > 0)
+			// A positive time is a first-open deadline. Until it passes, entry is always allowed.
+			if (this._albumData.time > now)
 			{
 				openData.canEnter = true;
 				DateTime firstEndTime = TimeUtils.GetTime(this._albumData.time);
@@ -1103,14 +1103,13 @@ namespace game.modules.album
 			unlock1.grid_id = this._gridData.grid_id;
 			DOAService.Instance.CallRemote<ReqAlbumGridUnlock>(Command.REQ_ALBUM_GRID_UNLOCK, unlock1, Command.RESP_ALBUM_GRID_UNLOCK, new Action<byte[]>(data =>
 			{
-				// The diamond cost is reported before res_code is checked, so it is reported even
-				// when the response fails.
-				AlbumListObj listObj = StaticData.GetData<AlbumListObj>(this._gridData.grid_id);
-				SuperDebug.Log(listObj.album_list_condition[1]);
-				PhpCountManager.Instance.DiamondCost(50, listObj.album_list_condition[1]);
+				// The diamond cost is reported only when the response succeeds.
 				RespAlbumGridUnlock resp = ProtobufHelper.DeSerialize<RespAlbumGridUnlock>(data);
 				if (resp.res_code == 0)
 				{
+					AlbumListObj listObj = StaticData.GetData<AlbumListObj>(this._gridData.grid_id);
+					SuperDebug.Log(listObj.album_list_condition[1]);
+					PhpCountManager.Instance.DiamondCost(50, listObj.album_list_condition[1]);
 					AlertPup.Instance().AlertOfTextID("Tips_album_operation_success2", new object[0]);
 					this._gridData.unlock = 1;
 					EventBus.Instance.Dispatch("RefreshModuelView");
