@@ -226,8 +226,7 @@ namespace game.modules.album
 
         private void AlbumLeftDrag(SimpleEvent se)
         {
-            // Drag events are bounds-checked here, unlike the arrow buttons, which depend on their
-            // arrows being hidden at the ends.
+            // Drag events are bounds-checked here, as are the arrow button handlers.
             if (_curSelectIndex<=0)
             {
                 return;
@@ -258,6 +257,10 @@ namespace game.modules.album
 
         private void OnLeftBtnClick(GameObject go)
         {
+            if (_curSelectIndex <= 0)
+            {
+                return;
+            }
             Action action = () =>
             {
                 _curSelectIndex--;
@@ -270,6 +273,10 @@ namespace game.modules.album
 
         private void OnRightBtnClick(GameObject go)
         {
+            if (_curSelectIndex >= _albumRootNum - 1)
+            {
+                return;
+            }
             Action action = () =>
             {
                 _curSelectIndex++;
