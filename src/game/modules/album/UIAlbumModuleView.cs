@@ -54,10 +54,16 @@ namespace game.modules.album
             
             UIEventListener.Get(_autoEnterBtn).onClick = OnAutoEnterBtnCLick;
             UIEventListener.Get(_albumPoBtn).onClick = OnIconCLick;
-            // Both handlers are registered here and never removed in the shown code, so they stay
+            // Both handlers are registered here and removed only in OnDestroy, so they stay
             // live after Close.
             EventBus.Instance.Add("RefreshModuelView", RefreshModuelView);
             EventBus.Instance.Add("GOLD_RESOURCE_CHANGE", UpdateBreakData);
+        }
+
+        void OnDestroy()
+        {
+            EventBus.Instance.Remove("RefreshModuelView", RefreshModuelView);
+            EventBus.Instance.Remove("GOLD_RESOURCE_CHANGE", UpdateBreakData);
         }
 
         void Start()
