@@ -657,6 +657,7 @@ namespace game.modules.arena
                 IntergDataList[i].isGet = GetAwardStatusById(IntergDataList[i].id); //是否领取？
                 if (i + 1 < IntergDataList.Count)
                 {
+                    IntergDataList[i].nextIsOpen = false;
                     if (IntergDataList[i + 1].intragelGrade <= integralAwardData.point)
                     {
                         IntergDataList[i].nextIsOpen = true; //是否开启下一个数据？
