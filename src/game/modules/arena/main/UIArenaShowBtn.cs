@@ -391,7 +391,7 @@ namespace game.modules.arena.main
                             _tzBtn.SetActive(false);
                             _againFightCDText.gameObject.SetActive(false);
                         }
-                        else if (areaItem.flowered == true || _selfData.flowerNum <= 0 || areaItem.icon == 0)
+                        else if (areaItem.flowered == true || _selfData.flowerNum <= 0 || areaItem.icon <= 0)
                         {
                             _shBtn.SetActive(false);
                             if (_fightCD > 0 && ignoreCd == false)
@@ -448,7 +448,7 @@ namespace game.modules.arena.main
                             _tzBtn.SetActive(false);
                             _againFightCDText.gameObject.SetActive(false);
                         }
-                        else if (areaItem.worshiped == true || _selfData.worNum <= 0 || areaItem.icon == 0)
+                        else if (areaItem.worshiped == true || _selfData.worNum <= 0 || areaItem.icon <= 0)
                         {
                             _mbBtn.SetActive(false);
                             if (_fightCD > 0 && ignoreCd == false)
@@ -739,6 +739,10 @@ namespace game.modules.arena.main
                 TextureUtil.SetImageWithPng(btn, "btn4_normal_a", GameUIPath.Button, null);
                 _tzButton.enabled = false;
             }
+        }
+        void OnDestroy()
+        {
+            EventBus.Instance.Remove(ArenaEvent.AddFightNum, AddFightNum);
         }
         public void Dispose()
         {
