@@ -83,11 +83,10 @@ namespace game.modules.avg
         public void Init(AvgObj avgObj)
         {
             // The text must hold a speaker and a line separated by an ASCII or a full-width colon.
-            // If there is no colon, index 1 throws. Extra colons cut the line short at the next
-            // colon.
+            // If there is no colon, index 1 throws. Extra colons stay part of the line.
             this.m_Dobber.Play();
             m_AvgObj = avgObj;
-            this.m_AvgConversation = TextCsv.Load(this.m_AvgObj.avg_ui_conversation).Split(new char[] { ':', '：' });
+            this.m_AvgConversation = TextCsv.Load(this.m_AvgObj.avg_ui_conversation).Split(new char[] { ':', '：' }, 2);
             this.m_TextTalker.text = string.Format(" {0} ",this.m_AvgConversation[0]);
             this.m_TextContent.text = string.Empty;
             m_NamePanelTrans.localPosition = avgObj.avg_ui_LR==(int)AvgPositionLR.Right ? m_RightNamePos : m_LeftNamePos;
@@ -134,7 +133,7 @@ namespace game.modules.avg
         {
             m_Dobber.Play();
             m_AvgObj = avgObj;
-            this.m_AvgConversation = TextCsv.Load(avgObj.avg_ui_conversation).Split(new char[] { ':', '：' });
+            this.m_AvgConversation = TextCsv.Load(avgObj.avg_ui_conversation).Split(new char[] { ':', '：' }, 2);
             this.m_TextTalker.text = string.Format(" {0} ", this.m_AvgConversation[0]);
             this.m_TextContent.text = this.m_AvgConversation[1];
         }
