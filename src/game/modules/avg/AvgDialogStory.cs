@@ -133,9 +133,9 @@ namespace game.modules.avg
             {
                 role.PlayAnim(avgObj.avg_scene_model_act[0]);
                 // The first configured act plays once, and pose_stop then blends back to idle.
-                SuperFunction.Instance.AddEventListener(role.gameObject, "pose_stop", PoseStop);
+                this.m_superFunctionEvents.Add(SuperFunction.Instance.AddEventListener(role.gameObject, "pose_stop", PoseStop));
             }
-            else
+            else if (isNeedPlayIdleAnim)
             {
                 role.PlayAnim("idle");
             }
