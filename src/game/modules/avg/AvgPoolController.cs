@@ -77,6 +77,7 @@ namespace game.modules.avg
             {
                 AvgRole avgRole = null;
                 avgRole = m_CanUseRoleDic[modelId].Dequeue();
+                avgRole.IsSceneStory = isSceneStory;
                 this.m_AlreadyUseRoleList.Add(avgRole);
                 if (GetRoleModelCallBack != null)
                 {
