@@ -391,9 +391,10 @@ namespace game.modules.avg
             {
                 int roleIdx = e.Current.Key;
                 
-                // Any role-effect map already kept for this slot is replaced, so effects stored
-                // there earlier are no longer tracked.
-                m_RoleEffectDic[roleIdx] = new Dictionary<int, EffectUnit>();
+                // A role-effect map already kept for this slot is reused, so effects stored
+                // there earlier stay tracked.
+                if (!m_RoleEffectDic.ContainsKey(roleIdx) || m_RoleEffectDic[roleIdx] == null)
+                    m_RoleEffectDic[roleIdx] = new Dictionary<int, EffectUnit>();
 
                 for(int i = 0; i < e.Current.Value.Count; ++i)
                 {
