@@ -93,7 +93,7 @@ namespace game.modules.avg
             {
                 role.PlayAnim(avgObj.avg_scene_model_act[0]);
                 // When the pose clip stops, PoseStop cross-fades the role back to idle.
-                SuperFunction.Instance.AddEventListener(role.gameObject, "pose_stop", PoseStop);
+                m_SuperFuncEventId = SuperFunction.Instance.AddEventListener(role.gameObject, "pose_stop", PoseStop);
             }
             else
             { 
