@@ -34,8 +34,8 @@ namespace game.modules.bag {
             if (dataB == null)
                 return 1;
             //材料类和普通类
-            bool isMaterialA=dataA.itemObj.type_big==3&&dataA.itemObj.type_small == 2 && dataA.itemObj.compose_suoyin_id>0&&dataA.num>=GetComposeData(dataA)[0].Num;
-            bool isMaterialB = dataB.itemObj.type_big == 3 && dataB.itemObj.type_small == 2 && dataB.itemObj.compose_suoyin_id > 0&& dataB.num >= GetComposeData(dataB)[0].Num;
+            bool isMaterialA=dataA.itemObj.type_big==3&&dataA.itemObj.type_small == 2 && dataA.itemObj.compose_suoyin_id>0&&GetComposeData(dataA).Count>0&&dataA.num>=GetComposeData(dataA)[0].Num;
+            bool isMaterialB = dataB.itemObj.type_big == 3 && dataB.itemObj.type_small == 2 && dataB.itemObj.compose_suoyin_id > 0&& GetComposeData(dataB).Count > 0 && dataB.num >= GetComposeData(dataB)[0].Num;
             if (isMaterialA==true&&isMaterialB==false)
             {
                 return 1;
