@@ -173,13 +173,13 @@ namespace game.modules.bag
                     m_textItemDes1.text = TextCsv.Load(itemData.itemObj.item_desc_two);
                 }
                  
-                // Shown only here; the else branch leaves describe1 in whatever state it had, so
-                // hiding it relies on Init.
+                // Shown only here; the else branch hides describe1.
                 m_image_knapsack_goods_describe1.SetActive(true);
             }
             else
             {
                 m_textItemDes1.text = string.Empty;
+                m_image_knapsack_goods_describe1.SetActive(false);
             }
 
             if (!string.IsNullOrEmpty(itemData.itemObj.item_my_look))
@@ -237,7 +237,7 @@ namespace game.modules.bag
             // Starts in the empty state before the prefab callback can fire.
             Init();
 
-            // The listener is added here and never removed in this class.
+            // The listener is added here and removed in OnDestroy.
             EventBus.Instance.Add("REFRESH_BAG_RED_DOT", RefreshRedDot);
 
             // The callback may run after Setup has already been called. It applies m_itemData at
@@ -266,6 +266,11 @@ namespace game.modules.bag
                     m_uiItem.Empty();
                 }
             }, true);
+        }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("REFRESH_BAG_RED_DOT", RefreshRedDot);
         }
 
         /// <summary>
