@@ -76,7 +76,8 @@ namespace game.modules.bag
         {
             m_itemData = itemData;
             // The back-button layer is hidden while selling and restored on close or on a
-            // successful sale; a failed sale leaves it hidden.
+            // successful sale; a failed sale leaves it hidden only while the panel is shown, and
+            // one with the panel never shown also notifies close.
             DOALayerManager.Instance.BackButtonLayer.gameObject.SetActive(false);
             // This must run after m_itemData is assigned, because the setter reads its num and
             // price.
@@ -258,6 +259,14 @@ namespace game.modules.bag
                 default:
                     SuperDebug.LogError("error sell item callback : type of retcode not found:" + response.retcode);
                     break;
+            }
+            if ((RetSellItemCodeType)response.retcode != RetSellItemCodeType.Success && !gameObject.activeSelf)
+            {
+                DOALayerManager.Instance.BackButtonLayer.gameObject.SetActive(true);
+                if (OnSellPanelClose != null)
+                {
+                    OnSellPanelClose();
+                }
             }
         }
     }
