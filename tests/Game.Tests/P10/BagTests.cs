@@ -53,8 +53,16 @@ namespace Game.Tests.P10
             try
             {
                 UIBagView bag = Select(4060101, 1, "btn_sy1");
-                GameSession.Reply("RET_USEITEM", UseReply(0));
+                // A refused use of one gives the bag its back button again.
+                GameSession.Reply("RET_USEITEM", UseReply(1));
                 int sent = GameSession.Server.Requests.Length;
+                GameSession.Click(PublicTools.FindChild(bag.gameObject, "btn_sy1"));
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Skip(sent).Contains(Command.REQ_USEITEM)), "no use sent");
+                Player.Host.Wait(30);
+                Assert.True(DOALayerManager.Instance.BackButtonLayer.gameObject.activeSelf, "a refused use hid the back button");
+
+                GameSession.Reply("RET_USEITEM", UseReply(0));
+                sent = GameSession.Server.Requests.Length;
                 GameSession.Click(PublicTools.FindChild(bag.gameObject, "btn_sy1"));
                 Got();
                 Assert.Contains(Command.REQ_USEITEM, GameSession.Server.Requests.Skip(sent));

@@ -225,10 +225,11 @@ namespace game.modules.bag
                 if (retUseItem == null)
                 {
                     SuperDebug.LogError("error use item callback : obj = null");
+                    RestoreAfterAutoUseFailed(obj);
                     return;
                 }
 
-                // On failure the panel stays as it is; on the auto-use path it was never shown.
+                // On failure the panel stays as it is; on the auto-use path the back button is restored and close is notified.
                 switch ((UseItemRetCode)retUseItem.retcode)
                 {
                     case UseItemRetCode.Success:
@@ -246,9 +247,11 @@ namespace game.modules.bag
                         break;
                     case UseItemRetCode.Failed:
                         SuperDebug.LogError("error use item callback : failed");
+                        RestoreAfterAutoUseFailed(obj);
                         break;
                     default:
                         SuperDebug.LogError("error use item callback : type of retcode not found:" + retUseItem.retcode);
+                        RestoreAfterAutoUseFailed(obj);
                         break;
                 }
             });
@@ -266,6 +269,20 @@ namespace game.modules.bag
             }
 
             gameObject.SetActive(false);
+        }
+
+        // The auto-use path passes a null sender and never shows the panel.
+        private void RestoreAfterAutoUseFailed(GameObject obj)
+        {
+            if (obj != null)
+            {
+                return;
+            }
+            DOALayerManager.Instance.BackButtonLayer.gameObject.SetActive(true);
+            if (OnUsePanelClose != null)
+            {
+                OnUsePanelClose();
+            }
         }
 
         private void OnNumChangeCallback(int currentNum)
