@@ -194,7 +194,7 @@ namespace game.modules.battle {
                 }
 
                 if (_isCamera) {
-                    BattleManager.Instance.battleScene.SetSkillCamera(flowData.TrueRoleData.fashionData.FashionUniqueSkillCamera[flowData.AttackPhase], role, skillObj.skill_type != 5);
+                    BattleManager.Instance.battleScene.SetSkillCamera(flowData.TrueRoleData.fashionData.FashionUniqueSkillCamera[skillObj.skill_type != 5 ? flowData.AttackPhase : 0], role, skillObj.skill_type != 5);
                 }
                 BreakComand();
             };
@@ -277,11 +277,11 @@ namespace game.modules.battle {
 				if (flowData.isOwner) {
 					pos = list [(int)(skillObj.point_type - 1)];
 				} else {
-					pos = list [(int)(list.Count - skillObj.point_type - 1)];
+					pos = list [(int)(list.Count - skillObj.point_type)];
 				}
 				break;
 			case 0:
-				int randomIndex = (int)(UnityEngine.Random.value * list.Count);
+				int randomIndex = Mathf.Min((int)(UnityEngine.Random.value * list.Count), list.Count - 1);
 				pos = list[randomIndex];
 				break;
 			}
@@ -309,7 +309,7 @@ namespace game.modules.battle {
 				}
 				break;
 			case 0:
-				int randomIndex = (int)(UnityEngine.Random.value * list.Count);
+				int randomIndex = Mathf.Min((int)(UnityEngine.Random.value * list.Count), list.Count - 1);
 				pos = list[randomIndex];
 				break;
 			}
