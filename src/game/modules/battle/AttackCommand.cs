@@ -149,10 +149,8 @@ namespace game.modules.battle
                         BattleManager.Instance.battleScene.SetSkillCameraAnimaction(
                             flowData.TrueRoleData.fashionData.FashionUniqueSkillCamera[0], role, skillObj.skill_type != (int)SkillType.orderDamage);
                         BattleTool.StartSkillCameraAnim(flowData.TargetRoleExcept);
-                        // Here the animation uses camera entry 0 but SetSkillCamera uses entry
-                        // AttackPhase. Both refer to the same entry only while AttackPhase is 0.
                         BattleManager.Instance.battleScene.SetSkillCamera(
-                            flowData.TrueRoleData.fashionData.FashionUniqueSkillCamera[flowData.AttackPhase], role, skillObj.skill_type != (int)SkillType.orderDamage);
+                            flowData.TrueRoleData.fashionData.FashionUniqueSkillCamera[0], role, skillObj.skill_type != (int)SkillType.orderDamage);
                     }
                 }
             }
@@ -315,9 +313,12 @@ namespace game.modules.battle
                     role.PlayAnim("standby");
                 }
 
-                // Runs for every non-phase stop. The p2p, summon and aoe paths may also call
+                // Runs for every non-phase stop except p2p, summon and aoe, whose paths call
                 // AttackCommandStop themselves.
-                AttackCommandStop();
+                if (skillObj.skill_type != (int)SkillType.p2p && skillObj.skill_type != (int)SkillType.summon && skillObj.skill_type != (int)SkillType.aoe)
+                {
+                    AttackCommandStop();
+                }
             }
         }
 
@@ -429,13 +430,14 @@ namespace game.modules.battle
             {
                 // Copied into a local so the closures keep this target's index.
                 int tempIndex = targetIndex;
+                int shotIndex = _shootIndexList[targetIndex];
                 System.Action<GameObject> call = delegate (GameObject go)
                 {
                     BattleRole target = _targetRoleList[tempIndex];
                     Vector3 srcPos = role.transform.position + _offsetV3;
                     Vector3 endPos = target.transform.position + _offsetV3;
                     ActorParabolaEffectUnit p = new ActorParabolaEffectUnit(go, srcPos, endPos, 1, _shootEffectObj.fly_time,
-                        shootHandler, tempIndex, _shootIndexList[tempIndex]);
+                        shootHandler, tempIndex, shotIndex);
                 };
                 GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/Effect/" + _shootEffectObj.name + ".prefab", call, true);
 
