@@ -68,14 +68,13 @@ namespace game.modules.battle
             {
                 role.PlayAnim(skillObj.back_action);
             }
-            // back_effect is what decides whether an effect plays, but the effect that plays is
-            // move_effect.
+            // back_effect decides whether an effect plays, and is the effect that plays.
             if (skillObj.back_effect > 0)
             {
                 System.Action<EffectUnit> callback = delegate (EffectUnit value)
                 {
                 };
-                EffectManager.Instance.PlayEffect(skillObj.move_effect, role.gameObject, null, null, callback);
+                EffectManager.Instance.PlayEffect(skillObj.back_effect, role.gameObject, null, null, callback);
             }
             System.Action<Vector3> toCallBack = delegate (Vector3 value)
             {
