@@ -68,6 +68,7 @@ namespace game.modules.battle
 			// The stop listener removes itself so the callback runs once per opening.
 			SuperFunction.Instance.AddEventListener (Kaichang, "stop", delegate {
 				SuperFunction.Instance.RemoveEventListener(Kaichang,"stop");
+				SuperFunction.Instance.RemoveEventListener(Kaichang,"fight");
 				SuperGraphicRaycast.SetIsOpen(true, "BattleView->OpenStop");
 				SuperRaycast.SetIsOpen(true, "BattleView->OpenStop");
 				Kaichang.SetActive (false);
