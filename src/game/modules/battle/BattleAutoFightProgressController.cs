@@ -137,12 +137,13 @@ namespace game.modules.battle
         }
 
         /// <summary>
-        /// Applies subtype 32 effects at once, with HP numbers shown right away. It returns after
-        /// the first matching effect, so at most one such effect is applied per half-round; true
-        /// makes BeforeAttacker wait 1 second before the damage phase.
+        /// Applies subtype 32 effects at once, with HP numbers shown right away. Every matching
+        /// effect of the half-round is applied; true makes BeforeAttacker wait 1 second before the
+        /// damage phase.
         /// </summary>
         protected bool HandleRoundAddHpAndAngerBuff(List<bufect> bufectList)
         {
+            bool handled = false;
             for (int i = 0; i < bufectList.Count; i++)
             {
                 bufect buff = bufectList[i];
@@ -167,11 +168,11 @@ namespace game.modules.battle
                 {
                     SuperDebug.LogError("HandleRoundAddHpAndAngerBuff 报错了");
                 }
-                // Any non-32 effect before this point is skipped by continue, so only a subtype 32
-                // entry reaches this return.
-                return true;
+                // Any non-32 effect before this point is skipped by continue, so only subtype 32
+                // entries set the flag.
+                handled = true;
             }
-            return false;
+            return handled;
         }
 
         /// <summary>
@@ -406,14 +407,14 @@ namespace game.modules.battle
 							System.Action action = delegate() {
 								BattleDamageNumNewTool.Instance.GetDamageNum(role.PlaceIndex, numstr, color, type, role.gameObject, false);			  	
 							};
-							// Later ticks on the same role are delayed 0.1 seconds so the numbers
+							// Each later tick on the same role is delayed a further 0.1 seconds so the numbers
 							// don't overlap; the number is shown only when changeHp returns false.
 							if(i > 0)
 							{
 								BattleRole role1 = BattleManager.Instance.battleRoleController.GetRoleByIndex(buffdamage.source);
 								if(role1 != null)
 								{
-									int t = SuperTween.Instance.DelayCall(0.1f, action);
+									int t = SuperTween.Instance.DelayCall(0.1f * i, action);
 									SuperTween.Instance.SetTag(t, "Battle_tag");
 								}
 							}
