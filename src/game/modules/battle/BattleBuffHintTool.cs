@@ -110,7 +110,7 @@ namespace game.modules.battle
                         int n = buffList.Count;
                         for (int j = 0; j < n; j++)
                         {
-                            buffList[j].Rank = j + 2;
+                            buffList[j].Rank = n - j + 1;
                         }
                         buffList.Add(hpUnit);
                     }
