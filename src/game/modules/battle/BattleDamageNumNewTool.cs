@@ -168,9 +168,10 @@ namespace game.modules.battle
         /// </summary>
         public void DisposeUnit(BattleDamageNumNewUnit unit)
         {
+            if (!_useUnitList.Remove(unit))
+                return;
             unit.Dispose();
             _unitList.Add(unit);
-            _useUnitList.Remove(unit);
         }
     }
 }
