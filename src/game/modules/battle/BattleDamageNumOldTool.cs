@@ -127,7 +127,7 @@ namespace game.modules.battle
                         // raised; the new unit keeps rank 0.
                         for (var j = 0; j < count; j++)
                         {
-                            list[j].Rank = j + 1;
+                            list[j].Rank = count - j;
                         }
                         list.Add(unit);
                     }
