@@ -174,6 +174,10 @@ namespace game.modules.battle
             _go = null;
             _damageGo = null;
             _mr = null;
+            if (_mat != null)
+            {
+                Object.Destroy(_mat);
+            }
             _mat = null;
         }
 
