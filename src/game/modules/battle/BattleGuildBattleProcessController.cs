@@ -31,7 +31,7 @@ namespace game.modules.battle
         }
 
         /// <summary>
-        /// Shows the victory pose of the first existing role on the winning side (slots 0-5 when
+        /// Shows the victory pose of the first living role on the winning side (slots 0-5 when
         /// the left side won, otherwise 6-11). All other living roles are hidden and lose their
         /// listeners.
         /// </summary>
@@ -55,7 +55,7 @@ namespace game.modules.battle
             for (int i = start_index; i < end_index; i++)
             {
                 BattleRole role = BattleManager.Instance.battleRoleController.GetRoleByIndex(i);
-                if (role != null)
+                if (role != null && !role.DataRole.IsDead)
                 {
                     win_role = role;
                     break;
