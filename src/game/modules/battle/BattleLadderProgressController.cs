@@ -244,11 +244,11 @@ namespace game.modules.battle
         }
 
         /// <summary>
-        /// Applies only the first subtype 32 effect in the list and then returns true. Any later
-        /// subtype 32 effects in the same list are left unapplied.
+        /// Applies every subtype 32 effect in the list and returns true if there was at least one.
         /// </summary>
         protected bool HandleRoundAddHpAndAngerBuff(List<bufect> bufectList)
         {
+            bool applied = false;
             for (int i = 0; i < bufectList.Count; i++)
             {
                 bufect bf_ect = bufectList[i];
@@ -272,10 +272,10 @@ namespace game.modules.battle
                     {
                         SuperDebug.LogError("HandleRoundAddHpAndAngerBuff 报错了");
                     }
-                    return true;
+                    applied = true;
                 }
             }
-            return false;
+            return applied;
         }
 
         /// <summary>
@@ -446,7 +446,7 @@ namespace game.modules.battle
                                 BattleRole liveRole = BattleManager.Instance.battleRoleController.GetRoleByIndex(damageData.source);
                                 if (liveRole != null)
                                 {
-                                    int repBack = SuperTween.Instance.DelayCall(0.1f, action);
+                                    int repBack = SuperTween.Instance.DelayCall(0.1f * j, action);
                                     SuperTween.Instance.SetTag(repBack, "Battle_tag");
                                 }
                             }
