@@ -269,7 +269,7 @@ namespace game.modules.battle
             });
             // The story scene plays only when the wave has an avg id and the level has no recorded
             // info, meaning it is played for the first time.
-            if (BattleManager.Instance.battlePanelModel.levelObj.avg_wave1_id.Length > 0 &&
+            if (BattleManager.Instance.battlePanelModel.levelObj.avg_wave1_id.Length >= Mave &&
             BattleManager.Instance.battlePanelModel.levelObj.avg_wave1_id[Mave - 1] != 0 &&
             CampaignDataManager.Instance.GetLevelInfoById(BattleManager.Instance.battlePanelModel.levelObj.ID) == null)
             {
