@@ -590,6 +590,10 @@ namespace game.modules.battle
                     }
                 }
             }
+            foreach (BattleRole oldRole in _tempBattleRoles.Values)
+            {
+                if (!RoleDic.ContainsValue(oldRole)) oldRole.Dispose();
+            }
         }
         //布阵直接战斗 创建敌人角色
         public void StartFightCreateOppRole(List<int> ids)
