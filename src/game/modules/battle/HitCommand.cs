@@ -151,7 +151,7 @@ namespace game.modules.battle
                 // Death plays only on the last hit of the attack (or of the current phase for type
                 // 5); earlier hits on a drained target fall through to the normal reaction.
                 if((skillObj.skill_type != 5 && _hitIndex == flowData.attackNum - 1)
-                   || (skillObj.skill_type == 5 && _curPhaseHit == skillObj.hit_distribute[flowData.AttackPhase] - 1))
+                   || (skillObj.skill_type == 5 && _curPhaseHit == skillObj.hit_distribute[flowData.attackActionList[_curAttackPhase]] - 1))
                 {
                     _target.PlayAnim(PoseName.Die);
                     // Y is set to 0 so the death animation starts on the ground even if the target
