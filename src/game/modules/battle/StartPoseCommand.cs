@@ -181,11 +181,11 @@ namespace game.modules.battle
 					if (flowData.isOwner)
 						toPlace = placeList[skillObj.pose_type_posi - 1];
 					else
-						toPlace = placeList[placeList.Count - skillObj.pose_type_posi - 1];
+						toPlace = placeList[placeList.Count - skillObj.pose_type_posi];
 					break;
 				case 0:
-					// Random.value can return 1.0, giving index Count.
-					int index = (int)(UnityEngine.Random.value * placeList.Count);
+					// Random.value can return 1.0, so the index is capped at the last slot.
+					int index = Mathf.Min((int)(UnityEngine.Random.value * placeList.Count), placeList.Count - 1);
 					toPlace = placeList[index];
 					break;
 			}
@@ -213,7 +213,8 @@ namespace game.modules.battle
 						toPlace = placeList[placeList.Count - skillObj.pose_type_posi];
 					break;
 				case 0:
-					int index = (int)(UnityEngine.Random.value * placeList.Count);
+					// Random.value can return 1.0, so the index is capped at the last slot.
+					int index = Mathf.Min((int)(UnityEngine.Random.value * placeList.Count), placeList.Count - 1);
 					toPlace = placeList[index];
 					break;
 			}
@@ -271,10 +272,11 @@ namespace game.modules.battle
 		}
 		private void stopHandler(SuperEvent e)
 		{
-			if (!string.IsNullOrEmpty(flowData.TrueRoleData.fashionData.FashionPoseCamera))
+			if (_isDouble ? !string.IsNullOrEmpty(_doubleObj.pose_camera_anim)
+				: !string.IsNullOrEmpty(flowData.TrueRoleData.fashionData.FashionPoseCamera))
 			{
-				// Ends the camera animation only in the single-pose camera case, which checks the
-				// fashion camera, even after a double pose.
+				// Ends the camera animation only when this pose started one: the double pose's
+				// own camera, or the fashion camera for a single pose.
 				BattleTool.EndPoseCameraAnim();
 			}
 			RemoveEventListener();
