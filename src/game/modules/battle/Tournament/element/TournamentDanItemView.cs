@@ -36,6 +36,10 @@ namespace game.modules.battle.Tournament.element
 
 		public GameObject _curEffect;
 
+		private bool _effectLoading;
+
+		private bool _isCur;
+
 		private void Awake()
         {
 			this.InitAllChildren();
@@ -51,21 +55,25 @@ namespace game.modules.battle.Tournament.element
 			Image_normal_bg.SetActive(!value);
 			Image_touch_bg.SetActive(value);
 			Image_choose.SetActive(isCur);
+			_isCur = isCur;
 
 			if (isCur)
             {
-				// The effect loads asynchronously. A second call before it arrives starts another
-				// load, and a load that finishes after isCur turns false stays visible.
-				if (_curEffect == null)
+				// The effect loads asynchronously. Only one load runs at a time, and the loaded
+				// effect is shown only if this tier is still current when it arrives.
+				if (_curEffect == null && !_effectLoading)
                 {
+					_effectLoading = true;
 					GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/Effect/ui/eff_UITournamentMyselfPrefab_duanwei.prefab", (go)=>{
+						_effectLoading = false;
 						_curEffect = go;
 						DisplayUtil.addChild(Image_choose,_curEffect);
+						if (go != null) go.SetActive(_isCur);
 
 					}, true, true);
 
 				}
-				else
+				else if (_curEffect != null)
 				{
 					_curEffect.SetActive(true);
 				}
