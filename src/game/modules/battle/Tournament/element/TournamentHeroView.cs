@@ -49,6 +49,7 @@ namespace game.modules.battle.Tournament.element
 		private int _iconSign;
 
 		private int _loadNum;
+		private int _randomSeq;
 
 		private void Awake()
         {
@@ -225,7 +226,8 @@ namespace game.modules.battle.Tournament.element
 
 		private IEnumerator ShowResult()
         {
-			while (_isRandom)
+			var seq = _randomSeq;
+			while (_isRandom && seq == _randomSeq)
 			{
 				TimeHandler();
 				yield return utils.Yielders.WaitForSeconds(0.1f);
@@ -234,8 +236,8 @@ namespace game.modules.battle.Tournament.element
 
         private void TimeHandler()
         {
-			// Random.value can return 1, which would make the index equal Count.
-			var index = (int)(UnityEngine.Random.value * _headObjs.Count);
+			// The integer Random.Range excludes its upper bound, so the index stays below Count.
+			var index = UnityEngine.Random.Range(0, _headObjs.Count);
 			var data = _headObjs[index];
 			SetPic(data.ID);
 		}
@@ -251,6 +253,7 @@ namespace game.modules.battle.Tournament.element
 			Text_name.gameObject.SetActive(false);
 			Text_zwch.SetActive(false);
 			_isRandom = false;
+			_randomSeq++;
 			_iconSign = 0;
 		}
 
