@@ -46,6 +46,11 @@ namespace game.modules.battle.Tournament.element
             // state refresh.
             EventBus.Instance.Add("AwardRefreshUI", RefreshUI);
         }
+
+        void OnDestroy()
+        {
+            EventBus.Instance.Remove("AwardRefreshUI", RefreshUI);
+        }
         private void ClickHandler(GameObject obj) 
         {
             SoundPlay.Instance.PlayEffectByID(51);
