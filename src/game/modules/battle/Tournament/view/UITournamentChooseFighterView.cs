@@ -208,7 +208,7 @@ namespace game.modules.battle.tournament.view
 			// If picking is already over on open, the battle intro starts after 1.5 s and the
 			// countdown timer is not registered.
 			if (TournamentManager.Instance.IsSelectOver) {
-				Assets.Scripts.lib.superTween.SuperTween.Instance.DelayCall(1.5f, ()=>{SelectHeroOver(null);});
+				_delayid = Assets.Scripts.lib.superTween.SuperTween.Instance.DelayCall(1.5f, ()=>{SelectHeroOver(null);});
 			} else {
 				UpdateTime();
 				game.common.timer.TimerManager.Instance.Register (UpdateTime, 1);
