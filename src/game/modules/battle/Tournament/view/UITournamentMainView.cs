@@ -333,15 +333,19 @@ namespace game.modules.battle.tournament.view
 			dateTime = dateTime.AddMinutes((double)(-(double)time2.Minute));
 			dateTime = dateTime.AddHours((double)(-(double)time2.Hour));
 			dateTime = dateTime.AddDays((double)(data.battle_begin_weekid - num2));
+			if (data.battle_end_weekid < data.battle_begin_weekid && num2 <= data.battle_end_weekid)
+			{
+				dateTime = dateTime.AddDays(-7.0);
+			}
 			// Adding 24 - Hour after clearing minutes and seconds lands on the next midnight, so
 			// the window includes the whole closing day. Example: Wednesday 15:20:10 with end day
 			// 5 gives Thursday 00:00, then +2 days, which is Saturday 00:00.
 			DateTime dateTime2 = time2.AddSeconds((double)(-(double)time2.Second));
 			dateTime2 = dateTime2.AddMinutes((double)(-(double)time2.Minute));
 			dateTime2 = dateTime2.AddHours((double)(24 - time2.Hour));
-			// A closing day below the opening day means the window wraps past Sunday, so the end
-			// is pushed into the following week.
-			if (data.battle_end_weekid < data.battle_begin_weekid)
+			// A closing day below the opening day means the window wraps past Sunday, so unless
+			// today is already past Sunday inside the window, the end is pushed into the following week.
+			if (data.battle_end_weekid < data.battle_begin_weekid && num2 > data.battle_end_weekid)
 			{
 				dateTime2 = dateTime2.AddDays((double)(data.battle_end_weekid - num2 + 7));
 			}
@@ -385,10 +389,9 @@ namespace game.modules.battle.tournament.view
 						flag = true;
 						break;
 					}
-					// A slot still ahead today sets the countdown to its start. Every later such
-					// entry overwrites num, so the last upcoming slot in list order is the one
-					// kept.
-					if (time2 < dateTime3)
+					// A slot still ahead today sets the countdown to its start. The nearest
+					// upcoming slot is the one kept.
+					if (time2 < dateTime3 && (num == 0 || (int)(dateTime3 - time2).TotalSeconds < num))
 					{
 						TimeSpan timeSpan2 = dateTime3 - time2;
 						num = (int)timeSpan2.TotalSeconds;
@@ -442,6 +445,7 @@ namespace game.modules.battle.tournament.view
 			}
 			// The method reschedules itself for the next state change. The id is kept so Close can
 			// cancel the pending call.
+			SuperTween.Instance.Remove(this._tweenId);
 			if (num > 0)
 			{
 				this._tweenId = SuperTween.Instance.DelayCall((float)num, new Action(this.RefreshTimeUI));
