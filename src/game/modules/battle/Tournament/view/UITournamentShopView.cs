@@ -154,10 +154,10 @@ namespace game.modules.battle.tournament.view
             uint now = (uint)ServerTime.Instance.GetTime();
             foreach (TournamentShopData sd in _datas)
             {
-                // This is the seconds left in the current item_cd cycle. Unsigned arithmetic wraps
-                // if the refresh timestamp has already passed, and the modulo keeps the result
+                // This is the seconds left in the current item_cd cycle. The difference is signed,
+                // so a refresh timestamp that has already passed still gives the remaining time
                 // within a cycle. An item_cd of 0 throws.
-                uint countTime = (sd.shopItem.refresh_timestamp - now) % sd.shopItem.item_cd;
+                uint countTime = (uint)((((long)sd.shopItem.refresh_timestamp - now) % sd.shopItem.item_cd + sd.shopItem.item_cd) % sd.shopItem.item_cd);
                 if (countTime > 0)
                 {
                     // _timeNum keeps the smallest nonzero countdown across all goods. 0 means no
