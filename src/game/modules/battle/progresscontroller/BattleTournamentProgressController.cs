@@ -334,14 +334,14 @@ namespace game.modules.battle.progresscontroller
                         if (!isDead)
                         {
                             Action act = () => { BattleDamageNumNewTool.Instance.GetDamageNum(brole.PlaceIndex, numstr, color, 0, brole.gameObject); };
-                            // Every hit after the first is shown with the same 0.1 s delay, so the
-                            // hits do not stack one after another.
+                            // Each hit after the first is shown a further 0.1 s later, so the
+                            // hits appear one after another.
                             if (i > 0)
                             {
                                 BattleRole rrr = BattleManager.Instance.battleRoleController.GetRoleByIndex(_buffDamage.source);
                                 if (rrr != null)
                                 {
-                                    int id = SuperTween.Instance.DelayCall(0.1f, act);
+                                    int id = SuperTween.Instance.DelayCall(0.1f * i, act);
                                     SuperTween.Instance.SetTag(id, "Battle_tag");
                                 }
                             }
@@ -578,12 +578,12 @@ namespace game.modules.battle.progresscontroller
 
         protected bool HandleRoundAddHpAndAngerBuff(List<MsgPb.bufect> bufectList)
         {
+            bool handled = false;
             for (int i = 0; i < bufectList.Count; i++)
             {
                 bufect bu = bufectList[i];
                 BuffObj bo = StaticData.GetData<BuffObj>(bu.buffid);
-                // This returns after the first subtype-32 entry. Any later subtype-32 entries in
-                // the same list are not applied.
+                // Every subtype-32 entry in the list is applied here.
                 if (bo.buff_subType == 32)
                 {
                     if (bu.value_type == 3)
@@ -601,10 +601,10 @@ namespace game.modules.battle.progresscontroller
                     {
                         SuperDebug.LogError("HandleRoundAddHpAndAngerBuff 报错了");
                     }
-                    return true;
+                    handled = true;
                 }
             }
-            return false;
+            return handled;
         }
 
 
