@@ -194,7 +194,7 @@ namespace game.modules.battle.tip
             if (_isShow)
             {
                 _isShow = false;
-                if (_monsterObj.monster_provocation.Length <= 0)
+                if ((_isBoss ? _monsterObj.monster_provocation_boss : _monsterObj.monster_provocation).Length <= 0)
                     _root.SetActive(false);
                 else
                   _anim.Play(inAnimName);
