@@ -148,6 +148,7 @@ namespace game.modules.bianqiang
 
         void OnDestroy()
         {
+            EventBus.Instance.Remove("WYBQQuestionNotify", OnQuestion);
             Instance = null;
         }
 
@@ -265,6 +266,10 @@ namespace game.modules.bianqiang
             request.user_id = UserManager.Instance.UserInfo.charid;
             DOAService.Instance.CallRemote<ReqStrongerData>(Command.REQ_STRONGER_DATA, request, Command.RET_STRONGER_DATA, (data) =>
             {
+                if (this == null)
+                {
+                    return;
+                }
                 var msg = ProtobufHelper.DeSerialize<RetStrongerData>(data);
 
                 // Matches each activity entry to a server record by TableID; entries with no
@@ -283,7 +288,7 @@ namespace game.modules.bianqiang
 
                 for (int i = 0; i < wycls.Count; ++i)
                 {
-                    if (wycls[i].Show())
+                    if (wycls[i].Show() && !listSays.Contains(wycls[i]))
                     {
                         listSays.Add(wycls[i]);
                     }
@@ -303,6 +308,7 @@ namespace game.modules.bianqiang
                 // panel is hidden.
                 if (this.gameObject.activeInHierarchy)
                 {
+                    StopAllCoroutines();
                     StartCoroutine(ShowTipsRoutine());
                 }
 
