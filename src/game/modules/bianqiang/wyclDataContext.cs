@@ -450,11 +450,11 @@ namespace game.modules.bianqiang
             }
         }
         /// <summary>
-        /// This is the only guild entry that plays no click sound, because it does not call
-        /// base.Go.
+        /// Like the other guild entries, it plays the click sound through base.Go.
         /// </summary>
         public override void Go()
         {
+            base.Go();
             if (!GuildManager.Instance.HasGuild)
             {
                 WrapViewManager.Instance.WrapView(EFuncUnlockType.JGuildList);
