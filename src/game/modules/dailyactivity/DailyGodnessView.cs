@@ -78,6 +78,11 @@ namespace game.modules.DailyActivity
 			EventBus.Instance.Add(CardChangeEvent.FinishSyncEmbattleInfo, OnFinishSyncEmbattleInfo);
 		}
 
+		private void OnDestroy()
+		{
+			EventBus.Instance.Remove(CardChangeEvent.FinishSyncEmbattleInfo, OnFinishSyncEmbattleInfo);
+		}
+
 		private void OnQuestionClick(GameObject go)
 		{
 			var model = new UIRuleModel();
