@@ -66,8 +66,8 @@ public class UIBattleBuffHintTool
             gameObject.transform.SetParent(DOALayerManager.Instance.BuffHintLayer.transform, false);
             unit = gameObject.AddComponent<UIBattleBuffHintUnit>();
         }
-        // The new hint gets rank 0, and older hints are renumbered 1..n by list position, so they
-        // sit 32 units further along for each step.
+        // The new hint gets rank 0, and older hints are renumbered 1..n from the newest, so each
+        // older one sits 32 units further along.
         unit.Rank = 0;
         List<UIBattleBuffHintUnit> unitVec;
         if (type == BuffAnimType.Good)
@@ -78,7 +78,7 @@ public class UIBattleBuffHintTool
                 var n = unitVec.Count;
                 for (var i = 0; i < n; i++)
                 {
-                    unitVec[i].Rank = i + 1;
+                    unitVec[i].Rank = n - i;
                 }
                 unitVec.Add(unit);
             }
@@ -97,7 +97,7 @@ public class UIBattleBuffHintTool
                 for (var i = 0; i < n; i++)
                 {
                     // Falling hints use negative ranks, so older ones stack downward.
-                    unitVec[i].Rank = -(i + 1);
+                    unitVec[i].Rank = -(n - i);
                 }
                 unitVec.Add(unit);
             }
