@@ -180,9 +180,8 @@ namespace game.modules.DailyActivity
             {
                 if (mineids[i] == 0)
                 {
-                    // Random.value can return 1.0, which would make the index equal to
-                    // thList.Count.
-                    int index = Mathf.FloorToInt(UnityEngine.Random.value * thList.Count);
+                    // Random.value can return 1.0, so the index is capped at the last hero.
+                    int index = Mathf.Min(Mathf.FloorToInt(UnityEngine.Random.value * thList.Count), thList.Count - 1);
                     mineids[i] = thList[index];
                     mineInfo[i] = new SuperHeroData(mineids[i]);
                     thList.RemoveAt(index);
