@@ -389,10 +389,10 @@ namespace jalvonia.game.common.manager
             BaseRoleData attackBaseRoleDate = BattleRoleDataManager.Instance.getRoleData(source);
             BaseRoleData beAttackBaseRoleDate = BattleRoleDataManager.Instance.getRoleData(targetSource);
 
-            // A single array is shared by all matches on both sides. Totals accumulate across
-            // them, and every dictionary entry written here references that same array, so the
-            // defender's bonuses include the attacker's.
-            double[] vs = new double[2];
+            // Each role gets its own total per attribute type.
+            double[] vs;
+            Dictionary<int, double[]> atkVs = new Dictionary<int, double[]>();
+            Dictionary<int, double[]> targetVs = new Dictionary<int, double[]>();
             if (attackBaseRoleDate.source < 6)
             {
                 List<GeneEffectObj> list = GetGeneEffectObjByHeroIdAndType(attackBaseRoleDate.ID, GeneEffectType.careerSuppress);
@@ -400,6 +400,7 @@ namespace jalvonia.game.common.manager
                 {
                     if (list[i].gene_son[1] == 1 && list[i].gene_son[2] == beAttackBaseRoleDate.Career)
                     {
+                        vs = atkVs.ContainsKey((int)list[i].gene_son[3]) ? atkVs[(int)list[i].gene_son[3]] : (atkVs[(int)list[i].gene_son[3]] = new double[2]);
                         vs[0] += list[i].gene_son[4];
                         vs[1] += list[i].gene_son[5];
                         attackBaseRoleDate.geneAddAttributeTemporyDic[(int)list[i].gene_son[3]] = vs;
@@ -413,6 +414,7 @@ namespace jalvonia.game.common.manager
                 {
                     if (list[i].gene_son[1] == 2 && list[i].gene_son[2] == attackBaseRoleDate.Career)
                     {
+                        vs = targetVs.ContainsKey((int)list[i].gene_son[3]) ? targetVs[(int)list[i].gene_son[3]] : (targetVs[(int)list[i].gene_son[3]] = new double[2]);
                         vs[0] += list[i].gene_son[4];
                         vs[1] += list[i].gene_son[5];
                         beAttackBaseRoleDate.geneAddAttributeTemporyDic[(int)list[i].gene_son[3]] = vs;
