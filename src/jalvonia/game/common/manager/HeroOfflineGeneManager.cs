@@ -116,7 +116,9 @@ namespace jalvonia.game.common.manager
         {
             BaseRoleData attackBaseRoleDate = BattleRoleDataManager.Instance.getRoleData(source);
             BaseRoleData beAttackBaseRoleDate = BattleRoleDataManager.Instance.getRoleData(targetSource);
-            double[] vs = new double[2];
+            double[] vs;
+            Dictionary<int, double[]> atkVs = new Dictionary<int, double[]>();
+            Dictionary<int, double[]> targetVs = new Dictionary<int, double[]>();
             if (attackBaseRoleDate.source < 6)
             {
                 List<GeneEffectObj> list = GetGeneEffectObjs(attackBaseRoleDate.userid, attackBaseRoleDate.ID, GeneEffectType.careerSuppress);
@@ -124,6 +126,7 @@ namespace jalvonia.game.common.manager
                 {
                     if (list[i].gene_son[1] == 1 && list[i].gene_son[2] == beAttackBaseRoleDate.Career)
                     {
+                        vs = atkVs.ContainsKey((int)list[i].gene_son[3]) ? atkVs[(int)list[i].gene_son[3]] : (atkVs[(int)list[i].gene_son[3]] = new double[2]);
                         vs[0] += list[i].gene_son[4];
                         vs[1] += list[i].gene_son[5];
                         attackBaseRoleDate.geneAddAttributeTemporyDic[(int)list[i].gene_son[3]] = vs;
@@ -137,6 +140,7 @@ namespace jalvonia.game.common.manager
                 {
                     if (list[i].gene_son[1] == 2 && list[i].gene_son[2] == attackBaseRoleDate.Career)
                     {
+                        vs = targetVs.ContainsKey((int)list[i].gene_son[3]) ? targetVs[(int)list[i].gene_son[3]] : (targetVs[(int)list[i].gene_son[3]] = new double[2]);
                         vs[0] += list[i].gene_son[4];
                         vs[1] += list[i].gene_son[5];
                         beAttackBaseRoleDate.geneAddAttributeTemporyDic[(int)list[i].gene_son[3]] = vs;
