@@ -143,13 +143,14 @@ namespace game.common.guide
             }
             else
             {
-                // The callback is cleared after it runs, so extra clicks after the last line do
+                // The callback is cleared before it runs, so extra clicks after the last line do
                 // nothing.
                 if (_OnPlayEnd != null)
                 {
                     this.gameObject.SetActive(false);
-                    _OnPlayEnd();
+                    System.Action onEnd = _OnPlayEnd;
                     _OnPlayEnd = null;
+                    onEnd();
                 }
             }
         }
