@@ -122,9 +122,9 @@ public class UILevelInfoItem : MonoBehaviour, IPointerClickHandler {
             SetWeedGuildEffect();
         } else {         
             _lockObj.SetActive(true);
-            // No server data but the prerequisite is open means the level is newly available.
-            // Without the prerequisite it stays locked.
-            if (_needLevelId == 0 || CampaignDataManager.Instance.LevelIsOpen(_needLevelId)) {
+            // No server data but the prerequisite is open and the player's level reached means the
+            // level is newly available. Otherwise it stays locked.
+            if ((_needLevelId == 0 || CampaignDataManager.Instance.LevelIsOpen(_needLevelId)) && _needPlayerLevel <= UserManager.Instance.UserInfo.level) {
                 _lockRoot.SetActive(true);
                 _openRoot.SetActive(false);
                 // OpenLevelId marks the level just unlocked. It is reset to 0 first so the unlock
