@@ -109,12 +109,14 @@ namespace game.modules.blur
             {
                 _capture = false;
                 SuperDebug.LogError("OnRenderImage");
+                Graphics.Blit(source, destination);
                 return;
             }
 
             if (CheckResources() == false)
             {
                 _capture = false;
+                Graphics.Blit(source, destination);
                 return;
             }
 
@@ -130,6 +132,8 @@ namespace game.modules.blur
             // gives 960.
             int rtW = source.width >> downsample;
             int rtH = source.height >> downsample;
+            if (RT != null)
+                RenderTexture.ReleaseTemporary(RT);
             RT = RenderTexture.GetTemporary(rtW, rtH, 0, source.format);
 
 
