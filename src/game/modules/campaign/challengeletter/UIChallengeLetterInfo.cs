@@ -269,7 +269,7 @@ namespace game.modules.campaign.challengeletter
         {
             // Content must contain a full-width colon; the text before it becomes the title, and
             // the text after it the body. If it has no colon, contents[1] throws.
-            string[] contents = m_Model.Content.Split('：');
+            string[] contents = m_Model.Content.Split(new char[] { '：' }, 2);
             m_Title.text = contents[0];
             m_Content.text = contents[1];
             TextureUtil.SetImageWithPng(m_Bg, m_Model.BgName, GameUIPath.CardHero, () =>
