@@ -97,6 +97,9 @@ namespace Game.Tests.P5
                 GameSession.Click(view.GetComponentsInChildren<UILevelEMInfoItem>(false)[0].transform.Find("Click").gameObject);
                 game.modules.campaign.newSript.UIEmLevelInfoView info = GameSession.Shown<game.modules.campaign.newSript.UIEmLevelInfoView>();
                 Assert.True(GameSession.RunUntil(() => GameSession.Texts(info).Contains("1-1 " + TextCsv.Load("level_name_2101"))), Shows(info));
+                // A tap on the panel's full-screen close area closes it.
+                GameSession.Click(Assets.Scripts.lib.publicTools.PublicTools.FindChild(info.gameObject, "close"));
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<game.modules.campaign.newSript.UIEmLevelInfoView>() == null), "the close area does not close the level info");
             }
             finally
             {

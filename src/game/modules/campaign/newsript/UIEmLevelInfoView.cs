@@ -68,6 +68,7 @@ namespace game.modules.campaign.newSript
 
 
             UIEventListener.Get(this._closeBtn).onClick = new Action<GameObject>(this.OnCloseBtnClick);
+            UIEventListener.Get(this._allClose).onClick = new Action<GameObject>(this.OnCloseBtnClick);
             // Keeps the stamina-cost colour up to date while the panel is alive. No matching
             // Remove appears in this class.
             EventBus.Instance.Add("MAIN_RESOURCE_CHANGE", new Action<SimpleEvent>(this.UpdateVitColor));
