@@ -616,7 +616,11 @@ namespace game.modules.card
 
             DOAService.Instance.CallRemote<ReqUpFormation>(Command.REQ_UP_FORMATION, pMessageBox, Command.RET_CODE_FORMATION, delegate (byte[] msg)
             {
-                return;
+                RetUpFormatCode backData = ProtobufHelper.DeSerialize<RetUpFormatCode>(msg);
+                if (backData.retcode != 0)
+                {
+                    m_NeedBack = false;
+                }
             });
         }
 
