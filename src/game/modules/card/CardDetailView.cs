@@ -351,6 +351,7 @@ namespace game.modules.card
             _btn_xq_open.SetActive(true);
             _btn_xq_close.SetActive(false);
             Panel_card_ins.SetActive(false);
+            _cardBigPrefab.GetComponent<CanvasGroup>().alpha = 1.0f;
         }
 
         public override void Open(PanelModelBase model)
