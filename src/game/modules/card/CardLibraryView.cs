@@ -462,27 +462,26 @@ namespace game.modules.card
                 control_select.SetActive(true);
             }
             refreshUI(null);
-            // The search covers the whole unfiltered list, but DisplayIndex scrolls the filtered
-            // one, so with a career tab active the index may point to another cell. If nothing
+            // The search covers the filtered list that DisplayIndex scrolls. If nothing
             // matches, the index stays 0.
             if (_cardLibraryModel.itemData != null)
             {
                 var index = 0;
-                for (var i = 0; i < _heroOrDebrisList.Count; i++)
+                for (var i = 0; i < _showHeroDataList.Count; i++)
                 {
-                    if (_heroOrDebrisList[i] is HeroData)
+                    if (_showHeroDataList[i] is HeroData)
                     {
                         // A fragment passed in matches the owned hero it builds, or else the same
                         // fragment item.
-                        if ((_heroOrDebrisList[i] as HeroData).heroObj.ID == _cardLibraryModel.itemData.itemObj.use_result)
+                        if ((_showHeroDataList[i] as HeroData).heroObj.ID == _cardLibraryModel.itemData.itemObj.use_result)
                         {
                             index = i;
                             break;
                         }
                     }
-                    else if (_heroOrDebrisList[i] is ItemData)
+                    else if (_showHeroDataList[i] is ItemData)
                     {
-                        if ((_heroOrDebrisList[i] as ItemData).itemid == _cardLibraryModel.itemData.itemid)
+                        if ((_showHeroDataList[i] as ItemData).itemid == _cardLibraryModel.itemData.itemid)
                         {
                             index = i;
                             break;
