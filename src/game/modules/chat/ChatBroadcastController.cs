@@ -61,6 +61,13 @@ namespace game.modules.chat
             EventBus.Instance.Add(GameMainViewEvent.MAIN_VIEW_STATE_CHANGE, MainViewStateChange);
         }
 
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("HAVE_NEW_BROADCAST_MESSAGE", HaveNewMessage);
+            EventBus.Instance.Remove("GM_BROADCAST_MESSAGE_BE_DELETE", MessageBeDelete);
+            EventBus.Instance.Remove(GameMainViewEvent.MAIN_VIEW_STATE_CHANGE, MainViewStateChange);
+        }
+
         private void SetUI(bool state)
         {
             m_goUI.SetActive(state);
