@@ -39,7 +39,7 @@ namespace Game.Tests.P10
         [Fact]
         public void SendRulesRefuseRepeatsAndTheGuildChannelWithoutAGuild()
         {
-            // An empty send is refused; a refused send keeps the text; the same world text is not sent twice in a row.
+            // An empty send is refused; a refused send keeps the text and may be retried; the same world text is not sent twice in a row.
             GameSession.Open();
             GameSession.Reply("RET_CHAT", "{ \"type\": \"MsgPb.RetChat\", \"fields\": { \"ret_code\": 5 } }");
             ChatView view = OpenChat(false);
@@ -52,16 +52,20 @@ namespace Game.Tests.P10
             Assert.True(GameSession.RunUntil(() => Sent() == sent + 1), "the message was not sent");
             Player.Host.Wait(30);
             Assert.Equal("Anyone for the arena?", Input(view).text);
+            GameSession.Reply("RET_CHAT", "{ \"type\": \"MsgPb.RetChat\", \"fields\": { \"ret_code\": 0 } }");
+            GameSession.Click("Image_chat_send");
+            Assert.True(GameSession.RunUntil(() => Sent() == sent + 2 && Input(view).text == ""), "a refused message cannot be sent again");
+            Player.Host.Type("InputField_chat_input", "Anyone for the arena?");
             GameSession.Click("Image_chat_send");
             Assert.True(GameSession.Alerted(TextCsv.Load("Tips_chat_3")), "a repeated message is not refused");
-            Assert.Equal(sent + 1, Sent());
+            Assert.Equal(sent + 2, Sent());
 
             // The player has no guild: the guild channel takes no message.
             GameSession.Click("Btn_channel_2");
             Player.Host.Type("InputField_chat_input", "Guild hello");
             GameSession.Click("Image_chat_send");
             Assert.True(GameSession.Alerted(TextCsv.Load("Tips_chat_13")), "the guild channel without a guild is not refused");
-            Assert.Equal(sent + 1, Sent());
+            Assert.Equal(sent + 2, Sent());
         }
 
         [Fact]

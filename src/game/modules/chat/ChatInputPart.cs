@@ -159,24 +159,24 @@ namespace game.modules.chat
 				if (ChatDataManager.Instance.lastWorldContentHashCode == hash) {
 					AlertPup.Instance ().AlertOfTextID ("Tips_chat_3");
 					return;
-				} else {
-					// The hash is stored before the server reply, so a failed send still blocks
-					// resending the same text.
-					ChatDataManager.Instance.lastWorldContentHashCode = hash;
 				}
 			} else if (_nowChannelType == ChatChannelType.CHAT_CHANNEL_TEAM_WORLD) {
 				int hash = _inputField.text.GetHashCode (); 
 				if (ChatDataManager.Instance.lastTeamWorldContentHashCode == hash) {
 					AlertPup.Instance ().AlertOfTextID ("Tips_chat_3");
 					return;
-				} else {
-					ChatDataManager.Instance.lastTeamWorldContentHashCode = hash;
 				}
 			}
 
 			// The field is cleared and the cooldown refreshed only in the success callback, so the
 			// text stays if sending fails.
+			ChatChannelType sentChannelType = _nowChannelType;
 			ChatInterface.SendNormalMessage (content, _nowChannelType, _nowDstValue, () => {
+				if (sentChannelType == ChatChannelType.CHAT_CHANNEL_WORLD) {
+					ChatDataManager.Instance.lastWorldContentHashCode = content.GetHashCode ();
+				} else if (sentChannelType == ChatChannelType.CHAT_CHANNEL_TEAM_WORLD) {
+					ChatDataManager.Instance.lastTeamWorldContentHashCode = content.GetHashCode ();
+				}
 				if (_sendMessageFinish != null) {
 					_sendMessageFinish ();
 				}
