@@ -173,7 +173,9 @@ namespace game.modules.commonStory
             if (m_AvgObj.avg_scene_model_act.Length > 0 && !string.IsNullOrEmpty(m_AvgObj.avg_scene_model_act[0]))
             {
                 m_AvgRole.PlayAnim(m_AvgObj.avg_scene_model_act[0]);
-                // Only this id is kept; listeners added in ShowSelectDialogRole are not tracked.
+                // Replaces any pose listener already registered for this prompt.
+                if (m_SuperFuncEventId != 0)
+                    SuperFunction.Instance.RemoveEventListener(m_SuperFuncEventId);
                 m_SuperFuncEventId = SuperFunction.Instance.AddEventListener(m_AvgRole.gameObject, "pose_stop", PoseStop);
             }
             else
@@ -210,9 +212,8 @@ namespace game.modules.commonStory
             if (role == null)
                 return;
             role.gameObject.SetActive(true);
-            // Always moves the model to "UI", which overrides the "UIAlert" layer set for tutorial
-            // entries.
-            if (role.gameObject.layer != LayerMask.NameToLayer("UI"))
+            // Moves the model to "UI", except for tutorial entries, which keep the "UIAlert" layer.
+            if (!m_IsGuide && role.gameObject.layer != LayerMask.NameToLayer("UI"))
             {
                 role.gameObject.SetLayerRecursive(LayerMask.NameToLayer("UI"));
             }
@@ -234,7 +235,9 @@ namespace game.modules.commonStory
             if (m_AvgObj.avg_scene_model_act.Length > 0 && !string.IsNullOrEmpty(m_AvgObj.avg_scene_model_act[0]))
             {
                 role.PlayAnim(m_AvgObj.avg_scene_model_act[0]);
-                SuperFunction.Instance.AddEventListener(role.gameObject, "pose_stop", PoseStop);
+                if (m_SuperFuncEventId != 0)
+                    SuperFunction.Instance.RemoveEventListener(m_SuperFuncEventId);
+                m_SuperFuncEventId = SuperFunction.Instance.AddEventListener(role.gameObject, "pose_stop", PoseStop);
             }
             else
             {
