@@ -23,7 +23,7 @@ namespace game.modules.DailyActivity
         {
             gameObject.SetActive(true);
 
-            int index = UnityEngine.Random.Range(1,3);
+            int index = UnityEngine.Random.Range(1,4);
             string name = "qte_1";
             switch (index)
             {
