@@ -297,6 +297,16 @@ namespace game.modules.DailyActivity
         private DailyDriftGuideView m_guideView;
 
         /// <summary>
+        /// 结算相机根节点
+        /// </summary>
+        private GameObject m_settlementCameraRoot;
+
+        /// <summary>
+        /// 结算角色根节点
+        /// </summary>
+        private GameObject m_settlementRoleRoot;
+
+        /// <summary>
         /// Resolves the [UIChild] fields before the listeners below use them, and creates the lists
         /// once so that Open only has to clear them.
         /// </summary>
@@ -674,6 +684,23 @@ namespace game.modules.DailyActivity
             {
                 Destroy(m_guideView.gameObject);
                 m_guideView = null;
+            }
+
+            if (Camera.main != null)
+            {
+                SuperFunction.Instance.RemoveEventListener(Camera.main.gameObject, "hit", AddRoleToScene);
+                SuperFunction.Instance.RemoveEventListener(Camera.main.gameObject, "stop", CameraAnimationStop);
+            }
+
+            if (m_settlementCameraRoot != null)
+            {
+                Destroy(m_settlementCameraRoot);
+                m_settlementCameraRoot = null;
+            }
+            if (m_settlementRoleRoot != null)
+            {
+                Destroy(m_settlementRoleRoot);
+                m_settlementRoleRoot = null;
             }
 
             SoundPlay.Instance.PlayMusicByID(StaticConfig.GetMainSceneObj.bg_music);
@@ -1060,6 +1087,7 @@ namespace game.modules.DailyActivity
         {
             // This empty object at the origin is the anchor for the ending camera in both endings.
             var roleRoot = new GameObject("cameraRoot");
+            m_settlementCameraRoot = roleRoot;
             roleRoot.transform.position = Vector3.zero;
       
 
@@ -1095,6 +1123,7 @@ namespace game.modules.DailyActivity
                 m_slideAnimation.Stop();
                 SuperDebug.LogWarning("失败");
                 var roleRoot1 = new GameObject("roleRoot");
+                m_settlementRoleRoot = roleRoot1;
                 roleRoot1.transform.position = Vector3.zero;
     
                 // The role is moved under this rotated root so that the fall animation faces the
