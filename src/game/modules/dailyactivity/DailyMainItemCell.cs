@@ -34,7 +34,7 @@ namespace game.modules.DailyActivity
             });
             
             // The cell is grayed when the player's level is too low or the entry is disabled.
-            // Nothing here ungrays it, which leaves that to the material reset in Awake.
+            // Otherwise the gray mask is cleared, since cells are recycled.
             if (UserManager.Instance.UserInfo.level < data.level_unlock)
             {
                 UiUtils.SetGaryMask(gameObject,1);
@@ -42,6 +42,10 @@ namespace game.modules.DailyActivity
             else if (!itemData.info.enabled)
             {
                 UiUtils.SetGaryMask(gameObject,1);
+            }
+            else
+            {
+                UiUtils.SetGaryMask(gameObject,0);
             }
 
             Text_hd_time.text = TextCsv.Load("UI_daily_gold_challage11");
