@@ -82,12 +82,12 @@ namespace game.modules.DailyActivity
         public int CompareTo(object obj)
         {
             QTEData temp2 = obj as QTEData;
-            // Equal BeginTimes return -1 in both directions, so the order of ties is not stable.
+            // Equal BeginTimes compare as 0; the order of ties is not guaranteed.
             if (temp2.BeginTime < BeginTime)
             {
                return 1;    
             }
-            return -1;
+            return BeginTime < temp2.BeginTime ? -1 : 0;
         }
     }
 }
