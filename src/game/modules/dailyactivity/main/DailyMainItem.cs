@@ -71,10 +71,16 @@ namespace game.modules.dailyactivity.main
 
         }
 
+        private void OnDestroy()
+        {
+            TimerManager.Instance.UnRegister(UpdateCd);
+        }
+
         public override void SetData(object data)
         {
             // data must be a MainActivityItemData. Any other type leaves infoItem null and the
             // code below throws.
+            TimerManager.Instance.UnRegister(UpdateCd);
             infoItem = data as MainActivityItemData;
             if (DoubleTag != null)
             {
