@@ -87,6 +87,7 @@ namespace game.modules.dailyactivity.main
 
         public override bool SetData(object data)
         {
+            TimerManager.Instance.UnRegister(UpdateCd);
             // Assumes data is always a MainActivityItemData; any other type makes infoItem null
             // and the lines below throw.
             infoItem = data as MainActivityItemData;
