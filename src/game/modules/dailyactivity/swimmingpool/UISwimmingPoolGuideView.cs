@@ -49,9 +49,14 @@ namespace game.modules.dailyactivity.swimmingpool
         void Awake()
         {
             this.InitAllChildren();
-            // Subscribed once in Awake, so it stays subscribed while the overlay is hidden. Since
-            // guideActivityObj is set only in Open, a press before the first Open finds it unset.
+            // Subscribed once in Awake, so it stays subscribed while the overlay is hidden; a press
+            // before the first Open or while hidden is ignored.
             EventBus.Instance.Add("PlayerPressDown", PlayerPressDown);
+        }
+
+        void OnDestroy()
+        {
+            EventBus.Instance.Remove("PlayerPressDown", PlayerPressDown);
         }
 
         // Use this for initialization
@@ -101,19 +106,24 @@ namespace game.modules.dailyactivity.swimmingpool
         {
             // data[0] is expected to hold a JumpType. Any other jump is ignored, so the guide
             // waits until the right one is pressed.
+            if (guideActivityObj == null || !base.gameObject.activeSelf)
+            {
+                return;
+            }
             JumpType type = (JumpType)se.data[0];
             if (type == JumpType.Right)
             {
                 // The next step id is stored before hiding, so a listener of guideSuccessToNext
                 // that reopens the guide shows the next step.
-                SwimmingManager.Instance.guideId = guideActivityObj.next_number;
+                int nextNumber = guideActivityObj.next_number;
+                SwimmingManager.Instance.guideId = nextNumber;
                 base.gameObject.SetActive(false);
 
                 EventBus.Instance.Dispatch("guideSuccessToNext");
 
                 // A next_number of zero or below marks the last step. The guide flag is cleared
                 // before GuideOver is dispatched, so its listeners see the guide as finished.
-                if (guideActivityObj.next_number <= 0)
+                if (nextNumber <= 0)
                 {
                     SwimmingManager.Instance.isGuide = false;
                     EventBus.Instance.Dispatch("GuideOver");
