@@ -441,6 +441,10 @@ namespace game.modules.drawcard
             // DrawCardDataManager.
             if (DrawCardDataManager.Instance._cardScene == null)
             {
+                if (!_scene)
+                {
+                    return;
+                }
                 Animator anim = PublicTools.FindChild(_scene, "eff_gacha_light01_new").GetComponent<Animator>();
                 anim.SetTrigger("hero");
                 eff_gacha_light01_new_2.gameObject.SetActive(true);
@@ -515,6 +519,10 @@ namespace game.modules.drawcard
         {
             yield return Yielders.EndOfFrame;
             InitRole();
+            if (!_scene)
+            {
+                yield break;
+            }
             InitCamera();
         }
 
