@@ -61,9 +61,14 @@ namespace game.modules.email
         }
 
         /// <summary>
-        /// This is a plain private method named Destroy, not Unity's OnDestroy, so nothing shown
-        /// here calls it.
+        /// This is a plain private method named Destroy, not Unity's OnDestroy; OnDestroy calls
+        /// it.
         /// </summary>
+        private void OnDestroy()
+        {
+            this.Destroy();
+        }
+
         private void Destroy()
         {
             // Removal is by event name, so any other listeners on these events are dropped as
