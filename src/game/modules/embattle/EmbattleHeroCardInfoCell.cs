@@ -219,6 +219,7 @@ namespace game.modules.embattle
             else
             {
                 this.HideComponentsNoHero();
+                this.m_CanChange = true;
                 this.m_AddPanel.SetActive(true);
                 this.m_AddPanelImage.enabled = true;
                 string str = null;
