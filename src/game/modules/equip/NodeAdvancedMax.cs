@@ -234,6 +234,11 @@ namespace game.modules.equip
             EventBus.Instance.Add("MAIN_RESOURCE_CHANGE", OnCurrencyChgCallback);
         }
 
+        protected void OnDestroy()
+        {
+            EventBus.Instance.Remove("MAIN_RESOURCE_CHANGE", OnCurrencyChgCallback);
+        }
+
         /// <summary>
         /// Refreshes on currency change only when the equip view state is 1 and data has been set,
         /// so costs and red counts stay current.
