@@ -213,6 +213,10 @@ namespace game.modules.equip
             UIEventListener.Get(m_btnUpgrade).onClick = OnBtnUpgradeClicked;
             EventBus.Instance.Add("MAIN_RESOURCE_CHANGE", OnCurrencyChgCallback); 
         }
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("MAIN_RESOURCE_CHANGE", OnCurrencyChgCallback);
+        }
         #endregion     
         #region EventBus回调
         private void OnCurrencyChgCallback(SimpleEvent obj)
