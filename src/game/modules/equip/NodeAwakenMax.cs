@@ -60,12 +60,13 @@ namespace game.modules.equip
             if (equipData.Type == EEquipType.Exclusive)
             {
                 m_textAttribute1.text = EquipCommonUse.GetShowNewExclusivePropety(equipData,true);
-                // The second stat is hidden for exclusive equipment but not shown again for other
-                // types here.
+                // The second stat is hidden for exclusive equipment and shown again for other
+                // types below.
                 m_textAttribute2.gameObject.SetActive(false);
             }
             else
             {
+                m_textAttribute2.gameObject.SetActive(true);
                 // The last argument is false for medal and manual, matching their percent-style
                 // values elsewhere, and true for the other types.
                 m_textAttribute1.text = EquipCommonUse.GetShowAttributeValue((EEquipAttributeType)equipData.EquipObj.attribute_type[0],
