@@ -172,8 +172,11 @@ namespace game.modules.equip
             m_nextEquipData = new EquipData(m_equipData.MsgData);
             m_nextEquipData.SetNextStar();
             // m_equipNow and m_equipNext exist only after the prefab callback in Awake has run.
-            m_equipNow.SetData(equipData);
-            m_equipNext.SetData(m_nextEquipData);
+            if (m_equipNow != null)
+            {
+                m_equipNow.SetData(equipData);
+                m_equipNext.SetData(m_nextEquipData);
+            }
             EquipmentStarObj equipStarObj = StaticData.GetData<EquipmentStarObj>(m_equipData.EquipStarId);
             // 消耗物品
             List<string[]> needItems = GuildCommonUse.TransConfig(equipStarObj.consume_item);
@@ -238,6 +241,10 @@ namespace game.modules.equip
                     m_listMaterials.Add(matItem);
                     // Assumes the prefab has a UIItem component.
                     matItem.GetComponent<UIItem>().HideCorner();
+                }
+                if (m_equipData != null)
+                {
+                    SetData(m_equipData);
                 }
             }, false);
             #endregion
