@@ -183,6 +183,11 @@ namespace game.modules.equip
             EventBus.Instance.Add(ModelProxy.MAIN_RESOURCE_CHANGE, OnCurrencyChgCallback);
         }
 
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove(ModelProxy.MAIN_RESOURCE_CHANGE, OnCurrencyChgCallback);
+        }
+
         private void OnCurrencyChgCallback(SimpleEvent obj)
         {
             if (ModuleVoAssemble.equipView.State != 1)
