@@ -62,12 +62,12 @@ namespace game.modules.equip
             // 显示当前节点
             m_currentNode.Active(isActive);
 
-            // Needs SetData to have run, since the name and max state come from the stored
-            // equipment.
+            // Needs SetData to have run, since the name comes from the stored equipment and the
+            // max state from the node it chose.
             m_equipName.text = EquipCommonUse.GetEquipNameWithColor(m_equipData);
 
             // 关闭其他节点
-            ResetOtherDisacitive(EquipCommonUse.CheckIsMax(m_equipData));
+            ResetOtherDisacitive(object.ReferenceEquals(m_currentNode, m_nodeMax));
         }
 
         public void SetData(EquipData equipData)
