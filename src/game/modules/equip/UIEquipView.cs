@@ -583,6 +583,11 @@ namespace game.modules.equip
             RoleFactory.Instance.GetUIRole(heroData.ModelObj, (UIRole go) =>
             {
                 SuperGraphicRaycast.SetIsOpen(true, "addRole");
+                if (ModuleVoAssemble.equipView.State != 1)
+                {
+                    go.Dispose();
+                    return;
+                }
                 // The previous model is disposed only after the new one arrives, so switching
                 // heroes quickly never leaves the view without a model in between.
                 if (m_role != null)
