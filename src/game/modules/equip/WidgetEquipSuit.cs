@@ -87,9 +87,9 @@ namespace game.modules.equip
             for (int i = 0; i < m_suitObjs.Count; i++)
             {
                 var item = GameObject.Instantiate(m_btnModel);
+                item.transform.SetParent(m_tranDot, false);
                 item.transform.localPosition = m_btnModel.transform.localPosition;
                 item.transform.localScale = m_btnModel.transform.localScale;
-                item.transform.SetParent(m_tranDot);
                 item.Index = i;
                 m_listTabBtns.Add(item);
             }
