@@ -100,7 +100,7 @@ namespace game.modules.fans
             if (LocalAccountServerData.HasKey(JOIN_FANS_OPENED_LEVEL))
             {
                 string openedStr = LocalAccountServerData.GetString(JOIN_FANS_OPENED_LEVEL);
-                if (!openedStr.Contains(levelID.ToString()))
+                if (!openedStr.Split(',').Contains(levelID.ToString()))
                 {
                     LocalAccountServerData.SetString(JOIN_FANS_OPENED_LEVEL, openedStr + "," + levelID.ToString());
                 }
@@ -116,7 +116,7 @@ namespace game.modules.fans
             if (LocalAccountServerData.HasKey(JoinFansManager.SHOP_SCORE_OPENED_LEVEL))
             {
                 string openedStr = LocalAccountServerData.GetString(JoinFansManager.SHOP_SCORE_OPENED_LEVEL);
-                if (!openedStr.Contains(levelID.ToString()))
+                if (!openedStr.Split(',').Contains(levelID.ToString()))
                 {
                     LocalAccountServerData.SetString(JoinFansManager.SHOP_SCORE_OPENED_LEVEL, openedStr + "," + levelID.ToString());
                 }
@@ -128,16 +128,16 @@ namespace game.modules.fans
         }
 
         /// <summary>
-        /// Membership is a substring test on the stored list.
+        /// Membership is an exact match against the entries of the stored list.
         /// </summary>
         private static bool HasOpenedJoinFansViewForLevel(int levelID)
         {
-            return (LocalAccountServerData.HasKey(JOIN_FANS_OPENED_LEVEL) && LocalAccountServerData.GetString(JOIN_FANS_OPENED_LEVEL).Contains(levelID.ToString()));
+            return (LocalAccountServerData.HasKey(JOIN_FANS_OPENED_LEVEL) && LocalAccountServerData.GetString(JOIN_FANS_OPENED_LEVEL).Split(',').Contains(levelID.ToString()));
         }
 
         private static bool HasOpenedShopScoreViewForLevel(int levelID)
         {
-            return (LocalAccountServerData.HasKey(SHOP_SCORE_OPENED_LEVEL) && LocalAccountServerData.GetString(SHOP_SCORE_OPENED_LEVEL).Contains(levelID.ToString()));
+            return (LocalAccountServerData.HasKey(SHOP_SCORE_OPENED_LEVEL) && LocalAccountServerData.GetString(SHOP_SCORE_OPENED_LEVEL).Split(',').Contains(levelID.ToString()));
         }
     }
 
