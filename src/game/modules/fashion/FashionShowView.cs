@@ -177,6 +177,7 @@ namespace game.modules.fashion
         {
             base.Open(model);
             m_model = model as FashionShowModel;
+            m_canClose = false;
 
             // Read before the scene prefab loads, because the load callback overwrites these
             // camera values.
@@ -233,6 +234,12 @@ namespace game.modules.fashion
 
             GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/Effect/map/eff_changjing_fashon.prefab",map =>
             {
+                if (ModuleVoAssemble.fashionShowView.State == Assets.Scripts.lib.ioc.InstanceState.Disable)
+                {
+                    GameObject.Destroy(map);
+                    return;
+                }
+
                 // Fixed framing for the showcase scene; Close restores the saved values.
                 mainCamera.transform.localPosition = new Vector3(0.01f, 1.17f, 4.44f);
                 mainCamera.transform.localRotation = Quaternion.Euler(2.144f, 180f, 0f);
@@ -248,9 +255,12 @@ namespace game.modules.fashion
                 sanim.enabled = false;
 
                 // 激活对应的Main,设置成对应的品质背景
-                for (int i = 1; i <= 4; i++)
+                m_effectBg = null;
+                for (int i = 1; i <= 5; i++)
                 {
                     GameObject go = PublicTools.FindChild(map, "S_Map_Main_Show_" + i);
+                    if (go == null)
+                        continue;
 
                     if (m_quailyIndex == i)
                     {
@@ -262,8 +272,9 @@ namespace game.modules.fashion
                         go.SetActive(false);
                     }
                 }
-                // Throws if no backdrop matched and m_effectBg was never set.
-                m_effectBg.SetActive(true);
+                // Skipped if no backdrop matched.
+                if (m_effectBg != null)
+                    m_effectBg.SetActive(true);
 
                 m_roleRoot = PublicTools.FindChild(map, "S_juese");
 
