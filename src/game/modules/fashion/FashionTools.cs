@@ -91,10 +91,9 @@ namespace game.modules.fashion
                 // not summed.
                 if (!dictResult.ContainsKey(type))
                 {
-                    // Element 0 becomes a fraction, e.g. 25 becomes 0.25. Element 1 is reparsed as
-                    // int, so a decimal value that passed double.Parse throws FormatException
-                    // here.
-                    dictResult.Add(type, new double[2] { 1f * int.Parse(item[1]) / 100f, int.Parse(item[2])});
+                    // Element 0 becomes a fraction, e.g. 25 becomes 0.25. Element 1 keeps the
+                    // value as parsed, decimals included.
+                    dictResult.Add(type, new double[2] { 1f * int.Parse(item[1]) / 100f, value});
                 }
             }
             return dictResult;
