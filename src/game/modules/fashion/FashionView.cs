@@ -84,7 +84,7 @@ namespace game.modules.fashion
 				return;
 			}
 			m_model.HeroSelectIndex--;
-			// Only this direction updates HeroID; the right arrow changes HeroSelectIndex alone.
+			// Both arrows keep HeroID in step with HeroSelectIndex.
 			m_model.HeroID = m_model.AllHero[m_model.HeroSelectIndex].ID;
 			SetCurrentFashion(m_model.AllHero[m_model.HeroSelectIndex].fashionData);
 			m_btnTurnLeft.SetActive(m_model.HeroSelectIndex > 0);
@@ -98,6 +98,7 @@ namespace game.modules.fashion
 				return;
 			}
 			m_model.HeroSelectIndex++;
+			m_model.HeroID = m_model.AllHero[m_model.HeroSelectIndex].ID;
 			SetCurrentFashion(m_model.AllHero[m_model.HeroSelectIndex].fashionData);
 			m_btnTurnLeft.SetActive(m_model.HeroSelectIndex > 0);
 			m_btnTurnRight.SetActive(m_model.HeroSelectIndex < m_model.AllHero.Count - 1);
