@@ -233,6 +233,10 @@ namespace game.modules.fashion.view
 
         public void OnEndDrag(PointerEventData eventData)
         {
+            if (this.tmpDatas.Count <= 0)
+            {
+                return;
+            }
             this.MoveToIndex(Mathf.RoundToInt(this.CurIndexPos));
         }
 
