@@ -140,9 +140,9 @@ private string m_strCurrentInputName;
             {
                 this.m_panelNewPlayer.SetActive(m_model.IsNewPlayer);
                 this.m_panelOldPlayer.SetActive(!m_model.IsNewPlayer);
-                // The name field is cleared on each normal open, so m_strCurrentInputName keeps
-                // its old value until the field is edited or the dice is used.
+                // The name field and m_strCurrentInputName are both cleared on each normal open.
                 this.m_inputName.text = string.Empty;
+                this.m_strCurrentInputName = string.Empty;
                 this.m_isLoading = false;
 
                 if (!m_model.IsNewPlayer)
