@@ -587,9 +587,9 @@ namespace game.modules.firstly
             if (m_IsHasHero)
             {
                 m_BubbleImage.SetActive(true);
-                // Picks a random line. Random.value can return 1, which would index one past the
-                // end.
-                this.m_BubbleText.text = TextCsv.Load(m_SpeekInfosArray[(int)(m_SpeekInfosArray.Length * UnityEngine.Random.value)]);
+                // Picks a random line. The integer Random.Range excludes its upper bound, so the
+                // index stays inside the array.
+                this.m_BubbleText.text = TextCsv.Load(m_SpeekInfosArray[UnityEngine.Random.Range(0, m_SpeekInfosArray.Length)]);
 
                 // 5秒后隐藏对话框
                 if (m_SpeekId == 0)
