@@ -344,7 +344,6 @@ namespace game.modules.firstly
 			RedDotCreater.Instance.SetRedDotState(false, m_TabBtnsObjList[m_SelectedTeamIndex - 1], RedPosition.Top_Right, RedDotType.NormalRed);
 			
 			RefreshUI(this.m_SelectedTeamIndex);
-			ShowTeamCollectedFinish();
 		}
 		
 		private bool OnBtnsClickedCheck(int clickIdx)
