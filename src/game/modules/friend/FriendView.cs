@@ -537,6 +537,7 @@ namespace game.modules.friend
                     _topLayout.SetActive(true);
                     _friendCount.transform.parent.gameObject.SetActive(true);
                     _getCount.gameObject.SetActive(true);
+                    _applyCount.transform.parent.gameObject.SetActive(true);
                     BtnAgreeAllEnable = false;
                     BtnRefuseAllEnable = false;
                     _pageCount.transform.parent.gameObject.SetActive(true);
@@ -794,6 +795,7 @@ namespace game.modules.friend
             // gives 0, which the clamp raises to 1.
             _pageAmount = _allFriendCellDataList.Count % _cellCountPerPage != 0 ? _allFriendCellDataList.Count / _cellCountPerPage + 1 : _allFriendCellDataList.Count / _cellCountPerPage;
             _pageAmount = Mathf.Clamp(_pageAmount, 1, int.MaxValue);
+            _nowPageNumber = Mathf.Clamp(_nowPageNumber, 1, _pageAmount);
             // Shown as "page/total", for example "2/3". An empty list reads "1/1".
             _pageCount.text = _nowPageNumber + "/" + _pageAmount;
             _pageCount.gameObject.SetActive(true);
@@ -914,6 +916,11 @@ namespace game.modules.friend
             FriendDataManager.Instance.ClearAlreadyApplyList();
 
             FriendDataManager.Instance.UpdateMainRedDot();
+        }
+
+        private void OnDestroy()
+        {
+            OnDistroy();
         }
 
         private void OnDistroy()
