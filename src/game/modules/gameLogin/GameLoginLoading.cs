@@ -222,6 +222,7 @@ namespace game.modules.gamelogin
                     {
                         GameObject mg = GameObjectFactory.Instance.GetGameObject(_panelList[m_loadUIIndex].MainModuleResPath);
                         mg.SetActive(false);
+                        UnityEngine.Object.Destroy(mg);
                         m_loadUIIndex++;
                         LoadingUI();
                     }
