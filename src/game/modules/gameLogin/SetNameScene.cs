@@ -35,7 +35,7 @@ namespace game.modules.gamelogin
                 go.transform.SetParent(m_effect);
                 go.transform.localPosition = Vector3.zero;
                 go.transform.localScale = Vector3.one;
-                go.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                go.transform.localRotation = Quaternion.identity;
                 go.SetActive(false);
                 m_goEffect = go;
             },true);
@@ -76,7 +76,7 @@ namespace game.modules.gamelogin
             {
                 go.transform.SetParent(parent);
 				go.transform.localPosition = Vector3.zero;
-                go.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                go.transform.localRotation = Quaternion.identity;
                 go.transform.localScale = Vector3.one;
                 var GoScipts = go.AddComponent<LoginHeroController>();
                 GoScipts.Init(modelName);
