@@ -74,6 +74,7 @@ namespace game.modules.gamemain
             // Equal values show neither panel but still show the popup briefly.
             if (newValue > UserManager.Instance.CurrentFightPower)
             {
+                Panel_down.SetActive(false);
                 Panel_up.SetActive(true);
                 _upEffectAnim.SetTrigger("up");
                 _upAnim.SetTrigger("up");
@@ -91,6 +92,7 @@ namespace game.modules.gamemain
             }
             else if (newValue != UserManager.Instance.CurrentFightPower)
             {
+                Panel_up.SetActive(false);
                 Panel_down.SetActive(true);
                 _downEffectAnim.SetTrigger("down");
                 _downAnim.SetTrigger("down");
@@ -116,6 +118,11 @@ namespace game.modules.gamemain
             gameObject.SetActive(false);
             Panel_up.SetActive(false);
             Panel_down.SetActive(false);
+        }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("FightPowerChange", fightPowerChangeHandler);
         }
 
         private void Start()
