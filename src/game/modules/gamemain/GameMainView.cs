@@ -2489,11 +2489,11 @@ namespace game.modules.gamemain {
 
       /// <summary>
       /// A button counts as having a red dot when any RedDot component exists under its red-dot
-      /// root. The search includes only active children, so a red dot that has been switched off
-      /// does not count.
+      /// root. Inactive parents are searched too, so a paged-out button still reports its dot, but
+      /// a red dot that has itself been switched off does not count.
       /// </summary>
       public bool HasRedDot() {
-        return RedDotRoot.GetComponentInChildren<Assets.Scripts.utils.RedDot>() != null;
+        return RedDotRoot.GetComponentsInChildren<Assets.Scripts.utils.RedDot>(true).Any(r => r.gameObject.activeSelf);
       }
 
       /// <summary>
