@@ -30,24 +30,39 @@ namespace game.modules.gamemain
         {
             // Width counts only the children that spill into the bottom row. With 5 children and 3
             // rows that is 5 - 3 + 1 = 3 columns.
-            if (m_rectChildren.Count <= m_VerticalCount)
+            int activeCount = GetActiveCount();
+            if (activeCount <= m_VerticalCount)
             {
                 m_preferredWidth = m_CellSize.x;
                 return;
             }
-            // Counts all children, active or not, so hidden children still widen the preferred
+            // Counts only active children, so hidden children do not widen the preferred
             // size.
-            int horizontalCount = m_rectChildren.Count - m_VerticalCount + 1;
+            int horizontalCount = activeCount - m_VerticalCount + 1;
             float spacingWidth = (horizontalCount - 1) * m_Spacing.x;
             m_preferredWidth = horizontalCount * m_CellSize.x + spacingWidth;
         }
 
         public override void CalculateLayoutInputVertical()
         {
-            // Height stops growing once the first column is full; zero children gives zero height.
-            int use_count = Mathf.Min(m_VerticalCount, m_rectChildren.Count);
+            // Height stops growing once the first column is full; zero active children gives zero
+            // height.
+            int use_count = Mathf.Min(m_VerticalCount, GetActiveCount());
             float spacingHeight = use_count <= 0 ? 0 : (use_count - 1) * m_Spacing.y;
             m_preferredHeight = use_count * m_CellSize.y + spacingHeight;
+        }
+
+        private int GetActiveCount()
+        {
+            int activeCount = 0;
+            for (int i = 0; i < m_rectChildren.Count; ++i)
+            {
+                if (m_rectChildren[i].gameObject.activeSelf)
+                {
+                    ++activeCount;
+                }
+            }
+            return activeCount;
         }
 
         public override void SetLayoutHorizontal()
