@@ -276,6 +276,8 @@ namespace game.modules.gamemain
             updateCvAct = false;
             _mainCvActDeltaTime = 0f;
             uiRole = null;
+            _mainRoleDic.Clear();
+            _mainBlockDic.Clear();
             // Heroes stay pooled and are only moved away; mainScene is destroyed and must be
             // rebuilt by Init.
             MainGamePool.Instance.RecirlceHero();
