@@ -120,9 +120,17 @@ namespace game.modules.gamemain
 			{
                 System.Action<UIRole> call = delegate(UIRole go)
 				{
-					// Two requests for the same model before the first load finishes would both
-					// reach Add, and the second one throws.
-					_mainHeroDic.Add(modelId, go);
+					// Two requests for the same model before the first load finishes both reach
+					// here; the later copy is dropped and its caller gets the cached hero.
+					if (_mainHeroDic.ContainsKey(modelId))
+					{
+						go.Dispose();
+						go = _mainHeroDic[modelId];
+					}
+					else
+					{
+						_mainHeroDic.Add(modelId, go);
+					}
 					callBack(go);
 				};
 				
@@ -257,6 +265,11 @@ namespace game.modules.gamemain
                 // The id is recorded only when loading finishes, so a second request during the
                 // load would load the scene again.
                 _currentMainSceneId = mainSceneId;
+                if (this._mainScene != null && this._mainScene != go)
+                {
+                    this._mainScene.SetActive(false);
+                    GameObject.Destroy(this._mainScene);
+                }
                 this._mainScene = go;
                 this._mainSceneInnerScene = this._mainScene.GetComponent<Assets.Scripts.lib.scene.Scene>();
                 this._globalLight = Assets.Scripts.lib.publicTools.PublicTools.FindChild(this._mainScene, "GlobalLight");
