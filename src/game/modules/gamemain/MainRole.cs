@@ -149,7 +149,7 @@ namespace game.modules.gamemain
 
 		public override void Dispose() {
 
-            SuperFunction.Instance.RemoveEventListener(gameObject, "pose_start", stopHandler);
+            SuperFunction.Instance.RemoveEventListener(gameObject, "pose_stop", stopHandler);
             SuperFunction.Instance.RemoveEventListener(gameObject, "yao_stop", yaoStopHandler);
 
 			base.Dispose();
