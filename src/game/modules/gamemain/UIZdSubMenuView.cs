@@ -177,6 +177,7 @@ namespace game.modules.gamemain
             while (m_Animator.GetCurrentAnimatorStateInfo(0).normalizedTime < 1)
                 yield return null;
 
+            TimerManager.Instance.UnRegister(TimeEvetCallBack);
             base.Back();
         }
 
@@ -210,11 +211,12 @@ namespace game.modules.gamemain
                                 // Runs once right away, so a lastTime of 0 or 1 closes the window
                                 // at once without a timer.
                                 TimeEvetCallBack();
-                                // A timer is registered only when time remains. Reopening without
-                                // a close in between could register it twice.
+                                // A timer is registered only when time remains. Any earlier
+                                // registration is removed first so only one timer runs.
                                 if (_albumOpenData.lastTime > 0)
                                 {
                                     //剩余时间大于0，注册计时器，每秒执行一次TimeEvetCallBack
+                                    TimerManager.Instance.UnRegister(TimeEvetCallBack);
                                     TimerManager.Instance.Register(TimeEvetCallBack, 1, true);
                                 }
                             }
