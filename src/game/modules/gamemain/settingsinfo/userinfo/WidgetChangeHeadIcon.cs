@@ -34,8 +34,8 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 		public List<UnlockIconWay> UnlockWayContainer = new List<UnlockIconWay>();
 
 		/// <summary>
-		/// Sorts by fight power from high to low. Equal powers still return 1, so ties have no
-		/// stable order. A non-matching object returns -1.
+		/// Sorts by fight power from high to low. Equal powers return 0. A non-matching object
+		/// returns -1.
 		/// </summary>
 		public int CompareTo (object obj)
 		{
@@ -44,7 +44,7 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 			{
 				return -1;
 			}
-			return this.HeroFightPower <= data.HeroFightPower ? 1 : -1;
+			return data.HeroFightPower.CompareTo(this.HeroFightPower);
 		}
 	}
 
@@ -176,7 +176,7 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 		
 		#region mis
 		/// <summary>
-		/// Returns true only when the first condition holds. A GetHero unlock also records the
+		/// Returns true only when the first condition holds. An unlock also records the
 		/// owned hero's fight power as a side effect. An entry with no conditions always counts as
 		/// locked.
 		/// </summary>
@@ -212,6 +212,7 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 						tempData = FashionManager.Instance.DictAllFashion[tempData.FashionID];
 						if (tempData.IsPermanent)
 						{
+							headData.HeroFightPower = heroDataContainer[tempData.HeroId].FightPower;
 							return true;
 						}
 					}
