@@ -116,9 +116,15 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 
         private void AddEventListeners()
         {
-            // Listeners are added in Awake, and no removal is shown for them here.
+            // Listeners are added in Awake and removed in OnDestroy.
             EventBus.Instance.Add("USER_LV_CHANGE", new Action<SimpleEvent>(this.RefreshUI));
             EventBus.Instance.Add("USER_EXP_CHANGE", new Action<SimpleEvent>(this.RefreshUI));
+        }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("USER_LV_CHANGE", new Action<SimpleEvent>(this.RefreshUI));
+            EventBus.Instance.Remove("USER_EXP_CHANGE", new Action<SimpleEvent>(this.RefreshUI));
         }
 
         public override void OnTabPageActive(int index)
