@@ -127,7 +127,7 @@ namespace Game.Tests.P9
 
             GoldenEgg view = Eggs(3, "{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 5 } }");
             Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD) > sent), "the smash was not sent");
-            Assert.True(GameSession.RunUntil(() => view.JinDanSuiPian[0].activeSelf), "the refused smash was not answered");
+            Assert.True(GameSession.RunUntil(() => view.JinDans[0].activeSelf && !view.JinDanSuiPian[0].activeSelf), "the refused smash did not leave the egg whole");
             Assert.Equal("3", view.TxtShengYuChuiZi.text);
             Assert.Null(GameSession.Active<UIAcquireGoodsView>());
         }

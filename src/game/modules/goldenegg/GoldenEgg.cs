@@ -212,8 +212,8 @@ namespace game.modules.goldenegg
 		void ReqAward (int index)
 		{
 			OperateActivityManager.Instance.ReqGetOAItemAward (OAID, index, delegate(MsgPb.RetDynamicActivityGetAward msg) {
-				// Runs whatever ret_code is, so the effect is always hidden and the shards shown
-				// even when the server refuses.
+				// Runs whatever ret_code is, so the effect is always hidden; a refusal then
+				// restores the egg as whole.
 				JinDanTeXiao [index].SetActive (false);
 				JinDanSuiPian [index].SetActive (true);
 				if (msg.ret_code == 0) {
@@ -248,6 +248,9 @@ namespace game.modules.goldenegg
 					model.itemList = item_awards;
 					model.dataType = DataType.ITEM;
 					DOAUIPanelManager.Instance.OpenPanel (ModuleVoAssemble.acquireGoods, model);
+				} else {
+					Data.units [index].award_state = 1;
+					Refresh ();
 				}
 				Requiring = false;
 			});
@@ -405,7 +408,11 @@ namespace game.modules.goldenegg
 		void CD ()
 		{
 			mRefreshTime.text = TimeUtils.SecondsToDHHMMSS (cd);
-			cd--;
+			if (cd > 0) {
+				cd--;
+			} else {
+				CancelInvoke ("CD");
+			}
 		}
 
 		void OnChongZhiClicked (GameObject go)
