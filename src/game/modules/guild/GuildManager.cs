@@ -207,7 +207,7 @@ namespace game.modules.guild
             {
                 this.m_guildUpgradeEffect.gameObject.SetActive(true);
                 // Hides the tip again after 4 seconds.
-                Assets.Scripts.lib.superTween.SuperTween.Instance.DelayCall(4f, () => this.m_guildUpgradeEffect.gameObject.SetActive(false));
+                Assets.Scripts.lib.superTween.SuperTween.Instance.DelayCall(4f, () => { if (this.m_guildUpgradeEffect != null) this.m_guildUpgradeEffect.gameObject.SetActive(false); });
             }
         }
 
@@ -277,7 +277,7 @@ namespace game.modules.guild
         {
             GuildDebug.LogClientNomal("请求申请加入公会");
             string hintData = string.Empty;
-            if (jalvonia.game.common.manager.UserManager.Instance.CheckFuncUnlock(game.common.EFuncUnlockType.FuncGuild))
+            if (jalvonia.game.common.manager.UserManager.Instance.CheckFuncUnlock(game.common.EFuncUnlockType.FuncGuild, out hintData))
             {
                 if (this.HasGuild)
                 {
