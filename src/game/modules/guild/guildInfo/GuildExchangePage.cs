@@ -76,6 +76,10 @@ namespace game.modules.guild.guildInfo
         /// Number of rows from the bottom at which the next page is requested.
         /// </summary>
         private int m_ContentRefresh = 3;
+        /// <summary>
+        /// Raised by ResetList so rows still being added from an earlier load stop.
+        /// </summary>
+        private int m_listVersion;
 
         private void Awake()
         {
@@ -335,9 +339,15 @@ namespace game.modules.guild.guildInfo
         }
         private IEnumerator AddData(List<GuildExchangeItemData> datas)
         {
+            int version = m_listVersion;
             for (int i = 0; i < datas.Count; i++)
             {
                 yield return null;
+                if (version != m_listVersion)
+                {
+                    SuperGraphicRaycast.SetIsOpen(true, "GuildExchangePage-解锁");
+                    yield break;
+                }
                 // m_infoCount runs across pages, so a new page's rows follow those already shown.
                 var widget = GetItem(m_infoCount);
                 widget.gameObject.SetActive(true);
@@ -375,9 +385,10 @@ namespace game.modules.guild.guildInfo
             m_currentPage = 0;
             m_totalPage = 0;
             m_infoCount = 0;
+            m_listVersion++;
             for (int i = 0; i < m_listItem.Count; i++)
             {
-                if (i < m_reserveItemLimit - 1)
+                if (i < m_reserveItemLimit)
                 {
                     m_listItem[i].gameObject.SetActive(false);
                 }
