@@ -122,6 +122,10 @@ namespace game.modules.guild.guildInfo
                 item.SetItemInfo(awardData);
                 item.gameObject.SetActive(true);
             }
+            for (int i = awardsList.Count; i < m_awardItems.Count; i++)
+            {
+                m_awardItems[i].gameObject.SetActive(false);
+            }
             RefreshBtm();
         }
 
