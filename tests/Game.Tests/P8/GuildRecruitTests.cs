@@ -36,6 +36,10 @@ namespace Game.Tests.P8
             try
             {
                 GuildRecruitInfoView view = OpenRecruit();
+                // A call with a blocked word is cleaned in the box; publishing again sends the cleaned call.
+                Assert.True(Player.Host.Type("input_content", "Come admin"));
+                GameSession.Click(view.transform.Find("btn_recruit").gameObject);
+                Assert.True(GameSession.Alerted(GuildTextConst.RecruitInfoText1), "no hint that a word is blocked");
                 GameSession.Reply("RET_CONSORTIA_RECRUIT", Msg("RetConsortiaRecruit", "\"retcode\": 0"));
                 int recruits = Sent(Command.REQ_CONSORTIA_RECRUIT);
                 GameSession.Click(view.transform.Find("btn_recruit").gameObject);

@@ -115,7 +115,8 @@ namespace game.modules.guild.guildInfo
             // Nothing is sent to the server.
             if (ret == true)
             {
-                this.m_inputEditRecruit.text = MakeNameIllegalObj.ChenckAndChangeIllegalString(m_currentInput);
+                this.m_currentInput = MakeNameIllegalObj.ChenckAndChangeIllegalString(m_currentInput);
+                this.m_inputEditRecruit.text = this.m_currentInput;
                 SoundPlay.Instance.PlayEffectByID(52);
                 AlertPup.Instance().Alert(GuildTextConst.RecruitInfoText1);
                 return;
@@ -162,7 +163,7 @@ namespace game.modules.guild.guildInfo
         }
         private void OnInputEndEditCallback(string inputContent)
         {
-            // The only place m_currentInput is updated, so text that never finishes editing is not
+            // Typed text is captured into m_currentInput here, so text that never finishes editing is not
             // published.
             this.m_currentInput = inputContent;
         }
