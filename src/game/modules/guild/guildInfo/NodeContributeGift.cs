@@ -32,11 +32,21 @@ namespace game.modules.guild.guildInfo
         private Canvas m_canvasGift;
         [UIChildAttribute("text_contribute")]
         private Text m_textNeedContribute;
+        private Material m_grayMaterial;
 
         private void Awake()
         {
             this.InitAllChildren();
             UIEventListener.Get(base.gameObject).onClick = new Action<GameObject>(this.OnGiftBtnClicked);
+        }
+
+        private void OnDestroy()
+        {
+            if (this.m_grayMaterial != null)
+            {
+                Destroy(this.m_grayMaterial);
+                this.m_grayMaterial = null;
+            }
         }
 
         private void OnGiftBtnClicked(GameObject obj)
@@ -72,9 +82,13 @@ namespace game.modules.guild.guildInfo
                 }
                 else
                 {
-                    // Each refresh of a locked chest makes a new gray material.
-                    this.m_imgGift.material = new Material(Shader.Find("Custom/UI/GrayMask"));
-                    this.m_imgGift.material.SetFloat("_ShowGrayState", 1f);
+                    // A locked chest reuses one gray material across refreshes.
+                    if (this.m_grayMaterial == null)
+                    {
+                        this.m_grayMaterial = new Material(Shader.Find("Custom/UI/GrayMask"));
+                        this.m_grayMaterial.SetFloat("_ShowGrayState", 1f);
+                    }
+                    this.m_imgGift.material = this.m_grayMaterial;
                     this.m_effect.SetActive(false);
                 }
                 this.m_imgGift.gameObject.SetActive(!GuildManager.Instance.GuildContributeGiftType[giftId - 1]);
