@@ -69,10 +69,21 @@ namespace game.modules.guild.guildInfo
             utils.UiUtils.SetGaryMaskMaterial(m_btnContribute.gameObject, false);
             m_btnContribute.onClick.AddListener(OnBtnContributeClicked);
 
-            // These handlers are added here and never removed in this class.
+            // These handlers are added here and removed in OnDestroy.
             Assets.Scripts.lib.eventBus.EventBus.Instance.Add("GUILD_CONTRIBUTE_TIMES_CHANGE", onContributeTimesChangeCallback);
-            Assets.Scripts.lib.eventBus.EventBus.Instance.Add("MAIN_RESOURCE_CHANGE", (obj) => { RefreshCurrency(); });
+            Assets.Scripts.lib.eventBus.EventBus.Instance.Add("MAIN_RESOURCE_CHANGE", onResourceChangeCallback);
 
+        }
+
+        private void OnDestroy()
+        {
+            Assets.Scripts.lib.eventBus.EventBus.Instance.Remove("GUILD_CONTRIBUTE_TIMES_CHANGE", onContributeTimesChangeCallback);
+            Assets.Scripts.lib.eventBus.EventBus.Instance.Remove("MAIN_RESOURCE_CHANGE", onResourceChangeCallback);
+        }
+
+        private void onResourceChangeCallback(Assets.Scripts.lib.eventBus.SimpleEvent obj)
+        {
+            RefreshCurrency();
         }
 
         void RefreshCurrency()
