@@ -30,6 +30,7 @@ namespace game.modules.guild.guildInfo
         private int m_currentPage;
         private int m_infoCount;
         private bool m_isLoading = true;
+        private int m_loadVersion;
         private List<WidgetSingleApplyMBRInfo> m_listInfo = new List<WidgetSingleApplyMBRInfo>();
         [UIChildAttribute("single_model")]
         private WidgetSingleApplyMBRInfo m_model;
@@ -81,6 +82,7 @@ namespace game.modules.guild.guildInfo
             this.m_currentPage = 0;
             this.m_totalPage = 0;
             this.m_infoCount = 0;
+            this.m_loadVersion++;
             for (int i = 0; i < this.m_listInfo.Count; i++)
             {
                 UnityEngine.Object.Destroy(this.m_listInfo[i].gameObject);
@@ -98,13 +100,19 @@ namespace game.modules.guild.guildInfo
             // Counts down the rows still to build; each call overwrites it, so overlapping loads
             // share one counter.
             this.m_surplusCount = datas.Count;
+            int version = this.m_loadVersion;
             int i = 0;
             while (i < datas.Count)
             {
                 WidgetSingleApplyMBRInfo info = this.CreateInfo();
                 // The row is created before the yield but only set up and tracked afterward, so a
-                // ListClear during this wait never destroys it.
+                // ListClear during this wait is detected here and the row is destroyed.
                 yield return null;
+                if (version != this.m_loadVersion)
+                {
+                    UnityEngine.Object.Destroy(info.gameObject);
+                    yield break;
+                }
                 info.Setup(new ApplyMBRData(datas[i]));
                 this.m_listInfo.Add(info);
                 this.m_surplusCount--;
@@ -261,6 +269,11 @@ namespace game.modules.guild.guildInfo
                 if (retCallback.retcode != 0)
                 {
                     AlertPup.Instance().Alert(GuildTextConst.GuildCheckJoinText3);
+                    this.m_isLoading = false;
+                    if (page > 0)
+                    {
+                        this.m_currentPage = page - 1;
+                    }
                 }
                 else if ((retCallback.page_nr >= retCallback.total_page) && (retCallback.total_page != 0))
                 {
