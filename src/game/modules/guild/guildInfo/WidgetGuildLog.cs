@@ -28,7 +28,7 @@ namespace game.modules.guild.guildInfo
             new Dictionary<string, WidgetSingleLogTitle>();
 
         /// <summary>
-        /// Keyed by the same "MMdd" day string as m_dictTitles, so each day's entries sit under
+        /// Keyed by the same "yyyyMMdd" day string as m_dictTitles, so each day's entries sit under
         /// that day's single title.
         /// </summary>
         private Dictionary<string, List<WidgetSingleLogText>> m_dictLogs =
@@ -38,6 +38,10 @@ namespace game.modules.guild.guildInfo
         /// Blocks further page requests while a response or its coroutine is still building rows.
         /// </summary>
         private bool m_isLoading = false;
+        /// <summary>
+        /// Bumped on deactivate so a row-building coroutine from an earlier activation stops.
+        /// </summary>
+        private int m_loadVersion = 0;
         /// <summary>
         /// Number of rows from the bottom at which the next page is requested.
         /// </summary>
@@ -109,14 +113,15 @@ namespace game.modules.guild.guildInfo
             // Raycasts are off while rows are built over several frames, so no input lands on
             // half-built rows; it is turned back on only at the end.
             SuperGraphicRaycast.SetIsOpen(false, "WidgetGuildLog->LoadData");
+            int version = m_loadVersion;
 
             for (int i = 0; i < listLogDatas.Count; i++)
             {
                 MsgPb.FormatText item = listLogDatas[i].FormatText;
                 GuildDebug.LogClientNomal(item.time.GetTimeWithCommonUse_1());
-                // Day key has no year, so the same month and day in different years share one
-                // title.
-                string strTime = item.time.GetTime().ToString("MMdd");
+                // Day key includes the year, so the same month and day in different years get
+                // separate titles.
+                string strTime = item.time.GetTime().ToString("yyyyMMdd");
                 GuildDebug.LogClientNomal(strTime);
 
                 if (!m_dictTitles.ContainsKey(strTime))
@@ -124,6 +129,11 @@ namespace game.modules.guild.guildInfo
                     var title = Instantiate(m_singleTitle);
                     // Waits one frame per instantiated row to spread the build cost across frames.
                     yield return null;
+                    if (version != m_loadVersion)
+                    {
+                        Destroy(title.gameObject);
+                        break;
+                    }
                     title.transform.SetParent(m_scrollContent.transform);
                     title.transform.localPosition = Vector3.zero;
                     title.transform.localScale = Vector3.one;
@@ -148,6 +158,11 @@ namespace game.modules.guild.guildInfo
 
                 var widgetText = Instantiate(m_singleText);
                 yield return null;
+                if (version != m_loadVersion)
+                {
+                    Destroy(widgetText.gameObject);
+                    break;
+                }
                 widgetText.transform.SetParent(m_scrollContent.transform);
                 widgetText.transform.localPosition = new Vector3(widgetText.transform.localPosition.x, widgetText.transform.localPosition.y, 0);
                 widgetText.transform.localScale = Vector3.one;
@@ -157,7 +172,10 @@ namespace game.modules.guild.guildInfo
                 listWidgetText.Add(widgetText);
             }
 
-            m_isLoading = false;
+            if (version == m_loadVersion)
+            {
+                m_isLoading = false;
+            }
             SuperGraphicRaycast.SetIsOpen(true, "WidgetGuildLog->LoadData");
         }
 
@@ -182,6 +200,7 @@ namespace game.modules.guild.guildInfo
 
             m_dictTitles.Clear();
             m_dictLogs.Clear();
+            m_loadVersion++;
             m_currentPage = 0;
             m_totalPage = 0;
             m_logCount = 0;
@@ -196,9 +215,8 @@ namespace game.modules.guild.guildInfo
                 return;
             }
 
-            // Paging here compares against total_page without subtracting one, unlike
-            // NodeGuildMBRList.
-            if (m_currentPage >= m_totalPage)
+            // Pages are zero-based, so the last page is total_page minus one.
+            if (m_currentPage >= m_totalPage - 1)
             {
                 return;
             }
@@ -221,7 +239,7 @@ namespace game.modules.guild.guildInfo
             public MsgPb.FormatText FormatText { get; set; }
 
             /// <summary>
-            /// Never returns 0, so equal times order arbitrarily; a later time sorts first.
+            /// Returns 0 for equal times; a later time sorts first.
             /// </summary>
             public int CompareTo(object obj)
             {
@@ -231,7 +249,12 @@ namespace game.modules.guild.guildInfo
                     return 1;
                 }
 
-                return -1;
+                if (widget.FormatText.time < this.FormatText.time)
+                {
+                    return -1;
+                }
+
+                return 0;
             }
         }
     }
