@@ -93,6 +93,8 @@ namespace game.modules.guild.guildLottery
 
         private bool m_isFirstTime;
 
+        private Material m_grayMaterial;
+
         /// <summary>
         /// These values are cast straight from the server retcode, so their order has to match the
         /// server's codes. A code with no matching member falls through the switch and nothing
@@ -456,7 +458,10 @@ namespace game.modules.guild.guildLottery
                         m_ernie.BeginRock(retCallback.result_option);
                         // This uses the asynchronously loaded effect, which stays null until its
                         // load callback has run.
-                        m_effLottery.SetActive(true);
+                        if (m_effLottery != null)
+                        {
+                            m_effLottery.SetActive(true);
+                        }
                         {
                             int maxCount = 0;
                             SocietyLotteryProbabilityObj probabilityObj = StaticData.GetList<SocietyLotteryProbabilityObj>()[0];
@@ -544,7 +549,8 @@ namespace game.modules.guild.guildLottery
                         AlertPup.Instance().Alert(GuildTextConst.GuildLotteryViewText7);
                         break;
                     case EOneKeyErnieType.Lock:
-                        AlertPup.Instance().Alert(GuildTextConst.GuildLotteryViewText5);
+                        int[] lockNum = StaticData.GetData<CommonObj>(1).society_lottery_mopup;
+                        AlertPup.Instance().Alert(string.Format(GuildTextConst.GuildLotteryViewText5, lockNum[0], lockNum[1]));
                         break;
                 }
             });
@@ -619,7 +625,10 @@ namespace game.modules.guild.guildLottery
         /// </summary>
         private void OnErnieWorkCompleteCallback()
         {
-            m_effLottery.SetActive(false);
+            if (m_effLottery != null)
+            {
+                m_effLottery.SetActive(false);
+            }
             if (m_needEffect)
             {
                 m_needEffect = false;
@@ -653,10 +662,14 @@ namespace game.modules.guild.guildLottery
                     images[i].material = null;
                     continue;
                 }
-                // Greying creates a new material for each image on every call. Passing false
+                // Greying shares one material, created on first use, across all images. Passing false
                 // clears the material back to the default.
-                images[i].material = new Material(Shader.Find("Custom/UI/GrayMask"));
-                images[i].material.SetFloat("_ShowGrayState", 1.0f);
+                if (m_grayMaterial == null)
+                {
+                    m_grayMaterial = new Material(Shader.Find("Custom/UI/GrayMask"));
+                    m_grayMaterial.SetFloat("_ShowGrayState", 1.0f);
+                }
+                images[i].material = m_grayMaterial;
             }
         }
 
