@@ -37,6 +37,7 @@ namespace game.modules.guild.guildLottery
     private int m_currentPage;
     private int m_totalPage;
     private int m_logCount;
+    private int m_loadVersion;
     /// <summary>
     /// Number of rows from the bottom at which the next page is requested. It is turned into a
     /// scroll fraction in OnScrollValueChange.
@@ -72,6 +73,7 @@ namespace game.modules.guild.guildLottery
       m_currentPage = 0;
       m_totalPage = 0;
       m_logCount = 0;
+      m_loadVersion++;
       for (int i = 0; i < m_showDatas.Count; i++)
       {
         Destroy(m_showDatas[i].gameObject);
@@ -121,8 +123,13 @@ namespace game.modules.guild.guildLottery
       m_isLoading = true;
       ReqConsortiaLotteryRank req = new ReqConsortiaLotteryRank();
       req.page_nr = page;
+      int version = m_loadVersion;
       GuildManager.Instance.ReqGuildLotteryRank(req, delegate(RetConsortiaLotteryRank retCallback)
       {
+        if (version != m_loadVersion)
+        {
+          return;
+        }
         GuildDebug.LogServiceNomal("请求公会博彩排行榜返回结果类型  retcode = " + retCallback.retcode);
         if (retCallback.retcode != 0)
         {
@@ -144,10 +151,16 @@ namespace game.modules.guild.guildLottery
     /// </summary>
     private IEnumerator LoadData(List<ConsortiaLotteryRankItem> datas)
     {
+      int version = m_loadVersion;
       for (int i = 0; i < datas.Count; i++)
       {
         WidgetSingleLotteryRankInfo widget = CreateShowWidget();
         yield return null;
+        if (version != m_loadVersion)
+        {
+          Destroy(widget.gameObject);
+          yield break;
+        }
         widget.SetData(datas[i]);
         m_showDatas.Add(widget);
         m_logCount++;
