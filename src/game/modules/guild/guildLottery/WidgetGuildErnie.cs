@@ -89,10 +89,20 @@ namespace game.modules.guild.guildLottery
           index++;
         }
       }
-      // If no row spins, no completion callback is hooked. The loop sound and the touch layer then
-      // stay as set above.
+      // If no row spins, no completion callback is hooked, so the work is completed on the next
+      // frame, once the caller has finished setting up the roll.
       if (last == null)
       {
+        Assets.Scripts.lib.superTween.SuperTween.Instance.NextFrameCall(() =>
+        {
+          SoundPlay.Instance.StopAvgVoice(AvgVoiceType.LoopVoice);
+          if (OnErnieWorkComplete != null)
+          {
+            m_touchLayer.transform.SetParent(transform);
+            m_touchLayer.gameObject.SetActive(false);
+            OnErnieWorkComplete();
+          }
+        });
         return;
       }
       // The row with the largest delay is taken to finish last, so only it signals completion.
