@@ -68,8 +68,13 @@ namespace game.modules.guild.guildLottery
     private void Awake()
     {
       this.InitAllChildren();
-      // The handler is never removed here, so destroyed cells stay registered with the event bus.
+      // The handler is removed again in OnDestroy.
       EventBus.Instance.Add("IS_GUILD_LOTTERY_COMPLETE", OnLotteryComplete);
+    }
+
+    private void OnDestroy()
+    {
+      EventBus.Instance.Remove("IS_GUILD_LOTTERY_COMPLETE", OnLotteryComplete);
     }
   }
 
