@@ -169,6 +169,11 @@ namespace game.modules.guild.guildNotice
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildChangeTextPanel, model);
         }
 
+        void OnDestroy()
+        {
+            EventBus.Instance.Remove("GUILD_NOTICE_CHANGE_NOTIFY", onNoticeChangeCallback);
+        }
+
         /// <summary>
         /// Open(null) passes a null model to base.Open on every change notification.
         /// </summary>
