@@ -142,7 +142,8 @@ namespace game.modules.guild.guildNotice
             // text and the user must confirm again.
             if(MakeNameIllegalObj.CheckIsNameInDatas(m_currentInput))
             {
-                m_input.text = MakeNameIllegalObj.ChenckAndChangeIllegalString(m_currentInput);
+                m_currentInput = MakeNameIllegalObj.ChenckAndChangeIllegalString(m_currentInput);
+                m_input.text = m_currentInput;
                 AlertPup.Instance().Alert(GuildTextConst.RecruitInfoText1);
                 SoundPlay.Instance.PlayEffectByID(52);
                 return;
