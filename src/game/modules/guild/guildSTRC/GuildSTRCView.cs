@@ -93,6 +93,8 @@ namespace game.modules.guild.guildSTRC
 
         private void onGuildExpChange(Assets.Scripts.lib.eventBus.SimpleEvent obj)
         {
+            // The bus may still call this after the view has been destroyed.
+            if (this == null) return;
             RefreshUI();
         }
     }
