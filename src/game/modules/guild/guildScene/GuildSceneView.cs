@@ -288,7 +288,7 @@ namespace game.modules.guild.guildScene
             // The ratio scales the duration by how far the drag went toward the limit on its side.
             // For example, a MoveCount of 92.5 against a limit of 185 gives 0.5, which halves the
             // revert time.
-            float ratio = (step < 0f) ? ((Mathf.Abs((float) (this.m_offset * this.MoveCount)) / Mathf.Abs(this.MapMaxLeft))) : ((Mathf.Abs((float) (this.m_offset * this.MoveCount)) / Mathf.Abs(this.MapMaxRight)));
+            float ratio = (step < 0f) ? ((Mathf.Abs(this.MoveCount) / Mathf.Abs(this.MapMaxLeft))) : ((Mathf.Abs(this.MoveCount) / Mathf.Abs(this.MapMaxRight)));
             ratio = (ratio > 1f) ? 1f : ratio;
             movetime = Mathf.Ceil((float) (movetime * ratio));
             revertTime = revertTime * ratio;
