@@ -99,6 +99,10 @@ namespace game.modules.guild.guildTrainingCenter
         /// </summary>
         private bool m_isFirstOpen = true;
         /// <summary>
+        /// 界面是否处于打开状态
+        /// </summary>
+        private bool m_isViewOpen = false;
+        /// <summary>
         /// 第一次按下的位置
         /// </summary>
         private Vector2 m_firstPressPos = new Vector2();
@@ -203,6 +207,7 @@ namespace game.modules.guild.guildTrainingCenter
         public override void Open(PanelModelBase model)
         {
             base.Open(model);
+            m_isViewOpen = true;
 
             var sceneObj = StaticData.GetData<SceneObj>(1);
 
@@ -267,6 +272,7 @@ namespace game.modules.guild.guildTrainingCenter
         public override void Close()
         {
             base.Close();
+            m_isViewOpen = false;
             if (m_scene != null)
             {
                 // The scene is destroyed on close and loaded again on the next Open. m_scene
@@ -400,6 +406,15 @@ namespace game.modules.guild.guildTrainingCenter
         /// </summary>
         private void LoadSceneOk(GameObject obj)
         {
+            if (!m_isViewOpen)
+            {
+                Destroy(obj);
+                return;
+            }
+            if (m_scene != null && m_scene.gameObject != obj)
+            {
+                Destroy(m_scene.gameObject);
+            }
             m_scene = obj.GetComponent<GuildScene>();
             m_scene.SetTrainCenterLight();
             // Snaps to page 0, whatever the current page is.
@@ -555,8 +570,8 @@ namespace game.modules.guild.guildTrainingCenter
                         break;
                     case EUnlockAreaRetType.NotEnoughCurrency:
                         {
-                            // The NotEnoughCurrency case shows the same text as NotEnoughLevel.
-                            AlertPup.Instance().Alert((GuildTextConst.TrainningCenterText1));
+                            // The NotEnoughCurrency case shows the currency shortage prompt.
+                            game.modules.Shop.ShopTool.CurrencyCountNotEnoughOperate(currency, game.modules.Shop.ShopTool.GetCurrencyCount(currency), needNum);
                             SoundPlay.Instance.PlayEffectByID(52);
                         }
                         break;
