@@ -47,8 +47,9 @@ namespace game.modules.guild.guildTrainingCenter
                 if (m_dictTrainningHeros.ContainsKey(listTrainningHeros[i].hero_id))
                 {
                     GuildDebug.LogError("训练的英雄有重复 hero_id=" + listTrainningHeros[i].hero_id);
+                    continue;
                 }
-                // Add throws on a duplicate hero_id, right after the log above.
+                // A duplicate hero_id is skipped right after the log above, so Add never sees it.
                 m_dictTrainningHeros.Add(listTrainningHeros[i].hero_id, listTrainningHeros[i]);
             }
             RefreshUI();
@@ -56,9 +57,14 @@ namespace game.modules.guild.guildTrainingCenter
         private void Awake()
         {
             this.InitAllChildren();
-            // Subscribed in Awake with no matching Remove, so the handler stays live for as long
+            // Subscribed in Awake and removed in OnDestroy, so the handler stays live for as long
             // as this object exists.
             EventBus.Instance.Add("GUILD_TRAINNING_HERO_CHANGE", onTrainningHeroChangeCallback);
+        }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("GUILD_TRAINNING_HERO_CHANGE", onTrainningHeroChangeCallback);
         }
 
         private void Start()
