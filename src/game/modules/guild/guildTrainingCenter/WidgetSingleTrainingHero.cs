@@ -417,9 +417,9 @@ namespace game.modules.guild.guildTrainingCenter
         /// </summary>
         private void SetHeroObj(int id, Vector3 position, System.Action<GameObject> callback = null)
         {
-            // Id 0 loads an empty-seat prefab instead of a hero. A nonzero id must exist in
-            // HeroDataDic, or the lookup throws.
-            if (id != 0)
+            // An id of 0 or less, or one missing from HeroDataDic, loads an empty-seat prefab
+            // instead of a hero.
+            if (id > 0 && HeroDataManager.Instance.HeroDataDic.ContainsKey(id))
             {
                 ModelObj modelObj = HeroDataManager.Instance.HeroDataDic[id].ModelObj;
                 RoleFactory.Instance.GetRole<MainRole>(modelObj, AnimationClipType.guildTrain, (go) =>
