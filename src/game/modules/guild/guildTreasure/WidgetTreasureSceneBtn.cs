@@ -117,7 +117,7 @@ namespace game.modules.guild.guildTreasure
                 m_state = value;
                 // Every image is set from the state on each assignment, so the state alone decides
                 // what is visible.
-                m_objLockText.SetActive(value != ETreasureState.NoArea);
+                m_objLockText.SetActive(value == ETreasureState.Lock);
                 m_imgNormal.SetActive(value == ETreasureState.Lock || value == ETreasureState.NoArea);
                 m_imgSelect.SetActive(value != ETreasureState.Lock && value != ETreasureState.NoArea);
                 m_imgNameSelect.SetActive(value != ETreasureState.Lock && value != ETreasureState.NoArea);
@@ -182,6 +182,7 @@ namespace game.modules.guild.guildTreasure
             }
             if (Input.GetMouseButtonUp(0)&&isChoose)
             {
+                isChoose = false;
                 Vector2 ros = (Vector2)DOALayerManager.Instance.CameraUi1.ScreenToWorldPoint(Input.mousePosition);
                 RaycastHit2D[] hits = Physics2D.RaycastAll(ros, Vector2.zero);
                 for (int i = 0; i < hits.Length; i++)
@@ -210,8 +211,7 @@ namespace game.modules.guild.guildTreasure
                             // receives.
                             OnBtnClicked(m_data);
                         }
-                        // If the release lands off this collider, isChoose stays true and the next
-                        // release over it still counts as a click.
+                        // The press is cleared on every release, wherever it lands.
                         isChoose = false;
                     }
                 }
