@@ -358,7 +358,7 @@ namespace game.modules.guild.guildTreasure.treasureInfo
                             GuildManager.Instance.ID,
                             m_model.MsgData.area_id,
                             m_currentChooseInCome,
-                            m_currentChooseInCome);
+                            m_currentChooseTime);
 
                         if (data.itemObj.type_small_subset == (int)ResouceTypeObserveType.Diamond)
                         {
