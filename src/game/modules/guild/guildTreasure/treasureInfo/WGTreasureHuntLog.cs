@@ -36,20 +36,26 @@ namespace game.modules.guild.guildTreasure.treasureInfo
             public int CompareTo(object obj)
             {
                 var temp = obj as UIItemAward;
-                // Equal times return -1 from both sides, so entries with the same timestamp keep
-                // no fixed order between sorts.
+                // Equal times compare as equal, so entries with the same timestamp keep no fixed
+                // order between sorts.
                 if (temp.ItemAward.time > ItemAward.time)
                 {
                     return 1;
                 }
-                else
+                else if (temp.ItemAward.time < ItemAward.time)
                 {
                     return -1;
+                }
+                else
+                {
+                    return 0;
                 }
             }
         }
 
         List<WGTreasureHuntLogText> m_showTexts = new List<WGTreasureHuntLogText>();
+
+        int m_loadVersion;
 
         public void Open(int leftTime, MsgPb.Award awards)
         {
@@ -90,6 +96,7 @@ namespace game.modules.guild.guildTreasure.treasureInfo
 
         private IEnumerator LoadLogs(List<UIItemAward> allAwards)
         {
+            int version = ++m_loadVersion;
             for (int i = 0; i < allAwards.Count; i++)
             {
                 WGTreasureHuntLogText text = null;
@@ -105,6 +112,7 @@ namespace game.modules.guild.guildTreasure.treasureInfo
                     // Waits one frame after each newly created row, so opening a long log does not
                     // build every row in one frame.
                     yield return null;
+                    if (version != m_loadVersion) yield break;
                 }
                 else
                 {
@@ -135,6 +143,7 @@ namespace game.modules.guild.guildTreasure.treasureInfo
 
         public void Back()
         {
+            m_loadVersion++;
             gameObject.SetActive(false);
         }
 
