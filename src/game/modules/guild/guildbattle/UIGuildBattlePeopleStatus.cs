@@ -255,6 +255,11 @@ namespace game.modules.guild.guildbattle
             this.Reset();
         }
 
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("GUILD_BATTLE_LINE_UP_REFRESH", onInfoRefreshCallback);
+        }
+
         /// <summary>
         /// The event data must carry three member lists in PositionType order; a missing or
         /// mistyped entry becomes null and throws on Count. The phase is forced to None so the
