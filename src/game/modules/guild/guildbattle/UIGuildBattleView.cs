@@ -306,9 +306,11 @@ namespace game.modules.guild.guildbattle
         private void OnBtnBattleLogClicked(GameObject obj)
         {
             SoundPlay.Instance.PlayEffectByID(51);
-            this.GetBattleReport((retCallback) =>
+            var msg = new ReqConsortiaBattleReportList();
+            msg.is_last = false;
+            GuildManager.Instance.ReqGuildBattleReportList(msg, (retCallback) =>
             {
-                if (retCallback == null)
+                if (retCallback == null || (retCallback.retcode != 0 && retCallback.retcode != 1))
                 {
                     return;
                 }
@@ -318,6 +320,7 @@ namespace game.modules.guild.guildbattle
                 }
                 else
                 {
+                    CheckRedDot();
                     // Neither current nor last reports exist, so an alert is shown instead of an
                     // empty report panel.
                     if (retCallback.report_total <= 0 && retCallback.last_report_total <= 0)
