@@ -135,7 +135,7 @@ namespace game.modules.guild.guildbattle
             }
 
             m_data = _data as UIGuildBattleMemberData;
-            ItemType = ELineUpItemType.Normal;
+            ItemType = m_itemType;
             m_nodeData.SetActive(m_data.MsgData != null && m_data.MsgData.role_id != 0);
             TextureUtil.SetImageWithPng(m_imgFrame, GetFrameTexturePath(m_data.BattlePos), GameUIPath.Common);
             if ( m_data.MsgData != null
@@ -143,7 +143,10 @@ namespace game.modules.guild.guildbattle
             {
                 // When nothing is being chosen, m_choosingData is set to the slot itself. This
                 // keeps the m_data == m_choosingData tests false-safe in choosing mode.
-                m_choosingData = m_data;
+                if (m_itemType == ELineUpItemType.Normal)
+                {
+                    m_choosingData = m_data;
+                }
                 // The badge values 3, 2 and 1 select the leader, vice and elite badges. Any other
                 // value hides all three.
                 m_panelLeader.SetActive(m_data.MsgData.position == 3);
@@ -177,9 +180,18 @@ namespace game.modules.guild.guildbattle
             UIEventListener.Get(m_btnCancel).onClick = OnBtnCancelClicked;
             UIEventListener.Get(m_btnChoose).onClick = OnBtnChooseClicekd;
             UIEventListener.Get(m_btnExChange).onClick = OnBtnExChangeClicked;
-            // These subscriptions are never removed in this class.
+            // These subscriptions are removed in OnDestroy.
             EventBus.Instance.Add("GUILD_BATTLE_LINE_UP_CHOOSE_MEMBER", OnItemBeChoseCallback);
             EventBus.Instance.Add("GUILD_BATTLE_LINE_UP_CANCEL_CHOOSE", OnItemBeCancelCallback);
+            // A refresh from the server ends any choosing, as the view clears its selection then.
+            EventBus.Instance.Add("GUILD_BATTLE_LINE_UP_REFRESH", OnItemBeCancelCallback);
+        }
+
+        void OnDestroy()
+        {
+            EventBus.Instance.Remove("GUILD_BATTLE_LINE_UP_CHOOSE_MEMBER", OnItemBeChoseCallback);
+            EventBus.Instance.Remove("GUILD_BATTLE_LINE_UP_CANCEL_CHOOSE", OnItemBeCancelCallback);
+            EventBus.Instance.Remove("GUILD_BATTLE_LINE_UP_REFRESH", OnItemBeCancelCallback);
         }
         #endregion
 
