@@ -179,9 +179,15 @@ namespace game.modules.guild.guildbattle
             // prompt03.
             Assets.Scripts.lib.gameObjectFactory.GameObjectFactory.Instance.GetGameObject(string.Concat("Assets/Prefabs/Effect/ui/eff_guildbattle_prompt0", (int)type, ".prefab"), (obj) =>
             {
-                // Only the local is set here, so the effect fields never hold the loaded object.
+                // The matching effect field holds the loaded object so Refresh can destroy it.
                 // The object destroys itself when it raises "effect_stop".
                 currentObj = obj;
+                switch (type)
+                {
+                    case EBattleEffectType.NormalBattleEffect: this.m_objNormalBattleEffect = obj; break;
+                    case EBattleEffectType.EliteBattleEffect: this.m_objEliteBattleEffect = obj; break;
+                    case EBattleEffectType.CommanderBattleEffect: this.m_objCommanderBattleEffect = obj; break;
+                }
                 obj.transform.SetParent(this.transform);
                 obj.transform.localPosition = Vector3.zero;
                 obj.transform.localScale = Vector3.one;
