@@ -281,7 +281,7 @@ namespace game.modules.guild.guildbosslevel
                                 return;
                             }                           
                             SocietyBossLevelObj levelInfoCsvobj = StaticData.GetData<SocietyBossLevelObj>(m_data.Data.LevelID);
-                            game.modules.phpcount.PhpCountManager.Instance.GuideBoss(GuildManager.Instance.ID, levelInfoCsvobj.society_boss_id,chanllenge);
+                            game.modules.phpcount.PhpCountManager.Instance.GuideBoss(GuildManager.Instance.ID, levelInfoCsvobj.society_boss_id,times);
                             GuildBossMopUpModel model = new GuildBossMopUpModel();
                             model.LevelID = m_data.Data.LevelID;
                             // Health milestone awards from every sweep round are flattened into
@@ -437,16 +437,18 @@ namespace game.modules.guild.guildbosslevel
             // 奖励物品
             var itemList = GuildCommonUse.TransConfig(levelInfoCsvobj.society_boss_reward);
             // Each config row is [itemId, count]; int.Parse throws on a non-numeric field.
+            for (var i = 0; i < itemList.Count; i++)
+            {
+                var itemId = int.Parse(itemList[i][0]);
+                var count = int.Parse(itemList[i][1]);
+                m_awardItemData.Add(new ItemData(itemId, count));
+            }
             for (var i = 0; i < m_listItem.Count; i++)
             {
-                m_listItem[i].gameObject.SetActive(i < itemList.Count);
-                if (i < itemList.Count)
+                m_listItem[i].gameObject.SetActive(i < m_awardItemData.Count);
+                if (i < m_awardItemData.Count)
                 {
-                    var itemId = int.Parse(itemList[i][0]);
-                    var count = int.Parse(itemList[i][1]);
-                    var itemData = new ItemData(itemId, count);
-                    m_awardItemData.Add(itemData);
-                    m_listItem[i].SetData(itemData);
+                    m_listItem[i].SetData(m_awardItemData[i]);
                 }
             }
 
