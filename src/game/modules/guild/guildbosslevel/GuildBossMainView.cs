@@ -257,7 +257,7 @@ namespace game.modules.guild.guildbosslevel
 
                             // Replays the opening scroll on first load and whenever new stages
                             // appeared, even after returning from a battle.
-                            m_initAction = isAdd || !m_isViewReturn;
+                            m_initAction = m_scene != null && (isAdd || !m_isViewReturn);
                             m_lastX = m_superList.Container.transform.localPosition.x;
                             if (m_initAction)
                             {
