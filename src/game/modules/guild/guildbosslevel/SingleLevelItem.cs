@@ -50,6 +50,7 @@ namespace game.modules.guild.guildbosslevel
             // refresh hook is then not set and the offset is not applied.
             if (m_data == null)
             {
+                m_animator.enabled = false;
                 SetItemLock();
                 return base.SetData(_data);
             }
@@ -225,7 +226,7 @@ namespace game.modules.guild.guildbosslevel
         {
             SoundPlay.Instance.PlayEffectByID(51);
             //没有解锁
-            if (m_data.LevelStatus == EGuildBossLevelStatus.Lock)
+            if (m_data == null || m_data.LevelStatus == EGuildBossLevelStatus.Lock)
             {
                 AlertPup.Instance().Alert(GuildTextConst.GuildBossText10);
                 return;
