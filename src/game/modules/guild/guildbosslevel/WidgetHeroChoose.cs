@@ -146,8 +146,12 @@ namespace game.modules.guild.guildbosslevel
             {
                 heroID = formationList[i].heroid;
                 pos = formationList[i].pos;
-                // pos is 1-based, hence pos - 1; a heroid missing from HeroDataDic throws here,
-                // unlike the ContainsKey guard in OnBtnSetPosClicked.
+                if (HeroDataManager.Instance.HeroDataDic.ContainsKey(heroID) == false)
+                {
+                    continue;
+                }
+                // pos is 1-based, hence pos - 1; a heroid missing from HeroDataDic is skipped above,
+                // like the ContainsKey guard in OnBtnSetPosClicked.
                 m_EmbattleFashionDatas[pos - 1] = HeroDataManager.Instance.HeroDataDic[heroID].fashionData;
                 // Quality and Power are written onto the hero's own fashionData object that the
                 // array references.
@@ -215,6 +219,9 @@ namespace game.modules.guild.guildbosslevel
                     m_listHero[i].SetData(null);
                 }
             }
+
+            m_EmbattleFashionDatas = new FashionData[m_PosMaxNum];
+            SetEmbattleFashionData(m_listFormationItem);
 
             // The slot highlight effects show for 1 second, then all are hidden.
             SuperTween.Instance.DelayCall (1f, () => {
