@@ -66,9 +66,14 @@ namespace game.modules.guild.guildredpacket
             this.InitAllChildren();
             m_textGrabTimes.text = "0/0";
             UIEventListener.Get(m_btnRank).onClick = OnBtnRankClicked;
-            // This subscription is never removed here, so any "new envelope" event refreshes this
+            // This subscription is removed only on destroy, so any "new envelope" event refreshes this
             // page, even while it is hidden.
             EventBus.Instance.Add("GUILD_RED_PACKET_HAVE_NEW", RefreshUI);
+        }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("GUILD_RED_PACKET_HAVE_NEW", RefreshUI);
         }
 
         private void OnBtnRankClicked(GameObject obj)
