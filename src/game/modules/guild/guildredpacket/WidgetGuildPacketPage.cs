@@ -59,6 +59,11 @@ namespace game.modules.guild.guildredpacket
             EventBus.Instance.Add("GUILD_RED_PACKET_HAVE_NEW", RefreshUI);
         }
 
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("GUILD_RED_PACKET_HAVE_NEW", RefreshUI);
+        }
+
         private void OnRedPacketClickedCallback(MsgPb.HongbaoInfo redPacketInfo, RedPacketType redPacketType)
         {
             // 数据为空
