@@ -52,6 +52,7 @@ namespace game.modules.hero
         private int _shopid;
         private int _index;
         private int _curNum;
+        private int _buyNum;
         private int _roteNum;
         private bool _continuous;
         private Vector3 _mouseDown;
@@ -117,15 +118,16 @@ namespace game.modules.hero
                 return;
             }
             // The server takes a 1-based slot index, while _index is 0-based.
-            ShopDataManager.Instance.ReqBuyItem((ShopType)_shopConfigObj.shop_basis_type, (uint)(_index + 1), (uint)_curNum, BuySuc);
+            _buyNum = _curNum;
+            ShopDataManager.Instance.ReqBuyItem((ShopType)_shopConfigObj.shop_basis_type, (uint)(_index + 1), (uint)_buyNum, BuySuc);
         }
 
         private void BuySuc(ResponseShopItemList rsill)
         {
-            // The cost is computed again here from _curNum at response time, for the counters.
-            var cost = _curNum * _shopGroupObj.per_price;
+            // The cost is computed again here from the quantity sent with the request, for the counters.
+            var cost = _buyNum * _shopGroupObj.per_price;
             PhpCountManager.Instance.Buy((ShopType)_shopConfigObj.shop_basis_type,
-                _itemObj.ID, _curNum, cost, (CurrencyType) _shopGroupObj.consume_currency_type
+                _itemObj.ID, _buyNum, cost, (CurrencyType) _shopGroupObj.consume_currency_type
                 );
             PhpCountManager.Instance.DiamondCost(2, cost);
 
@@ -270,9 +272,8 @@ namespace game.modules.hero
             Text_grad_exp_num.text = _curNum.ToString();
 			int mV = _curNum * _shopGroupObj.per_price;
             string mStr;
-            // The total turns red when it exceeds the ticket balance. This compares with tickets
-            // whatever the group's currency type is.
-            if (mV > UserManager.Instance.UserInfo.ticket)
+            // The total turns red when it exceeds the balance of the group's currency type.
+            if (!HeroCommon.CheckMoney(_shopGroupObj.consume_currency_type, mV))
             {
                 mStr = "<color=#ec5343>" + mV + "</color>";
 
