@@ -262,9 +262,8 @@ namespace game.modules.hero
         {
             Text_starlevel_debris_num2.text = _curNum.ToString();
             Text_wnsp_num1.text = string.Format("{0}/{1}", _curNum, wnData.num);
-            // If MaxNum is 0 (no universal fragments), this is 0/0 in float, which gives NaN for
-            // the slider value.
-            Panel_starlevel_gauge_debris.value = (float)_curNum / (float)MaxNum;
+            // If MaxNum is 0 (no universal fragments), the slider value is set to 0.
+            Panel_starlevel_gauge_debris.value = MaxNum > 0 ? (float)_curNum / (float)MaxNum : 0f;
             Text_starlevel_debris_num1.text = string.Format("{0}/{1}", _curNum, MaxNum);
             if (BtnZH != null)
             {
