@@ -146,6 +146,7 @@ namespace game.modules.hero
                   req.guide_node = UserManager.Instance.GetGuideSaveRecord(null);
               }
               jalvonia.game.common.network.DOAService.Instance.CallRemote<MsgPb.ReqUseExpItem>(game.common.Command.REQ_HERO_CONSUME_EXP, req, game.common.Command.RET_USEITEM, RqupUseExpRet);
+              _goodsNum = 0;
             }
         }
 
