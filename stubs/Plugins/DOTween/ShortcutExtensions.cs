@@ -1,5 +1,5 @@
-// Stand-in for DOTween (DG.Tweening): the one shortcut the scripts call, Transform.DOScale, tweened for
-// real over the engine's frames by a runner object, with the Ease curves it names.
+// Stand-in for DOTween (DG.Tweening): the shortcuts the scripts call, Transform.DOScale, tweened for
+// real over the engine's frames by a runner object, with the Ease curves it names, and DOKill.
 using System.Collections.Generic;
 using DG.Tweening.Core;
 using DG.Tweening.Plugins.Options;
@@ -22,6 +22,7 @@ namespace DG.Tweening
         public float duration;
         public float elapsed;
         public bool isComplete;
+        internal object target;
 
         // Advances by deltaTime; returns false once finished or its target is gone.
         internal abstract bool Step(float deltaTime);
@@ -49,8 +50,15 @@ namespace DG.Tweening
         {
             var tween = new TweenerCore<Vector3, Vector3, VectorOptions>(
                 () => target.localScale, v => target.localScale = v, endValue, duration, () => target != null);
+            tween.target = target;
             TweenRunner.Add(tween);
             return tween;
+        }
+
+        // Kills the target's running tweens where they stand; returns how many were killed.
+        public static int DOKill(this Component target)
+        {
+            return TweenRunner.Kill(target);
         }
     }
 
@@ -69,6 +77,11 @@ namespace DG.Tweening
                 instance = go.AddComponent<TweenRunner>();
             }
             instance.tweens.Add(tween);
+        }
+
+        internal static int Kill(object target)
+        {
+            return instance == null ? 0 : instance.tweens.RemoveAll(t => t.target == target);
         }
 
         void Update()

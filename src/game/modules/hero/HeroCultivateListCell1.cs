@@ -111,8 +111,8 @@ namespace game.modules.hero
                 Text_hero_icon_lv.text = _heroData.Level.ToString();
 
                 Image_hero_icon.SetActive(true);
-                // Assumes fashionData is set for any bound creature; when data is null, only the
-                // portrait is hidden.
+                // Assumes fashionData is set for any bound creature; when data is null, the
+                // portrait, level, stars and markers are hidden.
                 TextureUtil.SetImageWithPng(Image_hero_icon, _heroData.fashionData.HeadIcon, GameUIPath.GoodsIcon);
                 // _starList is reversed, so the lit stars start from star7.
                 for (int i = 0; i < 7; i++)
@@ -143,6 +143,10 @@ namespace game.modules.hero
             else
             {
                 Image_hero_icon.SetActive(false);
+                Text_hero_icon_lv.gameObject.SetActive(false);
+                Image_hero_icon_battle.SetActive(false);
+                foreach (GameObject star in _starList) star.SetActive(false);
+                foreach (Image qualityStar in _hero_quality_star_list) qualityStar.gameObject.SetActive(false);
             }
 
             return false;
@@ -162,6 +166,7 @@ namespace game.modules.hero
             // seconds.
             if (!_value)
             {
+                go_scale.DOKill();
                 go_scale.localScale = Vector3.one;
             }
             else
