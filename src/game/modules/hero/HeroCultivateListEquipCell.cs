@@ -34,6 +34,12 @@ namespace game.modules.hero
             RefreshRedDot();
         }
 
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove(EquipTypeConst.EQUIP_DATA_CHANGE_NOTIFY, onEquipDataChangeNotify);
+            EventBus.Instance.Remove(EquipTypeConst.EQUIP_DATA_REFRESH, onEquipDataChangeNotify);
+        }
+
         /// <summary>
         /// Only the equipment state drives the dot here; HeroCultivateListCell already guards
         /// against null data before calling this.
