@@ -65,6 +65,7 @@ namespace game.modules.hero
 					continue;
 				}
 
+				m_imageIcons[i].transform.parent.parent.gameObject.SetActive(true);
 				int l_targetId = m_heroFateObj.collect_target[i];
 				// active 1 treats targets as hero config ids shown through their default fashion;
 				// active 2 treats them as equipment star ids.
