@@ -36,9 +36,14 @@ namespace game.modules.hero
             base.SetData(_data);
 
             _itemIconDate = dch as HeroFateItemIconData;
-            // SetData runs on every cell reuse, so each call adds another PointerClickComponent to
-            // the same object; only the last OnClick assignment is certain to fire.
-            gameObject.AddComponent<PointerClickComponent>().OnClick = ClickBtnCardDetail;
+            // SetData runs on every cell reuse, so the PointerClickComponent is added only once and
+            // its OnClick is reassigned on each call.
+            PointerClickComponent clickComponent = gameObject.GetComponent<PointerClickComponent>();
+            if (clickComponent == null)
+            {
+                clickComponent = gameObject.AddComponent<PointerClickComponent>();
+            }
+            clickComponent.OnClick = ClickBtnCardDetail;
 
             Refresh();
 
