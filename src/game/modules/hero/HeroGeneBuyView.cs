@@ -174,8 +174,8 @@ namespace game.modules.hero {
 
 		public void ChangeBuyNumber (int delta){
 			PlayerLevelExpObj _pmodel = StaticData.GetData<PlayerLevelExpObj>(UserManager.Instance.UserInfo.level);
-			// Clamps the count to the range 1 to the level cap.
-			BuyGeneNum = Mathf.Min (Mathf.Max (BuyGeneNum + delta, 1), _pmodel.gene_point_limit);
+			// Clamps the count to the range 1 to the room left under the level cap.
+			BuyGeneNum = Mathf.Max (Mathf.Min (BuyGeneNum + delta, _pmodel.gene_point_limit - UserManager.Instance.UserInfo.gene_pt), 1);
 			RecalcGenePrice ();
 		}
 
