@@ -92,6 +92,10 @@ namespace game.modules.hero {
 			EventBus.Instance.Add ("MAIN_RESOURCE_CHANGE", CallBack);
 		}
 
+		private void OnDestroy () {
+			EventBus.Instance.Remove ("MAIN_RESOURCE_CHANGE", CallBack);
+		}
+
 		private void CallBack(SimpleEvent simpleEvent){
 			RefeshUI ();
 		}
