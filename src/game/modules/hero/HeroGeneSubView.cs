@@ -307,9 +307,9 @@ namespace game.modules.hero
 						string text = string.Empty;
 						for (int i = 0; i < this._geneObj.gene_condition.Length; i++)
 						{
-							// Each condition is a '%'-separated string. Only entries whose first
-							// field is "1" add text here, and field 1 is compared against both the
-							// hero quality and the player level.
+							// Each condition is a '%'-separated string. Entries whose first field
+							// is "1" compare field 1 against the hero quality, and entries whose
+							// first field is "2" compare it against the player level.
 							string[] array = this._geneObj.gene_condition[i].Split(new char[]
 							{
 								'%'
@@ -322,7 +322,7 @@ namespace game.modules.hero
 									"<color=" + HeroCommon.GetColorStr(data.quality_colour) + ">" + data.quality_lv_translate + "</color>"
 								});
 							}
-							if (array[0] == "1" && int.Parse(array[1]) > UserManager.Instance.UserInfo.level)
+							if (array[0] == "2" && int.Parse(array[1]) > UserManager.Instance.UserInfo.level)
 							{
 								text += TextCsv.Load("Tips_gene_unlock3", new object[]
 								{
