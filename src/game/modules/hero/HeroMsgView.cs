@@ -727,7 +727,7 @@ namespace game.modules.hero
 				// A model that arrives after the view closed is destroyed instead of shown.
 				if (ModuleVoAssemble.heroMsgView.State == 0)
 				{
-					UnityEngine.Object.Destroy(go);
+					go.Dispose();
 				}
 				else
 				{
@@ -1025,7 +1025,7 @@ namespace game.modules.hero
 				this.Text_max.SetActive(false);
 				this._hero_expitem._exp_lab.gameObject.SetActive(true);
 			}
-			this._hero_expitem._exp_slider.value = num / (float)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId()).exp_now;
+			this._hero_expitem._exp_slider.value = num / (float)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._curTempLevel)).exp_now;
 			this._hero_expitem._exp_lab.text = num.ToString() + "/" + StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._curTempLevel)).exp_now;
 		}
 		/// <summary>
@@ -1189,7 +1189,7 @@ namespace game.modules.hero
 			ulong num5;
 			if (this._selectHeroData.heroInfoAll.hero.level == 1)
 			{
-				num5 = 0uL;
+				num5 = this._selectHeroData.heroInfoAll.hero.exp;
 			}
 			else
 			{
