@@ -82,6 +82,7 @@ namespace game.modules.hero
         public Signal<int> ConfrimSignal = new Signal<int>();
         private readonly Vector3 tmpV3 = new Vector3(1.2f, 1.2f, 1.2f);
         private OldAttrs mOldAttrs;
+        private bool _effectStopAdded;
 
         /// <summary>
         /// All child lookups are by name, so renaming an object in the prefab breaks the lookup
@@ -150,7 +151,17 @@ namespace game.modules.hero
             UIEventListener.Get(this.Text_tp_lock_condition6).onClick = new Action<GameObject>(this.LevelUpHandler);
             // Any main resource change redraws the panel, so gold colour, item counts and button
             // state follow purchases made elsewhere.
-            EventBus.Instance.Add("MAIN_RESOURCE_CHANGE", e => this.SmallUI());
+            EventBus.Instance.Add("MAIN_RESOURCE_CHANGE", this.OnMainResourceChange);
+        }
+
+        private void OnMainResourceChange(SimpleEvent e)
+        {
+            this.SmallUI();
+        }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("MAIN_RESOURCE_CHANGE", this.OnMainResourceChange);
         }
 
         /// <summary>
@@ -552,18 +563,22 @@ namespace game.modules.hero
         }
 
         /// <summary>
-        /// The listener is added only when the effect turns on from inactive. Each activation adds
-        /// another one, and nothing in this class removes them.
+        /// The listener is added only once, the first time the effect turns on from inactive, and
+        /// stays for the panel's lifetime.
         /// </summary>
         public void ShowEffect()
         {
             if (!this.eff_practice.activeSelf)
             {
                 this.eff_practice.SetActive(true);
-                SuperFunction.Instance.AddEventListener(this.eff_practice, "effect_stop", delegate (SuperEvent e) {
-                    this.eff_practice.SetActive(false);
-                    return;
-                });
+                if (!this._effectStopAdded)
+                {
+                    this._effectStopAdded = true;
+                    SuperFunction.Instance.AddEventListener(this.eff_practice, "effect_stop", delegate (SuperEvent e) {
+                        this.eff_practice.SetActive(false);
+                        return;
+                    });
+                }
             }
         }
 
@@ -615,11 +630,17 @@ namespace game.modules.hero
         }
 
         /// <summary>
-        /// Checks run in a fixed order: quality, gold, items, max level, hero level. Only the first
+        /// Checks run in a fixed order: max level, quality, gold, items, hero level. Only the first
         /// failure is reported, so reordering changes which message the player sees.
         /// </summary>
         private void SendSmall()
         {
+            if (this._qualityFameSmallObj.lv_max)
+            {
+                SoundPlay.Instance.PlayEffectByID(51);
+                AlertPup.Instance().AlertOfTextID("Tips_hero_smallquality_up_max");
+                return;
+            }
             bool lackItem = false;
             foreach (KeyValuePair<int, int> pair in this.tempObj.consume_item_use)
             {
