@@ -578,7 +578,7 @@ namespace game.modules.hero
             eff_UIHeroDanPrefab_shengji.transform.SetParent(go.transform, false);
             SuperFunction.Instance.AddEventListener(eff_UIHeroDanPrefab_shengji, "effect_stop", (e) =>
             {
-
+                SuperFunction.Instance.RemoveEventListener(eff_UIHeroDanPrefab_shengji);
                 eff_UIHeroDanPrefab_shengji.SetActive(false);
             });
         }
