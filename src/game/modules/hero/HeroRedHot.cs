@@ -727,7 +727,7 @@ namespace game.modules.hero
                         }
 
                         //强化后的等级大于武将等级则不需要检测是否有足够的材料，消耗材料根据当前显示属性等级配置
-                        bon = (heroData.heroInfoAll.hero.strLevel <= heroData.heroInfoAll.hero.quality && !nextObj.lv_max);
+                        bon = (heroData.heroInfoAll.hero.strLevel <= heroData.heroInfoAll.hero.quality);
 
                         if (bon)
                         {
@@ -780,7 +780,7 @@ namespace game.modules.hero
                         }
 
                         //强化后的等级大于武将等级则不需要检测是否有足够的材料，消耗材料根据当前显示属性等级配置
-                        bon = (heroData.heroInfoAll.hero.inteLevel <= heroData.heroInfoAll.hero.quality && !nextObj.lv_max);
+                        bon = (heroData.heroInfoAll.hero.inteLevel <= heroData.heroInfoAll.hero.quality);
 
                         if (bon)
                         {
@@ -830,7 +830,7 @@ namespace game.modules.hero
                         }
 
                         //强化后的等级大于武将等级则不需要检测是否有足够的材料，消耗材料根据当前显示属性等级配置
-                        bon = (heroData.heroInfoAll.hero.agiLevel <= heroData.heroInfoAll.hero.quality && !nexttObj.lv_max);
+                        bon = (heroData.heroInfoAll.hero.agiLevel <= heroData.heroInfoAll.hero.quality);
 
                         if (bon)
                         {
@@ -879,7 +879,7 @@ namespace game.modules.hero
                         }
 
                         //强化后的等级大于武将等级则不需要检测是否有足够的材料，消耗材料根据当前显示属性等级配置
-                        bon = (heroData.heroInfoAll.hero.balanLevel <= heroData.heroInfoAll.hero.quality && !nextObj.lv_max);
+                        bon = (heroData.heroInfoAll.hero.balanLevel <= heroData.heroInfoAll.hero.quality);
 
 
                         if (bon)
@@ -930,7 +930,7 @@ namespace game.modules.hero
                         }
 
                         //强化后的等级大于武将等级则不需要检测是否有足够的材料，消耗材料根据当前显示属性等级配置
-                        bon = (heroData.heroInfoAll.hero.sensLevel <= heroData.heroInfoAll.hero.quality && !nextObj.lv_max);
+                        bon = (heroData.heroInfoAll.hero.sensLevel <= heroData.heroInfoAll.hero.quality);
 
                         if (bon)
                         {
@@ -1000,7 +1000,7 @@ namespace game.modules.hero
                         }
 
 
-                        bon = (heroData.heroInfoAll.hero.strLevel <= heroData.heroInfoAll.hero.quality && !nextObj.lv_max);
+                        bon = (heroData.heroInfoAll.hero.strLevel <= heroData.heroInfoAll.hero.quality);
                         if (bon)
                         {
                             var itor = nextObj.consume_item_use.GetEnumerator();
@@ -1050,7 +1050,7 @@ namespace game.modules.hero
                             return false;
                         }
 
-                        bon = (heroData.heroInfoAll.hero.inteLevel <= heroData.heroInfoAll.hero.quality && !nextObj.lv_max);
+                        bon = (heroData.heroInfoAll.hero.inteLevel <= heroData.heroInfoAll.hero.quality);
                         if (bon)
                         {
                             var itor = nextObj.consume_item_use.GetEnumerator();
@@ -1098,7 +1098,7 @@ namespace game.modules.hero
                             return false;
                         }
 
-                        bon = (heroData.heroInfoAll.hero.agiLevel <= heroData.heroInfoAll.hero.quality && !nextObj.lv_max);
+                        bon = (heroData.heroInfoAll.hero.agiLevel <= heroData.heroInfoAll.hero.quality);
                         if (bon)
                         {
                             var itor = nextObj.consume_item_use.GetEnumerator();
@@ -1146,7 +1146,7 @@ namespace game.modules.hero
                             return false;
                         }
 
-                        bon = (heroData.heroInfoAll.hero.balanLevel <= heroData.heroInfoAll.hero.quality && !nextObj.lv_max);
+                        bon = (heroData.heroInfoAll.hero.balanLevel <= heroData.heroInfoAll.hero.quality);
                         if (bon)
                         {
                             var itor = nextObj.consume_item_use.GetEnumerator();
@@ -1194,7 +1194,7 @@ namespace game.modules.hero
                             return false;
                         }
 
-                        bon = (heroData.heroInfoAll.hero.sensLevel <= heroData.heroInfoAll.hero.quality && !nextObj.lv_max);
+                        bon = (heroData.heroInfoAll.hero.sensLevel <= heroData.heroInfoAll.hero.quality);
                         if (bon)
                         {
                             var itor = nextObj.consume_item_use.GetEnumerator();
