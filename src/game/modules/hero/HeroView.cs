@@ -609,7 +609,7 @@ namespace game.modules.hero
             // destroyed instead of shown.
             if (ModuleVoAssemble.Hero.State == 0)
             {
-                GameObject.Destroy(go);
+                go.Dispose();
             }
             else
             {
