@@ -285,9 +285,8 @@ namespace game.modules.hero
                                 return s1.ItemStone.new_flag ? -1 : 1;
                             }
                             
-                            // The uid difference is a ulong cast to int, so its sign only follows
-                            // the uid order while the two uids differ by less than 2^31.
-                            return (int)(s2.uid - s1.uid);
+                            // The uids are compared directly, so the newest uid comes first.
+                            return s2.uid.CompareTo(s1.uid);
                         });
                         break;
                     case SortType.DengJi:
@@ -315,7 +314,7 @@ namespace game.modules.hero
                                 return s1.ItemStone.new_flag ? -1 : 1;
                             }
                             
-                            return (int)(s2.uid - s1.uid);
+                            return s2.uid.CompareTo(s1.uid);
                         });
                         break;
                     case SortType.LeiXing:
@@ -343,11 +342,11 @@ namespace game.modules.hero
                                 return s1.ItemStone.new_flag ? -1 : 1;
                             }
                             
-                            return (int)(s2.uid - s1.uid);
+                            return s2.uid.CompareTo(s1.uid);
                         });
                         break;
                     case SortType.RushouShunXu:
-                        list.Sort((s1, s2) => { return (int)(s2.uid - s1.uid); });
+                        list.Sort((s1, s2) => { return s2.uid.CompareTo(s1.uid); });
                         break;
                 }
             }
@@ -387,7 +386,7 @@ namespace game.modules.hero
                                 return s1.ItemStone.new_flag ? -1 : 1;
                             }
 
-                            return (int)(s2.uid - s1.uid);
+                            return s2.uid.CompareTo(s1.uid);
                         });
                         break;
                     case SortType.DengJi:
@@ -420,7 +419,7 @@ namespace game.modules.hero
                                 return s1.ItemStone.new_flag ? -1 : 1;
                             }
 
-                            return (int)(s2.uid - s1.uid);
+                            return s2.uid.CompareTo(s1.uid);
                         });
                         break;
                     case SortType.LeiXing:
@@ -453,7 +452,7 @@ namespace game.modules.hero
                                 return s1.ItemStone.new_flag ? -1 : 1;
                             }
 
-                            return (int)(s2.uid - s1.uid);
+                            return s2.uid.CompareTo(s1.uid);
                         });
                         break;
                     case SortType.RushouShunXu:
@@ -464,7 +463,7 @@ namespace game.modules.hero
                                 return DecomposeList.Contains(s1.ItemStone) ? -1 : 1;
                             }
 
-                            return (int)(s2.uid - s1.uid);
+                            return s2.uid.CompareTo(s1.uid);
                         });
                         break;
                 }
@@ -523,7 +522,7 @@ namespace game.modules.hero
                     }
                 }
             }
-            else if (_selectType == SelectionType.ForDecompose)
+            else if (_selectType == SelectionType.ForDecompose && obj != null)
             {
                 MsgPb.Itemstone data = (obj as ItemStarStoneData).ItemStone;
                 if (!DecomposeList.Contains(data))
@@ -739,7 +738,7 @@ namespace game.modules.hero
             {
                 MsgPb.Itemstone stone = (selectedItem as ItemStarStoneData).ItemStone;
                 StarstoneObj ss = stone.GetStarStoneObj();
-                if (ss.shape_type != CurrentCategory)
+                if (CurrentCategory != 0 && ss.shape_type != CurrentCategory)
                 {
                     CancelSelection();
                 }
@@ -789,10 +788,9 @@ namespace game.modules.hero
             btn_decompose_1.SetActive(true);
             btn_acquireStone.SetActive(true);
             panel_decompose.SetActive(false);
-            SetSelectionType(SelectionType.ForEnhance);
-            // SortID is set after SetSelectionType has already refreshed, so the new order only
-            // shows on the next Refresh.
+            // SortID is set before SetSelectionType refreshes, so the new order shows at once.
             SortID = (SortType)(OrderDropdown.value + 1);
+            SetSelectionType(SelectionType.ForEnhance);
         }
 
         public void SetDecomposeState()
@@ -800,10 +798,10 @@ namespace game.modules.hero
             btn_decompose_1.SetActive(false);
             btn_acquireStone.SetActive(false);
             panel_decompose.SetActive(true);
-            SetSelectionType(SelectionType.ForDecompose);
             // Decompose mode always starts with the star sort, although the sort dropdown still
             // shows its previous value.
             SortID = SortType.XingJi;
+            SetSelectionType(SelectionType.ForDecompose);
         }
 
         [Serializable]
