@@ -294,8 +294,11 @@ namespace game.modules.hero
             this.MonoCallRemote<reqDownStone, retDownStone>(Command.REQ_STONE_DOWN, reqMsg, Command.RET_STONE_DOWN,
                 retMsg =>
                 {
-                    // The tip is shown for any reply; retcode is not checked here.
-                    AlertPup.Instance().AlertOfTextID("starstone_tips_38");
+                    // The tip is shown only when the server accepts the request.
+                    if (retMsg.retcode == 0)
+                    {
+                        AlertPup.Instance().AlertOfTextID("starstone_tips_38");
+                    }
                 });
         }
 
