@@ -67,13 +67,13 @@ namespace game.modules.hero
             }
         }
         /// <summary>
-        /// If the hero is not in the list, _curIndex keeps its old value; the -1 check never fires
-        /// because the field starts at 0.
+        /// If the hero is not in the list, _curIndex is left at -1 and nothing is selected.
         /// </summary>
         public void SelectHero(HeroData heroData)
         {
             if (Started)
             {
+                _curIndex = -1;
                 for (int i = 0; i < _listdata.Count; ++i)
                 {
                     if (_listdata[i].ID == heroData.ID)
