@@ -23,6 +23,11 @@ namespace game.modules.hero
             EventBus.Instance.Add("BAG_STAR_STONE_CHANGE", OnBagChange);           
         }
 
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("BAG_STAR_STONE_CHANGE", OnBagChange);
+        }
+
         /// <summary>
         /// On any bag change the stone is reloaded by uid so the panel shows the server's current
         /// level and props; if the uid is no longer in the bag the old data stays.
@@ -115,6 +120,11 @@ namespace game.modules.hero
         {
             base.Awake();
             EventBus.Instance.Add(HeroDataManager.OnStarStoneEquippedChanged, OnEquipChange);
+        }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove(HeroDataManager.OnStarStoneEquippedChanged, OnEquipChange);
         }
 
         
