@@ -59,6 +59,13 @@ namespace game.modules.hero
             }
         }
 
+        protected virtual void OnDestroy()
+        {
+            EventBus.Instance.Remove(HeroDataManager.OnStarStoneEquipped, StarStoneEvent);
+            EventBus.Instance.Remove(HeroDataManager.OnStarStoneEquippedChanged, StarStoneEvent);
+            EventBus.Instance.Remove(HeroDataManager.OnStarStoneUnequipped, StarStoneEvent);
+        }
+
         private void StarStoneEvent(SimpleEvent e)
         {
             if (e.data != null && e.data[0] != null)
