@@ -23,7 +23,12 @@ namespace game.modules.hero
         void OnDisable()
         {
             if (tweenid > 0)
+            {
                 SuperTween.Instance.Remove(tweenid);
+                tweenid = 0;
+                _isShow = false;
+                base.gameObject.transform.localScale = Vector3.one;
+            }
         }
         public void ShowEffect()
         {
