@@ -70,6 +70,8 @@ namespace game.modules.herorebirth
             {
                 Toggle_gjcs.isOn = true;
                 Toggle_gjcs.gameObject.SetActive(false);
+                IsConsumel = true;
+                EventBus.Instance.Dispatch(CONSUMEL_EVENT);
             }
             else
             {
