@@ -968,11 +968,14 @@ namespace game.modules.ladder
         /// 领取奖励</summary>
         public void ReqAward(LadderRound Round, Action<RetLadderGetAward> cb = null)
         {
-            // Round.Rewarded is set for every reply, whatever its ret_code. A failed claim is
-            // still marked as rewarded on the client.
+            // Round.Rewarded is set only when the reply's ret_code is 0. The callback is still
+            // invoked for every reply.
             Action<RetLadderGetAward> callback = (RetLadderGetAward msg) =>
             {
-                Round.Rewarded = true;
+                if (msg.ret_code == 0)
+                {
+                    Round.Rewarded = true;
+                }
                 if (cb != null)
                 {
                     cb(msg);
