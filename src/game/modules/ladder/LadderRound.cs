@@ -113,7 +113,7 @@ namespace game.modules.ladder
             // holding the same message sees the flag too.
             set
             {
-                InnerData.award_state = 1;
+                InnerData.award_state = value ? 1 : 0;
             }
         }
 
@@ -585,12 +585,12 @@ namespace game.modules.ladder
         }
 
         /// <summary>
-        /// This counts held rounds, not indices. Fewer than 10 entries means the player never
+        /// This counts held rounds, not indices. Ten or fewer entries means the player never
         /// reached index 10, the first championship round.
         /// </summary>
         public bool EndAtEliminate()
         {
-            return Out && RoundList.Count < 10;
+            return Out && RoundList.Count <= 10;
         }
 
         /// <summary>
