@@ -383,6 +383,10 @@ namespace Game.Tests.P6
             Assert.Equal("21:30:00 - 22:00:00", ladder.TimeSystem.Get(LadderState.LadderState_SignUp, LadderSubState.LadderSubState_null).ToString());
             Assert.Equal("22:00:00 - 01:30:00", ladder.TimeSystem.Get(LadderState.LadderState_Eliminate, LadderSubState.LadderSubState_eRound1_beg).ToString());
             Assert.Null(ladder.TimeSystem.Get(LadderState.LadderState_Eliminate, LadderSubState.LadderSubState_eRound1_end));
+            // A window that crossed midnight (begins in an hour, ends in half an hour) is open now and ends in half an hour.
+            System.DateTime now = LadderTime.Now(), begin = now.AddHours(1), end = now.AddMinutes(30);
+            LadderTime night = new LadderTime(begin.Hour * 100 + begin.Minute, end.Hour * 100 + end.Minute);
+            Assert.True(night.Started() && night.TimeToEnd().TotalMinutes <= 30, night + " at " + now);
         }
     }
 }

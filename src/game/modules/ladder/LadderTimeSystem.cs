@@ -58,7 +58,7 @@ namespace game.modules.ladder
             var now = Now();
             // A begin later than the end means the window crosses midnight, so the end moves to
             // the next day. For example, begin 2200 and end 130 put the end at 01:30 tomorrow.
-            if (originalBegin > originalEnd)
+            if (beginHour * 100 + beginMinute > endHour * 100 + endMinute)
             {
                 var t = new DateTime(now.Year, now.Month, now.Day, endHour, endMinute, 0);
                 t = t.AddDays(1);
@@ -77,6 +77,11 @@ namespace game.modules.ladder
         {
             var now = Now();
             var end = End();
+            // As in Started: after midnight, a window that crosses it ends today.
+            if (end.Date > now.Date && now <= end.AddDays(-1))
+            {
+                end = end.AddDays(-1);
+            }
             if (now < end)
             {
                 return end - now;
@@ -95,6 +100,11 @@ namespace game.modules.ladder
             var now = Now();
             var start = Begin();
             var end = End();
+            if (end.Date > start.Date && now <= end.AddDays(-1))
+            {
+                start = start.AddDays(-1);
+                end = end.AddDays(-1);
+            }
 
             return start <= now && now <= end;
         }
