@@ -108,6 +108,7 @@ namespace game.modules.ladder.ui
 
 		private void OnStateChanged()
 		{
+			this._Refresh();
 			this.ReqSignUpCount();
 		}
 
@@ -260,7 +261,7 @@ namespace game.modules.ladder.ui
 			}
 			// A full field offers a VIP purchase instead of the sign-up screen; the same prompt
 			// appears when the server answers sign-up with code 4.
-			if (this.SignUpCount >= this.SignUpMax)
+			if (this.SignUpMax > 0 && this.SignUpCount >= this.SignUpMax)
 			{
 				System.Action callback = delegate
 				{
