@@ -135,10 +135,12 @@ namespace game.modules.ladder.ui
 			if (this.DisableTime > 0f)
 			{
 				float num = Time.time - this.DisableTime;
-				// If fewer than one interval has passed, nMax is 0, and in DisplayLogImmediate 0
-				// means no limit, so every queued line is shown.
+				// If fewer than one interval has passed, nMax is 0, so no line is shown at once.
 				int nMax = Mathf.FloorToInt(num / this.LogSpeed);
-				this.DisplayLogImmediate(nMax);
+				if (nMax > 0)
+				{
+					this.DisplayLogImmediate(nMax);
+				}
 				base.StartCoroutine("DisplayLog");
 			}
 		}
@@ -237,6 +239,7 @@ namespace game.modules.ladder.ui
 				base.StopCoroutine("DisplayLog");
 				this.ClearAllLogs();
 				this.Logs.Clear();
+				this.RoundLogContents.Clear();
 				this.OnBattleLogChanged();
 			}
 		}
