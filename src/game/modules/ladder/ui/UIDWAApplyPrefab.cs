@@ -81,13 +81,13 @@ namespace game.modules.ladder.ui
 
 		private void OnArrowRightClicked(GameObject go)
 		{
-			// Scrolls the selected row by three slots, starting from the hero list's showIndex.
-			this.mSelectedHeroViewSuperList.DisplayIndex(this.mHeroViewSuperList.showIndex + 3);
+			// Scrolls the selected row by three slots, starting from its own showIndex.
+			this.mSelectedHeroViewSuperList.DisplayIndex(this.mSelectedHeroViewSuperList.showIndex + 3);
 		}
 
 		private void OnArrowLeftClicked(GameObject go)
 		{
-			this.mSelectedHeroViewSuperList.DisplayIndex(this.mHeroViewSuperList.showIndex - 3);
+			this.mSelectedHeroViewSuperList.DisplayIndex(this.mSelectedHeroViewSuperList.showIndex - 3);
 		}
 
 		private void MTabControl_OnButtonClicked(int index)
