@@ -149,6 +149,8 @@ namespace game.modules.ladder.ui
 
         private void OnBtnbtn_bcClicked(GameObject go)
         {
+            if (!mBtnbtn_bc.enabled)
+                return;
             // Both lists are sent together. Each is in slot order, with 0 for empty slots.
             var tsLsit = TTS.GetArrangedHeroIDs();
             var gjsList = GJS.GetArrangedHeroIDs();
