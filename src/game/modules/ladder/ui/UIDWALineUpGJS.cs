@@ -240,8 +240,8 @@ namespace game.modules.ladder.ui
                 mTxtText_hb_zdl_num.text = Data.power.ToString();
                 if (Icon != null)
                 {
-                    // Unlike the group view, hero_brief is not checked for null here.
-                    if (Data.hero_brief.id == 0)
+                    // As in the group view, a missing brief or hero id 0 means an empty slot.
+                    if (Data.hero_brief == null || Data.hero_brief.id == 0)
                     {
                         Icon.Empty(false);
                     }
