@@ -24,11 +24,11 @@ namespace game.modules.ladder.ui
 
         public void SetData(List<MsgPb.LadderFormatDetailHero> heros)
         {
-            // Indexes heros by panel, so the list needs at least as many entries as there are
-            // panels, otherwise it throws; the round number starts at 1.
+            // Indexes heros by panel; panels beyond the end of the list get no data and show
+            // empty; the round number starts at 1.
             for (int i = 0; i < mHeroList.Count; i++)
             {
-                mHeroList[i].SetData(heros[i], i + 1);
+                mHeroList[i].SetData(i < heros.Count ? heros[i] : null, i + 1);
             }
         }
     }
