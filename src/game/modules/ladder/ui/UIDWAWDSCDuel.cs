@@ -464,6 +464,7 @@ namespace game.modules.ladder.ui
             SoundPlay.Instance.PlayEffectByID(35);
             if (mySide)
             {
+                if (Data != null && Data.MySide != null)
                 LadderManager.Instance.ReqFormatDetail(Data.MySide.user_id, Data.MySide.is_robot, Data.Round, (MsgPb.RetLadderFormatDetail msg) =>
                 {
                     if (msg.ret_code == 0)
