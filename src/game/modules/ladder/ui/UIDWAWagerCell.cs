@@ -169,6 +169,7 @@ namespace game.modules.ladder.ui
                 {
                     mTxtText_num_title.color = ColorConst.WhiteColor;
                 }
+                mImgImage_one_title_eff_root.SetActive(BetData.rank == 0 || BetData.rank == 1 || BetData.rank == 2);
 
                 mImgImage_one_title.gameObject.SetActive(false);
                 mTxtText_num_title.gameObject.SetActive(true);
@@ -216,8 +217,8 @@ namespace game.modules.ladder.ui
                 mImgbtn_gj.gameObject.SetActive(!bet);
 
                 // The placed-stake effect is also a single shared instance and ends up under the
-                // last cell refreshed while a stake exists.
-                if (bet && rootPrefab != null)
+                // backed contestant's row.
+                if (bet && BetData.flag == 1 && rootPrefab != null)
                 {
                     var eff = rootPrefab.GetXiaZhu();
                     if (eff != null)
