@@ -49,7 +49,7 @@ namespace game.modules.ladder.ui
             mImgImage_group_line_touch = PublicTools.GetFirstChildByName(this.gameObject, "Image_group_line_touch");
             mImgImage_hero_win = PublicTools.GetFirstChildByName(this.gameObject, "Image_hero_win");
             mImgImage_hero_lose = PublicTools.GetFirstChildByName(this.gameObject, "Image_hero_lose");
-            mImgImage_hero_gj = PublicTools.GetFirstChildByName(this.gameObject, "mImgImage_hero_gj");
+            mImgImage_hero_gj = PublicTools.GetFirstChildByName(this.gameObject, "Image_hero_gj");
         }
 
         void OnEnable()
@@ -61,9 +61,9 @@ namespace game.modules.ladder.ui
         {
             if (mImgImage_group_line_touch != null)
             {
-                // Only the Image is disabled; Refresh still switches the GameObject on for a
-                // winner, yet the highlight stays hidden.
-                mImgImage_group_line_touch.GetComponent<Image>().enabled = false;
+                // The Image is enabled; Refresh switches the GameObject on for a winner, so the
+                // highlight shows.
+                mImgImage_group_line_touch.GetComponent<Image>().enabled = true;
             }
             Started = true;
             UIEventListener.Get(mImgImage_hero_head.gameObject).onClick = OnHeadIconClicked;
