@@ -105,7 +105,11 @@ namespace game.modules.ladder.ui
 		{
 			ModelObj modelobj = new FashionData(fashionID).Model;
 			if (modelobj == null)
+			{
+				RemoveHeroObj(idx);
 				return;
+			}
+			int request = ++HeroCache[idx].Request;
 			// An unchanged fashion id in this slot skips reloading the model.
 			if (HeroCache[idx].Key == fashionID)
 				return;
@@ -114,6 +118,11 @@ namespace game.modules.ladder.ui
 			{
 				if (go != null)
 				{
+					if (HeroCache[idx].Request != request)
+					{
+						go.GetComponent<MainRole>().Dispose();
+						return;
+					}
 					// The role loads asynchronously, so a model set in the meantime is disposed
 					// before it is replaced.
 					if (HeroCache[idx].Value != null)
@@ -135,6 +144,7 @@ namespace game.modules.ladder.ui
 
 		private void RemoveHeroObj(int idx)
 		{
+			HeroCache[idx].Request++;
 			if (HeroCache[idx].Value != null)
 			{
 				// Key resets to 0, so a later CreateHeroObj with a non-zero id always reloads.
@@ -148,6 +158,7 @@ namespace game.modules.ladder.ui
 		{
 			public int Key;
 			public GameObject Value;
+			public int Request;
 		}
 
 		LadderTopThree Data;
