@@ -55,11 +55,11 @@ namespace game.modules.ladder.ui
 						CD = t.TimeToEnd();
 					}
 				}
-				// Hours are only shown when at least one is left. Whole days are dropped from the
-				// display, because only Hours is read.
-				if (CD.Hours > 0)
+				// Hours are only shown when at least one is left. Whole days are counted into the
+				// hours shown, because TotalHours is read.
+				if (CD.TotalHours >= 1)
 				{
-					CDNumber.text = string.Format("{0:00}:{1:00}:{2:00}", CD.Hours, CD.Minutes, CD.Seconds);
+					CDNumber.text = string.Format("{0:00}:{1:00}:{2:00}", (int)CD.TotalHours, CD.Minutes, CD.Seconds);
 				}
 				else
 				{
