@@ -140,6 +140,7 @@ namespace Game.Tests.P6
                 Assert.True(GameSession.RunUntil(() => !page.gameObject.activeInHierarchy), "sign-up page still shown");
                 Assert.Equal(HeroDataManager.Instance.HeroDataList.Select(h => h.ID).OrderBy(id => id),
                     LadderManager.Instance.Candidates.Heros().Select(h => h.ID).OrderBy(id => id));
+                GameSession.Click("tab_stage");       // a signed-up player lands on the matches tab
                 Assert.True(GameSession.Shown<PanelZSC1>().txtYBM.activeInHierarchy);      // "signed up"
             }
             finally

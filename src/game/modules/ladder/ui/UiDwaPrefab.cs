@@ -43,6 +43,7 @@ namespace game.modules.ladder.ui
 
         Dictionary<string, GameObject> Controls = new Dictionary<string, GameObject>();
         public GameObject CurrentControl;
+        string requestedControlPath;
 
         /// <summary>
         /// Replay availability is cached so the replay request runs once per state: 0 not yet
@@ -279,6 +280,7 @@ namespace game.modules.ladder.ui
         }
         void OpenControl(string ctrlPath)
         {
+            requestedControlPath = ctrlPath;
             if (Controls.ContainsKey(ctrlPath))
             {
                 CurrentControl = Controls[ctrlPath];
@@ -297,7 +299,18 @@ namespace game.modules.ladder.ui
                         go.transform.SetParent(mPanelRoot.transform, false);
                         Controls.Add(ctrlPath, go);
 
-                        CurrentControl = go;
+                        if (requestedControlPath == ctrlPath)
+                        {
+                            CurrentControl = go;
+                        }
+                        else
+                        {
+                            go.SetActive(false);
+                        }
+                    }
+                    else
+                    {
+                        GameObject.Destroy(go);
                     }
                 });
             }
