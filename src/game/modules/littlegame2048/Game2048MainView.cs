@@ -781,7 +781,18 @@ namespace game.modules.littlegame2048 {
 		}
 
 		private void Revert(Action callback) {
-			Get2048Info((ret) => {
+			DOAService.Instance.CallRemote(Command.REQ_2048_INFO, new MsgPb.Req2048Info(), Command.RET_2048_INFO, (bytes) => {
+				MsgPb.Ret2048Info ret = ProtobufHelper.DeSerialize<MsgPb.Ret2048Info>(bytes);
+				if (ret.ret_code == (int)ret_code.coin_not_enough) {
+					ForceQuit();
+					return;
+				}
+				if (ret.ret_code != 0) {
+					SuperDebug.LogWarningFormat("send game 2048 info ,return code = {0} ", ret.ret_code);
+					if (callback != null) { callback(); }
+					return;
+				}
+				OnRetInfo(ret);
 				historyMaxScore = ret.max_score;
 				golds = ret.get_gold;
 				playTimes = ret.challenge_num;
@@ -903,7 +914,7 @@ namespace game.modules.littlegame2048 {
 					}
 					cb(true);
 					playTimes = ret.challenge_num;
-					timer_playNum = ret.count_down;
+					endTime_playNum = ret.count_down;
 					historyMaxScore = ret.max_score;
 					golds = ret.get_gold;
 					helpTimes = ret.help_num;
