@@ -171,10 +171,11 @@ namespace game.modules.littlegame2048
             List<Rank2048Unit> showList = (msg.rank_list == null) ? new List<Rank2048Unit>() : msg.rank_list;
             int selfIndex = showList.FindIndex((Rank2048Unit x) => x.user_id == selfData.user_id);
             // Player not in the list: joins only if the score at least reaches the last entry's
-            // score, starting just below the last row and bubbling upward.
+            // score (or is positive when the list is empty), starting just below the last row and
+            // bubbling upward.
             if (selfIndex < 0)
             {
-                if ((showList.Count > 0) && myScore >= showList[showList.Count - 1].score)
+                if ((showList.Count > 0) ? myScore >= showList[showList.Count - 1].score : myScore > 0)
                 {
                     selfData.rank = showList.Count + 1;
                     // Example: list ranks 1..3 with scores 90/50/40, myScore 60. The 40 and 50
