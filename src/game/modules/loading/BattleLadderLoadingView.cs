@@ -166,7 +166,10 @@ namespace game.modules.loading
             this._curLoad = 0;
             this._loadNum = 0;
             // _loadList is null after Close and is only rebuilt in CheckLoadList.
-            this._loadList.Clear();
+            if (this._loadList != null)
+            {
+                this._loadList.Clear();
+            }
             this._loadList = null;
             TextureFactory.Instance.Dispose(false);
         }
