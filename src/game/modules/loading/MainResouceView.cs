@@ -277,13 +277,13 @@ namespace game.modules.loading
         private int old_Gold_Count = 0;
 
         /// <summary>
-        /// Tweens from old_Gold_Count to the new value over 0.8 seconds; below 999999 it counts
+        /// Tweens from old_Gold_Count to the new value over 0.8 seconds; up to 999999 it counts
         /// whole numbers, otherwise both ends are converted to ten-thousand units.
         /// </summary>
         private void ShowAddGoldEffect(int resNum)
         {
             OnDisable();
-            if (resNum < 999999)
+            if (resNum <= 999999)
             {
                 goldTweenId = SuperTween.Instance.To(old_Gold_Count, resNum, 0.8f, (v) =>
                 {
