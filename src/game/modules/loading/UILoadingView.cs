@@ -162,7 +162,7 @@ namespace game.modules.loading
                 // Counts down once per texture callback, so callBack runs only after the last one
                 // arrives.
                 loadNum--;
-                if (loadNum == 0)
+                if (loadNum == 0 && callBack != null)
                 {
                     callBack();
                 }
