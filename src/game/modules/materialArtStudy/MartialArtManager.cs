@@ -146,6 +146,7 @@ namespace game.modules.materialArtStudy
             {
                 RequestMartialArtsStateList request = new RequestMartialArtsStateList();
                 DOAService.Instance.CallRemote<MsgPb.RequestMartialArtsStateList>(Command.REQUEST_MARTIAL_ARTS_STATE_LIST, request, Command.RESPONSE_MARTIAL_ARTS_STATE_LIST, (msg) => {
+                    if (MaterialArtItemList.Count > 0) return;
                     ResponseMartialArtsStateList res = ProtobufHelper.DeSerialize<ResponseMartialArtsStateList>(msg);
                     for (int i = 0; i < res.states.Count; i++)
                     {
@@ -183,7 +184,7 @@ namespace game.modules.materialArtStudy
             {
                 // The entry is cleared and set to null but the key is kept, so
                 // GetTemporaryData(id) returns null for it afterwards.
-                _temporaryDataDic[id].Clear();
+                _temporaryDataDic[id]?.Clear();
                 _temporaryDataDic[id] = null;
             }
             else
@@ -227,6 +228,7 @@ namespace game.modules.materialArtStudy
         void RetItemList(byte[] msg)
         {
             ResponseMartialArtsStateList res = ProtobufHelper.DeSerialize<ResponseMartialArtsStateList>(msg);
+            MaterialArtItemList.Clear();
             for (int i = 0; i < res.states.Count; i++)
             {
                 MaterialArtItemData item = new MaterialArtItemData();
