@@ -123,6 +123,16 @@ namespace game.modules.materialartstudy
                 }
             }
 
+            for (int i = dataList.Count; i < _typeTextList.Count; i++)
+            {
+                _typeTextList[i].text = string.Empty;
+                _valueTextList[i].text = string.Empty;
+                _valueTextList[i].gameObject.SetActive(false);
+                _upImageList[i].SetActive(false);
+                _pingImageList[i].SetActive(false);
+                _donwImageList[i].SetActive(false);
+            }
+
             // A row with fewer than three entries always counts as cancellable, even if it has no
             // losses.
             _canCancel = count == 3 ? false : true;
