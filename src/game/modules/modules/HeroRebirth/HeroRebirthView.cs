@@ -488,7 +488,7 @@ namespace game.modules.modules.HeroRebirth
                 // instead of being shown.
                 if (ModuleVoAssemble.heroRebirthView.State == UIState.CLOSED)
                 {
-                    GameObject.Destroy(go);
+                    go.Dispose();
                     return;
                 }
                 // Dispose of the earlier model first so that switching heroes never leaves two
