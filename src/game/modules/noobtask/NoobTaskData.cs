@@ -91,8 +91,8 @@ namespace game.modules.noobtask
 		{
 			MsgPb.ReqNoviceGoalAward req = new MsgPb.ReqNoviceGoalAward ();
 			req.task_id = taskId;
-			// Stored in a field, so a second claim sent before the first reply makes both replies
-			// act on the later id.
+			// Stored in a field as the latest claimed id; each reply acts on the id it was sent
+			// with.
 			_currTaskId = taskId;
 			jalvonia.game.common.network.DOAService.Instance.CallRemote<MsgPb.ReqNoviceGoalAward>(Command.REQ_NOVICE_GOAL_AWARD, req, Command.RET_NOVICE_GOAL_AWARD, (bytes) => {
 				MsgPb.RetNoviceGoalAward ret = jalvonia.game.common.network.ProtobufHelper.DeSerialize<MsgPb.RetNoviceGoalAward>(bytes);
@@ -100,7 +100,7 @@ namespace game.modules.noobtask
 				{
 					return;
 				}
-				LevleTask ta = GetLevelTask(_currTaskId);
+				LevleTask ta = GetLevelTask(taskId);
 				ta.CompleteTask();
 				if (action != null)
 				{
