@@ -32,7 +32,7 @@ namespace game.modules.operateActivity
             base.Open(oAId);
             // Read after base.Open, which is expected to load m_oaData; a missing unit or a reset
             // value other than 1 hides the label.
-            EveryDayReset = (m_oaData != null && m_oaData.specialUnit.reset == 1); //1表示有每日重置功能
+            EveryDayReset = (m_oaData != null && m_oaData.specialUnit != null && m_oaData.specialUnit.reset == 1); //1表示有每日重置功能
         }
 
         protected override void SetListData(RetDynamicActivity ret)
