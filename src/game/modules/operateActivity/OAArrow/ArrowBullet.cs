@@ -43,6 +43,7 @@ namespace game.modules.operateActivity.OAArrow
             if (m_timer > 2f)
             {
                 End();
+                return;
             }
 
             // m_timeSpeed scales both movement and the lifetime timer, so at half speed the arrow
@@ -131,13 +132,14 @@ namespace game.modules.operateActivity.OAArrow
             }
 
             // The effect loads asynchronously. If the arrow was already recycled when it arrives,
-            // it is deleted, but it is still kept in the cache. A duplicate load for the same id
+            // it is deleted and not kept in the cache. A duplicate load for the same id
             // is deleted.
             EffectManager.Instance.PlayEffect(_effectId, gameObject, null, null, (EffectUnit e) =>
             {
                 if (!m_isEnable)
                 {
                     EffectManager.Instance.DeleteEffect(e);
+                    return;
                 }
 
                 if (!m_effects.ContainsKey(_effectId))
