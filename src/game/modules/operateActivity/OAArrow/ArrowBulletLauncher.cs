@@ -86,6 +86,7 @@ namespace game.modules.operateActivity.OAArrow
                         ArrowPool.Instance.RecycleBullet(bullet);
                         return;
                     }
+                    m_bullets.Add(bullet);
                     bullet.Launch(this, _fireIndex, _position + 1f * _direction, _direction, 0f, _effectId, _timeSpeed);
                 });
 
@@ -96,6 +97,7 @@ namespace game.modules.operateActivity.OAArrow
                         ArrowPool.Instance.RecycleBullet(bullet);
                         return;
                     }
+                    m_bullets.Add(bullet);
                     bullet.Launch(this, _fireIndex, _position + 1f * _direction, _direction, 0.1f, _effectId, _timeSpeed);
                 });
 
@@ -106,6 +108,7 @@ namespace game.modules.operateActivity.OAArrow
                         ArrowPool.Instance.RecycleBullet(bullet);
                         return;
                     }
+                    m_bullets.Add(bullet);
                     bullet.Launch(this, _fireIndex, _position + 1f * _direction, _direction, -0.1f, _effectId, _timeSpeed);
                 });
             });
