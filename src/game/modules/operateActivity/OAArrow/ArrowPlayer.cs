@@ -210,7 +210,7 @@ namespace game.modules.operateActivity.OAArrow
         /// <summary>
         /// Blocks firing through m_isBigSkillAnim until BigSkillAnimEnd runs. That happens either
         /// from the "big_skill_end" animation event or after a 4 second fallback delay, whichever
-        /// comes first, so it may run twice.
+        /// comes first; the later one is ignored.
         /// </summary>
         public void BeginBigSkill(SimpleEvent simpleEvent)
         {
@@ -239,7 +239,7 @@ namespace game.modules.operateActivity.OAArrow
         /// </summary>
         private void BigSkillAnimEnd(SuperEvent obj)
         {
-            if(!m_isEnable)
+            if(!m_isEnable || !m_isBigSkillAnim)
             {
                 return;
             }
