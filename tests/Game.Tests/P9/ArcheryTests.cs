@@ -41,6 +41,16 @@ namespace Game.Tests.P9
             Assert.Equal(new[] { "4", "2" }, new[] { "Text_monster_killCount_1", "Text_monster_killCount_2" }
                 .Select(n => view.transform.Find(n).GetComponent<UnityEngine.UI.Text>().text));
             Assert.Equal(35, OAArrowManager.Instance.ArrowCount);
+
+            // The activity closing during the intro returns to the main screen, which takes taps again.
+            string ntf = "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"activity_id\": 48, \"special_units\": { \"id\": 48, \"endtime\": 2000000000 }, \"ntf_type\": ";
+            try
+            {
+                GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY, ntf + "2 } }");
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<OAArrowView>() == null), "the closed activity stayed open");
+                Assert.True(GameSession.TakesTouches(), "the main screen takes no taps");
+            }
+            finally { GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY, ntf + "1 } }"); }
         }
 
         // A tapped monster is shot: an arrow is spent and the shot synced with the server; a refused sync ends the round at the main screen.

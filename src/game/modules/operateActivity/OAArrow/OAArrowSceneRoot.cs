@@ -49,9 +49,9 @@ namespace game.modules.operateActivity.OAArrow
         }
 
         /// <summary>
-        /// Raycasts stay off during the intro sequence and turn back on only after the arrow hero
-        /// is spawned. Every asynchronous callback checks m_isEnable so that loads finishing after
-        /// Dispose are thrown away.
+        /// Raycasts stay off during the intro sequence and turn back on after the arrow hero is
+        /// spawned, or in Dispose if the intro did not end. Every asynchronous callback checks
+        /// m_isEnable so that loads finishing after Dispose are thrown away.
         /// </summary>
         public void Init()
         {
@@ -115,7 +115,11 @@ namespace game.modules.operateActivity.OAArrow
                         {
                             // The first hero is disposed before the enabled check, so it is
                             // cleaned up even when the scene has already closed.
-                            m_firstPlayer.Dispose();
+                            if (m_firstPlayer != null)
+                            {
+                                m_firstPlayer.Dispose();
+                                m_firstPlayer = null;
+                            }
                             if (!m_isEnable)
                             {
                                 GameObject.Destroy(player);
@@ -348,8 +352,15 @@ namespace game.modules.operateActivity.OAArrow
             m_isEnable = false;
 
             SoundPlay.Instance.StopAvgVoice(AvgVoiceType.LoopVoice, true);
+            if (!m_canCreateMonster)
+            {
+                SuperRaycast.SetIsOpen(true, "OAArrowSceneRoot-Init");
+                SuperGraphicRaycast.SetIsOpen(true, "OAArrowSceneRoot-Init");
+            }
             if (Camera.main != null)
             {
+                Camera.main.cullingMask = m_originalCameraCullingMask;
+                Camera.main.fieldOfView = m_originalCameraFieldOfView;
                 Camera.main.nearClipPlane = m_originalCameraNearClipPlane;
                 Camera.main.transform.SetParent(null, false);
             }
@@ -365,6 +376,11 @@ namespace game.modules.operateActivity.OAArrow
             {
                 GameObject.Destroy(m_scene.gameObject);
                 m_scene = null;
+            }
+            if (m_firstPlayer != null)
+            {
+                m_firstPlayer.Dispose();
+                m_firstPlayer = null;
             }
             if (m_player != null)
             {
