@@ -223,10 +223,11 @@ namespace game.modules.operateActivity.OAArrow
                 }
                 m_cellDatas.Add(_cellData);
             }
-            // After a gift the existing order and scroll position are kept; only a full refresh
-            // re-sorts.
+            // After a gift the existing order and scroll position are kept; the rows are sorted
+            // the same way in both cases.
             if (_isKeepLocation)
             {
+                m_cellDatas.Sort(Compare);
                 m_superList.SetDataAndKeepLocation(m_cellDatas);
             }
             else
