@@ -339,6 +339,7 @@ namespace game.modules.operateActivity.OAArrow
             // 打开Scene
             OAArrowSceneRoot.Instance.Init();
             m_isBigSkilling = false;
+            m_isBigSkillAnim = false;
             OAArrowManager.Instance.IsBigSkilling = false;
             EventBus.Instance.Add("ARROW_DATA_ARROW_COUNT_CHANGE", RefreshArrowCount);
             EventBus.Instance.Add("ARROW_DATA_ENERGY_CHANGE", RefreshEnergy);
