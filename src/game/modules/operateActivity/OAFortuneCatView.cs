@@ -100,8 +100,8 @@ namespace game.modules.operateActivity
 				return;
 			}
 
-			// Disabled until the result arrives so a second tap cannot send another draw; the
-			// shown code re-enables it only in Open.
+			// Disabled until the result arrives so a second tap cannot send another draw; it is
+			// re-enabled when the end effect finishes or the view opens again.
 			m_btnInvest.interactable = false;
 
 			OperateActivityManager.Instance.ReqGetOAItemAward(m_selfOAId, m_nowFortuneCatId, (MsgPb.RetDynamicActivityGetAward ret) =>
@@ -143,6 +143,7 @@ namespace game.modules.operateActivity
 			RefreshInvestPart(m_nowFortuneCatId);
 			SuperFunction.Instance.RemoveEventListener(m_effectEventIndex);
 			m_effectEventIndex = -1;
+			m_btnInvest.interactable = true;
 		}
 
 		private void OnClose(GameObject obj)
@@ -250,6 +251,13 @@ namespace game.modules.operateActivity
 		{
 			base.Close();
 			EventBus.Instance.Remove("C_SZ_SERVER_NTF_OA_OPEN_STATE_CHANGE", OAStateChange);
+			m_currentGet.OnErnieWorkComplete -= OnRockFinish;
+			if (m_effectEventIndex != -1)
+			{
+				SuperFunction.Instance.RemoveEventListener(m_effectEventIndex);
+				m_effectEventIndex = -1;
+			}
+			m_goRockEndEffect.SetActive(false);
 		}
 
 		private bool IsEnd(int fortuneCatId)
