@@ -250,18 +250,24 @@ namespace game.modules.operateactivity.OAGoodExchange
             {
                 return;
             }
+            AwardUnit unit = mData;
+            int itemId = ritem_id;
+            int itemNum = ritem_num;
             // mData.index is the unit id the server expects for this exchange.
             OperateActivityManager.Instance.ReqGetOAItemAward(DynamicActivityId.DynamicActivity_ChipExchange, mData.index, (msg) =>
                 {
                     if (msg.ret_code == 0)
                     {
                         //兑换之后调用消耗埋点
-                        PhpCountManager.Instance.ItemExchange(ritem_id, ritem_num);
+                        PhpCountManager.Instance.ItemExchange(itemId, itemNum);
 
                         // Reduces the local remaining count at once, without waiting for a new
                         // list from the server.
-                        mData.left -= 1;
-                        Refresh();
+                        unit.left -= 1;
+                        if (unit == mData)
+                        {
+                            Refresh();
+                        }
                         if (m_UIOAGoodExchangeView != null)
                         {
                             // The parent re-sorts and keeps the scroll position, because owned
