@@ -64,13 +64,13 @@ namespace game.modules.operateActivity
             }
             else if(data.State == ETaskState.EState_CanAward)//比较数据状态为可完成
             {
-                // Some cross-state pairs return 0, e.g. Go against CanAward, so the order relies
-                // on the mixed-state rules staying consistent.
+                // Every other state sorts after CanAward, e.g. Go against CanAward, so the order
+                // relies on the mixed-state rules staying consistent.
                 if (this.State == ETaskState.EState_Finished || this.State == default(ETaskState))
                 { return 1; }
                 else
                 {
-                    return 0;
+                    return 1;
                 }
             }
             else 
@@ -81,7 +81,7 @@ namespace game.modules.operateActivity
                     { return -1; }
                     else
                     {
-                        return 0;
+                        return -1;
                     }
                 }
                 else
