@@ -61,11 +61,11 @@ namespace game.modules.operateActivity
                         //开始至周日晚12点阶段...
                         TimeSpan x = welfareTimeData.end - WHMTime.Min;
                         // A window that wraps past Sunday night is split into Sunday tail plus
-                        // Monday head. Max is Sunday 23:59, so the last minute of the week is not
-                        // counted.
-                        TimeSpan y = WHMTime.Max - lhmTime1;
-                        // Example: begin Sat 20:00, end Mon 02:00, now Sun 23:00:00 gives 2h + 59m
-                        // = 10740 seconds.
+                        // Monday head. Max is Sunday 23:59, so one minute is added to reach the
+                        // end of the week.
+                        TimeSpan y = WHMTime.Max - lhmTime1 + new TimeSpan(0, 1, 0);
+                        // Example: begin Sat 20:00, end Mon 02:00, now Sun 23:00:00 gives 2h + 1h
+                        // = 10800 seconds.
                         TimeSpan xy = x + y.Subtract(new TimeSpan((long)time.Second * 10000000));
                         return (int)xy.TotalSeconds;
                     }
@@ -113,10 +113,10 @@ namespace game.modules.operateActivity
             DateTime todayDateTime = TimeUtils.GetTime(nowTimestamp); //当前游戏服务器时间
             // Difference between today's weekday (Sunday = 0 here, not 7) and the requested week;
             // used as the day offset below.
-            int params_dayofweek = (int)todayDateTime.DayOfWeek - week;
+            int params_dayofweek = week - (int)todayDateTime.DayOfWeek;
             // Hours, minutes and seconds may be negative; TimeSpan normalises them, so the result
             // is today's time moved to hours:minute:00 plus the day offset.
-            TimeSpan beginTimeSpan = new TimeSpan(params_dayofweek- 1, hours - todayDateTime.Hour, minute - todayDateTime.Minute, -todayDateTime.Second);
+            TimeSpan beginTimeSpan = new TimeSpan(params_dayofweek, hours - todayDateTime.Hour, minute - todayDateTime.Minute, -todayDateTime.Second);
             var BeginDateTime = todayDateTime.Add(beginTimeSpan);
             // Ticks are counted from year 1, so this is seconds since 0001-01-01, not a Unix
             // timestamp.
