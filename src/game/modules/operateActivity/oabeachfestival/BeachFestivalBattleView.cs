@@ -230,8 +230,9 @@ namespace game.modules.operateactivity.oabeachfestival
             }
 
 
-            // Slots beyond the monster count keep whatever enemyInfo held from an earlier fight,
-            // because the array is not cleared.
+            // Slots are cleared first so monsters from an earlier fight never remain beyond the
+            // monster count.
+            Array.Clear(enemyInfo, 0, enemyInfo.Length);
             int[] monsters = StaticData.GetData<CustomeLevelObj>(StaticData.GetData<ActivitySeashoreEventObj>(7).event_battle_level[viewModel.CycleNum - 1]).level_monster_station1;
             for (int i = 0; i < monsters.Length; i++)
             {
