@@ -80,6 +80,9 @@ namespace game.modules.operateactivity.oabeachfestival
                 case EGridEventType.SmallDiamond:
                     TextureUtil.SetImageWithPng(_moneySprite, "icon_diamond", GameUIPath.Common);
                     break;
+                case EGridEventType.BigDiamond:
+                    TextureUtil.SetImageWithPng(_moneySprite, "icon_diamond", GameUIPath.Common);
+                    break;
                 case EGridEventType.DeductCoin:
                     TextureUtil.SetImageWithPng(_moneySprite, "icon_money", GameUIPath.Common);
                     break;
