@@ -70,10 +70,13 @@ namespace game.modules.operateactivity.oabeachfestival
                      _heroHeadImage.alpha = 1;
                  });
                 TextureUtil.SetImageWithPng(_heroName, "niudan_name_" + _heroInfo.HeroId, GameUIPath.HeroNameIcon, () => { _heroName.GetComponent<Image>().SetNativeSize(); });
+                _heroHeadImage.gameObject.SetActive(true);
+                _heroName.SetActive(true);
 
                 for (int i = 0; i < _framesList.Count; i++)
                 {
                     // Frames load from album card set 5 with slots numbered from 1.
+                    _framesList[i].SetActive(true);
                     TextureUtil.SetImageWithPng(_framesList[i], AlbumData.GetCardPath(5, i + 1), GameUIPath.Board);
                 }
             }
