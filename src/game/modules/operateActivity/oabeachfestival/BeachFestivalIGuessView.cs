@@ -206,6 +206,8 @@ namespace game.modules.operateactivity.oabeachfestival
                     _desText.gameObject.SetActive(false);
                     _gamePanel.SetActive(false);
                     _awardPanel.SetActive(true);
+                    for (int i = 0; i < _awardTransformList.Count; i++)
+                        _awardTransformList[i].gameObject.SetActive(false);
                     // Only two award slots exist, so more than two items from the server would go
                     // out of range.
                     for (int i = 0; i < _info.award.item_awards.Count; i++)
