@@ -29,6 +29,8 @@ namespace game.modules.operateactivity.oabeachfestival
         /// </summary>
         int cd = 0;
 
+        bool _isOpen = false;
+
         void Awake()
         {
             this.InitAllChildren();
@@ -38,6 +40,7 @@ namespace game.modules.operateactivity.oabeachfestival
         public override void Open(DynamicActivityId oAId)
         {
             base.Open(oAId);
+            _isOpen = true;
 
             // The info is always requested for the beach life activity, whatever id was passed to
             // Open.
@@ -47,8 +50,10 @@ namespace game.modules.operateactivity.oabeachfestival
                 {
                     _descText.text = data.activity_desc;
                     cd = data.count_down;
-                    // The countdown ticks at once and then every second until Close cancels it.
-                    InvokeRepeating("CD", 0, 1);
+                    // The countdown ticks at once and then every second until Close cancels it or it reaches zero.
+                    CancelInvoke("CD");
+                    if (_isOpen)
+                        InvokeRepeating("CD", 0, 1);
                     // Builds the date range as "start至end" from the server's begin and end times.
                     _openTimeText.text = string.Format("{0}至{1}", TimeUtils.GetTimeWithCommonUse_1(data.time_beg), TimeUtils.GetTimeWithCommonUse_1(data.time_end));
                 }
@@ -66,6 +71,7 @@ namespace game.modules.operateactivity.oabeachfestival
         override public void Close()
         {
             base.Close();
+            _isOpen = false;
             // Stops the repeating CD tick so it does not keep running after the page closes.
             CancelInvoke();
         }
@@ -81,6 +87,11 @@ namespace game.modules.operateactivity.oabeachfestival
         void CD()
         {
             _countDownText.text = TimeUtils.SecondsToDHHMMSS(cd);
+            if (cd <= 0)
+            {
+                CancelInvoke("CD");
+                return;
+            }
             cd--;
         }
     }
