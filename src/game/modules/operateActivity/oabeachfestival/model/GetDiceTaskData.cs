@@ -24,8 +24,10 @@ namespace game.modules.operateactivity.oabeachfestival.model
 
             if (TaskType < data.TaskType)
                 return -1;
+            if (TaskType > data.TaskType)
+                return 1;
 
-            return 1;
+            return 0;
         }
     }
 }
