@@ -71,7 +71,7 @@ namespace game.modules.operateactivity.oacandies
                         AwardUnit unit = msg.units[i];
                         if (unit.index < Awards.Count)
                         {
-                            Awards[i].Set(unit);
+                            Awards[(int)unit.index].Set(unit);
                         }
                     }
 
@@ -97,6 +97,11 @@ namespace game.modules.operateactivity.oacandies
         void CD()
         {
             TimeNum.text = TimeUtils.SecondsToDHHMMSS(cd);
+            if (cd <= 0)
+            {
+                CancelInvoke("CD");
+                return;
+            }
             cd--;
         }
     }
