@@ -163,15 +163,19 @@ namespace game.modules.operateactivity.oacandies
         private void OnDHClicked(GameObject go)
         {
             SoundPlay.Instance.PlayEffectByID(51);
+            AwardUnit claimed = mData;
             OperateActivityManager.Instance.ReqGetOAItemAward(DynamicActivityId.DynamicActivity_Condition,
-                mData.index, msg =>
+                claimed.index, msg =>
                 {
                     if (msg.ret_code == 0)
                     {
                         // The unit is marked claimed locally so the button changes without waiting
                         // for a refetch.
-                        mData.award_state = 2;
-                        Refresh();
+                        claimed.award_state = 2;
+                        if (mData == claimed)
+                        {
+                            Refresh();
+                        }
 
                         // A successful claim with no item awards only updates the row and opens no
                         // popup.
