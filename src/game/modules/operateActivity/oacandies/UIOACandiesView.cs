@@ -59,9 +59,11 @@ namespace game.modules.operateactivity.oacandies
                     // breaks.
                     Desc.text = msg.activity_desc.Replace("/n", "\n");
                     cd = msg.count_down;
-                    // Each successful Open starts another repeating call without cancelling the
-                    // last one. Only Close cancels them.
-                    InvokeRepeating("CD", 0, 1);
+                    // An earlier repeating call is cancelled first, and none starts once Close
+                    // has hidden the page.
+                    CancelInvoke("CD");
+                    if (gameObject.activeSelf)
+                        InvokeRepeating("CD", 0, 1);
                 }
             }));
         }
@@ -77,11 +79,16 @@ namespace game.modules.operateactivity.oacandies
 
         /// <summary>
         /// The shown value is drawn before it is decremented, so the first tick shows count_down
-        /// itself. Nothing stops the count at zero.
+        /// itself. The repeating call stops once the count reaches zero.
         /// </summary>
         private void CD()
         {
             TextCD.text = TimeUtils.SecondsToDHHMMSS(cd);
+            if (cd <= 0)
+            {
+                CancelInvoke("CD");
+                return;
+            }
             cd--;
         }
     }
