@@ -41,6 +41,8 @@ namespace game.modules.operateactivity.oachampionpunch
 
         private bool m_IsBeKilled = false;
 
+        private IEnumerator m_WalkRoutine;
+
         /// <summary>
         /// A type 2 enemy closer than this to the main character is hidden without being killed.
         /// </summary>
@@ -52,6 +54,10 @@ namespace game.modules.operateactivity.oachampionpunch
         /// </summary>
         public void Init(EnemyModelInfo enemyInfo)
         {
+            if (m_WalkRoutine != null)
+            {
+                StartCoroutineManager.Stop(m_WalkRoutine);
+            }
             m_IsBeKilled = false;
             m_ForceStopMove = false;
             m_EnemyInfo = enemyInfo;
@@ -79,7 +85,8 @@ namespace game.modules.operateactivity.oachampionpunch
                     break;
             }
             CharaModelTrans.localScale = Vector3.one * 1.4f;
-            StartCoroutineManager.Start(StartWalkBehavior());
+            m_WalkRoutine = StartWalkBehavior();
+            StartCoroutineManager.Start(m_WalkRoutine);
         }
 
         /// <summary>
@@ -158,7 +165,10 @@ namespace game.modules.operateactivity.oachampionpunch
         public void EnemyBeKilled(Action<EnemyModelInfo> callBack = null)
         {
             m_IsBeKilled = true;
-            StartCoroutineManager.Stop(StartWalkBehavior());
+            if (m_WalkRoutine != null)
+            {
+                StartCoroutineManager.Stop(m_WalkRoutine);
+            }
             if (m_EnemyInfo.IsKilled)
             {
                 return;
@@ -184,7 +194,10 @@ namespace game.modules.operateactivity.oachampionpunch
         public void KillEnemyImmediately()
         {
             m_IsBeKilled = true;
-            StartCoroutineManager.Stop(StartWalkBehavior());
+            if (m_WalkRoutine != null)
+            {
+                StartCoroutineManager.Stop(m_WalkRoutine);
+            }
         }
 
         /// <summary>
