@@ -194,6 +194,13 @@ namespace game.modules.operateactivity.oachampionpunch
             // not keep animating on objects that are about to go.
             if (m_IsNeedDestroyObj)
             {
+                m_UpQueue.Clear();
+                m_DownQueue.Clear();
+                m_LeftQueue.Clear();
+                m_RightQueue.Clear();
+                m_LoadModelEnd = false;
+                m_LoadMapEnd = false;
+
                 //删除地图和角色
                 UnityEngine.Object.Destroy(m_MapObj);
                 UnityEngine.Object.Destroy(m_MainChara);
@@ -648,7 +655,7 @@ namespace game.modules.operateactivity.oachampionpunch
                 var enemyComp = go.AddComponent<OAChampionPunchEnemyController>();
                 enemyComp.CharaModel = go;
                 enemyComp.CharaModelTrans = go.transform;
-                enemyComp.CharaType = OAChampionPunchCharaType.ENUM_TYPE_GOLD_ENEMY;
+                enemyComp.CharaType = OAChampionPunchCharaType.ENUM_TYPE_FRIENDLY;
                 go.SetActive(true);
                 EnemyModelInfo ei = new EnemyModelInfo();
                 ei.ModelObj = go;
