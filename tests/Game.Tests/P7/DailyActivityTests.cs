@@ -179,6 +179,11 @@ namespace Game.Tests.P7
                 Assert.NotNull(GameSession.Shown<DailyVirtualBattleView>());
                 Assert.True(GameSession.RunUntil(() => Player.Host.FindActive("Panel_hero_2") != null && Player.Host.FindActive("Panel_hero_3") == null),
                     "the pool's tiles after hero 1003 are not filled");
+                // Random fill puts the pool's two heroes in the line-up, whose six slots outnumber them.
+                GameSession.Click("Panel_hero_sj");
+                DailyVirtualBattleView view = GameSession.Active<DailyVirtualBattleView>();
+                Assert.True(GameSession.RunUntil(() => Slot(view, "Imagel_select_hero_1") && Slot(view, "Imagel_select_hero_2")),
+                    "random fill does not fill the line-up from a pool of two");
             }
             finally
             {

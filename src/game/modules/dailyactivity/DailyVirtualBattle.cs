@@ -160,17 +160,15 @@ namespace game.modules.DailyActivity
         }
             
         /// <summary>
-        /// Fills only the empty slots with random heroes not already picked, without repeats. There
-        /// must be at least as many unpicked pool heroes as empty slots, or thList runs out.
+        /// Fills only the empty slots with random heroes not already picked, without repeats, until
+        /// the unpicked pool heroes run out.
         /// </summary>
         private void OnRandomClick(GameObject gameObject)
         {
             SoundPlay.Instance.PlayEffectByID(4);
             List<int> thList = new List<int>();
-            for (int i = 0; i < HeroNum; i++)
+            for (int i = 0; i < HeroNum && i < rvm.teamer.Count; i++)
             {
-                // Reads teamer by index up to HeroNum, so the pool list must hold at least HeroNum
-                // entries.
                 if (!mineids.Contains(rvm.teamer[i]))
                 {
                     thList.Add(rvm.teamer[i]);
@@ -178,7 +176,7 @@ namespace game.modules.DailyActivity
             }
             for (int i = 0; i < mineids.Length; i++)
             {
-                if (mineids[i] == 0)
+                if (mineids[i] == 0 && thList.Count > 0)
                 {
                     // Random.value can return 1.0, so the index is capped at the last hero.
                     int index = Mathf.Min(Mathf.FloorToInt(UnityEngine.Random.value * thList.Count), thList.Count - 1);
@@ -460,7 +458,7 @@ namespace game.modules.DailyActivity
             }
             for (int i = 0; i < HeroNum; i++)
             {
-                itemList[i].Refresh(mineids.Contains(rvm.teamer[i]) ? 1 : 0);
+                itemList[i].Refresh(i < rvm.teamer.Count && mineids.Contains(rvm.teamer[i]) ? 1 : 0);
             }
         }
     }
