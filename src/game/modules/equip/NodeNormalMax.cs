@@ -258,6 +258,11 @@ namespace game.modules.equip
             InitCanbuyMaterialData();
         }
 
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove(ModelProxy.MAIN_RESOURCE_CHANGE, OnCurrencyChgCallback);
+        }
+
         private void OnCurrencyChgCallback(SimpleEvent obj)
         {
             // Redraws on currency change only while the equip view is in state 1 and data has been
