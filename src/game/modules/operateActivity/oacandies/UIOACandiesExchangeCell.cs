@@ -227,15 +227,21 @@ namespace game.modules.operateactivity.oacandies
                 return;
             }
             SuperDebug.Log(mData.award_desc + "tttttttttt");
+            AwardUnit unit = mData;
+            int itemId = ritem_id;
+            int itemNum = ritem_num;
             game.common.manager.OperateActivityManager.Instance.ReqGetOAItemAward(DynamicActivityId.DynamicActivity_ArticleExchange, mData.index, (msg) => {
                 SuperDebug.Log((msg.activity_id) + "////////////////////////");
                 if (msg.ret_code == 0)
                 {
-                    PhpCountManager.Instance.ItemExchange(ritem_id, ritem_num);
+                    PhpCountManager.Instance.ItemExchange(itemId, itemNum);
                     // The count is lowered locally so the row updates without waiting for a
                     // reload.
-                    mData.left -= 1;
-                    Refresh();
+                    unit.left -= 1;
+                    if (unit == mData)
+                    {
+                        Refresh();
+                    }
 
                     // The parent list refreshes so other rows that use the same items recheck
                     // their costs.
