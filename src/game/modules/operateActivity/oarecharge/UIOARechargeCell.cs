@@ -46,14 +46,18 @@ namespace game.modules.operateactivity.oarecharge
         {
             SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The claim is sent for this tier's index within the total-recharge activity.
-            OperateActivityManager.Instance.ReqGetOAItemAward(MsgPb.DynamicActivityId.DynamicActivity_TotalRecharge, mData.index, (msg) =>
+            MsgPb.AwardUnit claimed = mData;
+            OperateActivityManager.Instance.ReqGetOAItemAward(MsgPb.DynamicActivityId.DynamicActivity_TotalRecharge, claimed.index, (msg) =>
             {
                 if (msg.ret_code == (int)MessageCode.SUCCESS)
                 {
                     // The claimed state (2) is set locally so the button changes without reloading
                     // the list.
-                    mData.award_state = 2;
-                    UpdateButton();
+                    claimed.award_state = 2;
+                    if (mData == claimed)
+                    {
+                        UpdateButton();
+                    }
                     //领取奖励
                     if (msg.award != null && msg.award.item_awards != null && msg.award.item_awards.Count > 0)
                     {
