@@ -60,6 +60,11 @@ namespace game.modules.operateactivity.oadoubledrop
         void CD()
         {
             Text_refresh_time.text = TimeUtils.SecondsToDHHMMSS(cd);
+            if (cd <= 0)
+            {
+                CancelInvoke("CD");
+                return;
+            }
             cd--;
         }
 
