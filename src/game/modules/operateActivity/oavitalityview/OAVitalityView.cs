@@ -112,7 +112,13 @@ namespace game.modules.operateactivity.oavitalityview
         {
             // Shows the current value, then decrements it. With cd = 5 the screen shows 5, then 4,
             // and so on.
-            txtCD.text = TimeUtils.SecondsToDHHMMSS(cd--);
+            txtCD.text = TimeUtils.SecondsToDHHMMSS(cd);
+            if (cd <= 0)
+            {
+                CancelInvoke("CD");
+                return;
+            }
+            cd--;
         }
         IEnumerator CDRoutine(long cd)
         {            
