@@ -50,7 +50,9 @@ namespace game.modules.operateactivity.oadoubledrop
                 Text_introduction.text = msg.activity_desc;
                 cd = msg.count_down;
                 // Ticks once per second, starting now; Close cancels the repeat.
-                InvokeRepeating("CD", 0, 1);
+                CancelInvoke("CD");
+                if (gameObject.activeSelf)
+                    InvokeRepeating("CD", 0, 1);
             });
         }
 
