@@ -305,7 +305,7 @@ namespace game.modules.operateactivity.oachampionpunch
         {
             // The comparison uses squared length, so a threshold of 5 means a per-frame drag delta
             // of about 2.24 pixels.
-            if (data.delta.sqrMagnitude > m_AttackDragDistance)
+            if (data.delta.sqrMagnitude > m_AttackDragDistance && m_PlayerController != null)
             {
                 m_CanAttack = false;
                 // The controller calls RequestKillEnmey back with the enemy it hits.
@@ -369,6 +369,9 @@ namespace game.modules.operateactivity.oachampionpunch
 
                 m_IsScoreAwardInitialized = true;
             }
+
+            m_CurrentScoreAwardPosIndex = m_ScoreAwardStartIndex;
+            m_CurrentAddedProgress = 0.0f;
 
             RequestStartMiniGame();
         }
@@ -579,7 +582,8 @@ namespace game.modules.operateactivity.oachampionpunch
             {
                 // The copy is instantiated so the slot's icon stays in place while the duplicate
                 // flies toward the award panel.
-                m_MoveItem = Instantiate(m_ScoreAwardPrefArray[lastScorePosIndex]);
+                GameObject moveItem = Instantiate(m_ScoreAwardPrefArray[lastScorePosIndex]);
+                m_MoveItem = moveItem;
                 m_MoveItem.transform.SetParent(m_ScoreAwardPosList[lastScorePosIndex]);
                 m_MoveItem.transform.localPosition = m_ScoreAwardPrefArray[lastScorePosIndex].transform.localPosition;
                 m_MoveItem.transform.localScale = m_ScoreAwardPrefArray[lastScorePosIndex].transform.localScale;
@@ -590,20 +594,20 @@ namespace game.modules.operateactivity.oachampionpunch
                 // The tween ids are stored so OnExitMiniGame can cancel them. An id of 0 means no
                 // tween is running, and RemoveMoveItem restores that value.
                 m_MoveTweenId = SuperTween.Instance.To(m_MoveItem.transform.localPosition, targetPos, 1, (pos) => {
-                    m_MoveItem.transform.localPosition = pos;
+                    moveItem.transform.localPosition = pos;
                 }, () =>
                 {
-                    m_MoveItem.transform.localPosition = targetPos;
+                    moveItem.transform.localPosition = targetPos;
                 });
                 m_MoveScaleTweenId = SuperTween.Instance.To(m_MoveItem.transform.localScale, new Vector3(0.2f, 0.2f, 0.2f), 1.0f, (scale) =>
                 {
-                    m_MoveItem.transform.localScale = scale;
+                    moveItem.transform.localScale = scale;
                 }, () =>
                 {
                     // The copy is destroyed after a short delay rather than in the callback
-                    // itself. Only one flying item is tracked at a time; a second crossing during
-                    // the flight overwrites m_MoveItem.
-                    StartCoroutineManager.Start(RemoveMoveItem());
+                    // itself. Only the latest flying item is tracked for exit; each copy removes
+                    // only itself.
+                    StartCoroutineManager.Start(RemoveMoveItem(moveItem));
                 });
             }
             m_LastScore = score;
@@ -621,6 +625,21 @@ namespace game.modules.operateactivity.oachampionpunch
 
             m_MoveTweenId = 0;
             m_MoveScaleTweenId = 0;
+        }
+
+        private IEnumerator RemoveMoveItem(GameObject item)
+        {
+            yield return Yielders.WaitForSeconds(0.1f);
+            if (item != null)
+            {
+                Destroy(item);
+            }
+            if (m_MoveItem == item)
+            {
+                m_MoveItem = null;
+                m_MoveTweenId = 0;
+                m_MoveScaleTweenId = 0;
+            }
         }
 
         #region Requests
