@@ -12,9 +12,13 @@ namespace game.modules.operateactivity.oadailygoals
         {
             base.Awake();
             this.InitAllChildren();
-            // Registered in Awake with no Remove shown, so the handler stays registered after this
-            // button is destroyed.
+            // Registered in Awake and removed in OnDestroy.
             EventBus.Instance.Add(OAConst.OA_GET_DAILY_GOALS_TAB_RED_STATE_CHANGE, TabBtnRedChange);
+        }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove(OAConst.OA_GET_DAILY_GOALS_TAB_RED_STATE_CHANGE, TabBtnRedChange);
         }
 
         private void TabBtnRedChange(SimpleEvent obj)
