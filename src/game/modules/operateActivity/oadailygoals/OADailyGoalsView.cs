@@ -78,6 +78,7 @@ namespace game.modules.operateactivity.oadailygoals
         /// </summary>
         private int m_nowGetIndex = 0;
         private List<ItemData> m_nowAwardList = new List<ItemData>();
+        private List<ItemData> m_nowGetAwardList = new List<ItemData>();
         private ItemData m_nowFinalAward;
         private int m_nowDays = 0;
         private bool m_isReqing = false;
@@ -149,13 +150,18 @@ namespace game.modules.operateactivity.oadailygoals
             // The claimed day is stored before the request so GetAwardCallBack still knows which
             // unit to mark.
             m_nowGetIndex = m_nowIndex;
+            m_nowGetAwardList = new List<ItemData>(m_nowAwardList);
             OperateActivityManager.Instance.ReqGetOAItemAward(m_oAId, m_nowIndex, GetAwardCallBack);
         }
 
         private void GetAwardCallBack(RetDynamicActivityGetAward ret)
         {
             SoundPlay.Instance.PlayEffectByID(51);
-            ShowAwardDataManager.Instance.ShowAward(m_nowAwardList);
+            ShowAwardDataManager.Instance.ShowAward(m_nowGetAwardList);
+            if (m_oAInfo == null)
+            {
+                return;
+            }
             for(int i=0; i<m_oAInfo.units.Count; i++)
             {
                 if(m_oAInfo.units[i].index == m_nowGetIndex)
@@ -166,7 +172,10 @@ namespace game.modules.operateactivity.oadailygoals
                     break;
                 }
             }
-            SetGetBtn(DynamicAwardState.DynamicAward_has_get, m_nowGetIndex);
+            if (m_nowGetIndex == m_nowIndex)
+            {
+                SetGetBtn(DynamicAwardState.DynamicAward_has_get, m_nowGetIndex);
+            }
             SetTabRedDot(m_nowGetIndex, false);
         }
         /// <summary>
