@@ -28,6 +28,7 @@ namespace game.modules.operateactivity.oadiamondrecharge
 		private GameObject	m_ListAnim;
 
 		private bool				m_IsOAOver;
+		private bool				m_IsOpen;
 
 		private void Awake()
 		{
@@ -45,12 +46,14 @@ namespace game.modules.operateactivity.oadiamondrecharge
 		{
 			// Ignores the passed id and always uses the manager's single-recharge id.
 			base.Open(UIOADiamondRechargeManager.Instance.OAId);
+			m_IsOpen = true;
 			OperateActivityManager.Instance.ReqOAInfo(UIOADiamondRechargeManager.Instance.OAId, ResponseOAInfo);
 		}
 
 		public override void Close()
 		{
 			base.Close();
+			m_IsOpen = false;
 			// Stops the countdown so CountDownCallBack cannot fire while the tab is closed.
 			m_Timer.Dispose();
 			m_ListAnim.SetActive(false);
@@ -61,7 +64,7 @@ namespace game.modules.operateactivity.oadiamondrecharge
 		{
 			// Once the countdown has ended, late responses are dropped so a closed activity is not
 			// redrawn.
-			if (m_IsOAOver)
+			if (m_IsOAOver || !m_IsOpen)
 				return;
 			// Stored before the list is filled, because cells read this data when a reward is
 			// claimed.
@@ -88,7 +91,7 @@ namespace game.modules.operateactivity.oadiamondrecharge
 		private void OnDaysDataReset(SimpleEvent se)
 		{
 			// Skips the daily refresh after the activity has ended.
-			if (m_IsOAOver)
+			if (m_IsOAOver || !m_IsOpen)
 				return;
 			OperateActivityManager.Instance.ReqOAInfo(UIOADiamondRechargeManager.Instance.OAId, ResponseOAInfo);
 		}
