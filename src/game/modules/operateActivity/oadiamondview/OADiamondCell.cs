@@ -142,15 +142,17 @@ namespace game.modules.operateactivity.oadiamondview
 
         private void OnGetClicked(GameObject go)
         {
-            OperateActivityManager.Instance.ReqGetOAItemAward(GetActivityID(), unit.index, (msg) =>
+            MsgPb.AwardUnit clicked = unit;
+            OperateActivityManager.Instance.ReqGetOAItemAward(GetActivityID(), clicked.index, (msg) =>
             {
                 // A nonzero ret_code leaves the state unchanged so the player can retry.
                 if (msg.ret_code == 0)
                 {
                     // Set locally so the cell shows claimed without waiting for a new info
                     // request.
-                    unit.award_state = 2;
-                    updateButtonState();
+                    clicked.award_state = 2;
+                    if (unit == clicked)
+                        updateButtonState();
                     // The button state is updated even when there is nothing to show in the
                     // acquire window.
                     if (msg.award == null || msg.award.item_awards == null || msg.award.item_awards.Count == 0)
