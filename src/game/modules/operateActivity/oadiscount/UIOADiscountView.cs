@@ -33,7 +33,7 @@ namespace game.modules.operateactivity.oadiscount
         {
             MonBehaviourExtension.InitAllChildren(this);
             // Registered in Awake, so pushes arrive even before the first response;
-            // NtfSellingProInfo assumes OADiscountInfoData has already been set.
+            // NtfSellingProInfo skips them until OADiscountInfoData has been set.
             NetService.Instance().RegisterFeedback(Command.NTF_SELLING_PRO_TIMES, NtfSellingProInfo);
             m_BannerBg.SetActive(false);
         }
@@ -101,6 +101,10 @@ namespace game.modules.operateactivity.oadiscount
         void NtfSellingProInfo(byte[] bytes)
         {
             MsgPb.RetDynamicActivity srcData = UIOADiscountManager.Instance.OADiscountInfoData;
+            if (srcData == null)
+            {
+                return;
+            }
 
             MsgPb.NtfSellingProTimes recData = ProtobufHelper.DeSerialize<MsgPb.NtfSellingProTimes>(bytes);
             for (int i=0;i< recData.times_info.Count;i++)
