@@ -81,6 +81,10 @@ namespace Game.Tests.P9
                 + Day(now - 172800, now - 86400, 4020201) + ", " + Day(now - 3600, 2000000000, 4020202) + " ] } } }");
             Assert.True(GameSession.RunUntil(() => UnityEngine.Object.FindObjectsOfType<UIOADiscountWeekCell>().Any(c => c.gameObject.activeInHierarchy
                 && GameSession.Texts(c).Contains(TextCsv.Load("item_name_4020202")))), "the day on sale's goods are not listed");
+            // A stock push that sells out the shown day's goods shows them sold out.
+            GameSession.Server.Push(Command.NTF_SELLING_WEEK_TIMES, "{ \"type\": \"MsgPb.NtfSellingWeekTimes\", \"fields\": { \"times_info\": [ { \"id\": 1, \"index\": 0, \"times\": 0 } ] } }");
+            Assert.True(GameSession.RunUntil(() => UnityEngine.Object.FindObjectsOfType<UIOADiscountWeekCell>().Any(c => c.gameObject.activeInHierarchy
+                && GameSession.Texts(c).Contains(TextCsv.Load("Tips_operate_limit_07")))), "the sold-out goods are not shown sold out");
             GameSession.Click("dayNormalTabBtn_0");
             Assert.True(GameSession.RunUntil(() => UnityEngine.Object.FindObjectsOfType<UIOADiscountWeekCell>().Where(c => c.gameObject.activeInHierarchy)
                 .Select(c => P3.MainScreenMenuTests.Text(c, "Text_item_name")).SequenceEqual(new[] { TextCsv.Load("item_name_4020201") })), "the first day's goods are not listed");

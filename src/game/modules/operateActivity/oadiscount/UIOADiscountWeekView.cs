@@ -251,9 +251,13 @@ namespace game.modules.operateactivity.oadiscount
                 // id and index address the day and the item, matching their positions in infos.
                 data.selling_week_extra_param.infos[timesInfo.id].items[timesInfo.index].svr_limit = timesInfo.times;
             }
-            // Rebuilds all tabs. m_CurrentSelectDay is kept, so the item list is redrawn only if
-            // the chosen day changes.
+            // Rebuilds all tabs. m_CurrentSelectDay is kept, and the item list of the chosen day is
+            // redrawn so the remaining counts are current.
             SetData(data);
+            if (m_CurrentSelectDay >= 0)
+            {
+                m_ScrollView.SetDataAndKeepLocation(data.selling_week_extra_param.infos[m_CurrentSelectDay].items);
+            }
         }
     }
 }
