@@ -192,6 +192,7 @@ namespace game.modules.operateactivity.oadrawcard
             else
             {
                 _model.isRefresh = true;
+                SetRank();
             }
             InitText();
             base.Open(model);
