@@ -123,14 +123,24 @@ namespace Game.Tests.P9
         public void AClosedDrawLeavesItsView()
         {
             UIOADrawCardView view = OpenDraw();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int ticket = user.ticket;
+            Player.Host.Wait(45);
+            int input = Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen;
             try
             {
+                // Closed while a draw's roulette turns (input shut), the draw gives the input back.
+                user.ticket = 10000;
+                GameSession.Click("btn_gm1");
+                Assert.True(GameSession.RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen < input), "the roulette did not start");
                 GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY,
                     "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 2, \"activity_id\": 19 } }");
                 Assert.True(GameSession.RunUntil(() => GameSession.Active<UIOADrawCardView>() == null), "the closed draw stayed open");
+                Assert.True(GameSession.RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen == input), "the input stayed shut");
             }
             finally
             {
+                user.ticket = ticket;
                 GameSession.Server.Push(Command.NTF_DYNAMIC_ACTIVITY,
                     "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 1, \"activity_id\": 19, \"special_units\": { \"id\": 19 } } }");
                 GameSession.RunUntil(() => OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_kp));

@@ -143,6 +143,9 @@ namespace game.modules.operateactivity.oadrawcard
         //特效物体
         private GameObject _enterEffObj;
 
+        //转盘动画播放中（输入已关闭）
+        private bool _isEnterAnimPlaying;
+
         private void Awake()
         {
             this.InitAllChildren();
@@ -189,6 +192,13 @@ namespace game.modules.operateactivity.oadrawcard
 
         private void Start()
         {
+        }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("UpdateOADrawCardMainRedDot", UpdateBoxRedDot);
+            EventBus.Instance.Remove("OADrawCardOver", OADrawCardOver);
+            EventBus.Instance.Remove("EVERYDAY_DATA_RESET", UpdateBtn);
         }
 
         private void Update()
@@ -446,6 +456,7 @@ namespace game.modules.operateactivity.oadrawcard
                 if (ModuleVoAssemble.oaDrawCard.State == PanelState.DISPOSED)
                 {
                     GameObject.Destroy(go);
+                    return;
                 }
                 DisplayUtil.addChild(_roleRoot, go);
                 // The UI model is scaled by 200 and turned 180 degrees so it faces the camera.
@@ -634,6 +645,7 @@ namespace game.modules.operateactivity.oadrawcard
                 // Raycasts stay blocked for the whole animation so no second draw or close can
                 // start; they are re-enabled only when the animation reports it has stopped.
                 SuperGraphicRaycast.SetIsOpen(false, "UIOADrawCardView->OpenInterimAnim");
+                _isEnterAnimPlaying = true;
                 SetViewShowState(false);
                 //当当前活动类型为钻石，则打开转盘表现，否则表现与暗雷一致
                 //停播放抽卡音效的协程
@@ -645,6 +657,7 @@ namespace game.modules.operateactivity.oadrawcard
                 {
                     StopCoroutine(drawCoroutine);
                     SuperGraphicRaycast.SetIsOpen(true, "UIOADrawCardView->OpenInterimAnim");
+                    _isEnterAnimPlaying = false;
                     OADrawCardModel model = new OADrawCardModel();
                     model.DrawType = type;
                     model.Result = data;
@@ -724,6 +737,12 @@ namespace game.modules.operateactivity.oadrawcard
             if (_enterEffObj != null)
             {
                 GameObject.Destroy(_enterEffObj);
+            }
+            // Destroyed before its stop event, the animation never reopens the input.
+            if (_isEnterAnimPlaying)
+            {
+                _isEnterAnimPlaying = false;
+                SuperGraphicRaycast.SetIsOpen(true, "UIOADrawCardView->OpenInterimAnim");
             }
 
             StopAllCoroutines();
