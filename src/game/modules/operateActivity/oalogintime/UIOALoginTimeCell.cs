@@ -58,6 +58,8 @@ namespace game.modules.operateactivity.oalogintime
 
         bool m_IsInitialized = false;
         int m_OpenTime = 0;     // 界面打开当下的时间
+        // Time each entry became the active tier, kept across cell reuse and list refreshes.
+        static Dictionary<AwardUnit, int> s_OpenTimes = new Dictionary<AwardUnit, int>();
 
         public UIOALoginTimeCell() { }
 
@@ -138,7 +140,12 @@ namespace game.modules.operateactivity.oalogintime
 
             // Time spent online since this moment is added to the server's left value, so progress
             // runs locally without polling.
-            m_OpenTime = ServerTime.Instance.GetTime();
+            if (!m_Data.IsActivity || !s_OpenTimes.TryGetValue(m_AwardData, out m_OpenTime))
+            {
+                m_OpenTime = ServerTime.Instance.GetTime();
+                if (m_Data.IsActivity)
+                    s_OpenTimes[m_AwardData] = m_OpenTime;
+            }
 
             InitCell();
 
