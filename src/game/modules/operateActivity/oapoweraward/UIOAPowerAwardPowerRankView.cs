@@ -39,16 +39,16 @@ namespace game.modules.operateactivity.oapoweraward
         /// </summary>
         private void OnEnable()
         {
-            this.m_DisplayCoroutine = StartCoroutineManager.Start(this.ShowRankList());
+            this.m_DisplayCoroutine = this.StartCoroutine(this.ShowRankList());
         }
 
         private void OnDisable()
         {
             if (this.m_DisplayCoroutine != null)
             {
-                // Stops the coroutine through this component, although it was started through
-                // StartCoroutineManager.
+                // Stops the coroutine that was started through this component.
                 this.StopCoroutine(this.m_DisplayCoroutine);
+                this.m_DisplayCoroutine = null;
             }
 
             if (!m_IsInitialized)
