@@ -74,6 +74,11 @@ namespace game.modules.operateactivity.oapoweraward
             // frame is still shown.
             yield return utils.Yielders.EndOfFrame;
 
+            if (!isActiveAndEnabled)
+            {
+                yield break;
+            }
+
             m_ScrollView.SetData(m_AwardList);
             m_ListAnim.SetActive(true);
             yield break;
