@@ -74,11 +74,12 @@ namespace game.modules.operateactivity.oapoweraward
         /// </summary>
         private void InitCell()
         {
-            // More rewards than slots is only logged.
+            // More rewards than slots is logged, and only the rewards that fit the slots are shown.
             int num = m_Data.items.Count;
             if (num > m_AwardPos.Count)
             {
                 SuperDebug.LogWarning("=== Award num is more than display position. ===");
+                num = m_AwardPos.Count;
             }
 
             int i = 0;
@@ -132,6 +133,11 @@ namespace game.modules.operateactivity.oapoweraward
             // 隐藏
             for (; i < m_ItemPrefArray.Length; ++i)
             {
+                if (m_HeroPrefArray[i] != null)
+                {
+                    m_HeroPrefArray[i].SetActive(false);
+                }
+
                 if (m_ItemPrefArray[i] == null)
                 {
                     continue;
