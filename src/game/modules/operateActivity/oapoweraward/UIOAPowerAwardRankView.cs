@@ -36,7 +36,7 @@ namespace game.modules.operateactivity.oapoweraward
 
         private void OnEnable()
         {
-            m_DisplayCoroutine = StartCoroutineManager.Start(ShowAwardList());
+            m_DisplayCoroutine = StartCoroutine(ShowAwardList());
         }
 
         private void OnDisable()
