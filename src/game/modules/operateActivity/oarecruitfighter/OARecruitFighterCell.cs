@@ -95,7 +95,11 @@ namespace game.modules.operateactivity.oarecruitfighter
 					}
 				}
 				m_AwardPreArray [i].SetActive (true);
-				var item = m_AwardPreArray [i].GetComponent<UIItemHead> () ?? m_AwardPreArray [i].AddComponent<UIItemHead> ();
+				var item = m_AwardPreArray [i].GetComponent<UIItemHead> ();
+				if (item == null)
+				{
+					item = m_AwardPreArray [i].AddComponent<UIItemHead> ();
+				}
 				item.SetItemInfo (new ItemData (m_Data.items [i].item_id, m_Data.items [i].item_num), true, true);
 			}
 			for (; i < m_AwardPreArray.Length; i++)
