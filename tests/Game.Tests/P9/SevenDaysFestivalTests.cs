@@ -51,6 +51,19 @@ namespace Game.Tests.P9
         }
 
         [Fact]
+        public void TheLastDayBeginningShowsTheFinalClaim()
+        {
+            GameSession.Open();
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY", Festival.Replace("\"count_down\": 500000", "\"count_down\": 86401").Replace("\"extra_param\": [ 0 ]", "\"extra_param\": [ 86401 ]"));
+            GameSession.ClickUpRight("btn_qtl");
+            OASevenDaysFestivalView view = GameSession.Shown<OASevenDaysFestivalView>();
+            Assert.NotNull(view);
+            Assert.True(GameSession.RunUntil(() => view.GetComponentsInChildren<OASevenDaysFestivalCell>().Length == 2), "day 1's tasks were not listed");
+            Assert.False(Child(view, "btn_lqjl").activeSelf);
+            Assert.True(GameSession.RunUntil(() => Child(view, "btn_lqjl").activeSelf), "the final claim did not show as the last day began");
+        }
+
+        [Fact]
         public void ARefusedFestivalClaimLeavesTheTaskToClaim()
         {
             OASevenDaysFestivalCell task = OpenFirstTask("{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 1 } }");

@@ -228,6 +228,7 @@ namespace game.modules.operateactivity.oasevendaysfestival
 
         private void OnDestroy()
         {
+            EventBus.Instance.Remove("RECONNECT_SUCCESS", this.OnNetworkReconnect);
             if (this.m_ItemIconPref != null)
             {
                 Destroy(this.m_ItemIconPref);
@@ -415,7 +416,10 @@ namespace game.modules.operateactivity.oasevendaysfestival
                     this.m_RemainEventDays = day;
                     int currentDay= OASevenDaysFestivalManager.Instance.FinalDay - m_RemainEventDays;
                     OASevenDaysFestivalManager.Instance.EventDays = currentDay;
-                    this.SetDaysTabGrayState(currentDay-1);
+                    if (currentDay - 1 < this.m_DaysBtnNormalList.Count)
+                    {
+                        this.SetDaysTabGrayState(currentDay-1);
+                    }
                     UpdateTotalProgress();
                 }
 
@@ -553,6 +557,7 @@ namespace game.modules.operateactivity.oasevendaysfestival
             }
             this.m_IsNeedUpdateList = true;
             this.m_IsChangeTab = true;
+            this.m_IsNeedInitIndex = true;
             this.m_SelectDay = idx;
             OASevenDaysFestivalManager.Instance.SelectedDay = idx;
             this.UpdateDayListInfo(idx);
@@ -870,8 +875,8 @@ namespace game.modules.operateactivity.oasevendaysfestival
                         this.m_TabsBtnCtrl.Reset();
                     }
 
-                    // m_CurrentTypeIdIndex is not reset when the day changes, so a new day with
-                    // fewer types could put it out of range.
+                    // m_CurrentTypeIdIndex is reset through m_IsNeedInitIndex when the day
+                    // changes, so it stays within the new day's types.
                     this.SetListInfo(this.m_TargetInfoDic[this.m_TypeIdList[this.m_CurrentTypeIdIndex]]);
                 }
             }
@@ -888,6 +893,7 @@ namespace game.modules.operateactivity.oasevendaysfestival
         private void UpdateDayListInfo(SimpleEvent se)
         {
             this.m_IsCommunicating = false;
+            this.m_IsNeedUpdateList = true;
             // The event carries the one-based day number as its first data item.
             int day = (int)se.data[0];
             this.UpdateDayListInfo(day);
@@ -897,6 +903,7 @@ namespace game.modules.operateactivity.oasevendaysfestival
         {
             if (this.gameObject.activeSelf)
             {
+                this.m_IsCommunicating = true;
                 OperateActivityManager.Instance.ReqOAInfo(OASevenDaysFestivalManager.Instance.OAId,
                     this.ResponseOAInfo);
             }
@@ -971,6 +978,7 @@ namespace game.modules.operateactivity.oasevendaysfestival
             // The request waits one frame so it goes out after the reconnect handling in that
             // frame has finished.
             yield return Yielders.EndOfFrame;
+            this.m_IsCommunicating = true;
             OperateActivityManager.Instance.ReqOAInfo(OASevenDaysFestivalManager.Instance.OAId,
                 this.ResponseOAInfo);
         }
