@@ -79,13 +79,16 @@ namespace game.modules.operateactivity.oatimelimitedgift
         {
             UIOATimeLimitedGiftManager.Instance.OATimeLimitedGiftInfoData = data;
             // Only the items of the first unit are shown. More than six items would run past the
-            // slot arrays. Slots beyond the item count are not hidden here, so items from an
-            // earlier reply can stay visible.
+            // slot arrays. Slots beyond the item count are hidden after the loop.
             for (int i = 0; i < data.units[0].items.Count; i++)
             {
                 m_ItemPrefArray[i].SetActive(true);
                 // The item id and count are cast to uint for ItemData.
                 m_UIItemHeadArray[i].SetItemInfo(new ItemData((uint)data.units[0].items[i].item_id, (uint)data.units[0].items[i].item_num), true, true);
+            }
+            for (int i = data.units[0].items.Count; i < m_ItemPrefArray.Length; i++)
+            {
+                m_ItemPrefArray[i].SetActive(false);
             }
             // count_down is taken as seconds remaining, as given by the server.
             m_Timer.InitTimer(data.count_down, CountDownCallBack);
