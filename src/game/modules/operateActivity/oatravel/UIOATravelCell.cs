@@ -145,7 +145,8 @@ namespace game.modules.operateactivity.oatravel
         private void OnGetBtnClicked()
         {
             SoundPlay.Instance.PlayEffectByID(51);
-            OperateActivityManager.Instance.ReqGetOAItemAward(UIOATravelDataManager.Instance.OAId, m_Data.index, ResponseGetAward);
+            AwardUnit unit = m_Data;
+            OperateActivityManager.Instance.ReqGetOAItemAward(UIOATravelDataManager.Instance.OAId, unit.index, awardData => ResponseGetAward(awardData, unit));
         }
 
         private void OnGotoBtnClicked()
@@ -155,15 +156,18 @@ namespace game.modules.operateactivity.oatravel
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JDrawCard);
         }
 
-        private void ResponseGetAward(RetDynamicActivityGetAward awardData)
+        private void ResponseGetAward(RetDynamicActivityGetAward awardData, AwardUnit unit)
         {
             // The claimed state is set locally as soon as the reply arrives, and the shared data
             // is updated next.
-            m_Data.award_state = 2;
-            SetCellBtnState();
+            unit.award_state = 2;
+            if (unit == m_Data)
+            {
+                SetCellBtnState();
+            }
             // This updates the cached data, re-sorts the list through the event bus, and refreshes
             // the tab red dot.
-            UIOATravelDataManager.Instance.GetAwardSuccess(m_Data.index);
+            UIOATravelDataManager.Instance.GetAwardSuccess(unit.index);
             List<ItemData> itemList = new List<ItemData>();
             for (int i = 0; i < awardData.award.item_awards.Count; i++)
             {
