@@ -88,7 +88,8 @@ namespace game.modules.operateactivity.oaviptimelimitgift
             if (data.units.Count > 0)
             {
                 m_DefaultIndex = data.units[0].index;
-                OAVipTimeLimitGiftManager.Instance.CurrentSelectIndex = m_DefaultIndex;
+                if (m_IsBack)
+                    OAVipTimeLimitGiftManager.Instance.CurrentSelectIndex = m_DefaultIndex;
                 m_MenuList.SetData<AwardUnit>(data.units);
                 
                 // On the first reply after opening, show the first unit; on later replies keep
@@ -110,7 +111,7 @@ namespace game.modules.operateactivity.oaviptimelimitgift
 
         private void CountDownCallBack()
         {
-            OperateActivityManager.Instance.CloseOperateActivity(DynamicActivityId.DynamicActivity_online_award);
+            OperateActivityManager.Instance.CloseOperateActivity((DynamicActivityId)OAVipTimeLimitGiftManager.Instance.OAId);
             StartCoroutineManager.Start(EndFunc());
 
         }
