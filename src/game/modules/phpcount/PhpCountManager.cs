@@ -125,6 +125,7 @@ namespace game.modules.phpcount
             {           
                 SuperDebug.LogError("333 请马上联系李明，谢谢，Error phpCount: " + count.error);
             }
+            count.Dispose();
         }
 
         /// <summary>
