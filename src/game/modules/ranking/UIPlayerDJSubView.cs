@@ -8,6 +8,7 @@ namespace game.modules.ranking
     using MsgPb;
 	using System.Collections;
 	using System.Collections.Generic;
+	using System.Linq;
 	using UnityEngine;
 	using UnityEngine.UI;
     using utils;
@@ -94,8 +95,8 @@ namespace game.modules.ranking
         // 排序方法
         public int PlayerLevelCompareDelegate(RankUserLevelUnit a, RankUserLevelUnit b)
         {
-            // Orders by level, highest first; players on the same level end up in no defined
-            // order.
+            // Orders by level, highest first. The board sorts stably instead, so players on the
+            // same level keep the server's order.
             int value = b.user_lv - a.user_lv;
             return value;
         }
@@ -123,7 +124,7 @@ namespace game.modules.ranking
                 if (indexOf < 0) hasEquipedList.Add(selfData);// 如果没有上榜，就直接加上
                 else hasEquipedList[indexOf] = selfData;// 如果上榜就更新数据
 
-                hasEquipedList.Sort(PlayerLevelCompareDelegate);// 进行排序
+                hasEquipedList = hasEquipedList.OrderByDescending(x => x.user_lv).ToList();// 进行排序
                 if (hasEquipedList.Count > m_ShowNum) hasEquipedList.RemoveAt(m_ShowNum);// 删除超出的名次
 
                 indexOf = hasEquipedList.FindIndex((RankUserLevelUnit x) =>
