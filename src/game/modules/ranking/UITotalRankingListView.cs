@@ -63,8 +63,8 @@ namespace game.modules.ranking
                 RankingListViewModel viewModel = model as RankingListViewModel;
                 // A fresh open takes the caller's model. Returning from a child panel keeps the
                 // stored model and restores its sub-page from the manager; with no stored model
-                // that line would fail.
-                if (m_IsBack)
+                // it takes the caller's model.
+                if (m_IsBack || m_PanelModel == null)
                 {
                     m_PanelModel = viewModel;
                 }
@@ -95,7 +95,8 @@ namespace game.modules.ranking
         private void InitView()
         {
             // Reset clicks DefaultIndex, which runs OnPageLabelClicked while m_IsFirstOpen is
-            // still true, so the saved sub-page is used only for this first load.
+            // true, so the saved sub-page is used only for this load.
+            m_IsFirstOpen = true;
             m_PageLabelCtrl.DefaultIndex = m_LastPageIndex;
             m_PageLabelCtrl.Reset();
             // From here on, switching tabs resets to that page's first sub-page index: 0, 3, 6 or
