@@ -79,6 +79,30 @@ namespace Game.Tests.P3
             }
         }
 
+        [Fact]
+        public void ARefusedGoldBuyLeavesTheBuyButtonWorking()
+        {
+            GameSession.Open();
+            MsgPb.MainUserData user = UserManager.Instance.UserInfo;
+            int ticket = user.ticket;
+            user.ticket = 100;
+            try
+            {
+                GameSession.Reply("RET_BUY_GOLD", "{ \"type\": \"MsgPb.RetBuyGold\", \"fields\": { \"retcode\": 2 } }");
+                GameSession.Click("Panel_resoure_gold");
+                Assert.NotNull(GameSession.Shown<AddGoldView>());
+                int asked = GameSession.Server.Requests.Count(r => r == Command.REQ_BUY_GOLD);
+                GameSession.Click("btn_dj");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_BUY_GOLD) == asked + 1), "no buy was sent");
+                GameSession.Click("btn_dj");
+                Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_BUY_GOLD) == asked + 2), "the refused buy left the button dead");
+            }
+            finally
+            {
+                user.ticket = ticket;
+            }
+        }
+
         // With 2 bought, the batch buys the day's last 3 (rows 3-5: 120 diamonds); once the server counts 5, the redraw
         // prices the greyed batch on rows 6-15 (1050).
         [Fact]

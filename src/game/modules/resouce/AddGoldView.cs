@@ -127,8 +127,9 @@ namespace game.modules.resouce
 		/// </summary>
 		private bool m_successWillBack = false;
 		/// <summary>
-		/// Cleared just before a purchase request is sent. Only the three result-widget close
-		/// callbacks set it back to true.
+		/// Cleared just before a purchase request is sent. The three result-widget close callbacks
+		/// set it back to true, and so does a purchase that is refused (short balance or an error
+		/// reply).
 		/// </summary>
 		public bool isCanClick=true;
 		public AddGoldView()
@@ -185,6 +186,7 @@ namespace game.modules.resouce
 			if (UserManager.Instance.UserInfo.ticket < totalDiamond)
 			{
 				ShowDiamondNotEnough(UserManager.Instance.UserInfo.ticket, totalDiamond);
+				isCanClick = true;
 				return;
 			}
 
@@ -199,6 +201,10 @@ namespace game.modules.resouce
 					return;
 				}
 				
+				if ((RetCodeType)retBuyGold.retcode != RetCodeType.SUCCESS)
+				{
+					isCanClick = true;
+				}
 				switch ((RetCodeType)retBuyGold.retcode)
 				{
 				case RetCodeType.ERROR_CONFIG:
@@ -238,8 +244,8 @@ namespace game.modules.resouce
 		
 		/// <summary>
 		/// Each purchase of the day has its own price row, keyed by its index counting from 1.
-		/// Example: with 3 bought today and addCount 2, the prices of rows 4 and 5 are summed. A
-		/// missing row for an index makes GetData's result null here.
+		/// Example: with 3 bought today and addCount 2, the prices of rows 4 and 5 are summed. Past
+		/// the table's last row, that row's price is used as a ceiling.
 		/// </summary>
 		private int GetTotalDiamond(int addCount)
 		{
@@ -247,7 +253,7 @@ namespace game.modules.resouce
 			int hasBuyCount = UserManager.Instance.UserInfo.today_gold_buy_times;
 			for (int i = 0; i < addCount; i++)
 			{
-				int buyPrice = StaticData.GetData<BuyGoldObj>(hasBuyCount + i + 1).gold_price;
+				int buyPrice = GetNeedDiamondCount(hasBuyCount + i + 1);
 				resultDiamond += buyPrice;
 			}
 
@@ -553,8 +559,8 @@ namespace game.modules.resouce
 		}
 		
 		/// <summary>
-		/// Clicks are re-enabled only when a result widget closes. Each of the three widgets has
-		/// its own handler.
+		/// After a purchase, clicks are re-enabled when a result widget closes. Each of the three
+		/// widgets has its own handler.
 		/// </summary>
 		private void OnWidgetAddTenSuccessCloseCallback()
 		{
