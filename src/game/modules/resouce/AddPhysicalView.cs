@@ -62,6 +62,12 @@ namespace game.modules.resouce
             EventBus.Instance.Add(ResourceEventName.EVERYDAY_DATA_RESET, ShowNeedDiamond);
         }
 
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove(game.modules.user.UserEventName.USER_LV_CHANGE, ShowNeedDiamond);
+            EventBus.Instance.Remove(ResourceEventName.EVERYDAY_DATA_RESET, ShowNeedDiamond);
+        }
+
         public override void Open(PanelModelBase model)
         {
             base.Open(model);
