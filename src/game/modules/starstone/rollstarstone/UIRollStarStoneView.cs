@@ -762,20 +762,22 @@ namespace game.modules.starstone.rollstarstone
             int times;
             UIRollStarStoneManager.Instance.GetRollTypeAndTimes(out type, out times);
             // Diamond spending is reported only for diamond draws. A free single draw has no cost.
-            // Five ticket draws also pass the times != 1 branch and are reported at the five-draw
-            // diamond price, because only the roll type can tell them apart.
+            // Ticket draws are told apart by the roll type and are not reported.
             if (type == 2)
             {
                 if (times == 1)
                 {
                     if (UIRollStarStoneManager.Instance.CurrentRollType !=
-                        UIRollStarStoneManager.ENUM_ROLL_STARSTONE_TYPE.E_Roll_FreeOne)
+                        UIRollStarStoneManager.ENUM_ROLL_STARSTONE_TYPE.E_Roll_FreeOne &&
+                        UIRollStarStoneManager.Instance.CurrentRollType !=
+                        UIRollStarStoneManager.ENUM_ROLL_STARSTONE_TYPE.E_Roll_TicketOne)
                     {
                         PhpCountManager.Instance.DiamondCost(52,
                             StaticData.GetData<CommonObj>(1).star_open_box_price01);
                     }
                 }
-                else
+                else if (UIRollStarStoneManager.Instance.CurrentRollType !=
+                    UIRollStarStoneManager.ENUM_ROLL_STARSTONE_TYPE.E_Roll_TicketFive)
                 {
                     PhpCountManager.Instance.DiamondCost(52,
                             StaticData.GetData<CommonObj>(1).star_ten_open_box01);
