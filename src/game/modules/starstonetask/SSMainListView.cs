@@ -43,6 +43,7 @@ namespace game.modules.starstonetask
         private Vector3 m_lastCameraRot;
         private float m_lastCameraFieldView;
         private GameObject m_scene;
+        private int m_loadVersion;
         [SerializeField]
         private Vector3 m_cameraPos = Vector3.zero;
         [SerializeField]
@@ -123,10 +124,16 @@ namespace game.modules.starstonetask
             // Must be paired with the Remove in Close, or the handler keeps firing on a closed
             // view.
             EventBus.Instance.Add(SSTaskTypeConst.SS_TASK_LIST_NEED_REFRESH, OnTaskListNeedRefresh);
+            int version = ++m_loadVersion;
             if (m_scene == null)
             {
                 GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/map/P_Map_Main_Bar_01.prefab", (obj) =>
                 {
+                    if (version != m_loadVersion)
+                    {
+                        GameObject.Destroy(obj);
+                        return;
+                    }
                     m_scene = obj;
                     // Captured before any camera change below, so Close can restore the hub's
                     // camera.
@@ -247,21 +254,22 @@ namespace game.modules.starstonetask
             }
         }
         /// <summary>
-        /// Restores the camera after destroying the scene. This relies on the scene callback having
-        /// run; otherwise the saved values are still zero.
+        /// Restores the camera after destroying the scene, only when the scene callback has run and
+        /// captured the camera.
         /// </summary>
         public override void Close()
         {
             base.Close();
             EventBus.Instance.Remove(SSTaskTypeConst.SS_TASK_LIST_NEED_REFRESH, OnTaskListNeedRefresh);
+            m_loadVersion++;
             if (m_scene != null)
             {
                 GameObject.Destroy(m_scene);
                 m_scene = null;
+                Camera.main.transform.position = m_lastCameraPos;
+                Camera.main.transform.eulerAngles = m_lastCameraRot;
+                Camera.main.fieldOfView = m_lastCameraFieldView;
             }
-            Camera.main.transform.position = m_lastCameraPos;
-            Camera.main.transform.eulerAngles = m_lastCameraRot;
-            Camera.main.fieldOfView = m_lastCameraFieldView;
         }
     }
 }
