@@ -83,6 +83,8 @@ namespace game.modules.starstonetask
 
         private GameObject[] m_listShadow;
 
+        private int m_showVersion;
+
         [UIChild("Hero_ShadowPlane")] private GameObject m_heroShadow;
 
         [UIChild("eff_UIStarStoneTask")] private GameObject m_effect;
@@ -183,10 +185,11 @@ namespace game.modules.starstonetask
                 RoleFactory.Instance.GetRole<MainRole>(fd.Model, AnimationClipType.ui, go =>
                 {
                     // If the panel has already gone back to InitPanel by the time the role loads,
-                    // the loaded object is destroyed. The callback below still runs on it.
+                    // the loaded object is destroyed and the callback below is skipped.
                     if (ModuleVoAssemble.SSTaskDispatchView.State == UIPanelEnum.InitPanel)
                     {
                         Destroy(go);
+                        return;
                     }
 
                     MainRole role = go.GetComponent<MainRole>();
@@ -248,6 +251,7 @@ namespace game.modules.starstonetask
 
         public void ClearHeroObjects()
         {
+            m_showVersion++;
             for (int i = 0; i < m_MaxHeroNums; i++)
             {
                 if (m_listHeroObj[i] != null)
@@ -278,8 +282,15 @@ namespace game.modules.starstonetask
                 // Heroes load asynchronously, so each callback fills its own slot. The index is
                 // copied into a local so each callback keeps its own slot rather than sharing the
                 // loop variable.
+                int version = m_showVersion;
                 GetHeroObj(m_model.HeroIdAttr[index], go =>
                 {
+                    if (version != m_showVersion)
+                    {
+                        Destroy(go);
+                        return;
+                    }
+
                     go.transform.SetParent(m_listHeroTrans[index]);
                     SetObjTrans(index, go, info);
                     SetImageTrans(index, info);
@@ -398,12 +409,16 @@ namespace game.modules.starstonetask
             });
 
             // Fills at most task_num slots with the top matches. Slots beyond the number of free
-            // heroes keep their current value.
+            // heroes are emptied.
             for (int i = 0; i < taskObj.task_num; i++)
             {
                 if (i < matchData.Count)
                 {
                     m_model.HeroIdAttr[i] = matchData[i].HeroID;
+                }
+                else
+                {
+                    m_model.HeroIdAttr[i] = 0;
                 }
             }
 
