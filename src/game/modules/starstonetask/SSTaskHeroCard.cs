@@ -106,6 +106,11 @@ namespace game.modules.starstonetask
         {
             SetData(m_cardData);
         }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove(SSTaskTypeConst.SS_TASK_HERO_CARD_NEED_REFRESH, OnTaskHeroNeedRefresh);
+        }
         #endregion
 
         #region public function
