@@ -228,7 +228,7 @@ namespace game.modules.starstonetask
             AssitList.Clear();
             // Counters are reset to the configured maxima and RefreshTaskTimes to 10000, not to
             // zero; BuyScroll and TaskListStatus keep their old values.
-            AttackTimes = MaxAssitTimes;
+            AttackTimes = MaxAttackTimes;
             RevengeTimes = MaxRevengeTimes;
             RefreshTaskTimes = 10000;
             AllTaskList.Clear();
@@ -366,8 +366,8 @@ namespace game.modules.starstonetask
                 {
                     GuildManager.CheckResultAndCallback<RetStarStoneAttack>(bytes, retCallback =>
                     {
-                        // Attack, assist, refresh and buy only change local counters when retcode
-                        // is zero; revenge increments without checking it.
+                        // Attack, assist, refresh, buy and revenge only change local counters when
+                        // retcode is zero.
                         if (retCallback.retcode != 0)
                         {
                             return;
@@ -425,6 +425,10 @@ namespace game.modules.starstonetask
                 {
                     GuildManager.CheckResultAndCallback<RetStarStoneAvenge>(bytes, retCallback =>
                     {
+                        if (retCallback.retcode != 0)
+                        {
+                            return;
+                        }
                         RevengeTimes += 1;
                     }, callback);
                 }
@@ -629,6 +633,11 @@ namespace game.modules.starstonetask
                             {
                                 tempList.Add(task.Key);
                             }
+                        }
+                        StarStoneTask stoppedTask = AllTaskList.Find(t => t.taskseq == taskSeq);
+                        if (stoppedTask != null)
+                        {
+                            tempList.AddRange(stoppedTask.heroid);
                         }
                         for (int i = 0; i < tempList.Count; i++)
                         {
