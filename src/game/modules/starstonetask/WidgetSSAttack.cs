@@ -232,6 +232,10 @@ namespace game.modules.starstonetask
         {
             StarStoneTaskManager.Instance.GetSSAttackDataList(retResult =>
             {
+                if (m_currentTabType != ESSAttackTabType.Attack)
+                {
+                    return;
+                }
                 var datas = new List<SSAttackItemData>();
                 for (var i = 0; i < retResult.items.Count; ++i)
                 {
