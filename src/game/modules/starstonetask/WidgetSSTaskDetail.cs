@@ -167,8 +167,8 @@ namespace game.modules.starstonetask
                     StarstaskTaskObj data = StaticData.GetData<StarstaskTaskObj>(m_model.TaskData.taskid);
                     string text = string.Empty;
                     ESSTaskStatusType taskStatus = SSTaskTools.GetTaskStatus(m_model.TaskData, out text);
-                    // Open calls Add on the event bus again without a Remove first. Each status
-                    // change during one visit can register TaskNeedRefresh one more time.
+                    // Open removes TaskNeedRefresh before adding it again, so a status change
+                    // during one visit leaves one handler.
                     if (taskStatus != m_lastStatus)
                     {
                         StoryHide();
@@ -257,11 +257,12 @@ namespace game.modules.starstonetask
 
         public override void Open(PanelModelBase model)
         {
-            // Both Update and a status change lead back here, so the refresh handler can be added
-            // more than once while the panel stays open.
+            // Both Update and a status change lead back here, so any earlier refresh handler is
+            // removed before it is added again.
             base.Open(model);
             SoundPlay.Instance.PlayEffectByID(141);
             m_model = (model as SSTaskDetailModel);
+            EventBus.Instance.Remove(SSTaskTypeConst.SS_TASK_LIST_NEED_REFRESH, new System.Action<SimpleEvent>(TaskNeedRefresh));
             EventBus.Instance.Add(SSTaskTypeConst.SS_TASK_LIST_NEED_REFRESH, new System.Action<SimpleEvent>(TaskNeedRefresh));
             RefreshView();
         }
