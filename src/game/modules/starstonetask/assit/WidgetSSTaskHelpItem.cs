@@ -121,12 +121,13 @@ namespace game.modules.starstonetask.assit
             SoundPlay.Instance.PlayEffectByID(51);
             // The server retcode is read positionally into RetAssitType, so the enum order must
             // match the server's codes; unknown codes fall through silently.
-            StarStoneTaskManager.Instance.ReqSSAssit(SSMainListView.CurrentPlayerID, m_data.StarStoneTask.taskseq, (retCallback) =>
+            var assistedData = m_data;
+            StarStoneTaskManager.Instance.ReqSSAssit(SSMainListView.CurrentPlayerID, assistedData.StarStoneTask.taskseq, (retCallback) =>
             {
                 switch ((RetAssitType)retCallback.retcode)
                 {
                     case RetAssitType.Success:
-                        PhpCountManager.Instance.StoneHelp((int)m_data.UserID, m_data.StarStoneTask.taskid);
+                        PhpCountManager.Instance.StoneHelp((int)assistedData.UserID, assistedData.StarStoneTask.taskid);
 
                         var tempDataArray = new List<ItemData>();
                         // itemid and num are parallel lists indexed together, so num must be at
@@ -144,10 +145,11 @@ namespace game.modules.starstonetask.assit
                         var helpReduceTime = StaticData.GetData<StarstaskCommonObj>(1);
                         // The local finish time is shortened by the configured reduction so the
                         // countdown updates at once without refetching the task.
-                        m_data.StarStoneTask.finishtime -= helpReduceTime.help_reduce_time;
+                        assistedData.StarStoneTask.finishtime -= helpReduceTime.help_reduce_time;
                         // Re-running SetData recomputes status and button visibility from the
                         // shortened finish time.
-                        SetData(m_data);
+                        if (m_data == assistedData)
+                            SetData(m_data);
                         EventBus.Instance.Dispatch(SSTaskTypeConst.SS_TASK_LIST_NEED_REFRESH);
                         break;
                     case RetAssitType.Nonentity:
