@@ -113,9 +113,11 @@ namespace game.modules.task {
             continue;
           }
 
-          // Only the last previous-quest condition decides the result, because every other
-          // condition resets bUnlock to true.
+          // The first unfinished previous-quest condition ends the check and locks the quest.
           bUnlock = finishTask.ContainsKey(int.Parse(taskUnlock[k][1]));
+          if (!bUnlock) {
+            break;
+          }
         }
 
         if (!bUnlock) {
