@@ -164,10 +164,16 @@ namespace game.modules.task
         {
             ReqDailyTaskList msg = new ReqDailyTaskList();
             // The server reply carries no tab, so CompleteDailyTaskList routes the data by
-            // m_currentTaskType; switching tabs before the reply arrives sends it to the newly
-            // selected widget.
+            // m_currentTaskType; a reply for a tab that is no longer selected is ignored.
+            TaskType reqType = m_currentTaskType;
             msg.class_type = (int)m_currentTaskType;
-            DOAService.Instance.CallRemote<ReqDailyTaskList>(Command.REQ_DAILY_TASK_LIST, msg, Command.RET_DAILY_TASK_LIST, CompleteDailyTaskList);
+            DOAService.Instance.CallRemote<ReqDailyTaskList>(Command.REQ_DAILY_TASK_LIST, msg, Command.RET_DAILY_TASK_LIST, bytes =>
+            {
+                if (reqType == m_currentTaskType)
+                {
+                    CompleteDailyTaskList(bytes);
+                }
+            });
         }
 
 
