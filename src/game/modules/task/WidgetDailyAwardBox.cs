@@ -99,7 +99,7 @@ namespace game.modules.task
         private void OnBoxClicked(GameObject obj)
         {
             // A box that has already been claimed only shows its rewards; a box that is neither
-            // claimed nor claimable ignores the click.
+            // claimed nor claimable shows its rewards and the activity it needs.
             if (m_boxState == EDailyActiveBoxState.HasGot)
             {
                 ShowRewards();
@@ -107,6 +107,7 @@ namespace game.modules.task
             }
             if (m_boxState != EDailyActiveBoxState.CanGet)
             {
+                ShowRewards();
                 return;
             }
             ReqDailyTaskBoxAward reqMsg = new ReqDailyTaskBoxAward();
