@@ -97,6 +97,10 @@ namespace game.modules.task
 
         public List<BossRuleItem> m_showItems4 = new List<BossRuleItem>();
 
+        private readonly Dictionary<List<BossRuleItem>, int> m_pendingRewardCounts = new Dictionary<List<BossRuleItem>, int>();
+
+        private readonly Dictionary<Transform, ItemData> m_pendingRewardData = new Dictionary<Transform, ItemData>();
+
         public enum EDailyTaskAwardRetType
         {
             Succcess = 0,
@@ -308,13 +312,14 @@ namespace game.modules.task
         }
 
         /// <summary>
-        /// Sends the claim for this task id. The reply handler reads m_data when it runs, so if the
-        /// cell is rebound meanwhile the shown rewards come from the new task.
+        /// Sends the claim for this task id. The reply handler shows the rewards of the claimed
+        /// task, even if the cell is rebound meanwhile.
         /// </summary>
         private void ReqGetAward()
         {
             var send = new ReqDailyTaskAward();
             send.task_id = m_data.ConfigData.ID;
+            var claimedData = m_data;
             DOAService.Instance.CallRemote<ReqDailyTaskAward>(Command.REQ_DAILY_TASK_AWARD, send,
                 Command.RET_DAILY_TASK_AWARD,
                 bytes =>
@@ -330,7 +335,7 @@ namespace game.modules.task
                             // Each award entry is parsed as id and count; a non-numeric field
                             // makes int.Parse throw.
                             List<string[]> tmpList =
-                                GuildCommonUse.TransConfig(m_data.ConfigData.task_award);
+                                GuildCommonUse.TransConfig(claimedData.ConfigData.task_award);
                             List<ItemData> list = new List<ItemData>();
 
                             for (int i = 0; i < tmpList.Count; i++)
@@ -342,10 +347,10 @@ namespace game.modules.task
 
                             // VIP tasks replace the configured awards with the single entry from
                             // GetVipTask, the same rule SetRewards uses for display.
-                            if (m_data.IsVipTask())
+                            if (claimedData.IsVipTask())
                             {
                                 list.Clear();
-                                var vipDatas=m_data.GetVipTask();
+                                var vipDatas=claimedData.GetVipTask();
                                 ItemData itemData = new ItemData(
                                     int.Parse(vipDatas[0]), int.Parse(vipDatas[1]));
                                 list.Add(itemData);
@@ -471,17 +476,30 @@ namespace game.modules.task
                 }
                 else
                 {
+                    // The latest data for this frame is applied when its item arrives; slots
+                    // already requested are not requested again.
+                    m_pendingRewardData[rewardsParent[n]] = itemData;
+                    int pending;
+                    m_pendingRewardCounts.TryGetValue(items, out pending);
+                    if (n < items.Count + pending)
+                    {
+                        continue;
+                    }
+
+                    m_pendingRewardCounts[items] = pending + 1;
                     GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/GUI/UIGoodsPrefabNew.prefab",
                         delegate(GameObject go)
                         {
-                            // The callback captures n and itemData per iteration, so each new item
-                            // goes to its own frame even if it arrives late.
+                            // Each new item takes the next pool slot and that slot's frame, so the
+                            // pool order matches the frames whatever order items arrive in.
+                            m_pendingRewardCounts[items]--;
+                            int slot = items.Count;
                             BossRuleItem item = go.AddComponent<BossRuleItem>();
                             ((RectTransform) go.transform).pivot = new Vector2(0.5f, 0.5f);
-                            item.transform.SetParent(rewardsParent[n]);
+                            item.transform.SetParent(rewardsParent[slot]);
                             item.transform.localScale = Vector3.one;
                             item.transform.localPosition = Vector3.zero;
-                            item.SetData(itemData);
+                            item.SetData(m_pendingRewardData[rewardsParent[slot]]);
                             items.Add(item);
                         }, true);
                 }
