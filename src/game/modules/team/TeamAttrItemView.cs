@@ -111,9 +111,9 @@ namespace game.modules.team
             }
 
             var teamTalent = 0;
-            // unlock_condition2 holds the prerequisite talent id and the level it needs. It is
-            // read for Length before the null check below, so a null array throws here.
-            if (teamObj.unlock_condition2.Length > 0)
+            // unlock_condition2 holds the prerequisite talent id and the level it needs. A null
+            // array is skipped here and treated as no requirement below.
+            if (teamObj.unlock_condition2 != null && teamObj.unlock_condition2.Length > 0)
             {
                 //获取前置talent_id的等级
                 teamTalent = TrainManager.Instance.GetLvByTal(teamObj.unlock_condition2[0]);
@@ -127,7 +127,7 @@ namespace game.modules.team
             var heroState = 0;
             // unlock_condition3 holds the source (1 or 2, mapped to state1 or state2) and the
             // required value; any other source leaves heroState at 0.
-            if (teamObj.unlock_condition3.Length > 0)
+            if (teamObj.unlock_condition3 != null && teamObj.unlock_condition3.Length > 0)
             {
                 switch (teamObj.unlock_condition3[0])
                 {
