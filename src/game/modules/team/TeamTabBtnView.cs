@@ -122,6 +122,8 @@ namespace game.modules.team
                         // Number shown before each listed condition, counting only conditions that
                         // exist, so the list reads 1, 2 without gaps.
                         int index = 0;
+                        Text_tj1.text = "";
+                        Text_tj2.text = "";
                         if (teamObj.unlock_condition1 > 0)
                         {
                             index++;
