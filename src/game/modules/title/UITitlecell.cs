@@ -270,14 +270,14 @@ namespace game.modules.title
         }
         private void showTime()
         {
-            // Ticks once a second, clamps at 0 and then stops. The last line still prints the zero
-            // time after the text is cleared.
+            // Ticks once a second, clamps at 0, then clears the text and stops.
             --cdTime;
             if (cdTime < 0)
             {
                 cdTime = 0;
                 _remaiTimeText.text = string.Empty;
                 CancelInvoke("showTime");
+                return;
             }
             _remaiTimeText.text = cdTime >= 24 * 60 * 60 ? TimeUtils.SecondsToDHHMMSS(cdTime) : TimeUtils.SecondsToHHMMSS(cdTime);
         }
