@@ -192,8 +192,8 @@ namespace game.modules.upgrade
                 {
                     m_IsNeedReturnMainMenu = true;
                     // Only an unlock whose priority value is below 999 can become the main one. A
-                    // later such entry always replaces the earlier one, which is moved to the
-                    // finished list. Entries at 999 or above go straight to the finished list.
+                    // later entry with a lower value replaces the earlier one, which is moved to the
+                    // finished list. Other entries go straight to the finished list.
                     if(systemObj.system_priority < defaultPriorityLevel)
                     {
                         if(mainPriorityId > 0)
@@ -201,6 +201,7 @@ namespace game.modules.upgrade
                             unlockTypeList.Add((EFuncUnlockType)mainPriorityId);
                         }
                         mainPriorityId = unlockInfoList[index];
+                        defaultPriorityLevel = systemObj.system_priority;
                     }
                     else
                     {
