@@ -228,6 +228,7 @@ namespace game.modules.vip
         {
             SyncVipInfo sync = ProtobufHelper.DeSerialize<SyncVipInfo>(bytes);
             bool isVipLvChanged = false;
+            int oldVipLevel = this.VipLevel;
             // The red dot is raised on any level change, up or down.
             if (this.VipLevel != sync.level)
             {
@@ -240,10 +241,10 @@ namespace game.modules.vip
             {
                 SuperDebug.Log("<color=#ff0000>=== Vip level is bigger than client table numbers. ===</color>");
                 this.VipLevel = this.VipMaxLevel;
-                // When capped, the change is not reported and the dot set above is cleared;
-                // UpdateRedDotState below sets the dot again anyway.
+                // When capped, the change is reported only if the capped level differs from the
+                // old one, and the dot set above is cleared; UpdateRedDotState below sets the dot again anyway.
                 this.IsNeedShowRedDot = false;
-                isVipLvChanged = false;
+                isVipLvChanged = oldVipLevel != this.VipLevel;
             }
             //低版本《增加这条赋值》可以删除，但必须确保万无一失
             UserManager.Instance.UserInfo.vip_level = (uint)this.VipLevel;
