@@ -985,14 +985,18 @@ namespace jalvonia.game.common.manager
         }
 
         /// <summary>
-        /// Awards are stored by wave, then by pos. Each award entry replaces the whole dictionary
-        /// for its wave, so only the last position given for a wave is kept.
+        /// Awards are stored by wave, then by pos. Entries for the same wave share one dictionary,
+        /// so every position given for a wave is kept.
         /// </summary>
         public void SetPreLevelAward(retEntryMiss award)
         {
             for (int i = 0; i < award.award.Count; ++i)
             {
-                Dictionary<int, List<boxAward>> awardInfo = new Dictionary<int, List<boxAward>>();
+                Dictionary<int, List<boxAward>> awardInfo;
+                if (!_preLevelAwardDic.TryGetValue(award.award[i].wave, out awardInfo))
+                {
+                    awardInfo = new Dictionary<int, List<boxAward>>();
+                }
                 awardInfo[award.award[i].pos] = award.award[i].award;
                 _preLevelAwardDic[award.award[i].wave] = awardInfo;
 
@@ -1127,7 +1131,8 @@ namespace jalvonia.game.common.manager
             }
             else
             {
-                falseCurChapterId = GetCurChapterInfo().chapterid;
+                retChapter curChapter = GetCurChapterInfo();
+                falseCurChapterId = curChapter != null ? curChapter.chapterid : 0;
             }
             return falseCurChapterId;
         }
