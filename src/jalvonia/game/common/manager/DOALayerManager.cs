@@ -108,7 +108,7 @@ namespace jalvonia.game.common.manager
 			TopPopLayer = GameObject.Find("TopPopLayer");
 			CommonGC = PublicTools.FindChild(TopPopLayer, "UICommonGC");
 			CommonGC.SetActive(false);
-			TopPopRect = AlertLayer.GetComponent<RectTransform>();
+			TopPopRect = TopPopLayer.GetComponent<RectTransform>();
 
 			HpBarLayer = GameObject.Find("HpBarLayer");
 			BuffHintLayer = GameObject.Find("BuffHintLayer");
