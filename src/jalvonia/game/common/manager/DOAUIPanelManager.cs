@@ -173,6 +173,9 @@ namespace jalvonia.game.common.manager {
             Action childCallback = () => {
                 openPanelVo = GetLastPanel();
                 if (openPanelVo.State == 0) {
+                    if (openPanelVo.PopUpType == LayerType.TypePanel) {
+                        _curMainOpenPanelVo = openPanelVo;
+                    }
                     ShowPanel(openPanelVo);
                 } else if (openPanelVo.PopUpType == LayerType.TypePanel) {
                     _curMainOpenPanelVo = openPanelVo;
