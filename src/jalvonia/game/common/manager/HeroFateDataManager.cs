@@ -58,7 +58,7 @@ namespace jalvonia.game.common.manager
 
         /// <summary>
         /// Rebuilds from the full hero list: server fates first, then fates of unowned heroes from
-        /// static data. Dictionary.Add throws if two heroes report the same fate_id.
+        /// static data. Conditions of a fate_id reported by several heroes are merged.
         /// </summary>
         public void SetData(List<HeroInfoAll> msgs)
         {
@@ -68,7 +68,18 @@ namespace jalvonia.game.common.manager
             {
                 foreach (herofate fate in msg.fate.fate_item)
                 {
-                    _alreadyExistFate.Add(fate.fate_id, fate);
+                    if (!_alreadyExistFate.ContainsKey(fate.fate_id))
+                    {
+                        _alreadyExistFate.Add(fate.fate_id, fate);
+                        continue;
+                    }
+                    foreach (int condition in fate.condition)
+                    {
+                        if (!_alreadyExistFate[fate.fate_id].condition.Contains(condition))
+                        {
+                            _alreadyExistFate[fate.fate_id].condition.Add(condition);
+                        }
+                    }
                 }
             }
 
@@ -169,9 +180,11 @@ namespace jalvonia.game.common.manager
                 _alreadyExistFate.Add(retFateActive.fate_id, mHerofate);
             }
             
-            // Appends without a duplicate check, so a repeated push adds the same condition twice.
-            // InactiveFate's single Remove would then leave one copy behind.
-            _alreadyExistFate[retFateActive.fate_id].condition.Add(retFateActive.condition);
+            // A repeated push adds nothing, so InactiveFate's single Remove clears the condition.
+            if (!_alreadyExistFate[retFateActive.fate_id].condition.Contains(retFateActive.condition))
+            {
+                _alreadyExistFate[retFateActive.fate_id].condition.Add(retFateActive.condition);
+            }
         }
 
         private void InactiveFate(byte[] obj)
