@@ -83,6 +83,9 @@ namespace Game.Tests.P3
                 Assert.True(GameSession.RunUntil(() => GameSession.Texts(view).Contains("+5")), "the try is not shown");
                 Assert.Contains("-2", GameSession.Texts(view));
                 Assert.Contains(Command.REQUEST_FIGHT_TEAM_SCOUR_MARTIAL_ARTS_TRAINING, GameSession.Server.Requests);
+                // The try's cost comes as an item change (money_chg, CT_MARTIALART_POINT 9): the points paid are taken off.
+                GameSession.Server.Push(Command.NOTIFY_ITEM_CHANGE, "{ \"type\": \"MsgPb.ItemUseChg\", \"fields\": { \"money_chg\": [ { \"type\": 9, \"num_chg\": -10 } ] } }");
+                Assert.True(GameSession.RunUntil(() => user.martial_arts == 0), "the points paid were not taken off");
 
                 GameSession.Reply("RESPONSE_FIGHT_TEAM_SCOUR_MARTIAL_ARTS", "{ \"type\": \"MsgPb.ResponseFightTeamScourMartialArts\", \"fields\": { \"id\": 1,"
                     + " \"data_list\": [ { \"type\": 1, \"value\": 35 }, { \"type\": 2, \"value\": 10 } ] } }");

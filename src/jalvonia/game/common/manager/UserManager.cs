@@ -446,6 +446,10 @@ namespace jalvonia.game.common.manager
                     {
                         for (int i = 0; i < funcTypes.Count; i++)
                         {
+                            if (!m_dictUnlockInfo.ContainsKey(funcTypes[i]))
+                            {
+                                continue;
+                            }
                             switch (finishType)
                             {
                                 case EFinishPlayActionType.MainUIAction:
@@ -929,6 +933,12 @@ namespace jalvonia.game.common.manager
                     break;
                 case CurrencyType.CT_FATE_POINT:
                     _userInfo.fatepoint += changeNum;
+                    break;
+                case CurrencyType.CT_MARTIALART_POINT:
+                    _userInfo.martial_arts += changeNum;
+                    break;
+                case CurrencyType.CT_COMMONT_SKILL_POINT:
+                    _userInfo.skillcoin += changeNum;
                     break;
                 case CurrencyType.CT_GUILD_FEAT_COIN:
                     _userInfo.consortia_feat_coin += changeNum;
