@@ -109,8 +109,11 @@ namespace jalvonia.game.common.network
             SuperTween.Instance.Remove(_oneSecond);
             SuperTween.Instance.Remove(_eightSecond);
             SuperTween.Instance.Remove(_heartSecond);
-            _dispatcher.callBackList.Clear();
-            _dispatcher.msgList.Clear();
+            lock (_dispatcher.msgList)
+            {
+                _dispatcher.callBackList.Clear();
+                _dispatcher.msgList.Clear();
+            }
             _sendName.Clear();
             _sendMsg.Clear();
             _resultName.Clear();
