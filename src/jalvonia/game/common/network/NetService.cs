@@ -307,6 +307,7 @@ public void Connect(string serverIp, int port, Action callback)
                 _cProtoNet.SocketClose();
             }
             SuperGraphicRaycast.SetIsOpen(true, "NetService-Dispose");
+            SuperRaycast.SetIsOpen(true, "NetService-Dispose");
         }
     }
 }
