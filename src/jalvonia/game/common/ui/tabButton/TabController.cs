@@ -83,7 +83,8 @@ namespace jalvonia.game.common.ui.tabButton
       }
       for (int i = 0, iMax = temList.Count; i < iMax; ++i)
       {
-        m_listButtons.Add(temList[i]);
+        if (!m_listButtons.Contains(temList[i]))
+          m_listButtons.Add(temList[i]);
       }
 
       for (int i = 0; i < m_listButtons.Count; i++)
