@@ -281,7 +281,7 @@ namespace jalvonia.game.modules.DrawCard
 
         /// <summary>
         /// Repaints every price, free label and notice dot from the server data. The cooldown and
-        /// activity timers are registered here, so calling this again registers them again.
+        /// activity timers are registered here, replacing any earlier registration.
         /// </summary>
         void InitView(RetChKaInfo data)
         {
@@ -300,6 +300,7 @@ namespace jalvonia.game.modules.DrawCard
             // free draws left there is nothing to count toward.
             if (data.gold_cooldown > 0 && data.gold_free_num > 0)
             {
+                TimerManager.Instance.UnRegister(UpdateCoinCd);
                 TimerManager.Instance.Register(UpdateCoinCd, 1, true);
             }
 
@@ -522,8 +523,10 @@ namespace jalvonia.game.modules.DrawCard
                 // tick.
                 SoulTimeUpdate();
 
+                TimerManager.Instance.UnRegister(SoulTimeUpdate);
                 TimerManager.Instance.Register(SoulTimeUpdate, 1, true);
             }
+            SuperTween.Instance.Remove(tweenid);
             index = 0;
             string temp = _hints[index];
             Text_hint.text = TextCsv.Load(temp);
