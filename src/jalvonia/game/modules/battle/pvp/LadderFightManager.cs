@@ -237,8 +237,8 @@ namespace jalvonia.game.modules.battle.pvp{
 		public MsgPb.heropvp GetDefencePvpDatabyHeroId(int heroid){
 			//取得英雄的ID
 			MsgPb.heropvp heroPvpInfo = null;
-			// This reads the raw defence list and ignores IsInversion, unlike GetDefencePvpData.
-			foreach( var item in _defenceHeroPvpList ){
+			// This reads the defence list with IsInversion applied, like GetDefencePvpData.
+			foreach( var item in DefenceHeroPvpList ){
 				if( item.heroid == heroid ){
 					heroPvpInfo = item;
 					break;
