@@ -106,7 +106,7 @@ namespace lib.fit
                 float rate = ScreenRate / (38.0f/64);
                 mainSceneBg.transform.localScale = new Vector3(mainSceneBg.transform.localScale.x * rate, 
                                                             mainSceneBg.transform.localScale.y * rate,
-                                                            mainSceneBg.transform.localScale.x);
+                                                            mainSceneBg.transform.localScale.z);
             }
         }
 
@@ -120,9 +120,9 @@ namespace lib.fit
             
             if(DevelopRate <= ScreenRate)
             {
-                transform.localScale = new Vector3(transform.localScale.x / cameraRectHeightRate, transform.localScale.y / cameraRectHeightRate);
+                transform.localScale = new Vector3(transform.localScale.x / cameraRectHeightRate, transform.localScale.y / cameraRectHeightRate, transform.localScale.z);
             }else{
-                transform.localScale = new Vector3(transform.localScale.x / cameraRectWidthRate, transform.localScale.y / cameraRectWidthRate);
+                transform.localScale = new Vector3(transform.localScale.x / cameraRectWidthRate, transform.localScale.y / cameraRectWidthRate, transform.localScale.z);
             }
         }
 
