@@ -50,6 +50,7 @@ namespace lib.screenshot
             }
             texture.Apply(false, false);
             byte[] bytes = texture.EncodeToJPG();
+            GameObject.Destroy(texture);
             if (!Directory.Exists(picturePath))
             {
                 Directory.CreateDirectory(picturePath);
@@ -89,12 +90,12 @@ namespace lib.screenshot
             if (ScreenFit.DevelopRate <= ScreenFit.ScreenRate)
             {
                 screenShot = new Texture2D(Screen.width, (int)(Screen.height * ScreenFit.cameraRectHeightRate), TextureFormat.RGB24, false);
-                screenShot.ReadPixels(new Rect(0, (1 - ScreenFit.cameraRectHeightRate) / 2 * Screen.height, Screen.width, Screen.height * ScreenFit.cameraRectHeightRate), 0, 0);
+                screenShot.ReadPixels(new Rect(0, 0, Screen.width, Screen.height * ScreenFit.cameraRectHeightRate), 0, 0);
             }
             else
             {
                 screenShot = new Texture2D((int)(Screen.width * ScreenFit.cameraRectWidthRate), Screen.height, TextureFormat.RGB24, false);
-                screenShot.ReadPixels(new Rect((1 - ScreenFit.cameraRectWidthRate) / 2 * Screen.width, 0, Screen.width * ScreenFit.cameraRectWidthRate, Screen.height), 0, 0);
+                screenShot.ReadPixels(new Rect(0, 0, Screen.width * ScreenFit.cameraRectWidthRate, Screen.height), 0, 0);
             }
             screenShot.Apply(false, false);
 
@@ -105,6 +106,7 @@ namespace lib.screenshot
             GameObject.Destroy(rt);//对资料清理处理
 
             byte[] bytes = screenShot.EncodeToJPG();
+            GameObject.Destroy(screenShot);
             if (!Directory.Exists(picturePath))
             {
                 Directory.CreateDirectory(picturePath);
