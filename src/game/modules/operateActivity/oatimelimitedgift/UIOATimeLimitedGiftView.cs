@@ -97,7 +97,7 @@ namespace game.modules.operateactivity.oatimelimitedgift
 
         private void CountDownCallBack()
         {
-            OperateActivityManager.Instance.CloseOperateActivity(DynamicActivityId.DynamicActivity_online_award);
+            OperateActivityManager.Instance.CloseOperateActivity(UIOATimeLimitedGiftManager.Instance.OAId);
         }
 
 
