@@ -106,7 +106,11 @@ namespace game.modules.operateactivity.oapoweraward
                         m_ItemPrefArray[i].SetActive(false);
                     }
 
-                    var heroHead = m_HeroPrefArray[i].GetComponent<UIHeroHead>() ?? m_HeroPrefArray[i].AddComponent<UIHeroHead>();
+                    var heroHead = m_HeroPrefArray[i].GetComponent<UIHeroHead>();
+                    if (heroHead == null)
+                    {
+                        heroHead = m_HeroPrefArray[i].AddComponent<UIHeroHead>();
+                    }
                     FashionData data = FashionTools.GetHeroDefaultFashionFromConfig(itemCfg.use_result);
                     heroHead.SetIsNormalUse(false);
                     heroHead.SetData(data, itemCfg.compose_suoyin_id, itemCfg.item_frame);
@@ -124,7 +128,11 @@ namespace game.modules.operateactivity.oapoweraward
                         m_HeroPrefArray[i].SetActive(false);
                     }
 
-                    var itemHead = m_ItemPrefArray[i].GetComponent<UIItemHead>() ?? m_ItemPrefArray[i].AddComponent<UIItemHead>();
+                    var itemHead = m_ItemPrefArray[i].GetComponent<UIItemHead>();
+                    if (itemHead == null)
+                    {
+                        itemHead = m_ItemPrefArray[i].AddComponent<UIItemHead>();
+                    }
 
                     itemHead.SetItemInfo(item, true, true);
                 }
