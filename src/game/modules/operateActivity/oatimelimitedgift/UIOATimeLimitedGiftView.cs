@@ -52,7 +52,11 @@ namespace game.modules.operateactivity.oatimelimitedgift
                 m_ItemPrefArray[i] = CreateUIItemPrefabObject(m_GoodsPosList[i]);
                 // The UIItemHead component is reused if the prefab already has one, so a second
                 // one is never added.
-                m_UIItemHeadArray[i] = m_ItemPrefArray[i].GetComponent<UIItemHead>() ?? m_ItemPrefArray[i].AddComponent<UIItemHead>();
+                m_UIItemHeadArray[i] = m_ItemPrefArray[i].GetComponent<UIItemHead>();
+                if (m_UIItemHeadArray[i] == null)
+                {
+                    m_UIItemHeadArray[i] = m_ItemPrefArray[i].AddComponent<UIItemHead>();
+                }
                 m_ItemPrefArray[i].SetActive(false);
             }
         }
