@@ -695,8 +695,11 @@ namespace game.modules.operateactivity.oasevendaysfestival
             }
 
             // 添加头像的脚本
-            var uiItemHead = this.m_ItemIconPref.GetComponent<UIItemHead>() ??
-                             this.m_ItemIconPref.AddComponent<UIItemHead>();
+            var uiItemHead = this.m_ItemIconPref.GetComponent<UIItemHead>();
+            if (uiItemHead == null)
+            {
+                uiItemHead = this.m_ItemIconPref.AddComponent<UIItemHead>();
+            }
             // The icon always shows the final reward item id with amount 0; the amount is shown in
             // the text above instead.
             uiItemHead.SetItemInfo(new ItemData(OASevenDaysFestivalManager.Instance.GetFinalAwardItemId(), 0), true, true);
@@ -1056,8 +1059,11 @@ namespace game.modules.operateactivity.oasevendaysfestival
             }
 
             // 添加头像的脚本
-            var uiItemHead = this.m_ItemIconPopupPref.GetComponent<UIItemHead>() ??
-                             this.m_ItemIconPopupPref.AddComponent<UIItemHead>();
+            var uiItemHead = this.m_ItemIconPopupPref.GetComponent<UIItemHead>();
+            if (uiItemHead == null)
+            {
+                uiItemHead = this.m_ItemIconPopupPref.AddComponent<UIItemHead>();
+            }
             var currDay = OASevenDaysFestivalManager.Instance.GetCurrentFinalAward();
             if (currDay == null)
             {
