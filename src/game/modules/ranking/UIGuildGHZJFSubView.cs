@@ -13,6 +13,7 @@ namespace game.modules.ranking
 	using System;
 	using System.Collections;
 	using System.Collections.Generic;
+	using System.Linq;
 	using UnityEngine;
 	using UnityEngine.EventSystems;
 	using UnityEngine.UI;
@@ -108,13 +109,13 @@ namespace game.modules.ranking
         public int GuildBattlePointsCompareDelegate(RankConsortiaBattleScoreUnit a, RankConsortiaBattleScoreUnit b)
         {
             // Sorts descending by score. Subtraction can overflow for scores of opposite sign more
-            // than int range apart. Ties keep no defined order, because List.Sort is not stable.
+            // than int range apart. The board sorts stably instead, so ties keep the server's order.
             return b.score - a.score;
         }
 
         /// <summary>
-        /// rankList is changed in place (self added or replaced, trimmed, renumbered) whenever it
-        /// is not null.
+        /// rankList is changed in place (self added or replaced, entries renumbered) whenever it
+        /// is not null; the sorted, trimmed copy is what the list shows.
         /// </summary>
         private void SetGHZJFRankInfo(List<RankConsortiaBattleScoreUnit> rankList, RankConsortiaBattleScoreUnit rankSelf, ref int rank)
         {
@@ -145,7 +146,7 @@ namespace game.modules.ranking
                     if (indexOf < 0) hasEquipedList.Add(selfData);// 如果没有上榜，就直接加上
                     else hasEquipedList[indexOf] = selfData;// 如果上榜就更新数据
 
-                    hasEquipedList.Sort(GuildBattlePointsCompareDelegate);// 进行排序
+                    hasEquipedList = hasEquipedList.OrderByDescending(x => x.score).ToList();// 进行排序
                     // If self sorted into the removed row, the search below returns -1 and
                     // selfData.rank keeps its server value.
                     if (hasEquipedList.Count > m_ShowNum) hasEquipedList.RemoveAt(m_ShowNum);// 删除超出的名次
