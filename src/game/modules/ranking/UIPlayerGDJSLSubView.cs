@@ -8,6 +8,7 @@ namespace game.modules.ranking
 	using MsgPb;
 	using System.Collections;
 	using System.Collections.Generic;
+	using System.Linq;
 	using UnityEngine;
 	using UnityEngine.UI;
     using utils;
@@ -124,7 +125,7 @@ namespace game.modules.ranking
                 if (indexOf < 0) hasEquipedList.Add(selfData);// 如果没有上榜，就直接加上
                 else hasEquipedList[indexOf] = selfData;// 如果上榜就更新数据
 
-                hasEquipedList.Sort(CombatGDJSLCompareDelegate);// 进行排序
+                hasEquipedList = hasEquipedList.OrderByDescending(x => x.user_atk_first).ToList();// 进行排序
                 // Removes only one row, which is enough because at most one entry (self) was
                 // added.
                 if (hasEquipedList.Count > m_ShowNum) hasEquipedList.RemoveAt(m_ShowNum);// 删除超出的名次
