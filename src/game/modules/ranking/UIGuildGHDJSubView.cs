@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Assets.Scripts.lib.superList;
 using MsgPb;
 using UnityEngine;
@@ -105,8 +106,8 @@ namespace game.modules.ranking
 		}
 
 		/// <summary>
-		/// Orders guilds by level, highest first. Guilds of equal level have no defined order,
-		/// because List.Sort is unstable.
+		/// Orders guilds by level, highest first. The board sorts stably instead, so guilds of
+		/// equal level keep the server's order.
 		/// </summary>
 		public int GuildLevelCompareDelegate(RankConsortiaLevelUnit a, RankConsortiaLevelUnit b)
 		{
@@ -155,7 +156,7 @@ namespace game.modules.ranking
 						unitList[listIndex] = selfData;
 					}
 
-					unitList.Sort(GuildLevelCompareDelegate);
+					unitList = unitList.OrderByDescending(x => x.con_lv).ToList();
 
 					// At most one entry is added above, so removing the single entry at m_ShowNum
 					// brings an over-long list back to the limit.
