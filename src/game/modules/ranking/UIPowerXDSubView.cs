@@ -4,6 +4,7 @@ using game.common;
 using MsgPb;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using utils;
@@ -115,7 +116,8 @@ namespace game.modules.ranking
         }
         public int CombatXDCompareDelegate(RankTotalPowerUnit a, RankTotalPowerUnit b)
         {
-            // Descending by the power value; equal values can come out in any order.
+            // Descending by the power value. The board sorts stably instead, so equal values keep
+            // the server's order.
             return b.user_total_power - a.user_total_power;
         }
         private void SetXDPowerRankInfo(List<RankTotalPowerUnit> rankList, RankTotalPowerUnit rankSelf, ref int rank)
@@ -153,7 +155,7 @@ namespace game.modules.ranking
                     // twice.
                     serverData[index] = selfData;
                 }
-                serverData.Sort(CombatXDCompareDelegate);
+                serverData = serverData.OrderByDescending(x => x.user_total_power).ToList();
                 // After one entry is added the list is at most one over the cap, so a single
                 // removal of the last entry is enough.
                 if (serverData.Count > m_ShowNum)
