@@ -3,6 +3,7 @@ using System.Collections;
 using Assets.Scripts.lib.superList;
 using jalvonia.game.common.network;
 using System.Collections.Generic;
+using System.Linq;
 using jalvonia.game.common.ui.tabButton;
 using MsgPb;
 using UnityEngine.UI;
@@ -133,7 +134,8 @@ namespace game.modules.ranking
         }
 
         /// <summary>
-        /// Sorts by descending hero power; ties keep no set order because List.Sort is not stable.
+        /// Sorts by descending hero power. The board sorts stably instead, so ties keep the
+        /// server's order.
         /// </summary>
         public int CombatGDJCompareDelegate(RankHeroPowerUnit a, RankHeroPowerUnit b)
         {
@@ -174,7 +176,7 @@ namespace game.modules.ranking
                     // is not listed twice.
                     serverData[index] = selfData;
                 }
-                serverData.Sort(CombatGDJCompareDelegate);
+                serverData = serverData.OrderByDescending(x => x.hero_power).ToList();
                 // Adding one entry can exceed the cap by at most one, so a single RemoveAt trims
                 // the last entry after sorting. With a cap of 50 and 51 entries, index 50 is
                 // removed.
