@@ -4,6 +4,7 @@ using game.common;
 using MsgPb;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using utils;
@@ -112,8 +113,8 @@ namespace game.modules.ranking
 
         public int CombatQYCompareDelegate(RankTotalPowerUnit a, RankTotalPowerUnit b)
         {
-            // Descending by total power; with ties, the order of players on equal power is not
-            // fixed.
+            // Descending by total power. The board sorts stably instead, so players on equal power
+            // keep the server's order.
             return b.user_total_power - a.user_total_power;
         }
         private void SetQYPowerRankInfo(List<RankTotalPowerUnit> rankList, RankTotalPowerUnit rankSelf, ref int rank)
@@ -150,7 +151,7 @@ namespace game.modules.ranking
                     // per user.
                     serverData[index] = selfData;
                 }
-                serverData.Sort(CombatQYCompareDelegate);
+                serverData = serverData.OrderByDescending(x => x.user_total_power).ToList();
                 // Only one entry can exceed the cap, so removing index m_ShowNum restores the
                 // limit.
                 if(serverData.Count>m_ShowNum)
