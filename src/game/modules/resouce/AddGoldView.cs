@@ -172,6 +172,12 @@ namespace game.modules.resouce
 			Assets.Scripts.lib.eventBus.EventBus.Instance.Add("USER_LV_CHANGE", ShowCanBuyCount);
 			Assets.Scripts.lib.eventBus.EventBus.Instance.Add("EVERYDAY_DATA_RESET", ShowCanBuyCount);
 		}
+
+		private void OnDestroy()
+		{
+			Assets.Scripts.lib.eventBus.EventBus.Instance.Remove("USER_LV_CHANGE", ShowCanBuyCount);
+			Assets.Scripts.lib.eventBus.EventBus.Instance.Remove("EVERYDAY_DATA_RESET", ShowCanBuyCount);
+		}
 		
 		/// <summary>
 		/// addCount is the number of purchases in this request. successWillBack set to true pops
