@@ -70,7 +70,7 @@ namespace game.modules.team
                 // Not read below; only needTid is used by the checks.
                 int parentTid = TrainManager.Instance.GetLvByTal(teamObj.ID);
                 int needTid = 0;
-                if (teamObj.unlock_condition2.Length > 0)
+                if (teamObj.unlock_condition2 != null && teamObj.unlock_condition2.Length > 0)
                 {
                     needTid = TrainManager.Instance.GetLvByTal(teamObj.unlock_condition2[0]);
                 }
@@ -82,7 +82,7 @@ namespace game.modules.team
                 int hasUse = 0;
                 // Condition 3 is a pair: a stage number and the points that must be spent in it;
                 // stage values other than 1 or 2 leave hasUse at 0.
-                if (teamObj.unlock_condition3.Length > 0)
+                if (teamObj.unlock_condition3 != null && teamObj.unlock_condition3.Length > 0)
                 {
                     if (teamObj.unlock_condition3[0] == 1)
                     {
