@@ -203,7 +203,11 @@ public class MopUpItemCell : MonoBehaviour
             item.IsIconSetNativeSize = false;
             item.SetIconActive = false;
             item.SetItemInfo(itemDataList[i]);
-            ItemTipScript script = temp.GetComponent<ItemTipScript>() ?? temp.AddComponent<ItemTipScript>();
+            ItemTipScript script = temp.GetComponent<ItemTipScript>();
+            if (script == null)
+            {
+                script = temp.AddComponent<ItemTipScript>();
+            }
             script.showItemData = itemDataList[i];
             // 双倍掉落UI设置
             OADoubleDropManager.Tag(temp, t == LevelMopUpType.NORMAL);

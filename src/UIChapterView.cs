@@ -237,7 +237,12 @@ public class UIChapterView : ViewBase
                 obj.SetActive(false);
                 obj.transform.SetParent(_emContent, false);
             });
-            _emInfoItems.Add(item.GetComponent<UILevelEMInfoItem>() ?? item.AddComponent<UILevelEMInfoItem>());
+            UILevelEMInfoItem emInfoItem = item.GetComponent<UILevelEMInfoItem>();
+            if (emInfoItem == null)
+            {
+                emInfoItem = item.AddComponent<UILevelEMInfoItem>();
+            }
+            _emInfoItems.Add(emInfoItem);
         }
     }
 
@@ -786,7 +791,11 @@ public class UIChapterView : ViewBase
             // The map prefab must contain children named Panel_level_1..N, matching the order of
             // chapter_levels.
             GameObject levelItemObj = PublicTools.FindChild(_levelContent, "Panel_level_" + (i + 1));
-            UILevelInfoItem tLevelItem = levelItemObj.GetComponent<UILevelInfoItem>() ?? levelItemObj.AddComponent<UILevelInfoItem>();
+            UILevelInfoItem tLevelItem = levelItemObj.GetComponent<UILevelInfoItem>();
+            if (tLevelItem == null)
+            {
+                tLevelItem = levelItemObj.AddComponent<UILevelInfoItem>();
+            }
             tLevelItem.SetLevelData(levelObj, data);
         }
         Action endAction = () =>

@@ -211,8 +211,11 @@ public class UIEvent7DaysSignCell: SuperListCell
                             m_ItemPrefArray[j].SetActive(false);
                         }
 
-                        UIHeroHead uiHeroHead = m_HeroPrefArray[j].GetComponent<UIHeroHead>() ??
-                                                m_HeroPrefArray[j].AddComponent<UIHeroHead>();
+                        UIHeroHead uiHeroHead = m_HeroPrefArray[j].GetComponent<UIHeroHead>();
+                        if (uiHeroHead == null)
+                        {
+                            uiHeroHead = m_HeroPrefArray[j].AddComponent<UIHeroHead>();
+                        }
                         FashionData fashionData = FashionTools.GetHeroDefaultFashionFromConfig(itemObj.use_result);
                         uiHeroHead.SetIsNormalUse(false);
                         uiHeroHead.SetData(fashionData, itemObj.compose_suoyin_id, itemObj.item_frame, false);
@@ -230,7 +233,11 @@ public class UIEvent7DaysSignCell: SuperListCell
                             m_HeroPrefArray[j].SetActive(false);
                         }
 
-                        UIItemHead uiItemHead = m_ItemPrefArray[j].GetComponent<UIItemHead>() ?? m_ItemPrefArray[j].AddComponent<UIItemHead>();
+                        UIItemHead uiItemHead = m_ItemPrefArray[j].GetComponent<UIItemHead>();
+                        if (uiItemHead == null)
+                        {
+                            uiItemHead = m_ItemPrefArray[j].AddComponent<UIItemHead>();
+                        }
                         uiItemHead.SetItemInfo(item, true, true);
                     }
 

@@ -60,7 +60,11 @@ public class UIRollContentCell : SuperListCell
                 UnityEngine.Object.Destroy(uiItem);
             }
         }
-        UIItemHead uiItemHead = m_ItemObj.gameObject.GetComponent<UIItemHead>() ?? m_ItemObj.AddComponent<UIItemHead>();
+        UIItemHead uiItemHead = m_ItemObj.gameObject.GetComponent<UIItemHead>();
+        if (uiItemHead == null)
+        {
+            uiItemHead = m_ItemObj.AddComponent<UIItemHead>();
+        }
         uiItemHead.SetItemInfo(data);
         ItemObj itemInfo = StaticData.GetData<ItemObj>(data.itemid);
         m_ItemName.text = UICommonString.GetTextWithQualityColor((ItemQualityType)itemInfo.item_frame

@@ -101,7 +101,11 @@ public class UISignCell : SuperListCell
             if (item != null)
                 Destroy(item);
         }
-        UIItemHead Item_Lable = m_ItemGoodsObj.GetComponent<UIItemHead>() ?? m_ItemGoodsObj.AddComponent<UIItemHead>();
+        UIItemHead Item_Lable = m_ItemGoodsObj.GetComponent<UIItemHead>();
+        if (Item_Lable == null)
+        {
+            Item_Lable = m_ItemGoodsObj.AddComponent<UIItemHead>();
+        }
         Item_Lable.SetItemInfo(itemData, true, true);
 
         SetSignIcon(data.state);

@@ -93,7 +93,11 @@ public class UISignRewardView : ViewBase {
                 if (m_item != null)
                     GameObject.Destroy(m_item);
             }
-            UIItemHead Item_Lable = m_RewardObjectList[i].GetComponent<UIItemHead>() ?? m_RewardObjectList[i].AddComponent<UIItemHead>();
+            UIItemHead Item_Lable = m_RewardObjectList[i].GetComponent<UIItemHead>();
+            if (Item_Lable == null)
+            {
+                Item_Lable = m_RewardObjectList[i].AddComponent<UIItemHead>();
+            }
             Item_Lable.SetItemInfo(itemData, true ,true);
 
         }

@@ -192,8 +192,11 @@ namespace UIOASecondRechargeView
                 // 有配置的奖励
                 m_AwardPosList[i].gameObject.SetActive(true);
                 string[] itemInfo = idStrings[i].Split('%');
-                var itemHead = m_AwardPrefArray[i].GetComponent<UIItemHead>()
-                            ?? m_AwardPrefArray[i].AddComponent<UIItemHead>();
+                var itemHead = m_AwardPrefArray[i].GetComponent<UIItemHead>();
+                if (itemHead == null)
+                {
+                    itemHead = m_AwardPrefArray[i].AddComponent<UIItemHead>();
+                }
                 itemHead.SetItemInfo(new ItemData(int.Parse(itemInfo[0]), int.Parse(itemInfo[1])), true, true);
             }
             // Slots with no configured award are hidden so that a stage with fewer awards leaves

@@ -101,7 +101,11 @@ namespace Assets.Scripts.utils
             }
             GameObjectFactory.Instance.GetGameObject(redDotPath, (go) =>
             {
-                var redDot = go.GetComponent<RedDot>() ?? go.AddComponent<RedDot>();
+                var redDot = go.GetComponent<RedDot>();
+                if (redDot == null)
+                {
+                    redDot = go.AddComponent<RedDot>();
+                }
                 redDot.redDotType = redDotType;
                 if (callback != null)
                 {

@@ -29,7 +29,11 @@ namespace game.modules.Shop
                 GameObject _timer_refrech = PublicTools.FindChild(gameObject, "Text_refresh_time");
                 // Adds a Text component if the named child has none, so the display field is never
                 // null after Awake.
-                _refreshTime = _timer_refrech.GetComponent<Text>() ?? _timer_refrech.AddComponent<Text>();
+                _refreshTime = _timer_refrech.GetComponent<Text>();
+                if (_refreshTime == null)
+                {
+                    _refreshTime = _timer_refrech.AddComponent<Text>();
+                }
             }
         }
 

@@ -314,7 +314,11 @@ namespace game.modules.embattle
                     // InitUINewInfos.
                     for (int i = 0; i < EmbattleDataManager.Instance.EmbattleHeroNumMax; i++)
                     {
-                        EmbattleHeroCardInfoCell t = m_HeroInfoPrefabArray[i].GetComponent<EmbattleHeroCardInfoCell>() ?? m_HeroInfoPrefabArray[i].AddComponent<EmbattleHeroCardInfoCell>();
+                        EmbattleHeroCardInfoCell t = m_HeroInfoPrefabArray[i].GetComponent<EmbattleHeroCardInfoCell>();
+                        if (t == null)
+                        {
+                            t = m_HeroInfoPrefabArray[i].AddComponent<EmbattleHeroCardInfoCell>();
+                        }
                         t.EmbattleTypeInCell = m_ModelData.EmbattleEnterType;
                         t.SetData(i, i < m_HeroDataList.Count ? m_HeroDataList[i] : null);
                         m_HeroInfoPrefabArray[i].SetActive(true);
@@ -327,7 +331,11 @@ namespace game.modules.embattle
                 {
                     for (int i = 0; i < EmbattleDataManager.Instance.EmbattleHeroNumMax; i++)
                     {
-                        EmbattleHeroCardInfoCell t = m_HeroInfoPrefabArray[i].GetComponent<EmbattleHeroCardInfoCell>() ?? m_HeroInfoPrefabArray[i].AddComponent<EmbattleHeroCardInfoCell>();
+                        EmbattleHeroCardInfoCell t = m_HeroInfoPrefabArray[i].GetComponent<EmbattleHeroCardInfoCell>();
+                        if (t == null)
+                        {
+                            t = m_HeroInfoPrefabArray[i].AddComponent<EmbattleHeroCardInfoCell>();
+                        }
                         t.EmbattleTypeInCell = m_ModelData.EmbattleEnterType;
                         t.SetData(i, i < m_HeroDataList.Count ? m_HeroDataList[i] : null);
                         m_HeroInfoPrefabArray[i].SetActive(true);
@@ -601,7 +609,11 @@ namespace game.modules.embattle
                 heroInfoPrefab.transform.localPosition = Vector3.zero;
                 heroInfoPrefab.transform.localEulerAngles = Vector3.zero;
                 heroInfoPrefab.transform.localScale = Vector3.one;
-                var t = heroInfoPrefab.GetComponent<EmbattleHeroCardInfoCell>() ?? heroInfoPrefab.AddComponent<EmbattleHeroCardInfoCell>();
+                var t = heroInfoPrefab.GetComponent<EmbattleHeroCardInfoCell>();
+                if (t == null)
+                {
+                    t = heroInfoPrefab.AddComponent<EmbattleHeroCardInfoCell>();
+                }
                 m_HeroInfoPrefabArray[i] = heroInfoPrefab;
             }
         }

@@ -70,7 +70,11 @@ namespace game.modules.firstly
                         UnityEngine.Object.Destroy(item);
                     }
                 }
-                m_ItemHeadArray[i] = m_ItemPrefArray[i].GetComponent<UIItemHead>() ?? m_ItemPrefArray[i].AddComponent<UIItemHead>();
+                m_ItemHeadArray[i] = m_ItemPrefArray[i].GetComponent<UIItemHead>();
+                if (m_ItemHeadArray[i] == null)
+                {
+                    m_ItemHeadArray[i] = m_ItemPrefArray[i].AddComponent<UIItemHead>();
+                }
             }
         }
 

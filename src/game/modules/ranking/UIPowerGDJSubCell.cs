@@ -86,8 +86,11 @@ namespace game.modules.ranking
             m_HeroHeadObj.SetActive(true);
             // This reuses the UIHeroHead component if present and adds it only on first use, so
             // SetData can run many times on a recycled cell.
-            var heroHead = m_HeroHeadObj.GetComponent<UIHeroHead>()
-                ?? m_HeroHeadObj.AddComponent<UIHeroHead>();
+            var heroHead = m_HeroHeadObj.GetComponent<UIHeroHead>();
+            if (heroHead == null)
+            {
+                heroHead = m_HeroHeadObj.AddComponent<UIHeroHead>();
+            }
             // The head always shows the hero's default fashion from config and never the player's
             // equipped one.
             var fashion = game.modules.fashion.FashionTools

@@ -218,8 +218,11 @@ namespace game.modules.ranking
         {
             m_SelfInfoPanel.SetActive(true);
             m_SelfHeroHeadObj.SetActive(true);
-            var heroHead = m_SelfHeroHeadObj.GetComponent<UIHeroHead>()
-                ?? m_SelfHeroHeadObj.AddComponent<UIHeroHead>();
+            var heroHead = m_SelfHeroHeadObj.GetComponent<UIHeroHead>();
+            if (heroHead == null)
+            {
+                heroHead = m_SelfHeroHeadObj.AddComponent<UIHeroHead>();
+            }
             var fashion = game.modules.fashion.FashionTools
                                 .GetHeroDefaultFashionFromConfig(selfRankInfo.hero_id);
             heroHead.SetIsNormalUse(false);

@@ -61,9 +61,17 @@ namespace game.modules.vip
             this.InitAllChildren();
             m_MenuBtnsCtrl.OnButtonClicked += OnMenuBtnsClicked;
             // 充值
-            m_ChargeView = (m_ChargeViewObj.GetComponent<UIChargeView>() ?? m_ChargeViewObj.AddComponent<UIChargeView>());
+            m_ChargeView = m_ChargeViewObj.GetComponent<UIChargeView>();
+            if (m_ChargeView == null)
+            {
+                m_ChargeView = m_ChargeViewObj.AddComponent<UIChargeView>();
+            }
             // vip
-            m_VipView = (m_VipViewObj.GetComponent<UIVipView>() ?? m_VipViewObj.AddComponent<UIVipView>());
+            m_VipView = m_VipViewObj.GetComponent<UIVipView>();
+            if (m_VipView == null)
+            {
+                m_VipView = m_VipViewObj.AddComponent<UIVipView>();
+            }
 
             m_CloseBtn.onClick.AddListener(OnCloseBtnClicked);
 

@@ -117,7 +117,11 @@ namespace game.modules.vip
                         Destroy(m_FreeItem);
                     }
                 }
-                var goods = m_RewardObjectList[i].GetComponent<UIItemHead>() ?? m_RewardObjectList[i].AddComponent<UIItemHead>();
+                var goods = m_RewardObjectList[i].GetComponent<UIItemHead>();
+                if (goods == null)
+                {
+                    goods = m_RewardObjectList[i].AddComponent<UIItemHead>();
+                }
                 goods.SetItemInfo(itemData, true, true);
                 m_FreeItemDataList.Add(itemData);
             }

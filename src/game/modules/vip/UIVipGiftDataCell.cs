@@ -68,7 +68,11 @@ namespace game.modules.vip
                 {
                     this.m_ItemObj.SetActive(false);
                 }
-                var itemHero = this.m_HeroObj.GetComponent<UIHeroHead>() ?? this.m_HeroObj.AddComponent<UIHeroHead>();
+                var itemHero = this.m_HeroObj.GetComponent<UIHeroHead>();
+                if (itemHero == null)
+                {
+                    itemHero = this.m_HeroObj.AddComponent<UIHeroHead>();
+                }
                 var fashionData = FashionTools.GetHeroDefaultFashionFromConfig(itemObj.use_result);
                 itemHero.SetIsNormalUse(false);
                 itemHero.SetData(fashionData, itemObj.compose_suoyin_id, itemObj.item_frame, false);
@@ -85,7 +89,11 @@ namespace game.modules.vip
                     this.m_HeroObj.SetActive(false);
                 }
                 
-                var itemHeadObj = this.m_ItemObj.GetComponent<UIItemHead>() ?? this.m_ItemObj.AddComponent<UIItemHead>();
+                var itemHeadObj = this.m_ItemObj.GetComponent<UIItemHead>();
+                if (itemHeadObj == null)
+                {
+                    itemHeadObj = this.m_ItemObj.AddComponent<UIItemHead>();
+                }
                 // Item info is set only after the end of the frame, after the prefab has been
                 // activated and its component obtained.
                 yield return Yielders.EndOfFrame;

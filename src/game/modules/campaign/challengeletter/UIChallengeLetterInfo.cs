@@ -91,7 +91,11 @@ namespace game.modules.campaign.challengeletter
             m_ItemPrefObj.transform.localPosition = Vector3.zero;
             // The reward item is shown at 0.8 scale inside jiangli_pos.
             m_ItemPrefObj.transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
-            m_UIItem = m_ItemPrefObj.GetComponent<UIItem>() ?? m_ItemPrefObj.AddComponent<UIItem>();
+            m_UIItem = m_ItemPrefObj.GetComponent<UIItem>();
+            if (m_UIItem == null)
+            {
+                m_UIItem = m_ItemPrefObj.AddComponent<UIItem>();
+            }
 
             UiUtils.SetGaryMaskMaterial(m_ItemPrefObj);
             UiUtils.SetGaryMask(m_ItemPrefObj, 0);

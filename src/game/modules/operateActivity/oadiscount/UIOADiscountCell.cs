@@ -189,7 +189,11 @@ namespace game.modules.operateactivity.oadiscount
             m_XjGoldImg.SetActive(m_Data.now_price_type == 0);
 
             // 物品预制体
-            UIItemHead prefabNew = m_AwardPrefab.GetComponent<UIItemHead>() ?? m_AwardPrefab.AddComponent<UIItemHead>();
+            UIItemHead prefabNew = m_AwardPrefab.GetComponent<UIItemHead>();
+            if (prefabNew == null)
+            {
+                prefabNew = m_AwardPrefab.AddComponent<UIItemHead>();
+            }
             game.common.info.data.ItemData itemData = new game.common.info.data.ItemData(m_Data.item_id, m_Data.item_num);
             prefabNew.SetItemInfo(itemData, true, true);
             m_ItemNameText.text = TextCsv.Load(itemData.itemObj.item_name);

@@ -81,8 +81,11 @@ namespace game.modules.operateactivity.oapoweraward
 
                 this.m_ItemPrefArray[i].SetActive(true);
 
-                UIItemHead uiItemHead = (this.m_ItemPrefArray[i].GetComponent<UIItemHead>()) ??
-                    (this.m_ItemPrefArray[i].AddComponent<UIItemHead>());
+                UIItemHead uiItemHead = this.m_ItemPrefArray[i].GetComponent<UIItemHead>();
+                if (uiItemHead == null)
+                {
+                    uiItemHead = this.m_ItemPrefArray[i].AddComponent<UIItemHead>();
+                }
 
                 uiItemHead.SetItemInfo(new ItemData(this.m_Data.items[i].item_id, this.m_Data.items[i].item_num), true, true);
 

@@ -135,7 +135,11 @@ namespace game.modules.operateactivity.oaviptimelimitgift
             m_ItemPrefab.SetActive(true);
             m_ItemNameObj.SetActive(true);
 
-            UIItemHead item = m_ItemPrefab.GetComponent<UIItemHead>() ?? m_ItemPrefab.AddComponent<UIItemHead>();
+            UIItemHead item = m_ItemPrefab.GetComponent<UIItemHead>();
+            if (item == null)
+            {
+                item = m_ItemPrefab.AddComponent<UIItemHead>();
+            }
             // Only the first item is shown here; items must hold at least one entry. The full list
             // is built in OnCheckBtnClicked.
             ItemData itemData = new ItemData(m_Unit.items[0].item_id, m_Unit.items[0].item_num);

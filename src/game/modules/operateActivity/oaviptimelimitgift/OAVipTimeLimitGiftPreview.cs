@@ -102,7 +102,11 @@ namespace game.modules.operateactivity.oaviptimelimitgift
                             m_ItemPosList[i].gameObject.SetActive(true);
                             m_ItemPrefabList[i].SetActive(true);
 
-                            UIItemHead item = m_ItemPrefabList[i].GetComponent<UIItemHead>() ?? m_ItemPrefabList[i].AddComponent<UIItemHead>();
+                            UIItemHead item = m_ItemPrefabList[i].GetComponent<UIItemHead>();
+                            if (item == null)
+                            {
+                                item = m_ItemPrefabList[i].AddComponent<UIItemHead>();
+                            }
                             item.SetItemInfo(vipTLGModel.GiftList[i], true, true);
                         }
                         else

@@ -42,7 +42,11 @@ namespace game.modules.operateactivity.oaviptimelimitgift
         {
             ItemData itemData = _data as ItemData;
             m_ItemPrefab.SetActive(true);
-            UIItemHead item = m_ItemPrefab.GetComponent<UIItemHead>() ?? m_ItemPrefab.AddComponent<UIItemHead>();
+            UIItemHead item = m_ItemPrefab.GetComponent<UIItemHead>();
+            if (item == null)
+            {
+                item = m_ItemPrefab.AddComponent<UIItemHead>();
+            }
             item.SetItemInfo(itemData, true, true);
             return base.SetData(_data);
         }

@@ -38,7 +38,11 @@ namespace game.modules.starstone.rollstarstone
             {
                 UnityEngine.Object.Destroy(component);
             }
-            this.m_ItemHeadObj = this.m_ItemObj.gameObject.GetComponent<UIItemHead>() ?? this.m_ItemObj.AddComponent<UIItemHead>();
+            this.m_ItemHeadObj = this.m_ItemObj.gameObject.GetComponent<UIItemHead>();
+            if (this.m_ItemHeadObj == null)
+            {
+                this.m_ItemHeadObj = this.m_ItemObj.AddComponent<UIItemHead>();
+            }
             // Hidden until data arrives so an empty cell shows no item.
             this.m_ItemObj.SetActive(false);
         }

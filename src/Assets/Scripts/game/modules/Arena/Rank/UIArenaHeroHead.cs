@@ -343,7 +343,11 @@ namespace Assets.Scripts.game.modules.Arena.Rank
         private void SetClick()
         {
             // An existing click component is reused, so repeated setup does not stack handlers.
-            var pointerClick = GetComponent<PointerClickComponent>() ?? gameObject.AddComponent<PointerClickComponent>();
+            var pointerClick = GetComponent<PointerClickComponent>();
+            if (pointerClick == null)
+            {
+                pointerClick = gameObject.AddComponent<PointerClickComponent>();
+            }
             pointerClick.OnClick = OnClickHeadBtn;
         }
         //点击头像
