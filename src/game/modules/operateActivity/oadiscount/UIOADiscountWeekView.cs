@@ -244,6 +244,10 @@ namespace game.modules.operateactivity.oadiscount
         void NtfSellingProInfo(byte[] bytes)
         {
             RetDynamicActivity data = UIOADiscountWeekManager.Instance.OADiscountWeekInfoData;
+            if (data == null)
+            {
+                return;
+            }
             NtfSellingWeekTimes getAwardData = ProtobufHelper.DeSerialize<NtfSellingWeekTimes>(bytes);
             for (int index = 0; index < getAwardData.times_info.Count; index++)
             {
