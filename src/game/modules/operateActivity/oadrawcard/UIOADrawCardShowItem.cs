@@ -154,6 +154,11 @@ namespace game.modules.operateactivity.oadrawcard
         {
         }
 
+        void OnDestroy()
+        {
+            EventBus.Instance.Remove("OADrawCardOver", OADrawCardOver);
+        }
+
         void Update()
         {
             AutoShowRankInfo();
