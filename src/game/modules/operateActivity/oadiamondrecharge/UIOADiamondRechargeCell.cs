@@ -146,7 +146,9 @@ namespace game.modules.operateactivity.oadiamondrecharge
 
 		void OnGetBtnClicked()
 		{
-			OperateActivityManager.Instance.ReqGetOAItemAward(UIOADiamondRechargeManager.Instance.OAId, m_Data.index, ResponseGetAward);
+			// The clicked tier is kept, since the cell may be bound to another tier by the reply.
+			int index = m_Data.index;
+			OperateActivityManager.Instance.ReqGetOAItemAward(UIOADiamondRechargeManager.Instance.OAId, index, awardData => ResponseGetAward(awardData, index));
 		}
 
 		void OnGotoBtnClicked()
@@ -155,11 +157,11 @@ namespace game.modules.operateactivity.oadiamondrecharge
 		}
 
 		//领取成功的回调
-		private void	ResponseGetAward(MsgPb.RetDynamicActivityGetAward awardData)
+		private void	ResponseGetAward(MsgPb.RetDynamicActivityGetAward awardData, int index)
 		{
 			// Bumps the shared award_state first; m_Data points to the same unit object in the
 			// stored list, so the state and counter below read the new value.
-			UIOADiamondRechargeManager.Instance.GetAwardSuccess(m_Data.index);
+			UIOADiamondRechargeManager.Instance.GetAwardSuccess(index);
 			SetCellBtnState();
 			//更新数量
 			m_LeftGetTimes.text = TextCsv.Load("Tips_operate_limit_06", m_Data.right - m_Data.award_state, m_Data.right);
