@@ -199,6 +199,11 @@ namespace game.modules.operateactivity.oadailygoals
 
         private void GetFinalAwardCallBack(RetDynamicActivityGetAward ret)
         {
+            // Close has cleared the activity state and the final award.
+            if (m_oAInfo == null)
+            {
+                return;
+            }
             SoundPlay.Instance.PlayEffectByID(51);
             ShowAwardDataManager.Instance.ShowAward(new List<ItemData>() { m_nowFinalAward });
             m_oAInfo.extra_param[(int)EExtraParam.GetReward] = (uint)DynamicAwardState.DynamicAward_has_get;
