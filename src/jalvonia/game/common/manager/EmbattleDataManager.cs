@@ -336,7 +336,7 @@ namespace jalvonia.game.common.manager
                 DOAService.Instance.CallRemote(Command.REQ_ACT_FORMATION, req, Command.RET_ACT_FORMATION, (msg) =>
                 {
                     // Reads the dictionary instead of the response, so it relies on the
-                    // RET_ACT_FORMATION push (ChangeHeroPos) having filled this type before this
+                    // RET_UP_FORMATION push (ChangeHeroPos) having filled this type before this
                     // callback runs; if it has not, the indexer throws.
                     fs = _activityEmbattleDic[(int)type];
                     if (callBack != null)
