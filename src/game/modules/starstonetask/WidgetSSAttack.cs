@@ -254,6 +254,10 @@ namespace game.modules.starstonetask
         {
             StarStoneTaskManager.Instance.GetSSRevengeList(retResult =>
            {
+               if (m_currentTabType != ESSAttackTabType.Revenge)
+               {
+                   return;
+               }
                var datas = new List<SSAttackItemData>();
                for (var i = 0; i < retResult.items.Count; ++i)
                {
@@ -272,6 +276,10 @@ namespace game.modules.starstonetask
         {
             StarStoneTaskManager.Instance.GetSSReportList(retResult =>
            {
+               if (m_currentTabType != ESSAttackTabType.BattleReport)
+               {
+                   return;
+               }
                var datas = new List<SSAttackItemData>();
                for (var i = 0; i < retResult.items.Count; ++i)
                {
