@@ -367,8 +367,8 @@ namespace game.modules.task
                             AlertPup.Instance().Alert(TaskTextConst.DailyAwardBoxText1);
                             break;
                         case EDailyTaskAwardRetType.NoComplete:
-                            if (m_data.TaskType == ETaskType.EatDinner || m_data.TaskType == ETaskType.EatLunch ||
-                                m_data.TaskType == ETaskType.EatSupper || m_data.TaskType == ETaskType.EatBreakfast)
+                            if (claimedData.TaskType == ETaskType.EatDinner || claimedData.TaskType == ETaskType.EatLunch ||
+                                claimedData.TaskType == ETaskType.EatSupper || claimedData.TaskType == ETaskType.EatBreakfast)
                             {
                                 // A meal task not complete gets the same message as an expired
                                 // claim.
