@@ -83,6 +83,13 @@ namespace Game.Tests.P10
                     && MainScreenMenuTests.Text(boxes[1], "Text_num") == "30"), "the day's two boxes are not shown");
                 Assert.True(MainScreenMenuTests.Child(boxes[0], "eff_frame_xiao").activeSelf);
                 Assert.False(MainScreenMenuTests.Child(boxes[1], "eff_frame_xiao").activeSelf);
+                // The box not reached previews its award (TaskRewardDialog); its close gives the taps back.
+                GameSession.Click(MainScreenMenuTests.Child(boxes[1], "Image_icon_box"));
+                UIItemShowView preview = GameSession.Shown<UIItemShowView>();
+                Assert.NotNull(preview);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(preview).Any(t => t.Contains(TextCsv.Load("item_name_4020201")))), "the preview does not show the award");
+                GameSession.Click(MainScreenMenuTests.Child(preview, "btn_close"));
+                Assert.True(GameSession.RunUntil(() => GameSession.Active<UIItemShowView>() == null) && GameSession.TakesTouches(), "the preview did not close");
                 int sent = GameSession.Server.Requests.Length;
                 GameSession.Click(MainScreenMenuTests.Child(boxes[0], "Image_icon_box"));
                 Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Skip(sent).Contains(Command.REQ_DAILY_TASK_BOX_AWARD)), "no box claim sent");
