@@ -37,9 +37,15 @@ namespace Game.Tests.P9
             Assert.Equal("20", view.transform.Find("Panel_awardItem1/Text_goods_num1").GetComponent<UnityEngine.UI.Text>().text);   // today's reward in its slot
             Assert.True(Child(view, "Button_daily_get").activeSelf, "today's reward is not offered");
             int claims = GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD);
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY_GET_AWARD", "{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 7 } }");
+            GameSession.Click("Button_daily_get");
+            Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD) == claims + 1), "no claim was sent");
+            Player.Host.Wait(10);
+            Assert.False(Child(view, "Text_alreadyGet").activeSelf, "a refused claim was shown as claimed");
+            GameSession.Reply("RET_DYNAMIC_ACTIVITY_GET_AWARD", "{ \"type\": \"MsgPb.RetDynamicActivityGetAward\", \"fields\": { \"ret_code\": 0 } }");
             GameSession.Click("Button_daily_get");
             Assert.True(GameSession.RunUntil(() => Child(view, "Text_alreadyGet").activeSelf), "the claim was not shown");
-            Assert.Equal(claims + 1, GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
+            Assert.Equal(claims + 2, GameSession.Server.Requests.Count(r => r == Command.REQ_DYNAMIC_ACTIVITY_GET_AWARD));
         }
 
         // Tabs: a past day shows its claimed goal; the day after tomorrow can't be chosen yet.

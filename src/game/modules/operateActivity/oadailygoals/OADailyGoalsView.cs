@@ -156,6 +156,10 @@ namespace game.modules.operateactivity.oadailygoals
 
         private void GetAwardCallBack(RetDynamicActivityGetAward ret)
         {
+            if (ret.ret_code != 0)
+            {
+                return;
+            }
             SoundPlay.Instance.PlayEffectByID(51);
             ShowAwardDataManager.Instance.ShowAward(m_nowGetAwardList);
             if (m_oAInfo == null)
