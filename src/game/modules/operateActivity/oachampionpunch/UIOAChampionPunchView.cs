@@ -613,27 +613,15 @@ namespace game.modules.operateactivity.oachampionpunch
             m_LastScore = score;
         }
 
-        public IEnumerator RemoveMoveItem()
+        public IEnumerator RemoveMoveItem(GameObject item)
         {
             // Exit may already have destroyed the item, hence the null check.
-            yield return Yielders.WaitForSeconds(0.1f);
-            if (m_MoveItem != null)
-            {
-                Destroy(m_MoveItem);
-                m_MoveItem = null;
-            }
-
-            m_MoveTweenId = 0;
-            m_MoveScaleTweenId = 0;
-        }
-
-        private IEnumerator RemoveMoveItem(GameObject item)
-        {
             yield return Yielders.WaitForSeconds(0.1f);
             if (item != null)
             {
                 Destroy(item);
             }
+
             if (m_MoveItem == item)
             {
                 m_MoveItem = null;
