@@ -97,7 +97,7 @@ namespace jalvonia.game.common.ui.model
 
         /// <summary>
         /// The legacy declarations in ModuleVoAssemble.cs give a path and, at most, an asset name or
-        /// overlay list that nothing reads; ModuleVoAssemble.2.cs replaces them all.
+        /// overlay list that nothing reads; ModuleVoAssemble.StaticConstructor.cs replaces them all.
         /// </summary>
         public OpenPanelVO(string mainModuleResPath, object legacyAssets = null) : this(mainModuleResPath, (string[])null) { }
 
