@@ -515,7 +515,7 @@ public class DrawCardDataManager
     /// </summary>
     public void CoinDrawCardOne(System.Action<RetChka> action)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // Either threshold enables the mopup path: level from train_all_mopup[0] or VIP from
         // train_all_mopup[1].
         var mopup = UserManager.Instance.UserInfo.level >= _commonData.train_all_mopup[0] || UserManager.Instance.UserInfo.vip_level >= _commonData.train_all_mopup[1];
@@ -576,7 +576,7 @@ public class DrawCardDataManager
     /// </summary>
     public void CoinDrawCardTen(System.Action<RetChka> action)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         var itemData = BagManager.Instance.GetItemDataByTid(_commonData.gold_token_id);
         // Ten tokens are needed for a token ten-draw; fewer falls through to paying with gold.
         if (itemData.num >= 10)
@@ -612,7 +612,7 @@ public class DrawCardDataManager
     /// </summary>
     public void DiamondDrawCardOne(System.Action<RetChka> action, System.Action jumoToOtherViewAction = null)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // Free draws are used before tokens, and tokens before gems.
         if (_retChKaInfo.ticket_free_num > 0)
         {
@@ -688,7 +688,7 @@ public class DrawCardDataManager
     /// </summary>
     public void DiamondDrawCardTen(System.Action<RetChka> action, System.Action jumoToOtherViewAction = null)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         var itemData = BagManager.Instance.GetItemDataByTid(_commonData.gem_token_id);
         if (itemData.num >= 10)
         {

@@ -98,7 +98,7 @@ public class MyUGUIEnhanceItem : EnhanceItem
         // opens only from the centre.
         if (_isCenter && infoItem.enabled)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             string unlockInfo;
             // Function unlock is checked separately from level, and its failure text is shown as

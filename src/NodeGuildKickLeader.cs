@@ -49,14 +49,14 @@ public class NodeGuildKickLeader : ViewBase
 
     private void OnBtnOpposeClicked(GameObject obj)
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         ReqVote(false);
         this.Back();
     }
 
     private void OnBtnSupposeClicked(GameObject obj)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         ReqVote(true);
         this.Back();
     }

@@ -25,7 +25,7 @@ public class NodeGuildLookUp : MonoBehaviour
         this.InitAllChildren();
         m_inputGuildName.onEndEdit.AddListener(OnInputEndEditCallback);
         m_inputGuildName.gameObject.AddComponent<game.modules.share.PointerClickComponent>().OnClick = (obj) => {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         };
         UIEventListener.Get(m_btnLookUp).onClick = OnBtnLookUpClicked;
     }
@@ -42,7 +42,7 @@ public class NodeGuildLookUp : MonoBehaviour
     }
 
     private void OnBtnLookUpClicked(GameObject obj) {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         GuildDebug.LogClientNomal("查找按钮点击");
         if (RequireLookUp == null) { return; }
         // Blocked words stop the search. The box is rewritten with the changed string, but

@@ -101,7 +101,7 @@ public class SocietyHappyShopBasicItem : SuperListCell
     /// </summary>
     public void ShowItemDetail()
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
         if (_info == null)
         {
@@ -127,7 +127,7 @@ public class SocietyHappyShopBasicItem : SuperListCell
 
     public void OnFirmClick()
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // Below the guild unlock level only an alert is shown, and no navigation happens.
         if (UserManager.Instance.UserInfo.level < GuildManager.Instance.OpenLevel)
         {

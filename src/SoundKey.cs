@@ -1,6 +1,5 @@
 /// <summary>
-/// SoundObj ids of the common UI sounds passed to SoundPlay.PlayEffectByID (the other callers
-/// write 51 for a button and 52 for closing as numbers).
+/// SoundObj ids of the common UI sounds passed to SoundPlay.PlayEffectByID.
 /// </summary>
 public static class SoundKey
 {

@@ -1155,7 +1155,7 @@ public class TrialManager
 
     public void BuyBuffClick(TowerBuffGroupObj buffObj, bool isbuy, int price, Action buyEndAction)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         if (isbuy)
         {
             return;

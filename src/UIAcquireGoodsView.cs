@@ -502,7 +502,7 @@ public class UIAcquireGoodsView : ViewBase
 
     void OnConfirmBtnOnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         if (_model.dataType == DataType.ITEM)
         {
             // Confirm shows the next page while entries remain; otherwise it leaves, and it raises

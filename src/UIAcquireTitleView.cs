@@ -153,7 +153,7 @@ public class UIAcquireTitleView : ViewBase
 
     void OnBtnClicked()
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         if (m_IsDisplayAnim)
         {
             return;

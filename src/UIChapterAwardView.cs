@@ -179,13 +179,13 @@ public class UIChapterAwardView : ViewBase
 
     private void OnCloseClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         DOAUIPanelManager.Instance.CloseAlert(jalvonia.game.common.ui.ModuleVoAssemble.chapterAward);
     }
 
     private void GetAwardBtn(GameObject go)//领取按钮
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         MsgPb.reqChapterAward request = new MsgPb.reqChapterAward();
         request.chpid = _chapterId;
         request.pos = _levelIndex;

@@ -509,7 +509,7 @@ public class UIChapterView : ViewBase
         }
         else
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
 
         // The list index is 0-based, while GetChapterStaticData expects the 1-based chapter_index
@@ -1197,7 +1197,7 @@ public class UIChapterView : ViewBase
     /// </summary>
     public void OnChestClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // The chest index is taken from the last character of the GameObject name. This only works
         // while chest names end in a single digit, as the UIChapterBox_ list of 0 to 2 does.
         int boxIndex = int.Parse(go.name.Substring(go.name.Length - 1, 1));
@@ -1581,7 +1581,7 @@ public class UIChapterView : ViewBase
             GuideFunc();
         };
 
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.ChallengeLetterInfo, model);
     }
 

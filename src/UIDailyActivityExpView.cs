@@ -258,7 +258,7 @@ public class UIDailyActivityExpView : ViewBase
 
     private void OnAutoEmbattleClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         if (_canAutoEmbattle)
         {
             _canAutoEmbattle = false;
@@ -337,7 +337,7 @@ public class UIDailyActivityExpView : ViewBase
 
     private void OnFightBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         DailySelectModel model = new DailySelectModel();
         // The fight starts only after a difficulty is picked in the select panel, which sets
         // CurDiffcultId.

@@ -233,7 +233,7 @@ public class UIDailyActivityGoldView : ViewBase
 
     private void OnAutoEmbattleClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         if (_canAutoEmbattle)
         {
             _canAutoEmbattle = false;
@@ -319,7 +319,7 @@ public class UIDailyActivityGoldView : ViewBase
 
     private void OnFightBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         DailySelectModel model = new DailySelectModel();
         // Battle starts only after a difficulty is chosen in the selection panel, because Fight
         // reads CurDiffcultId.

@@ -279,7 +279,7 @@ public class UIDailyActivityMainView : ViewBase
 
     void OnPreBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // The left arrow moves the carousel with its right-click method, and the right arrow with
         // its left-click method.
         _curScrollView.OnBtnRightClick();//向右走
@@ -287,7 +287,7 @@ public class UIDailyActivityMainView : ViewBase
 
     void OnNextBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         _curScrollView.OnBtnLeftClick();//向左走
     }
 
@@ -375,7 +375,7 @@ public class UIDailyActivityMainView : ViewBase
         // The tab sound is skipped when no tab was set yet, so the first open is silent.
         if (_mainType != DailyMainType.NULL)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
 
         _mainType = DailyMainType.ActivityFB;
@@ -420,7 +420,7 @@ public class UIDailyActivityMainView : ViewBase
         }
         if (_mainType != DailyMainType.NULL)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
 
         this._mainType = DailyMainType.TrialFB;
@@ -474,7 +474,7 @@ public class UIDailyActivityMainView : ViewBase
         }
         if (_mainType != DailyMainType.NULL)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
 
         this._mainType = DailyMainType.RelaxFb;

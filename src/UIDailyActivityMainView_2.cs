@@ -179,7 +179,7 @@ public class UIDailyActivityMainView_2: ViewBase
     private void OnListItemClicked(object data)
     {
         MainActivityItemData itemData = data as MainActivityItemData;
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // A cell counts as usable only when it is open and the player meets its level; the same
         // dailyId - 1 mapping to DailyActivityType applies.
         if (itemData.isOpen && UserManager.Instance.UserInfo.level >= DailyActivityManager.Instance.GetDailyOpenLevel((DailyActivityType)(itemData.dailyId - 1)))
@@ -214,7 +214,7 @@ public class UIDailyActivityMainView_2: ViewBase
     
     private void OnBtnStartClicked(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         
             // Nothing happens until a cell has been accepted, because _currentSelectItemData is
             // set only in OnListItemClicked.

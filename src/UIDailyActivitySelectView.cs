@@ -103,7 +103,7 @@ public class UIDailyActivitySelectView : ViewBase
 
     private void CellClickIndexHandle(int i)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // A difficulty opens only up to one step past the highest cleared id; e.g. max_pass_id 2
         // allows diffId up to 3.
         if (_infoItem.max_pass_id + 1 < _selectItemDataList[i].diffId)
@@ -128,7 +128,7 @@ public class UIDailyActivitySelectView : ViewBase
 
     private void OnCloseBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.dailyActivitySelect);
     }
 

@@ -149,7 +149,7 @@ public class UIDailySwimmingView : ViewBase
 	
 	private void OnFightBtnClick(GameObject go)
 	{
-		SoundPlay.Instance.PlayEffectByID(51);
+		SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		// Checks run in order: attempts, then cooldown, then roles. The first one that fails shows
 		// its alert and stops the race.
 		if (SwimmingManager.Instance.PoolInfo.join_times >= _maxChallengeNum)
@@ -218,13 +218,13 @@ public class UIDailySwimmingView : ViewBase
 	
 	private void OnRankBtnClick(GameObject go)
 	{
-		SoundPlay.Instance.PlayEffectByID(51);
+		SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.SwimmingRank);
 	}
 	
 	private void OnTipBtnClick(GameObject go)
 	{
-		SoundPlay.Instance.PlayEffectByID(51);
+		SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		UIRuleModel model = new UIRuleModel();
 		model.ruleStr = TextCsv.Load("rule_swimming");
 		DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, model);
@@ -232,7 +232,7 @@ public class UIDailySwimmingView : ViewBase
 
 	private void OnTeachingBtnClick(GameObject go)
 	{
-		SoundPlay.Instance.PlayEffectByID(51);
+		SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		UIPictureGuideManager.Instance.ShowPictureGuide(EnumPictureGuideType.ENUM_TYPE_POOL);
 	}
 

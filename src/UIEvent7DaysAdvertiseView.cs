@@ -33,7 +33,7 @@ public class UIEvent7DaysAdvertiseView: ViewBase
     /// </summary>
     public override void Back()
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         if(m_IsAdvertiseImageNameEmpty)
         {
             if (UIEvent7DaysAdvertiseMananger.Instance.IsHasBannerNeedDisplay())

@@ -336,7 +336,7 @@ public class UIEvent7DaysSignCell: SuperListCell
 
     private void OnBqBtnClicked(GameObject obj)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
         CommonUITool.ShowCommonDialog(
             "text_common_title",
@@ -357,7 +357,7 @@ public class UIEvent7DaysSignCell: SuperListCell
             return;
         }
 
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         RequestEventSign();
     }
 

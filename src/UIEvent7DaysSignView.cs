@@ -83,7 +83,7 @@ public class UIEvent7DaysSignView : ViewBase {
     }
 
     private void OnCloseBtnClicked() {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         Back();
     }
 

@@ -198,13 +198,13 @@ public class UIEvent7DaysTargetCell : SuperListCell {
     }
 
     private void OnGetBtnClicked(GameObject obj) {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         RequestGetTargetAward();
     }
 
     //前往
     private void OnGotoBtnClicked(GameObject obj) {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // Target types without a case do nothing.
         switch ((CounterType)m_Data.m_TargetType) {
             case CounterType.CounterType_ThrowDiamondCard://扔钻石进行洗牌

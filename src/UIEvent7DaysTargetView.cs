@@ -479,7 +479,7 @@ public class UIEvent7DaysTargetView : ViewBase
 
     private void OnCloseBtnClicked()
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         Back();
     }
 
@@ -542,12 +542,12 @@ public class UIEvent7DaysTargetView : ViewBase
     #region 领取大奖 || 查看大奖
     private void OnGetFinalAwardBtnClicked()
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         RequestGetFinalAward();
     }
     private void OnCheckFinalAwardBtnClicked()
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         ShowPopupView();
     }
     #endregion
@@ -1028,7 +1028,7 @@ public class UIEvent7DaysTargetView : ViewBase
 
     private void ClosePopupView()
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         HidePopupView();
     }
     #endregion

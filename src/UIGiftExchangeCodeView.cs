@@ -98,7 +98,7 @@ using UnityEngine.UI;
 
         private void OnBtnConfirmClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (!CheckInput())
             {
                 AlertPup.Instance().AlertOfTextID("UI_Common_Text_190");
@@ -160,7 +160,7 @@ using UnityEngine.UI;
 
         private void OnBtnCancelClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 

@@ -285,7 +285,7 @@ public class UIHardLevelInfoView : ViewBase
 
     private void OnCloseBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.hardLevelInfo);
     }
 
@@ -316,7 +316,7 @@ public class UIHardLevelInfoView : ViewBase
 
     private void OnMopUp1BtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
         // _sdFlag records which sweep was sent, and is set again when its reply comes, so
         // MopUpSuccess builds the matching result model; 0 means one sweep and 1 means three.
@@ -326,7 +326,7 @@ public class UIHardLevelInfoView : ViewBase
 
     private void OnMopUp3BtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         _sdFlag = 1;
         CampaignDataManager.Instance.OnMopUp(_model.levelObj.ID, 1, (award) => { _sdFlag = 1; MopUpSuccess(award); });
     }

@@ -70,7 +70,7 @@ public class UIItemShowView : ViewBase
     public void OnClose()
     {
         // Plays the close sound before going back to the previous panel.
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         DOAUIPanelManager.Instance.BackPanel();
     }
 }

@@ -129,7 +129,7 @@ public class UILevelAwardView : ViewBase
 
     private void OnCloseClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.chapterAward);
     }
 
@@ -139,7 +139,7 @@ public class UILevelAwardView : ViewBase
     /// </summary>
     private void GetAwardBtn(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         MsgPb.reqChapterAward msg = new MsgPb.reqChapterAward();
         msg.chpid = _chapterId;
         msg.pos = _levelIndex;

@@ -156,7 +156,7 @@ public class UILevelBoxAwardView : ViewBase
 
     private void OnCloseClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.levelBoxAward);
         // Hides every goods slot so they start hidden on the next open; InitView re-shows the ones
         // in use.
@@ -165,7 +165,7 @@ public class UILevelBoxAwardView : ViewBase
 
     private void GetAwardBtn(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         MsgPb.reqMissBoxAward msg = new MsgPb.reqMissBoxAward();
         msg.missid = _awardData.levelId;
 

@@ -97,7 +97,7 @@ public class UILevelEMInfoItem : MonoBehaviour
 
     private void OnClick()
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // The player level is checked before the level condition, so a tile failing both shows
         // only the player-level message.
         if (_needPlayerLevel > UserManager.Instance.UserInfo.level)
@@ -407,7 +407,7 @@ public class UILevelEMInfoItem : MonoBehaviour
     /// </summary>
     private void OnBoxClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         if (CampaignDataManager.Instance.CurChapterDiffType == ChapterDiffType.NightMareDiff) ///噩梦关卡
         {
             LevelBoxModel model = new LevelBoxModel();

@@ -402,7 +402,7 @@ public class UILevelInfoItem : MonoBehaviour, IPointerClickHandler {
     /// on retMiss not being null.
     /// </summary>
     void OnBoxClick(GameObject go) {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         if (CampaignDataManager.Instance.CurChapterDiffType == ChapterDiffType.NightMareDiff) {
             game.modules.campaign.newsript.LevelBoxModel model = new game.modules.campaign.newsript.LevelBoxModel();
             model.levelId = _levelData.ID;
@@ -440,7 +440,7 @@ public class UILevelInfoItem : MonoBehaviour, IPointerClickHandler {
     /// </summary>
     /// <param name="eventData"></param>
     public void OnPointerClick(PointerEventData eventData) {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // The player level is checked before the prerequisite level, so only one alert shows.
         if (_needPlayerLevel > UserManager.Instance.UserInfo.level) {
             AlertPup.Instance().Alert(TextCsv.Load("Tips_changeChapter_4", _needPlayerLevel));

@@ -279,7 +279,7 @@ public class UIMopUpView : ViewBase
 
     void OnCloseClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         if (_data.CloseAction != null)
         {
             _data.CloseAction();
@@ -506,7 +506,7 @@ public class UIMopUpView : ViewBase
     /// </summary>
     void OnAgainSdBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         CustomeLevelObj _levelData = StaticData.GetData<CustomeLevelObj>(_data.LevelId);
         if (UserManager.Instance.UserInfo.phy < _levelData.level_consume)
         {

@@ -306,13 +306,13 @@ public class UINormalLevelInfoView : ViewBase
 
     private void OnCloseBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.LevelInfo);
     }
 
     private void OnSdBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // Sweep flags sent to OnMopUp: 0 single, 1 ten, 2 ten while canMopUp10 is false, 3 fifty.
         _sdFlag = 0;
         int flag = _sdFlag;
@@ -321,7 +321,7 @@ public class UINormalLevelInfoView : ViewBase
 
     private void OnSd10BtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         if (CampaignDataManager.Instance.canMopUp10())
         {
             _sdFlag = 1;
@@ -336,7 +336,7 @@ public class UINormalLevelInfoView : ViewBase
 
     private void OnSd50BtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         if (!CampaignDataManager.Instance.canMopUp50())
         {
             // Checked again at click time because the 50x state could change after the panel

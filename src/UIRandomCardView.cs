@@ -443,7 +443,7 @@ public class UIRandomCardView : ViewBase
     /// </summary>
     private void SoulPerviewPanelOnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.drawCardSoulAward, _sam);
     }
     public void CoinDrawCardOne(GameObject go)
@@ -505,7 +505,7 @@ public class UIRandomCardView : ViewBase
         // Input stays disabled from the request until RefreshUI re-enables it. On a nonzero
         // retcode SoulDrawCardSuccess turns it back on.
         SetEventListener(false);
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         ReqCkLimit p = new ReqCkLimit();
         p.kind = kind;
         DOAService.Instance.CallRemote<ReqCkLimit>(Command.REQ_CK_LIMIT, p, Command.RET_CK_LIMIT, 
@@ -593,7 +593,7 @@ public class UIRandomCardView : ViewBase
 
     private void OnGoldResClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         var model = new DrawCardListModel();
         model.bigType = DrawCardBigType.Gold;
         DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.drawCardRes, model);
@@ -601,7 +601,7 @@ public class UIRandomCardView : ViewBase
 
     private void OnDiamondResClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         var model = new DrawCardListModel();
         model.bigType = DrawCardBigType.Diammond;
         DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.drawCardRes, model);
@@ -2197,7 +2197,7 @@ public class UIRandomCardView : ViewBase
     public void ClosePanel(GameObject go)
     {
         Dispose();
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         _drawCardShowPanel.SetActive(false);
         DOALayerManager.Instance.BackButtonLayer.gameObject.SetActive(true);
         _randomRoot.SetActive(true);

@@ -554,7 +554,7 @@ public class UIResourceJumpCell : SuperListCell
 	
 	private void ClickSdBtn(GameObject obj)
 	{
-		SoundPlay.Instance.PlayEffectByID(51);
+		SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		
 		int times = UIResourceJumpManager.Instance.SaoDangTimes;
 		NormalMopUpType type;

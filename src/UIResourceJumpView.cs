@@ -122,7 +122,7 @@ public class UIResourceJumpView : ViewBase
 
     public override void Back()
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         // Cleared after the first call so the callback runs at most once, even if Back is called
         // again.
         if (m_model.CloseCallback != null)

@@ -141,7 +141,7 @@ public class UIRollContentView : ViewBase
 
     private void OnTabButtonClicked(int idx)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         switch (idx)
         {
             case 0:

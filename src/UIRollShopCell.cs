@@ -106,7 +106,7 @@ public class UIRollShopCell : ShopCellBase
 
     void OnCellClicked(GameObject obj)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
         //打开
         ShopGoodsDetailModel model = new ShopGoodsDetailModel(m_Data.shopType, m_Data.shopItem, RefreshItemInfo);

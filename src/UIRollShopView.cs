@@ -218,7 +218,7 @@ public class UIRollShopView : ShopViewBase
     }
     void OnCloseBtnClicked(GameObject obj)
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         Back();
     }
 

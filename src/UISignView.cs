@@ -267,7 +267,7 @@ public class UISignView : ViewBase
     /// </summary>
     void OnCloseBtnClicked()
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         Back();
     }
 
@@ -276,7 +276,7 @@ public class UISignView : ViewBase
     /// </summary>
     void OnHelpInfo()
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         UIRuleModel model = new UIRuleModel();
         model.ruleStr = TextCsv.Load("sign_5", new object[] { StaticData.GetData<CommonObj>(1).automatic_sign_playerlevel });
         model.OnRulePanelClose += OnSignRulePanelClosed;
@@ -404,7 +404,7 @@ public class UISignView : ViewBase
     /// <param name="index">选择索引</param>
     void ShowPopupWindow(int index)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         SignRewardInfo rewardInfo = new SignRewardInfo();
         // Throws if the tapped slot has no milestone, but such slots are hidden by
         // SetTotalAwardInfo.

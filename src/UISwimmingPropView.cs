@@ -230,7 +230,7 @@ public class UISwimmingPropView : ViewBase
     //开始按钮
     private void OnStartGameBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
         MsgPb.ReqSwimmingPoolPartyStart protoData = new MsgPb.ReqSwimmingPoolPartyStart();
         // The chosen swimsuit is saved locally only when retcode is 0, so the next Open preselects

@@ -177,7 +177,7 @@ public class UITrialDifficultItem : MonoBehaviour {
 
     private void OnFightBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // While the second-day flag is set, the player is sent back to the main panel instead of
         // fighting.
         if (TrialManager.Instance.isSecondDay)

@@ -79,7 +79,7 @@ public class UITrialJumpBattleTipView : ViewBase {
     }
 
     private void OnCanelBtnClick(GameObject go) {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         // Passes the toggle state so the caller can store the "don't ask again" choice whichever
         // button closes the dialog.
         _model.cancelAction(_toggleValue.isOn);
@@ -87,7 +87,7 @@ public class UITrialJumpBattleTipView : ViewBase {
     }
 
     private void OnJumpBtnClick(GameObject go) {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         _model.confirmAction(_toggleValue.isOn);
         DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.TrialJump);
     }
@@ -96,12 +96,12 @@ public class UITrialJumpBattleTipView : ViewBase {
     /// Closing does the same as cancelling.
     /// </summary>
     private void OnCloseBtnClick(GameObject go) {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         _model.cancelAction(_toggleValue.isOn);
         DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.TrialJump);
     }
 
     private void OnToggleClick(bool value) {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
     }
 }

@@ -937,14 +937,14 @@ public class UITrialMainView : ViewBase
 		_awardObj.GetComponent<Animator>().SetTrigger("Open");
 		SuperRaycast.SetIsOpen (false, "UITrialMainView->RayClickCtrl");
 		SuperGraphicRaycast.SetIsOpen (false, "UITrialMainView->RayClickCtrl");	
-		SoundPlay.Instance.PlayEffectByID(51);
+		SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		SuperDebug.Log ("click awrad");
 	}
 
 	/// <summary>点击打开宝箱</summary>
 	private void OnOpenBoxClick(GameObject go)
 	{
-		SoundPlay.Instance.PlayEffectByID(51);
+		SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		TrialOpenBoxModel model = new TrialOpenBoxModel ();
 		model.closeAction = delegate() {
 			//向服务器发送领取奖励

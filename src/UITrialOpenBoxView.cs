@@ -390,7 +390,7 @@ public class UITrialOpenBoxView : ViewBase
 
     private void OnConfirmBtnOnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // Has no effect once every page has been shown.
         if (this._showItemDataList.Count > 0)
         {
@@ -407,13 +407,13 @@ public class UITrialOpenBoxView : ViewBase
 
     private void OnCancelBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.TrialOpenBox);
     }
 
     private void OnAgainBuyClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         // The price is taken again from row buyIndex + 1; the button is disabled once no such row
         // exists.
         BuyTowerBoxObj data = StaticData.GetData<BuyTowerBoxObj>(this._model.buyIndex + 1);

@@ -152,7 +152,7 @@ public class UITrialRankDetail : ViewBase
 
     private void OnCloseClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 
         DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.TrialRankDetail);
     }

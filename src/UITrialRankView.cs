@@ -45,7 +45,7 @@ public class UITrialRankView : jalvonia.game.common.ui.ViewBase {
     /// must not be rebuilt between the request and its reply.
     /// </summary>
     private void CellClickIndexHandle(int index){
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
         MsgPb.reqDetail sendData = new reqDetail();
         sendData.userid = rankItemList[index].userId;

@@ -211,7 +211,7 @@ public class UITrialSelectDiffcultView : jalvonia.game.common.ui.ViewBase
 
     private void OnAutoIntoBattleClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         //检测是否有上阵变更
         bool change = false;
 

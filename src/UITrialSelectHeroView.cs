@@ -195,7 +195,7 @@ public class UITrialSelectHeroView : ViewBase
     }
     void OnCloseBtnClick(GameObject go)
     {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
         DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.TrialSelectHero);
     }
     void OnLeftBtnClick(GameObject go)

@@ -189,19 +189,19 @@ public class BattleTeamView : jalvonia.game.common.ui.ViewBase
 
 	void openTeamTalentPanel()
 	{
-		SoundPlay.Instance.PlayEffectByID(51);
+		SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		DOAUIPanelManager.Instance.OpenPanel (ModuleVoAssemble.teamFlairView,null);
 	}
 
 	void openFirstActionPanel()
 	{
-		SoundPlay.Instance.PlayEffectByID(51);
+		SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		DOAUIPanelManager.Instance.OpenPanel (ModuleVoAssemble.FirstlyTeam,null);
 	}
 
 	void openBattleTeamWashPanel()
 	{
-		SoundPlay.Instance.PlayEffectByID(51);
+		SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		CommonObj obj = StaticData.GetData<CommonObj> (1);
 		// Opens only when the player level reaches corps_unlock_lv from common config row 1;
 		// otherwise an alert shows the localized text followed by the required level.

@@ -166,19 +166,19 @@ namespace AssemblyCSharp
 		}
 		
 		private void openPvpPanel(){
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			jalvonia.game.common.manager.DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.arenaView, null);
 		}
 		
 		private void openTowerPanel(){
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			// The tower mode is entered through the trial data request rather than by opening a
 			// panel directly.
 			TrialManager.Instance.GetTrialMianData(null, true);
 		}
 		
 		private void openDwaPanel(){
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			jalvonia.game.common.manager.DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.ladderMain, null);
 		}
 	}

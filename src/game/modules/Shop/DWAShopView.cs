@@ -99,7 +99,7 @@ namespace game.modules.Shop
 
         private void OnClickClose(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.shopDWAView);
         }
 

@@ -53,7 +53,7 @@ namespace game.modules.Shop
 
         private void OnClickClose(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 

@@ -283,7 +283,7 @@ namespace game.modules.Shop
                 var closeTs = PublicTools.FindChild(this.gameObject, "Btn_shop_close");
                 PointerClickComponent.Get(closeTs).OnClick = (go) =>
                 {
-                    SoundPlay.Instance.PlayEffectByID(52);
+                    SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                     DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.shopHighLevelView);
                 };
                 var msTs = PublicTools.FindChild(this.gameObject, "Btn_shop_tab_mysterious");
@@ -411,7 +411,7 @@ namespace game.modules.Shop
         {
             if (ShopTool.IsHighShop((ShopType)_lastTabIndex))
             { return; }//高级商店判空，隐藏刷新按钮只是隔离点击事件
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             //服务器未来得及将道具列表刷新
             if (m_shopItemList == null)
             {

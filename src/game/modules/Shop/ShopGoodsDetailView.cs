@@ -56,7 +56,7 @@ namespace game.modules.Shop
 
         private void OnClickClose(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.shopGoodsDetail);
         }
 
@@ -143,7 +143,7 @@ namespace game.modules.Shop
 
         private void ClickBuyGoods(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (ShopTool.IsSellOut(m_model.shopItem))
             {
                 AlertPup.Instance().AlertOfTextID("UI_shop_15");

@@ -1317,7 +1317,7 @@ namespace game.modules.Skill
         /// <param name="go"></param>
         private void OnTipBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIRuleModel model = new UIRuleModel();
             model.ruleStr = TextCsv.Load("rule_skill_play");
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, model);
@@ -1634,7 +1634,7 @@ namespace game.modules.Skill
             {
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var list = _bollItemDic[_treeType].FindAll(x => x.transform.name != temp.transform.name);
             for (var i = 0; i < list.Count; i++)
             {

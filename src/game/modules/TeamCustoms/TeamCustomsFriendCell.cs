@@ -39,7 +39,7 @@ namespace game.modules.TeamCustoms
 
 		void OninviteClick (GameObject obj)
 		{
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			// The limit check uses the local count, which only rises after the server reports
 			// success.
 			if (_cellData.num >= MAX_NUM) {

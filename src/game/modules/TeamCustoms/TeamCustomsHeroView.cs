@@ -94,7 +94,7 @@ namespace game.modules.TeamCustoms
 		{
 			// An empty slot fetches the invite counts first, then opens the friend list with them.
 			if(_teamuser == null){
-				SoundPlay.Instance.PlayEffectByID(51);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 				reqTeamInvList retinvli = new reqTeamInvList();
 				DOAService.Instance.CallRemote<reqTeamInvList>(common.Command.REQ_TEAM_INVITELIST, retinvli, common.Command.RET_TEAM_INVITELIST, RetTeamInvitelist);
 			}else{

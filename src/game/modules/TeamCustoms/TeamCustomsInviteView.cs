@@ -44,7 +44,7 @@ namespace game.modules.TeamCustoms
 
 		void OnConfrimClick(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			HeroObj TE_Info = StaticData.GetData<HeroObj>(TeamCustomsManager.Instance.RetTeamCloneData.cur_stage);
 			common.ChatChannelType target;
 			// Target 1 posts to world chat; any other value posts to the guild channel.
@@ -92,7 +92,7 @@ namespace game.modules.TeamCustoms
 		
 		void OnCloseClick (GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.teamCustomsInviteView);
 		}
 		

@@ -67,7 +67,7 @@ namespace game.modules.TeamCustoms
 
 		private void OnQuestionClick(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			UIRuleModel uIRuleModel = new UIRuleModel();
 			uIRuleModel.ruleStr = TextCsv.Load("rule_road_to_fame", new object[0]);
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, uIRuleModel);
@@ -137,7 +137,7 @@ namespace game.modules.TeamCustoms
 
 		private void OnAddClick(GameObject gameObject)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			int num = TeamCustomsManager.Instance.RetTeamCloneData.stage_hero[this._curIndex];
 			HeroObj data = StaticData.GetData<HeroObj>(num);
 			// A team can be joined only if the player owns the hero or holds at least one of its
@@ -154,7 +154,7 @@ namespace game.modules.TeamCustoms
 
 		private void OnCreateClick(GameObject gameObject)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			int num = TeamCustomsManager.Instance.RetTeamCloneData.stage_hero[this._curIndex];
 			HeroObj data = StaticData.GetData<HeroObj>(num);
 			// Same ownership or scroll rule as joining.

@@ -130,14 +130,14 @@ namespace game.modules.TeamCustoms
 
         private void OnAddClick(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             
             TeamCustomsManager.Instance.SetJoinTeam();
         }
 
         private void OnStartBattleClick(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Starting is allowed only while the player's own entry is not finished; otherwise the
             // Tips_clone_22 text is shown.
             if (!TeamCustomsManager.Instance.CheckIsFinish(TeamCustomsManager.Instance.GetMineTeamuser()))
@@ -152,7 +152,7 @@ namespace game.modules.TeamCustoms
 
         private void OnExitClick(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             
             // While HasPlan is true the player cannot leave and gets the Tips_clone_5 text.
             if (TeamCustomsManager.Instance.HasPlan())
@@ -167,7 +167,7 @@ namespace game.modules.TeamCustoms
 
         private void OnWorldClick(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             
             var alert = string.Empty;
             // Checks the chat send rule for the world channel first, so the invite panel only
@@ -185,7 +185,7 @@ namespace game.modules.TeamCustoms
 
         private void OnSocietyClick(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             
             var alert = string.Empty;
             if (!ChatDataManager.Instance.CheckIsCanSend(ChatChannelType.CHAT_CHANNEL_CONSORTIA, out alert))

@@ -101,7 +101,7 @@ namespace game.modules.VersionsUpdateInform
 
         void OnOkClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (vum != null && vum.CallBack != null)
             {
                 vum.CallBack();

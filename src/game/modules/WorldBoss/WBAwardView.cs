@@ -82,7 +82,7 @@ namespace game.modules.WorldBoss
 
         private void ClickClose(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             this.Back();
         }
 
@@ -287,7 +287,7 @@ namespace game.modules.WorldBoss
             // may reorder it afterwards.
             m_nowGetIndex = _index;
             m_nowGetAwardDatas = m_cellDatas[m_nowGetIndex].awardDatas;
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ReqGetAward reqGetAward = new ReqGetAward();
             reqGetAward.idx = m_cellDatas[m_nowGetIndex].personalDamageAwardId;
             WorldBossManager.Instance.ReqGetAward(reqGetAward, GetAwardCallback);

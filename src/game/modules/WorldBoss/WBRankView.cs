@@ -42,7 +42,7 @@ namespace game.modules.WorldBoss
 
         void ClickClose(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             Back();
         }
 

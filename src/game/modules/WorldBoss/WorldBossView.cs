@@ -345,7 +345,7 @@ namespace game.modules.WorldBoss
         /// <param name="go"></param>
         private void ClickRule(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIRuleModel model = new UIRuleModel();
             model.ruleStr = TextCsv.Load("rule_worldboss");
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, model);
@@ -357,7 +357,7 @@ namespace game.modules.WorldBoss
         /// <param name="obj"></param>
         private void ClickAward(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.WorldBossAward);
         }
@@ -368,7 +368,7 @@ namespace game.modules.WorldBoss
         /// <param name="obj"></param>
         private void ClickRank(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.WorldBossRank);
         }
@@ -378,7 +378,7 @@ namespace game.modules.WorldBoss
         /// </summary>
         private void ClickFlushCD()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The reset panel only opens while the flush CD is 0, which means the reset is
             // available. Any remaining flush CD shows a notice instead.
             if (WorldBossManager.Instance.NowFlushCd > 0)
@@ -395,7 +395,7 @@ namespace game.modules.WorldBoss
         /// <param name="obj"></param>
         private void ClickFight(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             WorldBossManager.Instance.ReqBattle(new ReqBattle(), ReqFightCallback);
         }
@@ -440,7 +440,7 @@ namespace game.modules.WorldBoss
         /// <param name="go"></param>
         private void ClickTrusteeship(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             // Auto-fight needs at least the configured VIP level. Below that, a notice is shown
             // and no request is sent.

@@ -69,7 +69,7 @@ namespace game.modules.achievement
         void OnClickGet(GameObject obj)
         {
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             RequestAchievementGetAward req = new RequestAchievementGetAward();
             req.id = (uint)m_cellData.config.ID;
             AchievementDataManager.Instance.ReqAchievementGetAwardMethod(req, (rsp) =>

@@ -181,7 +181,7 @@ namespace game.modules.album
         {
             if (SuperGraphicRaycastScript.Instance.isOpen == 0)
                 return;
-            SoundPlay.Instance.PlayEffectByID(51); 
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON); 
             if (_albumObj.album_type != (int)AlbumData.AlbumState.Noting)
             {
                 if (UserManager.Instance.UserInfo.level < _needLevel)

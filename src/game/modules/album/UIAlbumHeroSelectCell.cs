@@ -172,7 +172,7 @@ namespace game.modules.album
         /// <param name="go"></param>
         private void OnInBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             AlbumManager.Instance.JoinHeroToGrid(_heroData.ID);
         }
 
@@ -182,7 +182,7 @@ namespace game.modules.album
         /// <param name="go"></param>
         private void OnOutBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             AlbumManager.Instance.ReqRemoveHero(_heroData.ID);
         }
     }

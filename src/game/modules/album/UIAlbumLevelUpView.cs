@@ -204,7 +204,7 @@ namespace game.modules.album
             _itemClick.OnClick = null;
             _itemClick.OnClick = (GameObject go) =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 UIResourceJumpManager.Instance.OpenResourceJumpView(oldAlbumQualityObj.album_quality_item[0], 0, oldAlbumQualityObj.album_quality_item[1], null);
             };
         }
@@ -268,7 +268,7 @@ namespace game.modules.album
         /// <param name="go"></param>
         private void OnLevelUpBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Gold is checked before items, so a player short of both is sent to buy gold first.
             if (UserManager.Instance.UserInfo.gold < oldAlbumQualityObj.album_quality_coin[1])
             {
@@ -288,7 +288,7 @@ namespace game.modules.album
 
         private void OnClose(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.albumLevelUpView);
         }
     }

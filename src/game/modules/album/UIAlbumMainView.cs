@@ -289,7 +289,7 @@ namespace game.modules.album
 
         private void OnTeachBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIRuleModel model = new UIRuleModel();
             model.ruleStr = TextCsv.Load("rule_album_introduction");
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, model);

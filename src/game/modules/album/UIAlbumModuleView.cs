@@ -103,12 +103,12 @@ namespace game.modules.album
         }
         void OnAutoEnterBtnCLick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             AlbumManager.Instance.AutoJoin();
         }
         void OnIconCLick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             AlbumManager.Instance.OpenLevelUpView();
         }
         void UpdateBreakData(SimpleEvent se)

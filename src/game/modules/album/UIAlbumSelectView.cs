@@ -69,19 +69,19 @@ namespace game.modules.album
         }
         void OnCloseClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             jalvonia.game.common.manager.DOAUIPanelManager.Instance.CloseAlert(jalvonia.game.common.ui.ModuleVoAssemble.albumSelectHeroView);
         }
         void OnLeftBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Left moves the index up by five and right moves it down, so each arrow pages five
             // cells.
             _superList.DisplayIndex(_superList.showIndex+5);
         }
         void OnRightBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             _superList.DisplayIndex(_superList.showIndex-5);
         }
     }

@@ -147,7 +147,7 @@ namespace game.modules.album
         }
         void OnClick(GameObject go)
         {
-             SoundPlay.Instance.PlayEffectByID(51);
+             SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (_gridData.unlock==0)
             {
                 AlbumManager.Instance.UnlockGrid(_gridData);

@@ -166,7 +166,7 @@ namespace game.modules.avg
         /// </summary>
         private void OnSkip(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.m_Model.avgStoryController.OnSkip();
         }
 

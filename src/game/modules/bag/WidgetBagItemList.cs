@@ -81,7 +81,7 @@ namespace game.modules.bag {
 			}
 			else
 			{
-				SoundPlay.Instance.PlayEffectByID(51);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			}
 			// A padding cell passes null ItemData through to listeners.
 			UIBagItemData Ddata = itemData as UIBagItemData;

@@ -290,7 +290,7 @@ namespace game.modules.bag
 
         private void OnBtnUseItemClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Repeats the usability check in case the button is clicked while the item is not
             // usable; m_itemData is assumed non-null here.
             if (m_itemData.itemObj.is_use == 0)
@@ -305,7 +305,7 @@ namespace game.modules.bag
 
         private void OnBtnSaleItemClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (!m_itemData.itemObj.is_sell)
             {
                 return;

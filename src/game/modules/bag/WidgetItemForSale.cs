@@ -157,19 +157,19 @@ namespace game.modules.bag
 
         private void OnBtnMinClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum = 1;
         }
 
         private void OnBtnMaxClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum = m_itemData.num;
         }
 
         private void OnBtnAddClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum += 1;
         }
 
@@ -186,7 +186,7 @@ namespace game.modules.bag
 
         private void OnBtnSubtractClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum -= 1;
         }
 
@@ -203,7 +203,7 @@ namespace game.modules.bag
 
         private void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOALayerManager.Instance.BackButtonLayer.gameObject.SetActive(true);
             if (OnSellPanelClose != null)
             {
@@ -214,7 +214,7 @@ namespace game.modules.bag
 
         private void OnBtnSaleClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             MsgPb.ReqSellItem req = new MsgPb.ReqSellItem();
             req.uid.Add(m_itemData.uid);
             // One uid and one count per request, sent as parallel lists.

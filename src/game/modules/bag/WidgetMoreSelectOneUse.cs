@@ -197,19 +197,19 @@ namespace game.modules.bag
 
         private void OnBtnMinClickedCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum = 1;
         }
 
         private void OnBtnMaxClickedCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum = m_itemData.num;
         }
 
         private void OnBtnAddClickedCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum += 1;
         }
 
@@ -226,7 +226,7 @@ namespace game.modules.bag
 
         private void OnBtnSubtractClickedCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum -= 1;
         }
 
@@ -333,7 +333,7 @@ namespace game.modules.bag
 
         private void OnBtnCloseClickedCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 
             DOALayerManager.Instance.BackButtonLayer.gameObject.SetActive(true);
 

@@ -128,19 +128,19 @@ namespace game.modules.bag
 
         private void OnBtnMinClickedCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum = 1;
         }
 
         private void OnBtnMaxClickedCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum = m_itemData.num;
         }
 
         private void OnBtnAddClickedCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum += 1;
         }
 
@@ -157,7 +157,7 @@ namespace game.modules.bag
 
         private void OnBtnSubtractClickedCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum -= 1;
         }
 
@@ -175,7 +175,7 @@ namespace game.modules.bag
         private void OnBtnUseClickedCallback(GameObject obj)
         {
             // Also plays on the auto-use path, where the panel is never shown.
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             bool useAgain = false;
             int beforeUseEndTime = 0;
 
@@ -259,7 +259,7 @@ namespace game.modules.bag
 
         private void OnBtnCloseClickedCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
          
             DOALayerManager.Instance.BackButtonLayer.gameObject.SetActive(true);
 

@@ -347,7 +347,7 @@ namespace game.modules.battle
 		/// </summary>
 		private void exitBattleHandler(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			BattleManager.Instance.battleProcessController.PauseBattleProcess(true);
 			TouchEffectController.Instance.HideTouchEffect();
 			string text;
@@ -447,7 +447,7 @@ namespace game.modules.battle
 		/// </summary>
 		private void ChangeAutoAttack(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			if (BattleManager.Instance.IsStartAttack)
 			{
 				BattleManager.Instance.battleProcessController.ChangeAutoAttack();
@@ -504,7 +504,7 @@ namespace game.modules.battle
 		/// </summary>
 		private void ChangeGameSpeed(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			if (System.Math.Abs(BattleManager.Instance.GetBattleScale() - 0.85f) < 0.01f)
 			{
 				TextureUtil.SetImageWithPng(BtnSdBG, "btn18_normal", GameUIPath.Button);
@@ -608,7 +608,7 @@ namespace game.modules.battle
 		/// </summary>
 		private void exitBattleAtSoonHandler(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			if (BattleManager.Instance.BattleType == EBattleType.PVP ||
 				BattleManager.Instance.BattleType == EBattleType.SSAttackReport||
 				BattleManager.Instance.BattleType == EBattleType.WorldBoss)
@@ -635,7 +635,7 @@ namespace game.modules.battle
 		}
 		private void PoseSkipHandler(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		}
 
 		/// <summary>

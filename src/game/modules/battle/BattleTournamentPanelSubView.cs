@@ -151,7 +151,7 @@ namespace game.modules.battle
         /// </summary>
         private void TalkingHandler(int value)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (this._notTalking)
             {
                 AlertPup.Instance().AlertOfTextID("UI_room_21", new object[0]);
@@ -199,7 +199,7 @@ namespace game.modules.battle
 
         private void ShowOrHideSpeekHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             this.Panel_Button_speak.SetActive(!this.Panel_Button_speak.activeSelf);
         }
 
@@ -227,7 +227,7 @@ namespace game.modules.battle
 
         private void exitBattleHandler(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The battle pauses while the surrender dialog is open. Both cancel paths go through
             // continueBattle, which unpauses it.
             BattleManager.Instance.battleProcessController.PauseBattleProcess(true);
@@ -247,7 +247,7 @@ namespace game.modules.battle
 
         private void ConfirmHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Confirms placement only after the battle has started or the owner's placement count
             // is at its maximum; otherwise it shows an alert.
             if (TournamentManager.Instance.IsStartBattle || TournamentManager.Instance.OwnerProcessMax())

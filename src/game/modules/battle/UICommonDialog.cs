@@ -184,7 +184,7 @@ namespace game.modules.battle
 
 		private void clickConfirmBtn(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             // While locked, pressing confirm only shows a tip; "{0}" in the tip is replaced with
             // the whole seconds left, rounded up.
@@ -215,7 +215,7 @@ namespace game.modules.battle
 		
 		private void clickCancelBtn(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 
             if (commonDialogModel.cancelDelayTime > 0)
             {
@@ -241,7 +241,7 @@ namespace game.modules.battle
 
 		private void closePanel(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			if (commonDialogModel.IsBattlePause)
 				DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.battlePauseView);
 			else

@@ -48,7 +48,7 @@ namespace game.modules.bianqiang
 
             UIEventListener.Get(btnClose).onClick = delegate(GameObject go)
             {
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 this.Back();
             };
 

@@ -179,14 +179,14 @@ namespace game.modules.bianqiang
         {
             if (currentSays != null)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 // Index is passed so the guide can open on the tip's tab; wybqUnit always reports
                 // zero.
                 DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.WoYaoBianQiang, new PanelModelBaseExtend(currentSays.Index));
             }
             else
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.WoYaoBianQiang, null);
             }
             // Stops the rotation so the bubble stays hidden until the next Refresh.
@@ -197,7 +197,7 @@ namespace game.modules.bianqiang
 
         void OnQuestionClicked(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.WoYaoBianQiangQuestion, null);
         }
 

@@ -251,7 +251,7 @@ namespace game.modules.bianqiang
 
         void OnCloseClicked(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             if (wybqEntry.Instance != null)
             {
                 // Refreshing the entry re-evaluates the question button and restarts tip rotation

@@ -79,7 +79,7 @@ namespace game.modules.bianqiang
 
         public virtual void Go()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
         /// <summary>
         /// Descending priority, so sorting puts the highest first.

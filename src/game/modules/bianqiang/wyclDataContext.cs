@@ -112,7 +112,7 @@ namespace game.modules.bianqiang
 
         public virtual void Go()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
 
         public int CompareTo(wyclDataContext other)

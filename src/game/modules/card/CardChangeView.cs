@@ -106,7 +106,7 @@ namespace game.modules.card
             m_NullHeroTextDesObj = m_NullHeroTextDes.gameObject;
             UIEventListener.Get(m_GotoBtn).onClick = delegate (GameObject obj)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 WrapViewManager.Instance.WrapView(EFuncUnlockType.JDrawCard);
             };
         }

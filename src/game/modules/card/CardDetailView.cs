@@ -417,7 +417,7 @@ namespace game.modules.card
 
         private void openCardInfo()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             Panel_card_ins.SetActive(true);
             // While the stat panel is open the portrait is dimmed to 0.2 instead of hidden, and
             // closing restores it to 1.
@@ -429,7 +429,7 @@ namespace game.modules.card
 
         void closeCardInfo(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             Panel_card_ins.SetActive(false);
             _cardBigPrefab.GetComponent<CanvasGroup>().alpha = 1.0f;
             _btn_xq_open.SetActive(true);
@@ -438,7 +438,7 @@ namespace game.modules.card
 
         void onClickShareBtn(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
 
         void refreshUI()
@@ -737,7 +737,7 @@ namespace game.modules.card
 
         void OnJxBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIPictureGuideManager.Instance.ShowPictureGuide(EnumPictureGuideType.ENUM_TYPE_KIZUNA);
         }
 

@@ -186,7 +186,7 @@ namespace game.modules.card
         /// </summary>
         private void click_hc(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ReqCompound req = new ReqCompound();
             req.itemid = _itemData.itemid;
             // The guide record is attached only at that one guide step, so the server can advance
@@ -239,7 +239,7 @@ namespace game.modules.card
         }
         private void click_ly(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (_heroData != null)
             {
                 // A locked hero has no fragment item here, so the owned count is passed as zero.
@@ -262,7 +262,7 @@ namespace game.modules.card
                 PlayerPrefs.SetInt("isNew_" + _heroData.ID, 0);
                 PlayerPrefs.Save();
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             HeroMsgViewModel heroView = new HeroMsgViewModel();
             heroView.heroId = _heroData.ID;
             DOAUIPanelManager.Instance.OpenPanel( ModuleVoAssemble.heroMsgView, heroView);
@@ -276,7 +276,7 @@ namespace game.modules.card
                 PlayerPrefs.SetInt("isNew_" + _heroData.ID, 0);
                 PlayerPrefs.Save();
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             EquipManager.Instance.OpenView(_heroData.heroObj.ID, EEquipType.Weapon, EquipViewTabType.Default);
         }
         /// <summary>

@@ -89,7 +89,7 @@ namespace game.modules.chat
                 // current view and opens a new one.
                 if (playerIdOld != playerId)
                 {
-                    SoundPlay.Instance.PlayEffectByID(52);
+                    SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                     DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.chatPlayerDetailView);
                     ChatDataManager.Instance.ReqPlayerDetailMethod(playerId, () =>
                     {

@@ -61,7 +61,7 @@ namespace game.modules.chat
         /// </summary>
         private void EmojiClicked(string data)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (OnClickEmoji != null)
                 OnClickEmoji(data);
 

@@ -68,7 +68,7 @@ namespace game.modules.DailyActivity
 
         void OnQuestionClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             UIRuleModel model = new UIRuleModel();
             model.ruleStr = TextCsv.Load("rule_surfing_slide");
@@ -78,13 +78,13 @@ namespace game.modules.DailyActivity
         }
         void OnBtnTeachClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIPictureGuideManager.Instance.ShowPictureGuide(EnumPictureGuideType.ENUM_TYPE_DRIF);
         }
 
         void OnRankingClick(GameObject gameObject)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             //请求排行榜
             ReqSlideRank rsr = new ReqSlideRank();
             DOAService.Instance.CallRemote(Command.REQ_SLIDE_RANK, rsr, Command.RET_SLIDE_RANK, this.RetSlideRank);
@@ -99,7 +99,7 @@ namespace game.modules.DailyActivity
 
         void OnGoClick(GameObject gameObject)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // A null activity entry counts as no attempts left, so the click is refused rather
             // than failing.
             ActivityInfoItem aitem = DailyActivityManager.Instance.GetActivityInfoByType(4);

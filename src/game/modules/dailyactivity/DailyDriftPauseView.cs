@@ -35,7 +35,7 @@ namespace game.modules.DailyActivity
 
         void OnConfrimClick(GameObject gameObject)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Time scale is restored before closing and before the callback, so whatever the
             // callback does runs at normal speed.
             Time.timeScale = GlobalData.GameTimeScale;
@@ -48,7 +48,7 @@ namespace game.modules.DailyActivity
 
         void OnCancelClick(GameObject gameObject)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Time.timeScale = GlobalData.GameTimeScale;
             TouchEffectController.Instance.ShowTouchEffect();
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.DailyDriftPause);

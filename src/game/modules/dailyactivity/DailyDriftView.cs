@@ -336,7 +336,7 @@ namespace game.modules.DailyActivity
             {
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DailyDriftPauseViewModel viewModel = new DailyDriftPauseViewModel();
             viewModel.confrim = ConfrimCall;
             TouchEffectController.Instance.HideTouchEffect();

@@ -114,7 +114,7 @@ namespace game.modules.DailyActivity
 
 		private void OnStartBattleClick(GameObject gameObject)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			var selectModel = new DailySelectModel();
 			selectModel.ClickAction = FightAction;
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.dailyActivitySelect, selectModel);
@@ -164,7 +164,7 @@ namespace game.modules.DailyActivity
 
 		private void OnEmbattleClick(GameObject gameObject)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			// 只有第一次进来的时候自动布阵  
 			if(!_canAutoEmbattle)
 			{

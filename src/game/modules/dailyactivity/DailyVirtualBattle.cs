@@ -153,7 +153,7 @@ namespace game.modules.DailyActivity
 
         private void OnQuestionClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIRuleModel ruleModel = new UIRuleModel();
             ruleModel.ruleStr = TextCsv.Load("rule_virtual_war");
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, ruleModel);
@@ -207,7 +207,7 @@ namespace game.modules.DailyActivity
         /// </summary>
         private void OnStartBattleClick(GameObject gameObject)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             _dem.openPanel = ModuleVoAssemble.dailyVirtualBattleView;
             _dem.HeroDataList = new FashionData[mineids.Length];
             int index = 0;
@@ -410,7 +410,7 @@ namespace game.modules.DailyActivity
                 int temp = Array.IndexOf(mineids, rvm.teamer[index]);
                 mineids[temp] = 0;
                 mineInfo[temp] = null;
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             }
             else
             {
@@ -445,7 +445,7 @@ namespace game.modules.DailyActivity
             {
                 mineids[index] = 0;
                 mineInfo[index] = null;
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 Refresh();
             }
         }

@@ -144,7 +144,7 @@ namespace game.modules.drawcard
         /// </summary>
         void OnClick(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             if (_itemIndex < _scvm.Result.items.Count)
             {
                 _isMove = true;
@@ -162,7 +162,7 @@ namespace game.modules.drawcard
         /// </summary>
         void OnOneAgain(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             int normalPrice = StaticData.GetData<CommonObj>(1).roll_card_ship_cost;
             if (UserManager.Instance.UserInfo.ticket < normalPrice)
             {
@@ -178,7 +178,7 @@ namespace game.modules.drawcard
         /// </summary>
         void OnFiveAgain(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             int normalPrice = StaticData.GetData<CommonObj>(1).roll_card_ship_cost;
             if (UserManager.Instance.UserInfo.ticket < normalPrice * 5)
             {

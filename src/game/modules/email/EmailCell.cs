@@ -49,7 +49,7 @@ namespace game.modules.email
 
         private void ClickEmailCell(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The detail panel gets the same MailData reference the cell shows, not a copy made
             // here.
             EmailDetailModel initData = new EmailDetailModel {

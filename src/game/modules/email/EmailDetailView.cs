@@ -91,7 +91,7 @@ namespace game.modules.email
 
         private void CloseDetail(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.emailDetailView);
             // The list is told to refresh so the read and claimed state is redrawn after the panel
             // closes.
@@ -100,7 +100,7 @@ namespace game.modules.email
 
         private void GetAttachment(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The panel closes only in the success callback, so the list refresh happens after the
             // claim.
             EmailDataManager.Instance.RequestMailTakeItemMethod(this._emailDetailModel.mailData.id, delegate {

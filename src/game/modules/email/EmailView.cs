@@ -56,7 +56,7 @@ namespace game.modules.email
 
         private void CloseEmail(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             jalvonia.game.common.manager.DOAUIPanelManager.Instance.BackPanel();
         }
 
@@ -79,7 +79,7 @@ namespace game.modules.email
 
         private void GetAll(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             EmailDataManager.Instance.RequestOperateMailMethod(OperateMailType.OperateMailType_Take, delegate {
                 this.RefreshUI(EmailDataManager.Instance.GetOrderlyEmailList(), true);
             });

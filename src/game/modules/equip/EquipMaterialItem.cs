@@ -235,7 +235,7 @@ namespace game.modules.equip
         //执行加
         private void OnItemAddClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // At the cap, the tip depends on which limit was hit: owning no more items, or the
             // remaining exp already being covered.
             if (CurrentNum >= m_maxCount)
@@ -260,7 +260,7 @@ namespace game.modules.equip
         //执行减
         private void OnItemMinusClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (CurrentNum == 0)
             {
                 return;
@@ -302,7 +302,7 @@ namespace game.modules.equip
         //执行加
         private void OnImageAddClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The add sound is played here and again inside OnItemAddClicked, so it sounds twice
             // on this path.
             if (m_itemData.num > 0)

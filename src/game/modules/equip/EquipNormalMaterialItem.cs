@@ -42,7 +42,7 @@ namespace game.modules.equip
 
         private void OnBtnAddClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             //缺少道具跳转显示
             if (m_itemData == null) return;
 

@@ -299,14 +299,14 @@ namespace game.modules.equip
             // 判断金币是否足够
             if (UserManager.Instance.UserInfo.gold < currentData.consume_gold)
             {
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 ShopTool.DoubleConfirmOpenAddGold();
                 return;
             }
             if (currentData.lv_max)
             {
                 AlertPup.Instance().Alert(TextCsv.Load("Tips_equip_level_lack"));
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
             // Dictionary indexing throws on a missing key, so the null check only covers a stored
@@ -319,7 +319,7 @@ namespace game.modules.equip
             }
             if (heroData.Level < currentData.upgrade_condition)
             {
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 AlertPup.Instance()
                     .Alert(TextCsv.Load("Tips_equip_level_lack"));
                 return;
@@ -351,7 +351,7 @@ namespace game.modules.equip
                     {
                         AlertPup.Instance()
                             .Alert(TextCsv.Load("Tips_equip_qualityup_lack_1"));
-                        SoundPlay.Instance.PlayEffectByID(52);
+                        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                         return;
                     }
                 }

@@ -86,7 +86,7 @@ namespace game.modules.equip
             }
             if (fatherhero.Level < qualityData.upgrade_condition)
             {
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 AlertPup.Instance().Alert(TextCsv.Load("Tips_equip_level_lack"));
                 return;
             }
@@ -96,7 +96,7 @@ namespace game.modules.equip
             // counts. A gold shortage offers the buy-gold confirmation instead.
             if (ShopTool.GetCurrencyCount(CurrencyType.CT_TOWER_COIN) < qualityData.consume_tower_coin)
             {
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 var itemData = new ItemData(commonObj.consume_tower_coin, ShopTool.GetCurrencyCount(CurrencyType.CT_TOWER_COIN));
                 itemData.needNum = qualityData.consume_tower_coin;
                 ReqResourceJump(itemData);
@@ -105,7 +105,7 @@ namespace game.modules.equip
 
             if (ShopTool.GetCurrencyCount(CurrencyType.CT_ARENA_COIN) < qualityData.consume_ladder_coin)
             {
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 var itemData = new ItemData(commonObj.consume_ladder_coin, ShopTool.GetCurrencyCount(CurrencyType.CT_ARENA_COIN));
                 itemData.needNum = qualityData.consume_ladder_coin;
                 ReqResourceJump(itemData);
@@ -114,7 +114,7 @@ namespace game.modules.equip
 
             if (UserManager.Instance.UserInfo.gold < qualityData.consume_gold)
             {
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 ShopTool.DoubleConfirmOpenAddGold();
                 return;
             }
@@ -124,7 +124,7 @@ namespace game.modules.equip
             if (qualityData.lv_max)
             {
                 AlertPup.Instance().Alert(TextCsv.Load("Tips_equip_level_lack"));
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
 
@@ -137,7 +137,7 @@ namespace game.modules.equip
                 if (itemData.num < int.Parse(itemCfg[i][1]))
                 {
                     AlertPup.Instance().Alert(TextCsv.Load("Tips_equip_qualityup_lack_1"));
-                    SoundPlay.Instance.PlayEffectByID(52);
+                    SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                     return;
                 }
                 

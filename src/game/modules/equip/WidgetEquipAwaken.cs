@@ -114,7 +114,7 @@ namespace game.modules.equip
         private void OnBtnStarDownClicked(GameObject obj)
         {
             // The sound plays even when the click is ignored at zero stars.
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The button is only greyed at zero stars, so clicks still arrive here and are
             // dropped.
             if (m_equipData.Star <= 0)

@@ -80,7 +80,7 @@ namespace game.modules.fans
 
         private void OnBtnCloseClick(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             // Each close path closes the panel and then calls the callback once.
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.JoinFansView);
             if (closeCallback != null) closeCallback();
@@ -88,7 +88,7 @@ namespace game.modules.fans
 
         private void OnBtnGoToClick(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Marks that the app is leaving for an external link. When the app resumes,
             // OnApplicationPause closes the panel and calls the callback.
             hasURLClicked = true;

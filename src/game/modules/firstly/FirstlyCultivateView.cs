@@ -1073,7 +1073,7 @@ namespace game.modules.firstly
         {
             if (this.m_IsHasHero)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 this.ChangeSpeek();
             }
         }
@@ -1111,7 +1111,7 @@ namespace game.modules.firstly
         {
             if (this.IsFavorLevelMax())
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 ReqUpQuaFl reqUpQuaFl = new ReqUpQuaFl();
                 reqUpQuaFl.typeID = this.m_HeroObj.ID;
                 DOAService.Instance.CallRemote<ReqUpQuaFl>(Command.REQ_UPQUAFL, reqUpQuaFl, Command.RET_UPQUAFL, this.ResponseQualityLvUp);
@@ -1126,7 +1126,7 @@ namespace game.modules.firstly
             {
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ReqFlOnekey reqFlSendGift = new ReqFlOnekey();
             reqFlSendGift.typeID = this.m_HeroObj.ID;
             DOAService.Instance.CallRemote<ReqFlOnekey>(Command.REQ_ONKEYFIRST,reqFlSendGift,Command.RET_ONEKEFIRST,ResponseOnKey);

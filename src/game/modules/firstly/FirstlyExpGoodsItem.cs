@@ -102,7 +102,7 @@ namespace game.modules.firstly
         {
             if (m_GoodsTotalNum == 0 && !m_IsAdd)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 UIResourceJumpManager.Instance.OpenResourceJumpView(m_ItemObj.ID, m_GoodsTotalNum, 1);
             }
         }

@@ -65,7 +65,7 @@ namespace game.modules.firstly
 
         private void OnCloseBtnClicked(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             if (m_CallBack != null)
             {
                 m_CallBack();
@@ -75,7 +75,7 @@ namespace game.modules.firstly
 
         private void OnZbkqBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             if (m_CallBack != null)
             {
                 m_CallBack();

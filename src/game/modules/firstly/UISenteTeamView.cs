@@ -436,7 +436,7 @@ namespace game.modules.firstly
 				return;
 			}
 			
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			AssemblyCSharp.UIRuleModel model = new AssemblyCSharp.UIRuleModel();
 			model.ruleStr = TextCsv.Load("rule_hall_of_glory");
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, model);

@@ -82,7 +82,7 @@ namespace game.modules.friend
 		
 		private void ClickFriendCell(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			// Every action first reports this row's index to the list owner.
 			_friendCellData.cellClicked(_friendCellData.index);
 			FriendDetailModel friendDetailModel = new FriendDetailModel();
@@ -107,7 +107,7 @@ namespace game.modules.friend
 		//领取体力
 		private void GetPhysical(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			_friendCellData.cellClicked(_friendCellData.index);
 			// The player is addressed by base_info.id, as a ulong.
 			FriendDataManager.Instance.RequestTakeEnergyMethod(_friendCellData.relationInfo.extend_info.base_info.id, MsgPb.EnergyType.EnergyType_GameInside);
@@ -116,7 +116,7 @@ namespace game.modules.friend
 		//赠送体力
 		private void SendPhysical(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			_friendCellData.cellClicked(_friendCellData.index);
 			FriendDataManager.Instance.RequestPresentEnergyMethod(_friendCellData.relationInfo.extend_info.base_info.id, MsgPb.EnergyType.EnergyType_GameInside);
 		}
@@ -124,7 +124,7 @@ namespace game.modules.friend
 		//申请添加好友
 		private void Apply(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			_friendCellData.cellClicked(_friendCellData.index);
 			// Shows a tip instead of sending a request when the player is already a friend or on
 			// the blacklist.
@@ -160,7 +160,7 @@ namespace game.modules.friend
 		//同意添加好友
 		private void Agree(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			_friendCellData.cellClicked(_friendCellData.index);
 			
 			FriendDataManager.Instance.FriendInviteResultMethod(_friendCellData.relationInfo.extend_info.base_info.id, FriendApplyResponse.Agree, () =>
@@ -173,7 +173,7 @@ namespace game.modules.friend
 		//拒绝添加好友
 		private void Refuse(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			_friendCellData.cellClicked(_friendCellData.index);
 			
 			FriendDataManager.Instance.FriendInviteResultMethod(_friendCellData.relationInfo.extend_info.base_info.id, FriendApplyResponse.Refuse, () =>
@@ -185,7 +185,7 @@ namespace game.modules.friend
 		//移除黑名单
 		private void Remove(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			_friendCellData.cellClicked(_friendCellData.index);
 			
 			FriendDataManager.Instance.RequestDeleteRelationshipMethod(_friendCellData.relationInfo.extend_info.base_info.id, MsgPb.RelationshipType.RelationshipType_Blacklist, () =>

@@ -86,7 +86,7 @@ namespace game.modules.friend
         //删除
         private void Delete(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Deleting only happens after the player confirms in the common dialog; cancelling
             // passes no callback, so nothing is sent.
             Action callBack = delegate
@@ -109,7 +109,7 @@ namespace game.modules.friend
         //加入黑名单
         private void InBlacklist(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Blocking also waits for confirmation and sends a one-element id list, because the
             // add request takes a batch of ids.
             Action callBack = delegate
@@ -133,14 +133,14 @@ namespace game.modules.friend
         //聊天
         private void Chat(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             game.modules.chat.ChatInterface.OpenChatPrivateView(_friendDetailModel.friendCellData.relationInfo.extend_info.base_info.id);
         }
 
         //切磋
         private void Fight(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             FriendFightModel friendFightModel = new FriendFightModel();
             friendFightModel.myUserId = UserManager.Instance.UserInfo.charid;
             friendFightModel.friendUserId = _friendDetailModel.friendCellData.relationInfo.extend_info.base_info.id;
@@ -150,7 +150,7 @@ namespace game.modules.friend
         //申请
         private void Apply(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Local checks stop a request for someone already a friend or already blocked; the
             // friend check runs first, so it wins if both are true.
             if (FriendTools.IsFriend(this._friendDetailModel.friendCellData.relationInfo.extend_info.base_info.id))
@@ -191,7 +191,7 @@ namespace game.modules.friend
         //同意
         private void Agree(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Agree and refuse share one call and differ only in the response value; both refresh
             // the apply list afterwards.
             FriendDataManager.Instance.FriendInviteResultMethod(
@@ -206,7 +206,7 @@ namespace game.modules.friend
         //拒绝
         private void Refuse(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             FriendDataManager.Instance.FriendInviteResultMethod(
                 _friendDetailModel.friendCellData.relationInfo.extend_info.base_info.id, FriendApplyResponse.Refuse,
                 () =>
@@ -219,7 +219,7 @@ namespace game.modules.friend
         //移除黑名单
         private void Remove(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Unblocking has no confirmation dialog, unlike delete and block.
             FriendDataManager.Instance.RequestDeleteRelationshipMethod(
                 this._friendDetailModel.friendCellData.relationInfo.extend_info.base_info.id,
@@ -234,7 +234,7 @@ namespace game.modules.friend
         //隐藏自己
         private void CloseDetail(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             // Closes the panel by its registered id rather than the passed object, so every caller
             // can pass any GameObject.
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.friendDetailView);

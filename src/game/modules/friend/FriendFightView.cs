@@ -138,7 +138,7 @@ namespace game.modules.friend
 
         private void onClickBzBtn(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Opens the line-up editor so the player can change heroes before fighting.
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JEmbattle, EmbattleType.PVEEMBATTLE, true);
         }
@@ -146,7 +146,7 @@ namespace game.modules.friend
 
         public void onClickQcBtn(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             RequestSocialFight requestSocialFight = new RequestSocialFight();
             requestSocialFight.id = _friendFightModel.friendUserId;
 

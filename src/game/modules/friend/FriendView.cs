@@ -215,7 +215,7 @@ namespace game.modules.friend
 
         private void OnClickInputField(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
 
         #region btn event
@@ -225,7 +225,7 @@ namespace game.modules.friend
         /// </summary>
         private void GetAllPhysical(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Skips the request when the friend list is empty.
             if (FriendDataManager.Instance.AllRelationDic[RelationshipType.RelationshipType_Friend].Count < 1)
                 return;
@@ -245,7 +245,7 @@ namespace game.modules.friend
         /// </summary>
         private void SendAllPhysical(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (FriendDataManager.Instance.AllRelationDic[RelationshipType.RelationshipType_Friend].Count < 1)
                 return;
 
@@ -260,7 +260,7 @@ namespace game.modules.friend
 
         private void InviteFriend(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             AlertPup.Instance().Alert(TextCsv.Load("Localize_Text_Manual_Replace_43"));
         }
 
@@ -295,7 +295,7 @@ namespace game.modules.friend
         /// </summary>
         private void Search(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (string.IsNullOrEmpty(_inputField.text))
             {
                 AlertPup.Instance().AlertOfTextID("Tips_makename_error01");
@@ -362,7 +362,7 @@ namespace game.modules.friend
         /// </summary>
         private void SwitchBatch(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             _tempDesc.text = TextCsv.Load("UI_friend_18");
             _recommendedSuperList.gameObject.SetActive(false);
             RefreshSystemRecommendFriend(FriendDataManager.Instance.GetNeewRecommendPlayer(_cellCountPerPage), false);
@@ -374,7 +374,7 @@ namespace game.modules.friend
         /// </summary>
         private void ApplyAll(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             List<ulong> charIDList = new List<ulong>();
 
             // The source list follows the search flag, and the redraw after the request uses the
@@ -424,7 +424,7 @@ namespace game.modules.friend
         /// </summary>
         private void AgreeAll(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Does nothing when there are no pending requests.
             if (FriendDataManager.Instance.AllRelationDic[RelationshipType.RelationshipType_ApplyList].Count < 1)
                 return;
@@ -443,7 +443,7 @@ namespace game.modules.friend
         /// </summary>
         private void RefuseAll(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (FriendDataManager.Instance.AllRelationDic[RelationshipType.RelationshipType_ApplyList].Count < 1)
                 return;
 

@@ -168,7 +168,7 @@ namespace game.modules.gameLogin{
             // Status 0 marks a zone under maintenance, matching the icon choice in SetServer.
             if (GameLoginManager.Instance.currentServer.status == 0)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 AlertPup.Instance().AlertOfTextID("Tips_login_01");
                 return;
             }
@@ -338,7 +338,7 @@ namespace game.modules.gameLogin{
         /// <param name="go"></param>
         private void OnSelectServerClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ServerListViewModel model = new ServerListViewModel();
             model.ServerList = retServerList.list;
             model.callBack = SetServer;

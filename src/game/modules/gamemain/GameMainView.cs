@@ -1134,7 +1134,7 @@ namespace game.modules.gamemain {
     /// Opens first recharge.
     /// </summary>
     void OnFirstRecharge(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.firstRecharge, null);
     }
 
@@ -1151,12 +1151,12 @@ namespace game.modules.gamemain {
     }
 
     void OpenBagView(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JBag);
     }
 
     void OnPlayerIconClicked(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.userInfoDialog, null);
     }
 
@@ -1187,24 +1187,24 @@ namespace game.modules.gamemain {
     }
 
     void OpenShopPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JGeneralShop);
     }
 
     void OpenHeroPanel(GameObject go) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JFighterList);
     }
 
     void OpenDrawCard(GameObject go) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JDrawCard);
     }
 
     void OpenTaskPanel(GameObject go) {
       string tipMessage = string.Empty;
       if (UserManager.Instance.CheckFuncUnlock(EFuncUnlockType.FuncTask, out tipMessage)) {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.dailyTaskView, null);
       } else {
         AlertPup.Instance().Alert(tipMessage);
@@ -1218,7 +1218,7 @@ namespace game.modules.gamemain {
     void OpenUnionPanel(GameObject go) {
       // The guild level check uses GuildManager's own open level; the list or the main panel opens
       // depending on whether the player has a guild.
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       if (UserManager.Instance.UserInfo.level < GuildManager.Instance.OpenLevel) {
         AlertPup.Instance().Alert(TextCsv.Load("Localize_Text_Manual_Replace_44"));
       } else {
@@ -1235,7 +1235,7 @@ namespace game.modules.gamemain {
     /// </summary>
     /// <param name="obj"></param>
     void OpenGuildBattlePanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       AlertPup.Instance().Alert(TextCsv.Load("Localize_Text_Manual_Replace_43"));
     }
 
@@ -1249,22 +1249,22 @@ namespace game.modules.gamemain {
     }
 
     void OpenBattleNumberEditorPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       ChatInterface.OpenChatView(ChatChannelType.CHAT_CHANNEL_WORLD);
     }
 
     void OpenMailPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JMail);
     }
 
     void OpenFriendPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JFriend);
     }
 
     void OpenChargePanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JChargeView);
     }
 
@@ -1277,7 +1277,7 @@ namespace game.modules.gamemain {
     /// the sound.
     /// </summary>
     void OpenGoalsPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       bool isOpen = OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_DailyTarget);
       if (isOpen) {
         DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.DailyGoalsView, null);
@@ -1285,26 +1285,26 @@ namespace game.modules.gamemain {
     }
 
     void OpenGZPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       VipDataModel data = new VipDataModel();
       data.MenuType = VipViewMenuType.VIP_VIEW_MENU_TYPE_VIP;
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.vip, data);
     }
 
     void OpenChargeView(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JChargeView);
     }
 
     void OpenOAPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       OAViewManager.Instance.OpenOAView(DynamicActivityId.DynamicActivity_min);
     }
 
     void OpenTrialFBPanel(GameObject obj) {
       string tipMessage = string.Empty;
       if (UserManager.Instance.CheckFuncUnlock(EFuncUnlockType.FuncActivity, out tipMessage)) {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         ActivityMainModel model = new ActivityMainModel();
         model.type = DailyMainType.TrialFB;
         DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.dailyActivityMain, model);
@@ -1316,7 +1316,7 @@ namespace game.modules.gamemain {
     void OpenActivityPanel(GameObject obj) {
       string tipMessage = string.Empty;
       if (UserManager.Instance.CheckFuncUnlock(EFuncUnlockType.FuncActivityLevel, out tipMessage)) {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         ActivityMainModel model = new ActivityMainModel();
         model.type = DailyMainType.ActivityFB;
         DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.dailyActivityMain, model);
@@ -1328,7 +1328,7 @@ namespace game.modules.gamemain {
     void OpenZdPanel(GameObject obj) {
       string tipMessage = string.Empty;
       if (UserManager.Instance.CheckFuncUnlock(EFuncUnlockType.FuncTeam, out tipMessage)) {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.ZdSubMenu, null);
       } else {
         AlertPup.Instance().Alert(tipMessage);
@@ -1338,7 +1338,7 @@ namespace game.modules.gamemain {
     void OpenJjPanel(GameObject obj) {
       string tipMessage = string.Empty;
       if (UserManager.Instance.CheckFuncUnlock(EFuncUnlockType.FuncAthletics, out tipMessage)) {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.CompetitiveGameView, null);
       } else {
         AlertPup.Instance().Alert(tipMessage);
@@ -1346,19 +1346,19 @@ namespace game.modules.gamemain {
     }
 
     void OpenSignInPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JSignIn);
     }
 
     void OpenRankListPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JTotalRank);
     }
 
     void OpenSupplyMenuPanel(GameObject obj) {
       string tipMessage;
       if (UserManager.Instance.CheckFuncUnlock(EFuncUnlockType.FuncDrawCards, out tipMessage)) {
-        SoundPlay.Instance.PlayEffectByID(51);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.SupplyMenuView, null);
       } else {
         AlertPup.Instance().Alert(tipMessage);
@@ -1366,91 +1366,91 @@ namespace game.modules.gamemain {
     }
 
     void OpenEmbattlePanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JEmbattle, EmbattleType.PVEEMBATTLE, true);
     }
 
     void OpenLevelPanel(GameObject go) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JNormalCustomMain);
     }
 
     void OpenSevenDaysPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JSevenDaySignIn);
     }
 
     void OpenNewPlayerPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JSevenDayTarget);
     }
 
     void OpenOAPowerRankAwardPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       WrapViewManager.Instance.WrapView(EFuncUnlockType.JForceRankToAwardOfRank);
     }
 
     void OpenOAOnlineAwardPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.OAOnlineAward, null);
     }
 
     void OpenOAZJDPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.OAZJD, null);
     }
 
     void OpenOAFortuneCatPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.FortuneCat, null);
     }
 
     void OpenOAArrowPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       OAArrowManager.Instance.OpenArrowView();
     }
 
     void OpenGame2048Panel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       Game2048Manager.Instance.OpenMainView();
     }
 
     void OpenOABeachFestivalPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       BeachFestivalManager.Instance.OpenBeachView(true);
     }
 
     void OpenOAMRFLPanel(GameObject go) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.UIOADailyWelfareView, null);
     }
     void OpenOAMRCZPanel(GameObject go) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.UIOARecharge2, null);
     }
 
     void OpenTodayActivityPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.TodayActivity, null);
     }
 
     void OpenOAVipTimeLimitGiftPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.OAVIPTimeLimitGift, null);
     }
 
     void OpenOASevenDaysFesPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.SevenDaysFestival, null);
     }
 
     void OpenSecondRechargePanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.SecondRecharge, null);
     }
 
     void OpenChampionBoxPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.ChampionPunchView, null);
     }
 
@@ -1458,14 +1458,14 @@ namespace game.modules.gamemain {
     /// Closing the panel refreshes the change button's dot and stops the animations.
     /// </summary>
     private void OnClickRightArrowBtn(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(52);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
       SetUpperRightBtnPanelOpenState(false);
       UpdateRedDotOnUpRightChangeBtn();
       EnalbeBtnsAnimation(false);
     }
 
     private void OnClickLeftArrowBtn(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       SetUpperRightBtnPanelOpenState(true);
       EnalbeBtnsAnimation(true);
     }
@@ -1501,7 +1501,7 @@ namespace game.modules.gamemain {
     /// </summary>
     private void OnClickUpRightChangeBtn(bool playBtnVoice) {
       if (playBtnVoice) {
-        SoundPlay.Instance.PlayEffectByID(52);
+        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
       }
       RefreshUprightBtnShowList(2);
       UpdateRedDotOnUpRightChangeBtn();
@@ -1531,18 +1531,18 @@ namespace game.modules.gamemain {
     /// changed.
     /// </summary>
     private void OnClickRightDownChangeBtn(GameObject go) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       RefreshRightDownBtnShowList(2);
       UpdateRedDotOnRightDownChangeBtn();
       EnableDownBtnAnimations(true);
     }
     //activity
     public void OpenClickHappyShop(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.SocietyHappyShop, null);
     }
     public void OpenNewPlayerTargetAchievedPanel(GameObject obj) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.NoobTaskPanel, null);
     }
 
@@ -1554,7 +1554,7 @@ namespace game.modules.gamemain {
     }
 
     public void OnWidgetBannerClick(string bannerName) {
-      SoundPlay.Instance.PlayEffectByID(51);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
       DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.AdvertiseView, new AdvertiseViewModel(bannerName));
     }
 

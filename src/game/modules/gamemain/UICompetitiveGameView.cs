@@ -143,7 +143,7 @@ namespace game.modules.gamemain
             }
 
             // 51 is the menu click sound id used by every card in these menus.
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JArenaMain);
         }
@@ -160,7 +160,7 @@ namespace game.modules.gamemain
                 return;
             }
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.ladderMain, null);
         }

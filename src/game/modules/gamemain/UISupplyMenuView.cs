@@ -116,7 +116,7 @@ namespace game.modules.gamemain
                 return;
             }
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JChests);
         }
 
@@ -128,7 +128,7 @@ namespace game.modules.gamemain
                 return;
             }
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JStarStoneView);
         }
     }

@@ -358,32 +358,32 @@ namespace game.modules.gamemain
 
         void OpenTitleView()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JDesignation);
         }
 
         //相册
         void OpenAlbumView()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JAlbum);
         }
 
         void OpenTeamTalentPanel()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JTeamGiftFormationUpgrade);
         }
 
         void OpenFirstActionPanel()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JHallOfGloryMain);
         }
 
         void OpenBattleTeamWashPanel()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             CommonObj commonObj = StaticData.GetData<CommonObj>(1);
 
             // A second level gate on top of the unlock check; below corps_unlock_lv only the alert
@@ -400,7 +400,7 @@ namespace game.modules.gamemain
 
         void OpenAchievementPanel()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JAchievement);
         }
     }

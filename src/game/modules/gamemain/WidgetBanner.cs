@@ -205,7 +205,7 @@ namespace game.modules.gamemain
 		{
 			if (this.onClick != null && !this.isMoving && !this.isDraging && this.target)
 			{
-				SoundPlay.Instance.PlayEffectByID(51);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 				// The last banner is always the link banner added in RefreshData; outside review
 				// it opens the ad URL instead of calling onClick.
 				if (!ConfigurationData.Instance.IsReviewing && this.target.name.Equals(this.banners[this.banners.Count - 1]))

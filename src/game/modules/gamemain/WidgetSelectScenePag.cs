@@ -73,7 +73,7 @@ namespace game.modules.gamemain
         /// </summary>
         void OnConfirm(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             if (m_isLoading)
                 return;

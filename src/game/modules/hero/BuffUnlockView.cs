@@ -39,7 +39,7 @@ namespace game.modules.hero
                     // opened the panel does not close it at once.
                     if (CanClose)
                     {
-                        SoundPlay.Instance.PlayEffectByID(52);   //小界面弹出界面关闭 播放音效
+                        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);   //小界面弹出界面关闭 播放音效
                         Back();
                     }
                 };

@@ -50,7 +50,7 @@ namespace game.modules.hero
             Image_wnsp_icon_bg.GetComponent<Image>().raycastTarget = true;
             UIEventListener.Get(Image_wnsp_icon_bg).onClick = (go) =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 //跳转
                 ItemData item = BagManager.Instance.GetItemDataByTid(_heroData.heroObj.fragment_id);
                 //已拥有数量
@@ -95,7 +95,7 @@ namespace game.modules.hero
             Button_starlevel_subtract = PublicTools.FindChild(this.gameObject, "Button_starlevel_subtract");
             UIEventListener.Get(Button_starlevel_subtract).onDown = (go) =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 // Holding subtract steps the count down repeatedly until release; the delay
                 // between steps shrinks the longer it is held.
                 StartCoroutine(RefreshCoroutine(0, -1));
@@ -109,7 +109,7 @@ namespace game.modules.hero
             Button_starlevel_add = PublicTools.FindChild(this.gameObject, "Button_starlevel_add");
             UIEventListener.Get(Button_starlevel_add).onDown = (go) =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 StartCoroutine(RefreshCoroutine(0, 1));
             };
             UIEventListener.Get(Button_starlevel_add).onUp = (go) =>
@@ -139,7 +139,7 @@ namespace game.modules.hero
 
         private void CloseHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             _heroView.HideInfoView();
             eff_suipian.SetActive(false);
         }
@@ -186,7 +186,7 @@ namespace game.modules.hero
                             AlertPup.Instance().AlertOfTextID("Tips_item_wnsp02");
                         }
                     });
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             }
         }
 
@@ -273,7 +273,7 @@ namespace game.modules.hero
 
         private void OnChangeButtonClicked(int num)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             _curNum = Math.Min(Math.Max(num, 0), MaxNum);
             RefreshNum();
         }

@@ -46,7 +46,7 @@ namespace game.modules.hero
                 // same tap that opened it.
                 if (CanClose)
                 {
-                    SoundPlay.Instance.PlayEffectByID(52);
+                    SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                     Back();
                 }
                 

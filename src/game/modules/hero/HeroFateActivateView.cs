@@ -42,7 +42,7 @@ namespace game.modules.hero
 
 		private void OnClickClose(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			this.Back();
 		}
 

@@ -100,7 +100,7 @@ namespace game.modules.hero
 
 		private void OnHelpHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			UIRuleModel uIRuleModel = new UIRuleModel();
 			uIRuleModel.ruleStr = TextCsv.Load("rule_gene", new object[0]);
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, uIRuleModel);
@@ -108,7 +108,7 @@ namespace game.modules.hero
 
 		private void OnBackClick(GameObject gameObject)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			this.RefreshPanelSubject();
 		}
 
@@ -123,7 +123,7 @@ namespace game.modules.hero
 
 		private void AddHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.GeneBuy, null);
 		}
 
@@ -303,7 +303,7 @@ namespace game.modules.hero
 					int num = HeroGeneManager.Instance.CheckBigGeneLock(this._geneObj, this._heroData);
 					if (num == 0)
 					{
-						SoundPlay.Instance.PlayEffectByID(51);
+						SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 						string text = string.Empty;
 						for (int i = 0; i < this._geneObj.gene_condition.Length; i++)
 						{
@@ -335,7 +335,7 @@ namespace game.modules.hero
 					}
 					else if (num == 2)
 					{
-						SoundPlay.Instance.PlayEffectByID(51);
+						SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 						this._refreshPanelSubLevel(this._geneObj);
 					}
 					else
@@ -349,7 +349,7 @@ namespace game.modules.hero
 				}
 				else
 				{
-					SoundPlay.Instance.PlayEffectByID(52);
+					SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 					this._refreshPanelSubject();
 				}
 			}
@@ -360,7 +360,7 @@ namespace game.modules.hero
 				// to the server.
 				if (num == 0 || num == 2)
 				{
-					SoundPlay.Instance.PlayEffectByID(51);
+					SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 					DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.GeneLevel, new HeroGeneLevelUpViewModel
 					{
 						heroData = this._heroData,

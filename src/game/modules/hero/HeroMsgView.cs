@@ -460,11 +460,11 @@ namespace game.modules.hero
 				}
 				return;
 			}
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		}
 		private void clickBtnStrength(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			string text;
 			if (UserManager.Instance.CheckFuncUnlock(EFuncUnlockType.FuncCharacterCultivate, out text))
 			{
@@ -479,18 +479,18 @@ namespace game.modules.hero
 		}
 		private void clickBtnAdd(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		}
 		private void clickBtnCardDetail(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			CardDetailModel cardDetailModel = new CardDetailModel();
 			cardDetailModel.selectHeroIndex = this._curSelectIndex;
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.cardDetailView, cardDetailModel);
 		}
 		private void OnSkillBtnClick(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			string empty = string.Empty;
 			bool flag = UserManager.Instance.CheckFuncUnlock(EFuncUnlockType.FuncSkill, out empty);
 			if (!flag)
@@ -505,7 +505,7 @@ namespace game.modules.hero
 		}
 		private void OnBtnRebirthClicked(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			WrapViewManager.Instance.WrapView(EFuncUnlockType.JHeroRebirth, new object[]
 			{
 				this._selectHeroData
@@ -513,7 +513,7 @@ namespace game.modules.hero
 		}
 		private void OnBtnFashionClicked(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			// Heroes with one or fewer fashion ids have no costume screen, so a tip is shown
 			// instead.
 			if (this._selectHeroData.heroObj.hero_fashion_id.Length <= 1)
@@ -830,7 +830,7 @@ namespace game.modules.hero
 		}
 		private void EquipClickedCallback(UIEquipItem equipItem)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			EquipManager.Instance.OpenView(this._heroMsgViewModel.heroId, equipItem.EquipData.Type, EquipViewTabType.Default);
 		}
 		public override void Back()

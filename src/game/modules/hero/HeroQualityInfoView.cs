@@ -557,7 +557,7 @@ namespace game.modules.hero
         /// </summary>
         private void MouseClickHandler(int index)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ItemData data = this._itemDataList[index];
             UIResourceJumpManager.Instance.OpenResourceJumpView(data.itemid, data.num, data.needNum, this._heroData.ID, new Action(this.SmallUI));
         }
@@ -637,7 +637,7 @@ namespace game.modules.hero
         {
             if (this._qualityFameSmallObj.lv_max)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 AlertPup.Instance().AlertOfTextID("Tips_hero_smallquality_up_max");
                 return;
             }
@@ -653,28 +653,28 @@ namespace game.modules.hero
             }
             if (this._smallLevel > this._heroData.heroInfoAll.hero.quality)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 AlertPup.Instance().AlertOfTextID("Tips_hero_qualityup_1");
             }
             else if (UserManager.Instance.UserInfo.gold < this.tempObj.consume_gold)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 // A gold shortage opens the add-gold confirm instead of a text alert.
                 ShopTool.DoubleConfirmOpenAddGold();
             }
             else if (lackItem)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 AlertPup.Instance().AlertOfTextID("Tips_hero_qualityup_lack_item");
             }
             else if (this._qualityFameSmallObj.lv_max)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 AlertPup.Instance().AlertOfTextID("Tips_hero_smallquality_up_max");
             }
             else if (this._heroData.Level < this.tempObj.need_lv)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 AlertPup.Instance().AlertOfTextID("Tips_hero_qualityup_3");
             }
             else
@@ -799,7 +799,7 @@ namespace game.modules.hero
 
         private void CloseHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this._view.HideInfoView();
         }
 

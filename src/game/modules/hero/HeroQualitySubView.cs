@@ -592,7 +592,7 @@ namespace game.modules.hero
             QualityFameBigObj bigNextData = StaticData.GetData<QualityFameBigObj>(heroData.GetQualityId(heroData.heroInfoAll.hero.quality + 1));
             if (bigNextData.level > heroData.heroInfoAll.hero.level)
             {                
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 AlertPup.Instance().AlertOfTextID("Tips_hero_bigquality_up_1", bigNextData.level);
             }
             else if (_canQuality)
@@ -624,7 +624,7 @@ namespace game.modules.hero
             else
             {
                 AlertPup.Instance().AlertOfTextID("Tips_hero_qualityup_2");
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             }
         }
 
@@ -664,7 +664,7 @@ namespace game.modules.hero
             {
                 AlertPup.Instance().AlertOfTextID("UI_quality_3");
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
 
         private void BalanceHandler(GameObject obj)
@@ -682,7 +682,7 @@ namespace game.modules.hero
             {
                 AlertPup.Instance().AlertOfTextID("UI_quality_2");
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
 
 
@@ -701,7 +701,7 @@ namespace game.modules.hero
             {
                 AlertPup.Instance().AlertOfTextID("UI_quality_1");
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
 
         private void WisdomHandler(GameObject obj)
@@ -719,7 +719,7 @@ namespace game.modules.hero
             {
                 AlertPup.Instance().Alert(TextCsv.Load("Localize_Text_Manual_Replace_66"));
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
 
         private void StrengthHandler(GameObject go)
@@ -728,7 +728,7 @@ namespace game.modules.hero
             {
                 View.ShowQualityInfoView(QualityEnum.Strength);
 
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 Image_dan_icon_str_select.SetActive(true);
                 Image_dan_icon_int_select.SetActive(false);
                 Image_dan_icon_wil_select.SetActive(false);

@@ -119,14 +119,14 @@ namespace game.modules.hero
             // can be used.
             if (num < heroStarObj.addstar_fragment)
             {
-				SoundPlay.Instance.PlayEffectByID(51); 
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON); 
                 UIResourceJumpManager.Instance.OpenResourceJumpView(heroData.heroObj.fragment_id, num, heroStarObj.addstar_fragment);
                 return;
             }
 
             if (heroStarObj.addstar_money > UserManager.Instance.UserInfo.gold)
             {
-				SoundPlay.Instance.PlayEffectByID(51); 
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON); 
                 ShopTool.DoubleConfirmOpenAddGold();
                 return;
             }
@@ -134,7 +134,7 @@ namespace game.modules.hero
             if (heroStarObj.star_max)
             {
 				AlertPup.Instance().AlertOfTextID("Tips_hero_starup_max");
-				SoundPlay.Instance.PlayEffectByID(51); 
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON); 
                 return;
             }
 			View.HideInfoView (); 
@@ -296,7 +296,7 @@ namespace game.modules.hero
 		}
 		private void ConversionHandler(GameObject obj)
 		{
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			View.ShowDebrisInfoView(heroData);
 		}
 
@@ -306,7 +306,7 @@ namespace game.modules.hero
 		/// </summary>
 		private void AddDebrisHandler(GameObject obj)
 		{
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIResourceJumpManager.Instance.OpenResourceJumpView(heroData.heroObj.fragment_id, num, heroStarObj.addstar_fragment);
 		}
 

@@ -506,14 +506,14 @@ namespace game.modules.hero
                 {
                     if (selectedItem == obj)
                     {
-                        SoundPlay.Instance.PlayEffectByID(52);
+                        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                     }
 
                     CancelSelection();
                 }
                 else
                 {
-                    SoundPlay.Instance.PlayEffectByID(51);
+                    SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                     selectedItem = obj;
                     MsgPb.Itemstone data = (obj as ItemStarStoneData).ItemStone;
                     if (OnBagStoneSelected != null)
@@ -527,13 +527,13 @@ namespace game.modules.hero
                 MsgPb.Itemstone data = (obj as ItemStarStoneData).ItemStone;
                 if (!DecomposeList.Contains(data))
                 {
-                    SoundPlay.Instance.PlayEffectByID(51);
+                    SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                     DecomposeList.Add(data);
                     OnDecomposeListChanged();
                 }
                 else
                 {
-                    SoundPlay.Instance.PlayEffectByID(52);
+                    SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                     DecomposeList.Remove(data);
                     OnDecomposeListChanged();
                 }

@@ -65,7 +65,7 @@ namespace game.modules.hero
 
             btnQuestion.onClick.AddListener(() =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.OAStarStonePropertyInfoView);
             });
 
@@ -286,7 +286,7 @@ namespace game.modules.hero
 
         void OnUnequipClicked(Itemstone stone)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 
             reqDownStone reqMsg = new reqDownStone();
             reqMsg.heroid = mSelectedHero.ID;

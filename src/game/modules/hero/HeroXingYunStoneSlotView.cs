@@ -120,7 +120,7 @@ namespace game.modules.hero
             Eff.SetActive(selected);
             if (selected)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 if (OnSlotClicked != null)
                 {
                     OnSlotClicked.Invoke(this);

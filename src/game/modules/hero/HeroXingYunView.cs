@@ -168,7 +168,7 @@ namespace game.modules.hero
 
         public void OnPropertyInfoClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIRuleModel model = new UIRuleModel();
             model.ruleStr = TextCsv.Load("starstone_tips_44");
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, model);
@@ -185,7 +185,7 @@ namespace game.modules.hero
 
         public void OnGuideClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIPictureGuideManager.Instance.ShowPictureGuide(EnumPictureGuideType.ENUM_XING_YUN);
         }
 
@@ -198,7 +198,7 @@ namespace game.modules.hero
                 return;
             }
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             HeroXingYunStoneEnhance.InitInfo initInfo = new HeroXingYunStoneEnhance.InitInfo();
             initInfo.Stone = stone;
             // The enhance panel can send the player into decompose through this callback.
@@ -243,7 +243,7 @@ namespace game.modules.hero
             if (stone == null)
                 return;
 
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             reqDownStone request = new reqDownStone();
             request.heroid = heroData.ID;
             request.uid = stone.uid;
@@ -256,7 +256,7 @@ namespace game.modules.hero
 
         public void OnAcquireStoneClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JStarStoneView);
         }
 

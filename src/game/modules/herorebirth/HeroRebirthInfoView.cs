@@ -64,7 +64,7 @@ namespace game.modules.herorebirth
         /// </summary>
         void OnExpert(GameObject obj)
         {
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Awaken resets are always forced to full refund and the toggle is hidden.
             if (_hrivm.Rebirth == RebirthEnum.Awaken)
             {
@@ -288,7 +288,7 @@ namespace game.modules.herorebirth
 
         void OnRebirth(GameObject obj)
         {
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             if (_rebornObj.item != null && _rebornObj.item.Length > 0)
             {
@@ -345,7 +345,7 @@ namespace game.modules.herorebirth
 
         void OnCancel(GameObject obj)
         {
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.heroRebirthInfoView);
         }
     }

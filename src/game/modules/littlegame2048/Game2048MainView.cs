@@ -346,7 +346,7 @@ namespace game.modules.littlegame2048 {
 			// isShowSaveTip is cleared when the rank panel is opened, which silences the close
 			// sound, music switch and save alert.
 			if (isShowSaveTip) {
-				SoundPlay.Instance.PlayEffectByID(52);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 				SoundPlay.Instance.PlayMusicByID(StaticConfig.GetMainSceneObj.bg_music);
 			}
 			// If the activity has time left, the board is saved before closing and the panel hides
@@ -442,7 +442,7 @@ namespace game.modules.littlegame2048 {
 		}
 
 		private void OnBtnQuestionClick() {
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			DOAUIPanelManager.Instance.OpenPanel(
 				ModuleVoAssemble.LittleGame2048RuleView,
 				new UI2048RuleModel() {
@@ -452,7 +452,7 @@ namespace game.modules.littlegame2048 {
 
 		private void OnBtnRankClick() {
 			isShowSaveTip = false;
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			DOAUIPanelManager.Instance.OpenPanel(
 				ModuleVoAssemble.LittleGame2048RankView,
 				new Game2048RankModel() {
@@ -468,7 +468,7 @@ namespace game.modules.littlegame2048 {
 		/// </summary>
 		private void OnBtnHelpClick(GameObject go) {
 			if (Helping) { return; }
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			if(!Game2048Controller.Instance.WhetherCanClearOne()) {
 				AlertPup.Instance().Alert(Game2048TextConst.notNeedHelp);
 				return;
@@ -489,14 +489,14 @@ namespace game.modules.littlegame2048 {
 		}
 
 		private void OnBtnSureHelpClick() {
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			helpConfirmPanel.SetActive(false);
 			Helping = true;
 			PlayZack(2, false);
 		}
 
 		private void OnBtnCancelHelpClick() {
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			helpConfirmPanel.SetActive(false);
 		}
 
@@ -507,7 +507,7 @@ namespace game.modules.littlegame2048 {
 		private void OnBtnNodeClick(int index) {
 			int nodeValue = Game2048Controller.Instance.GetNodeValue(index);
 			if (nodeValue > 0) {
-				SoundPlay.Instance.PlayEffectByID(51);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
 				particle_clearObj.transform.localPosition = nodePositions[index];
 				PlayClearNodeEffect();
@@ -530,7 +530,7 @@ namespace game.modules.littlegame2048 {
 		}
 
 		private void OnBtnResetClick() {
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			Helping = false;
 			showingPanel = 0;
 			GameStop();
@@ -540,7 +540,7 @@ namespace game.modules.littlegame2048 {
 		}
 
 		private void OnBtnNewGame_StartPanel_Click() {
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			GameStart((success) => {
 				if (success) {
 					SetPanelStartState(isGameStarted);
@@ -551,7 +551,7 @@ namespace game.modules.littlegame2048 {
 		}
 
 		private void OnBtnNewGameClick() {
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			winPanel.SetActive(false);
 			showingPanel = 0;
 			GameStart((success) => {
@@ -560,14 +560,14 @@ namespace game.modules.littlegame2048 {
 		}
 
 		private void OnBtnContinueClick() {
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			winPanel.SetActive(false);
 			showingPanel = 0;
 			Game2048Controller.Instance.WonAndContinue();
 		}
 
 		private void OnBtnReplayClick() {
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			losePanel.SetActive(false);
 			showingPanel = 0;
 			GameStart((success) => {
@@ -584,7 +584,7 @@ namespace game.modules.littlegame2048 {
 		}
 
 		private void OnBtnSaveClick() {
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			SendSync(null);
 			AlertPup.Instance().AddAlertQueue(Game2048TextConst.saveSuccess);
 		}
@@ -600,7 +600,7 @@ namespace game.modules.littlegame2048 {
 		/// restores the lose panel.
 		/// </summary>
 		private void OnGameOver() {
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			scoreText_losePanel.text = Game2048Controller.Instance.GetScore().ToString();
 			losePanel.SetActive(true);
 			showingPanel = 2;

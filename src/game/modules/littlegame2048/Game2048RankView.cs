@@ -280,7 +280,7 @@ namespace game.modules.littlegame2048
         /// </summary>
         private void OnBtnQuestionClick()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UI2048RuleModel param = new UI2048RuleModel();
             param.infoMsg = m_model == null ? null : m_model.infoMsg;
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.LittleGame2048RuleView, param);

@@ -118,7 +118,7 @@ namespace game.modules.littlegame2048
         // 关闭
         private void OnBtnCloseClick()
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 
             jalvonia.game.common.manager.DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.LittleGame2048RuleView);
         }

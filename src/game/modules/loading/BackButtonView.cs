@@ -24,7 +24,7 @@ namespace game.modules.loading
 
         private void BackHandler(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.Back2Panel();
         }
     }

@@ -147,19 +147,19 @@ namespace game.modules.loading
 
         private void OnAddDimondBtnClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JChargeView);
         }
 
         private void OnAddGoldBtnClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JAddGold);
         }
 
         private void OnAddPhyBtnClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.addPhyDialog, null);
 
         }

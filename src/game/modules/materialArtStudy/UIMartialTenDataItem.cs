@@ -187,7 +187,7 @@ namespace game.modules.materialartstudy
         /// </summary>
         private void OnSelect(bool value)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             MartialArtManager.Instance.TenTempSelectStatusList[_index] = value;
             EventBus.Instance.Dispatch(MaterialArtData.UpdateTenAllDataView);
         }

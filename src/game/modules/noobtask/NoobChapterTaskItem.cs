@@ -100,7 +100,7 @@ namespace game.modules.noobtask
 
 		public void OnLookTask()
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			PanelModelId id = new PanelModelId ();
 			// The chapter is passed by TotalType, the key NoobLevelTaskView looks it up with.
 			id.Id = _info.TotalType;

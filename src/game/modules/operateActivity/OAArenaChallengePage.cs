@@ -76,7 +76,7 @@ namespace game.modules.operateActivity
             // sound.
             if (m_config.activity_jump_funcId != 0)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 WrapViewManager.Instance.WrapView((EFuncUnlockType)m_config.activity_jump_funcId);
             }
         }

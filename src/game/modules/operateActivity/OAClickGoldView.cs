@@ -66,7 +66,7 @@ namespace game.modules.operateActivity
 		/// </summary>
 		public void OnClickAddGold()
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			WrapViewManager.Instance.WrapView(game.common.EFuncUnlockType.JAddGold);
 		}
 

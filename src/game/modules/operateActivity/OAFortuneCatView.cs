@@ -81,7 +81,7 @@ namespace game.modules.operateActivity
 				return;
 			}
 
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			DynamicFortuneCatObj needData = StaticData.GetData<DynamicFortuneCatObj>(m_nowFortuneCatId);
 
 			// The VIP gate is checked before currency so a low-VIP player is sent to charging with
@@ -148,7 +148,7 @@ namespace game.modules.operateActivity
 
 		private void OnClose(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			Back();
 		}
 

@@ -167,7 +167,7 @@ namespace game.modules.operateActivity
 
 		private void OnBtnGetClicked(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			MsgPb.ReqDailyTaskAward data = new MsgPb.ReqDailyTaskAward();
 			data.task_id = m_data.ConfigData.ID;
 			DOAService.Instance.CallRemote<MsgPb.ReqDailyTaskAward>(Command.REQ_DAILY_TASK_AWARD, data,
@@ -212,7 +212,7 @@ namespace game.modules.operateActivity
 		}
 		private void OnBtnGoClicked(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			DailyTaskJump.Jump(m_data.TaskType);
 		}
 	}

@@ -54,7 +54,7 @@ namespace game.modules.operateActivity
 
 		private void OnBuyClick(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			if (UserManager.Instance.UserInfo.fund_enabled)
 			{
 				SuperDebug.LogError("已经购买过基金了");

@@ -77,7 +77,7 @@ namespace game.modules.operateActivity
         /// </summary>
         private void IWantBuy(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Buying happens on another tab, so this only asks the activity view to switch to the
             // fund tab.
             EventBus.Instance.Dispatch(new SimpleEvent("OA_VIEW_SWITCH_TAB") { data = new object[] { DynamicActivityId.DynamicActivity_fund } });
@@ -91,7 +91,7 @@ namespace game.modules.operateActivity
             // Saved so the success callback knows which tier's rewards to show. This assumes one
             // claim is in flight at a time.
             m_nowGetId = objId;
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             OperateActivityManager.Instance.ReqGetOAItemAward(DynamicActivityId.DynamicActivity_buy_fund, objId, GetAwardSucceed);
         }
 

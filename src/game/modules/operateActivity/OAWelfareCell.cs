@@ -61,7 +61,7 @@ namespace game.modules.operateActivity
 
         private void OnBtnGetClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             OAWelfareDataManager.Instance.RequestTakeAwardWorkdayWelfareMethod(m_data.ConfigData.ID,
                 delegate(SyncWorkdayWelfareList data)
                 {
@@ -73,7 +73,7 @@ namespace game.modules.operateActivity
 
         private void OnBtnGoClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // welfare_go_ui is cast directly to EFuncUnlockType, so the config value must be a
             // valid member of that enum.
             WrapViewManager.Instance.WrapView((EFuncUnlockType) m_data.ConfigData.welfare_go_ui);

@@ -81,7 +81,7 @@ namespace game.modules.ranking
 		/// </summary>
 		void CellClickIndexHandle(int index)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
 			reqDetail req = new reqDetail();
 			req.userid = rankItemList[index].userId;

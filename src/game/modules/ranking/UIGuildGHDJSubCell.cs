@@ -79,7 +79,7 @@ namespace game.modules.ranking
 				return;
 			}
 
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			//工会排行榜请求公会信息接口
 			game.modules.guild.guildList.GuildDetailsModel model = new game.modules.guild.guildList.GuildDetailsModel();
 			// GuildData stays null because the detail panel is fed from the brief-info reply

@@ -84,7 +84,7 @@ namespace game.modules.ranking
                 AlertPup.Instance().Alert(TextCsv.Load("Localize_Text_Manual_Replace_79"));
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDetailsModel dataModel = new GuildDetailsModel();
             dataModel.GuildData = null;
             dataModel.GuildRankData = retData.info;

@@ -37,7 +37,7 @@ namespace game.modules.ranking
 
 		public override void OnPointerClick(PointerEventData eventData)
 		{
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			UITotalRankingListManager.Instance.RequestPlayerInfo(m_Data.user_id, false);
 		}
 

@@ -41,7 +41,7 @@ namespace game.modules.ranking
         public override void OnPointerClick(PointerEventData eventData)
         {
             // 51 is the click sound effect id.
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             // false is passed through unchanged to the profile request.
             UITotalRankingListManager.Instance.RequestPlayerInfo(m_Data.user_id,false);

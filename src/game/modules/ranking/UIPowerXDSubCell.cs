@@ -39,7 +39,7 @@ namespace game.modules.ranking
 
         public override void OnPointerClick(PointerEventData eventData)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             // Tapping a row opens that player's profile, just as on the total power page.
             UITotalRankingListManager.Instance.RequestPlayerInfo(m_Data.user_id, false);

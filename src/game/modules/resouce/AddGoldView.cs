@@ -482,7 +482,7 @@ namespace game.modules.resouce
 					AlertPup.Instance().AlertOfTextID("UI_buygold_vipmax");
 				}
 
-				SoundPlay.Instance.PlayEffectByID(52);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 				return;
 			}
 
@@ -490,7 +490,7 @@ namespace game.modules.resouce
 			// the request.
 			int needDiamondCount = GetTotalDiamond(addCount);
 
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
 			if (isCanClick == false)
 			{
@@ -537,7 +537,7 @@ namespace game.modules.resouce
 					AlertPup.Instance().AlertOfTextID("UI_buygold_vipmax");
 				}
 				
-				SoundPlay.Instance.PlayEffectByID(52);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 				return;
 			}
 
@@ -549,18 +549,18 @@ namespace game.modules.resouce
 			if (UserManager.Instance.UserInfo.ticket < needDiamondCount)
 			{
 				ShowDiamondNotEnough(UserManager.Instance.UserInfo.ticket, needDiamondCount);
-				SoundPlay.Instance.PlayEffectByID(52);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 				return;
 			}
 			
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			isCanClick=false;
 			AddGold(addCount, false);
 		}
 		
 		private void OnBtnClosePanelClicked(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			DOAUIPanelManager.Instance.BackPanel();
 		}
 		

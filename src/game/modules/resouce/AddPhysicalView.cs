@@ -160,7 +160,7 @@ namespace game.modules.resouce
 
         private void OnBtnBuyClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             //是否可以购买（是否已达到当前等级的最大购买次数）
             //钻石是否足够
             //检测是否允许购买
@@ -234,7 +234,7 @@ namespace game.modules.resouce
 
         private void OnBtnCloseViewClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             // Closing notifies the seven-day festival view so it can refresh after a possible
             // purchase.
             EventBus.Instance.Dispatch(OASevenDaysFestivalManager.SEVEN_FESTIVAL_UPDATE_VIEW);

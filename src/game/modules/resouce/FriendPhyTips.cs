@@ -41,7 +41,7 @@ namespace game.modules.resouce
         /// <param name="obj"></param>
         private void ClickGo(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // When the friend view is not open (State 0) it is opened; otherwise the alerts are
             // closed so the friend view already open underneath becomes visible.
             if (ModuleVoAssemble.friendView.State == 0)

@@ -480,7 +480,7 @@ namespace game.modules.rollitems
         /// </summary>
         private void OnMaskClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             EventBus.Instance.Dispatch(UIRollEvent.CLOSE_ROLL_RESULT_VIEW);
             Back();
         }
@@ -492,7 +492,7 @@ namespace game.modules.rollitems
         {
             if (CheckIsEffectPlayEnd()) //条件满足则返回
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 EventBus.Instance.Dispatch(UIRollEvent.CLOSE_ROLL_RESULT_VIEW);
                 Back();
             }
@@ -505,7 +505,7 @@ namespace game.modules.rollitems
         {
             if (CheckIsEffectPlayEnd())
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 // The ticket panel's visibility, set in UpdateParamsState, decides whether the
                 // repeat draw is recorded as a ticket draw or a diamond draw.
                 if (m_JZPanel.activeSelf)
@@ -527,7 +527,7 @@ namespace game.modules.rollitems
         {
             if (CheckIsEffectPlayEnd())
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 if (m_JZPanel.activeSelf)
                 {
                     UIRollItemManager.Instance.CurrentRollType = UIRollItemManager.ENUM_ROLL_TYPE.E_Roll_TicketTen;

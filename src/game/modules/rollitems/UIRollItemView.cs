@@ -313,7 +313,7 @@ namespace game.modules.rollitems
 
             m_IsBtnClicked = true;
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             if (m_FreeTimeTextObj.activeSelf)
             {
@@ -342,7 +342,7 @@ namespace game.modules.rollitems
 
             m_IsBtnClicked = true;
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             if (m_TenTimeJZPanel.activeSelf)
             {
@@ -360,7 +360,7 @@ namespace game.modules.rollitems
             if (m_IsRollEffectPlaying)
                 return;
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.SupplyItems);
         }
 
@@ -369,7 +369,7 @@ namespace game.modules.rollitems
             if (m_IsRollEffectPlaying)
                 return;
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             ShopTool.OpenShop(ShopType.ShopType_Chip);
         }

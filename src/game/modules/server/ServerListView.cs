@@ -162,7 +162,7 @@ namespace game.modules.server
         /// </summary>
         private void CellClick(SuperListCell _cell)
         {
-			SoundPlay.Instance.PlayEffectByID(51);//通用确定按钮
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);//通用确定按钮
             if (_cell is ServerCell)
             {
                 if ((_cell as ServerCell).ServerData.status == 0)

@@ -121,7 +121,7 @@ namespace game.modules.starstonetask
 
         private void OnHeroTransClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             int index = m_listHeroTrans.IndexOf(obj.transform);
             var param = new CardChangeModel();
             // Gives the chooser every hero already placed, with empty slots removed, so it can
@@ -435,7 +435,7 @@ namespace game.modules.starstonetask
 
         private void OnBtnToWorkClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             StarstaskTaskObj taskObj = StaticData.GetData<StarstaskTaskObj>(m_model.TaskData.taskid);
             var reqMsg = new ReqStarStoneStartTask();
             reqMsg.taskid = m_model.TaskData.taskid;

@@ -186,7 +186,7 @@ namespace game.modules.starstonetask
 
         void OnBtnCancelClicked(UnityEngine.GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 
             Back();
         }

@@ -138,7 +138,7 @@ namespace game.modules.starstonetask
 
         private void OnBtnRuleClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             UIRuleModel model = new UIRuleModel();
             model.ruleStr = TextCsv.Load("starstone_tips_45");
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, model);
@@ -315,14 +315,14 @@ namespace game.modules.starstonetask
         }
         private void OnBtnRevengeClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             SSAttackModel model = new SSAttackModel();
             model.TabType = ESSAttackTabType.Revenge;
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.SSTaskAttacklView, model);
         }
         private void OnBtnAttackClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             SSAttackModel model = new SSAttackModel();
             model.TabType = ESSAttackTabType.Attack;
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.SSTaskAttacklView, model);
@@ -338,7 +338,7 @@ namespace game.modules.starstonetask
 
         private void OnBtnAssistClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.SSTaskAssistView, null);
         }
         private void OnBtnAssistDown(GameObject obj)
@@ -352,7 +352,7 @@ namespace game.modules.starstonetask
 
         private void OnBtnASTaskListClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             SSMainListModel model = new SSMainListModel();
             // The list view plays its own fly-in camera animation when opened from here.
             model.PlayCameraAction = true;

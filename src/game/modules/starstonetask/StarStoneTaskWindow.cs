@@ -276,7 +276,7 @@ namespace game.modules.starstonetask
         //攻击按钮回调
         private void OnBtnAttackClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             StarStoneTaskManager.Instance.ReqSSAttack(m_data.UserID, m_data.TaskID, (retResult) =>
             {
                 // retcode is cast positionally to EASAttackRetType, so its order has to match the
@@ -321,7 +321,7 @@ namespace game.modules.starstonetask
         //复仇按钮回调
         private void OnBtnRevengeClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             StarStoneTaskManager.Instance.ReqSSRevenge(m_data.UserID, m_data.RevengeSeq, (retResult) =>
             {
                 switch ((EASRevengeRetType)retResult.retcode)
@@ -463,7 +463,7 @@ namespace game.modules.starstonetask
         //确定按钮回调
         private void OnBtnContinueClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.SSBattleFinishView);
             Back();
         }
@@ -597,7 +597,7 @@ namespace game.modules.starstonetask
         //回放按钮回调
         private void OnBtnPlayBackClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var requestSocialBattle = new RequestSocialFightReportData();
             // The report id is cast to uint for the request; a negative id would wrap around.
             requestSocialBattle.id = (uint)m_data.ReportId;

@@ -119,13 +119,13 @@ namespace game.modules.starstonetask
 
         private void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
         private void OnBtnRefreshAttackClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // A paid refresh only applies to the attack tab, index 0.
             if (m_tabController.CurrentIndex != 0)
             {

@@ -138,7 +138,7 @@ namespace game.modules.starstonetask
         /// <param name="obj"></param>
         private void OnBtnCancelClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
@@ -148,7 +148,7 @@ namespace game.modules.starstonetask
         /// <param name="obj"></param>
         private void OnBtnMinClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum = 1;
         }
 
@@ -158,7 +158,7 @@ namespace game.modules.starstonetask
         /// <param name="obj"></param>
         private void OnBtnMaxClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum = m_maxNum;
         }
 
@@ -168,7 +168,7 @@ namespace game.modules.starstonetask
         /// <param name="obj"></param>
         private void OnBtnSubstractClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum -= 1;
         }
 
@@ -189,7 +189,7 @@ namespace game.modules.starstonetask
         /// <param name="obj"></param>
         private void OnBtnAddClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum += 1;
         }
 
@@ -210,7 +210,7 @@ namespace game.modules.starstonetask
         /// <param name="obj"></param>
         private void OnBtnBuyClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The price is taken before the request, so the spending figure reported on success
             // matches the amount that was requested.
             int m_prize = SSTaskTools.GetScrollPrize(SelectNum);

@@ -45,13 +45,13 @@ namespace game.modules.starstonetask
 
         private void OnBtnCancelClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
         private void OnBtnEnterClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Closes the dialog before running the callback, so anything the callback opens isn't
             // then closed by Back.
             Back();

@@ -143,7 +143,7 @@ namespace game.modules.starstonetask
         /// <param name="obj"></param>
         private void OnBtnCancelClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
@@ -153,7 +153,7 @@ namespace game.modules.starstonetask
         /// <param name="obj"></param>
         private void OnBtnMinClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum = 1;
         }
 
@@ -163,7 +163,7 @@ namespace game.modules.starstonetask
         /// <param name="obj"></param>
         private void OnBtnMaxClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum = m_commonGetNumWithTime.MaxNum;
         }
 
@@ -173,7 +173,7 @@ namespace game.modules.starstonetask
         /// <param name="obj"></param>
         private void OnBtnSubstractClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum -= 1;
         }
 
@@ -194,7 +194,7 @@ namespace game.modules.starstonetask
         /// <param name="obj"></param>
         private void OnBtnAddClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             m_commonGetNumWithTime.CurrentNum += 1;
         }
 
@@ -211,7 +211,7 @@ namespace game.modules.starstonetask
 
         private void OnBtnEnterClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ReqUseItem m_useItem = new ReqUseItem();
             Iteminfo info = new Iteminfo();
             info.uid = m_itemData.uid;

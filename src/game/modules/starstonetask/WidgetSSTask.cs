@@ -339,7 +339,7 @@ namespace game.modules.starstonetask
                 return;
             }
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WidgetSSSpeedUpModel m_model = new WidgetSSSpeedUpModel();
 
             m_model.TaskData = m_data;
@@ -348,7 +348,7 @@ namespace game.modules.starstonetask
 
         private void OnBtnBuySpeedUpClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.SSTaskBuySpeedUpView, null);
         }
     }

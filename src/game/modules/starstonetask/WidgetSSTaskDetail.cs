@@ -203,13 +203,13 @@ namespace game.modules.starstonetask
 
         private void OnBtnSpeedUpClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ItemData itemDataByTid = BagManager.Instance.GetItemDataByTid(StaticData.GetData<StarstaskCommonObj>(1).task_speed_item);
             // With none of the item, the buy panel opens. With some, the speed-up panel opens for
             // this task.
             if (itemDataByTid.num <= 0)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.SSTaskBuySpeedUpView, null);
             }
             else
@@ -222,7 +222,7 @@ namespace game.modules.starstonetask
 
         private void OnBtnComeHomeClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             StarstaskCommonObj data = StaticData.GetData<StarstaskCommonObj>(1);
             // giveup_wait_time is shown in whole hours by integer division, so 7200 gives 2.
             string des = string.Format(GuildTextConst.SSTaskText9, data.giveup_wait_time / 3600);
@@ -617,7 +617,7 @@ namespace game.modules.starstonetask
                 // closes the panel.
                 case 0:
                     {
-                        SoundPlay.Instance.PlayEffectByID(51);
+                        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                         SSTaskDispatchModel sSTaskDispatchModel = new SSTaskDispatchModel();
                         StarstaskTaskObj data = StaticData.GetData<StarstaskTaskObj>(m_model.TaskData.taskid);
                         sSTaskDispatchModel.TaskData = m_model.TaskData;
@@ -626,7 +626,7 @@ namespace game.modules.starstonetask
                         break;
                     }
                 case 1:
-                    SoundPlay.Instance.PlayEffectByID(52);
+                    SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                     Back();
                     break;
             }

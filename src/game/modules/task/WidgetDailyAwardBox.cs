@@ -163,7 +163,7 @@ namespace game.modules.task
 
         private void ShowRewards()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.TaskRewardDialog, _modelData);
         }
     }

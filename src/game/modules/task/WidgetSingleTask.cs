@@ -260,7 +260,7 @@ namespace game.modules.task
 
         private void OnBtnGetClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ReqGetAward();
         }
 
@@ -270,7 +270,7 @@ namespace game.modules.task
         /// </summary>
         private void OnBtnReGetClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (m_data.TaskType == ETaskType.EatDinner || m_data.TaskType == ETaskType.EatLunch ||
                 m_data.TaskType == ETaskType.EatSupper || m_data.TaskType == ETaskType.EatBreakfast)
             {
@@ -405,7 +405,7 @@ namespace game.modules.task
         
         private void OnBtnGoClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DailyTaskJump.Jump(m_data.TaskType);
         }
 

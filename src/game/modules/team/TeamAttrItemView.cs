@@ -57,7 +57,7 @@ namespace game.modules.team
 
         private void OnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             TeamAttrItemViewModel model = new TeamAttrItemViewModel();
             model.TeamObj = teamObj;
             switch (state)

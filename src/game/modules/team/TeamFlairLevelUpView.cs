@@ -91,7 +91,7 @@ namespace game.modules.team
 
 		private void OnCloseClick(GameObject gameObject)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.teamFlairLevelUpView);
 		}
 
@@ -103,12 +103,12 @@ namespace game.modules.team
 		{
 			if (!this.isGold)
 			{
-				SoundPlay.Instance.PlayEffectByID(52);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 				ShopTool.DoubleConfirmOpenAddGold();
 			}
 			else if (!this.isFlair)
 			{
-				SoundPlay.Instance.PlayEffectByID(52);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 				AlertPup.Instance().Alert(TextCsv.Load("UI_team_talent_czqn02"));
 			}
 			else

@@ -70,7 +70,7 @@ namespace game.modules.team
 
 		private void OnCloseClick(GameObject gameObject)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.teamFlairResetView);
 		}
 
@@ -78,7 +78,7 @@ namespace game.modules.team
 		{
 			// The dialog closes before the reply arrives, so RetTalReset runs on a closed view and
 			// must only touch resetModel, sounds and alerts.
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.teamFlairResetView);
 			ReqResetTl reqResetTl = new ReqResetTl();
 			DOAService.Instance.CallRemote<ReqResetTl>(Command.REQ_TALRESET, reqResetTl, Command.RET_TALRESET, new Action<byte[]>(this.RetTalReset));
@@ -98,15 +98,15 @@ namespace game.modules.team
 				PhpCountManager.Instance.DiamondCost(3, 500);
 				break;
 			case 1:
-				SoundPlay.Instance.PlayEffectByID(52);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 				AlertPup.Instance().AlertOfTextID("Tips_clone_19");
 				break;
 			case 2:
-				SoundPlay.Instance.PlayEffectByID(52);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 				AlertPup.Instance().Alert(TextCsv.Load("UI_team_talent_czqn01"));
 				break;
 			case 3:
-				SoundPlay.Instance.PlayEffectByID(52);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 				AlertPup.Instance().AlertOfTextID("UI_hero_smallquality_system");
 				break;
 			}
@@ -114,7 +114,7 @@ namespace game.modules.team
 
 		private void OnCancelClick(GameObject gameObject)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.teamFlairResetView);
 		}
 

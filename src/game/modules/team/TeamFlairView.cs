@@ -121,7 +121,7 @@ using utils;
 
         private void OnQuestionClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 UIRuleModel model = new UIRuleModel();
                 model.ruleStr = TextCsv.Load("rule_clan_talent");
                 DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, model);
@@ -129,7 +129,7 @@ using utils;
 
             void OnResetClick(GameObject gameObject)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
                 TeamFlairResetViewModel model = new TeamFlairResetViewModel();
                 // After the reset dialog reports back, the whole tab is rebuilt so icons and point

@@ -266,7 +266,7 @@ namespace game.modules.title
         //------------------------------------------------------------------------------------
         private void onRuleBtnClick(GameObject GO)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIRuleModel model = new UIRuleModel();
             model.ruleStr = TextCsv.Load("rule_title");
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, model);

@@ -284,7 +284,7 @@ namespace game.modules.title
 
         private void onDressBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             RequestChangeTitle request = new RequestChangeTitle();
             request.id = (uint)m_titleId;
             // On success only this cell's buttons flip. Other rows and the worn icon update
@@ -303,7 +303,7 @@ namespace game.modules.title
 
         private void onSetDownBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             RequestChangeTitle request = new RequestChangeTitle();
             // Id 0 asks the server to remove the worn title.
             request.id = 0;
@@ -321,7 +321,7 @@ namespace game.modules.title
 
         private void ongoToBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Stores this cell's list index so the list scrolls back to it when the screen reopens
             // on tab 1.
             TitleDataManager.Instance.SuperListCellIndex = index;
@@ -332,7 +332,7 @@ namespace game.modules.title
 
         private void onBuyBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             TitleDataManager.Instance.ReqBuyTitle(m_titleId);
         }
 

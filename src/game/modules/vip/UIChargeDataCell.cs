@@ -35,7 +35,7 @@ namespace game.modules.vip
 
         public override void OnPointerClick(PointerEventData eventData)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             OnCellClicked();
         }
 

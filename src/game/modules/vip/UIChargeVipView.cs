@@ -168,7 +168,7 @@ namespace game.modules.vip
 
         private void OnCloseBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 

@@ -66,13 +66,13 @@ namespace game.modules.vip
 
         private void OnClose(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.firstRecharge);
         }
 
         private void OnRecharge(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // An empty paytimes list means no payment yet, so the button opens top-up instead of
             // claiming.
             if (UserManager.Instance.UserInfo.paytimes.Count <= 0)

@@ -154,7 +154,7 @@ namespace game.modules.vip
 
         private void OnGetAwardBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             this.RequestGetFreeVipItems();
         }
 

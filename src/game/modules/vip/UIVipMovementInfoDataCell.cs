@@ -269,7 +269,7 @@ namespace game.modules.vip
             if (IsDisplayAnimation)
                 return;
             
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Buying is only offered for tiers at or below the player's level; higher tiers show a
             // warning instead.
             if (VipDataManager.Instance.VipLevel >= this.m_SelectVipLevel)
@@ -291,7 +291,7 @@ namespace game.modules.vip
         {
             if (IsDisplayAnimation)
                 return;
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             
             var model = new VipFreeItemsViewModel();
             model.VipLevel = m_SelectVipLevel;

@@ -116,13 +116,13 @@ namespace game.modules.webView
 
         private void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
         private void OnBtnRefreshClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The loading indicator appears only when there is a view to reload; OnLoadComplete
             // hides it.
             if (m_webView != null)
@@ -134,7 +134,7 @@ namespace game.modules.webView
 
         private void OnBtnGoBackClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (m_webView != null)
             {
                 m_webView.GoBack();
@@ -146,7 +146,7 @@ namespace game.modules.webView
 
         private void OnBtnGoForwardClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (m_webView != null)
             {
                 m_webView.GoForward();

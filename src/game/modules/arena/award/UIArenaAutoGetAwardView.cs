@@ -85,7 +85,7 @@ namespace game.modules.arena.award
             {
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             // On the last rank, the manager's pending list is cleared so the popup does not
             // reopen.
             if (_index == _model.topAward.ids.Count - 1)

@@ -495,7 +495,7 @@ namespace game.modules.arena.main
         /// </summary>
         void OnBattleBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             FightClick();
         }
 
@@ -574,7 +574,7 @@ namespace game.modules.arena.main
         /// </summary>
         void OnWorshipBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             rq_wor fData = new rq_wor();
             fData.targetId = areaItem.targetId;
             DOAService.Instance.CallRemote<rq_wor>(Command.REQ_AREA_WOR, fData, Command.RET_AREA_WOR,
@@ -633,7 +633,7 @@ namespace game.modules.arena.main
         /// </summary>
         void OnFlowerBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             req_flower fData = new req_flower();
             fData.targetId = areaItem.targetId;
             DOAService.Instance.CallRemote<req_flower>(Command.REQ_AREA_FLOWER, fData, Command.RET_AREA_FLOWER,
@@ -681,7 +681,7 @@ namespace game.modules.arena.main
         /// </summary>
         void OnFightCdClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var temp = new ArenaFightNum();
             // Remaining attempts: free + bought − fightNum. For example, 5 free, 2 bought and 3
             // stored gives 4.

@@ -300,14 +300,14 @@ namespace game.modules.campaign.challengeletter
             {
                 LocalAccountServerData.DeleteKey(CampaignDataManager.LocalChallengeLetterData);
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             Back();
         }
 
         private void OnCloseBtnClicked(GameObject go)
         {
             if (m_IsInBack) return;
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
         #endregion

@@ -200,7 +200,7 @@ namespace game.modules.campaign.newsript
 
         private void GetStarAwardBtn(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             reqNightWareAward reqNightWareAward = new reqNightWareAward();
             reqNightWareAward.missid = this._model.levelId;
             // The reply is handled asynchronously in SGetStarAwardBtn. The button stays clickable
@@ -241,7 +241,7 @@ namespace game.modules.campaign.newsript
 
         private void GetFirstAwardBtn(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             reqMissBoxAward reqMissBoxAward = new reqMissBoxAward();
             reqMissBoxAward.missid = this._model.levelId;
             DOAService.Instance.CallRemote<reqMissBoxAward>(Command.REQ_GET_MISS_BOX, reqMissBoxAward, Command.RET_GET_MISS_BOX, new Action<byte[]>(this.SGetAwardBtn));

@@ -147,7 +147,7 @@ namespace game.modules.campaign.newSript
 
         private void OnCloseBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.emLevelInfo);
         }
 

@@ -301,7 +301,7 @@ namespace game.modules.dailyactivity.main
             // card opens its activity.
             if (_isCenter)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 DailyActivityManager.Instance.OnDailyItemClick((DailyActivityType)(infoItem.dailyId - 1));
             }
         }

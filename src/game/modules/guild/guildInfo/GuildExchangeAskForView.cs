@@ -46,7 +46,7 @@ namespace game.modules.guild.guildinfo
 
         private void OnCellClecked(int index)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The chosen id is kept for the confirm callback and the result callback that follow.
             currentHeroId = m_listHeroData[index].ID;
             var data = StaticData.GetData<HeroObj>(currentHeroId);

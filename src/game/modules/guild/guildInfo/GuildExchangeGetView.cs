@@ -46,7 +46,7 @@ namespace game.modules.guild.guildinfo
 
         private void OnClickClose(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             Back();
         }
 

@@ -86,7 +86,7 @@ namespace game.modules.guild.guildInfo
         /// <summary>赠送点击</summary>
         private void OnSend(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             CommonObj commonObj = StaticData.GetData<CommonObj>(1);
             // Each entry in ExchangeTodaySendUser is one donation made today. The limit is the
             // base count from config row 1 plus the VIP bonus. Example: base 5, VIP bonus 2 and 7

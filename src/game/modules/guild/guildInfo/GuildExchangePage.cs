@@ -118,7 +118,7 @@ namespace game.modules.guild.guildInfo
         private void OnClickExchangeShop(GameObject obj)
         {
             GuildDebug.LogClientNomal("交易商店按钮点击");
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             MsgPb.ShopType type = MsgPb.ShopType.ShopType_ClubTrade;
             ShopTool.OpenShop(type);
         }
@@ -133,13 +133,13 @@ namespace game.modules.guild.guildInfo
                 AlertPup.Instance().Alert(GuildTextConst.TodayAskForCountNotEnough);
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildExchangeAskForView, null);
         }
         /// <summary>查看按钮点击</summary>
         private void OnClickCheck(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (m_serverData != null && m_serverData.self_get_hero_id != 0)
             {
                 OpenExchangeGetView(m_serverData, false);

@@ -261,7 +261,7 @@ namespace game.modules.guild.guildInfo
 
         private void OnBtnRuleClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("规则按钮");
             UIRuleModel model = new UIRuleModel();
             model.ruleStr = TextCsv.Load("UI_society_rule");

@@ -116,13 +116,13 @@ namespace game.modules.guild.guildInfo
 
         private void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.Back();
         }
 
         private void OnBtnAddFriendClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildAddFriendModel model = new GuildAddFriendModel();
             model.Name = m_guildMBRData.Name;
             model.ID = m_guildMBRData.ID;
@@ -131,7 +131,7 @@ namespace game.modules.guild.guildInfo
 
         private void OnBtnPrivateChatClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ChatInterface.OpenChatPrivateView(m_guildMBRData.ID);
         }
     }

@@ -84,7 +84,7 @@ namespace game.modules.guild.guildInfo
 
             this.m_inputEditRecruit.gameObject.AddComponent<game.modules.share.PointerClickComponent>().OnClick = obj =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             };
 
             this.m_inputEditRecruit.onEndEdit.AddListener(OnInputEndEditCallback);
@@ -117,7 +117,7 @@ namespace game.modules.guild.guildInfo
             {
                 this.m_currentInput = MakeNameIllegalObj.ChenckAndChangeIllegalString(m_currentInput);
                 this.m_inputEditRecruit.text = this.m_currentInput;
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 AlertPup.Instance().Alert(GuildTextConst.RecruitInfoText1);
                 return;
             }
@@ -126,11 +126,11 @@ namespace game.modules.guild.guildInfo
             if (UserManager.Instance.UserInfo.ticket < m_needDiamond)
             {
                 ShopTool.CurrencyCountNotEnoughOperate(CurrencyType.CT_TICKET, ShopTool.GetCurrencyCount(CurrencyType.CT_TICKET), m_needDiamond);
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ReqConsortiaRecruit req = new ReqConsortiaRecruit();
             // The text sent is the value captured at end of edit, not the live contents of the
             // input box.

@@ -48,7 +48,7 @@ namespace game.modules.guild.guildInfo
             UIEventListener.Get(m_btnConfirm).onClick = OnBtnConfirmClicked;
             this.m_inputLevel.gameObject.AddComponent<game.modules.share.PointerClickComponent>().OnClick = obj =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             };
             this.m_inputLevel.onEndEdit.AddListener(this.OnEndEditCallback);
             this.m_inputLevel.onValueChanged.AddListener(OnInputValueChange);
@@ -62,13 +62,13 @@ namespace game.modules.guild.guildInfo
 
         private void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.Back();
         }
 
         private void OnBtnConfirmClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // If nothing changed, the panel closes without sending a request.
             if (m_bIsOpenApply == GuildManager.Instance.NeedReview && m_currentLevel == GuildManager.Instance.ApplyLevel)
             {

@@ -173,10 +173,10 @@ namespace game.modules.guild.guildInfo
             {
                 AlertPup.Instance().Alert(GuildTextConst.GuildNodeContributionCardText1);
                 
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             var model = new ContributeTipsModel();
             //确认后，向后台请求贡献，并处理结果

@@ -82,7 +82,7 @@ namespace game.modules.guild.guildInfo
 
         private void OnSingleMBRClickedCallback(GuildMBRData data)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("单条成员数据被点击 成员名称：" + data.Name);
             if (OnWidgetSingleMBRClicked != null)
             {

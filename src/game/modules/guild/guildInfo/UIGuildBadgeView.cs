@@ -54,7 +54,7 @@ namespace game.modules.guild.guildInfo
 
         private void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.Back();
         }
     }

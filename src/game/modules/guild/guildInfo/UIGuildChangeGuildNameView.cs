@@ -35,7 +35,7 @@ namespace game.modules.guild.guildInfo
             m_inputChangeName.onEndEdit.AddListener(OnInputChangeNameEndEditCallback);
             m_inputChangeName.gameObject.AddComponent<game.modules.share.PointerClickComponent>().OnClick = obj =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             };
             UIEventListener.Get(m_btnClose).onClick = OnBtnCloseClicked;
             UIEventListener.Get(m_btnConfirm).onClick = OnBtnConfirmClicked;
@@ -90,7 +90,7 @@ namespace game.modules.guild.guildInfo
 
         private void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.Back();
         }
 
@@ -113,10 +113,10 @@ namespace game.modules.guild.guildInfo
             if (jalvonia.game.common.manager.UserManager.Instance.UserInfo.ticket < m_prize)
             {
                 AlertPup.Instance().Alert( GuildTextConst.GuildSingleBadgeText6);
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("请求改名");
             MsgPb.ReqConsortiaChangeName reqGuildName = new MsgPb.ReqConsortiaChangeName();
             reqGuildName.name = m_currentInput;

@@ -272,7 +272,7 @@ namespace game.modules.guild.guildInfo
 
         void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 
             if (this.m_model != null)
             {
@@ -284,7 +284,7 @@ namespace game.modules.guild.guildInfo
 
         void OnBtnAddFriendClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var model = new GuildAddFriendModel();
             model.Name = this.m_guildMBRData.Name;
             model.ID = this.m_guildMBRData.ID;
@@ -293,13 +293,13 @@ namespace game.modules.guild.guildInfo
 
         void OnBtnPrivateChatClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ChatInterface.OpenChatPrivateView(this.m_guildMBRData.ID);
         }
 
         void OnBtnPromotionClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             int position = (int)m_guildMBRData.PositionType;
             // One step up; the button is only shown when this target is below the viewer's rank.
             ++position;
@@ -308,7 +308,7 @@ namespace game.modules.guild.guildInfo
 
         void OnBtnDemotionClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             int position = (int)m_guildMBRData.PositionType;
             // One step down; the button is only shown when the member is above position 0.
             --position;
@@ -317,7 +317,7 @@ namespace game.modules.guild.guildInfo
 
         void OnBtnKickOutClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             string content = string.Format(GuildTextConst.GuildKickOutText1, string.Format("<color=#FFB24FFF>{0}</color>", m_guildMBRData.Name));
             CommonUITool.ShowCommonDialog("UI_Common_Text_128", content, "UI_button_common_2", () =>
             {
@@ -342,7 +342,7 @@ namespace game.modules.guild.guildInfo
 
         void OnKickOutSuccessCallback()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Back is called only when a refresh callback exists; without one the panel stays open
             // on the removed member.
             if (m_model != null && m_model.OnUINeedRefresh != null)
@@ -359,7 +359,7 @@ namespace game.modules.guild.guildInfo
             {
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("请求弹劾会长");
             MsgPb.ReqConsortiaImpeachment reqConsortiaImpeachment = new MsgPb.ReqConsortiaImpeachment();
             GuildManager.Instance.ReqGuildImpeachment(reqConsortiaImpeachment, (retCallback) =>

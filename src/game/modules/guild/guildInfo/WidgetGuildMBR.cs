@@ -143,17 +143,17 @@ namespace game.modules.guild.guildInfo
 
         void OnBtnChangeGuldNameClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildChangeGuildNamePop, null);
         }
 
         void OnBtnDissolveGuildClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             string content = string.Format(GuildTextConst.GuildDissolveText1, string.Format("<color=#FFB24FFF>{0}</color>", GuildManager.Instance.Name));
             CommonUITool.ShowCommonDialog("UI_Common_Text_127", content, "UI_button_common_2", () =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 MsgPb.ReqConsortiaDissolve reqConsortiaDissolve = new MsgPb.ReqConsortiaDissolve();
                 GuildManager.Instance.ReqGuildDissolve(reqConsortiaDissolve, (MsgPb.RetConsortiaDissolve retCallback) =>
                 {
@@ -171,7 +171,7 @@ namespace game.modules.guild.guildInfo
 
         void OnBtnChangeGuildBadgeClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildBadgeView, null);
         }
 
@@ -186,11 +186,11 @@ namespace game.modules.guild.guildInfo
         // 离开公会按钮
         void OnBtnExitGuildClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             string content = string.Format(GuildTextConst.GuildLeaveGuildText1, string.Format("<color=#FFB24FFF>{0}</color>", GuildManager.Instance.Name));
             CommonUITool.ShowCommonDialog("UI_Common_Text_126", content, "UI_button_common_2", () =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 MsgPb.ReqConsortiaLeave reqConsortiaLeave = new MsgPb.ReqConsortiaLeave();
                 // Leaving uses the same request as kicking, with the player's own id.
                 reqConsortiaLeave.role_id = jalvonia.game.common.manager.UserManager.Instance.UserInfo.charid;
@@ -212,7 +212,7 @@ namespace game.modules.guild.guildInfo
 
         void OnEditIntroductionClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             WGChangeTextModel model = new WGChangeTextModel();
             model.type = GuildNoticeView.EChangeTextType.Introduction;
@@ -233,7 +233,7 @@ namespace game.modules.guild.guildInfo
         // 群发邮件
         void OnBtnSendMailAllClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             WGChangeTextModel model = new WGChangeTextModel();
             model.type = GuildNoticeView.EChangeTextType.MailToAll;
@@ -242,7 +242,7 @@ namespace game.modules.guild.guildInfo
 
         void OnWidgetSingleMBRClickedCallback(GuildMBRData data)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIGuildMBRDetailsModel model = new UIGuildMBRDetailsModel();
             model.Data = data;
             model.isKichingLeader = GuildManager.Instance.ImpeachmentId != 0;

@@ -124,7 +124,7 @@ namespace game.modules.guild.guildInfo
         /// <param name="obj"></param>
         private void OnBtnUserClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("向发送更改徽章");
             ReqConsortiaChangeIcon changeIcon = new ReqConsortiaChangeIcon();
             changeIcon.icon = m_badgeData.BadgeData.ID;
@@ -165,16 +165,16 @@ namespace game.modules.guild.guildInfo
             if (m_badgeData.BadgeData.unlock_type == (int)EUnlockBadgeType.UseGoldUnlock && UserManager.Instance.UserInfo.gold < m_badgeData.BadgeData.unlock_condition)
             {
                 AlertPup.Instance().Alert(GuildTextConst.GuildSingleBadgeText5);
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
             if (m_badgeData.BadgeData.unlock_type == (int)EUnlockBadgeType.UserDiamondUnlock && UserManager.Instance.UserInfo.ticket < m_badgeData.BadgeData.unlock_condition)
             {
                 AlertPup.Instance().Alert(GuildTextConst.GuildSingleBadgeText6);
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ReqConsortiaIconBuy reqGuildBuy = new ReqConsortiaIconBuy();
             reqGuildBuy.icon = m_badgeData.BadgeData.ID;
             GuildManager.Instance.ReqGuildIconBuy(reqGuildBuy, retCallback =>

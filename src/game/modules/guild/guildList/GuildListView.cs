@@ -155,7 +155,7 @@ namespace game.modules.guild.guildList
         }
 
         private void OnBtnQuickJoinClicked(GameObject obj) {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             GuildDebug.LogClientNomal("发送服务器快速加入公会");
             MsgPb.ReqConsortiaFastJoin reqFastJoin = new MsgPb.ReqConsortiaFastJoin();
@@ -180,7 +180,7 @@ namespace game.modules.guild.guildList
 
         private void OnBtnCreateGuildClicked(GameObject obj) {
             GuildDebug.LogClientNomal("打开创建公会界面");
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildCreateView);
         }

@@ -82,7 +82,7 @@ namespace game.modules.guild.guildList
             UIEventListener.Get(m_btnCreate).onClick = OnBtnCreateGuildClicked;
             m_inputGuildName.onEndEdit.AddListener(OnInputEndEditCallabck);
             m_inputGuildName.gameObject.AddComponent<global::game.modules.share.PointerClickComponent>().OnClick = (obj) => {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             };
             m_superList.CellClickHandle = OnBadgeClickedCallback;
         }
@@ -144,19 +144,19 @@ namespace game.modules.guild.guildList
         }
 
         private void OnBtnBackClicked(GameObject obj) {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
         private void OnBtnCreateGuildClicked(GameObject button) {
             if (!CheckGuildNameIsLegal()) { 
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return; 
             }
 
             if (CurrentBadgeCell == null) {
                 GuildDebug.LogError("徽章没选择！");
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
 
@@ -164,11 +164,11 @@ namespace game.modules.guild.guildList
 			// the balance has changed since.
 			if (UserManager.Instance.UserInfo.ticket < GuildManager.Instance.CreateGuildPrize) {
                 AlertPup.Instance().Alert(GuildTextConst.GuildSingleBadgeText6);
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             MsgPb.ReqConsortiaCreate reqConsortiaCreate = new MsgPb.ReqConsortiaCreate();
             reqConsortiaCreate.icon                        = CurrentBadgeCell.ID;
             reqConsortiaCreate.name                        = m_strCurrentInputGuildName;

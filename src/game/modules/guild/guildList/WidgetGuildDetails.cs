@@ -71,12 +71,12 @@ namespace game.modules.guild.guildList
         }
 
         private void OnBtnCloseClicked(GameObject obj) {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
         private void OnBtnAddFriendClicked(GameObject obj) {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             GuildAddFriendModel addModel 		= new GuildAddFriendModel();
             // Casts to ListGuildData, so this path expects GuildData that came from the guild
@@ -88,7 +88,7 @@ namespace game.modules.guild.guildList
         }
 
         private void OnBtnPrivateChatClicked(GameObject obj) {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             chat.ChatInterface.OpenChatPrivateView(m_guildData.LeaderId);
         }
     }

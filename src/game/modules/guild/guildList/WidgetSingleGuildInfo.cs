@@ -112,7 +112,7 @@ namespace game.modules.guild.guildList
         #region 按钮点击
         private void OnBtnRequestJoinClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("申请加入按钮点击");
             // Clicks can come before SetData or with no handler attached, so every button checks
             // both the data and its delegate.
@@ -124,7 +124,7 @@ namespace game.modules.guild.guildList
 
         private void OnBtnCancelRequestClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("取消申请按钮点击");
             if (m_data != null && m_data.CancelRequestJoinGuild != null)
             {
@@ -134,7 +134,7 @@ namespace game.modules.guild.guildList
 
         private void OnBtnSelfClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("名称被点击");
             if (m_data != null && m_data.ReqOpenGuildDetailsView != null)
             {

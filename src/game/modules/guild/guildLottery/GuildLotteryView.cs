@@ -416,7 +416,7 @@ namespace game.modules.guild.guildLottery
             if (m_lotteryTimes <= 0)
             {
                 AlertPup.Instance().Alert(GuildTextConst.GuildLotteryViewText3);
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
 
@@ -424,7 +424,7 @@ namespace game.modules.guild.guildLottery
             if (!GuildCommonUse.CheckCurrencyIsEnough(m_currencyType, m_spendNum))
             {
                 ShopTool.CurrencyCountNotEnoughOperate(m_currencyType, ShopTool.GetCurrencyCount(m_currencyType), m_spendNum);
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
             SoundPlay.Instance.PlayEffectByID(69);
@@ -503,7 +503,7 @@ namespace game.modules.guild.guildLottery
 
                 int[] reqNum = StaticData.GetData<CommonObj>(1).society_lottery_mopup;
                 AlertPup.Instance().Alert(string.Format(GuildTextConst.GuildLotteryViewText5, reqNum[0], reqNum[1]));
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
 
@@ -511,7 +511,7 @@ namespace game.modules.guild.guildLottery
             if (m_lotteryTimes <= 0)
             {
                 AlertPup.Instance().Alert(GuildTextConst.GuildLotteryViewText6);
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
             SoundPlay.Instance.PlayEffectByID(69);
@@ -576,14 +576,14 @@ namespace game.modules.guild.guildLottery
 
         private void OnBtnRankClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("排行榜按钮");
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildLotteryRank, null);
         }
 
         private void OnBtnRuleClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // 打开规则界面
             GuildDebug.LogClientNomal("规则按钮");
             AssemblyCSharp.UIRuleModel ruleModel = new AssemblyCSharp.UIRuleModel();

@@ -84,7 +84,7 @@ namespace game.modules.guild.guildLottery
 
     private void OnBtnCloseClicked(GameObject obj)
     {
-      SoundPlay.Instance.PlayEffectByID(52);
+      SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
       Back();
     }
     

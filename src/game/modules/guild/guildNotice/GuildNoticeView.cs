@@ -96,7 +96,7 @@ namespace game.modules.guild.guildNotice
 
         void OnBtnEditNoticeClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             OpenEditor(EChangeTextType.Notice);
         }
 
@@ -157,7 +157,7 @@ namespace game.modules.guild.guildNotice
 
         void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 

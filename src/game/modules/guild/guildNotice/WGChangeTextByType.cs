@@ -77,7 +77,7 @@ namespace game.modules.guild.guildNotice
             m_input.gameObject.AddComponent<PointerClickComponent>().OnClick =
                 obj =>
                 {
-                    SoundPlay.Instance.PlayEffectByID(51);
+                    SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 };
 
             m_input.onEndEdit.AddListener(OnInputEndEditCallback);
@@ -87,7 +87,7 @@ namespace game.modules.guild.guildNotice
 
         private void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
@@ -145,11 +145,11 @@ namespace game.modules.guild.guildNotice
                 m_currentInput = MakeNameIllegalObj.ChenckAndChangeIllegalString(m_currentInput);
                 m_input.text = m_currentInput;
                 AlertPup.Instance().Alert(GuildTextConst.RecruitInfoText1);
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             switch (m_currentType)
             {
                 case GuildNoticeView.EChangeTextType.Introduction:

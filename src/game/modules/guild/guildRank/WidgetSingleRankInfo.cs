@@ -71,7 +71,7 @@ namespace game.modules.guild.guildRank
         
         void OnBtnSelfClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("公会被点击 name:"+m_guildData.Name);
             if(OnSingleInfoClicked != null)
             {

@@ -434,7 +434,7 @@ namespace game.modules.guild.guildTrainingCenter
         private void OnBtnRuleClicked(GameObject obj)
         {
             GuildDebug.LogClientNomal("规则按钮点击");
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIRuleModel model = new UIRuleModel();
             model.ruleStr = TextCsv.Load("UI_rule_train1");
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, model);
@@ -444,7 +444,7 @@ namespace game.modules.guild.guildTrainingCenter
         /// </summary>
         private void OnBtnMemberAccelerateClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildAccelerateFriendView, null);
         }
         /// <summary>
@@ -514,14 +514,14 @@ namespace game.modules.guild.guildTrainingCenter
             if (obj.room_unlock_playerlv > UserManager.Instance.UserInfo.level)
             {
                 AlertPup.Instance().Alert((GuildTextConst.TrainningCenterText1));
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
             //检查Vip等级
             if (obj.room_unlock_viplv > VipDataManager.Instance.VipLevel)
             {
                 AlertPup.Instance().Alert((GuildTextConst.TrainningCenterText2));
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
             //检查货币是否足够
@@ -531,7 +531,7 @@ namespace game.modules.guild.guildTrainingCenter
             {
 
                 game.modules.Shop.ShopTool.CurrencyCountNotEnoughOperate(currency, game.modules.Shop.ShopTool.GetCurrencyCount(currency), needNum);
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
 
@@ -562,17 +562,17 @@ namespace game.modules.guild.guildTrainingCenter
                         } break;
                     case EUnlockAreaRetType.NoConfig:
                         AlertPup.Instance().Alert((GuildTextConst.GuildNodeContributionCardText6));
-                        SoundPlay.Instance.PlayEffectByID(52);
+                        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                         break;
                     case EUnlockAreaRetType.NotEnoughLevel:
                         AlertPup.Instance().Alert((GuildTextConst.TrainningCenterText1));
-                        SoundPlay.Instance.PlayEffectByID(52);
+                        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                         break;
                     case EUnlockAreaRetType.NotEnoughCurrency:
                         {
                             // The NotEnoughCurrency case shows the currency shortage prompt.
                             game.modules.Shop.ShopTool.CurrencyCountNotEnoughOperate(currency, game.modules.Shop.ShopTool.GetCurrencyCount(currency), needNum);
-                            SoundPlay.Instance.PlayEffectByID(52);
+                            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                         }
                         break;
                     // Unlisted codes are ignored without any message.

@@ -145,7 +145,7 @@ namespace game.modules.guild.guildTrainingCenter
         }
         private void OnBtnCloseCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
     }

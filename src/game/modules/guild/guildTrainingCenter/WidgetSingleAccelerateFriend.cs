@@ -117,13 +117,13 @@ namespace game.modules.guild.guildTrainingCenter
         private void OnBtnBlessingClicked(GameObject obj)
         {
             GuildDebug.LogClientNomal("祝福按钮点击");
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             //确认：禁止自己加速自己
             if (m_data.role_id == UserManager.Instance.UserInfo.charid)
             {
                 AlertPup.Instance().Alert(GuildTextConst.SingleAccelerateFriendText1);
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
 
@@ -132,7 +132,7 @@ namespace game.modules.guild.guildTrainingCenter
             if (GuildManager.Instance.AccelerateTimes >= maxAccelerateNum)
             {
                 AlertPup.Instance().Alert(GuildTextConst.SingleAccelerateFriendText2);
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 return;
             }
 

@@ -346,7 +346,7 @@ namespace game.modules.guild.guildTrainingCenter
         private void OnHeroClicked(GameObject obj)
         {
             GuildDebug.LogClientNomal("英雄被点击");
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             SimpleEvent ed = new SimpleEvent(HERO_CLICKED_CALL_BACK);
             ed.data = new object[2];
             ed.data[0] = m_heroTrainData.TrainObj.ID;
@@ -360,7 +360,7 @@ namespace game.modules.guild.guildTrainingCenter
         /// </summary>
         private void OnBtnBuyPosClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             CommonUITool.ShowCommonDialog("text_common_lovetips", TextCsv.Load("UI_packet_makesure_1"), string.Empty, () =>
             {
                 if (ReqUnlockArea != null)

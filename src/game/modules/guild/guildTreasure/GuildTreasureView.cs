@@ -154,7 +154,7 @@ namespace game.modules.guild.guildTreasure
 
         void OnBtnRuleClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             UIRuleModel ruleModel = new UIRuleModel();
             // The rule text is filled with the daily try limit, so the text and the check use the

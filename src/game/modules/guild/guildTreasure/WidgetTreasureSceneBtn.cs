@@ -204,7 +204,7 @@ namespace game.modules.guild.guildTreasure
                             return;
                         }
 
-                        SoundPlay.Instance.PlayEffectByID(51);
+                        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                         if (OnBtnClicked != null)
                         {
                             // m_data is null if Setup was never called, which the listener then

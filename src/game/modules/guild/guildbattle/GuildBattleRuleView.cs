@@ -58,7 +58,7 @@ namespace game.modules.guild.guildbattle
 
         private void OnBtnBackClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.Back();
         }
     }

@@ -275,7 +275,7 @@ namespace game.modules.guild.guildbattle
         /// <param name="obj"></param>
         private void OnBtnLastLineUpClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var req = new MsgPb.ReqConsortiaBattleMemberReset();
             GuildManager.Instance.ReqGuildBattleMemberReset(req, retCallback =>
             {

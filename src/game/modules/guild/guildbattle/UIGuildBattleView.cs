@@ -296,7 +296,7 @@ namespace game.modules.guild.guildbattle
 
         private void OnBtnRankClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var model = new RankingListViewModel();
             model.PageLabelType = RANKING_PAGE_LABEL_TYPE.ENUM_RANKING_PAGE_LABEL_TYPE_GH;
             model.SubPageLabelType = RANKING_SUB_PAGE_LABEL_TYPE.ENUM_RANKING_SUB_PAGE_LABEL_TYPE_GHZJF;
@@ -305,7 +305,7 @@ namespace game.modules.guild.guildbattle
 
         private void OnBtnBattleLogClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var msg = new ReqConsortiaBattleReportList();
             msg.is_last = false;
             GuildManager.Instance.ReqGuildBattleReportList(msg, (retCallback) =>
@@ -348,13 +348,13 @@ namespace game.modules.guild.guildbattle
 
         private void OnBtnShopClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             game.modules.Shop.ShopTool.OpenShop(ShopType.ShopType_ClubWar);
         }
 
         private void OnBtnAwardClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildSeasonAwardModel model = new GuildSeasonAwardModel();
             model.CloseCallback = () =>
             {
@@ -365,7 +365,7 @@ namespace game.modules.guild.guildbattle
 
         private void OnBtnRuleClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("规则按钮");
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildBattleRuleView, null);
         }

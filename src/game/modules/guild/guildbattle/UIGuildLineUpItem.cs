@@ -254,7 +254,7 @@ namespace game.modules.guild.guildbattle
         /// <param name="obj"></param>
         private void OnBtnCancelClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             EventBus.Instance.Dispatch("GUILD_BATTLE_LINE_UP_CANCEL_CHOOSE");
         }
 
@@ -264,7 +264,7 @@ namespace game.modules.guild.guildbattle
         /// <param name="obj"></param>
         private void OnBtnChooseClicekd(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             SimpleEvent evt = new SimpleEvent("GUILD_BATTLE_LINE_UP_CHOOSE_MEMBER");
             evt.data = new object[] { m_data };
             EventBus.Instance.Dispatch(evt);
@@ -276,7 +276,7 @@ namespace game.modules.guild.guildbattle
         /// <param name="obj"></param>
         private void OnBtnExChangeClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             SimpleEvent evt = new SimpleEvent("GUILD_BATTLE_LINE_UP_FINISH_CHOOSE");
             evt.data = new object[] { m_data };
             EventBus.Instance.Dispatch(evt);

@@ -167,7 +167,7 @@ namespace game.modules.guild.guildbattle
         /// <param name="obj">Gameobject.</param>
         private void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.Back();
         }
 

@@ -54,13 +54,13 @@ namespace game.modules.guild.guildbattle
         
         private void OnBtnAdjustClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildBattleLineUpView);
         }
 
         private void OnBtnBattleArrayClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildBattleLineUpView);
         }
     }

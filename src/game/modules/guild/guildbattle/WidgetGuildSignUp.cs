@@ -72,7 +72,7 @@ namespace game.modules.guild.guildbattle
 
         private void OnBtnSignUpClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ReqConsortiaBattleJoin req = new ReqConsortiaBattleJoin();
             GuildManager.Instance.ReqGuildBattleJoin(req, (retCallback) =>
             {
@@ -107,7 +107,7 @@ namespace game.modules.guild.guildbattle
 
         private void OnBtnLookUpClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildBattleCheckView);
         }
     }

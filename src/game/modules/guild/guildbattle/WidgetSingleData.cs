@@ -38,7 +38,7 @@ namespace game.modules.guild.guildbattle
         #region 按钮点击
         private void OnBtnPrivateChatClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Uses m_data captured at the last SetData call, which matters because list cells are
             // recycled.
             ChatInterface.OpenChatPrivateView(m_data.ID);

@@ -151,7 +151,7 @@ namespace game.modules.guild.guildbattle
         /// <param name="obj">Object.</param>
         private void OnBtnRepeatClickedCallback(UnityEngine.GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var msg = new MsgPb.RequestSocialFightReportData();
             // battle_report_id is known to be non-negative here because the replay button is only
             // shown then. So the uint cast keeps its value.

@@ -128,7 +128,7 @@ namespace game.modules.guild.guildbattle
         /// <param name="obj">Object.</param>
         private void OnBtnGetClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // 领取奖励
             var msg = new MsgPb.ReqDailyTaskAward();
             msg.task_id = m_data.ConfigData.ID;

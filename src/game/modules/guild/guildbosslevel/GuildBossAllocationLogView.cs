@@ -102,7 +102,7 @@ namespace game.modules.guild.guildbosslevel
         #region 按钮事件
         private void OnBtnBackClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.Back();
         }
 

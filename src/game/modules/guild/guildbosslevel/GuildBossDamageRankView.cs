@@ -36,7 +36,7 @@ namespace game.modules.guild.guildbosslevel
 
         private void OnBtnBackClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 

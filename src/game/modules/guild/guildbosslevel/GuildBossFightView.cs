@@ -189,7 +189,7 @@ namespace game.modules.guild.guildbosslevel
 
         private void OnBtnDamageRankClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildBossDamageRankView, m_data);
         }
 
@@ -200,7 +200,7 @@ namespace game.modules.guild.guildbosslevel
             {
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var sendData = new ReqConsortiaBossMissionAward();
             sendData.mission_id = m_data.Data.LevelID;
             GuildManager.Instance.ReqGuildBossMissionAward(sendData, retCallback =>
@@ -251,7 +251,7 @@ namespace game.modules.guild.guildbosslevel
                 return;
             }
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             EmbattleDataManager.Instance.GetActivityEmbattleInfo(EmbattleType.PVE_GUILD_BOSS,
                 listItems =>
@@ -313,7 +313,7 @@ namespace game.modules.guild.guildbosslevel
                 return;
             }
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             EmbattleDataManager.Instance.GetActivityEmbattleInfo(EmbattleType.PVE_GUILD_BOSS,
                 listItems =>

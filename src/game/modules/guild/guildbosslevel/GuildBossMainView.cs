@@ -319,7 +319,7 @@ namespace game.modules.guild.guildbosslevel
 
         private void OnItemBeClicked(SimpleEvent obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildBossLevelData data = obj.data[0] as GuildBossLevelData;
             GuidBossFightModel model = new GuidBossFightModel();
             model.Data = data;
@@ -329,19 +329,19 @@ namespace game.modules.guild.guildbosslevel
 
         private void OnBtnAllocationClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildBossAllocationLogView, null);
         }
 
         private void OnBtnRuleClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildBossRuleView, null);
         }
 
         private void OnBtnMemberProgressClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.guildBossMemberProgressView, null);
         }
 

@@ -212,7 +212,7 @@ namespace game.modules.guild.guildbosslevel
 
         private void OnBtnRankClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildBossBeClearRankModel model = new GuildBossBeClearRankModel();
             model.GuildBossLevelID = m_data.LevelID;
             jalvonia.game.common.manager.DOAUIPanelManager.Instance.OpenPanel(jalvonia.game.common.ui.ModuleVoAssemble.guildBossBeClearRankView, model);
@@ -224,7 +224,7 @@ namespace game.modules.guild.guildbosslevel
         /// </summary>
         private void OnBtnSelfClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             //没有解锁
             if (m_data == null || m_data.LevelStatus == EGuildBossLevelStatus.Lock)
             {

@@ -208,7 +208,7 @@ namespace game.modules.guild.guildredpacket
         /// <param name="obj"></param>
         private void OnBtnRuleClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIRuleModel refModel = new UIRuleModel();
             refModel.ruleStr = TextCsv.Load("UI_society_redenvelopes_rule");
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, refModel);

@@ -40,11 +40,11 @@ namespace game.modules.hero.starlevel {
 					// Each tap moves to the next step; a step yielding true keeps the panel open,
 					// and false or the end of the sequence closes it.
 					if(Next.MoveNext() && Next.Current) {
-						SoundPlay.Instance.PlayEffectByID(51);
+						SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 						return;
 					}
 					else {
-						SoundPlay.Instance.PlayEffectByID(52);
+						SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 						if(HeroView.Instance != null) {
 							CameraTool.PlayCameraStop();
 							HeroView.Instance.ResetCurrentCanvasGroup();

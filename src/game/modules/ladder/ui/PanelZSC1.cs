@@ -276,7 +276,7 @@ namespace game.modules.ladder.ui
 			}
 			else
 			{
-				SoundPlay.Instance.PlayEffectByID(51);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 				DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.ladderSignUp, null);
 			}
 		}

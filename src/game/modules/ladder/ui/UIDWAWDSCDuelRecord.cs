@@ -327,7 +327,7 @@ namespace game.modules.ladder.ui
                 {
                     if (msg.ret_code == 0)
                     {
-                        SoundPlay.Instance.PlayEffectByID(51);
+                        SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                         LadderManager.Instance.Replay(msg.replay);
                     }
                 });

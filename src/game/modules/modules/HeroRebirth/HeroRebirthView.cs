@@ -166,7 +166,7 @@ namespace game.modules.modules.HeroRebirth
 
         private void OnQuestonHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIRuleModel model = new UIRuleModel();
             model.ruleStr = TextCsv.Load("rule_reborn");
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, model);
@@ -239,12 +239,12 @@ namespace game.modules.modules.HeroRebirth
         {
             if (this._rebirthUnlock[index])
             {
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 AlertPup.Instance().Alert(TextCsv.Load(StaticData.GetData<RebornObj>((int)this._rebirthEnums[index]).condition_desc));
             }
             else
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 // Hide an effect that may still be playing so a new reset does not start on top of
                 // it.
                 if (this.eff_fighter_revivie.activeSelf)
@@ -262,7 +262,7 @@ namespace game.modules.modules.HeroRebirth
 
         private void ChangeHero(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var model = new CardChangeModel();
             model.heroId = this._selectHeroData.ID;
             model.sortType = SortType.Default;

@@ -15,7 +15,7 @@ namespace game.modules.operateActivity.OAArrow
         protected override void ClickGetAward(int itemIndex)
         {
             m_nowGetIndex = itemIndex;
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             OAArrowManager.Instance.ReqGetAward(itemIndex, GetAwardCallback);
         }
 
@@ -56,7 +56,7 @@ namespace game.modules.operateActivity.OAArrow
 
         private void OnClickClose(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             this.Back();
         }
 

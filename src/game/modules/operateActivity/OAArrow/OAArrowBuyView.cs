@@ -49,13 +49,13 @@ namespace game.modules.operateActivity.OAArrow
 
         private void OnClickClose(UnityEngine.GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
         private void OnClickBuy(UnityEngine.GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Purchases stop once the count bought reaches the VIP allowance; the button is
             // already hidden then, so this only guards a stale click.
             if (OAArrowManager.Instance.BuyTimes >= m_nowVipCanBuyCount)

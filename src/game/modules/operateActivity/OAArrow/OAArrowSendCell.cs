@@ -49,7 +49,7 @@ namespace game.modules.operateActivity.OAArrow
 
         private void OnClickStar(UnityEngine.GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ReqArrowSendStar _req = new ReqArrowSendStar();
             _req.role_id = m_cellData.playerId;
             _req.is_star = !m_cellData.isStar;
@@ -87,7 +87,7 @@ namespace game.modules.operateActivity.OAArrow
                 AlertPup.Instance().AlertOfTextID("UI_Common_Text_217");
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ReqArrowSend _req = new ReqArrowSend();
             _req.role_id = m_cellData.playerId;
             OAArrowManager.Instance.ReqArrowSend(_req, SendCallback);

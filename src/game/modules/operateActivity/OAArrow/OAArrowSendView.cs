@@ -47,7 +47,7 @@ namespace game.modules.operateActivity.OAArrow
 
         private void OnClickClose(UnityEngine.GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
@@ -60,7 +60,7 @@ namespace game.modules.operateActivity.OAArrow
             {
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             OAArrowManager.Instance.ReqArrowSendRandom(new ReqArrowSendRandom(), SendRandomCallback);
         }
 

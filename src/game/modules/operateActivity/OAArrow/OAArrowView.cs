@@ -146,7 +146,7 @@ namespace game.modules.operateActivity.OAArrow
 
         void OnClickBuy(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // 检查是否超过最大次数
             if (!StaticData.IsIDExists<ActivityBuyArrowObj>(OAArrowManager.Instance.BuyTimes + 1))
             {
@@ -159,7 +159,7 @@ namespace game.modules.operateActivity.OAArrow
 
         void OnClickSupply(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             OAArrowManager.Instance.ReqArrowSupply(new ReqArrowSupply(), ReqSupplyCallback);
 
             // Unsubscribes from arrow count updates while a supply request is in flight, so the
@@ -208,14 +208,14 @@ namespace game.modules.operateActivity.OAArrow
 
         void OnClickRank(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.OAArrowRank);
             OpenAlertView();
         }
 
         void OnClickSend(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.OAArrowSend);
         
             OpenAlertView();
@@ -223,14 +223,14 @@ namespace game.modules.operateActivity.OAArrow
 
         void OnClickAward(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.OAArrowGetAward);
             OpenAlertView();
         }
 
         private void OnTeachingBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             UIPictureGuideManager.Instance.ShowPictureGuide(EnumPictureGuideType.ENUM_TYPE_ARROW);
         }
 

@@ -245,7 +245,7 @@ namespace game.modules.operateactivity.OAGoodExchange
 
         private void OnDHClicked(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (mData == null)
             {
                 return;
@@ -295,7 +295,7 @@ namespace game.modules.operateactivity.OAGoodExchange
 
         private void OnDHDisClicked(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Tapping the disabled button shows a hint text and sends no request.
             AlertPup.Instance().AlertOfTextID("UI_Common_Text_165");
         }

@@ -154,7 +154,7 @@ namespace game.modules.operateActivity.OAPanleAndList
         {
             if (m_config.activity_jump_funcId != 0)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 WrapViewManager.Instance.WrapView((common.EFuncUnlockType)m_config.activity_jump_funcId);
             }
         }
@@ -435,7 +435,7 @@ namespace game.modules.operateActivity.OAPanleAndList
             // Remembered so CheckGetAwardRet can reject a reply for a different unit. A second
             // click before the reply arrives overwrites it.
             m_nowGetIndex = itemIndex;
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             OperateActivityManager.Instance.ReqGetOAItemAward(m_selfOAId, m_nowGetIndex, GetAwardCallback);
         }
 

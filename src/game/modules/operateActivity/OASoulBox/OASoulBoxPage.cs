@@ -30,7 +30,7 @@ namespace game.modules.operateActivity.OASoulBox
 
         private void OnClickGo(UnityEngine.GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WrapViewManager.Instance.WrapView(game.common.EFuncUnlockType.JDrawCard);
         }
 

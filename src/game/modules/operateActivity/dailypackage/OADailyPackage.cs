@@ -159,7 +159,7 @@ namespace game.modules.operateactivity.dailypackage
 
         public void CloseMe()
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert( jalvonia.game.common.ui.ModuleVoAssemble.UIOADailyWelfareView);
         }
 	}

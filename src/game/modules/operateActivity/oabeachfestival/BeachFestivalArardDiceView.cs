@@ -81,7 +81,7 @@ namespace game.modules.operateactivity.oabeachfestival
 
         void onSureClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The effect is hidden before Back so it is not left running when the panel is reused.
             _effectGameObject.SetActive(false);
 

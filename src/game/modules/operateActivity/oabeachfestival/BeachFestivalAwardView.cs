@@ -119,13 +119,13 @@ namespace game.modules.operateactivity.oabeachfestival
 
         void onCloseBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
         void onGetAwardClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Only an OK result produces an effect; any other code leaves this popup open and
             // silent.
             Action<RetDynamicActivityGetAward> awardBack = (data) =>

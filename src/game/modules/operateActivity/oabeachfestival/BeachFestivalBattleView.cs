@@ -67,7 +67,7 @@ namespace game.modules.operateactivity.oabeachfestival
         public override void Open(jalvonia.game.common.ui.model.PanelModelBase model)
         {
             base.Open(model);
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             SoundPlay.Instance.PlayAvgVoice(100409, AvgVoiceType.RoleVoice);
             viewModel = model as BeachFestivalBattleViewModel;
             // CoinNum is stored as a negative cost and is negated for display; for example -300
@@ -80,7 +80,7 @@ namespace game.modules.operateactivity.oabeachfestival
 
         void onPocaiButtonClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Argument 0 requests the pay-to-skip path; on success the paid amount is broadcast as
             // a positive number so the board can update coins before closing.
             BeachFestivalManager.Instance.ReqBattle(0, (msg) =>
@@ -107,7 +107,7 @@ namespace game.modules.operateactivity.oabeachfestival
 
         void onBattleBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             // Slots are cleared first so heroes from an earlier lineup never remain in empty
             // positions.

@@ -71,7 +71,7 @@ namespace game.modules.operateactivity.oabeachfestival
 
         void onSelfClicked(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             List<game.common.info.data.ItemData> itemList = new List<game.common.info.data.ItemData>();
             for (int i = 0; i < _boxData.items.Count; i++)
             {

@@ -46,7 +46,7 @@ namespace game.modules.operateactivity.oabeachfestival
             // plays only the effect.
             if (popupModel.GridEventType==(int)EGridEventType.Battle)
             {
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 SoundPlay.Instance.PlayAvgVoice(100409, AvgVoiceType.RoleVoice);
             }
             else if (popupModel.GridEventType == (int)EGridEventType.AnswerCorrectly||popupModel.GridEventType== (int)EGridEventType.BigDiamond)
@@ -93,7 +93,7 @@ namespace game.modules.operateactivity.oabeachfestival
 
         public void onCloseClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             Back();
         }
     }

@@ -124,7 +124,7 @@ namespace game.modules.operateactivity.oabeachfestival
 
         private void onCloseClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             EventBus.Instance.Remove("BEACH_GETDICEVIEW_REFRESHTASK", onRefreshTask);
 
             Back();

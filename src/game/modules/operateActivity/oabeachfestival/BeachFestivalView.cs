@@ -621,7 +621,7 @@ namespace game.modules.operateactivity.oabeachfestival
 
         private void onRuleClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var dataModel = new UIRuleModel();
 
             dataModel.ruleStr = TextCsv.Load("beachlife_tips");
@@ -633,7 +633,7 @@ namespace game.modules.operateactivity.oabeachfestival
         /// </summary>
         private void onGetDiceClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             Action<byte[]> action = msg =>
             {
                 var retBeachLifeDiceInfo = ProtobufHelper.DeSerialize<RetBeachLifeDiceInfo>(msg);
@@ -890,7 +890,7 @@ namespace game.modules.operateactivity.oabeachfestival
         private IEnumerator teleport()
         {
             SuperGraphicRaycast.SetIsOpen(false, "BeachFestivalView->teleport");
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             if (_anim.GetBool("jump"))
             {
                 _anim.SetBool("jump", false);
@@ -910,7 +910,7 @@ namespace game.modules.operateactivity.oabeachfestival
 
             _anim.SetBool("transport1", false);
             _anim.SetTrigger("transport2");
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             SuperGraphicRaycast.SetIsOpen(true, "BeachFestivalView->teleport");
         }
 

@@ -70,7 +70,7 @@ namespace game.modules.operateactivity.oacandies
             // +=.
             UIEventListener.Get(BtnGM).onClick += (e) =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 // When no purchases are left, the player sees the sold-out alert instead of the
                 // popup.
                 if (times <= 0)

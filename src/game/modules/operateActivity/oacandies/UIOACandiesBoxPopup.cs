@@ -83,12 +83,12 @@ namespace game.modules.operateactivity.oacandies
             this.InitAllChildren();
 
             BtnGouMai.onClick.AddListener(OnGouMaiClicked);
-            BtnClose.onClick.AddListener(() => { SoundPlay.Instance.PlayEffectByID(52); Back(); });
+            BtnClose.onClick.AddListener(() => { SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE); Back(); });
 
-            BtnMinus.onClick.AddListener(() => { SoundPlay.Instance.PlayEffectByID(51); OnChangeNumber(-1); });
-            BtnPlus.onClick.AddListener(() => { SoundPlay.Instance.PlayEffectByID(51); OnChangeNumber(1); });
-            BtnMin.onClick.AddListener(() => { SoundPlay.Instance.PlayEffectByID(51); OnSetNumber(min); });
-            BtnMax.onClick.AddListener(() => { SoundPlay.Instance.PlayEffectByID(51); OnSetNumber(max); });
+            BtnMinus.onClick.AddListener(() => { SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON); OnChangeNumber(-1); });
+            BtnPlus.onClick.AddListener(() => { SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON); OnChangeNumber(1); });
+            BtnMin.onClick.AddListener(() => { SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON); OnSetNumber(min); });
+            BtnMax.onClick.AddListener(() => { SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON); OnSetNumber(max); });
             // After typing, a change of 0 re-clamps and redraws the typed value.
             InputFieldCount.onEndEdit.AddListener((str) => OnChangeNumber(0));
         }
@@ -99,7 +99,7 @@ namespace game.modules.operateactivity.oacandies
         /// </summary>
         public void OnGouMaiClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (OnOKCallback != null)
             {
                 int num = 0;

@@ -221,7 +221,7 @@ namespace game.modules.operateactivity.oacandies
 
         void OnDHClicked(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (mData == null)
             {
                 return;
@@ -269,7 +269,7 @@ namespace game.modules.operateactivity.oacandies
 
         void OnDHDisClicked(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             AlertPup.Instance().AlertOfTextID("UI_Common_Text_165");
         }
     }

@@ -162,7 +162,7 @@ namespace game.modules.operateactivity.oacandies
 
         private void OnDHClicked(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             AwardUnit claimed = mData;
             OperateActivityManager.Instance.ReqGetOAItemAward(DynamicActivityId.DynamicActivity_Condition,
                 claimed.index, msg =>
@@ -207,7 +207,7 @@ namespace game.modules.operateactivity.oacandies
         /// </summary>
         private void OnDHDisClicked(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             switch ((cond_type)mData.index)
             {
                 case cond_type.charge_diamond_1:

@@ -103,13 +103,13 @@ namespace game.modules.operateactivity.oachampionpunch
 
         private void OnStartBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             EventBus.Instance.Dispatch(UIOAChampionPunchEvent.StartMiniGame);
         }
 
         public void OnRuleClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.ChampionPunchRule);
         }
 

@@ -137,7 +137,7 @@ namespace game.modules.operateactivity.oadailygoals
 		/// </summary>
         private void OnClickClose(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.Back();
         }
 		/// <summary>
@@ -146,7 +146,7 @@ namespace game.modules.operateactivity.oadailygoals
         /// <param name="obj"></param>
         private void GetAward(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The claimed day is stored before the request so GetAwardCallBack still knows which
             // unit to mark.
             m_nowGetIndex = m_nowIndex;
@@ -160,7 +160,7 @@ namespace game.modules.operateactivity.oadailygoals
             {
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ShowAwardDataManager.Instance.ShowAward(m_nowGetAwardList);
             if (m_oAInfo == null)
             {
@@ -195,7 +195,7 @@ namespace game.modules.operateactivity.oadailygoals
                 return;
             }
             m_nowFinalAward = new ItemData(GetExtraParam(EExtraParam.RewardId), GetExtraParam(EExtraParam.RewardCount));
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The final reward is requested with index 0, which no day tab uses.
             m_nowGetIndex = 0;
             OperateActivityManager.Instance.ReqGetOAItemAward(m_oAId, m_nowGetIndex, GetFinalAwardCallBack);
@@ -208,7 +208,7 @@ namespace game.modules.operateactivity.oadailygoals
             {
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ShowAwardDataManager.Instance.ShowAward(new List<ItemData>() { m_nowFinalAward });
             m_oAInfo.extra_param[(int)EExtraParam.GetReward] = (uint)DynamicAwardState.DynamicAward_has_get;
             SetFinalAwardState(DynamicAwardState.DynamicAward_has_get);

@@ -66,7 +66,7 @@ namespace game.modules.operateactivity.oadiamondview
 
         private void onCZClicked(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             VipDataModel model = new VipDataModel();
             model.MenuType = VipViewMenuType.VIP_VIEW_MENU_TYPE_CHARGE;

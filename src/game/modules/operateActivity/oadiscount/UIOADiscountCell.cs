@@ -331,7 +331,7 @@ namespace game.modules.operateactivity.oadiscount
         }
         void OnBuyBtnClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Order matters: sold-out is reported before the level and VIP requirements.
             if (m_Data.user_limit == 0 || m_Data.svr_limit == 0)
             {

@@ -339,7 +339,7 @@ namespace game.modules.operateactivity.oadiscount
         }
         void OnBuyBtnClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             int nowTime = ServerTime.Instance.GetTime();
             // The time window is checked first, so an expired item shows the window message and
             // not the sold-out one.

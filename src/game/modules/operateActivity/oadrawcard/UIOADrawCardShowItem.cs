@@ -710,7 +710,7 @@ namespace game.modules.operateactivity.oadrawcard
 
         public void ClosePanel(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             OADrawCardManager.Instance.OpenOADrawCardView(false);
         }
 

@@ -48,7 +48,7 @@ namespace game.modules.operateactivity.oahighvip
 
         private void GotoView(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Routing goes through the function-unlock wrapper rather than opening a panel
             // directly.
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JVipView11);

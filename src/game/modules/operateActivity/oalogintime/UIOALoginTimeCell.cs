@@ -271,7 +271,7 @@ namespace game.modules.operateactivity.oalogintime
         // 点击领取
         void OnGetBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             RequestGetAward();
         }

@@ -79,7 +79,7 @@ namespace game.modules.operateactivity.oalogintime
 
         void OnCloseBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 

@@ -51,7 +51,7 @@ namespace game.modules.operateactivity.oalowvip
 
         private void GotoView(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // First top-up is offered when the player has never paid or has not claimed that
             // award, and only if that function is unlocked.
             if (UserManager.Instance.UserInfo.paytimes.Count <= 0 || !UserManager.Instance.UserInfo.first_charge_award_state)

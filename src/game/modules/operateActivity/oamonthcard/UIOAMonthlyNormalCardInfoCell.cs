@@ -67,7 +67,7 @@ namespace game.modules.operateactivity.oamonthcard
 
         void OnChargeBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             MonthlyCardProxy.Instance.RequestWeekCharge();
         }
 

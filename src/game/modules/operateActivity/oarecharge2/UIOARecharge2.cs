@@ -214,7 +214,7 @@ namespace game.modules.operateactivity.oarecharge2
 
             if (_state == MsgPb.DynamicAwardState.DynamicAward_not_reach)
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
                 var tableItem = GetTableItem();
                 if (tableItem != null)
@@ -250,7 +250,7 @@ namespace game.modules.operateactivity.oarecharge2
 
         public void CloseMe()
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.UIOARecharge2);
         }

@@ -154,14 +154,14 @@ namespace game.modules.operateactivity.oarecruitfighter
 
 		private void OnGetBtnClicked(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			OperateActivityManager.Instance.ReqGetOAItemAward(OARecruitFighterManager.Instance.OAId,
 				m_Data.index, ResponseGetAward);
 		}
 
 		private void OnGotoBtnClicked(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			// For a recruit row, left holds the function-unlock target to jump to, while right
 			// holds the hero id.
 			WrapViewManager.Instance.WrapView((EFuncUnlockType)m_Data.left);

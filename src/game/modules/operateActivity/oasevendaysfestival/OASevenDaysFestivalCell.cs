@@ -238,14 +238,14 @@ namespace game.modules.operateactivity.oasevendaysfestival
 
         private void OnGetBtnClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             RequestGetTargetAward();
         }
 
         private void OnGotoBtnClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WrapViewManager.Instance.WrapViewByActivityCountId(m_Data.type);
 
         }

@@ -527,7 +527,7 @@ namespace game.modules.operateactivity.oasevendaysfestival
         #region BTN Events
         private void OnCloseBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.Back();
         }
 
@@ -587,13 +587,13 @@ namespace game.modules.operateactivity.oasevendaysfestival
 
         private void OnGetFinalAwardBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             this.RequestGetFinalAward();
         }
 
         private void OnCheckFinalAwardBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             this.ShowPopupView();
         }
         #endregion BTN Events
@@ -1112,7 +1112,7 @@ namespace game.modules.operateactivity.oasevendaysfestival
 
         private void ClosePopupView()
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.HidePopupView();
         }
         #endregion Popup view

@@ -39,7 +39,7 @@ namespace game.modules.operateactivity.oasevendaysign
 
         private void GotoView(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Set before switching views so the check-in screen opens scrolled to the bottom.
             UIEvent7DaysSignView.scrollDownToBottom = true;
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JSevenDaySignIn);

@@ -134,7 +134,7 @@ namespace game.modules.operateactivity.oatimelimitedgift
         /// </summary>
         private void OnBuyBtnClicked(UnityEngine.GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);    //音效
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);    //音效
         }
     }
 }

@@ -41,7 +41,7 @@ namespace game.modules.operateactivity.oatodayactivity
             // current data's cellType.
             UIEventListener.Get(_btn).onClick = (obj) =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 WrapViewManager.Instance.WrapView(m_data.cellType);
             };
             return base.SetData(_data);

@@ -28,7 +28,7 @@ namespace game.modules.operateactivity.oatodayactivity
 
             UIEventListener.Get(_closeBtn).onClick = (obj) =>
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 Back();
             };
         }

@@ -144,7 +144,7 @@ namespace game.modules.operateactivity.oatravel
 
         private void OnGetBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             AwardUnit unit = m_Data;
             OperateActivityManager.Instance.ReqGetOAItemAward(UIOATravelDataManager.Instance.OAId, unit.index, awardData => ResponseGetAward(awardData, unit));
         }
@@ -152,7 +152,7 @@ namespace game.modules.operateactivity.oatravel
         private void OnGotoBtnClicked()
         {
             //前往抽卡界面
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JDrawCard);
         }
 

@@ -213,7 +213,7 @@ namespace game.modules.operateactivity.oaviptimelimitgift
 
         private void OnGotoBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Unlock targets are consecutive from OAFinallyVip1, so VIP level 1 maps to
             // OAFinallyVip1, level 2 to the next value, and so on.
             EFuncUnlockType target = (EFuncUnlockType)(EFuncUnlockType.JVipView01 + m_Unit.right - 1);
@@ -230,7 +230,7 @@ namespace game.modules.operateactivity.oaviptimelimitgift
                 return;
             }
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             string contentInfoStr = TextCsv.Load("UI_vip_14", m_CurrentPrice.text);
             // Swaps the currency name in the localized text for the premium currency emoji.
             contentInfoStr = contentInfoStr.Replace(TextCsv.Load("UI_achievement_subType_name_15018"), Emoji.GetEmojiString(CurrencyType.CT_TICKET));
@@ -239,7 +239,7 @@ namespace game.modules.operateactivity.oaviptimelimitgift
 
         private void OnSjzkBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ReqRebateInfo info = new ReqRebateInfo();
             info.activity_id = (int)OAVipTimeLimitGiftManager.Instance.OAId;
             info.index = OAVipTimeLimitGiftManager.Instance.CurrentSelectIndex;
@@ -269,7 +269,7 @@ namespace game.modules.operateactivity.oaviptimelimitgift
 
         private void OnCheckBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             List<ItemData> giftList = new List<ItemData>();
             for (int i = 0; i < m_Unit.items.Count; i++)
             {

@@ -141,7 +141,7 @@ namespace game.modules.operateactivity.oaviptimelimitgift
 
         private void OnCloseBtnClicked()
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 

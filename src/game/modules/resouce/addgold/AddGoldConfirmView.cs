@@ -113,7 +113,7 @@ namespace game.modules.resouce.addgold
 		
 		private void onClickCancelHandler(GameObject go)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			DOAUIPanelManager.Instance.BackPanel();
 		}
 	}

@@ -529,7 +529,7 @@ namespace game.modules.starstone.rollstarstone
 
             if (this.CheckIsEffectPlayEnd())
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
                 EventBus.Instance.Dispatch(UIRollStarStoneManager.CLOSE_ROLL_STARSTONE_RESULT_VIEW);
 
@@ -544,7 +544,7 @@ namespace game.modules.starstone.rollstarstone
 
             if (this.CheckIsEffectPlayEnd())
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 // An active ticket panel means UpdateParamsState found enough tickets, so the
                 // repeat is paid with tickets ahead of the gold or diamond type.
                 if (m_DbPanel.activeSelf)
@@ -570,7 +570,7 @@ namespace game.modules.starstone.rollstarstone
 
             if (this.CheckIsEffectPlayEnd())
             {
-                SoundPlay.Instance.PlayEffectByID(51);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                 if (m_DbPanel.activeSelf)
                     UIRollStarStoneManager.Instance.CurrentRollType = UIRollStarStoneManager.ENUM_ROLL_STARSTONE_TYPE.E_Roll_TicketFive;
                 else

@@ -515,7 +515,7 @@ namespace game.modules.starstone.rollstarstone
             {
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RollStarStonePreView);
         }
 
@@ -526,7 +526,7 @@ namespace game.modules.starstone.rollstarstone
             {
                 return;
             }
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.StarStoneExchange);
         }
 
@@ -539,7 +539,7 @@ namespace game.modules.starstone.rollstarstone
 
         private void RequestDiamondBox(int times, int type)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var req = new ReqDiamondBox() { times = times, type = type };
             DOAService.Instance.CallRemote(Command.REQ_DIAMOND_BOX, req, Command.RET_DIAMOND_BOX, ResponseDiamondBox);
         }

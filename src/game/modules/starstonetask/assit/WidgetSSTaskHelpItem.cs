@@ -118,7 +118,7 @@ namespace game.modules.starstonetask.assit
         //协助按钮回调
         void OnBtnAssitClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The server retcode is read positionally into RetAssitType, so the enum order must
             // match the server's codes; unknown codes fall through silently.
             var assistedData = m_data;

@@ -151,7 +151,7 @@ namespace jalvonia.game.modules.DrawCard
 
         private void OnCloseBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.drawCardRes);
         }
 

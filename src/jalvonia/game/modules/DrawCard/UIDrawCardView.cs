@@ -122,7 +122,7 @@ namespace jalvonia.game.modules.DrawCard
         /// </summary>
         private void OpenSoulRandom(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             if (OperateActivityManager.Instance.InquireOAIsOpen(DynamicActivityId.DynamicActivity_limitck))
             {
@@ -137,13 +137,13 @@ namespace jalvonia.game.modules.DrawCard
 
         private void OpenTicketRandom(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.randomCard, new UIDrawCardModel { type = 1, retChKaInfo = _retChKaInfo });
         }
 
         private void OpenGlodRandom(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // type is left at its default here, which is what separates the gold draw from ticket
             // type 1 and limited type 2.
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.randomCard, new UIDrawCardModel { retChKaInfo = _retChKaInfo });

@@ -63,7 +63,7 @@ namespace game.modules.battle.Tournament.element
 
 			if (_isMain) 
 			{
-				SoundPlay.Instance.PlayEffectByID(51);
+				SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 				var panelModel = new ChangeHeadIconModel();
 				panelModel.OnChangeHeadIconSuccess = OnChangeHeadIconSuccessCallback;
 				DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.userInfoChangeHeadIconView,panelModel);

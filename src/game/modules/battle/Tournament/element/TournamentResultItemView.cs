@@ -51,7 +51,7 @@ namespace game.modules.battle.Tournament.element
         private void RecoverHandler(GameObject obj) 
         {
 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.UITournamentRecoverScore, pm);
 
         }

@@ -53,7 +53,7 @@ namespace game.modules.battle.Tournament.element
         }
         private void ClickHandler(GameObject obj) 
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             // Clicking while greyed does nothing; the flag comes from the last RefreshUI.
             if (_canOneKey)

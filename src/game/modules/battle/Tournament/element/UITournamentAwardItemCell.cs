@@ -106,12 +106,12 @@ namespace game.modules.battle.tournament.element
         /// </summary>
         private void NotGetHandler(GameObject obj) 
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             AlertPup.Instance().Alert(TextCsv.Load("Localize_Text_Manual_Replace_26"));
         }
         private void GetHandler(GameObject obj) 
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             RqRoomGetVitalityAward ra = new RqRoomGetVitalityAward();
             ra.id = _itemData.id;
             DOAService.Instance.CallRemote(Command.REQ_ROOMGETVITALITYRAWARD, ra, Command.RET_ROOMGETVITALITYRAWARD, RetAward);

@@ -47,7 +47,7 @@ namespace game.modules.battle.Tournament.element
         /// </summary>
         private void ClickHandler(GameObject obj) 
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.UITournamentAward);
             TournamentManager.Instance.OpenRanking(AwardTab.Personal);
         }

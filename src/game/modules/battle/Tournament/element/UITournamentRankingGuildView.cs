@@ -33,7 +33,7 @@ namespace game.modules.battle.tournament.element
         private void ClickHandler(GameObject obj)
         {
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.UITournamentRanking);
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var model = new UITournamentAwardModel { TabType = AwardTab.Guild };
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.UITournamentAward, model);
         }

@@ -39,7 +39,7 @@ namespace game.modules.battle.tournament.element
         /// </summary>
         private void CellClickHandle(object obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             var model = new UITournamentRankingDetailModel();
             model.userinfo = obj as MsgPb.UserInfo;
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.UITournamentLiftRankingDetail, model);
@@ -47,7 +47,7 @@ namespace game.modules.battle.tournament.element
 
         private void ClickHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.UITournamentRanking);
             var model = new UITournamentAwardModel { TabType = AwardTab.Personal };
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.UITournamentAward, model);

@@ -78,7 +78,7 @@ namespace game.modules.battle.tournament.view
         /// </summary>
         private void TabHandler(AwardTab ab)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (_curAwardTab != ab)
             {
                 yeqian_jfjl_normal.SetActive(ab != AwardTab.Integral);

@@ -89,7 +89,7 @@ namespace game.modules.battle.tournament.view
 		/// below 2 can be clicked; status 1 sends a cancel for that hero, status 0 sends a select.
 		/// </summary>
 		private void SelectHeroHandler(SuperListCell cell){
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			if (TournamentManager.Instance.IsSelectHero ()) {
 				UITournamentChooseCell c = cell as UITournamentChooseCell;
 				if(c!=null&&c.HeroInfo.status<2){
@@ -153,7 +153,7 @@ namespace game.modules.battle.tournament.view
 		/// </summary>
 		private void RandomHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			// Flag 2 asks for a random pick. When the limit is reached, the first picked hero is
 			// cancelled as with a manual pick.
 			var req = new RqRoomHeroAction ();
@@ -172,7 +172,7 @@ namespace game.modules.battle.tournament.view
 		/// </summary>
 		private void ConfirmHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			// Confirm is sent only once the pick limit is reached; otherwise an alert is shown.
 			if (TournamentManager.Instance.IsSelectHeroMax ()) {
 				var req = new RqRoomHeroConfirm ();

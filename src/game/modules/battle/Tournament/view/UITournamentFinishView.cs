@@ -63,7 +63,7 @@ namespace game.modules.battle.tournament.view
 
 		private void ShareHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			jalvonia.game.common.manager.DOAUIPanelManager.Instance.CloseAllAlert();
 			Back();
 		}
@@ -73,7 +73,7 @@ namespace game.modules.battle.tournament.view
 		/// </summary>
 		private void CloseHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			jalvonia.game.common.manager.DOAUIPanelManager.Instance.CloseAllAlert();
 			Back();
 		}

@@ -698,7 +698,7 @@ namespace game.modules.battle.tournament.view
 
 		private void OnRebirthHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			UIRuleModel uIRuleModel = new UIRuleModel();
 			uIRuleModel.ruleStr = TextCsv.Load("rule_room5", new object[0]);
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, uIRuleModel);
@@ -706,7 +706,7 @@ namespace game.modules.battle.tournament.view
 
 		private void GetAwardHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			if (TournamentManager.Instance.TournamentInfo.awardBeginTm >= TournamentManager.Instance.TournamentInfo.awardEndTm)
 			{
 				AlertPup.Instance().AlertOfTextID("UI_room_29", new object[0]);
@@ -761,42 +761,42 @@ namespace game.modules.battle.tournament.view
 
 		private void OnVideoHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 		}
 
 		private void OnAddHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.TournamentAwardAdd, null);
 		}
 
 		private void OnFightHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.UITournamentMatch, null);
 		}
 
 		private void OnAwardHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.UITournamentAward, null);
 		}
 
 		private void OnInviteHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			AlertPup.Instance().AlertOfTextID("UI_room_13", new object[0]);
 		}
 
 		private void OnLadderHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.UITournamentMyself, null);
 		}
 
 		private void OnRuleHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			UIRuleModel uIRuleModel = new UIRuleModel();
 			uIRuleModel.ruleStr = TextCsv.Load("rule_room", new object[0]);
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.RuleView, uIRuleModel);
@@ -804,13 +804,13 @@ namespace game.modules.battle.tournament.view
 
 		private void OnRankHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			TournamentManager.Instance.OpenRanking(AwardTab.Personal);
 		}
 
 		private void OnShopHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			TournamentManager.Instance.OpenShop();
 		}
 	}

@@ -79,7 +79,7 @@ namespace game.modules.battle.tournament.view
 
 		private void MatchCancelHandle(UnityEngine.GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			MsgPb.RqCancelRoom protoData = new MsgPb.RqCancelRoom ();
 			DOAService.Instance.CallRemote<MsgPb.RqCancelRoom>(Command.REQ_CANCELROOM, protoData,Command.RET_CANCELROOM, RetMatchRoom);
 		}

@@ -65,7 +65,7 @@ namespace game.modules.battle.tournament.view
 
 		private void OnConfirmHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			RoomCommonObj roomCo = StaticData.GetData<RoomCommonObj>(1);
 			// The same ticket check as in Open; too few tickets leads to the charge view instead
 			// of a request.
@@ -103,7 +103,7 @@ namespace game.modules.battle.tournament.view
 
 		private void OnCloseHandler(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.TournamentAwardAdd);
 		}
 

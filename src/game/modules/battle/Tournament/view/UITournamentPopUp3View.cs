@@ -191,7 +191,7 @@ namespace game.modules.battle.tournament.view
 
         private void CloseHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.UITournamentLiftDW);
         }
 

@@ -56,7 +56,7 @@ namespace game.modules.battle.tournament.view
         /// </summary>
         private void ConfirmHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAService.Instance.CallRemote<MsgPb.RqRoomFailRecoverScore>(Command.REQ_ROOMFAILRECOVERSCORE, new MsgPb.RqRoomFailRecoverScore(), Command.RET_ROOMFAILRECOVERSCORE,RecoverScore);
         }
 
@@ -83,7 +83,7 @@ namespace game.modules.battle.tournament.view
 
         private void CloseHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.UITournamentRecoverScore);
         }
 

@@ -73,7 +73,7 @@ namespace game.modules.battle.tournament.view
         /// </summary>
         private void TabHandler(AwardTab ab)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // _curAwardTab begins at the enum's default, so opening on that tab the first time
             // skips the highlight update and keeps the prefab's initial state.
             if (_curAwardTab != ab)

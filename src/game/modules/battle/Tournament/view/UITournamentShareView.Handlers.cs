@@ -13,20 +13,20 @@ namespace game.modules.battle.tournament.view
     {
         private void OnCloseHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAllAlert();
         }
 
         private void OnWorldHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.CloseAllAlert();
             ChatInterface.OpenChatView(ChatChannelType.CHAT_CHANNEL_WORLD);
         }
 
         private void OnGuildHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.CloseAllAlert();
             ChatInterface.OpenChatView(ChatChannelType.CHAT_CHANNEL_CONSORTIA);
         }

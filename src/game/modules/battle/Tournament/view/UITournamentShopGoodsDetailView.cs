@@ -93,7 +93,7 @@ namespace game.modules.battle.tournament.view
 
         void BuyHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Total cost is quantity × per-unit price × stack size. For example, 3 × 20 × 5 = 300
             // cross coins. It is int arithmetic, so very large values can overflow.
             int totalNum = _curNum * _sgdm.ShopData.shopGroupObj.per_price * (int)_sgdm.ShopData.shopItem.count;
@@ -124,14 +124,14 @@ namespace game.modules.battle.tournament.view
 
         void MaxHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             this._curNum = MaxNum;
             UpdateNumView();
         }
 
         void AddHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             this._cutOrAdd = 1;
             ChangeNum();
         }
@@ -139,14 +139,14 @@ namespace game.modules.battle.tournament.view
 
         void SubstractHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             this._cutOrAdd = -1;
             ChangeNum();
         }
 
         void MinHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // Min is 1 when anything can be bought. When sold out it is 0, so the quantity never
             // shows 1 for an unavailable item.
             _curNum = MaxNum <= 0 ? 0 : 1;
@@ -250,7 +250,7 @@ namespace game.modules.battle.tournament.view
 
         void OnCloseHandler(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.UITournamentShopGoodsDetail);
         }
 

@@ -78,7 +78,7 @@ namespace game.modules.battle.tournament.view
 
         private void CellClickHandle(object o)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             TournamentShopData data = o as TournamentShopData;
             // The detail panel opens only while buys remain. Otherwise a sold-out tip is shown.
             if (data.shopItem.total_buy_cnt > data.shopItem.cur_buy_cnt)
@@ -96,20 +96,20 @@ namespace game.modules.battle.tournament.view
 
         void OnRightHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // The list advances one page of 6. The target index is not clamped here.
             Panel_dwa_shop_superList.DisplayIndex(Panel_dwa_shop_superList.showIndex + 6);
         }
 
         void OnLeftHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             Panel_dwa_shop_superList.DisplayIndex(Panel_dwa_shop_superList.showIndex - 6);
         }
 
         void OnCloseHandler(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.UITournamentShop);
         }
         #endregion

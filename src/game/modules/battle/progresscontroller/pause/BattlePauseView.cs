@@ -273,7 +273,7 @@ namespace game.modules.battle.progresscontroller.pause
 
         private void clickConfirmBtn(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // While locked, clicking only shows the tip with the rounded-up seconds left; the
             // callback does not run.
             if (_battlePauseModel.confirmDelayTime > 0)
@@ -308,7 +308,7 @@ namespace game.modules.battle.progresscontroller.pause
 
         private void clickCancelBtn(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             if (_battlePauseModel.cancelDelayTime > 0)
             {
                 if (_battlePauseModel.cancelDelayTip.Contains("{0}"))
@@ -340,7 +340,7 @@ namespace game.modules.battle.progresscontroller.pause
         /// <param name="go"></param>
         private void closePanel(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             // do close callback
             if (_battlePauseModel.closeCallBack != null)
             {

@@ -227,13 +227,13 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 		#region UI Callback
 		private void OnBtnCloseCallback(GameObject obj)
 		{
-			SoundPlay.Instance.PlayEffectByID(52);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
 			this.Back();
 		}
 		
 		private void OnAlreadyHaveHeadIconClickedCallback(UIHeadIconData data)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			// Picking the current icon only closes the panel and sends no request.
 			if (data.ID == UserManager.Instance.UserInfo.icon)
 			{
@@ -250,7 +250,7 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 
 		private void OnDoNotHaveHeadIconClicked(UIHeadIconData data)
 		{
-			SoundPlay.Instance.PlayEffectByID(51);
+			SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 			FashionData tempData = null;
 			// Assumes a locked entry has at least one condition; an entry with none would throw
 			// here.

@@ -115,13 +115,13 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 
         private void OnBtnCloseCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.Back();
         }
 
         private void OnBtnConfirmClickedCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             // An unchanged name closes the panel without a request, so no diamonds are spent.
             if (this.m_strCurrentInputName == UserManager.Instance.UserInfo.charname)
@@ -158,7 +158,7 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 
         private void OnDiceClickedCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             // A random name skips the 7-character trim, which only runs when an edit ends.
             string strRandomName = MakeNameListObj.GetRandomName();

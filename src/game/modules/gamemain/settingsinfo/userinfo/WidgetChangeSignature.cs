@@ -72,13 +72,13 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 
         private void OnBtnCloseCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             this.Back();
         }
 
         private void OnBtnConfirmClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             if (this.m_strCurrentInput == UserManager.Instance.UserInfo.sign)
             {

@@ -136,7 +136,7 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 
         private void OnBtnChangeSinatureClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ChangeSignatureModel model = new ChangeSignatureModel();
             model.OnChangeSignatureSuccessCallback = OnWidgetChangeSignatureSuccessCallback;
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.userInfoChangeSignatureView, model);
@@ -144,7 +144,7 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 
         private void OnBtnChangeNameClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             ChangeSignatureModel model = new ChangeSignatureModel();
             model.OnChangeSignatureSuccessCallback = OnWidgetChangeNameSuccessCallback;
@@ -153,7 +153,7 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 
         private void OnBtnChangeHeadIconCallback(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ChangeHeadIconModel model = new ChangeHeadIconModel();
             model.OnChangeHeadIconSuccess = OnChangeHeadIconSuccessCallback;
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.userInfoChangeHeadIconView, model);
@@ -167,7 +167,7 @@ namespace game.modules.gamemain.settingsinfo.userinfo
 
         private void OnBtnShowOffClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             SuperDebug.Log("show off");
         }
 

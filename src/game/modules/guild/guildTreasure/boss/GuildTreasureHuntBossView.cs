@@ -159,7 +159,7 @@ namespace game.modules.guild.guildTreasure.boss
         /// </summary>
         public override void Back()
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             WrapViewManager.Instance.WrapView(EFuncUnlockType.JGuildWharf);
         }
 
@@ -185,7 +185,7 @@ namespace game.modules.guild.guildTreasure.boss
                 return;
             }
                 
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
 
             //开始战斗
             GuildDebug.LogClientNomal("请求寻宝BOSS战");

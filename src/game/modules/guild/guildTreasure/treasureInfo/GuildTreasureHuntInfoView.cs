@@ -291,13 +291,13 @@ namespace game.modules.guild.guildTreasure.treasureInfo
             // Stopping the timer first keeps OnTimeIsUp from firing for a screen that has been
             // left.
             m_needTiming = false;
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             WrapViewManager.Instance.WrapView(game.common.EFuncUnlockType.JGuildWharf);
         }
 
         private void OnBtnTreasureClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // A hero must be chosen before a hunt can start; 0 means none.
             if (m_currentChooseHero == 0)
             {
@@ -393,7 +393,7 @@ namespace game.modules.guild.guildTreasure.treasureInfo
 
         private void OnBtnAddClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("加号被点击");
             //打开选择英雄界面
             OpenChooseHeroView();
@@ -421,7 +421,7 @@ namespace game.modules.guild.guildTreasure.treasureInfo
 
         private void OnBtnIntruduceClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             GuildDebug.LogClientNomal("简介按钮点击");
 
             SocietyTreasureAreaObj contribution =
@@ -434,7 +434,7 @@ namespace game.modules.guild.guildTreasure.treasureInfo
 
         private void OnBtnGetClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             //请求结束寻宝
             GuildDebug.LogClientNomal("请求结束寻宝");
             MsgPb.ReqConsortiaTreasureEnd msg = new MsgPb.ReqConsortiaTreasureEnd();

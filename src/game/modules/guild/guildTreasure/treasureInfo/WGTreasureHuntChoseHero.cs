@@ -85,13 +85,13 @@ namespace game.modules.guild.guildTreasure.treasureInfo
 
         private void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
         private void OnBtnConfirmClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (m_model != null && m_model.OnChooseHeroComplete != null)
             {
                 // If no hero was clicked, m_currentHeroData may still be null here, or left over

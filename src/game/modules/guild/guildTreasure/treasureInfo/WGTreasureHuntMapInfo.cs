@@ -36,7 +36,7 @@ namespace game.modules.guild.guildTreasure.treasureInfo
 
         private void OnBtnCloseClicked(GameObject obj)
         {
-            SoundPlay.Instance.PlayEffectByID(52);   //玩法说明退出 播放音效
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);   //玩法说明退出 播放音效
             Back();
         }
     }

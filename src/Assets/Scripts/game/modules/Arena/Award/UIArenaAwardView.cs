@@ -163,7 +163,7 @@ namespace Assets.Scripts.game.modules.Arena.Award
         }
 
         private void OnCloseBtnClick(GameObject go) {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
     }

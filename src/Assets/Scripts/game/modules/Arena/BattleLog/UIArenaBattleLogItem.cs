@@ -159,7 +159,7 @@ namespace Assets.Scripts.game.modules.Arena.BattleLog
             return lastTimeStr;
         }
         private void OnRePlayBtnClick(GameObject go) {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             RequestSocialFightReportData rsfrd = new RequestSocialFightReportData();
             // The report id is cast to uint for the request.
             rsfrd.id = (uint)_data.reportid;
@@ -178,7 +178,7 @@ namespace Assets.Scripts.game.modules.Arena.BattleLog
         }
 
         private void OnShareBtnClick(GameObject go) {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
         }
 
     }

@@ -98,7 +98,7 @@ namespace Assets.Scripts.game.modules.Arena.BattleLog
         }
     
         private void OnCloseBtnClick(GameObject go) {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
     }

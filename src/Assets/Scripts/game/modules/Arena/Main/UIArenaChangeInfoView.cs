@@ -137,13 +137,13 @@ namespace Assets.Scripts.game.modules.Arena.Main
 
         void OnChangeSignClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             _messageObj.SetActive(true);
         }
 
         void OnCloseChangeSignClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             _messageObj.SetActive(false);
         }
 
@@ -152,7 +152,7 @@ namespace Assets.Scripts.game.modules.Arena.Main
         /// </summary>
         void OnSignSignConfirmClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             MsgPb.req_modsign req = new MsgPb.req_modsign();
             req.sign = _signInputField.text;
             DOAService.Instance.CallRemote(Command.REQ_AREA_SIGN, req, Command.RET_AREA_SIGN, (byte[] msg) =>
@@ -175,7 +175,7 @@ namespace Assets.Scripts.game.modules.Arena.Main
 
         void OnCloseBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.arenaChangeInfo);
         }
     }

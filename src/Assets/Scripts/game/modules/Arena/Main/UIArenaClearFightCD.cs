@@ -80,12 +80,12 @@ namespace Assets.Scripts.game.modules.Arena.Main
 
         private void OnCloseBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.arenaClearFightCd);
         }
         private void OnConfirmClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // With too little balance the charge screen opens instead and no request is sent.
             if (UserManager.Instance.UserInfo.ticket < needNum)
             {

@@ -171,7 +171,7 @@ namespace Assets.Scripts.game.modules.Arena.Main
         /// </summary>
         private void OnAddFirendBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             if (detialData.userID > 0)
             {
                 // The result callback is left empty, so success and failure give no extra feedback
@@ -189,7 +189,7 @@ namespace Assets.Scripts.game.modules.Arena.Main
 
         private void OnCloseClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.CloseAlert(ModuleVoAssemble.arenaMainDetial);
         }
         /// <summary>
@@ -197,7 +197,7 @@ namespace Assets.Scripts.game.modules.Arena.Main
         /// </summary>
         private void OnChatBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             ChatInterface.OpenChatPrivateView(detialData.userID);
         }
 

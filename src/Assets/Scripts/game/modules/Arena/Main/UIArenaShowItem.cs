@@ -162,7 +162,7 @@ namespace Assets.Scripts.game.modules.Arena.Main
         // 点击查看对手信息
         private void OnHeroClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             // 头像为玩家
             if (areaItem.icon > 0)
             {

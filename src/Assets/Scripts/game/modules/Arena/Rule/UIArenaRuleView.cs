@@ -135,7 +135,7 @@ namespace Assets.Scripts.game.modules.Arena.Rule
 
         void OnCloseBtnClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             Back();
         }
 
