@@ -40,10 +40,10 @@ public class AchievementObj : CsvBase
         awards = new List<AchievementAwardData>();
         for (int i = 0; i < achievement_item_award.Length; i++)
         {
-            string[] temp = achievement_item_award[i].Split('%');
+            string[] infos = achievement_item_award[i].Split('%');
             AchievementAwardData award = new AchievementAwardData();
-            award.itemId = int.Parse(temp[0]);
-            award.count = int.Parse(temp[1]);
+            award.itemId = int.Parse(infos[0]);
+            award.count = int.Parse(infos[1]);
             awards.Add(award);
         }
     }
