@@ -61,7 +61,7 @@ namespace Assets.Scripts.game.modules.Arena.BattleLog
         }
 
         private void RefreshLogView(SimpleEvent se) {
-            if (ModuleVoAssemble.battleLog.State == (int)ModuleState.Opend) {
+            if (ModuleVoAssemble.battleLog.State == ModuleState.Opend) {
                 RetLog();
             }
         }
