@@ -35,7 +35,7 @@ namespace game.modules.ladder
             Text_hero_icon_lv = PublicTools.FindChild(gameObject, "Text_hero_icon_lv").GetComponent<Text>();
             Image_icon_add = PublicTools.FindChild(gameObject, "Image_icon_add");
             _starList = new List<GameObject>();
-            for (int i = 1; i <= 7; i++)
+            for (int i = 1; i <= HeroCommon.StarNum; i++)
             {
                 _starList.Add(PublicTools.FindChild(gameObject, "Image_hero_icon_star" + i));
             }
