@@ -34,7 +34,7 @@ namespace game.modules.chat
             this.InitAllChildren();
             PointerClickComponent.Get(m_btnClose).OnClick = go =>
             {
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 Back();
             };
         }

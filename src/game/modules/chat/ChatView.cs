@@ -45,13 +45,13 @@ namespace game.modules.chat
                 ChatChannelType channelType = Channels[i];
                 PointerClickComponent.Get(m_channelBtns[i]).OnClick = go =>
                 {
-                    SoundPlay.Instance.PlayEffectByID(51);
+                    SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                     SelectChannel(channelType);
                 };
             }
             PointerClickComponent.Get(m_btnClose).OnClick = go =>
             {
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 Back();
             };
         }

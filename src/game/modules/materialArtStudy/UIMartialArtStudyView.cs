@@ -247,7 +247,7 @@ namespace game.modules.materialArtStudy
         /// </summary>
         private void Study(int times)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             string[] coins = StaticData.GetData<CorpsStudyConsumeObj>(1).coin_type;
             if (UserManager.Instance.UserInfo.gold < Convert.ToInt32(coins[0].Split('%')[1]) * times
                 || UserManager.Instance.UserInfo.martial_arts < Convert.ToInt32(coins[1].Split('%')[1]) * times)
@@ -266,7 +266,7 @@ namespace game.modules.materialArtStudy
         /// </summary>
         private void OnSaveClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             uint id = MartialArtManager.Instance.MaterialArtItemList[_curIndex].ItemId;
             RequestMartialArtsSaveTemporaryData request = new RequestMartialArtsSaveTemporaryData();
             request.id = id;
@@ -283,7 +283,7 @@ namespace game.modules.materialArtStudy
 
         private void OnUnlockClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(51);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
             MaterialArtItemData item = MartialArtManager.Instance.MaterialArtItemList[_curIndex];
             RequestFightTeamScourUnlockMartialArts request = new RequestFightTeamScourUnlockMartialArts();
             request.id = item.ItemId;
@@ -326,7 +326,7 @@ namespace game.modules.materialArtStudy
 
         private void OnCloseClick(GameObject go)
         {
-            SoundPlay.Instance.PlayEffectByID(52);
+            SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
             DOAUIPanelManager.Instance.BackPanel();
         }
     }

@@ -40,7 +40,7 @@ namespace game.modules.operateActivity
             this.InitAllChildren();
             PointerClickComponent.Get(m_btnClose).OnClick = go =>
             {
-                SoundPlay.Instance.PlayEffectByID(52);
+                SoundPlay.Instance.PlayEffectByID(SoundKey.UI_CLOSE);
                 Back();
             };
         }
@@ -116,7 +116,7 @@ namespace game.modules.operateActivity
                 tab.AddComponent<Text>().text = TextCsv.Load(obj.activity_name);
                 PointerClickComponent.Get(tab).OnClick = go =>
                 {
-                    SoundPlay.Instance.PlayEffectByID(51);
+                    SoundPlay.Instance.PlayEffectByID(SoundKey.UI_NORMAL_BUTTON);
                     SelectTab(oAId);
                 };
                 m_tabs[oAId] = tab;
