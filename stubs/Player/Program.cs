@@ -185,7 +185,7 @@ namespace Player
             Canvas alertCanvas = canvasAlert.AddComponent<Canvas>();
             AddScript(canvasAlert, "Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycast");
             Child(canvasAlert, "AlertLayer");
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < jalvonia.game.common.manager.DOALayerManager.AlertNum; i++)
             {
                 Child(canvasAlert, "mask_" + i);
                 Child(canvasAlert, "blur_" + i);
