@@ -122,16 +122,16 @@ namespace GameServer
             {
                 long key = Varint(request, ref at);
                 string value;
-                switch (key & 7)
+                switch ((ProtoBuf.WireType)(key & 7))
                 {
-                    case 0: value = Varint(request, ref at).ToString(); break;
-                    case 1: value = BitConverter.ToInt64(request, at).ToString(); at += 8; break;
-                    case 2:
+                    case ProtoBuf.WireType.Variant: value = Varint(request, ref at).ToString(); break;
+                    case ProtoBuf.WireType.Fixed64: value = BitConverter.ToInt64(request, at).ToString(); at += 8; break;
+                    case ProtoBuf.WireType.String:
                         int length = (int)Varint(request, ref at);
                         value = System.Text.Encoding.UTF8.GetString(request, at, length);
                         at += length;
                         break;
-                    case 5: value = BitConverter.ToInt32(request, at).ToString(); at += 4; break;
+                    case ProtoBuf.WireType.Fixed32: value = BitConverter.ToInt32(request, at).ToString(); at += 4; break;
                     default: at = request.Length; continue;
                 }
                 if (!values.ContainsKey(key >> 3)) values[key >> 3] = value;
