@@ -490,7 +490,7 @@ namespace UnityEngine
                 if (go.m_Destroyed || !go.activeInHierarchy) continue;
                 if (type.IsInstanceOfType(go)) { r.Add(go); continue; }
                 foreach (Component c in go.m_Components)
-                    if (!c.m_Destroyed && type.IsInstanceOfType(c) && (!(c is Behaviour) || ((Behaviour)c).m_Enabled || true)) r.Add(c);
+                    if (!c.m_Destroyed && type.IsInstanceOfType(c)) r.Add(c);
             }
             return r;
         }
