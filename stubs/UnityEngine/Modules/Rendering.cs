@@ -29,18 +29,16 @@ namespace UnityEngine
 
         static Camera FindMain()
         {
+            foreach (GameObject go in Engine.Objects)
             {
-                foreach (GameObject go in Engine.Objects)
+                if (go.m_Destroyed || go.tag != "MainCamera" || !go.activeInHierarchy) continue;
+                foreach (Component c in go.m_Components)
                 {
-                    if (go.m_Destroyed || go.tag != "MainCamera" || !go.activeInHierarchy) continue;
-                    foreach (Component c in go.m_Components)
-                    {
-                        Camera cam = c as Camera;
-                        if (cam != null && !cam.m_Destroyed && cam.enabled) return cam;
-                    }
+                    Camera cam = c as Camera;
+                    if (cam != null && !cam.m_Destroyed && cam.enabled) return cam;
                 }
-                return null;
             }
+            return null;
         }
         public static Camera current { get { return main; } }
         public static Camera[] allCameras { get { return Object.FindObjectsOfType<Camera>(); } }
@@ -102,8 +100,7 @@ namespace UnityEngine
 
         public Vector3 WorldToScreenPoint(Vector3 position)
         {
-            Vector3 v = WorldToViewportPoint(position);
-            return ViewportToScreenPoint(v);
+            return ViewportToScreenPoint(WorldToViewportPoint(position));
         }
 
         public Vector3 ViewportToScreenPoint(Vector3 v)
