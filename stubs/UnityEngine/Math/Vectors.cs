@@ -23,7 +23,7 @@ namespace UnityEngine
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
         public float sqrMagnitude { get { return x * x + y * y; } }
         public Vector2 normalized { get { Vector2 v = this; v.Normalize(); return v; } }
-        public void Normalize() { float m = magnitude; if (m > 1E-05f) this = this / m; else this = zero; }
+        public void Normalize() { float m = magnitude; if (m > Vector3.kEpsilon) this = this / m; else this = zero; }
         public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
         public static float Dot(Vector2 a, Vector2 b) { return a.x * b.x + a.y * b.y; }
         public static float Angle(Vector2 from, Vector2 to)
@@ -156,7 +156,7 @@ namespace UnityEngine
         public static Vector4 one { get { return new Vector4(1f, 1f, 1f, 1f); } }
         public float magnitude { get { return (float)Math.Sqrt(Dot(this, this)); } }
         public float sqrMagnitude { get { return Dot(this, this); } }
-        public Vector4 normalized { get { float m = magnitude; return m > 1E-05f ? this / m : zero; } }
+        public Vector4 normalized { get { float m = magnitude; return m > Vector3.kEpsilon ? this / m : zero; } }
         public static float Dot(Vector4 a, Vector4 b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
         public static Vector4 Lerp(Vector4 a, Vector4 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
         public static Vector4 Scale(Vector4 a, Vector4 b) { return new Vector4(a.x * b.x, a.y * b.y, a.z * b.z, a.w * b.w); }
