@@ -360,21 +360,21 @@ namespace UnityEngine
                 if (co.m_Done) continue;
                 MonoBehaviour mb = co.m_Owner;
                 if (mb.m_Destroyed || !mb.m_GameObject.activeInHierarchy) { co.m_Done = true; continue; }
-                bool go;
+                bool resume;
                 switch (co.m_WaitKind)
                 {
-                    case 0: go = kind == 0 && co.m_WaitFrame < Time.frameCount; break;
-                    case 1: go = kind == 0 && co.m_WaitFrame < Time.frameCount && Time.time >= co.m_WaitUntil; break;
-                    case 2: go = kind == 2; break;
-                    case 3: go = kind == 3 && co.m_WaitFrame < Time.frameCount; break;
+                    case 0: resume = kind == 0 && co.m_WaitFrame < Time.frameCount; break;
+                    case 1: resume = kind == 0 && co.m_WaitFrame < Time.frameCount && Time.time >= co.m_WaitUntil; break;
+                    case 2: resume = kind == 2; break;
+                    case 3: resume = kind == 3 && co.m_WaitFrame < Time.frameCount; break;
                     default:
                         // 4 in the frame's update pass, 5 (an async operation) in the pass at the frame's start.
-                        if (kind != (co.m_WaitKind == 5 ? 5 : 0) || co.m_WaitFrame >= Time.frameCount) { go = false; break; }
-                        try { go = co.m_Condition(); }
-                        catch (Exception e) { Debug.LogException(e); co.m_Done = true; go = false; }
+                        if (kind != (co.m_WaitKind == 5 ? 5 : 0) || co.m_WaitFrame >= Time.frameCount) { resume = false; break; }
+                        try { resume = co.m_Condition(); }
+                        catch (Exception e) { Debug.LogException(e); co.m_Done = true; resume = false; }
                         break;
                 }
-                if (go) Step(co);
+                if (resume) Step(co);
             }
             s_Coroutines.RemoveAll(c => c.m_Done);
         }
