@@ -55,18 +55,18 @@ public class MakeNameListObj : CsvBase
         if (UnityEngine.Random.value < 0.5)
         {
             int index = UnityEngine.Random.Range(0, StaticConfig.FirstNamesOfHuman.Count);
-            int num = UnityEngine.Random.Range(0, StaticConfig.MiddleNamesOfAll.Count);
+            int middleIndex = UnityEngine.Random.Range(0, StaticConfig.MiddleNamesOfAll.Count);
             int index2 = UnityEngine.Random.Range(0, StaticConfig.LastNamesOfHuman.Count);
-            result = StaticConfig.FirstNamesOfHuman[index] + StaticConfig.MiddleNamesOfAll[num] + StaticConfig.LastNamesOfHuman[index2];
+            result = StaticConfig.FirstNamesOfHuman[index] + StaticConfig.MiddleNamesOfAll[middleIndex] + StaticConfig.LastNamesOfHuman[index2];
         }
         else
         {
             int index3 = UnityEngine.Random.Range(0, StaticConfig.FirstNamesOfSkill.Count);
             // Starts at 1, so the skill pattern never uses the first middle name, and it needs at
             // least two middle names.
-            int num2 = UnityEngine.Random.Range(1, StaticConfig.MiddleNamesOfAll.Count);
+            int middleIndex = UnityEngine.Random.Range(1, StaticConfig.MiddleNamesOfAll.Count);
             int index4 = UnityEngine.Random.Range(0, StaticConfig.LastNamesOfSkill.Count);
-            result = StaticConfig.FirstNamesOfSkill[index3] + StaticConfig.MiddleNamesOfAll[num2] + StaticConfig.LastNamesOfSkill[index4];
+            result = StaticConfig.FirstNamesOfSkill[index3] + StaticConfig.MiddleNamesOfAll[middleIndex] + StaticConfig.LastNamesOfSkill[index4];
         }
         return result;
     }

@@ -75,7 +75,7 @@ public class MonthlyCardProxy
         {
 
             // How many times this pay type has been bought; 0 if it has never been bought.
-            int num1 = UserManager.Instance.UserInfo.paytimes.Find(x => x.paytype == _payMoneys[i].ID)==null?0:UserManager.Instance.UserInfo.paytimes.Find(x => x.paytype == _payMoneys[i].ID).num;
+            int timesBought = UserManager.Instance.UserInfo.paytimes.Find(x => x.paytype == _payMoneys[i].ID)==null?0:UserManager.Instance.UserInfo.paytimes.Find(x => x.paytype == _payMoneys[i].ID).num;
 
            ChargeCellData config = new ChargeCellData();
             config.PayType = _payMoneys[i].ID;
@@ -86,7 +86,7 @@ public class MonthlyCardProxy
             config.Extra = _payMoneys[i].additional_donation;
             // Bonuses still left, for example additional_num 3 with 1 purchase gives 2, and only a
             // positive count marks the entry as recommended.
-            config.additionIndex = _payMoneys[i].additional_num - num1;
+            config.additionIndex = _payMoneys[i].additional_num - timesBought;
             config.IsRecommend = config.additionIndex > 0;
             config.additionMax = _payMoneys[i].additional_num;
             config.iconName = _payMoneys[i].product_icon;

@@ -123,10 +123,10 @@ namespace game.modules.email
             }
             // The limit comes from the first MailObj row; an empty table would throw here.
             int display_mail_limit_count = StaticData.GetList<global::MailObj>()[0].display_mail_limit_count;
-            int num2 = EmailDataManager.Instance.AllEmailDataDic.Count;
+            int emailCount = EmailDataManager.Instance.AllEmailDataDic.Count;
             // The shown count is capped at the limit. With 120 mails and a limit of 100 it reads
             // "100/100".
-            this._textEmailCount.text = ((num2 <= display_mail_limit_count) ? ((object) num2) : ((object) display_mail_limit_count)) + "/" + display_mail_limit_count;
+            this._textEmailCount.text = ((emailCount <= display_mail_limit_count) ? ((object) emailCount) : ((object) display_mail_limit_count)) + "/" + display_mail_limit_count;
             this._emailCellDataList.Clear();
             for (int i = 0; i < mailDataList.Count; i++)
             {

@@ -23,11 +23,11 @@ namespace game.modules.operateActivity
             // Example: with a height of 3000 and 0.9 as the percent, the distance is 3000 × 0.1 /
             // 2 = 150.
             this.m_distance = (base.FSMController.AllDataHeight * (1f - base.FSMController.ConstantDisdancePercent)) / 2f;
-            float num = (base.FSMController.ConstantDisdancePercent * base.FSMController.AllDataHeight) / base.FSMController.ConstanceTime;
-            // Time to cover the distance when starting from rest and ending at speed num, since
-            // the average speed is num / 2. The acceleration is num divided by that time.
-            float num2 = (2f * this.m_distance) / num;
-            this.m_acceleratedSpeed = num / num2;
+            float constantSpeed = (base.FSMController.ConstantDisdancePercent * base.FSMController.AllDataHeight) / base.FSMController.ConstanceTime;
+            // Time to cover the distance when starting from rest and ending at speed constantSpeed, since
+            // the average speed is constantSpeed / 2. The acceleration is constantSpeed divided by that time.
+            float accelerateTime = (2f * this.m_distance) / constantSpeed;
+            this.m_acceleratedSpeed = constantSpeed / accelerateTime;
             this.m_open = true;
         }
 
@@ -38,12 +38,12 @@ namespace game.modules.operateActivity
             // and the position runs slightly past.
             if ((this.m_distance > 0f) && this.m_open)
             {
-                float num = base.FSMController.CurrentSpeed * base.DeltaTime;
+                float moveDistance = base.FSMController.CurrentSpeed * base.DeltaTime;
                 WidgetOneListNumbers fSMController = base.FSMController;
                 fSMController.CurrentSpeed += this.m_acceleratedSpeed * base.DeltaTime;
-                this.m_distance -= num;
+                this.m_distance -= moveDistance;
                 Vector3 localPosition = base.FSMController.m_superList.Container.transform.localPosition;
-                base.FSMController.m_superList.Container.transform.localPosition = new Vector3(localPosition.x, localPosition.y - num);
+                base.FSMController.m_superList.Container.transform.localPosition = new Vector3(localPosition.x, localPosition.y - moveDistance);
             }
             else
             {
