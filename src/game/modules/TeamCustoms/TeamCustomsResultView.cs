@@ -111,16 +111,16 @@ namespace game.modules.TeamCustoms
 				callback();
 				return;
 			}
-			List<CloneAwardObj> list2 = StaticData.GetList<CloneAwardObj>();
-			int num2 = 0;
-			using (List<CloneAwardObj>.Enumerator enumerator2 = list2.GetEnumerator())
+			List<CloneAwardObj> cloneAwards = StaticData.GetList<CloneAwardObj>();
+			int price = 0;
+			using (List<CloneAwardObj>.Enumerator enumerator = cloneAwards.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					CloneAwardObj cloneAwardObj2 = enumerator2.Current;
-					if (cloneAwardObj2.hero_id == TeamCustomsManager.Instance.RetTeamCloneData.cur_stage)
+					CloneAwardObj cloneAwardObj = enumerator.Current;
+					if (cloneAwardObj.hero_id == TeamCustomsManager.Instance.RetTeamCloneData.cur_stage)
 					{
-						num2 = cloneAwardObj2.price;
+						price = cloneAwardObj.price;
 						break;
 					}
 				}
@@ -129,7 +129,7 @@ namespace game.modules.TeamCustoms
 			// the confirm button.
 			CommonUITool.ShowCommonDialog("text_common_title", TextCsv.Load("Tips_clone_23", new object[]
 			{
-				num2
+				price
 			}), "UI_button_common_2", callback, true, "UI_button_common_3", null, null);
 		}
 
@@ -169,18 +169,18 @@ namespace game.modules.TeamCustoms
 					if (i == index)
 					{
 						this._boxAwardViews[i].Open(i, null);
-						List<ItemData> list2 = new List<ItemData>();
+						List<ItemData> awardItems = new List<ItemData>();
 						using (List<passAward>.Enumerator enumerator2 = retTeamDraw.item.GetEnumerator())
 						{
 							while (enumerator2.MoveNext())
 							{
 								passAward current = enumerator2.Current;
 								ItemData item = new ItemData(current.itemid, current.itemnum);
-								list2.Add(item);
+								awardItems.Add(item);
 							}
 						}
 						UIAcquireGoodsModel uIAcquireGoodsModel = new UIAcquireGoodsModel();
-						uIAcquireGoodsModel.itemList = list2;
+						uIAcquireGoodsModel.itemList = awardItems;
 						uIAcquireGoodsModel.dataType = DataType.ITEM;
 						// Every passAward in the reply is shown in the acquire-goods panel as an
 						// ItemData.

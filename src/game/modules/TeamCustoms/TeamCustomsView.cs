@@ -342,26 +342,26 @@ namespace game.modules.TeamCustoms
         private void RefreshAward()
         {
             Panel_award.SetActive(true);
-            int num = TeamCustomsManager.Instance.GetFinishNum();
+            int finishNum = TeamCustomsManager.Instance.GetFinishNum();
 
 
             _awardItem.SetItemInfo(new ItemData(
                 StaticData.GetData<HeroObj>(TeamCustomsManager.Instance.RetTeamCloneData.cur_stage).fragment_id, 0));
-            Text_yy_num.text = num.ToString();
-            int num2 = 0;
+            Text_yy_num.text = finishNum.ToString();
+            int bonusNum = 0;
             // Bonuses add up: 3 or more finishes give Clone_3, and 5 or more give Clone_3 +
             // Clone_5.
-            if (num >= 3)
+            if (finishNum >= 3)
             {
-                num2 += StaticData.GetData<CommonObj>(1).Clone_3;
+                bonusNum += StaticData.GetData<CommonObj>(1).Clone_3;
             }
 
-            if (num >= 5)
+            if (finishNum >= 5)
             {
-                num2 += StaticData.GetData<CommonObj>(1).Clone_5;
+                bonusNum += StaticData.GetData<CommonObj>(1).Clone_5;
             }
 
-            Text_yy_num2.text = "x" + num2;
+            Text_yy_num2.text = "x" + bonusNum;
         }
 
         public void RefreshJoin()
