@@ -190,20 +190,20 @@ namespace game.modules.embattle
                 }
                 int qualityStarNum = this.m_HeroData.GetQualityStarNum();
                 int qualityStarColor = this.m_HeroData.GetQualityStarColor();
-                int num2 = 1;
+                int qualityStar = 1;
                 // There are up to 6 quality icons, all drawn with the same colour sprite.
-                while (num2 <= 6)
+                while (qualityStar <= 6)
                 {
-                    if (num2 <= qualityStarNum)
+                    if (qualityStar <= qualityStarNum)
                     {
-                        TextureUtil.SetImageWithPng(this.m_QualityList[num2 - 1], EquipTypeConst.EquipQualityPath + qualityStarColor, GameUIPath.Common, null);
-                        this.m_QualityList[num2 - 1].SetActive(true);
+                        TextureUtil.SetImageWithPng(this.m_QualityList[qualityStar - 1], EquipTypeConst.EquipQualityPath + qualityStarColor, GameUIPath.Common, null);
+                        this.m_QualityList[qualityStar - 1].SetActive(true);
                     }
                     else
                     {
-                        this.m_QualityList[num2 - 1].SetActive(false);
+                        this.m_QualityList[qualityStar - 1].SetActive(false);
                     }
-                    num2++;
+                    qualityStar++;
                 }
                 this.m_HpPanel.SetActive(this.EmbattleTypeInCell == jalvonia.game.common.manager.EmbattleType.TRIALBATTLE);
                 this.m_AngerPanel.SetActive(this.EmbattleTypeInCell == jalvonia.game.common.manager.EmbattleType.TRIALBATTLE);

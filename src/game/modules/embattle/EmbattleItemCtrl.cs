@@ -140,70 +140,70 @@ namespace game.modules.embattle
 			// The rank bonus offsets the hero's base quality id, so the row looked up is
 			// quality_id plus fashionData.Quality.
 			QualityFameBigObj data = StaticData.GetData<QualityFameBigObj>(this.heroObj.quality_id + this.fashionData.Quality);
-			string text = TextCsv.Load(this.heroObj.name);
-			string text2 = string.Empty;
+			string heroName = TextCsv.Load(this.heroObj.name);
+			string starSuffix = string.Empty;
 			if(data.quality_star > 0)
 			{
-				text2 = " +" + data.quality_star;
+				starSuffix = " +" + data.quality_star;
 			}
-			string text3 = string.Empty;
-			string text4 = string.Empty;
+			string nameColor = string.Empty;
+			string starColor = string.Empty;
 			// The tens part of aptitude_color picks the name colour, e.g. 134 gives 13 and purple;
 			// values outside 11 to 15 leave the colour string empty.
 			if(this.heroObj.aptitude_color / 10 == 11)
 			{
-				text3 = ColorConst.GreenStr;
+				nameColor = ColorConst.GreenStr;
 			}
 			else if(this.heroObj.aptitude_color / 10 == 12)
 			{
-				text3 = ColorConst.BlueStr;
+				nameColor = ColorConst.BlueStr;
 			}
 			else if(this.heroObj.aptitude_color / 10 == 13)
 			{
-				text3 = ColorConst.PurpleStr;
+				nameColor = ColorConst.PurpleStr;
 			}
 			else if(this.heroObj.aptitude_color / 10 == 14)
 			{
-				text3 = ColorConst.OrangeStr;
+				nameColor = ColorConst.OrangeStr;
 			}
 			else if(this.heroObj.aptitude_color / 10 == 15)
 			{
-				text3 = ColorConst.RedStr;
+				nameColor = ColorConst.RedStr;
 			}
 			if(data.quality_colour == 1)
 			{
-				text4 = ColorConst.WhiteStr;
+				starColor = ColorConst.WhiteStr;
 			}
 			else if(data.quality_colour == 2)
 			{
-				text4 = ColorConst.GreenStr;
+				starColor = ColorConst.GreenStr;
 			}
 			else if(data.quality_colour == 3)
 			{
-				text4 = ColorConst.BlueStr;
+				starColor = ColorConst.BlueStr;
 			}
 			else if(data.quality_colour == 4)
 			{
-				text4 = ColorConst.PurpleStr;
+				starColor = ColorConst.PurpleStr;
 			}
 			else if(data.quality_colour == 5)
 			{
-				text4 = ColorConst.OrangeStr;
+				starColor = ColorConst.OrangeStr;
 			}
 			else if(data.quality_colour == 6)
 			{
-				text4 = ColorConst.RedStr;
+				starColor = ColorConst.RedStr;
 			}
 			this.NameText.text = string.Concat(new string[]
 			{
 				"<color=",
-				text3,
+				nameColor,
 				">",
-				text,
+				heroName,
 				"</color><color=",
-				text4,
+				starColor,
 				">",
-				text2,
+				starSuffix,
 				"</color>"
 			});
 			// The same tens part minus 9 indexes QualityNameColor, so 11 maps to index 2; a tens
