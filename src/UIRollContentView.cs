@@ -77,13 +77,13 @@ public class UIRollContentView : ViewBase
             if (list[i].preview_type == 1)
             {
                 //protobuf格式:道具ID%权重|道具ID%权重|道具ID%权重
-                string[] array = list[i].drop_item;
-                for (int j = 0; j < array.Length; j++)
+                string[] dropItems = list[i].drop_item;
+                for (int j = 0; j < dropItems.Length; j++)
                 {
                     // Each entry has the form "id%weight"; only the id is used and the weight is
                     // ignored. A non-numeric id makes int.Parse throw.
-                    string[] array2 = array[j].Split('%');
-                    int itemId = int.Parse(array2[0]);
+                    string[] entryParts = dropItems[j].Split('%');
+                    int itemId = int.Parse(entryParts[0]);
                     ItemObj itemInfo = StaticData.GetData<ItemObj>(itemId);
 
                     ItemData item = new ItemData(itemId, PreviewItemCount);

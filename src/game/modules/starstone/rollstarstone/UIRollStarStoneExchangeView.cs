@@ -196,27 +196,27 @@ namespace game.modules.starstone.rollstarstone
 
         private void UpdateCurrencyNum(SimpleEvent obj)
         {
-            float num;
-            int num2 = UserManager.Instance.UserInfo.star_stone_score;
+            float shownScore;
+            int score = UserManager.Instance.UserInfo.star_stone_score;
             // Above 999999 the balance is shown in thousands with one decimal and a unit suffix.
-            if (num2 > 0xf423f)
+            if (score > 0xf423f)
             {
                 // Integer division keeps tenths of the unit, e.g. 1234567 becomes 1234, which
                 // shows as 123.4 and 1230000 as 123.
-                num2 = num2 / 0x3e8;
-                if (num2 % 10 != 0)
+                score = score / 0x3e8;
+                if (score % 10 != 0)
                 {
-                    num = (1f * num2) / 10f;
+                    shownScore = (1f * score) / 10f;
                 }
                 else
                 {
-                    num = num2 / 10;
+                    shownScore = score / 10;
                 }
-                this.m_JfText.text = num + TextCsv.Load("UI_currency_unit", new object[0]);
+                this.m_JfText.text = shownScore + TextCsv.Load("UI_currency_unit", new object[0]);
             }
             else
             {
-                this.m_JfText.text = num2.ToString();
+                this.m_JfText.text = score.ToString();
             }
         }
     }

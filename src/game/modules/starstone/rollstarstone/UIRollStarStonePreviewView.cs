@@ -54,9 +54,9 @@ namespace game.modules.starstone.rollstarstone
             {
                 return 0;
             }
-            int star = StaticData.GetData<StarstoneObj>(item1.itemObj.use_result).star;
-            int num2 = StaticData.GetData<StarstoneObj>(item2.itemObj.use_result).star;
-            return (num2 - star);
+            int star1 = StaticData.GetData<StarstoneObj>(item1.itemObj.use_result).star;
+            int star2 = StaticData.GetData<StarstoneObj>(item2.itemObj.use_result).star;
+            return (star2 - star1);
         }
 
         private void Start()
@@ -71,44 +71,44 @@ namespace game.modules.starstone.rollstarstone
                 // Drop entries have the form "id%..."; only the id before the first '%' is used.
                 List<RollBoxSmallDropObj> list = StaticData.GetList<RollBoxSmallDropObj>();
                 int count = list.Count;
-                Dictionary<int, ItemData> dictionary = new Dictionary<int, ItemData>();
-                Dictionary<int, ItemData> dictionary2 = new Dictionary<int, ItemData>();
+                Dictionary<int, ItemData> goldItems = new Dictionary<int, ItemData>();
+                Dictionary<int, ItemData> diamondItems = new Dictionary<int, ItemData>();
                 for (int i = 0; i < count; i++)
                 {
                     string[] strArray;
-                    int num3;
-                    int num4;
+                    int dropIndex;
+                    int itemId;
                     // preview_type 2 fills the gold list and 3 the diamond list; dictionaries drop
                     // duplicate ids.
                     if (list[i].preview_type == 2)
                     {
                         strArray = list[i].drop_item;
-                        for (num3 = 0; num3 < strArray.Length; num3++)
+                        for (dropIndex = 0; dropIndex < strArray.Length; dropIndex++)
                         {
-                            num4 = int.Parse(strArray[num3].Split(new char[] { '%' })[0]);
-                            if (!dictionary.ContainsKey(num4))
+                            itemId = int.Parse(strArray[dropIndex].Split(new char[] { '%' })[0]);
+                            if (!goldItems.ContainsKey(itemId))
                             {
-                                dictionary[num4] = new ItemData(num4, 0);
+                                goldItems[itemId] = new ItemData(itemId, 0);
                             }
                         }
                     }
                     else if (list[i].preview_type == 3)
                     {
                         strArray = list[i].drop_item;
-                        for (num3 = 0; num3 < strArray.Length; num3++)
+                        for (dropIndex = 0; dropIndex < strArray.Length; dropIndex++)
                         {
-                            num4 = int.Parse(strArray[num3].Split(new char[] { '%' })[0]);
-                            if (!dictionary2.ContainsKey(num4))
+                            itemId = int.Parse(strArray[dropIndex].Split(new char[] { '%' })[0]);
+                            if (!diamondItems.ContainsKey(itemId))
                             {
-                                dictionary2[num4] = new ItemData(num4, 0);
+                                diamondItems[itemId] = new ItemData(itemId, 0);
                             }
                         }
                     }
                 }
                 // Dictionary value order is not guaranteed, so the lists are ordered only by the
                 // sorts below.
-                this.m_RollStarStoneGoldItemList = dictionary.Values.ToList<ItemData>();
-                this.m_RollStarStoneDiamondItemList = dictionary2.Values.ToList<ItemData>();
+                this.m_RollStarStoneGoldItemList = goldItems.Values.ToList<ItemData>();
+                this.m_RollStarStoneDiamondItemList = diamondItems.Values.ToList<ItemData>();
                 if (this.m_RollStarStoneGoldItemList.Count > 1)
                 {
                     // List.Sort is unstable, so the star order from the first sort need not
