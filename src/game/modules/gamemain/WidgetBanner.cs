@@ -154,30 +154,30 @@ namespace game.modules.gamemain
 			if (this.isDraging)
 			{
 				this.timer_drag += deltaTime;
-				float num = this.root.InverseTransformPoint(this.bannerImg_1.position).x;
-				float num2 = this.root.InverseTransformPoint(this.bannerImg_2.position).x;
-				float num3 = 1f;
+				float img1X = this.root.InverseTransformPoint(this.bannerImg_1.position).x;
+				float img2X = this.root.InverseTransformPoint(this.bannerImg_2.position).x;
+				float margin = 1f;
 				// During a drag, a cell that goes more than one cell width (plus a 1 unit margin)
 				// past centre jumps two widths to the other side and reloads its image.
-				if (num > this.cellWidth + num3)
+				if (img1X > this.cellWidth + margin)
 				{
 					this.bannerImg_1.localPosition += new Vector3(-this.cellWidth * 2f, 0f, 0f);
 					this.RefreshBannerImg();
 					this.RefreshDotSelected();
 				}
-				else if (num < -this.cellWidth - num3)
+				else if (img1X < -this.cellWidth - margin)
 				{
 					this.bannerImg_1.localPosition += new Vector3(this.cellWidth * 2f, 0f, 0f);
 					this.RefreshBannerImg();
 					this.RefreshDotSelected();
 				}
-				if (num2 > this.cellWidth + num3)
+				if (img2X > this.cellWidth + margin)
 				{
 					this.bannerImg_2.localPosition += new Vector3(-this.cellWidth * 2f, 0f, 0f);
 					this.RefreshBannerImg();
 					this.RefreshDotSelected();
 				}
-				else if (num2 < -this.cellWidth - num3)
+				else if (img2X < -this.cellWidth - margin)
 				{
 					this.bannerImg_2.localPosition += new Vector3(this.cellWidth * 2f, 0f, 0f);
 					this.RefreshBannerImg();
@@ -186,11 +186,11 @@ namespace game.modules.gamemain
 			}
 			if (this.isMoving && !this.isDraging && !this.isPressing)
 			{
-				float num4 = this.root.InverseTransformPoint(this.target.position).x;
+				float targetX = this.root.InverseTransformPoint(this.target.position).x;
 				// The last step snaps exactly onto centre so overshoot cannot cause oscillation.
-				if (Mathf.Abs(num4) <= Mathf.Abs(this.speed))
+				if (Mathf.Abs(targetX) <= Mathf.Abs(this.speed))
 				{
-					this.container.localPosition += new Vector3(-num4, 0f, 0f);
+					this.container.localPosition += new Vector3(-targetX, 0f, 0f);
 					this.isMoving = false;
 					this.RefreshDotSelected();
 				}
@@ -272,7 +272,7 @@ namespace game.modules.gamemain
 			{
 				return;
 			}
-			bool flag = x < this.pointerDownX;
+			bool toLeft = x < this.pointerDownX;
 			if (this.timer_drag == 0f)
 			{
 				// Guards the division below when the drag ended in the same frame as the press.
@@ -280,15 +280,15 @@ namespace game.modules.gamemain
 			}
 			// Speed in pixels per second. Above 500 it counts as a flick and always advances in
 			// the drag direction.
-			float num = Mathf.Abs(x - this.pointerDownX) / this.timer_drag;
+			float dragSpeed = Mathf.Abs(x - this.pointerDownX) / this.timer_drag;
 			this.timer_drag = 0f;
-			if (num > 500f)
+			if (dragSpeed > 500f)
 			{
-				this.MoveToTarget(flag);
+				this.MoveToTarget(toLeft);
 				return;
 			}
 			RectTransform rectTransform;
-			if (flag)
+			if (toLeft)
 			{
 				rectTransform = ((this.bannerImg_1.localPosition.x < this.bannerImg_2.localPosition.x) ? this.bannerImg_1 : this.bannerImg_2);
 			}
@@ -296,16 +296,16 @@ namespace game.modules.gamemain
 			{
 				rectTransform = ((this.bannerImg_1.localPosition.x > this.bannerImg_2.localPosition.x) ? this.bannerImg_1 : this.bannerImg_2);
 			}
-			float num2 = this.root.InverseTransformPoint(rectTransform.position).x;
+			float leadX = this.root.InverseTransformPoint(rectTransform.position).x;
 			// Otherwise the cell that leads in the drag direction must be more than a quarter cell
 			// from centre to advance; else it snaps back.
-			if (Mathf.Abs(num2) > this.cellWidth * 0.25f)
+			if (Mathf.Abs(leadX) > this.cellWidth * 0.25f)
 			{
-				this.MoveToTarget(flag);
+				this.MoveToTarget(toLeft);
 			}
 			else
 			{
-				this.MoveToTarget(!flag);
+				this.MoveToTarget(!toLeft);
 			}
 		}
 
@@ -322,8 +322,8 @@ namespace game.modules.gamemain
 			{
 				this.target = ((this.bannerImg_1.localPosition.x < this.bannerImg_2.localPosition.x) ? this.bannerImg_1 : this.bannerImg_2);
 			}
-			float num = this.root.InverseTransformPoint(this.target.position).x;
-			this.speed = -1f * Mathf.Sign(num) * Mathf.Max(Mathf.Abs(num) * this.speedFactor, 10f);
+			float targetX = this.root.InverseTransformPoint(this.target.position).x;
+			this.speed = -1f * Mathf.Sign(targetX) * Mathf.Max(Mathf.Abs(targetX) * this.speedFactor, 10f);
 		}
 
 		private bool IsIdle()
@@ -362,27 +362,27 @@ namespace game.modules.gamemain
 		{
 			// The slot is taken from position modulo count, with a negative fix: x of -1 cell with
 			// 3 banners gives -1, then 2.
-			int num = Mathf.RoundToInt(this.bannerImg_1.localPosition.x / this.cellWidth) % this.banners.Count;
-			if (num < 0)
+			int bannerIndex1 = Mathf.RoundToInt(this.bannerImg_1.localPosition.x / this.cellWidth) % this.banners.Count;
+			if (bannerIndex1 < 0)
 			{
-				num += this.banners.Count;
+				bannerIndex1 += this.banners.Count;
 			}
 			// The name stores the banner key. It is compared to skip reloading an unchanged image
 			// and is later used for clicks and dots.
-			if (this.bannerImg_1.name != this.banners[num])
+			if (this.bannerImg_1.name != this.banners[bannerIndex1])
 			{
-				this.bannerImg_1.name = this.banners[num];
-				TextureUtil.SetImageWithJpg(this.bannerImg_1.gameObject, this.banners[num] + "x", GameUIPath.Banner, null);
+				this.bannerImg_1.name = this.banners[bannerIndex1];
+				TextureUtil.SetImageWithJpg(this.bannerImg_1.gameObject, this.banners[bannerIndex1] + "x", GameUIPath.Banner, null);
 			}
-			int num2 = Mathf.RoundToInt(this.bannerImg_2.localPosition.x / this.cellWidth) % this.banners.Count;
-			if (num2 < 0)
+			int bannerIndex2 = Mathf.RoundToInt(this.bannerImg_2.localPosition.x / this.cellWidth) % this.banners.Count;
+			if (bannerIndex2 < 0)
 			{
-				num2 += this.banners.Count;
+				bannerIndex2 += this.banners.Count;
 			}
-			if (this.bannerImg_2.name != this.banners[num2])
+			if (this.bannerImg_2.name != this.banners[bannerIndex2])
 			{
-				this.bannerImg_2.name = this.banners[num2];
-				TextureUtil.SetImageWithJpg(this.bannerImg_2.gameObject, this.banners[num2] + "x", GameUIPath.Banner, null);
+				this.bannerImg_2.name = this.banners[bannerIndex2];
+				TextureUtil.SetImageWithJpg(this.bannerImg_2.gameObject, this.banners[bannerIndex2] + "x", GameUIPath.Banner, null);
 			}
 		}
 
@@ -390,8 +390,8 @@ namespace game.modules.gamemain
 		{
 			if (this.dotList.Count < this.banners.Count)
 			{
-				int num = this.banners.Count - this.dotList.Count;
-				for (int i = 0; i < num; i++)
+				int missingCount = this.banners.Count - this.dotList.Count;
+				for (int i = 0; i < missingCount; i++)
 				{
 					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.dot);
 					gameObject.transform.SetParent(this.dotContainer);
