@@ -134,9 +134,9 @@ namespace game.modules.ladder.ui
 			// shown, then the rest drip in.
 			if (this.DisableTime > 0f)
 			{
-				float num = Time.time - this.DisableTime;
+				float elapsed = Time.time - this.DisableTime;
 				// If fewer than one interval has passed, nMax is 0, so no line is shown at once.
-				int nMax = Mathf.FloorToInt(num / this.LogSpeed);
+				int nMax = Mathf.FloorToInt(elapsed / this.LogSpeed);
 				if (nMax > 0)
 				{
 					this.DisplayLogImmediate(nMax);
@@ -306,10 +306,10 @@ namespace game.modules.ladder.ui
 		{
 			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.RoundTitle);
 			gameObject.transform.localScale = Vector3.one;
-			Text text = PublicTools.FindChildWithComponent<Text>(gameObject, "Text_num");
+			Text roundNumText = PublicTools.FindChildWithComponent<Text>(gameObject, "Text_num");
 			// The round title is placed at once, while its lines only wait in the queue until
 			// shown.
-			text.text = TextCsv.Load(PanelZSC2.RoundNumMap[log.round % PanelZSC2.RoundNumMap.Length], new object[0]);
+			roundNumText.text = TextCsv.Load(PanelZSC2.RoundNumMap[log.round % PanelZSC2.RoundNumMap.Length], new object[0]);
 			gameObject.transform.SetParent(this.mLogView.content.transform, false);
 			gameObject.transform.SetAsFirstSibling();
 			this.RoundTitleGameObject = gameObject;
@@ -318,39 +318,39 @@ namespace game.modules.ladder.ui
 				LadderBattleLogUnit ladderBattleLogUnit = log.log_units[i];
 				// Random.Range with ints leaves out its upper bound, so this picks 1 to 4; the
 				// modulo has no effect.
-				int num = UnityEngine.Random.Range(1, PanelZSC2.LogFormat.Length) % PanelZSC2.LogFormat.Length;
-				string text2 = string.Empty;
-				int num2 = 0;
+				int formatIndex = UnityEngine.Random.Range(1, PanelZSC2.LogFormat.Length) % PanelZSC2.LogFormat.Length;
+				string winnerName = string.Empty;
+				int winnerScore = 0;
 				if (ladderBattleLogUnit.winner != null)
 				{
-					text2 = ladderBattleLogUnit.winner.name;
-					num2 = ladderBattleLogUnit.winner.score;
+					winnerName = ladderBattleLogUnit.winner.name;
+					winnerScore = ladderBattleLogUnit.winner.score;
 				}
-				string text3 = string.Empty;
+				string loserName = string.Empty;
 				if (ladderBattleLogUnit.loser != null)
 				{
-					text3 = ladderBattleLogUnit.loser.name;
+					loserName = ladderBattleLogUnit.loser.name;
 				}
 				// A zero winner score, which includes a missing winner, uses the fixed format with
 				// no score argument.
-				if (num2 == 0)
+				if (winnerScore == 0)
 				{
-					string text4 = TextCsv.Load("dwa_currency_21", new object[]
+					string logLine = TextCsv.Load("dwa_currency_21", new object[]
 					{
-						text2,
-						text3
+						winnerName,
+						loserName
 					});
-					this.RoundLogContents.Enqueue(text4);
+					this.RoundLogContents.Enqueue(logLine);
 				}
 				else
 				{
-					string text5 = TextCsv.Load(PanelZSC2.LogFormat[num], new object[]
+					string logLine = TextCsv.Load(PanelZSC2.LogFormat[formatIndex], new object[]
 					{
-						text2,
-						text3,
-						num2
+						winnerName,
+						loserName,
+						winnerScore
 					});
-					this.RoundLogContents.Enqueue(text5);
+					this.RoundLogContents.Enqueue(logLine);
 				}
 			}
 		}
