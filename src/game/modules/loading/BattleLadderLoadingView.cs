@@ -107,11 +107,11 @@ namespace game.modules.loading
                     this.Image_hero_left[i].SetActive(false);
                 }
             }
-            for (int i2 = 0; i2 < this.Image_hero_right.Count; i2++)
+            for (int i = 0; i < this.Image_hero_right.Count; i++)
             {
-                if (i2 < LadderFightManager.Instance.Def_hero_list.Count)
+                if (i < LadderFightManager.Instance.Def_hero_list.Count)
                 {
-                    int heroId = (int)LadderFightManager.Instance.Def_hero_list[i2];
+                    int heroId = (int)LadderFightManager.Instance.Def_hero_list[i];
                     if (heroId > 0)
                     {
                         string imgId;
@@ -136,17 +136,17 @@ namespace game.modules.loading
                             imgId = fashiondata.CardTexture;
                         }
 
-                        this.Image_hero_right[i2].SetActive(true);
-                        TextureUtil.SetImageWithPng(this.Image_hero_right[i2], imgId, GameUIPath.CardHero);
+                        this.Image_hero_right[i].SetActive(true);
+                        TextureUtil.SetImageWithPng(this.Image_hero_right[i], imgId, GameUIPath.CardHero);
                     }
                     else
                     {
-                        this.Image_hero_right[i2].SetActive(false);
+                        this.Image_hero_right[i].SetActive(false);
                     }
                 }
                 else
                 {
-                    this.Image_hero_right[i2].SetActive(false);
+                    this.Image_hero_right[i].SetActive(false);
                 }
             }
             // Building the load list waits for the opening animation's "stop" event.
@@ -233,15 +233,15 @@ namespace game.modules.loading
         }
         private void checkRoleCameraResouce(BaseRoleData roleData)
         {
-            List<string> list = roleData.GetSkillCameraAnimList();
-            List<string> list2 = roleData.GetPoseCameraAnimList();
-            foreach (string current3 in list)
+            List<string> skillCameraClips = roleData.GetSkillCameraAnimList();
+            List<string> poseCameraClips = roleData.GetPoseCameraAnimList();
+            foreach (string clipName in skillCameraClips)
             {
-                this.AddPath("Assets/Prefabs/AnimationClip/Camera/" + current3 + ".anim");
+                this.AddPath("Assets/Prefabs/AnimationClip/Camera/" + clipName + ".anim");
             }
-            foreach (string current4 in list2)
+            foreach (string clipName in poseCameraClips)
             {
-                this.AddPath("Assets/Prefabs/AnimationClip/Camera/" + current4 + ".anim");
+                this.AddPath("Assets/Prefabs/AnimationClip/Camera/" + clipName + ".anim");
             }
             this.AddPath("Assets/Prefabs/AnimationClip/Camera/" + roleData.ModelObj.victory_camera + ".anim");
         }

@@ -261,17 +261,17 @@ namespace game.modules.loading
             // Values of 1,000,000 and up are shown in units of ten thousand with one decimal, via
             // two truncating divisions: 1,234,567 / 1000 = 1234, giving "123.4" plus the unit,
             // while 1,230,000 gives "123".
-            string num;
+            string numText;
             if (resNum > 999999)
             {
                 resNum = resNum / 1000;
-                num = resNum % 10 != 0 ? ((float)resNum / 10f).ToString() + TextCsv.Load("UI_currency_unit") : ((int)(resNum / 10)).ToString() + TextCsv.Load("UI_currency_unit");
+                numText = resNum % 10 != 0 ? ((float)resNum / 10f).ToString() + TextCsv.Load("UI_currency_unit") : ((int)(resNum / 10)).ToString() + TextCsv.Load("UI_currency_unit");
             }
             else
             {
-                num = resNum.ToString();
+                numText = resNum.ToString();
             }
-            return num;
+            return numText;
         }
 
         private int old_Gold_Count = 0;
@@ -293,12 +293,12 @@ namespace game.modules.loading
             else
             {
                 resNum = resNum / 1000;
-                float num1 = resNum % 10 != 0 ? ((float)resNum / 10f) : (int)(resNum / 10);
+                float newGoldUnits = resNum % 10 != 0 ? ((float)resNum / 10f) : (int)(resNum / 10);
                 // This replaces old_Gold_Count with its thousands value, but the caller then
                 // overwrites it with the full gold count.
                 old_Gold_Count = old_Gold_Count / 1000;
-                float num2 = old_Gold_Count % 10 != 0 ? ((float)old_Gold_Count / 10f) : (int)(old_Gold_Count / 10);
-                goldUnitTweenId = SuperTween.Instance.To(num2, num1, 0.8f, (v) =>
+                float oldGoldUnits = old_Gold_Count % 10 != 0 ? ((float)old_Gold_Count / 10f) : (int)(old_Gold_Count / 10);
+                goldUnitTweenId = SuperTween.Instance.To(oldGoldUnits, newGoldUnits, 0.8f, (v) =>
                 {
                     // Each frame truncates to one decimal, so 123.47 shows as 123.4.
                     _txGold.text = ((float)((int)(v * 10) / 10f)).ToString() + TextCsv.Load("UI_currency_unit");
@@ -311,17 +311,17 @@ namespace game.modules.loading
         /// </summary>
         private string ShowResNumUint64(UInt64 resNum)
         {
-            string num;
+            string numText;
             if (resNum > 999999)
             {
                 resNum = resNum / 1000;
-                num = resNum % 10 != 0 ? ((float)resNum / 10f).ToString() + TextCsv.Load("UI_currency_unit") : ((float)(resNum / 10)).ToString() + TextCsv.Load("UI_currency_unit");
+                numText = resNum % 10 != 0 ? ((float)resNum / 10f).ToString() + TextCsv.Load("UI_currency_unit") : ((float)(resNum / 10)).ToString() + TextCsv.Load("UI_currency_unit");
             }
             else
             {
-                num = resNum.ToString();
+                numText = resNum.ToString();
             }
-            return num;
+            return numText;
         }
 
         public void SetResourceBarType(ResourceBarType resourceBarType, bool canClick = true)
