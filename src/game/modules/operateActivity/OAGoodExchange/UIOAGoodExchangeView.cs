@@ -73,20 +73,20 @@ namespace game.modules.operateactivity.OAGoodExchange
                     //排序 1、可兑换的在前，   2、其余按序号排列，没有余量的排在最后
                     msg.units.Sort((u1, u2) =>
                     {
-                        var flag = CanExchange(u1);
-                        var flag1 = CanExchange(u2);
+                        var canExchange1 = CanExchange(u1);
+                        var canExchange2 = CanExchange(u2);
 
                         // Units that can be exchanged now come first, in index order. Units with
                         // left ≤ 0 go last, and everything else stays in between by index.
-                        if (flag && flag1)
+                        if (canExchange1 && canExchange2)
                         {
                             return u1.index - u2.index;
                         }
-                        if (flag)
+                        if (canExchange1)
                         {
                             return -1;
                         }
-                        if (flag1)
+                        if (canExchange2)
                         {
                             return 1;
                         }
@@ -158,65 +158,65 @@ namespace game.modules.operateactivity.OAGoodExchange
         public int GetItemCount(int id)
         {
             ItemObj item = StaticData.GetData<ItemObj>(id);
-            int num = 0;
+            int ownedCount = 0;
             if (item.type_big == 5)
             {
                 switch (item.type_small_list)
                 {
                     // Subtypes not listed here count as 0 owned.
                     case 0:
-                        num = UserManager.Instance.UserInfo.gold;
+                        ownedCount = UserManager.Instance.UserInfo.gold;
                         break;
                     case 1:
-                        num = UserManager.Instance.UserInfo.ticket;
+                        ownedCount = UserManager.Instance.UserInfo.ticket;
                         break;
                     case 3:
-                        num = UserManager.Instance.UserInfo.bindticket;
+                        ownedCount = UserManager.Instance.UserInfo.bindticket;
                         break;
                     case 2:
-                        num = UserManager.Instance.UserInfo.climpt;
+                        ownedCount = UserManager.Instance.UserInfo.climpt;
                         break;
                     case 4:
-                        num = UserManager.Instance.UserInfo.areapt;
+                        ownedCount = UserManager.Instance.UserInfo.areapt;
                         break;
                     case 5://军团币
-                        num = UserManager.Instance.UserInfo.consortia_coin;
+                        ownedCount = UserManager.Instance.UserInfo.consortia_coin;
                         break;
                     case 6://神秘商店积分
-                        num = UserManager.Instance.UserInfo.mysteryshoppoint;
+                        ownedCount = UserManager.Instance.UserInfo.mysteryshoppoint;
                         break;
                     case 7://天梯积分
-                        num = UserManager.Instance.UserInfo.tlpt;
+                        ownedCount = UserManager.Instance.UserInfo.tlpt;
                         break;
                     case 8://命运积分
-                        num = UserManager.Instance.UserInfo.fatepoint;
+                        ownedCount = UserManager.Instance.UserInfo.fatepoint;
                         break;
                     case 9://比武积分
-                        num = UserManager.Instance.UserInfo.martial_arts;
+                        ownedCount = UserManager.Instance.UserInfo.martial_arts;
                         break;
                     case 10://技能碎片
-                        num = UserManager.Instance.UserInfo.skillcoin;
+                        ownedCount = UserManager.Instance.UserInfo.skillcoin;
                         break;
                     case 13://军团功勋换功勋
-                        num = UserManager.Instance.UserInfo.consortia_feat_coin;
+                        ownedCount = UserManager.Instance.UserInfo.consortia_feat_coin;
                         break;
                     case 14://基因原件
-                        num = UserManager.Instance.UserInfo.gene_pt;
+                        ownedCount = UserManager.Instance.UserInfo.gene_pt;
                         break;
                     case 15://军团兑换币
-                        num = UserManager.Instance.UserInfo.consortia_exchange_coin;
+                        ownedCount = UserManager.Instance.UserInfo.consortia_exchange_coin;
                         break;
                     case 21://跨服物品
-                        num = UserManager.Instance.UserInfo.crossCoin;
+                        ownedCount = UserManager.Instance.UserInfo.crossCoin;
                         break;
                 }
             }
             else
             {
-                num = BagManager.Instance.GetItemDataByTid(id).num;
+                ownedCount = BagManager.Instance.GetItemDataByTid(id).num;
             }
 
-            return num;
+            return ownedCount;
         }
     }
 }
