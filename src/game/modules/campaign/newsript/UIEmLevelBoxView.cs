@@ -67,15 +67,15 @@ namespace game.modules.campaign.newsript
             // _firstGoodList and _firstGoodRootList must keep the same length and order.
             for (int i = 0; i < this._firstGoodRootList.Count; i++)
             {
-                GameObject gameObject = GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/GUI/UIGoodsPrefabNew.prefab", null, true);
-                this._firstGoodList.Add(gameObject.AddComponent<UIItemHead>());
-                gameObject.transform.SetParent(this._firstGoodRootList[i].transform, false);
+                GameObject goodObj = GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/GUI/UIGoodsPrefabNew.prefab", null, true);
+                this._firstGoodList.Add(goodObj.AddComponent<UIItemHead>());
+                goodObj.transform.SetParent(this._firstGoodRootList[i].transform, false);
             }
             for (int j = 0; j < this._3starGoodRootList.Count; j++)
             {
-                GameObject gameObject2 = GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/GUI/UIGoodsPrefabNew.prefab", null, true);
-                this._3starGoodList.Add(gameObject2.AddComponent<UIItemHead>());
-                gameObject2.transform.SetParent(this._3starGoodRootList[j].transform, false);
+                GameObject goodObj = GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/GUI/UIGoodsPrefabNew.prefab", null, true);
+                this._3starGoodList.Add(goodObj.AddComponent<UIItemHead>());
+                goodObj.transform.SetParent(this._3starGoodRootList[j].transform, false);
             }
             // The grey-mask material is set up once. Later, ShowBtn only toggles the mask value, 1
             // for greyed and 0 for normal.

@@ -166,10 +166,10 @@ public class UiLevelDesLogic
     /// </summary>
     public bool IsShowChapterText()
     {
-        bool flag = CampaignDataManager.Instance.IsConditionsPassLevel();
-        bool flag2 = CampaignDataManager.Instance.GetCurChapterInfo().chapterid == this._mCurChapterId;
-        bool flag3 = CampaignDataManager.Instance.CurChapterDiffType == ChapterDiffType.NormalDiff;
-        return flag2 && flag && flag3;
+        bool conditionsPassed = CampaignDataManager.Instance.IsConditionsPassLevel();
+        bool isCurChapter = CampaignDataManager.Instance.GetCurChapterInfo().chapterid == this._mCurChapterId;
+        bool isNormalDiff = CampaignDataManager.Instance.CurChapterDiffType == ChapterDiffType.NormalDiff;
+        return isCurChapter && conditionsPassed && isNormalDiff;
     }
 
     public string[] GetLevelText()
