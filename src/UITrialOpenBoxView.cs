@@ -93,18 +93,18 @@ public class UITrialOpenBoxView : ViewBase
             this._doubleObjs[i].SetActive(false);
             _doubleTexts[i] = (_doubleObjs[i].transform.FindChild("Text_double")).GetComponent<UnityEngine.UI.Text>();
 
-            GameObject gameObject = PublicTools.FindChild(this._awardRoot[i].gameObject, "UIGoodsPrefabNew");
-            UIItemHead functionality = gameObject.AddComponent<UIItemHead>();
+            GameObject goodsObj = PublicTools.FindChild(this._awardRoot[i].gameObject, "UIGoodsPrefabNew");
+            UIItemHead functionality = goodsObj.AddComponent<UIItemHead>();
             this._goodList[i] = functionality;
             // The CanvasGroup lets InitView hide a slot by alpha without deactivating the
             // UIItemHead on it.
-            this._goodGcList[i] = gameObject.AddComponent<CanvasGroup>();
-            GameObject gameObject2 = PublicTools.FindChild(this._awardRoot[i].gameObject, "eff_ty_gezi_lingqu");
-            this._effectList[i] = gameObject2;
-            GameObject gameObject3 = PublicTools.FindChild(this._awardRoot[i].gameObject, "eff_icon_gezi_4");
-            this._effectOrangeList[i] = gameObject3;
-            GameObject gameObject4 = PublicTools.FindChild(this._awardRoot[i].gameObject, "eff_icon_gezi_5");
-            this._effectRedList[i] = gameObject4;
+            this._goodGcList[i] = goodsObj.AddComponent<CanvasGroup>();
+            GameObject effectObj = PublicTools.FindChild(this._awardRoot[i].gameObject, "eff_ty_gezi_lingqu");
+            this._effectList[i] = effectObj;
+            GameObject orangeEffectObj = PublicTools.FindChild(this._awardRoot[i].gameObject, "eff_icon_gezi_4");
+            this._effectOrangeList[i] = orangeEffectObj;
+            GameObject redEffectObj = PublicTools.FindChild(this._awardRoot[i].gameObject, "eff_icon_gezi_5");
+            this._effectRedList[i] = redEffectObj;
         }
         this._costRoot = PublicTools.FindChild(base.gameObject, "Panel_cost");
         this._priceText = PublicTools.FindChild(base.gameObject, "Text_cost_num").GetComponent<UnityEngine.UI.Text>();
@@ -370,14 +370,14 @@ public class UITrialOpenBoxView : ViewBase
     }
 
     /// <summary>
-    /// Shows slots 0..num-1 and hides the others, so with 0 items every slot is hidden.
+    /// Shows slots 0..showCount-1 and hides the others, so with 0 items every slot is hidden.
     /// </summary>
-    private void ShowRootByIndex(int num)
+    private void ShowRootByIndex(int showCount)
     {
-        int num2 = num - 1;
+        int lastIndex = showCount - 1;
         for (int i = 0; i < this._awardRoot.Length; i++)
         {
-            if (i <= num2)
+            if (i <= lastIndex)
             {
                 this._awardRoot[i].gameObject.SetActive(true);
             }
