@@ -191,11 +191,11 @@ namespace game.modules.TeamCustoms
             // StartBattleHandler carries its own copy of this logic using the lineup that the
             // server returns.
             BaseRoleData[] mineData = new BaseRoleData[6];
-            int num2 = 0;
+            int heroCount = 0;
             double attack = 0.0;
             double defence = 0.0;
             double hp = 0.0;
-            double num6 = 0.0;
+            double skillRateSum = 0.0;
             string seat = string.Empty;
             for (int i = 0; i < 6; i++)
             {
@@ -217,12 +217,12 @@ namespace game.modules.TeamCustoms
                     attack += mineData[i].GetStaticAttribute(AttributeType.attack);
                     defence += mineData[i].GetStaticAttribute(AttributeType.defence);
                     hp += mineData[i].GetStaticAttribute(AttributeType.hp);
-                    num6 += mineData[i].GetStaticAttribute(AttributeType.skill_little_rate);
-                    num2++;
+                    skillRateSum += mineData[i].GetStaticAttribute(AttributeType.skill_little_rate);
+                    heroCount++;
                 }
             }
-            double num7 = 0.0;
-            double num8 = 0.0;
+            double enemyHp = 0.0;
+            double enemyAttack = 0.0;
             // The stage factors are chosen by how many stages this player has already finished (0,
             // 1 or 2). Any other value leaves enemy hp and attack at 0. GetMineTeamuser returns
             // null when this player is not in the team, so this line throws in that case.
@@ -231,23 +231,23 @@ namespace game.modules.TeamCustoms
                 // Enemy HP for the first stage (finish == 0): average team attack times the
                 // stage's daily_instance_hp1 factor, raised by the average skill_little_rate read
                 // as a percent. Example: attack 3000 over 3 heroes, factor 2, skill rates summing
-                // 30 gives 1000 * 2 * (0.1 + 1) = 2200. If no hero qualified, num2 is 0 and every
+                // 30 gives 1000 * 2 * (0.1 + 1) = 2200. If no hero qualified, heroCount is 0 and every
                 // average divides by zero.
-                num7 = (((attack / ((double) num2)) * StaticData.GetData<CommonObj>(1).daily_instance_hp1) * (((num6 / 100.0) / ((double) num2)) + 1.0));
+                enemyHp = (((attack / ((double) heroCount)) * StaticData.GetData<CommonObj>(1).daily_instance_hp1) * (((skillRateSum / 100.0) / ((double) heroCount)) + 1.0));
                 // Enemy attack for the first stage: average HP times daily_instance_hero_number1
                 // divided by daily_instance_atk, plus average defence. Example: hp 30000 over 3,
                 // factor 3, divisor 10, defence 600 over 3 gives 10000 * 3 / 10 + 200 = 3200.
-                num8 = (((hp / ((double) num2)) * StaticData.GetData<CommonObj>(1).daily_instance_hero_number1) / ((double) StaticData.GetData<CommonObj>(1).daily_instance_atk)) + (defence / ((double) num2));
+                enemyAttack = (((hp / ((double) heroCount)) * StaticData.GetData<CommonObj>(1).daily_instance_hero_number1) / ((double) StaticData.GetData<CommonObj>(1).daily_instance_atk)) + (defence / ((double) heroCount));
             }
             else if (this.GetMineTeamuser().finish == 1)
             {
-                num7 = (((attack / ((double) num2)) * StaticData.GetData<CommonObj>(1).daily_instance_hp2) * (((num6 / 100.0) / ((double) num2)) + 1.0));
-                num8 = (((hp / ((double) num2)) * StaticData.GetData<CommonObj>(1).daily_instance_hero_number2) / ((double) StaticData.GetData<CommonObj>(1).daily_instance_atk)) + (defence / ((double) num2));
+                enemyHp = (((attack / ((double) heroCount)) * StaticData.GetData<CommonObj>(1).daily_instance_hp2) * (((skillRateSum / 100.0) / ((double) heroCount)) + 1.0));
+                enemyAttack = (((hp / ((double) heroCount)) * StaticData.GetData<CommonObj>(1).daily_instance_hero_number2) / ((double) StaticData.GetData<CommonObj>(1).daily_instance_atk)) + (defence / ((double) heroCount));
             }
             else if (this.GetMineTeamuser().finish == 2)
             {
-                num7 = (((attack / ((double) num2)) * StaticData.GetData<CommonObj>(1).daily_instance_hp3) * (((num6 / 100.0) / ((double) num2)) + 1.0));
-                num8 = (((hp / ((double) num2)) * StaticData.GetData<CommonObj>(1).daily_instance_hero_number3) / ((double) StaticData.GetData<CommonObj>(1).daily_instance_atk)) + (defence / ((double) num2));
+                enemyHp = (((attack / ((double) heroCount)) * StaticData.GetData<CommonObj>(1).daily_instance_hp3) * (((skillRateSum / 100.0) / ((double) heroCount)) + 1.0));
+                enemyAttack = (((hp / ((double) heroCount)) * StaticData.GetData<CommonObj>(1).daily_instance_hero_number3) / ((double) StaticData.GetData<CommonObj>(1).daily_instance_atk)) + (defence / ((double) heroCount));
             }
             BattleLoadingViewModel param = new BattleLoadingViewModel();
             // Battle type 4 together with BattleType.TeamCustoms sends the loading screen into the
@@ -258,23 +258,23 @@ namespace game.modules.TeamCustoms
             // The level row is picked by team stage plus this player's finished count plus one, so
             // each finished run moves this player on to the next stage of the team clone.
             param.levelObj = StaticData.GetData<CustomeLevelObj>(StaticData.GetData<CloneCustomObj>((this.RetTeamCloneData.cur_stage + this.GetMineTeamuser().finish) + 1).custom_id);
-            param.hp = num7;
-            param.attack = num8;
+            param.hp = enemyHp;
+            param.attack = enemyAttack;
             param.loadingSituation = UIRandomLoadingTools.LoadingSituation.Crone;
             DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.Loading, param, false);
         }
 
         public int GetFinishNum()
         {
-            int num = 0;
+            int finishNum = 0;
             foreach (Teamuser user in this.RetTeamCloneData.users)
             {
                 if (this.CheckIsFinish(user))
                 {
-                    num++;
+                    finishNum++;
                 }
             }
-            return num;
+            return finishNum;
         }
 
         public bool GetHot()
@@ -599,11 +599,11 @@ namespace game.modules.TeamCustoms
                 model.FightAction = delegate
                 {
                     BaseRoleData[] mineData = new BaseRoleData[6];
-                    int num2 = 0;
+                    int heroCount = 0;
                     double attack = 0.0;
                     double defence = 0.0;
                     double hp = 0.0;
-                    double num6 = 0.0;
+                    double skillRateSum = 0.0;
                     string seat = string.Empty;
                     for (int i = 0; i < 6; i++)
                     {
@@ -619,28 +619,28 @@ namespace game.modules.TeamCustoms
                             attack += mineData[i].GetStaticAttribute(AttributeType.attack);
                             defence += mineData[i].GetStaticAttribute(AttributeType.defence);
                             hp += mineData[i].GetStaticAttribute(AttributeType.hp);
-                            num6 += mineData[i].GetStaticAttribute(AttributeType.skill_little_rate);
-                            num2++;
+                            skillRateSum += mineData[i].GetStaticAttribute(AttributeType.skill_little_rate);
+                            heroCount++;
                         }
                     }
-                    double num7 = 0.0;
-                    double num8 = 0.0;
+                    double enemyHp = 0.0;
+                    double enemyAttack = 0.0;
                     if (this.GetMineTeamuser().finish == 0)
                     {
-                        // Same first-stage enemy HP formula as FightAction. Dividing by num2 has
+                        // Same first-stage enemy HP formula as FightAction. Dividing by heroCount has
                         // no guard when no hero qualifies.
-                        num7 = (((attack / ((double) num2)) * StaticData.GetData<CommonObj>(1).daily_instance_hp1) * (((num6 / 100.0) / ((double) num2)) + 1.0));
-                        num8 = (((hp / ((double) num2)) * StaticData.GetData<CommonObj>(1).daily_instance_hero_number1) / ((double) StaticData.GetData<CommonObj>(1).daily_instance_atk)) + (defence / ((double) num2));
+                        enemyHp = (((attack / ((double) heroCount)) * StaticData.GetData<CommonObj>(1).daily_instance_hp1) * (((skillRateSum / 100.0) / ((double) heroCount)) + 1.0));
+                        enemyAttack = (((hp / ((double) heroCount)) * StaticData.GetData<CommonObj>(1).daily_instance_hero_number1) / ((double) StaticData.GetData<CommonObj>(1).daily_instance_atk)) + (defence / ((double) heroCount));
                     }
                     else if (this.GetMineTeamuser().finish == 1)
                     {
-                        num7 = (((attack / ((double) num2)) * StaticData.GetData<CommonObj>(1).daily_instance_hp2) * (((num6 / 100.0) / ((double) num2)) + 1.0));
-                        num8 = (((hp / ((double) num2)) * StaticData.GetData<CommonObj>(1).daily_instance_hero_number2) / ((double) StaticData.GetData<CommonObj>(1).daily_instance_atk)) + (defence / ((double) num2));
+                        enemyHp = (((attack / ((double) heroCount)) * StaticData.GetData<CommonObj>(1).daily_instance_hp2) * (((skillRateSum / 100.0) / ((double) heroCount)) + 1.0));
+                        enemyAttack = (((hp / ((double) heroCount)) * StaticData.GetData<CommonObj>(1).daily_instance_hero_number2) / ((double) StaticData.GetData<CommonObj>(1).daily_instance_atk)) + (defence / ((double) heroCount));
                     }
                     else if (this.GetMineTeamuser().finish == 2)
                     {
-                        num7 = (((attack / ((double) num2)) * StaticData.GetData<CommonObj>(1).daily_instance_hp3) * (((num6 / 100.0) / ((double) num2)) + 1.0));
-                        num8 = (((hp / ((double) num2)) * StaticData.GetData<CommonObj>(1).daily_instance_hero_number3) / ((double) StaticData.GetData<CommonObj>(1).daily_instance_atk)) + (defence / ((double) num2));
+                        enemyHp = (((attack / ((double) heroCount)) * StaticData.GetData<CommonObj>(1).daily_instance_hp3) * (((skillRateSum / 100.0) / ((double) heroCount)) + 1.0));
+                        enemyAttack = (((hp / ((double) heroCount)) * StaticData.GetData<CommonObj>(1).daily_instance_hero_number3) / ((double) StaticData.GetData<CommonObj>(1).daily_instance_atk)) + (defence / ((double) heroCount));
                     }
                     BattleLoadingViewModel param = new BattleLoadingViewModel();
                     param.type = 4;
@@ -649,8 +649,8 @@ namespace game.modules.TeamCustoms
                     // This reads RetTeamCloneData when the battle starts, not when the lineup was
                     // opened. A poll that lands in between can change the stage that is picked.
                     param.levelObj = StaticData.GetData<CustomeLevelObj>(StaticData.GetData<CloneCustomObj>((this.RetTeamCloneData.cur_stage + this.GetMineTeamuser().finish) + 1).custom_id);
-                    param.hp = num7;
-                    param.attack = num8;
+                    param.hp = enemyHp;
+                    param.attack = enemyAttack;
                     param.loadingSituation = UIRandomLoadingTools.LoadingSituation.Crone;
                     DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.Loading, param, false);
                 };
