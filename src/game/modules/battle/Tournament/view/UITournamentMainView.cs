@@ -291,21 +291,21 @@ namespace game.modules.battle.tournament.view
 			{
 				this.Text_csms.text = TextCsv.Load(StaticData.GetData<RoomWayObj>((int)TournamentManager.Instance.tournamentGameType).name, new object[0]);
 			}
-			int num = 0;
+			int targetScore = 0;
 			// At level_max 1 the target is this rank's own base_score. Otherwise it is the next
 			// settlement ID's base_score.
 			if (TournamentManager.Instance.GetRoomSettlement().level_max == 1)
 			{
-				num = TournamentManager.Instance.GetRoomSettlement().base_score;
+				targetScore = TournamentManager.Instance.GetRoomSettlement().base_score;
 			}
 			else
 			{
 				RoomSettlementObj data = StaticData.GetData<RoomSettlementObj>(TournamentManager.Instance.GetRoomSettlement().ID + 1);
-				num = data.base_score;
+				targetScore = data.base_score;
 			}
-			this.Text_value.text = TournamentManager.Instance.TournamentInfo.score + "/" + num;
+			this.Text_value.text = TournamentManager.Instance.TournamentInfo.score + "/" + targetScore;
 			// Float division gives the fill fraction. Example: score 150 against 300 gives 0.5.
-			this.Slider_jdt.value = TournamentManager.Instance.TournamentInfo.score / (float)num;
+			this.Slider_jdt.value = TournamentManager.Instance.TournamentInfo.score / (float)targetScore;
 			this.ExtraAwardChange(null);
 			this.CheckAward();
 			this.Text_ssdz.text = TextCsv.Load("UI_room_22", new object[0]);
@@ -318,95 +318,95 @@ namespace game.modules.battle.tournament.view
 
 		private void RefreshTimeUI()
 		{
-			int num = 0;
+			int countdown = 0;
 			RoomCommonObj data = StaticData.GetData<RoomCommonObj>(1);
 			int time = ServerTime.Instance.GetTime();
-			DateTime time2 = TimeUtils.GetTime(time);
+			DateTime now = TimeUtils.GetTime(time);
 			// DayOfWeek gives Sunday as 0. Mapping it to 7 makes the week run Monday=1 to
 			// Sunday=7, the same scale as battle_begin_weekid and battle_end_weekid.
-			int num2 = Convert.ToInt32(time2.DayOfWeek.ToString("d"));
-			num2 = ((num2 == 0) ? 7 : num2);
+			int weekday = Convert.ToInt32(now.DayOfWeek.ToString("d"));
+			weekday = ((weekday == 0) ? 7 : weekday);
 			// Strips seconds, minutes and hours to reach today's midnight, then shifts by whole
 			// days to midnight of the opening weekday in this week. Example: Wednesday (3)
 			// 15:20:10 with begin day 1 gives Monday 00:00.
-			DateTime dateTime = time2.AddSeconds((double)(-(double)time2.Second));
-			dateTime = dateTime.AddMinutes((double)(-(double)time2.Minute));
-			dateTime = dateTime.AddHours((double)(-(double)time2.Hour));
-			dateTime = dateTime.AddDays((double)(data.battle_begin_weekid - num2));
-			if (data.battle_end_weekid < data.battle_begin_weekid && num2 <= data.battle_end_weekid)
+			DateTime windowStart = now.AddSeconds((double)(-(double)now.Second));
+			windowStart = windowStart.AddMinutes((double)(-(double)now.Minute));
+			windowStart = windowStart.AddHours((double)(-(double)now.Hour));
+			windowStart = windowStart.AddDays((double)(data.battle_begin_weekid - weekday));
+			if (data.battle_end_weekid < data.battle_begin_weekid && weekday <= data.battle_end_weekid)
 			{
-				dateTime = dateTime.AddDays(-7.0);
+				windowStart = windowStart.AddDays(-7.0);
 			}
 			// Adding 24 - Hour after clearing minutes and seconds lands on the next midnight, so
 			// the window includes the whole closing day. Example: Wednesday 15:20:10 with end day
 			// 5 gives Thursday 00:00, then +2 days, which is Saturday 00:00.
-			DateTime dateTime2 = time2.AddSeconds((double)(-(double)time2.Second));
-			dateTime2 = dateTime2.AddMinutes((double)(-(double)time2.Minute));
-			dateTime2 = dateTime2.AddHours((double)(24 - time2.Hour));
+			DateTime windowEnd = now.AddSeconds((double)(-(double)now.Second));
+			windowEnd = windowEnd.AddMinutes((double)(-(double)now.Minute));
+			windowEnd = windowEnd.AddHours((double)(24 - now.Hour));
 			// A closing day below the opening day means the window wraps past Sunday, so unless
 			// today is already past Sunday inside the window, the end is pushed into the following week.
-			if (data.battle_end_weekid < data.battle_begin_weekid && num2 > data.battle_end_weekid)
+			if (data.battle_end_weekid < data.battle_begin_weekid && weekday > data.battle_end_weekid)
 			{
-				dateTime2 = dateTime2.AddDays((double)(data.battle_end_weekid - num2 + 7));
+				windowEnd = windowEnd.AddDays((double)(data.battle_end_weekid - weekday + 7));
 			}
 			else
 			{
-				dateTime2 = dateTime2.AddDays((double)(data.battle_end_weekid - num2));
+				windowEnd = windowEnd.AddDays((double)(data.battle_end_weekid - weekday));
 			}
 			// Both bounds are strict, so the exact opening midnight counts as outside the window.
-			if (time2 > dateTime && time2 < dateTime2)
+			if (now > windowStart && now < windowEnd)
 			{
 				string[] battle_tm = data.battle_tm;
-				bool flag = false;
+				bool inSlot = false;
 				for (int i = 0; i < battle_tm.Length; i++)
 				{
 					// Each battle_tm entry is "start#end", and each side is "hour%minute". Both
 					// times are built on today's date.
-					string[] array = battle_tm[i].Split(new char[]
+					string[] slotTimes = battle_tm[i].Split(new char[]
 					{
 						'#'
 					});
-					string[] array2 = array[0].Split(new char[]
+					string[] startParts = slotTimes[0].Split(new char[]
 					{
 						'%'
 					});
-					string[] array3 = array[1].Split(new char[]
+					string[] endParts = slotTimes[1].Split(new char[]
 					{
 						'%'
 					});
-					DateTime dateTime3 = time2.AddSeconds((double)(-(double)time2.Second));
-					dateTime3 = dateTime3.AddMinutes((double)(int.Parse(array2[1]) - time2.Minute));
-					dateTime3 = dateTime3.AddHours((double)(int.Parse(array2[0]) - time2.Hour));
-					DateTime dateTime4 = time2.AddSeconds((double)(-(double)time2.Second));
-					dateTime4 = dateTime4.AddMinutes((double)(int.Parse(array3[1]) - time2.Minute));
-					dateTime4 = dateTime4.AddHours((double)(int.Parse(array3[0]) - time2.Hour));
+					DateTime slotStart = now.AddSeconds((double)(-(double)now.Second));
+					slotStart = slotStart.AddMinutes((double)(int.Parse(startParts[1]) - now.Minute));
+					slotStart = slotStart.AddHours((double)(int.Parse(startParts[0]) - now.Hour));
+					DateTime slotEnd = now.AddSeconds((double)(-(double)now.Second));
+					slotEnd = slotEnd.AddMinutes((double)(int.Parse(endParts[1]) - now.Minute));
+					slotEnd = slotEnd.AddHours((double)(int.Parse(endParts[0]) - now.Hour));
 					// Inside a slot: count down to the slot's end and leave the loop. The start is
 					// inclusive and the end is exclusive.
-					if (time2 >= dateTime3 && time2 < dateTime4)
+					if (now >= slotStart && now < slotEnd)
 					{
-						TimeSpan timeSpan = dateTime4 - time2;
-						num = (int)timeSpan.TotalSeconds;
-						flag = true;
+						TimeSpan timeSpan = slotEnd - now;
+						countdown = (int)timeSpan.TotalSeconds;
+						inSlot = true;
 						break;
 					}
 					// A slot still ahead today sets the countdown to its start. The nearest
 					// upcoming slot is the one kept.
-					if (time2 < dateTime3 && (num == 0 || (int)(dateTime3 - time2).TotalSeconds < num))
+					if (now < slotStart && (countdown == 0 || (int)(slotStart - now).TotalSeconds < countdown))
 					{
-						TimeSpan timeSpan2 = dateTime3 - time2;
-						num = (int)timeSpan2.TotalSeconds;
+						TimeSpan timeSpan = slotStart - now;
+						countdown = (int)timeSpan.TotalSeconds;
 					}
 				}
 				// No slot is active or ahead today, so count down to the window's closing midnight
 				// instead.
-				if (num == 0 && time2 < dateTime2)
+				if (countdown == 0 && now < windowEnd)
 				{
-					TimeSpan timeSpan3 = dateTime2 - time2;
-					num = (int)timeSpan3.TotalSeconds;
+					TimeSpan timeSpan = windowEnd - now;
+					countdown = (int)timeSpan.TotalSeconds;
 				}
 				// In a slot, the fight panel is replaced by Btn_xls once curBattleCnt reaches
 				// effective_score. Both buttons open matchmaking.
-				if (flag)
+				if (inSlot)
 				{
 					int effective_score = StaticData.GetData<RoomCommonObj>(1).effective_score;
 					if (effective_score <= TournamentManager.Instance.TournamentInfo.curBattleCnt)
@@ -434,10 +434,10 @@ namespace game.modules.battle.tournament.view
 			else
 			{
 				// Before the window this is the time until it opens. After the window closes,
-				// dateTime is already past, so num is zero or negative and no refresh is
+				// windowStart is already past, so countdown is zero or negative and no refresh is
 				// scheduled.
-				TimeSpan timeSpan4 = dateTime - time2;
-				num = (int)timeSpan4.TotalSeconds;
+				TimeSpan timeSpan = windowStart - now;
+				countdown = (int)timeSpan.TotalSeconds;
 				this.Btn_xls.SetActive(false);
 				this.Panel_ttdz.SetActive(false);
 				this.Panel_ssdz.SetActive(false);
@@ -446,9 +446,9 @@ namespace game.modules.battle.tournament.view
 			// The method reschedules itself for the next state change. The id is kept so Close can
 			// cancel the pending call.
 			SuperTween.Instance.Remove(this._tweenId);
-			if (num > 0)
+			if (countdown > 0)
 			{
-				this._tweenId = SuperTween.Instance.DelayCall((float)num, new Action(this.RefreshTimeUI));
+				this._tweenId = SuperTween.Instance.DelayCall((float)countdown, new Action(this.RefreshTimeUI));
 			}
 		}
 
@@ -526,17 +526,17 @@ namespace game.modules.battle.tournament.view
 					// Shows the time to the next timer_unit boundary, not to awardEndTm. Example:
 					// timer_unit 3600 with 5000 s left gives 1400 s, shown as 00:23:20. On an
 					// exact boundary the remainder is 0 and the text is hidden.
-					long num = (TournamentManager.Instance.TournamentInfo.awardEndTm - time) % (long)timer_unit;
-					if (num > 0L)
+					long leftSeconds = (TournamentManager.Instance.TournamentInfo.awardEndTm - time) % (long)timer_unit;
+					if (leftSeconds > 0L)
 					{
-						string text = TimeUtils.SecondsToHHMMSS(num);
+						string leftTime = TimeUtils.SecondsToHHMMSS(leftSeconds);
 						if (!this.Text_hdjl.gameObject.activeSelf)
 						{
 							this.Text_hdjl.gameObject.SetActive(true);
 						}
 						this.Text_hdjl.text = TextCsv.Load("UI_room_19", new object[]
 						{
-							text
+							leftTime
 						});
 					}
 					else if (this.Text_hdjl.gameObject.activeSelf)
@@ -587,8 +587,8 @@ namespace game.modules.battle.tournament.view
 
 		private void ExtraAwardChange(SimpleEvent se)
 		{
-			int num = 0;
-			int num2 = 0;
+			int amount1 = 0;
+			int amount2 = 0;
 			// Timed rewards are shown only for settlement IDs above 1. Otherwise both numbers stay
 			// 0.
 			if (TournamentManager.Instance.GetRoomSettlement().ID > 1)
@@ -596,48 +596,48 @@ namespace game.modules.battle.tournament.view
 				string[] timer_reward = TournamentManager.Instance.GetRoomSettlement().timer_reward;
 				// Reward entries are "item%amount", and index 1 holds the amount. Entry 0 feeds
 				// Text_num1 and entry 1 feeds Text_num2.
-				float num3 = float.Parse(timer_reward[0].Split(new char[]
+				float timedAmount1 = float.Parse(timer_reward[0].Split(new char[]
 				{
 					'%'
 				})[1]);
 				if (UserManager.Instance.UserInfo.vip_level > 0u)
 				{
-					string[] array = StaticData.GetData<VipObj>((int)UserManager.Instance.UserInfo.vip_level).room_extra_awd[0].Split(new char[]
+					string[] vipBonusParts = StaticData.GetData<VipObj>((int)UserManager.Instance.UserInfo.vip_level).room_extra_awd[0].Split(new char[]
 					{
 						'%'
 					});
 					// The VIP bonus is a percentage of the base. Example: 41 with 10 gives 45.1,
 					// and adding 0.5 then truncating rounds it to 45. Only the first reward gets
 					// this bonus.
-					num3 += num3 * (float.Parse(array[1]) / 100f);
+					timedAmount1 += timedAmount1 * (float.Parse(vipBonusParts[1]) / 100f);
 				}
-				num += (int)(num3 + 0.5f);
-				num2 += int.Parse(timer_reward[1].Split(new char[]
+				amount1 += (int)(timedAmount1 + 0.5f);
+				amount2 += int.Parse(timer_reward[1].Split(new char[]
 				{
 					'%'
 				})[1]);
 				// Only the highest vitality id counts. An empty list, or ids of 0 or below, adds
 				// nothing.
-				int num4 = -1;
+				int maxVitalityId = -1;
 				using (List<int>.Enumerator enumerator = TournamentManager.Instance.TournamentInfo.vitalityId.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
 						int current = enumerator.Current;
-						if (current > num4)
+						if (current > maxVitalityId)
 						{
-							num4 = current;
+							maxVitalityId = current;
 						}
 					}
 				}
-				if (num4 > 0)
+				if (maxVitalityId > 0)
 				{
-					RoomVitalityObj data = StaticData.GetData<RoomVitalityObj>(num4);
-					num += int.Parse(data.timer_reward[0].Split(new char[]
+					RoomVitalityObj data = StaticData.GetData<RoomVitalityObj>(maxVitalityId);
+					amount1 += int.Parse(data.timer_reward[0].Split(new char[]
 					{
 						'%'
 					})[1]);
-					num2 += int.Parse(data.timer_reward[1].Split(new char[]
+					amount2 += int.Parse(data.timer_reward[1].Split(new char[]
 					{
 						'%'
 					})[1]);
@@ -647,11 +647,11 @@ namespace game.modules.battle.tournament.view
 				if (TournamentManager.Instance.TournamentInfo.extraendtm > ServerTime.Instance.GetTime())
 				{
 					string[] timer_extra_award = StaticData.GetData<RoomCommonObj>(1).timer_extra_award;
-					num += int.Parse(timer_extra_award[0].Split(new char[]
+					amount1 += int.Parse(timer_extra_award[0].Split(new char[]
 					{
 						'%'
 					})[1]);
-					num2 += int.Parse(timer_extra_award[1].Split(new char[]
+					amount2 += int.Parse(timer_extra_award[1].Split(new char[]
 					{
 						'%'
 					})[1]);
@@ -668,8 +668,8 @@ namespace game.modules.battle.tournament.view
 			{
 				this.Image_add.SetActive(false);
 			}
-			this.Text_num1.text = num.ToString();
-			this.Text_num2.text = num2.ToString();
+			this.Text_num1.text = amount1.ToString();
+			this.Text_num2.text = amount2.ToString();
 		}
 
 		private void UpdateBattleCnt()
