@@ -524,8 +524,8 @@ namespace game.modules.hero
 			FashionModel fashionModel = new FashionModel();
 			fashionModel.HeroID = this._selectHeroData.ID;
 			List<HeroData> list = new List<HeroData>();
-			int num = 0;
-			int num2 = 0;
+			int selectIndex = 0;
+			int filteredIndex = 0;
 			// Builds a list of only the heroes that have costumes. HeroSelectIndex is the position
 			// of the current hero within that filtered list, not within the full list. For
 			// example, if only heroes 0, 3 and 5 qualify and hero 3 is selected, the index passed
@@ -536,13 +536,13 @@ namespace game.modules.hero
 				{
 					if (this._heroDataList[i] == HeroDataManager.Instance.HeroDataList[this._curSelectIndex])
 					{
-						num = num2;
+						selectIndex = filteredIndex;
 					}
 					list.Add(this._heroDataList[i]);
-					num2++;
+					filteredIndex++;
 				}
 			}
-			fashionModel.HeroSelectIndex = num;
+			fashionModel.HeroSelectIndex = selectIndex;
 			fashionModel.AllHero = list;
 			DOAUIPanelManager.Instance.OpenPanel(ModuleVoAssemble.fashionView, fashionModel);
 		}
@@ -639,15 +639,15 @@ namespace game.modules.hero
 			if (this._mouseIsDown)
 			{
 				float x = Input.mousePosition.x;
-				float num = x - this._mouseDownX;
+				float deltaX = x - this._mouseDownX;
 				if (this._curRole != null)
 				{
 					// Rotation follows horizontal drag at 0.8 degrees per pixel, measured from the
 					// angle at press time. For example, dragging 100 px to the right turns the
 					// model 80 degrees the other way.
-					this._nowRoleRotation.y = this._startRotationY - num * 0.8f;
+					this._nowRoleRotation.y = this._startRotationY - deltaX * 0.8f;
 					this._curRole.transform.eulerAngles = this._nowRoleRotation;
-					this._nowBottomRotation.y = this._startBottomRotationY - num * 0.8f;
+					this._nowBottomRotation.y = this._startBottomRotationY - deltaX * 0.8f;
 				}
 			}
 		}
@@ -932,9 +932,9 @@ namespace game.modules.hero
 						// Spends just enough to reach the threshold and carries the rest over. For
 						// example, with exp_all 1000, _curTempExp 900 and 250 queued, 100 is
 						// spent, 150 remains and the level goes up by one.
-						int num = exp_all - (int)this._curTempExp;
-						this._valueExp -= num;
-						this._curTempExp += (ulong)((long)num);
+						int spentExp = exp_all - (int)this._curTempExp;
+						this._valueExp -= spentExp;
+						this._curTempExp += (ulong)((long)spentExp);
 						this._curTempLevel++;
 					}
 					else
@@ -947,15 +947,15 @@ namespace game.modules.hero
 				}
 				else
 				{
-					float num2 = (float)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._curTempLevel)).exp_now;
+					float levelWidth = (float)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._curTempLevel)).exp_now;
 					// The slider target is the queued amount as a fraction of the level's width,
 					// added to the current fill. For example, 50 queued on a width of 200, with
 					// the slider at 0.25, gives 0.5.
-					tempValue = (float)this._valueExp / num2;
+					tempValue = (float)this._valueExp / levelWidth;
 					tempValue += this._hero_expitem._exp_slider.value;
 					this._curTempExp += (ulong)((long)this._valueExp);
 					this._valueExp = 0;
-					tempExp = num2;
+					tempExp = levelWidth;
 				}
 				Action onComplete = delegate
 				{
@@ -1001,17 +1001,17 @@ namespace game.modules.hero
 		private void LevelRefreshView()
 		{
 			this._tfLevel.text = this._curTempLevel.ToString();
-			float num;
+			float levelProgress;
 			// Level 1 counts from zero. Higher levels subtract the previous level's cumulative
 			// exp_all to get progress within the level. For example, cumulative 1300 with a
 			// previous exp_all of 1000 gives 300.
 			if (this._curTempLevel == 1)
 			{
-				num = (float)this._curTempExp;
+				levelProgress = (float)this._curTempExp;
 			}
 			else
 			{
-				num = (float)this._curTempExp - (float)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._curTempLevel - 1)).exp_all;
+				levelProgress = (float)this._curTempExp - (float)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._curTempLevel - 1)).exp_all;
 			}
 			HeroLevelExpObj data = StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._curTempLevel));
 			bool flag = data.lv_max && (ulong)data.exp_all + (ulong)data.exp_now <= this._curTempExp;
@@ -1025,8 +1025,8 @@ namespace game.modules.hero
 				this.Text_max.SetActive(false);
 				this._hero_expitem._exp_lab.gameObject.SetActive(true);
 			}
-			this._hero_expitem._exp_slider.value = num / (float)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._curTempLevel)).exp_now;
-			this._hero_expitem._exp_lab.text = num.ToString() + "/" + StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._curTempLevel)).exp_now;
+			this._hero_expitem._exp_slider.value = levelProgress / (float)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._curTempLevel)).exp_now;
+			this._hero_expitem._exp_lab.text = levelProgress.ToString() + "/" + StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._curTempLevel)).exp_now;
 		}
 		/// <summary>
 		/// Type 1 marks the data side as done, and any other value marks the animation side. Both
@@ -1116,24 +1116,24 @@ namespace game.modules.hero
 		{
 			SoundPlay.Instance.PlayEffectByID(56);
 			string empty = string.Empty;
-			bool flag = UserManager.Instance.CheckFuncUnlock(EFuncUnlockType.FuncUpgradeLevel, out empty);
-			if (!flag)
+			bool isUnlocked = UserManager.Instance.CheckFuncUnlock(EFuncUnlockType.FuncUpgradeLevel, out empty);
+			if (!isUnlocked)
 			{
 				AlertPup.Instance().Alert(empty);
 				return;
 			}
 			CommonObj data = StaticData.GetData<CommonObj>(1);
-			int num = data.one_key_upgrade_level[1];
-			int num2 = data.grade_op_vip_lvl;
+			int levelNeeded = data.one_key_upgrade_level[1];
+			int vipLevelNeeded = data.grade_op_vip_lvl;
 			// Allowed at or above player level one_key_upgrade_level[1], or below it with enough
 			// VIP level. The alert shows both thresholds.
-			bool flag2 = UserManager.Instance.UserInfo.level >= num || (UserManager.Instance.UserInfo.level < num && VipDataManager.Instance.VipLevel >= num2);
-			if (!flag2)
+			bool canUpgrade = UserManager.Instance.UserInfo.level >= levelNeeded || (UserManager.Instance.UserInfo.level < levelNeeded && VipDataManager.Instance.VipLevel >= vipLevelNeeded);
+			if (!canUpgrade)
 			{
 				AlertPup.Instance().AlertOfTextID("UI_Common_Text_283", new object[]
 				{
-					num,
-					num2
+					levelNeeded,
+					vipLevelNeeded
 				});
 				return;
 			}
@@ -1160,45 +1160,45 @@ namespace game.modules.hero
 				// GoodsTotalNum is read as the owned count.
 				expGoodsItem.Init(this, HeroCommon.ExpTid[j], false);
 			}
-			bool flag3 = false;
+			bool hasExpItems = false;
 			for (int k = 0; k < this._goods.Length; k++)
 			{
 				if (this._goods[k].GoodsTotalNum > 0)
 				{
-					flag3 = true;
+					hasExpItems = true;
 					break;
 				}
 			}
-			if (!flag3)
+			if (!hasExpItems)
 			{
 				AlertPup.Instance().AlertOfTextID("one_key_upgrade_02");
 				return;
 			}
-			// num3 is the total experience from all owned items, each use_result multiplied by its
-			// count. num5 is the progress inside the current level, and num4 is the width of that
+			// itemsExp is the total experience from all owned items, each use_result multiplied by its
+			// count. levelProgress is the progress inside the current level, and levelWidth is the width of that
 			// level.
-			ulong num3 = 0uL;
+			ulong itemsExp = 0uL;
 			for (int l = 0; l < this._goods.Length; l++)
 			{
 				if (this._goods[l].GoodsTotalNum > 0)
 				{
-					num3 += (ulong)this._goods[l].ItemObj.use_result * (ulong)this._goods[l].GoodsTotalNum;
+					itemsExp += (ulong)this._goods[l].ItemObj.use_result * (ulong)this._goods[l].GoodsTotalNum;
 				}
 			}
-			ulong num4 = (ulong)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._selectHeroData.heroInfoAll.hero.level)).exp_now;
-			ulong num5;
+			ulong levelWidth = (ulong)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._selectHeroData.heroInfoAll.hero.level)).exp_now;
+			ulong levelProgress;
 			if (this._selectHeroData.heroInfoAll.hero.level == 1)
 			{
-				num5 = this._selectHeroData.heroInfoAll.hero.exp;
+				levelProgress = this._selectHeroData.heroInfoAll.hero.exp;
 			}
 			else
 			{
-				num5 = this._selectHeroData.heroInfoAll.hero.exp - (ulong)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._selectHeroData.heroInfoAll.hero.level - 1)).exp_all;
+				levelProgress = this._selectHeroData.heroInfoAll.hero.exp - (ulong)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(this._selectHeroData.heroInfoAll.hero.level - 1)).exp_all;
 			}
 			List<Iteminfo> list = new List<Iteminfo>();
 			// If everything owned still cannot finish the current level, all items are sent and no
 			// level-up effect is shown.
-			if (num3 + num5 < num4)
+			if (itemsExp + levelProgress < levelWidth)
 			{
 				this._isLevelUp = false;
 				for (int m = 0; m < this._goods.Length; m++)
@@ -1217,20 +1217,20 @@ namespace game.modules.hero
 			{
 				this._isLevelUp = true;
 				int level = this._selectHeroData.heroInfoAll.hero.level;
-				ulong num6;
+				ulong projectedExp;
 				if (level != 1)
 				{
-					num6 = (ulong)((long)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(level - 1)).exp_all + (long)num5 + (long)num3);
+					projectedExp = (ulong)((long)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(level - 1)).exp_all + (long)levelProgress + (long)itemsExp);
 				}
 				else
 				{
-					num6 = num5 + num3;
+					projectedExp = levelProgress + itemsExp;
 				}
 				// Target is one point past the cumulative exp_all of the level below the player's
 				// level, which is enough to reach the player's level.
-				ulong num7 = (ulong)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(UserManager.Instance.UserInfo.level - 1)).exp_all + 1uL;
+				ulong targetExp = (ulong)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(UserManager.Instance.UserInfo.level - 1)).exp_all + 1uL;
 				// If the projected experience falls short of the target, every item is sent.
-				if (num6 < num7)
+				if (projectedExp < targetExp)
 				{
 					for (int n = 0; n < this._goods.Length; n++)
 					{
@@ -1246,26 +1246,26 @@ namespace game.modules.hero
 				}
 				else
 				{
-					long num8;
+					long neededExp;
 					if (level != 1)
 					{
 						// Exact amount still needed. For example, with a previous exp_all of 1000,
-						// num5 300 and a target of 5001, this gives 3701.
-						num8 = (long)((long)(num7 - (ulong)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(level - 1)).exp_all) - (long)num5);
+						// levelProgress 300 and a target of 5001, this gives 3701.
+						neededExp = (long)((long)(targetExp - (ulong)StaticData.GetData<HeroLevelExpObj>(this._selectHeroData.GetLevelId(level - 1)).exp_all) - (long)levelProgress);
 					}
 					else
 					{
-						num8 = (long)(num7 - num5);
+						neededExp = (long)(targetExp - levelProgress);
 					}
-					list = this.CaculateCost(num8);
+					list = this.CaculateCost(neededExp);
 				}
 			}
 			ReqUseExpItemBatch reqUseExpItemBatch = new ReqUseExpItemBatch();
 			// The request uses hero.typeID, not the ID used elsewhere in this view.
 			reqUseExpItemBatch.heroid = this._selectHeroData.heroInfoAll.hero.typeID;
-			for (int num9 = 0; num9 < list.Count; num9++)
+			for (int i = 0; i < list.Count; i++)
 			{
-				reqUseExpItemBatch.items.Add(list[num9]);
+				reqUseExpItemBatch.items.Add(list[i]);
 			}
 			list.Clear();
 			DOAService.Instance.CallRemote<ReqUseExpItemBatch>(Command.REQ_HERO_CONSUME_EXP_BATCH, reqUseExpItemBatch, Command.RET_USEITEM, new Action<byte[]>(this.RqupUseExpRet));
