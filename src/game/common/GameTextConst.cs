@@ -760,8 +760,7 @@ namespace game.common
 		/// </summary>
 		public static string GetCnNumText(int num)
 		{
-			int num2 = num;
-			switch (num2)
+			switch (num)
 			{
 				case 1:
 					return TextCsv.Load(UI_DAILY_LEVEL_UNLOCK1);
