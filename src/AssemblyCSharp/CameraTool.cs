@@ -31,11 +31,11 @@ namespace AssemblyCSharp
 		{
 			// While nothing is playing but a clip is pending, a new request is dropped. This is
 			// the window while Stop runs the handover through PlayCameraNext.
-			bool flag = CameraTool._curCameraUnit == null && CameraTool.NextCameraToolUnit != null;
-			if (!flag)
+			bool handoverPending = CameraTool._curCameraUnit == null && CameraTool.NextCameraToolUnit != null;
+			if (!handoverPending)
 			{
-				bool flag2 = CameraTool._curCameraUnit == null;
-				if (flag2)
+				bool idle = CameraTool._curCameraUnit == null;
+				if (idle)
 				{
 					CameraTool._curCameraUnit = unit;
 					unit.Play();
@@ -52,8 +52,8 @@ namespace AssemblyCSharp
 
 		public static void PlayCameraNext()
 		{
-			bool flag = CameraTool.NextCameraToolUnit != null;
-			if (flag)
+			bool hasNext = CameraTool.NextCameraToolUnit != null;
+			if (hasNext)
 			{
 				CameraToolUnit nextCameraToolUnit = CameraTool.NextCameraToolUnit;
 				CameraTool.NextCameraToolUnit = null;
@@ -63,8 +63,8 @@ namespace AssemblyCSharp
 
 		public static void PlayCameraStop()
 		{
-			bool flag = CameraTool._curCameraUnit != null;
-			if (flag)
+			bool isPlaying = CameraTool._curCameraUnit != null;
+			if (isPlaying)
 			{
 				CameraTool._curCameraUnit.Stop();
 			}
@@ -77,8 +77,8 @@ namespace AssemblyCSharp
 		public static void ClearCamera()
 		{
 			CameraTool.NextCameraToolUnit = null;
-			bool flag = CameraTool._curCameraUnit != null;
-			if (flag)
+			bool isPlaying = CameraTool._curCameraUnit != null;
+			if (isPlaying)
 			{
 				CameraTool._curCameraUnit.Destroy();
 				CameraTool._curCameraUnit = null;
@@ -129,8 +129,8 @@ namespace AssemblyCSharp
 					stopAction();
 				}
 			};
-			bool flag = startAction != null;
-			if (flag)
+			bool hasStartAction = startAction != null;
+			if (hasStartAction)
 			{
 				startAction();
 			}
@@ -140,8 +140,8 @@ namespace AssemblyCSharp
 			CameraTool.PlayPoseCameraAnimation(clip, delegate
 			{
 				SuperFunction.Instance.RemoveEventListener(Camera.main.gameObject, "stop");
-				bool flag2 = endAction != null;
-				if (flag2)
+				bool hasEndAction = endAction != null;
+				if (hasEndAction)
 				{
 					endAction();
 				}
@@ -158,8 +158,8 @@ namespace AssemblyCSharp
 			CameraTool.PlayPoseCameraAnimation(clip, delegate
 			{
 				SuperFunction.Instance.RemoveEventListener(Camera.main.gameObject, "stop");
-				bool flag = endAction != null;
-				if (flag)
+				bool hasEndAction = endAction != null;
+				if (hasEndAction)
 				{
 					endAction();
 				}
@@ -176,8 +176,8 @@ namespace AssemblyCSharp
 			int[] cameraByIndex = StaticData.GetData<CommonObj>(1).getCameraByIndex(cameraId);
 			Vector3 pos = new Vector3(cameraByIndex[0] / 1000f, cameraByIndex[1] / 1000f, cameraByIndex[2] / 1000f);
 			Vector3 lookAtTransform = new Vector3(cameraByIndex[3] / 1000f, cameraByIndex[4] / 1000f, cameraByIndex[5] / 1000f);
-			Vector3 vector = MathTool.getMinRoate(camera.transform.eulerAngles, lookAtTransform);
-			CameraTool.CameraMoveRotation(camera, time, pos, vector, cameraByIndex[9] / 1000f, null);
+			Vector3 minRotation = MathTool.getMinRoate(camera.transform.eulerAngles, lookAtTransform);
+			CameraTool.CameraMoveRotation(camera, time, pos, minRotation, cameraByIndex[9] / 1000f, null);
 		}
 
 		public static void CameraMoveRotation(Camera camera, float time, int cameraId, Action backCall)
@@ -185,8 +185,8 @@ namespace AssemblyCSharp
 			int[] cameraByIndex = StaticData.GetData<CommonObj>(1).getCameraByIndex(cameraId);
 			Vector3 pos = new Vector3(cameraByIndex[0] / 1000f, cameraByIndex[1] / 1000f, cameraByIndex[2] / 1000f);
 			Vector3 lookAtTransform = new Vector3(cameraByIndex[3] / 1000f, cameraByIndex[4] / 1000f, cameraByIndex[5] / 1000f);
-			Vector3 vector = MathTool.getMinRoate(camera.transform.eulerAngles, lookAtTransform);
-			CameraTool.CameraMoveRotation(camera, time, pos, vector, cameraByIndex[9] / 1000f, backCall);
+			Vector3 minRotation = MathTool.getMinRoate(camera.transform.eulerAngles, lookAtTransform);
+			CameraTool.CameraMoveRotation(camera, time, pos, minRotation, cameraByIndex[9] / 1000f, backCall);
 		}
 
 		public static void CameraMoveRotation(Camera camera, float time, Vector3 pos, Vector3 lookAtTransform, float field)
@@ -211,8 +211,8 @@ namespace AssemblyCSharp
 
 		public static void RemoveAllTween()
 		{
-			bool flag = CameraTool.id1 > 0;
-			if (flag)
+			bool moving = CameraTool.id1 > 0;
+			if (moving)
 			{
 				SuperTween.Instance.Remove(CameraTool.id1);
 				SuperTween.Instance.Remove(CameraTool.id2);
@@ -225,8 +225,8 @@ namespace AssemblyCSharp
 
 		public static void CameraMove(Camera camera, float time, Vector3 pos, Vector3 rot, float field, Action backCall)
 		{
-			Vector3 rot2 = MathTool.getMinRoate(camera.transform.eulerAngles, rot);
-			CameraTool.CameraMoveRotation(camera, time, pos, rot2, field, backCall);
+			Vector3 minRotation = MathTool.getMinRoate(camera.transform.eulerAngles, rot);
+			CameraTool.CameraMoveRotation(camera, time, pos, minRotation, field, backCall);
 		}
 
 		/// <summary>
@@ -236,8 +236,8 @@ namespace AssemblyCSharp
 		/// </summary>
 		public static void CameraMoveRotation(Camera camera, float time, Vector3 pos, Vector3 rot, float field, Action backCall)
 		{
-			bool flag = CameraTool.id1 > 0;
-			if (flag)
+			bool moving = CameraTool.id1 > 0;
+			if (moving)
 			{
 				SuperTween.Instance.Remove(CameraTool.id1);
 				SuperTween.Instance.Remove(CameraTool.id2);
@@ -251,8 +251,8 @@ namespace AssemblyCSharp
 				CameraTool.id1 = 0;
 				CameraTool.id2 = 0;
 				CameraTool.id3 = 0;
-				bool flag2 = backCall != null;
-				if (flag2)
+				bool hasBackCall = backCall != null;
+				if (hasBackCall)
 				{
 					backCall();
 				}

@@ -24,11 +24,11 @@ namespace AssemblyCSharp
 		{
 			// Drops the request during the handover window, when the current clip is already
 			// cleared but a pending one remains.
-			bool flag = CameraToolMax._curCameraUnit == null && CameraToolMax.NextCameraToolUnit != null;
-			if (!flag)
+			bool handoverPending = CameraToolMax._curCameraUnit == null && CameraToolMax.NextCameraToolUnit != null;
+			if (!handoverPending)
 			{
-				bool flag2 = CameraToolMax._curCameraUnit == null;
-				if (flag2)
+				bool idle = CameraToolMax._curCameraUnit == null;
+				if (idle)
 				{
 					CameraToolMax._curCameraUnit = unit;
 					unit.Play();
@@ -44,8 +44,8 @@ namespace AssemblyCSharp
 
 		public static void PlayCameraNext()
 		{
-			bool flag = CameraToolMax.NextCameraToolUnit != null;
-			if (flag)
+			bool hasNext = CameraToolMax.NextCameraToolUnit != null;
+			if (hasNext)
 			{
 				CameraToolUnitMax nextCameraToolUnit = CameraToolMax.NextCameraToolUnit;
 				CameraToolMax.NextCameraToolUnit = null;
@@ -55,8 +55,8 @@ namespace AssemblyCSharp
 
 		public static void PlayCameraStop()
 		{
-			bool flag = CameraToolMax._curCameraUnit != null;
-			if (flag)
+			bool isPlaying = CameraToolMax._curCameraUnit != null;
+			if (isPlaying)
 			{
 				CameraToolMax._curCameraUnit.Stop();
 			}
@@ -65,8 +65,8 @@ namespace AssemblyCSharp
 		public static void ClearCamera()
 		{
 			CameraToolMax.NextCameraToolUnit = null;
-			bool flag = CameraToolMax._curCameraUnit != null;
-			if (flag)
+			bool isPlaying = CameraToolMax._curCameraUnit != null;
+			if (isPlaying)
 			{
 				CameraToolMax._curCameraUnit.Destroy();
 				CameraToolMax._curCameraUnit = null;

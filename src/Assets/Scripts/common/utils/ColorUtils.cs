@@ -24,10 +24,10 @@ namespace Assets.Scripts.common.utils
         {
             // The hex output is lowercase and unpadded, e.g. 10 becomes "a", so each part is
             // passed through GetX2Format.
-            string str = Convert.ToString(Convert.ToInt32((float)(color.r * 255f)), 0x10);
-            string text1 = Convert.ToString(Convert.ToInt32((float)(color.g * 255f)), 0x10);
-            string text2 = Convert.ToString(Convert.ToInt32((float)(color.b * 255f)), 0x10);
-            return ("#" + StringUtil.GetX2Format(str) + StringUtil.GetX2Format(text1) + StringUtil.GetX2Format(text2));
+            string redHex = Convert.ToString(Convert.ToInt32((float)(color.r * 255f)), 0x10);
+            string greenHex = Convert.ToString(Convert.ToInt32((float)(color.g * 255f)), 0x10);
+            string blueHex = Convert.ToString(Convert.ToInt32((float)(color.b * 255f)), 0x10);
+            return ("#" + StringUtil.GetX2Format(redHex) + StringUtil.GetX2Format(greenHex) + StringUtil.GetX2Format(blueHex));
         }
     }
 }
