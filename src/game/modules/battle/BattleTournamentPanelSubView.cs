@@ -163,11 +163,11 @@ namespace game.modules.battle
                 TournamentManager.Instance.SendTalking(value);
                 // The cooldown length comes from chat_cd in config. The delay is tagged
                 // "Battle_tag" so it can be handled along with the other battle delays.
-                int num = SuperTween.Instance.DelayCall((float)StaticData.GetData<RoomCommonObj>(1).chat_cd, delegate
+                int delayId = SuperTween.Instance.DelayCall((float)StaticData.GetData<RoomCommonObj>(1).chat_cd, delegate
                 {
                     this._notTalking = false;
                 });
-                SuperTween.Instance.SetTag(num, "Battle_tag");
+                SuperTween.Instance.SetTag(delayId, "Battle_tag");
             }
         }
 
@@ -179,21 +179,21 @@ namespace game.modules.battle
             {
                 this.Panel_dialog_our.SetActive(true);
                 this.Text_dialog_our.text = TextCsv.Load("UI_room_" + pd.dialogType, new object[0]);
-                int num = SuperTween.Instance.DelayCall(3f, delegate
+                int delayId = SuperTween.Instance.DelayCall(3f, delegate
                 {
                     this.Panel_dialog_our.SetActive(false);
                 });
-                SuperTween.Instance.SetTag(num, "Battle_tag");
+                SuperTween.Instance.SetTag(delayId, "Battle_tag");
             }
             else
             {
                 this.Panel_dialog_opposite.SetActive(true);
                 this.Text_dialog_opposite.text = TextCsv.Load("UI_room_" + pd.dialogType, new object[0]);
-                int num2 = SuperTween.Instance.DelayCall(3f, delegate
+                int delayId = SuperTween.Instance.DelayCall(3f, delegate
                 {
                     this.Panel_dialog_opposite.SetActive(false);
                 });
-                SuperTween.Instance.SetTag(num2, "Battle_tag");
+                SuperTween.Instance.SetTag(delayId, "Battle_tag");
             }
         }
 
@@ -232,10 +232,10 @@ namespace game.modules.battle
             // continueBattle, which unpauses it.
             BattleManager.Instance.battleProcessController.PauseBattleProcess(true);
             TouchEffectController.Instance.HideTouchEffect();
-            string title = "UI_button_common_2";
-            string text = "UI_button_common_3";
-            string text2 = TextCsv.Load("UI_room_25", new object[0]);
-            CommonUITool.ShowCommonDialog("text_common_title", text2, text, new Action(this.continueBattle), true, title, new Action(this.GiveUpHandler), new Action(this.continueBattle));
+            string cancelBtnTextId = "UI_button_common_2";
+            string confirmBtnTextId = "UI_button_common_3";
+            string content = TextCsv.Load("UI_room_25", new object[0]);
+            CommonUITool.ShowCommonDialog("text_common_title", content, confirmBtnTextId, new Action(this.continueBattle), true, cancelBtnTextId, new Action(this.GiveUpHandler), new Action(this.continueBattle));
         }
 
         private void continueBattle()
@@ -327,21 +327,21 @@ namespace game.modules.battle
         /// </summary>
         public void RefreshData()
         {
-            List<MatchHeroData> list = new List<MatchHeroData>();
-            foreach (MatchHeroData current in TournamentManager.Instance.OwnerHeroDatas)
+            List<MatchHeroData> placedOrDeadHeroes = new List<MatchHeroData>();
+            foreach (MatchHeroData heroData in TournamentManager.Instance.OwnerHeroDatas)
             {
-                if (current.IsProcess || current.IsDead)
+                if (heroData.IsProcess || heroData.IsDead)
                 {
-                    list.Add(current);
+                    placedOrDeadHeroes.Add(heroData);
                 }
             }
-            foreach (MatchHeroData current2 in list)
+            foreach (MatchHeroData heroData in placedOrDeadHeroes)
             {
-                TournamentManager.Instance.OwnerHeroDatas.Remove(current2);
+                TournamentManager.Instance.OwnerHeroDatas.Remove(heroData);
             }
-            foreach (MatchHeroData current3 in list)
+            foreach (MatchHeroData heroData in placedOrDeadHeroes)
             {
-                TournamentManager.Instance.OwnerHeroDatas.Insert(0, current3);
+                TournamentManager.Instance.OwnerHeroDatas.Insert(0, heroData);
             }
             for (int i = 0; i < 6; i++)
             {
