@@ -162,16 +162,16 @@ namespace game.modules.campaign
                 case 1: // 战斗结束时我方剩余血量<=x%
                     // If User1TotalHp is zero the float division gives NaN or infinity instead of
                     // throwing.
-                    float num1 = (float)BattleManager.Instance.battleView.CurrentMyHp / (float)BattleManager.Instance.battleView.User1TotalHp;
+                    float hpRatio = (float)BattleManager.Instance.battleView.CurrentMyHp / (float)BattleManager.Instance.battleView.User1TotalHp;
                     // Fails when remaining HP is at or below value percent; for example, 30 of 100
                     // HP with value 30 fails.
-                    if (num1 <= (float)value / 100)
+                    if (hpRatio <= (float)value / 100)
                         result = false;
                     break;
                 case 2: // 本局POT/ALL 比值大于x%（注意： ALL指你的回合出色反开的点也算，惊喜翻转开出来的点不算）
                     // A ComboNum of zero gives NaN, and NaN < x is false, so the star is kept.
-                    float num = (float)BattleManager.Instance.PerfectNum / (float)BattleManager.Instance.ComboNum;
-                    if (num < (float)value / 100)
+                    float perfectRatio = (float)BattleManager.Instance.PerfectNum / (float)BattleManager.Instance.ComboNum;
+                    if (perfectRatio < (float)value / 100)
                         result = false;
                     break;
                 case 3: // 战斗达成x连击
@@ -181,16 +181,16 @@ namespace game.modules.campaign
                         result = false;
                     break;
                 case 4: // 结束时替补上场的宝可梦总数小于等于x
-                    int num2 = 0;
+                    int deadCount = 0;
                     BaseRoleData roleData;
                     // Checks role slots 0 to 5 and counts only non-null roles with hasNoHp.
                     for (int i = 0; i < 6; i++)
                     {
                         roleData = BattleRoleDataManager.Instance.getRoleData(i);
                         if (roleData != null && roleData.hasNoHp)
-                            num2++;
+                            deadCount++;
                     }
-                    if (num2 > value)
+                    if (deadCount > value)
                         result = false;
                     break;
             }
