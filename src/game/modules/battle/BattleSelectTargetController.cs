@@ -53,20 +53,20 @@ namespace game.modules.battle
 				{
 					for (int i = 6; i < 9; i++)
 					{
-						BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(i);
-						if (roleData != null && !roleData.hasNoHp)
+						BaseRoleData frontRoleData = BattleRoleDataManager.Instance.getRoleData(i);
+						if (frontRoleData != null && !frontRoleData.hasNoHp)
 						{
 							return;
 						}
 					}
 				}
 				// The clicked slot must hold data, as it is dereferenced without a check.
-				BaseRoleData roleData2 = BattleRoleDataManager.Instance.getRoleData(source);
+				BaseRoleData clickedRoleData = BattleRoleDataManager.Instance.getRoleData(source);
 				if (source != this._selectTargetEnemy)
 				{
 					SoundPlay.Instance.PlayEffectByID(19);
 				}
-				if (!roleData2.hasNoHp)
+				if (!clickedRoleData.hasNoHp)
 				{
 					// Tapping the already selected enemy confirms it and triggers the combo action
 					// instead of reselecting.
@@ -100,13 +100,13 @@ namespace game.modules.battle
 		/// </summary>
 		private void refreshSelectTarget(SimpleEvent e)
 		{
-			BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(this._selectTargetEnemy);
-			if (roleData == null || roleData.hasNoHp)
+			BaseRoleData targetRoleData = BattleRoleDataManager.Instance.getRoleData(this._selectTargetEnemy);
+			if (targetRoleData == null || targetRoleData.hasNoHp)
 			{
 				for (int i = 6; i < 12; i++)
 				{
-					BaseRoleData roleData2 = BattleRoleDataManager.Instance.getRoleData(i);
-					if (roleData2 != null && !roleData2.hasNoHp)
+					BaseRoleData enemyRoleData = BattleRoleDataManager.Instance.getRoleData(i);
+					if (enemyRoleData != null && !enemyRoleData.hasNoHp)
 					{
 						this._selectTargetEnemy = i;
 						break;
@@ -173,14 +173,14 @@ namespace game.modules.battle
 		{
 			if (isOwner)
 			{
-				BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(this._selectTargetEnemy);
+				BaseRoleData targetRoleData = BattleRoleDataManager.Instance.getRoleData(this._selectTargetEnemy);
 				// The current target slot must hold data here, unlike in refreshSelectTarget.
-				if (roleData.hasNoHp)
+				if (targetRoleData.hasNoHp)
 				{
 					for (int i = 6; i < 12; i++)
 					{
-						BaseRoleData roleData2 = BattleRoleDataManager.Instance.getRoleData(i);
-						if (roleData2 != null && !roleData2.hasNoHp)
+						BaseRoleData enemyRoleData = BattleRoleDataManager.Instance.getRoleData(i);
+						if (enemyRoleData != null && !enemyRoleData.hasNoHp)
 						{
 							this._selectTargetEnemy = i;
 							break;
@@ -193,38 +193,38 @@ namespace game.modules.battle
 			{
 				// The opponent picks randomly among living allies in front slots (source below 3)
 				// first, and only from back slots when no front ally lives.
-				List<int> list = new List<int>();
-				List<int> list2 = new List<int>();
+				List<int> frontSources = new List<int>();
+				List<int> backSources = new List<int>();
 				for (int j = 0; j < 6; j++)
 				{
-					BaseRoleData roleData3 = BattleRoleDataManager.Instance.getRoleData(j);
-					if (roleData3 != null && !roleData3.hasNoHp)
+					BaseRoleData allyRoleData = BattleRoleDataManager.Instance.getRoleData(j);
+					if (allyRoleData != null && !allyRoleData.hasNoHp)
 					{
-						if (roleData3.source < 3)
+						if (allyRoleData.source < 3)
 						{
-							list.Add(roleData3.source);
+							frontSources.Add(allyRoleData.source);
 						}
 						else
 						{
-							list2.Add(roleData3.source);
+							backSources.Add(allyRoleData.source);
 						}
 					}
 				}
 				// With no living ally both lists are empty and Random.Range(0, 0) returns 0, so
 				// indexing the empty list throws after the error log.
-				if (list.Count == 0 && list2.Count == 0)
+				if (frontSources.Count == 0 && backSources.Count == 0)
 				{
 					SuperDebug.LogError("报错了!!!!");
 				}
-				if (list.Count > 0)
+				if (frontSources.Count > 0)
 				{
-					int index = UnityEngine.Random.Range(0, list.Count);
-					this.target = list[index];
+					int frontIndex = UnityEngine.Random.Range(0, frontSources.Count);
+					this.target = frontSources[frontIndex];
 				}
 				else
 				{
-					int index2 = UnityEngine.Random.Range(0, list2.Count);
-					this.target = list2[index2];
+					int backIndex = UnityEngine.Random.Range(0, backSources.Count);
+					this.target = backSources[backIndex];
 				}
 			}
 		}
