@@ -242,12 +242,12 @@ public class UIWorldMapView : ViewBase
             if (i <= 1)
             {
                 var _regionobj = StaticData.GetData<CustomeRegionObj>(regionIdList[i]);
-                var list1 = new List<Transform>();
+                var chapterPoints = new List<Transform>();
                 for (int j = 0; j < _regionobj.region_chapter.Length; j++)
                 {
                     Transform _point =
                         PublicTools.FindChild(_worldMapObj, "Chapter_" + _regionobj.region_chapter[j]).transform;
-                    list1.Add(_point);
+                    chapterPoints.Add(_point);
                     var anim = PublicTools.FindChild(_point.gameObject, "S_WorldMap_Chapter_ONE_01").GetComponent<Animation>();
                     // Only the latest chapter plays its highlight animation.
                     if (CampaignDataManager.Instance.IsLastChapter(_regionobj.region_chapter[j]))
@@ -260,7 +260,7 @@ public class UIWorldMapView : ViewBase
                     }
 
                 }
-                _chapterRootDic[_regionobj.ID] = list1;
+                _chapterRootDic[_regionobj.ID] = chapterPoints;
             }
         }
     }

@@ -68,9 +68,9 @@ namespace AssemblyCSharp
 		{
 			ClearData();
 			
-			int num = friend.pvp_data.Count;
+			int friendCount = friend.pvp_data.Count;
 
-            for (int i = 0; i < num; ++i)
+            for (int i = 0; i < friendCount; ++i)
 			{
 				heropvp _pvpData = friend.pvp_data[i];
 
@@ -90,9 +90,9 @@ namespace AssemblyCSharp
 			}
 			
 			
-			int num2 = enemy.pvp_data.Count;
+			int enemyCount = enemy.pvp_data.Count;
 
-            for (int i = 0; i < num2; ++i)
+            for (int i = 0; i < enemyCount; ++i)
 			{
 				heropvp _pvpData = enemy.pvp_data[i];
 				bool ishero = StaticData.IsIDExists<HeroObj>(_pvpData.heroid);
