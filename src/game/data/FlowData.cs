@@ -131,7 +131,7 @@ namespace game.data
 				killAngerReward = this._skillSeq.kill_anger;
 				// Running index that is given only to skill_type 5 entries. attackNum later uses
 				// these indices to look up hit_distribute.
-				int num = 0;
+				int attackIndex = 0;
 				int count = this._skillSeq.efs.Count;
 				for (int i = 0; i < count; i++)
 				{
@@ -140,36 +140,36 @@ namespace game.data
 					// totalDamage is the sum of hp_dec over every effect, including repeated hits
 					// on the same target.
 					totalDamage += this._skillSeq.efs[i].hp_dec;
-					AttackData attackData2 = new AttackData();
-					attackData2.skillId = skillData.skillId;
+					AttackData attackData = new AttackData();
+					attackData.skillId = skillData.skillId;
 					if (_skillObj.skill_type == 5)
 					{
-						attackData2.attackIndex = num;
-						attackActionList.Add(num);
-						num++;
+						attackData.attackIndex = attackIndex;
+						attackActionList.Add(attackIndex);
+						attackIndex++;
 					}
-					attackData2.isCrit = this._skillSeq.efs[i].crit;
-					attackData2.isBlock = this._skillSeq.efs[i].parry;
-					attackData2.Damage = this._skillSeq.efs[i].hp_dec;
-					attackData2.AngerNum = this._skillSeq.efs[i].anger;
+					attackData.isCrit = this._skillSeq.efs[i].crit;
+					attackData.isBlock = this._skillSeq.efs[i].parry;
+					attackData.Damage = this._skillSeq.efs[i].hp_dec;
+					attackData.AngerNum = this._skillSeq.efs[i].anger;
 					if (this._skillSeq.efs[i].abdmg.Count > 0)
 					{
-						attackData2.ProtectedDamage = this._skillSeq.efs[i].abdmg[0].value_chg;
+						attackData.ProtectedDamage = this._skillSeq.efs[i].abdmg[0].value_chg;
 					}
 					for (int j = 0; j < this._skillSeq.efs[i].atk_behind_eft.Count; j++)
 					{
-						addeffect addeffect2 = this._skillSeq.efs[i].atk_behind_eft[j];
-						if (addeffect2.type == 1)
+						addeffect addeffect = this._skillSeq.efs[i].atk_behind_eft[j];
+						if (addeffect.type == 1)
 						{
-							attackData2.BackBloodNum = addeffect2.value;
+							attackData.BackBloodNum = addeffect.value;
 						}
-						else if (addeffect2.type == 2)
+						else if (addeffect.type == 2)
 						{
-							attackData2.ReDamageNum = addeffect2.value;
+							attackData.ReDamageNum = addeffect.value;
 						}
-						else if (addeffect2.type == 3)
+						else if (addeffect.type == 3)
 						{
-							attackData2.OutBloodNum = addeffect2.value;
+							attackData.OutBloodNum = addeffect.value;
 						}
 					}
 					// Keyed by target id. A target hit more than once gets several AttackData
@@ -178,7 +178,7 @@ namespace game.data
 					{
 						attackDataDic[targetid] = new List<AttackData>();
 					}
-					attackDataDic[targetid].Add(attackData2);
+					attackDataDic[targetid].Add(attackData);
 				}
 			}
 			int buf_back_count = this._skillSeq.buf_back.Count;
@@ -233,21 +233,21 @@ namespace game.data
 				else
 				{
 					this.isHold = false;
-					int num = BattleManager.Instance.battleSelectTargetController.CurrentSelectEnemy;
+					int selectEnemySource = BattleManager.Instance.battleSelectTargetController.CurrentSelectEnemy;
 					// In the guide demonstration the target is forced by attacker slot, overriding
 					// the player's selection.
 					if (GuideDemonstration.isStart && GuideDemonstration.Instance.nowIndex == 1006)
 					{
 						if (this.source == 7 || this.source == 9)
 						{
-							num = 0;
+							selectEnemySource = 0;
 						}
 						if (this.source == 8 || this.source == 10)
 						{
-							num = 1;
+							selectEnemySource = 1;
 						}
 					}
-					attackDataDic = game.common.tools.BattleTool.GenerateAttackDataList(this.source, num, this.skillData, target, generateBuff, this.attackType, combo, false);
+					attackDataDic = game.common.tools.BattleTool.GenerateAttackDataList(this.source, selectEnemySource, this.skillData, target, generateBuff, this.attackType, combo, false);
 					this.attackerChangeAnger = this.skillData.skillObj.atk_energy_change;
 				}
 			}
@@ -256,12 +256,12 @@ namespace game.data
 				_skillId = RoleData.Skill_Little;
 				_skillObj = RoleData.Skill_Little_obj;
 				skillData = RoleData.skillLittleData;
-				int num2 = BattleManager.Instance.battleSelectTargetController.CurrentSelectEnemy;
+				int selectEnemySource = BattleManager.Instance.battleSelectTargetController.CurrentSelectEnemy;
 				if (GuideDemonstration.isStart && GuideDemonstration.Instance.nowIndex == 1018 && this.source == 7)
 				{
-					num2 = 0;
+					selectEnemySource = 0;
 				}
-				attackDataDic = game.common.tools.BattleTool.GenerateAttackDataList(this.source, num2, this.skillData, target, generateBuff, this.attackType, combo, false);
+				attackDataDic = game.common.tools.BattleTool.GenerateAttackDataList(this.source, selectEnemySource, this.skillData, target, generateBuff, this.attackType, combo, false);
 				this.attackerChangeAnger = this.skillData.skillObj.atk_energy_change;
 				if (this.source < 6)
 				{
@@ -277,23 +277,23 @@ namespace game.data
 				_skillId = RoleData.Skill_Big;
 				_skillObj = RoleData.Skill_Big_obj;
 				skillData = RoleData.skillBigData;
-				int num3 = BattleManager.Instance.battleSelectTargetController.CurrentSelectEnemy;
+				int selectEnemySource = BattleManager.Instance.battleSelectTargetController.CurrentSelectEnemy;
 				if (Guide.isStart && Guide.Instance.nowIndex == 10104 && BattleManager.Instance.battleMaveController.Mave == 2)
 				{
 					if (this.source == 7)
 					{
-						num3 = 5;
+						selectEnemySource = 5;
 					}
-					attackDataDic = game.common.tools.BattleTool.GenerateGuideAttackDataList(this.source, num3, this.skillData, target, generateBuff, this.attackType, combo, false);
+					attackDataDic = game.common.tools.BattleTool.GenerateGuideAttackDataList(this.source, selectEnemySource, this.skillData, target, generateBuff, this.attackType, combo, false);
 				}
 				else if (GuideDemonstration.isStart && GuideDemonstration.Instance.nowIndex == 1012 && this.source == 7)
 				{
-					num3 = 1;
-					attackDataDic = game.common.tools.BattleTool.GenerateAttackDataList(this.source, num3, this.skillData, target, generateBuff, this.attackType, combo, false);
+					selectEnemySource = 1;
+					attackDataDic = game.common.tools.BattleTool.GenerateAttackDataList(this.source, selectEnemySource, this.skillData, target, generateBuff, this.attackType, combo, false);
 				}
 				else
 				{
-					attackDataDic = game.common.tools.BattleTool.GenerateAttackDataList(this.source, num3, this.skillData, target, generateBuff, this.attackType, combo, false);
+					attackDataDic = game.common.tools.BattleTool.GenerateAttackDataList(this.source, selectEnemySource, this.skillData, target, generateBuff, this.attackType, combo, false);
 				}
 				// The big skill always reports -1000 anger and drains the caster right away.
 				// flowDataPreHandle drains it again with -10000.
@@ -304,38 +304,38 @@ namespace game.data
 			// is only predicted, not yet applied.
 			this.allDeadInThisAttack = TargetAllDead();
 			this.totalDamage = 0;
-			int num4 = 0;
-			int num5 = 0;
+			int targetDamage = 0;
+			int actionIndex = 0;
 			foreach (int key in attackDataDic.Keys)
 			{
-				BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(key);
-				List<AttackData> list = attackDataDic[key];
+				BaseRoleData targetRoleData = BattleRoleDataManager.Instance.getRoleData(key);
+				List<AttackData> attackDataList = attackDataDic[key];
 				if (!this.isHold)
 				{
 					// Non-hold attacks record the skill id per target under the current band. A
 					// target hit twice in one attack still gets the skill recorded once, since it
 					// is one key in attackDataDic.
 					int curBand = BattleManager.Instance.battleProcessController.CurBand;
-					if (!roleData.beAttackSkillListDic.ContainsKey(curBand))
+					if (!targetRoleData.beAttackSkillListDic.ContainsKey(curBand))
 					{
-						roleData.beAttackSkillListDic.Add(curBand, new List<int>());
+						targetRoleData.beAttackSkillListDic.Add(curBand, new List<int>());
 					}
-					roleData.beAttackSkillListDic[curBand].Add(_skillId);
+					targetRoleData.beAttackSkillListDic[curBand].Add(_skillId);
 				}
                 // Per-target damage sum, reset for each target, which WillDead uses to predict the
                 // kill.
-                num4 = 0;
-				for (int j = 0; j < list.Count; j++)
+                targetDamage = 0;
+				for (int j = 0; j < attackDataList.Count; j++)
 				{
-					AttackData attackData = list[j];
+					AttackData attackData = attackDataList[j];
 					this.totalDamage += attackData.Damage;
-					num4 += attackData.Damage;
+					targetDamage += attackData.Damage;
 					if (attackData.Damage < 0)
 					{
 						// Anger gained from a hit is the maximum energy scaled by the hp change
 						// rate and rounded up. For example, energy_max 1000 and a rate of 0.1234
 						// give 123.4, so 124. A zero or positive Damage gives 0 anger.
-						attackData.AngerNum = (int)Math.Ceiling(StaticData.GetData<CommonObj>(1).energy_max * roleData.GetChangedHpRate(attackData.Damage));
+						attackData.AngerNum = (int)Math.Ceiling(StaticData.GetData<CommonObj>(1).energy_max * targetRoleData.GetChangedHpRate(attackData.Damage));
 					}
 					else
 					{
@@ -343,11 +343,11 @@ namespace game.data
 					}
 					// Action indices run from 0 across all targets in dictionary order, not per
 					// target.
-					attackActionList.Add(num5++);
+					attackActionList.Add(actionIndex++);
 				}
 				// Kill rewards add up for each target predicted to die, so killing two targets
 				// doubles them.
-				if (!this.isHold && roleData.WillDead(num4))
+				if (!this.isHold && targetRoleData.WillDead(targetDamage))
 				{
 					this.killAngerReward += this.TrueRoleData.KillTargetEnergy;
 					this.killAngerByBuff += this.TrueRoleData.killAddAnger();
@@ -362,8 +362,8 @@ namespace game.data
 				}
 				else
 				{
-					BaseRoleData roleData2 = BattleRoleDataManager.Instance.getRoleData(TrueRoleData.source);
-					geneAttackAddAnger = (int)roleData2.GetGeneEffectByType(GeneEffectType.attackAddAnger);
+					BaseRoleData attackerRoleData = BattleRoleDataManager.Instance.getRoleData(TrueRoleData.source);
+					geneAttackAddAnger = (int)attackerRoleData.GetGeneEffectByType(GeneEffectType.attackAddAnger);
 				}
 			}
 		}
@@ -371,7 +371,7 @@ namespace game.data
 		/// <summary>
 		/// Applies ATTACK_PRE sub-buffs for each target, then rolls the skill's own buffs.
 		/// targetSourceList must not be empty, because its first element is the condition target.
-		/// With inheritance, list2 is the caller's list, so the swap below reorders that list in
+		/// With inheritance, targetSources is the caller's list, so the swap below reorders that list in
 		/// place.
 		/// </summary>
 		public void generateBuff(List<int> targetSourceList, int skillSource)
@@ -382,66 +382,66 @@ namespace game.data
 				BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(targetSourceList[i]);
 				BattleRoleDataManager.Instance.getRoleData(skillSource).handleSubBuff(BuffHappenTime.ATTACK_PRE, roleData, null);
 			}
-			foreach (BuffData current in this.skillData.BuffDataDic.Values)
+			foreach (BuffData skillBuff in this.skillData.BuffDataDic.Values)
 			{
-				if (current.buffObj.buff_type != 2 && current.buffObj.buff_type != 3 && !current.buffObj.is_attacked_trigger && CommonTool.ConditionSuccess(current.buffObj.pre_condition_id, BattleRoleDataManager.Instance.getRoleData(skillSource), BattleRoleDataManager.Instance.getRoleData(targetSourceList[0])))
+				if (skillBuff.buffObj.buff_type != 2 && skillBuff.buffObj.buff_type != 3 && !skillBuff.buffObj.is_attacked_trigger && CommonTool.ConditionSuccess(skillBuff.buffObj.pre_condition_id, BattleRoleDataManager.Instance.getRoleData(skillSource), BattleRoleDataManager.Instance.getRoleData(targetSourceList[0])))
 				{
-					List<BaseRoleData> list = new List<BaseRoleData>();
-					if (current.buffObj.inheritance_skill_target)
+					List<BaseRoleData> buffTargets = new List<BaseRoleData>();
+					if (skillBuff.buffObj.inheritance_skill_target)
 					{
-						List<int> list2 = targetSourceList;
-						for (int j = 0; j < list2.Count; j++)
+						List<int> targetSources = targetSourceList;
+						for (int j = 0; j < targetSources.Count; j++)
 						{
 							// Moves the selected enemy to the front so that a later count limit
 							// keeps it first.
-							if (list2[j] == BattleManager.Instance.battleSelectTargetController.CurrentSelectEnemy)
+							if (targetSources[j] == BattleManager.Instance.battleSelectTargetController.CurrentSelectEnemy)
 							{
-								int value = list2[j];
-								list2[j] = list2[0];
-								list2[0] = value;
+								int value = targetSources[j];
+								targetSources[j] = targetSources[0];
+								targetSources[0] = value;
 								break;
 							}
 						}
-						list2 = BuffTool.FilterSex(list2, current.buffObj.target_sex);
-						list2 = BuffTool.FilterCareer(list2, current.buffObj.target_career);
-						list2 = BuffTool.FilterPai(list2, current.buffObj.target_pai);
-						list2 = BuffTool.FilterHeroId(list2, current.buffObj.target_hero_list);
-						list2 = BuffTool.FilterFormation(list2, current.buffObj.target_area);
+						targetSources = BuffTool.FilterSex(targetSources, skillBuff.buffObj.target_sex);
+						targetSources = BuffTool.FilterCareer(targetSources, skillBuff.buffObj.target_career);
+						targetSources = BuffTool.FilterPai(targetSources, skillBuff.buffObj.target_pai);
+						targetSources = BuffTool.FilterHeroId(targetSources, skillBuff.buffObj.target_hero_list);
+						targetSources = BuffTool.FilterFormation(targetSources, skillBuff.buffObj.target_area);
 						// The shuffle runs before FilterNum, so the count limit picks a random
 						// subset.
-						if (current.buffObj.is_target_random)
+						if (skillBuff.buffObj.is_target_random)
 						{
-							for (int j = 0; j < list2.Count; j++)
+							for (int j = 0; j < targetSources.Count; j++)
 							{
-								int index = UnityEngine.Random.Range(0, list2.Count);
-								int value2 = list2[j];
-								list2[j] = list2[index];
-								list2[index] = value2;
+								int index = UnityEngine.Random.Range(0, targetSources.Count);
+								int value2 = targetSources[j];
+								targetSources[j] = targetSources[index];
+								targetSources[index] = value2;
 							}
 						}
-						list2 = BuffTool.FilterNum(list2, current.Target_num);
-						foreach (int current3 in list2)
+						targetSources = BuffTool.FilterNum(targetSources, skillBuff.Target_num);
+						foreach (int targetSource in targetSources)
 						{
-							list.Add(BattleRoleDataManager.Instance.getRoleData(current3));
+							buffTargets.Add(BattleRoleDataManager.Instance.getRoleData(targetSource));
 						}
 					}
 					else
 					{
-						list = BuffTool.FilterBuffTargetList(BattleRoleDataManager.Instance.getRoleData(skillSource), current, targetSourceList[0]);
+						buffTargets = BuffTool.FilterBuffTargetList(BattleRoleDataManager.Instance.getRoleData(skillSource), skillBuff, targetSourceList[0]);
 					}
-					foreach (BaseRoleData current2 in list)
+					foreach (BaseRoleData buffTarget in buffTargets)
 					{
-						if (BuffTool.BuffWork(current, current.level, BattleRoleDataManager.Instance.getRoleData(skillSource), current2))
+						if (BuffTool.BuffWork(skillBuff, skillBuff.level, BattleRoleDataManager.Instance.getRoleData(skillSource), buffTarget))
 						{
-							BuffData buffData = current.Clone();
+							BuffData buffData = skillBuff.Clone();
 							buffData.source = skillSource;
-							buffData.targetSource = current2.source;
+							buffData.targetSource = buffTarget.source;
 							// happen_type 0 applies at once. Any other type is kept in
 							// backBuffDataList and applied by handleBackBuff after the hit.
 							if (buffData.buffObj.happen_type == 0)
 							{
 								buffData.leftRound = buffData.Round_num;
-								current2.addOneBuff(buffData);
+								buffTarget.addOneBuff(buffData);
 							}
 							else
 							{
@@ -489,27 +489,27 @@ namespace game.data
 		/// </summary>
 		private void bufChangeHpOrAnger(List<bufect> bufect_list)
 		{
-			int num = bufect_list.Count;
-			for (int i = 0; i < num; i++)
+			int count = bufect_list.Count;
+			for (int i = 0; i < count; i++)
 			{
 				bufect bufect = bufect_list[i];
 				BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(bufect.targetid);
 				BattleRole roleByIndex = BattleManager.Instance.battleRoleController.GetRoleByIndex(bufect.targetid);
 				if (bufect.value_type == 3)
 				{
-					int num2;
+					int numColor;
 					if (bufect.value > 0)
 					{
-						num2 = 1;
+						numColor = 1;
 					}
 					else
 					{
-						num2 = 2;
+						numColor = 2;
 					}
-					bool flag = roleData.changeHp(bufect.value, DamageType.Normal);
-					if (!flag)
+					bool died = roleData.changeHp(bufect.value, DamageType.Normal);
+					if (!died)
 					{
-						BattleDamageNumNewTool.Instance.GetDamageNum(bufect.targetid, Math.Abs(bufect.value).ToString(), num2, default(int), roleByIndex.gameObject, false);
+						BattleDamageNumNewTool.Instance.GetDamageNum(bufect.targetid, Math.Abs(bufect.value).ToString(), numColor, default(int), roleByIndex.gameObject, false);
 					}
 				}
 				else if (bufect.value_type == 18)
@@ -540,8 +540,8 @@ namespace game.data
 				for (int i = 0; i < count; i++)
 				{
 					buffdel buffdel = this._skillSeq.bufdel_pre[i];
-					BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(buffdel.targetid);
-					roleData.removeOnePvpBuff(buffdel.bufid);
+					BaseRoleData targetRoleData = BattleRoleDataManager.Instance.getRoleData(buffdel.targetid);
+					targetRoleData.removeOnePvpBuff(buffdel.bufid);
 				}
 				int count2 = this._skillSeq.buf_pre.Count;
 				for (int j = 0; j < count2; j++)
@@ -552,8 +552,8 @@ namespace game.data
 					buffData.source = this._skillSeq.from;
 					buffData.targetSource = buffadd.targetid;
 					buffData.buffValue = buffadd.value;
-					BaseRoleData roleData2 = BattleRoleDataManager.Instance.getRoleData(buffData.targetSource);
-					roleData2.addOnePvpBuff(buffData);
+					BaseRoleData targetRoleData = BattleRoleDataManager.Instance.getRoleData(buffData.targetSource);
+					targetRoleData.addOnePvpBuff(buffData);
 				}
 			}
 		}
@@ -586,26 +586,26 @@ namespace game.data
 				for (int i = 0; i < count; i++)
 				{
 					buffdel buffdel = this._skillSeq.bufdel_back[i];
-					BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(buffdel.targetid);
-					roleData.removeOnePvpBuff(buffdel.bufid);
+					BaseRoleData targetRoleData = BattleRoleDataManager.Instance.getRoleData(buffdel.targetid);
+					targetRoleData.removeOnePvpBuff(buffdel.bufid);
 				}
 			}
 			using (List<BuffData>.Enumerator enumerator = this.backBuffDataList.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
-					BuffData current = enumerator.Current;
-					BaseRoleData roleData2 = BattleRoleDataManager.Instance.getRoleData(current.targetSource);
+					BuffData backBuff = enumerator.Current;
+					BaseRoleData targetRoleData = BattleRoleDataManager.Instance.getRoleData(backBuff.targetSource);
 					if (BattleManager.Instance.BattleType == EBattleType.PVP || BattleManager.Instance.BattleType == EBattleType.Treasure || BattleManager.Instance.BattleType == EBattleType.PVT || BattleManager.Instance.BattleType == EBattleType.FriendFight || BattleManager.Instance.BattleType == EBattleType.Ladder || BattleManager.Instance.BattleType == EBattleType.GuildBattle || BattleManager.Instance.BattleType == EBattleType.SSAttackReport || BattleManager.Instance.BattleType == EBattleType.WorldBoss)
 					{
-						roleData2.addOnePvpBuff(current);
+						targetRoleData.addOnePvpBuff(backBuff);
 					}
 					else
 					{
-						roleData2.addOneBuff(current);
-						if (current.buffObj.buff_subType == 1)
+						targetRoleData.addOneBuff(backBuff);
+						if (backBuff.buffObj.buff_subType == 1)
 						{
-							BuffTool.damageToHp(current, roleData2, -this.totalDamage);
+							BuffTool.damageToHp(backBuff, targetRoleData, -this.totalDamage);
 						}
 					}
 				}
@@ -793,31 +793,31 @@ namespace game.data
 			{
 				return false;
 			}
-			int num = 0;
-			int num2 = 0;
+			int firstSlot = 0;
+			int endSlot = 0;
 			if (this.isOwner)
 			{
-				num = 6;
-				num2 = 12;
+				firstSlot = 6;
+				endSlot = 12;
 			}
 			else
 			{
-				num = 0;
-				num2 = 6;
+				firstSlot = 0;
+				endSlot = 6;
 			}
 			bool result = true;
-			for (int i = num; i < num2; i++)
+			for (int i = firstSlot; i < endSlot; i++)
 			{
 				BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(i);
-				int num3 = 0;
+				int targetDamage = 0;
 				if (this.attackDataDic.ContainsKey(i))
 				{
 					for (int j = 0; j < this.attackDataDic[i].Count; j++)
 					{
-						num3 += this.attackDataDic[i][j].Damage;
+						targetDamage += this.attackDataDic[i][j].Damage;
 					}
 				}
-				if (roleData != null && !roleData.hasNoHp && !roleData.WillDead(num3))
+				if (roleData != null && !roleData.hasNoHp && !roleData.WillDead(targetDamage))
 				{
 					result = false;
 					break;
@@ -934,46 +934,46 @@ namespace game.data
 				if (this._targetRoleExcept == null)
 				{
 					this._targetRoleExcept = new List<int>();
-					List<int> list = new List<int>();
-					int num = this.target.Count;
+					List<int> nonTargets = new List<int>();
+					int count = this.target.Count;
 					for (int i = 0; i < 12; i++)
 					{
-						bool flag = false;
-						for (int j = 0; j < num; j++)
+						bool isTarget = false;
+						for (int j = 0; j < count; j++)
 						{
 							if (this.target[j] == i)
 							{
-								flag = true;
+								isTarget = true;
 								break;
 							}
 						}
-						if (!flag)
+						if (!isTarget)
 						{
-							if (!list.Contains(i))
+							if (!nonTargets.Contains(i))
 							{
-								list.Add(i);
+								nonTargets.Add(i);
 							}
 						}
 					}
-					if (list.Contains(this.source))
+					if (nonTargets.Contains(this.source))
 					{
-						list.Remove(this.source);
+						nonTargets.Remove(this.source);
 					}
 					if (BattleManager.Instance.battleRoleController.IsDoubleSkill(this))
 					{
 						BattleRole doubleRole = BattleManager.Instance.battleRoleController.GetDoubleRole(this);
-						if (list.Contains(doubleRole.PlaceIndex))
+						if (nonTargets.Contains(doubleRole.PlaceIndex))
 						{
-							list.Remove(doubleRole.PlaceIndex);
+							nonTargets.Remove(doubleRole.PlaceIndex);
 						}
 					}
-					num = list.Count;
-					for (int k = 0; k < num; k++)
+					count = nonTargets.Count;
+					for (int k = 0; k < count; k++)
 					{
-						BattleRole roleByIndex = BattleManager.Instance.battleRoleController.GetRoleByIndex(list[k]);
+						BattleRole roleByIndex = BattleManager.Instance.battleRoleController.GetRoleByIndex(nonTargets[k]);
 						if (roleByIndex != null)
 						{
-							this._targetRoleExcept.Add(list[k]);
+							this._targetRoleExcept.Add(nonTargets[k]);
 						}
 					}
 				}
