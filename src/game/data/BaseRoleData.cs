@@ -486,12 +486,12 @@ namespace game.data
                         }
                         // A new BuffData is made for every trigger, so the template buff's own
                         // leftRound and source are never changed.
-                        BuffData buffData2 = new BuffData(data, buffData.level);
-                        if (baseRoleData != null && BuffTool.BuffWork(buffData2, buffData.level, this, targetHeroData))
+                        BuffData triggeredBuffData = new BuffData(data, buffData.level);
+                        if (baseRoleData != null && BuffTool.BuffWork(triggeredBuffData, buffData.level, this, targetHeroData))
                         {
-                            buffData2.source = this.source;
-                            buffData2.leftRound = buffData2.Round_num;
-                            baseRoleData.addOneBuff(buffData2);
+                            triggeredBuffData.source = this.source;
+                            triggeredBuffData.leftRound = triggeredBuffData.Round_num;
+                            baseRoleData.addOneBuff(triggeredBuffData);
                         }
                     }
                 }
@@ -535,9 +535,9 @@ namespace game.data
                         {
                             // Just above, buffData.source was set to this.source, so both role
                             // lookups return this character.
-                            BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(buffData.source);
-                            BaseRoleData roleData2 = BattleRoleDataManager.Instance.getRoleData(this.source);
-                            if (!CommonTool.ConditionSuccess(buffData.buffObj.start_condition_id, roleData, roleData2))
+                            BaseRoleData casterRoleData = BattleRoleDataManager.Instance.getRoleData(buffData.source);
+                            BaseRoleData holderRoleData = BattleRoleDataManager.Instance.getRoleData(this.source);
+                            if (!CommonTool.ConditionSuccess(buffData.buffObj.start_condition_id, casterRoleData, holderRoleData))
                             {
                                 continue;
                             }
@@ -569,9 +569,9 @@ namespace game.data
                     {
                         if (buffData.buffObj.compute_start)
                         {
-                            BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(buffData.source);
-                            BaseRoleData roleData2 = BattleRoleDataManager.Instance.getRoleData(this.source);
-                            if (!CommonTool.ConditionSuccess(buffData.buffObj.start_condition_id, roleData, roleData2))
+                            BaseRoleData casterRoleData = BattleRoleDataManager.Instance.getRoleData(buffData.source);
+                            BaseRoleData holderRoleData = BattleRoleDataManager.Instance.getRoleData(this.source);
+                            if (!CommonTool.ConditionSuccess(buffData.buffObj.start_condition_id, casterRoleData, holderRoleData))
                             {
                                 continue;
                             }
@@ -614,11 +614,11 @@ namespace game.data
                     list.Add(buffData);
                 }
             }
-            foreach (BuffData buffData2 in list)
+            foreach (BuffData removedBuff in list)
             {
-                this._buffList.Remove(buffData2);
-                int buff_subType = buffData2.buffObj.buff_subType;
-                this._buffDic[buff_subType].Remove(buffData2);
+                this._buffList.Remove(removedBuff);
+                int buff_subType = removedBuff.buffObj.buff_subType;
+                this._buffDic[buff_subType].Remove(removedBuff);
             }
         }
 
@@ -675,12 +675,12 @@ namespace game.data
         protected bool addOneBuffToBuffList(BuffData buffData)
         {
             bool result = false;
-            foreach (BuffData buffData2 in this._buffList)
+            foreach (BuffData existingBuffData in this._buffList)
             {
 				//如果buf列表中已经有相同名字的buf，则结束这个函数，不会执行后续的，添加逻辑 
-                if (buffData2.buffObj.ID == buffData.buffObj.ID)
+                if (existingBuffData.buffObj.ID == buffData.buffObj.ID)
                 {
-                    buffData2.leftRound = buffData.leftRound;
+                    existingBuffData.leftRound = buffData.leftRound;
                     result = true;
                     return true;
                 }
@@ -716,10 +716,10 @@ namespace game.data
             {
                 for (int i = buffData.param.Length, j = 0; j < i; j++)
                 {
-                    BuffData buffData2 = new BuffData((int)buffData.param[j], buffData.level);
-                    buffData2.source = buffData.source;
-                    buffData2.leftRound = buffData2.Round_num;
-                    this.addOneHaloBuff(buffData2);
+                    BuffData childBuffData = new BuffData((int)buffData.param[j], buffData.level);
+                    childBuffData.source = buffData.source;
+                    childBuffData.leftRound = childBuffData.Round_num;
+                    this.addOneHaloBuff(childBuffData);
                 }
             }
             else
@@ -918,8 +918,8 @@ namespace game.data
             //  气 类型buff 
             if (buffData.buffObj.buff_subType == 7)
             {
-                int num = (int)buffData.attack_value;
-                this.changeAngerNum(num, true, true);
+                int anger = (int)buffData.attack_value;
+                this.changeAngerNum(anger, true, true);
             }
 			
 			//属性临时加成，buff触发后就会加成然后，然后不会进行维护，所以要注意管理它的delete e
@@ -930,24 +930,24 @@ namespace game.data
                 // 10 percent plus 5 gives 85, moved from the holder to the caster.
                 // removeOneBuffLogic recomputes and reverses it, so the static value must not
                 // change while the buff is active.
-                int num2 = (int)buffData.param[0];
-                double num3 = buffData.param[1];
-                double num4 = buffData.param[2];
-                BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(buffData.source);
-                BaseRoleData roleData2 = BattleRoleDataManager.Instance.getRoleData(this.source);
-                double num5 = Math.Ceiling(roleData2.GetStaticAttribute((AttributeType)num2) * num3 / 100 + num4);
-                roleData.drawAttributeDic[(AttributeType)num2] += num5;
-                roleData2.drawAttributeDic[(AttributeType)num2] -= num5;
+                int attributeType = (int)buffData.param[0];
+                double rate = buffData.param[1];
+                double flatValue = buffData.param[2];
+                BaseRoleData casterRoleData = BattleRoleDataManager.Instance.getRoleData(buffData.source);
+                BaseRoleData holderRoleData = BattleRoleDataManager.Instance.getRoleData(this.source);
+                double amount = Math.Ceiling(holderRoleData.GetStaticAttribute((AttributeType)attributeType) * rate / 100 + flatValue);
+                casterRoleData.drawAttributeDic[(AttributeType)attributeType] += amount;
+                holderRoleData.drawAttributeDic[(AttributeType)attributeType] -= amount;
             }
             if (buffData.buffObj.buff_subType == 23)
             {
-                BaseRoleData roleData3 = BattleRoleDataManager.Instance.getRoleData(buffData.source);
-                BaseRoleData roleData4 = BattleRoleDataManager.Instance.getRoleData(this.source);
+                BaseRoleData casterRoleData = BattleRoleDataManager.Instance.getRoleData(buffData.source);
+                BaseRoleData holderRoleData = BattleRoleDataManager.Instance.getRoleData(this.source);
                 // Rage transfer: the caster gains param[0] rage and the holder loses the same
                 // amount.
-                int num6 = (int)buffData.param[0];
-                roleData3.changeAngerNum(num6, true, true);
-                roleData4.changeAngerNum(-1 * num6, true, true);
+                int anger = (int)buffData.param[0];
+                casterRoleData.changeAngerNum(anger, true, true);
+                holderRoleData.changeAngerNum(-1 * anger, true, true);
             }
 			
 						       
@@ -957,10 +957,10 @@ namespace game.data
                 // Heals by the caster's total HP split evenly across target_num targets, scaled by
                 // param[0] percent. Example: 3000 total HP, 3 targets and 50 percent gives 500
                 // each.
-                int num7 = (int)Math.Ceiling(totalHp / buffData.buffObj.target_num * buffData.param[0] / 100);
-                this.changeHp(num7, DamageType.Normal);
+                int healHp = (int)Math.Ceiling(totalHp / buffData.buffObj.target_num * buffData.param[0] / 100);
+                this.changeHp(healHp, DamageType.Normal);
                 BattleRole roleByIndex = BattleManager.Instance.battleRoleController.GetRoleByIndex(this.source);
-                BattleDamageNumNewTool.Instance.GetDamageNum(this.source, num7 + "", 1, 0, roleByIndex.gameObject, false);
+                BattleDamageNumNewTool.Instance.GetDamageNum(this.source, healHp + "", 1, 0, roleByIndex.gameObject, false);
             }
             if (buffData.buffObj.buff_subType == 13)
             {
@@ -971,23 +971,23 @@ namespace game.data
                 List<BuffData> list = new List<BuffData>();
                 for (int i = this.BuffList.Count, j = 0; j < i; j++)
                 {
-                    bool flag = true;
-                    int num8 = (int)buffData.param[0];
-                    int num9 = (int)buffData.param[1];
-                    int num10 = (int)buffData.param[2];
-                    if (num8 != 0 && num8 != this.BuffList[j].buffObj.benefit_type)
+                    bool matches = true;
+                    int benefitType = (int)buffData.param[0];
+                    int subType = (int)buffData.param[1];
+                    int controlFilter = (int)buffData.param[2];
+                    if (benefitType != 0 && benefitType != this.BuffList[j].buffObj.benefit_type)
                     {
-                        flag = false;
+                        matches = false;
                     }
-                    if (num9 != 0 && num9 != this.BuffList[j].buffObj.buff_subType)
+                    if (subType != 0 && subType != this.BuffList[j].buffObj.buff_subType)
                     {
-                        flag = false;
+                        matches = false;
                     }
-                    if (num10 != 0 && ((num10 == 1 && !this.BuffList[j].buffObj.is_control_buff) || (num10 == 2 && this.BuffList[j].buffObj.is_control_buff)))
+                    if (controlFilter != 0 && ((controlFilter == 1 && !this.BuffList[j].buffObj.is_control_buff) || (controlFilter == 2 && this.BuffList[j].buffObj.is_control_buff)))
                     {
-                        flag = false;
+                        matches = false;
                     }
-                    if (flag)
+                    if (matches)
                     {
                         list.Add(this.BuffList[j]);
                     }
@@ -1020,16 +1020,16 @@ namespace game.data
             {
                 for (int i = buffData.param.Length, j = 0; j < i; j++)
                 {
-                    BuffData buffData2 = new BuffData((int)buffData.param[j], buffData.level);
-                    buffData2.source = buffData.source;
-                    buffData2.leftRound = buffData2.Round_num;
-                    BaseRoleData roleData5 = BattleRoleDataManager.Instance.getRoleData(buffData2.source);
-                    BaseRoleData roleData6 = BattleRoleDataManager.Instance.getRoleData(this.source);
+                    BuffData childBuffData = new BuffData((int)buffData.param[j], buffData.level);
+                    childBuffData.source = buffData.source;
+                    childBuffData.leftRound = childBuffData.Round_num;
+                    BaseRoleData casterRoleData = BattleRoleDataManager.Instance.getRoleData(childBuffData.source);
+                    BaseRoleData holderRoleData = BattleRoleDataManager.Instance.getRoleData(this.source);
                     // Child buffs of a container are added only when their condition_id holds
                     // between the caster and this holder.
-                    if (CommonTool.ConditionSuccess(buffData2.buffObj.condition_id, roleData5, roleData6))
+                    if (CommonTool.ConditionSuccess(childBuffData.buffObj.condition_id, casterRoleData, holderRoleData))
                     {
-                        this.addOneBuff(buffData2);
+                        this.addOneBuff(childBuffData);
                     }
                 }
             }
@@ -1037,12 +1037,12 @@ namespace game.data
             //吸收伤害
             if (buffData.buffObj.buff_subType == 17)
             {
-                double num11 = buffData.param[0];
+                double hpPercent = buffData.param[0];
                 // A positive param[0] makes a shield worth that percent of total HP; otherwise
                 // param[1] is used as a flat value. Example: 2000 HP at 15 gives 300.
-                if (num11 > 0)
+                if (hpPercent > 0)
                 {
-                    buffData.buffValue = (int)(this.getTotalHp() * num11 / 100);
+                    buffData.buffValue = (int)(this.getTotalHp() * hpPercent / 100);
                 }
                 else
                 {
@@ -1070,13 +1070,13 @@ namespace game.data
 			//  吸血 
             if (buffData.buffObj.buff_subType == 8)
             {
-                BaseRoleData roleData7 = BattleRoleDataManager.Instance.getRoleData(buffData.source);
+                BaseRoleData casterRoleData = BattleRoleDataManager.Instance.getRoleData(buffData.source);
                 // The result is negated, so this buff takes away HP. param[0] is the caster's
                 // attribute, scaled by param[1] percent plus param[2].
-                int num12 = -1 * (int)(roleData7.GetDynamicAttribute((AttributeType)(int)buffData.param[0]) * buffData.param[1] / 100 + buffData.param[2]);
-                this.changeHp(num12, DamageType.Normal);
-                BattleRole roleByIndex2 = BattleManager.Instance.battleRoleController.GetRoleByIndex(this.source);
-                BattleDamageNumNewTool.Instance.GetDamageNum(this.source, num12 + "", 2, 0, roleByIndex2.gameObject, false);
+                int damageHp = -1 * (int)(casterRoleData.GetDynamicAttribute((AttributeType)(int)buffData.param[0]) * buffData.param[1] / 100 + buffData.param[2]);
+                this.changeHp(damageHp, DamageType.Normal);
+                BattleRole roleByIndex = BattleManager.Instance.battleRoleController.GetRoleByIndex(this.source);
+                BattleDamageNumNewTool.Instance.GetDamageNum(this.source, damageHp + "", 2, 0, roleByIndex.gameObject, false);
             }
             if (buffData.buffObj.buff_subType == 28)
             {
@@ -1108,9 +1108,9 @@ namespace game.data
                 // param[3] is a condition id. When it holds, param[4] and param[5] replace
                 // param[1] and param[2] as rate and value.
                 ConditionObj data = StaticData.GetData<ConditionObj>((int)buffData.param[3]);
-                BaseRoleData roleData8 = BattleRoleDataManager.Instance.getRoleData(buffData.source);
-                BaseRoleData roleData9 = BattleRoleDataManager.Instance.getRoleData(this.source);
-                if (data.ConditionSuccess(roleData8, roleData9))
+                BaseRoleData casterRoleData = BattleRoleDataManager.Instance.getRoleData(buffData.source);
+                BaseRoleData holderRoleData = BattleRoleDataManager.Instance.getRoleData(this.source);
+                if (data.ConditionSuccess(casterRoleData, holderRoleData))
                 {
                     array[1] = buffData.param[4];
                     array[2] = buffData.param[5];
@@ -1129,7 +1129,7 @@ namespace game.data
             {
                 double[] array = new double[3];
                 array[0] = buffData.param[1];
-                int num13 = 0;
+                int littleSkillNum = 0;
                 // param[0] picks whose little-skill count to use: 1 counts the opposing side of
                 // the caster, 2 counts the caster's own side, and any other value counts both.
                 // Sources below 6 are on the left.
@@ -1137,32 +1137,32 @@ namespace game.data
                 {
                     if (buffData.source < 6)
                     {
-                        num13 = BattleManager.Instance.preRightSideLittleSkillNum;
+                        littleSkillNum = BattleManager.Instance.preRightSideLittleSkillNum;
                     }
                     else
                     {
-                        num13 = BattleManager.Instance.preLeftSideLittleSkillNum;
+                        littleSkillNum = BattleManager.Instance.preLeftSideLittleSkillNum;
                     }
                 }
                 else if (buffData.param[0] == 2.0)
                 {
                     if (buffData.source < 6)
                     {
-                        num13 = BattleManager.Instance.preLeftSideLittleSkillNum;
+                        littleSkillNum = BattleManager.Instance.preLeftSideLittleSkillNum;
                     }
                     else
                     {
-                        num13 = BattleManager.Instance.preRightSideLittleSkillNum;
+                        littleSkillNum = BattleManager.Instance.preRightSideLittleSkillNum;
                     }
                 }
                 else
                 {
-                    num13 = BattleManager.Instance.preLeftSideLittleSkillNum + BattleManager.Instance.preRightSideLittleSkillNum;
+                    littleSkillNum = BattleManager.Instance.preLeftSideLittleSkillNum + BattleManager.Instance.preRightSideLittleSkillNum;
                 }
                 array[1] = 0;
                 // Example: base 10 plus 2 for each of 4 little skills gives 18, added as a flat
                 // value.
-                array[2] = buffData.param[2] + buffData.param[3] * num13;
+                array[2] = buffData.param[2] + buffData.param[3] * littleSkillNum;
                 if (!this._buffChangePropertyDic.ContainsKey(buffData.buffObj.ID))
                 {
                     this._buffChangePropertyDic.Add(buffData.buffObj.ID, array);
@@ -1172,8 +1172,8 @@ namespace game.data
             {
                 double staticAttribute = this.GetStaticAttribute(AttributeType.hp);
                 // Heals a percentage of static max HP. Example: 5000 at 4 percent gives 200.
-                int num14 = (int)(staticAttribute * buffData.param[0] / 100);
-                this.changeHp(num14, DamageType.Normal);
+                int healHp = (int)(staticAttribute * buffData.param[0] / 100);
+                this.changeHp(healHp, DamageType.Normal);
             }
         }
 
@@ -1222,17 +1222,17 @@ namespace game.data
             {
                 if (buffData.buffObj.buff_subType == 2)
                 {
-                    BattleRole roleByIndex = BattleManager.Instance.battleRoleController.GetRoleByIndex(this.source);
-                    BattleRole roleByIndex2 = BattleManager.Instance.battleRoleController.GetRoleByIndex(buffData.source);
+                    BattleRole holderRole = BattleManager.Instance.battleRoleController.GetRoleByIndex(this.source);
+                    BattleRole casterRole = BattleManager.Instance.battleRoleController.GetRoleByIndex(buffData.source);
                     // Either role may already be gone from the field, so each icon removal is
                     // checked for null.
-                    if (roleByIndex != null)
+                    if (holderRole != null)
                     {
-                        roleByIndex.RemoveBuffIcon(buffData.buffObj.battle_buff[0]);
+                        holderRole.RemoveBuffIcon(buffData.buffObj.battle_buff[0]);
                     }
-                    if (roleByIndex2 != null)
+                    if (casterRole != null)
                     {
-                        roleByIndex2.RemoveBuffIcon(buffData.buffObj.battle_buff[1]);
+                        casterRole.RemoveBuffIcon(buffData.buffObj.battle_buff[1]);
                     }
                 }
                 else
@@ -1300,16 +1300,16 @@ namespace game.data
             }
             if (buffData.buffObj.buff_subType == 2)
             {
-                int num = (int)buffData.param[0];
-                double num2 = buffData.param[1];
-                double num3 = buffData.param[2];
-                BaseRoleData roleData = BattleRoleDataManager.Instance.getRoleData(buffData.source);
+                int attributeType = (int)buffData.param[0];
+                double rate = buffData.param[1];
+                double flatValue = buffData.param[2];
+                BaseRoleData casterRoleData = BattleRoleDataManager.Instance.getRoleData(buffData.source);
                 // This recomputes the amount from the holder's current static attribute to undo
                 // the transfer. If that value changed, the undo will not match the original
                 // amount.
-                double num4 = Math.Ceiling(this.GetStaticAttribute((AttributeType)num) * num2 / 100 + num3);
-                roleData.drawAttributeDic[(AttributeType)num] -= num4;
-                this.drawAttributeDic[(AttributeType)num] += num4;
+                double amount = Math.Ceiling(this.GetStaticAttribute((AttributeType)attributeType) * rate / 100 + flatValue);
+                casterRoleData.drawAttributeDic[(AttributeType)attributeType] -= amount;
+                this.drawAttributeDic[(AttributeType)attributeType] += amount;
             }
             if (buffData.buffObj.buff_subType == 28)
             {
@@ -1380,66 +1380,66 @@ namespace game.data
                 }
                 else if (buffData.buffObj.buff_subType == 18)
                 {
-                    int num2 = (int)buffData.param[0];
-                    int num3 = (int)buffData.param[1];
-                    int num4 = (int)buffData.param[2];
-                    int num5 = (int)buffData.param[3];
-                    if (num3 == (int)attributeType)
+                    int side = (int)buffData.param[0];
+                    int buffAttribute = (int)buffData.param[1];
+                    int baseValue = (int)buffData.param[2];
+                    int step = (int)buffData.param[3];
+                    if (buffAttribute == (int)attributeType)
                     {
-                        int num6 = 0;
-                        if (num2 == 1)
+                        int fallenCount = 0;
+                        if (side == 1)
                         {
                             // Scales with fallen units, taking 6 per side and 12 in total as the
                             // full count. Example: 2 enemies alive gives 4, so base plus 4 times
                             // the step.
-                            num6 = 6 - BattleTool.GetEnemyLiveNun(this.source);
+                            fallenCount = 6 - BattleTool.GetEnemyLiveNun(this.source);
                         }
-                        else if (num2 == 2)
+                        else if (side == 2)
                         {
-                            num6 = 6 - BattleTool.GetFriendLiveNum(this.source);
+                            fallenCount = 6 - BattleTool.GetFriendLiveNum(this.source);
                         }
                         else
                         {
-                            num6 = 12 - BattleTool.GetTotalLiveNum();
+                            fallenCount = 12 - BattleTool.GetTotalLiveNum();
                         }
-                        array[1] += (double)(num4 + num5 * num6);
+                        array[1] += (double)(baseValue + step * fallenCount);
                     }
                 }
                 else if (buffData.buffObj.buff_subType == 31)
                 {
-                    int num8 = (int)buffData.param[0];
-                    int num9 = (int)buffData.param[1];
-                    int num10 = (int)buffData.param[2];
-                    double num11 = buffData.param[3];
-                    double num12 = buffData.param[4];
-                    if (num10 == (int)attributeType)
+                    int pai = (int)buffData.param[0];
+                    int side = (int)buffData.param[1];
+                    int buffAttribute = (int)buffData.param[2];
+                    double baseRate = buffData.param[3];
+                    double rateStep = buffData.param[4];
+                    if (buffAttribute == (int)attributeType)
                     {
-                        int num13 = 0;
-                        if (num9 == 1)
+                        int memberCount = 0;
+                        if (side == 1)
                         {
-                            num13 = BattleTool.GetEnemyMistMemberCount(num8, this.source);
+                            memberCount = BattleTool.GetEnemyMistMemberCount(pai, this.source);
                         }
-                        else if (num9 == 2)
+                        else if (side == 2)
                         {
-                            num13 = BattleTool.GetFriendMistMemberCount(num8, this.source);
+                            memberCount = BattleTool.GetFriendMistMemberCount(pai, this.source);
                         }
                         else
                         {
-                            num13 = BattleTool.GetAllMistMemberCount(num8);
+                            memberCount = BattleTool.GetAllMistMemberCount(pai);
                         }
                         // Adds rate for each member of group param[0] on the chosen side: 1 is
                         // enemy, 2 is friend, and anything else is all.
-                        array[0] += num11 + num12 * num13;
+                        array[0] += baseRate + rateStep * memberCount;
                     }
                 }
             }
 
-            foreach (double[] array3 in this._buffChangePropertyDic.Values)
+            foreach (double[] propertyChange in this._buffChangePropertyDic.Values)
             {
-                if ((int)array3[0] == (int)attributeType)
+                if ((int)propertyChange[0] == (int)attributeType)
                 {
-                    array[0] += array3[1];
-                    array[1] += array3[2];
+                    array[0] += propertyChange[1];
+                    array[1] += propertyChange[2];
                 }
             }
             // The division runs after the _buffChangePropertyDic entries are added, so those rates
@@ -1467,9 +1467,9 @@ namespace game.data
                     list.Add(buffData);
                 }
             }
-            foreach (BuffData buffData2 in list)
+            foreach (BuffData removedBuff in list)
             {
-                this.removeOneBuff(buffData2);
+                this.removeOneBuff(removedBuff);
             }
         }
 
@@ -1488,19 +1488,19 @@ namespace game.data
                 BuffData buffData = this._buffList[j];
                 if (buffData.buffObj.buff_subType == 27)
                 {
-                    int num = (int)buffData.param[0];
+                    int anger = (int)buffData.param[0];
                     // Damage is a percentage of the attack snapshot plus a flat amount. Example:
                     // 400 attack at 50 percent plus 20 gives 220, stored as -220. Only subtype 27
                     // also adds param[0] rage.
-                    int num2 = (int)(buffData.buffValue * buffData.param[1] / 100 + buffData.param[2]);
-                    buffDamageData.damageList.Add(-num2);
-                    buffDamageData.anger += num;
+                    int damage = (int)(buffData.buffValue * buffData.param[1] / 100 + buffData.param[2]);
+                    buffDamageData.damageList.Add(-damage);
+                    buffDamageData.anger += anger;
                     buffDamageData.buffIdList.Add(buffData.buffObj.ID);
                 }
                 if (buffData.buffObj.buff_subType == 19)
                 {
-                    int num3 = (int)(buffData.buffValue * buffData.param[1] / 100 + buffData.param[2]);
-                    buffDamageData.damageList.Add(-num3);
+                    int damage = (int)(buffData.buffValue * buffData.param[1] / 100 + buffData.param[2]);
+                    buffDamageData.damageList.Add(-damage);
                     buffDamageData.buffIdList.Add(buffData.buffObj.ID);
                 }
             }
@@ -1521,18 +1521,18 @@ namespace game.data
             {
                 if (this._buffList[i].buffObj.buff_subType == 32)
                 {
-                    double num = this._buffList[i].param[0];
-                    double num2 = this._buffList[i].param[1];
-                    if (num > 0)
+                    double hpPercent = this._buffList[i].param[0];
+                    double anger = this._buffList[i].param[1];
+                    if (hpPercent > 0)
                     {
-                        int num3 = (int)(this.GetStaticAttribute(AttributeType.hp) / 100 * num);
-                        this.changeHp(num3, DamageType.Normal);
+                        int healHp = (int)(this.GetStaticAttribute(AttributeType.hp) / 100 * hpPercent);
+                        this.changeHp(healHp, DamageType.Normal);
                         BattleRole roleByIndex = BattleManager.Instance.battleRoleController.GetRoleByIndex(this.source);
-                        BattleDamageNumNewTool.Instance.GetDamageNum(roleByIndex.PlaceIndex, num3 + "", 1, 0, roleByIndex.gameObject, false);
+                        BattleDamageNumNewTool.Instance.GetDamageNum(roleByIndex.PlaceIndex, healHp + "", 1, 0, roleByIndex.gameObject, false);
                     }
-                    if (num2 > 0)
+                    if (anger > 0)
                     {
-                        this.changeAngerNum((int)num2, true, true);
+                        this.changeAngerNum((int)anger, true, true);
                     }
                     return true;
                 }
@@ -1552,7 +1552,7 @@ namespace game.data
                 return;
             }
             List<BuffData> list = new List<BuffData>();
-            bool flag = false;
+            bool renewed = false;
             foreach (BuffData buffData in this._buffList)
             {
                 if (buffData.buffObj.close_occasion == 1)
@@ -1563,7 +1563,7 @@ namespace game.data
                         if (BuffTool.BuffContinue(buffData))
                         {
                             buffData.leftRound = buffData.Round_num;
-                            flag = true;
+                            renewed = true;
                         }
                         else
                         {
@@ -1572,7 +1572,7 @@ namespace game.data
                     }
                 }
             }
-            if (flag)
+            if (renewed)
             {
                 BattleRole roleByIndex = BattleManager.Instance.battleRoleController.GetRoleByIndex(this.source);
                 if (roleByIndex != null)
@@ -1580,9 +1580,9 @@ namespace game.data
                     UIBattleBuffHintTool.Instance.GetBuffHint("ui_artistictext_cxsx", BuffAnimType.up, roleByIndex.gameObject);
                 }
             }
-            foreach (BuffData buffData2 in list)
+            foreach (BuffData removedBuff in list)
             {
-                this.removeOneBuff(buffData2);
+                this.removeOneBuff(removedBuff);
             }
         }
 
@@ -1597,7 +1597,7 @@ namespace game.data
                 return;
             }
             List<BuffData> list = new List<BuffData>();
-            bool flag = false;
+            bool renewed = false;
             foreach (BuffData buffData in this._buffList)
             {
                 if (buffData.buffObj.close_occasion == 2)
@@ -1608,7 +1608,7 @@ namespace game.data
                         if (BuffTool.BuffContinue(buffData))
                         {
                             buffData.leftRound = buffData.Round_num;
-                            flag = true;
+                            renewed = true;
                         }
                         else
                         {
@@ -1617,7 +1617,7 @@ namespace game.data
                     }
                 }
             }
-            if (flag)
+            if (renewed)
             {
                 BattleRole roleByIndex = BattleManager.Instance.battleRoleController.GetRoleByIndex(this.source);
                 if (roleByIndex != null)
@@ -1625,9 +1625,9 @@ namespace game.data
                     UIBattleBuffHintTool.Instance.GetBuffHint("ui_artistictext_cxsx", BuffAnimType.up, roleByIndex.gameObject);
                 }
             }
-            foreach (BuffData buffData2 in list)
+            foreach (BuffData removedBuff in list)
             {
-                this.removeOneBuff(buffData2);
+                this.removeOneBuff(removedBuff);
             }
         }
 
@@ -1864,30 +1864,30 @@ namespace game.data
 
         public List<int> getSkillEffectIdList()
         {
-            List<int> list = new List<int>();
-            List<SkillData> list2 = new List<SkillData>();
+            List<int> effectIds = new List<int>();
+            List<SkillData> skills = new List<SkillData>();
             if (this.skillCommonData != null)
             {
-                list2.Add(this.skillCommonData);
+                skills.Add(this.skillCommonData);
             }
             if (this.skillLittleData != null)
             {
-                list2.Add(this.skillLittleData);
+                skills.Add(this.skillLittleData);
             }
             if (this.skillBigData != null)
             {
-                list2.Add(this.skillBigData);
+                skills.Add(this.skillBigData);
             }
             if (this.skillHoldData != null)
             {
-                list2.Add(this.skillHoldData);
+                skills.Add(this.skillHoldData);
             }
             // Builds a list of effect ids to preload, without duplicates. Zero ids are skipped.
             // The fashion effect arrays are added again for every skill, and Contains prevents
             // duplicates.
-            for (int i = list2.Count, j = 0; j < i; j++)
+            for (int i = skills.Count, j = 0; j < i; j++)
             {
-                SkillData skillData = list2[j];
+                SkillData skillData = skills[j];
                 int fashionPoseEffect;
                 // Only skills with attack_type 2 use the fashion pose effect.
                 if (skillData.skillObj.attack_type == 2)
@@ -1898,25 +1898,25 @@ namespace game.data
                 {
                     fashionPoseEffect = 0;
                 }
-                if (fashionPoseEffect != 0 && !list.Contains(fashionPoseEffect))
+                if (fashionPoseEffect != 0 && !effectIds.Contains(fashionPoseEffect))
                 {
-                    list.Add(fashionPoseEffect);
+                    effectIds.Add(fashionPoseEffect);
                 }
-                if (skillData.skillObj.move_effect != 0 && !list.Contains(skillData.skillObj.move_effect))
+                if (skillData.skillObj.move_effect != 0 && !effectIds.Contains(skillData.skillObj.move_effect))
                 {
-                    list.Add(skillData.skillObj.move_effect);
+                    effectIds.Add(skillData.skillObj.move_effect);
                 }
-                if (skillData.skillObj.teleposrting_effect_place != 0 && !list.Contains(skillData.skillObj.teleposrting_effect_place))
+                if (skillData.skillObj.teleposrting_effect_place != 0 && !effectIds.Contains(skillData.skillObj.teleposrting_effect_place))
                 {
-                    list.Add(skillData.skillObj.teleposrting_effect_place);
+                    effectIds.Add(skillData.skillObj.teleposrting_effect_place);
                 }
-                if (skillData.skillObj.teleposrting_effect_goal != 0 && !list.Contains(skillData.skillObj.teleposrting_effect_goal))
+                if (skillData.skillObj.teleposrting_effect_goal != 0 && !effectIds.Contains(skillData.skillObj.teleposrting_effect_goal))
                 {
-                    list.Add(skillData.skillObj.teleposrting_effect_goal);
+                    effectIds.Add(skillData.skillObj.teleposrting_effect_goal);
                 }
-                if (skillData.skillObj.back_effect != 0 && !list.Contains(skillData.skillObj.back_effect))
+                if (skillData.skillObj.back_effect != 0 && !effectIds.Contains(skillData.skillObj.back_effect))
                 {
-                    list.Add(skillData.skillObj.back_effect);
+                    effectIds.Add(skillData.skillObj.back_effect);
                 }
                 if (this.fashionData.FashionUniqueSkillEffect.Length > 0)
                 {
@@ -1924,9 +1924,9 @@ namespace game.data
                     for (int k = 0; k < array.Length; k++)
                     {
                         int item = array[k];
-                        if (!list.Contains(item))
+                        if (!effectIds.Contains(item))
                         {
-                            list.Add(item);
+                            effectIds.Add(item);
                         }
                     }
                 }
@@ -1936,9 +1936,9 @@ namespace game.data
                     for (int k = 0; k < array.Length; k++)
                     {
                         int item = array[k];
-                        if (!list.Contains(item))
+                        if (!effectIds.Contains(item))
                         {
-                            list.Add(item);
+                            effectIds.Add(item);
                         }
                     }
                 }
@@ -1948,18 +1948,18 @@ namespace game.data
                     for (int k = 0; k < array.Length; k++)
                     {
                         int item = array[k];
-                        if (!list.Contains(item))
+                        if (!effectIds.Contains(item))
                         {
-                            list.Add(item);
+                            effectIds.Add(item);
                         }
                     }
                 }
                 for (int k = skillData.skillObj.injure_effect_list.Length, l = 0; l < k; l++)
                 {
                     int num = skillData.skillObj.injure_effect_list[l];
-                    if (!list.Contains(num))
+                    if (!effectIds.Contains(num))
                     {
-                        list.Add(num);
+                        effectIds.Add(num);
                     }
                 }
                 if (skillData.skillObj.double_skill > 0)
@@ -1971,18 +1971,18 @@ namespace game.data
                         int item = fashionDoublePoseEffect[k];
                         // Ids that are zero or negative are left out of the double-skill fashion
                         // effects.
-                        if (!list.Contains(item) && item > 0)
+                        if (!effectIds.Contains(item) && item > 0)
                         {
-                            list.Add(item);
+                            effectIds.Add(item);
                         }
                     }
                     fashionDoublePoseEffect = this.fashionData.FashionDoubleSkillEffect;
                     for (int k = 0; k < fashionDoublePoseEffect.Length; k++)
                     {
                         int item = fashionDoublePoseEffect[k];
-                        if (!list.Contains(item) && item > 0)
+                        if (!effectIds.Contains(item) && item > 0)
                         {
-                            list.Add(item);
+                            effectIds.Add(item);
                         }
                     }
                 }
@@ -1992,9 +1992,9 @@ namespace game.data
                 while (enumerator.MoveNext())
                 {
                     BuffData buffData = enumerator.Current;
-                    if (buffData.buffObj.buff_eff_id != 0 && !list.Contains(buffData.buffObj.buff_eff_id))
+                    if (buffData.buffObj.buff_eff_id != 0 && !effectIds.Contains(buffData.buffObj.buff_eff_id))
                     {
-                        list.Add(buffData.buffObj.buff_eff_id);
+                        effectIds.Add(buffData.buffObj.buff_eff_id);
                     }
                 }
             }
@@ -2003,94 +2003,94 @@ namespace game.data
                 while (enumerator.MoveNext())
                 {
                     BuffData buffData = enumerator.Current;
-                    if (buffData.buffObj.buff_eff_id != 0 && !list.Contains(buffData.buffObj.buff_eff_id))
+                    if (buffData.buffObj.buff_eff_id != 0 && !effectIds.Contains(buffData.buffObj.buff_eff_id))
                     {
-                        list.Add(buffData.buffObj.buff_eff_id);
+                        effectIds.Add(buffData.buffObj.buff_eff_id);
                     }
                 }
             }
-            return list;
+            return effectIds;
         }
 
         public List<string> GetSkillCameraAnimList()
         {
-            List<string> list = new List<string>();
-            List<SkillData> list2 = new List<SkillData>();
+            List<string> cameraAnims = new List<string>();
+            List<SkillData> skills = new List<SkillData>();
             if (this.skillCommonData != null)
             {
-                list2.Add(this.skillCommonData);
+                skills.Add(this.skillCommonData);
             }
             if (this.skillLittleData != null)
             {
-                list2.Add(this.skillLittleData);
+                skills.Add(this.skillLittleData);
             }
             if (this.skillBigData != null)
             {
-                list2.Add(this.skillBigData);
+                skills.Add(this.skillBigData);
             }
             if (this.skillHoldData != null)
             {
-                list2.Add(this.skillHoldData);
+                skills.Add(this.skillHoldData);
             }
             // Unlike the effect list, this list is not de-duplicated, so camera names are added
             // again for each skill.
-            for (int i = list2.Count, j = 0; j < i; j++)
+            for (int i = skills.Count, j = 0; j < i; j++)
             {
-                SkillData skillData = list2[j];
+                SkillData skillData = skills[j];
                 string[] fashionUniqueSkillCamera = this.fashionData.FashionUniqueSkillCamera;
                 for (int k = 0; k < fashionUniqueSkillCamera.Length; k++)
                 {
                     string item = fashionUniqueSkillCamera[k];
                     if (!string.IsNullOrEmpty(item))
                     {
-                        list.Add(item);
+                        cameraAnims.Add(item);
                     }
                 }
                 if (skillData.skillObj.double_skill > 0)
                 {
                     SkillDoubleObj data = StaticData.GetData<SkillDoubleObj>(skillData.skillObj.double_skill);
-                    list.Add(data.camera_anim);
+                    cameraAnims.Add(data.camera_anim);
                 }
             }
-            return list;
+            return cameraAnims;
         }
 
         public List<string> GetPoseCameraAnimList()
         {
-            List<string> list = new List<string>();
-            List<SkillData> list2 = new List<SkillData>();
+            List<string> cameraAnims = new List<string>();
+            List<SkillData> skills = new List<SkillData>();
             if (this.skillCommonData != null)
             {
-                list2.Add(this.skillCommonData);
+                skills.Add(this.skillCommonData);
             }
             if (this.skillLittleData != null)
             {
-                list2.Add(this.skillLittleData);
+                skills.Add(this.skillLittleData);
             }
             if (this.skillBigData != null)
             {
-                list2.Add(this.skillBigData);
+                skills.Add(this.skillBigData);
             }
             if (this.skillHoldData != null)
             {
-                list2.Add(this.skillHoldData);
+                skills.Add(this.skillHoldData);
             }
             // The fashion pose camera is added once for each skill present, so it can appear up to
             // four times.
-            for (int i = list2.Count, j = 0; j < i; j++)
+            for (int i = skills.Count, j = 0; j < i; j++)
             {
-                SkillData skillData = list2[j];
+                SkillData skillData = skills[j];
                 if (!string.IsNullOrEmpty(this.fashionData.FashionPoseCamera))
                 {
-                    list.Add(this.fashionData.FashionPoseCamera);
+                    cameraAnims.Add(this.fashionData.FashionPoseCamera);
                 }
                 if (skillData.skillObj.double_skill > 0)
                 {
                     SkillDoubleObj data = StaticData.GetData<SkillDoubleObj>(skillData.skillObj.double_skill);
-                    list.Add(data.pose_camera_anim);
+                    cameraAnims.Add(data.pose_camera_anim);
                 }
             }
-            return list;
+            return cameraAnims;
         }
 
         public virtual bool HasCommonSkillData
