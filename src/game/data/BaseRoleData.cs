@@ -289,10 +289,10 @@ namespace game.data
             }
             for (int i = 0; i < this.absorbDamageList.Count; i++)
             {
-                int num = damageHp + this.absorbDamageList[i].buffValue;
+                int remainingDamage = damageHp + this.absorbDamageList[i].buffValue;
                 // A positive sum means this shield covered all the remaining damage, so the damage
                 // is clamped to 0 and never turns into healing.
-                damageHp = num <= 0 ? num : 0;
+                damageHp = remainingDamage <= 0 ? remainingDamage : 0;
             }
             double totalHp = this.getTotalHp();
             // Absorb shields are applied in list order; each one soaks up to its buffValue and the
@@ -660,15 +660,15 @@ namespace game.data
 
         protected int getDebuffNum()
         {
-            int num = 0;
+            int debuffNum = 0;
             for (int i = this._buffList.Count, j = 0; j < i; j++)
             {
                 if (this._buffList[j].buffObj.benefit_type == 1)
                 {
-                    num++;
+                    debuffNum++;
                 }
             }
-            return num;
+            return debuffNum;
         }
 
 		//添加buf时将buff添加到角色身上，此处一般是添加指向自己的buf
@@ -1086,25 +1086,25 @@ namespace game.data
             }
             if (buffData.buffObj.buff_subType == 26)
             {
-                double[] array = new double[3];
-                array[0] = buffData.param[0];
-                array[1] = 0;
+                double[] propertyChange = new double[3];
+                propertyChange[0] = buffData.param[0];
+                propertyChange[1] = 0;
                 int debuffNum = this.getDebuffNum();
                 // Rate is param[1] plus param[2] for each debuff, with param[3] as the lower
                 // bound. Example: 5 plus 2 times 3 debuffs gives 11; with a floor of 15 the result
                 // is 15. The debuff count is fixed when the buff is applied.
-                array[2] = ((buffData.param[1] + buffData.param[2] * debuffNum >= buffData.param[3]) ? buffData.param[1] + buffData.param[2] * debuffNum : buffData.param[3]);
+                propertyChange[2] = ((buffData.param[1] + buffData.param[2] * debuffNum >= buffData.param[3]) ? buffData.param[1] + buffData.param[2] * debuffNum : buffData.param[3]);
                 // These entries are keyed by buff config ID and the first entry wins. A refresh
                 // does not recompute the value until the buff is removed.
                 if (!this._buffChangePropertyDic.ContainsKey(buffData.buffObj.ID))
                 {
-                    this._buffChangePropertyDic.Add(buffData.buffObj.ID, array);
+                    this._buffChangePropertyDic.Add(buffData.buffObj.ID, propertyChange);
                 }
             }
             if (buffData.buffObj.buff_subType == 25)
             {
-                double[] array = new double[3];
-                array[0] = buffData.param[0];
+                double[] propertyChange = new double[3];
+                propertyChange[0] = buffData.param[0];
                 // param[3] is a condition id. When it holds, param[4] and param[5] replace
                 // param[1] and param[2] as rate and value.
                 ConditionObj data = StaticData.GetData<ConditionObj>((int)buffData.param[3]);
@@ -1112,23 +1112,23 @@ namespace game.data
                 BaseRoleData holderRoleData = BattleRoleDataManager.Instance.getRoleData(this.source);
                 if (data.ConditionSuccess(casterRoleData, holderRoleData))
                 {
-                    array[1] = buffData.param[4];
-                    array[2] = buffData.param[5];
+                    propertyChange[1] = buffData.param[4];
+                    propertyChange[2] = buffData.param[5];
                 }
                 else
                 {
-                    array[1] = buffData.param[1];
-                    array[2] = buffData.param[2];
+                    propertyChange[1] = buffData.param[1];
+                    propertyChange[2] = buffData.param[2];
                 }
                 if (!this._buffChangePropertyDic.ContainsKey(buffData.buffObj.ID))
                 {
-                    this._buffChangePropertyDic.Add(buffData.buffObj.ID, array);
+                    this._buffChangePropertyDic.Add(buffData.buffObj.ID, propertyChange);
                 }
             }
             if (buffData.buffObj.buff_subType == 29)
             {
-                double[] array = new double[3];
-                array[0] = buffData.param[1];
+                double[] propertyChange = new double[3];
+                propertyChange[0] = buffData.param[1];
                 int littleSkillNum = 0;
                 // param[0] picks whose little-skill count to use: 1 counts the opposing side of
                 // the caster, 2 counts the caster's own side, and any other value counts both.
@@ -1159,13 +1159,13 @@ namespace game.data
                 {
                     littleSkillNum = BattleManager.Instance.preLeftSideLittleSkillNum + BattleManager.Instance.preRightSideLittleSkillNum;
                 }
-                array[1] = 0;
+                propertyChange[1] = 0;
                 // Example: base 10 plus 2 for each of 4 little skills gives 18, added as a flat
                 // value.
-                array[2] = buffData.param[2] + buffData.param[3] * littleSkillNum;
+                propertyChange[2] = buffData.param[2] + buffData.param[3] * littleSkillNum;
                 if (!this._buffChangePropertyDic.ContainsKey(buffData.buffObj.ID))
                 {
-                    this._buffChangePropertyDic.Add(buffData.buffObj.ID, array);
+                    this._buffChangePropertyDic.Add(buffData.buffObj.ID, propertyChange);
                 }
             }
             if (buffData.buffObj.buff_subType == 15)
@@ -1356,7 +1356,7 @@ namespace game.data
             // Index 0 is the summed percent rate, divided by 100 at the end, and index 1 is the
             // summed flat value. Example: two buffs at 10 and 5 percent give 0.15. An attribute
             // with no buffs returns two zeros.
-            double[] array = new double[2];
+            double[] rateAndValue = new double[2];
             for (int i = this._buffList.Count, j = 0; j < i; j++)
             {
                 BuffData buffData = this._buffList[j];
@@ -1366,8 +1366,8 @@ namespace game.data
                 {
                     if ((int) buffData.param[0] == (int) attributeType)
                     {
-                        array[0] = array[0] + buffData.param[1];
-                        array[1] = array[1] + buffData.param[2];
+                        rateAndValue[0] = rateAndValue[0] + buffData.param[1];
+                        rateAndValue[1] = rateAndValue[1] + buffData.param[2];
                     }
                 }
                 else if (buffData.buffObj.buff_subType == 19)
@@ -1375,7 +1375,7 @@ namespace game.data
                     if (attributeType == AttributeType.cure_rate)
                     {
                         // Subtype 19 adds param[0] to cure_rate only as a flat value.
-                        array[1] = array[1] + buffData.param[0];
+                        rateAndValue[1] = rateAndValue[1] + buffData.param[0];
                     }
                 }
                 else if (buffData.buffObj.buff_subType == 18)
@@ -1402,7 +1402,7 @@ namespace game.data
                         {
                             fallenCount = 12 - BattleTool.GetTotalLiveNum();
                         }
-                        array[1] += (double)(baseValue + step * fallenCount);
+                        rateAndValue[1] += (double)(baseValue + step * fallenCount);
                     }
                 }
                 else if (buffData.buffObj.buff_subType == 31)
@@ -1429,7 +1429,7 @@ namespace game.data
                         }
                         // Adds rate for each member of group param[0] on the chosen side: 1 is
                         // enemy, 2 is friend, and anything else is all.
-                        array[0] += baseRate + rateStep * memberCount;
+                        rateAndValue[0] += baseRate + rateStep * memberCount;
                     }
                 }
             }
@@ -1438,14 +1438,14 @@ namespace game.data
             {
                 if ((int)propertyChange[0] == (int)attributeType)
                 {
-                    array[0] += propertyChange[1];
-                    array[1] += propertyChange[2];
+                    rateAndValue[0] += propertyChange[1];
+                    rateAndValue[1] += propertyChange[2];
                 }
             }
             // The division runs after the _buffChangePropertyDic entries are added, so those rates
             // are also in percent.
-            array[0] /= 100.0;
-            return array;
+            rateAndValue[0] /= 100.0;
+            return rateAndValue;
         }
 
         /// <summary>
@@ -1956,10 +1956,10 @@ namespace game.data
                 }
                 for (int k = skillData.skillObj.injure_effect_list.Length, l = 0; l < k; l++)
                 {
-                    int num = skillData.skillObj.injure_effect_list[l];
-                    if (!effectIds.Contains(num))
+                    int effectId = skillData.skillObj.injure_effect_list[l];
+                    if (!effectIds.Contains(effectId))
                     {
-                        effectIds.Add(num);
+                        effectIds.Add(effectId);
                     }
                 }
                 if (skillData.skillObj.double_skill > 0)
