@@ -79,10 +79,10 @@ public class UIWorldMapView : ViewBase
         // so a region with more than four chapters would index past the pool.
         for (int i = 0; i < 4; i++)
         {
-            GameObject obj = GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/GUI/UIWorldChapterName.prefab");
-            obj.transform.SetParent(transform, false);
-            obj.gameObject.SetActive(false);
-            _chapterNameList.Add(obj.transform);
+            GameObject chapterName = GameObjectFactory.Instance.GetGameObject("Assets/Prefabs/GUI/UIWorldChapterName.prefab");
+            chapterName.transform.SetParent(transform, false);
+            chapterName.gameObject.SetActive(false);
+            _chapterNameList.Add(chapterName.transform);
         }
         //遮罩
         _mask = PublicTools.FindChild(gameObject, "mask");

@@ -536,15 +536,15 @@ namespace game.data
 		{
 			if (BattleManager.Instance.BattleType == EBattleType.PVP || BattleManager.Instance.BattleType == EBattleType.Treasure || BattleManager.Instance.BattleType == EBattleType.PVT || BattleManager.Instance.BattleType == EBattleType.FriendFight || BattleManager.Instance.BattleType == EBattleType.Ladder || BattleManager.Instance.BattleType == EBattleType.GuildBattle || BattleManager.Instance.BattleType == EBattleType.SSAttackReport || BattleManager.Instance.BattleType == EBattleType.WorldBoss)
 			{
-				int count = this._skillSeq.bufdel_pre.Count;
-				for (int i = 0; i < count; i++)
+				int delCount = this._skillSeq.bufdel_pre.Count;
+				for (int i = 0; i < delCount; i++)
 				{
 					buffdel buffdel = this._skillSeq.bufdel_pre[i];
 					BaseRoleData targetRoleData = BattleRoleDataManager.Instance.getRoleData(buffdel.targetid);
 					targetRoleData.removeOnePvpBuff(buffdel.bufid);
 				}
-				int count2 = this._skillSeq.buf_pre.Count;
-				for (int j = 0; j < count2; j++)
+				int addCount = this._skillSeq.buf_pre.Count;
+				for (int j = 0; j < addCount; j++)
 				{
 					buffadd buffadd = this._skillSeq.buf_pre[j];
 					BuffObj data = StaticData.GetData<BuffObj>(buffadd.bufid);
