@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Achievements (part P10): the team menu's achievement card (WrapView(JAchievement) -> AchievementView) shows a tab
+    /// Achievements: the team menu's achievement card (WrapView(JAchievement) -> AchievementView) shows a tab
     /// per category and subcategory of achievement.csv, asks for the player's records (REQUEST_ACHIEVEMENT_LIST) and
     /// lists the subcategory's rows, the claimable first, each with its name, condition and progress, and the finished
     /// count of all; claiming a row (REQUEST_ACHIEVEMENT_GET_AWARD) shows its award in the acquired-goods popup.

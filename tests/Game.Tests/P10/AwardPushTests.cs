@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Server award notifications (part P10): an award the server pushes (SHOW_AWARD_LIST, ShowAwardDataManager) opens
+    /// Server award notifications: an award the server pushes (SHOW_AWARD_LIST, ShowAwardDataManager) opens
     /// the acquired-goods popup over the main screen with each item it carries; the same item twice is shown once,
     /// its counts added.
     /// </summary>

@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Bag (part P10): the user's data carries two items (RET_USERINFO's packinfo); the main screen's bag button opens
+    /// Bag: the user's data carries two items (RET_USERINFO's packinfo); the main screen's bag button opens
     /// the bag (WrapView(JBag) -> UIBagView), which lists them on its first tab, the page padded with empty slots and
     /// the first item selected. An item the server's push gives is tapped and used from its detail (btn_sy1): one is
     /// used at once, several ask the count first (WidgetUsedInBatches), a fragment opens its compose panel

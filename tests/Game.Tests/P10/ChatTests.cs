@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Chat (part P10): the main screen's chat button opens the chat panel on the world channel (ChatView); a message
+    /// Chat: the main screen's chat button opens the chat panel on the world channel (ChatView); a message
     /// typed there goes to the server (REQ_CHAT), and the messages the server pushes (NTF_CHAT) show in their channel's
     /// tab; system messages scroll through the main screen's broadcast banner.
     /// </summary>

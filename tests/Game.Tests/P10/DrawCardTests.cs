@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Draw cards (part P10): the main screen's draw button (WrapView(JDrawCard) -> DrawCardDataManager.OpenView) asks
+    /// Draw cards: the main screen's draw button (WrapView(JDrawCard) -> DrawCardDataManager.OpenView) asks
     /// for the draw info (REQ_CK_INFO) and opens the draw panel (UIDrawCardView) with what the reply carries. Its soul
     /// card opens the limited draw (UIRandomCardView) only while that activity runs: shut, it alerts and opens nothing.
     /// </summary>

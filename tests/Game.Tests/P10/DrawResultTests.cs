@@ -13,7 +13,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Diamond draws (part P10): the draw panel's diamond card (btn_diamond) opens the draw view (UIRandomCardView,
+    /// Diamond draws: the draw panel's diamond card (btn_diamond) opens the draw view (UIRandomCardView,
     /// type 1: its 16 hero slots from roll_card_ui rows 1-16, each hero's rollcard_pose). Its single draw (btn_lxone2),
     /// with no free draw or token left, costs common's one_gem_price (280) in diamonds, half of it for the day's first:
     /// the server's draw (REQ_CK) is shuffled over the heroes and its goods shown; fewer diamonds offer a recharge (its

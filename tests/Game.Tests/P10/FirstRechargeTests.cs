@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// First recharge (part P10): the main screen's first-recharge button (up-right group; WrapView(FuncFirstCharge) ->
+    /// First recharge: the main screen's first-recharge button (up-right group; WrapView(FuncFirstCharge) ->
     /// UIOAFirstRechargeView) shows the first-recharge gift's items (common table's first_charge_id row of the gifts
     /// table) and its original price; a player who has never paid is sent to the recharge page by its button, and no
     /// award is asked for.

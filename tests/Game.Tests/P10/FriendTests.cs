@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Friends (part P10): the main screen's friend button (WrapView(JFriend) -> FriendTools.OpenFriendView -> FriendView)
+    /// Friends: the main screen's friend button (WrapView(JFriend) -> FriendTools.OpenFriendView -> FriendView)
     /// opens on the friend tab, which asks for the friend list (REQUEST_RELATIONSHIP_LIST: the list, today's stamina, then
     /// the result) and shows each friend with its level, the count against the friend table's limit and the stamina taken; a friend's row opens its detail, whose chat button opens the private chat with the friend
     /// and whose fight button opens the line-up compare (friendQCView), whose fight button plays the practice fight to its result.

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Mail (part P10): the server pushes the player's mails (RESPONSE_MAIL_LIST); the main screen's mail button opens
+    /// Mail: the server pushes the player's mails (RESPONSE_MAIL_LIST); the main screen's mail button opens
     /// the mail box (WrapView(JMail) -> EmailView), which counts them against the box's limit (mail table) and lists
     /// each mail with its subject and sender. A mail's row opens its detail (EmailDetailView: REQUEST_OPEN_MAIL) with its
     /// attachments; the claim button asks for them (REQUEST_MAIL_TAKE_ITEM): a refusal shows a tip and keeps the detail,

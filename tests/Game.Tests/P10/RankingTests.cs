@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Ranking lists (part P10): the main screen's ranking button (WrapView(JTotalRank) -> UITotalRankingListView) opens
+    /// Ranking lists: the main screen's ranking button (WrapView(JTotalRank) -> UITotalRankingListView) opens
     /// on the power page's formation list (REQ_RANK_LIST, the shipped reply: two players); the player's own entry is
     /// merged into the list by its power when it reaches the ranklist row's floor. Each page tab asks for its own list.
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Recharge (part P10): the main screen's recharge button (WrapView(JChargeView) -> UIChargeVipView, recharge tab)
+    /// Recharge: the main screen's recharge button (WrapView(JChargeView) -> UIChargeVipView, recharge tab)
     /// shows a pack for each recharge row (pay_money table) with its diamonds and price; tapping one hands the purchase
     /// to the native SDK (SDKTCI.Charge), whose stand-in never pays: the player's diamonds and paid packs stay as they were.
     /// </summary>

@@ -12,7 +12,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Shops (part P10): the main screen's shop button (WrapView(JGeneralShop) -> ShopTool.OpenShop -> ShopBasicView on
+    /// Shops: the main screen's shop button (WrapView(JGeneralShop) -> ShopTool.OpenShop -> ShopBasicView on
     /// the general shop's tab) asks for the shop's goods (REQUEST_SHOP_ITEM_LIST: the list is pushed, then the result)
     /// and shows each with its name, count, price, discount and sold-out mark; a goods cell opens its detail, whose buy
     /// button sends the goods' place (REQUEST_SHOP_BUY_ITEM) once the player can pay; the paid refresh asks first. A shop

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Monthly sign-in (part P10): the main screen's sign-in button (second group of the lower right buttons;
+    /// Monthly sign-in: the main screen's sign-in button (second group of the lower right buttons;
     /// WrapView(JSignIn) -> UISignView) asks for the month's sign-in info (REQ_SIGN_INFO) and shows the days signed,
     /// a cell for each day's reward and the chests for days signed; a refused request (ret_code) shows the common
     /// error alert, and the info is asked for again at the next open.

@@ -9,7 +9,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Supply chests (part P10): the supply menu's equipment chest card (WrapView(JChests) -> UIRollItemView) asks for
+    /// Supply chests: the supply menu's equipment chest card (WrapView(JChests) -> UIRollItemView) asks for
     /// the chest's state (REQ_DIAMOND_BOX_INFO) and shows the single and ten draw prices of the common table, the
     /// single draw free while today's free draw is unused; a draw sends its count (REQ_DIAMOND_BOX) and a granted one shows its goods
     /// in the result view (UIRollItemResultView), whose 'again' buttons draw again; the chip exchange button opens the chip shop (ShopType_Chip) with its goods.

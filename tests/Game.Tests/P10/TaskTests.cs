@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// Tasks (part P10): the main screen's task button (TaskView, FuncTask unlocked) opens on the daily tab, which asks
+    /// Tasks: the main screen's task button (TaskView, FuncTask unlocked) opens on the daily tab, which asks
     /// for the day's tasks (REQ_DAILY_TASK_LIST) and lists each unlocked daily task of the task table with its text and
     /// progress, the one whose award can be taken first, and the day's activity points. The main tab's finished task
     /// takes its award (REQ_DAILY_TASK_AWARD), and an activity box the day's points reach opens (REQ_DAILY_TASK_BOX_AWARD):

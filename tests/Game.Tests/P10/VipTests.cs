@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests.P10
 {
     /// <summary>
-    /// VIP privileges (part P10): the main screen's VIP badge (Image_information_vip) opens the VIP page of the recharge
+    /// VIP privileges: the main screen's VIP badge (Image_information_vip) opens the VIP page of the recharge
     /// panel at the player's level (VIP 0 shows VIP 1): the level's privileges from its vip_text, its free gift. The
     /// gift opens a pop-up of the gift's items (gifts row itembaseid_free), whose claim (REQUEST_BUY_OR_GET_VIP_ITEM,
     /// type free) shows those items once the server agrees; the claim button works only from the gift's VIP level on.

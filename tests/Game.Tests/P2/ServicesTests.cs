@@ -20,7 +20,7 @@ using Xunit;
 namespace Game.Tests.P2
 {
     /// <summary>
-    /// Part P2's non-UI services: the start's analytics and performance settings (ShellRoot), and the PHP event log
+    /// The non-UI services: the start's analytics and performance settings (ShellRoot), and the PHP event log
     /// behind its SendPhpCount switch. The charge and web pay are tested on the running game (RechargeTests, WebPayTests).
     /// </summary>
     [Collection("Engine")]

@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P2
 {
     /// <summary>
-    /// The recharge page's web-pay entry (part P2's payments bridge): shown only behind the ThirdPayIsOpen switch,
+    /// The recharge page's web-pay entry (the payments bridge): shown only behind the ThirdPayIsOpen switch,
     /// read as the page is made; a tap opens ThirdPayUrl in the browser (Application.OpenURL).
     /// </summary>
     [Collection("Game")]

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests.P3
 {
     /// <summary>
-    /// Part P3's panels behind the main screen's menus: the team menu's hall-of-glory card and a hero's favour page,
+    /// The panels behind the main screen's menus: the team menu's hall-of-glory card and a hero's favour page,
     /// and from the player-info panel's settings tab the terms (the common rule view) and the gift-code exchange with
     /// its reward popup.
     /// </summary>

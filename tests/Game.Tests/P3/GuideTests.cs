@@ -12,7 +12,7 @@ using Xunit;
 namespace Game.Tests.P3
 {
     /// <summary>
-    /// Novice guide (part P3). With the guide setting on, the main screen starts the guide as it opens at the step the
+    /// Novice guide. With the guide setting on, the main screen starts the guide as it opens at the step the
     /// user's guide record names (NTF_GUIDE_NODE). guide.csv: step 10901 circles the up-right group's page button with
     /// its text, and its tap saves the record of step 10902 (REQ_GUIDE_NODE) and goes on to 10902, which circles the
     /// bag button. Step 10900 is a battle-talk step (type_guide 1): its talk shows first, a tap on the screen ends it

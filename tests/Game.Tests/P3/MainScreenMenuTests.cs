@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests.P3
 {
     /// <summary>
-    /// Part P3's menus on the main screen: the athletics, team and supply hubs and the player-info panel, each opened
+    /// The menus on the main screen: the athletics, team and supply hubs and the player-info panel, each opened
     /// with the main screen's own button; every function is unlocked for the session's player (level 1, "player").
     /// </summary>
     [Collection("Game")]

@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests.P3
 {
     /// <summary>
-    /// A new player's naming (FirstSetNameView, part P3): the session's account has a role, so the test switches
+    /// A new player's naming (FirstSetNameView): the session's account has a role, so the test switches
     /// account as the native SDK does (its sign-in answer after the first one, SDKCallBack.OnLogin), and the server
     /// answers the new account's gateway login with no role (role_createflag 0).
     /// </summary>

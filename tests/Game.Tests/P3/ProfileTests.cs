@@ -11,7 +11,7 @@ using Xunit;
 namespace Game.Tests.P3
 {
     /// <summary>
-    /// The player-info page's edits (part P3), opened from the main screen's player frame: the name (100 diamonds,
+    /// The player-info page's edits, opened from the main screen's player frame: the name (100 diamonds,
     /// common.csv turn_name_cost; 7 characters at most), the signature (20 characters at most) and the head icon.
     /// The session's player ("player") has no diamonds.
     /// </summary>

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests.P3
 {
     /// <summary>
-    /// The get-stronger advisor's question (part P3): the server's NTF_QUESTION_BEGIN shows the question button beside the
+    /// The get-stronger advisor's question: the server's NTF_QUESTION_BEGIN shows the question button beside the
     /// advisor; it opens question 1 of question.csv (two answers, the second right) and the answer goes to the server.
     /// </summary>
     [Collection("Game")]

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests.P3
 {
     /// <summary>
-    /// Buying gold and stamina (part P3) from the resource bar (the gold panel, the stamina plus button). Level 1 may buy gold 5 times and stamina
+    /// Buying gold and stamina from the resource bar (the gold panel, the stamina plus button). Level 1 may buy gold 5 times and stamina
     /// 3 times a day (player_level_exp.csv); the n-th buy of the day costs the n-th row of buy_gold.csv / buy_power.csv.
     /// The session's player has no diamonds.
     /// </summary>

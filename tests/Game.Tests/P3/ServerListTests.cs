@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests.P3
 {
     /// <summary>
-    /// Choosing a server (ServerListView, part P3): the player-info panel's exit goes back to the login panel, whose
+    /// Choosing a server (ServerListView): the player-info panel's exit goes back to the login panel, whose
     /// server button lists the stand-in's servers, zones 1 and 2. My servers hold zone 1 (played), the recommended list
     /// zone 2; a tap on a row sends it up to the view (SuperListCell's CellClick), which chooses that zone for the login.
     /// </summary>

@@ -4,7 +4,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Card detail (part P4): the hero detail's info button opens CardDetailView on that hero: its level, its skills
+    /// Card detail: the hero detail's info button opens CardDetailView on that hero: its level, its skills
     /// (hero 1001: skill_big and skill_little 100101, observed buff 1001302), its six bonds by name with what each
     /// needs (the met target 1002 in orange), and its gene names.
     /// </summary>

@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Equipment (part P4): a slot of the hero detail opens UIEquipView (EquipManager.OpenView) on that piece: the
+    /// Equipment: a slot of the hero detail opens UIEquipView (EquipManager.OpenView) on that piece: the
     /// weapon at level 1 of 10 (quality_up_level), the upgrade's gold cost (gold_cultivate row 1001: 100) and its attack
     /// now and at the next level (equipment_lv row 1: 10 a level + 5). The player has no gold: the upgrade asks for none.
     /// The awaken tab sends the awakening (REQ_UPEQUIP_STAR); the server's success opens the result dialog, its refusal

@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Fashion (part P4): the hero detail's costume button opens FashionView for a hero with more than one costume
+    /// Fashion: the hero detail's costume button opens FashionView for a hero with more than one costume
     /// (hero 1001: hero_fashion rows 100101, which the hero wears, and 100102, on sale: item 4100102, 100 diamonds), a card
     /// for each costume. A costume the server's hero update (RET_HEROCHANGE) gives the hero has a wear button: it asks the
     /// server (REQ_CHGMODEL), whose model change (RET_SYNMODELCHG) shows it worn; the test gives the costume back. A

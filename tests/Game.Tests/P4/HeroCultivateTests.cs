@@ -11,7 +11,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Hero cultivation (part P4): the hero detail's strengthen button opens HeroView; its breakthrough tab
+    /// Hero cultivation: the hero detail's strengthen button opens HeroView; its breakthrough tab
     /// shows the next quality's level requirement (quality_fame_big row 3: level 20); the star tab shows the star-up
     /// cost of the hero's star row (hero_star row 2: 10 fragments, 1000 gold) against the fragments owned (none).
     /// At level 20 (set by the test and given back) hero 1001, its ranks all locked, may break through: the breakthrough

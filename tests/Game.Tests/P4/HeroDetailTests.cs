@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Hero detail (part P4): a hero card's detail button in the card library opens HeroMsgView with the hero's level,
+    /// Hero detail: a hero card's detail button in the card library opens HeroMsgView with the hero's level,
     /// its experience towards the next level (hero exp 2400 at level 7; hero_level_exp rows 110006 and 110007, hero 1001's
     /// aptitude 110 and levels 6 and 7: 2100 before, 700 for the level) and its six equipment slots from the user's data.
     /// </summary>

@@ -9,7 +9,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Gene fusion and fate bonds (part P4), the cultivation screen's gene and bond tabs. Hero 1001 carries the genes
+    /// Gene fusion and fate bonds, the cultivation screen's gene and bond tabs. Hero 1001 carries the genes
     /// 11 (main, no condition, not yet unlocked) and 12 (player level 10) and six bonds (10011-10016), among them
     /// 10011 (with hero 1002, owned, and 10091000) and 10012 (with 10281000); the server reports 10011's target 1002 met.
     /// </summary>

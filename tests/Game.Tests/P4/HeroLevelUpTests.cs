@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Hero level-up with exp items (part P4): the hero detail's level-up button opens the six exp item slots
+    /// Hero level-up with exp items: the hero detail's level-up button opens the six exp item slots
     /// (HeroCommon.ExpTid), each with the count the bag holds (the user's data: three of 4020201, 10 exp). Hero 1001
     /// has 2400 exp at level 7 (hero_level_exp row 110007: 2800 to level 8). A tap on an owned item uses one: the slot's
     /// count goes down and REQ_HERO_CONSUME_EXP goes out. The player's level caps the hero's: each test sets it (8, or

@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Hero list (part P4): the user's data carries two heroes; the main screen's hero button opens the card library
+    /// Hero list: the user's data carries two heroes; the main screen's hero button opens the card library
     /// (WrapView(JFighterList) -> CardLibraryView) that shows a card for each hero with its name and level.
     /// </summary>
     [Collection("Game")]

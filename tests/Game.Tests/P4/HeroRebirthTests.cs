@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Hero rebirth (part P4): the hero detail's rebirth button opens HeroRebirthView (WrapView(JHeroRebirth)) with a
+    /// Hero rebirth: the hero detail's rebirth button opens HeroRebirthView (WrapView(JHeroRebirth)) with a
     /// button per reset kind (reborn.csv: each costs 10 diamonds 4050001). The level reset is open from level 2 and
     /// lists the experience refund: 90% of the hero's 2400 exp as exp items, largest first (2160: two 1000s, one 100,
     /// six 10s: three kinds), and the level row's reborn cost (5). The breakthrough reset needs quality 2 (locked).

@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Swap hero (part P4): a hero's slot in the formation (sub_btn_bz_110300) opens CardChangeView with the heroes not
+    /// Swap hero: a hero's slot in the formation (sub_btn_bz_110300) opens CardChangeView with the heroes not
     /// placed; tapping one sends REQ_UP_FORMATION for that slot, and the server's RET_UP_FORMATION push (the line-up it
     /// keeps) closes the swap list back to the formation, which shows the new hero. The server's push is the test's:
     /// the line-up the server keeps is its own state. The player's line-up is put back at the end.

@@ -9,7 +9,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Skill training (part P4): the hero detail's skill button opens the skill tree (SkillDataManager.EnterSkillView
+    /// Skill training: the hero detail's skill button opens the skill tree (SkillDataManager.EnterSkillView
     /// through the loading view) with a head for each hero and the selected hero's ultimate tree: its main ball is
     /// the hero's skill 100102 at level 1 with its experience towards level 2 (skill_exp: 50). The talent tree's main
     /// ball is the buff 1001301, not learned: level 1 costs 100 gold and 2 skill points (the hero has none). The tree

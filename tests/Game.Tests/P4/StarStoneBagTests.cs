@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Star stones on heroes (part P4). The player's star-stone bag holds two stones (the login data's stone pack) and
+    /// Star stones on heroes. The player's star-stone bag holds two stones (the login data's stone pack) and
     /// seat 1 (starstone_seat row 1, unlocked by FuncXingYunSlot1) is free on both heroes: the get-stronger advisor
     /// lists the star-stone entry (stronger_hero row 111) with one seat to fill, and its go button opens the
     /// star-stone bag on slot 1, which lists the two stones. In the bag, hole 1 takes a stone (reaching resonance 1)

@@ -9,7 +9,7 @@ using Xunit;
 namespace Game.Tests.P4
 {
     /// <summary>
-    /// Star-stone draw (part P4). The supply menu's star-stone card takes no taps in this code (it stays greyed and
+    /// Star-stone draw. The supply menu's star-stone card takes no taps in this code (it stays greyed and
     /// has no click handler), so the draw opens as the bag opens it: a star-stone draw ticket (item 4230001: use
     /// kind 2, a jump; consumable 19/5) given by the server's item push, tapped in the bag and used, jumps to the
     /// draw (WrapView(JStarStoneView) -> UIRollStarStoneView). The draw shows the prices of common row 1 (gold 1000

@@ -11,7 +11,7 @@ using Xunit;
 namespace Game.Tests.P5
 {
     /// <summary>
-    /// The jobs of part P5 as the main screen opens them: formation (sub_btn_bz_110300), campaign (btn_fight) with a
+    /// The campaign jobs as the main screen opens them: formation (sub_btn_bz_110300), campaign (btn_fight) with a
     /// level's battle, and novice target tasks (btn_target), against the server stand-in's user data (chapter 1 with level 101 passed,
     /// two heroes) and the shipped chapter, level and goal rows.
     /// </summary>
@@ -283,7 +283,7 @@ namespace Game.Tests.P5
 namespace Game.Tests.P5
 {
     /// <summary>
-    /// The rules the P5 jobs rest on, in the running game: which levels the user's campaign data opens and which chest
+    /// The rules the campaign jobs rest on, in the running game: which levels the user's campaign data opens and which chest
     /// it offers; a level's fight the player's stamina can't pay; a novice goal's award, refused (retcode) and granted.
     /// </summary>
     [Collection("Game")]

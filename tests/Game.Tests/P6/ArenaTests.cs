@@ -19,7 +19,7 @@ using Xunit;
 namespace Game.Tests.P6
 {
     /// <summary>
-    /// Arena (part P6): the main screen's athletics button opens the competitive hub; its arena card jumps
+    /// Arena: the main screen's athletics button opens the competitive hub; its arena card jumps
     /// (WrapView JArenaMain) to ArenaDataManager.OpenArenaMainView, which asks for the list (REQ_AREA_LIST); the
     /// RET_AREA_LIST push keeps it and opens UIArenaMainView, which shows the opponents by pages of five.
     /// </summary>

@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests.P6
 {
     /// <summary>
-    /// Ladder championship (part P6): the competitive hub's combat card opens UIDWAPrefab, whose first tab loads the
+    /// Ladder championship: the competitive hub's combat card opens UIDWAPrefab, whose first tab loads the
     /// stage page (PanelZSC1): it asks for the sign-up count (REQ_LADDER_SIGN_UP_COUNT) and the last top three
     /// (REQ_LADDER_TOP_THREE) and shows them. LadderManager keeps the schedule's windows (REQ_LADDER_TIME_CONFIG).
     /// </summary>

@@ -13,7 +13,7 @@ using Xunit;
 namespace Game.Tests.P6
 {
     /// <summary>
-    /// Tournament (part P6): opened by config jumps only (WrapView JTournamentView): the main screen's today-activity
+    /// Tournament: opened by config jumps only (WrapView JTournamentView): the main screen's today-activity
     /// list has a row that jumps there (today_notice.csv); TournamentManager.TryOpenTournament asks for the season
     /// (REQ_ROOMPLAYERSEASONINFO), keeps the room data and the game type, and opens UITournamentMainView.
     /// </summary>

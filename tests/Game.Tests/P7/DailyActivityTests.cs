@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P7
 {
     /// <summary>
-    /// Daily activities hub (part P7) in the running game: the main screen's daily button opens the hub
+    /// Daily activities hub in the running game: the main screen's daily button opens the hub
     /// (UIDailyActivityMainView) with a card for each dungeon of daily_show row 2 that the login's REQ_ACTIVITY_INFO
     /// reply holds (shipped reply: gold 1 try used, exp 2, common's 3 tries each); a card's click opens its dungeon
     /// through DailyActivityManager.OnDailyItemClick, which refuses a dungeon that is shut, cooling down or used up.

@@ -9,9 +9,9 @@ using Xunit;
 namespace Game.Tests.P7
 {
     /// <summary>
-    /// Drift slide (part P7) in the running game: the daily hub's drift card opens the slide entrance; its start button
+    /// Drift slide in the running game: the daily hub's drift card opens the slide entrance; its start button
     /// offers the difficulties (daily_drift), a difficulty asks REQ_SLIDE_BEGIN, and a begun run goes through the
-    /// loading screen (UILoadingView, part P3: the surfing row's tip) to the slide (DailyDriftView) with the server's
+    /// loading screen (UILoadingView: the surfing row's tip) to the slide (DailyDriftView) with the server's
     /// best scores. A refused begin alerts and loads nothing. The run: after the camera's fly-in the slide starts and
     /// the group's QTE (daily_drift_new_group row 1: a click 2 s in, 1 s to answer) shows; a click at once scores
     /// 1000 and the slide's end brings the victory settlement with the run's score and its one reached award

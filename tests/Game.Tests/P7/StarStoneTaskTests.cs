@@ -9,7 +9,7 @@ using Xunit;
 namespace Game.Tests.P7
 {
     /// <summary>
-    /// Star-stone tasks (part P7) in the running game: the main screen's trial button opens the challenges, whose
+    /// Star-stone tasks in the running game: the main screen's trial button opens the challenges, whose
     /// star-stone card opens the observatory (StarStoneTaskMainView); it asks for the player's tasks
     /// (REQ_STAR_STONE_INFO) and shows the assists and attacks left of starstask_common row 1's (5 and 10); a
     /// dispatched task's heroes are busy and a task without heroes waits to be dispatched. Its task list speeds a

@@ -13,7 +13,7 @@ using Xunit;
 namespace Game.Tests.P7
 {
     /// <summary>
-    /// Swimming pool race (part P7) in the running game: in a guild, the main screen's guild button opens the guild
+    /// Swimming pool race in the running game: in a guild, the main screen's guild button opens the guild
     /// hall, whose pool opens the race's start panel (UIDailySwimmingView) after the pool's data
     /// (REQ_SWIMMING_POOL_PARTY_INFO), with the swims left of common's pool_level_time (3) and the islands' awards;
     /// once the day's swims are used up the cooldown is cleared and the race does not start. With a swimsuit of a

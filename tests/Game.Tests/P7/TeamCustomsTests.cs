@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests.P7
 {
     /// <summary>
-    /// Team dungeon 'Road to Fame' (part P7) in the running game: the challenges' team dungeon card asks for the
+    /// Team dungeon 'Road to Fame' in the running game: the challenges' team dungeon card asks for the
     /// player's team (REQ_TEAM_INFO); a player in no team gets the choice of today's six stage heroes (the shipped
     /// reply), the first chosen with its scrolls counted; a player in a team gets the team view, and one who has
     /// finished the three stages has passed and may not battle again; a team member battles the stage, joins a team

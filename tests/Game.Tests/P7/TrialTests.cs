@@ -9,7 +9,7 @@ using Xunit;
 namespace Game.Tests.P7
 {
     /// <summary>
-    /// Trial tower (part P7) in the running game: the main screen's trial button opens the hub on its challenge tab
+    /// Trial tower in the running game: the main screen's trial button opens the hub on its challenge tab
     /// (daily_show row 3: tower, team dungeon, star-stone tasks, world boss); the tower's card asks for the tower's
     /// main data (REQ_CLIMBINFO) and opens the tower (UITrialMainView) on the floor the reply gives (the floor below
     /// while its income waits), with the player's points summed; its score awards open and close.

@@ -9,7 +9,7 @@ using Xunit;
 namespace Game.Tests.P7
 {
     /// <summary>
-    /// World boss (part P7) in the running game: the challenges' world boss card opens WorldBossView, which asks for
+    /// World boss in the running game: the challenges' world boss card opens WorldBossView, which asks for
     /// the boss (REQ_WORLD_BOSS_INFO): a boss being fought shows its hit points left; a refused request shows its
     /// code and leaves the boss as it was. Its fight is replayed as the fight's report (the game plays no battle scene for it).
     /// </summary>

@@ -19,7 +19,7 @@ using Xunit;
 namespace Game.Tests.P8
 {
     /// <summary>
-    /// Guild jobs (part P8) in the running game: the main screen's guild button opens the guild list when the player
+    /// Guild jobs in the running game: the main screen's guild button opens the guild list when the player
     /// has no guild (the shipped player: RET_CONSORTIA_INFO retcode 1) and the guild hall when the server sends a guild;
     /// btn_qlg opens the group-buy. The hall's buttons open the guild's functions (members, impeachment vote, training,
     /// boss levels, the amusement hall's lottery and red packets); their rules are tested through GuildManager, which

@@ -12,7 +12,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Activity centre (part P9): the main screen's btn_hd_220300 (shown while an activity of the centre is enabled)
+    /// Activity centre: the main screen's btn_hd_220300 (shown while an activity of the centre is enabled)
     /// opens UIOperateActivityView, a tab for each enabled operate_activity row shown in the centre, in rank order:
     /// the month card (always open) and the points draw (19, in the server's activity list). The first tab's page
     /// shows at once; a tab's tap shows its page (activity_page_prefab) and asks for what it needs.

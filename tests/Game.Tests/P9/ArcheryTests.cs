@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Archery (part P9): the main screen's btn_sj opens the loading panel, which loads the map, the player, the monsters
+    /// Archery: the main screen's btn_sj opens the loading panel, which loads the map, the player, the monsters
     /// and the effects of the activity_arrow_level row, then OAArrowView; the view asks for the round (RET_ARROW_START)
     /// and shows its arrows, score and kills beside the names of the activity_arrow_monster rows.
     /// </summary>

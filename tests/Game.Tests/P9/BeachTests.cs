@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Beach festival (part P9): the main screen's btn_dfw asks for the board (RET_BEACHLIFE_INFO) and opens
+    /// Beach festival: the main screen's btn_dfw asks for the board (RET_BEACHLIFE_INFO) and opens
     /// BeachFestivalView with the dice, gold and diamonds won, its cells coloured by their activity_seashore_event rows.
     /// </summary>
     [Collection("Game")]

@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Champion punch (part P9): the main screen's btn_gjzq opens the ring (UIOAChampionPunchView), which loads the map
+    /// Champion punch: the main screen's btn_gjzq opens the ring (UIOAChampionPunchView), which loads the map
     /// and boxers of its champion_box_common row and then its trial page; the page asks for the rounds left and the
     /// score awards (RET_CHAMPIONBOXINFO), and its start button starts a round (REQ_CHAMPIONBOXSTART), where a swipe punches
     /// down a boxer in reach (REQ_CHAMPIONBOXKILLMONSTER).

@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Daily goals (part P9): the main screen's btn_mb (shown while the daily-target activity is open) opens
+    /// Daily goals: the main screen's btn_mb (shown while the daily-target activity is open) opens
     /// OADailyGoalsView, which asks for the activity: a unit a day (its goal, state and rewards) and extra_param
     /// [final reward state, its item, its count, today]. The view selects today's tab.
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Daily recharge (part P9): the main screen's btn_mrcz opens UIOARecharge2, which asks for the activity; its first
+    /// Daily recharge: the main screen's btn_mrcz opens UIOARecharge2, which asks for the activity; its first
     /// unit's award_state sets the button: buy (not reached), claim (bought), claimed; its claim asks the server and closes.
     /// </summary>
     [Collection("Game")]

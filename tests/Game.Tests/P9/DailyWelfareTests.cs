@@ -5,7 +5,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Daily welfare packs (part P9): the main screen's btn_mrfl opens OADailyPackage, which asks for the activity and
+    /// Daily welfare packs: the main screen's btn_mrfl opens OADailyPackage, which asks for the activity and
     /// shows a pack a unit, in order the lucky boxes 1 to 3, each priced by the pay_money row (pay use 2) whose true
     /// price is the unit's right.
     /// </summary>

@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Discounts (part P9): while the server has the discount open (activity 29, pushed open here), the activity centre
+    /// Discounts: while the server has the discount open (activity 29, pushed open here), the activity centre
     /// lists its tab (operate_activity row 29); the tab's page asks for the goods (selling_pro_extra_param) and lists
     /// them. A buy asks the count (the candies' count popup) and sends REQ_DYNAMIC_ACTIVITY_GET_AWARD; goods the player
     /// may buy no more alert and send nothing.

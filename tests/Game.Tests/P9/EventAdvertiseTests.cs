@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Event advertisement (part P9): the main screen's banner shows the advertisements of system_advertisement
+    /// Event advertisement: the main screen's banner shows the advertisements of system_advertisement
     /// whose rule holds (row 1: rule 1, while activity 15 is open) before its link banner, and refreshes them when an
     /// activity opens or closes; a tap on an advertisement opens UIEvent7DaysAdvertiseView with its picture.
     /// </summary>

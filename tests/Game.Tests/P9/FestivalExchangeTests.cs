@@ -11,7 +11,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Festival exchange (part P9): while the server has the exchange open (activity 18, pushed open here), the activity
+    /// Festival exchange: while the server has the exchange open (activity 18, pushed open here), the activity
     /// centre lists its tab (operate_activity row 18); the tab's page asks for the rows, each a cost (extra 0) and a
     /// reward. A row the bag can pay (4020201 x3, the player's own) comes first; its exchange sends
     /// REQ_DYNAMIC_ACTIVITY_GET_AWARD with the row's index and shows the reward. The chip exchange (activity 56) has its own

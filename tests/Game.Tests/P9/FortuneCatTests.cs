@@ -9,7 +9,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Fortune cat (part P9): the main screen's btn_tzzz opens OAFortuneCatView, which asks for the activity; its
+    /// Fortune cat: the main screen's btn_tzzz opens OAFortuneCatView, which asks for the activity; its
     /// extra_param[0] is the draw (a dynamic_fortune_cat row: cost, most to win, VIP level needed).
     /// </summary>
     [Collection("Game")]

@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// 2048 (part P9): the main screen's btn_2048 asks for the game (RET_2048_INFO) and opens Game2048MainView with
+    /// 2048: the main screen's btn_2048 asks for the game (RET_2048_INFO) and opens Game2048MainView with
     /// the best score, the gold won of its limit and the plays left; its start button starts a round (REQ_2048_START).
     /// </summary>
     [Collection("Game")]

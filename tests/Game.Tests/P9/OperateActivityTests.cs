@@ -14,7 +14,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Operating activities (part P9): the main screen asks for the open activities as it opens (the server stand-in's
+    /// Operating activities: the main screen asks for the open activities as it opens (the server stand-in's
     /// RET_DYNAMIC_ACTIVITY_LIST) and shows a button in its up-right group for each open one, six at a time (its change
     /// button pages them); each button opens its activity, which asks for its details (RET_DYNAMIC_ACTIVITY).
     /// </summary>

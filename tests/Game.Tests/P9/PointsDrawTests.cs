@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Limited-time points draw (part P9): the main screen's btn_xsjf (while activity 19 is open) asks for the draw
+    /// Limited-time points draw: the main screen's btn_xsjf (while activity 19 is open) asks for the draw
     /// (REQ_DYNAMIC_PT_INFO) and opens UIOADrawCardView on a good reply: the rank rewards, the point chests, the
     /// featured hero of the first rank reward, and the points ranking (REQ_RANK_LIST type 7, RET_RANK_LIST_CKINFO).
     /// </summary>

@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Combat-power awards (part P9): the main screen's btn_phjl (while activity 11 is open) opens UIOAPowerAwardView
+    /// Combat-power awards: the main screen's btn_phjl (while activity 11 is open) opens UIOAPowerAwardView
     /// on its rank-rewards tab; it asks for the activity (REQ_DYNAMIC_ACTIVITY_RANK_AWARD) and shows the player's power
     /// and rank with the server's texts, the rank reward tiers, and on the power tab the power reward tiers.
     /// </summary>

@@ -6,7 +6,7 @@ using SecondRechargeView = global::UIOASecondRechargeView.UIOASecondRechargeView
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Second recharge (part P9): the main screen shows its button once the rebate (REQ_RECHARGE_FEEDBACK_INFO) has a
+    /// Second recharge: the main screen shows its button once the rebate (REQ_RECHARGE_FEEDBACK_INFO) has a
     /// tier; the button opens UIOASecondRechargeView, which asks again and, once the recharges reach the tier's need_pay
     /// (super_award row 1: 2), shows the claim label instead of "recharge more".
     /// </summary>

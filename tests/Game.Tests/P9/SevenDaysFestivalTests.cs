@@ -8,7 +8,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// Seven-days festival (part P9): the main screen's btn_qtl opens OASevenDaysFestivalView, which asks for the
+    /// Seven-days festival: the main screen's btn_qtl opens OASevenDaysFestivalView, which asks for the
     /// activity: day_happy_extra_param holds each day's tasks and, last, the final rewards. The view lists the first
     /// day's tasks; a done task's claim (btn_lq) names the task and the day.
     /// </summary>

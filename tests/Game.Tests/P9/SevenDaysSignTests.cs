@@ -7,7 +7,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// 7-day sign-in (part P9): the server pushes the days' states (SYNC_SEVEN_SIGN_INFO: 0 not yet, 1 to claim,
+    /// 7-day sign-in: the server pushes the days' states (SYNC_SEVEN_SIGN_INFO: 0 not yet, 1 to claim,
     /// 2 claimed); the main screen's btn_qr (shown for seven days from the player's creation) opens
     /// UIEvent7DaysSignView, a cell a day with that day's activity_sign rewards and its claim button.
     /// </summary>

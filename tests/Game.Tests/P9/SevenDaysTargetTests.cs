@@ -6,7 +6,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// 7-day targets (part P9): the main screen's btn_xs (shown for seven days from the player's creation) opens
+    /// 7-day targets: the main screen's btn_xs (shown for seven days from the player's creation) opens
     /// UIEvent7DaysTargetView, which asks for each day reached (REQUEST_SEVEN_TARGET_LIST); the server pushes the
     /// day's targets (RESPONSE_SEVEN_TARGET_LIST) before its result. The day's targets are grouped in tabs by their
     /// counter type (activity_target.type_rate), the first tab's listed with their progress and claim buttons.

@@ -10,7 +10,7 @@ using Xunit;
 namespace Game.Tests.P9
 {
     /// <summary>
-    /// VIP time-limited gift packs (part P9): the main screen's btn_xslb opens OAVipTimeLimitGiftView, which asks for the
+    /// VIP time-limited gift packs: the main screen's btn_xslb opens OAVipTimeLimitGiftView, which asks for the
     /// activity: a unit a pack (right: the VIP level, award_desc_progress: the price, left: the discount in tenths once
     /// revealed, items: the pack). The menu lists the packs; the detail shows the selected one, the first at opening.
     /// </summary>
