@@ -16,8 +16,8 @@ namespace Game.Tests.P10
         public void DrawButtonOpensTheDrawPanelWithTheServersDrawInfo()
         {
             OpenDraw();
-            Assert.Equal(3, (int)DrawCardDataManager.Instance.retChKaInfo.gold_free_num);
-            Assert.Equal(1, (int)DrawCardDataManager.Instance.retChKaInfo.ticket_free_num);
+            Assert.Equal(3, DrawCardDataManager.Instance.retChKaInfo.gold_free_num);
+            Assert.Equal(1, DrawCardDataManager.Instance.retChKaInfo.ticket_free_num);
         }
 
         [Fact]
