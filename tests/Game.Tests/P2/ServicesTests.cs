@@ -29,7 +29,7 @@ namespace Game.Tests.P2
         [Fact]
         public void ShellStartReportsAppOpenAndAppliesTheSavedPerformanceSettings()
         {
-            string root = Path.Combine(Path.GetTempPath(), "p2-" + Guid.NewGuid().ToString("N"));
+            string root = Path.Combine(Path.GetTempPath(), "services-" + Guid.NewGuid().ToString("N"));
             EngineHost.Reset();
             EngineHost.SetPaths(root, Path.Combine(root, "StreamingAssets"), Path.Combine(root, "persistent"), Path.Combine(root, "cache"));
             EngineHost.RegisterScene("logo", () => { });
@@ -75,7 +75,7 @@ namespace Game.Tests.P2
         public void FpsOverlayCountsFramesOnlyWhenIsShowFpsIsOne()
         {
             EngineHost.Reset();
-            string bin = AppContext.BaseDirectory, root = Path.Combine(Path.GetTempPath(), "p2-" + Guid.NewGuid().ToString("N"));
+            string bin = AppContext.BaseDirectory, root = Path.Combine(Path.GetTempPath(), "services-" + Guid.NewGuid().ToString("N"));
             EngineHost.SetPaths(bin, Path.Combine(bin, "StreamingAssets"), Path.Combine(root, "persistent"), Path.Combine(root, "cache"));
             float frameDelta = EngineHost.FrameDelta;
             EngineHost.FrameDelta = 0.0625f;
@@ -117,7 +117,7 @@ namespace Game.Tests.P2
             EngineHost.Reset();
             try
             {
-                userInfo.SetValue(UserManager.Instance, new MsgPb.MainUserData { charid = 42, charname = "p2" });
+                userInfo.SetValue(UserManager.Instance, new MsgPb.MainUserData { charid = 42, charname = "tester" });
                 UserManager.Instance.CurServer = new MsgPb.Server { gamezone = 3 };
                 PhpCountManager.Instance.phpCountUrl = url;
 

@@ -18,7 +18,7 @@ namespace Game.Tests.P2
         public void WebPayEntryShowsOnlyWhenOpenAndOpensThirdPayUrl()
         {
             GameSession.Open();
-            ConfigurationData.Instance.ThirdPayUrl = "https://pay.example/p2";
+            ConfigurationData.Instance.ThirdPayUrl = "https://pay.example/pay";
             try
             {
                 ConfigurationData.Instance.ThirdPayIsOpen = true;
@@ -28,7 +28,7 @@ namespace Game.Tests.P2
                 Assert.True(view.transform.Find("Panel_wymd").gameObject.activeSelf);
                 EngineHost.OpenedUrls.Clear();
                 GameSession.Click("Image_webpay");
-                Assert.Equal(new[] { "https://pay.example/p2" }, EngineHost.OpenedUrls);
+                Assert.Equal(new[] { "https://pay.example/pay" }, EngineHost.OpenedUrls);
 
                 GameSession.ToMainScreen();
                 ConfigurationData.Instance.ThirdPayIsOpen = false;
