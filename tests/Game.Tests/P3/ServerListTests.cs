@@ -46,9 +46,9 @@ namespace Game.Tests.P3
             GameSession.Open();
             ToLoginPanel();
             GameSession.Click("Panel_xuanqu");
-            // The second row of the lists, in the dump's order: the recommended zone 2 after my zone 1.
+            // The recommended list's first row: zone 2 (My servers may hold it too once it was played).
             GameObject row = null;
-            Assert.True(GameSession.RunUntil(() => (row = Player.Host.FindActive("cell", 2)) != null), "the servers are not listed");
+            Assert.True(GameSession.RunUntil(() => (row = Player.Host.FindActive("Panel_list_tjfwq/cell", 1)) != null), "the servers are not listed");
             Assert.Equal(new[] { "2", "Local 2" }, new[] { "Text_right_num", "Text_right_name" }
                 .Select(name => row.transform.Find(name).GetComponent<Text>().text).ToArray());
             ChooseAndLogIn(row, "Local 2");

@@ -204,7 +204,8 @@ namespace Game.Tests.P7
                 + " \"teamer\": [ 1001, 1002, 0, 0, 0, 0, 0, 0, 0, 0 ], \"max_difficulty\": 1 } }");
             try
             {
-                Assets.Scripts.lib.localData.LocalAccountData.SetString(DailyVirtualBattleView.EMBATTLE_VIRTUAL, "");
+                // An empty line-up as the page saves it (an empty string would keep the page's last picks).
+                Assets.Scripts.lib.localData.LocalAccountData.SetString(DailyVirtualBattleView.EMBATTLE_VIRTUAL, "0$0$0$0$0$0");
                 GameSession.Click("ActivityRoot/Card2/Click");
                 DailyVirtualBattleView view = GameSession.Shown<DailyVirtualBattleView>();
                 Assert.NotNull(view);

@@ -61,6 +61,8 @@ namespace Game.Tests.P7
             {
                 GameSession.Server.Push(Command.RET_DELITEM, SwimsuitGone);
                 Assert.True(GameSession.RunUntil(() => BagManager.Instance.GetItemDataByTid(4150001).num == 0), "the swimsuit stayed in the bag");
+                // The start counts the heroines with a swimsuit again only when it knew none: count them now.
+                SwimmingManager.Instance.GetSwimmingRole();
             }
             Guild("\"retcode\": 1");
         }

@@ -7,6 +7,10 @@ namespace Game.Tests.P8
 {
     public partial class GuildManagerTests
     {
+        // The group buy's score chests, in each info the server sends: the view reads their scores once, when first built.
+        const string ScoreChests = " \"integral_units\": [ { \"index\": 1, \"right\": 100, \"award_state\": 1, \"items\": [ { \"item_id\": 3, \"item_num\": 500 } ] },"
+            + " { \"index\": 2, \"right\": 300, \"award_state\": 0, \"items\": [ { \"item_id\": 4020201, \"item_num\": 1 } ] } ]";
+
         // Group-buy purchase: a guild member's buy on a goods cell opens its detail; a buy the player's gold pays for is
         // sent (REQ_CONSORTIA_BUY_GET_AWARD), the detail closes and the bought hint shows.
         [Fact]
@@ -17,7 +21,7 @@ namespace Game.Tests.P8
             GameSession.Server.Push(Command.RET_MONEY_CHANGE, "{ \"type\": \"MsgPb.MoneyChg\", \"fields\": { \"type\": 0, \"num\": 100 } }");
             Assert.True(GameSession.RunUntil(() => UserManager.Instance.UserInfo.gold == 100), "the gold was not synced");
             GameSession.Reply("RET_CONSORTIA_BUY_INFO", Msg("RetConsortiaBuyInfo", "\"ret_code\": 0, \"time_beg\": 0, \"time_end\": 2000000000, \"current_integral\": 340,"
-                + " \"buy_units\": [ { \"index\": 1, \"item_id\": 4020201, \"item_num\": 1, \"need_cost_item_id\": 4040001, \"need_cost_item_num\": 100 } ]"));
+                + " \"buy_units\": [ { \"index\": 1, \"item_id\": 4020201, \"item_num\": 1, \"need_cost_item_id\": 4040001, \"need_cost_item_num\": 100 } ]," + ScoreChests));
             GameSession.Reply("RET_CONSORTIA_BUY_GET_AWARD", Msg("RetConsortiaBuyGetAward", "\"ret_code\": 0, \"index\": 1"));
             GuildHappyShopProxy.Instance.StateChange();
             Assert.True(GameSession.RunUntil(() => GuildHappyShopProxy.Instance.SocietyScore == 340), "no group-buy info");
@@ -46,9 +50,7 @@ namespace Game.Tests.P8
         {
             GameSession.Open();
             InGuild(3);
-            GameSession.Reply("RET_CONSORTIA_BUY_INFO", Msg("RetConsortiaBuyInfo", "\"ret_code\": 0, \"time_beg\": 0, \"time_end\": 2000000000, \"current_integral\": 150,"
-                + " \"integral_units\": [ { \"index\": 1, \"right\": 100, \"award_state\": 1, \"items\": [ { \"item_id\": 3, \"item_num\": 500 } ] },"
-                + " { \"index\": 2, \"right\": 300, \"award_state\": 0, \"items\": [ { \"item_id\": 4020201, \"item_num\": 1 } ] } ]"));
+            GameSession.Reply("RET_CONSORTIA_BUY_INFO", Msg("RetConsortiaBuyInfo", "\"ret_code\": 0, \"time_beg\": 0, \"time_end\": 2000000000, \"current_integral\": 150," + ScoreChests));
             GameSession.Reply("RET_CONSORTIA_BUY_GET_INTEGRAL_AWARD", Msg("RetConsortiaBuyGetIntegralAward", "\"ret_code\": 0, \"index\": 1"));
             GuildHappyShopProxy.Instance.StateChange();
             Assert.True(GameSession.RunUntil(() => GuildHappyShopProxy.Instance.SocietyScore == 150), "no group-buy info");
