@@ -80,6 +80,8 @@ namespace Game.Tests
             }
             written.Clear();
             ToMainScreen();
+            // The lower-right group on its first page, as the game opens it: an earlier test may have turned it.
+            for (int i = 0; i < 3 && Player.Host.FindActive("sub_btn_js_110200") == null; i++) Click("btn_rightdown_change");
             // One request in flight at a time: a reply handler that threw in an earlier test leaves its request
             // in flight for good, and every later request waits behind it.
             bool answered = false;
