@@ -251,7 +251,7 @@ namespace Game.Tests.P8
         {
             GameSession.Open();
             GameSession.Reply("RET_CONSORTIA_BUY_INFO", Msg("RetConsortiaBuyInfo", "\"ret_code\": 0, \"time_beg\": 0, \"time_end\": 2000000000, \"current_integral\": 340,"
-                + " \"buy_units\": [ { \"index\": 1, \"item_id\": 4020201, \"item_num\": 1 }, { \"index\": 2, \"item_id\": 4020202, \"item_num\": 2 } ]"));
+                + " \"buy_units\": [ { \"index\": 1, \"item_id\": 4020201, \"item_num\": 1 }, { \"index\": 2, \"item_id\": 4020202, \"item_num\": 2 } ]," + ScoreChests));
             GuildHappyShopProxy.Instance.StateChange();
             Assert.True(GameSession.RunUntil(() => GuildHappyShopProxy.Instance.SocietyScore == 340), "no group-buy info");
 
