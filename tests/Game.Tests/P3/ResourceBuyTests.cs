@@ -45,9 +45,10 @@ namespace Game.Tests.P3
             GameSession.Open();
             GameSession.Click("btn_vitality_add");
             Assert.NotNull(GameSession.Shown<AddPhysicalView>());
+            int sent = GameSession.Server.Requests.Length;
             GameSession.Click("btn_gm");
             Assert.True(GameSession.RunUntil(() => GameSession.Active<AddPhysicalView>() == null), "the panel stayed open");
-            Assert.DoesNotContain(Command.REQ_BUY_PHY, GameSession.Server.Requests);
+            Assert.DoesNotContain(Command.REQ_BUY_PHY, GameSession.Server.Requests.Skip(sent));
         }
 
         [Fact]

@@ -59,9 +59,10 @@ namespace Game.Tests.P4
         public void UpgradeWithoutGoldSendsNothingAndARefusedUpgradeKeepsTheLevel()
         {
             UIEquipView view = OpenWeapon();
+            int sent = GameSession.Server.Requests.Length;
             GameSession.Click("btn_equip_up_sj");
             Player.Host.Wait(30);
-            Assert.DoesNotContain(Command.REQ_UPEQUIP_LV, GameSession.Server.Requests);
+            Assert.DoesNotContain(Command.REQ_UPEQUIP_LV, GameSession.Server.Requests.Skip(sent));
 
             MsgPb.MainUserData user = UserManager.Instance.UserInfo;
             int gold = user.gold;

@@ -59,9 +59,10 @@ namespace Game.Tests.P4
             OpenCultivation();
             GameSession.Click("Panel_grade_xj");
             Assert.NotNull(GameSession.Shown<HeroStarSubView>());
+            int sent = GameSession.Server.Requests.Length;
             GameSession.Click("btn_starlevel_sx");
             Assert.NotNull(GameSession.Shown<UIResourceJumpView>());
-            Assert.DoesNotContain(Command.REQ_UPSTAR, GameSession.Server.Requests);
+            Assert.DoesNotContain(Command.REQ_UPSTAR, GameSession.Server.Requests.Skip(sent));
         }
 
         static int Sent(Command request) { return GameSession.Server.Requests.Count(r => r == request); }

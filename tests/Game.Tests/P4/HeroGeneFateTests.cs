@@ -53,10 +53,11 @@ namespace Game.Tests.P4
         {
             HeroGeneSubView genes = OpenGenes();
             GameObject levelLocked = PublicTools.FindChild(PublicTools.FindChild(genes.gameObject, "Panel_main_gene2"), "btn_gene");
+            int sent = GameSession.Server.Requests.Length;
             GameSession.Click(levelLocked);
             Assert.True(GameSession.Alerted(TextCsv.Load("Tips_gene_unlock3", "10")), "no alert of the player level the gene needs");
             Player.Host.Wait(30);
-            Assert.DoesNotContain(Command.REQ_UNLOCK_MAINGENE, GameSession.Server.Requests);
+            Assert.DoesNotContain(Command.REQ_UNLOCK_MAINGENE, GameSession.Server.Requests.Skip(sent));
 
             GameSession.Reply("RET_UNLOCK_MAINGENE", "{ \"type\": \"MsgPb.retMainGeneLock\", \"fields\": { \"retcode\": 1 } }");
             GameObject main = PublicTools.FindChild(genes.gameObject, "Panel_main_gene1");

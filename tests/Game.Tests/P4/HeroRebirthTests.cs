@@ -81,9 +81,10 @@ namespace Game.Tests.P4
             // The player owns no diamonds: confirming the level reset is refused before any request.
             GameSession.Click("Image_jinyan");
             Assert.NotNull(GameSession.Shown<HeroRebirthInfoView>());
+            int sent = GameSession.Server.Requests.Length;
             GameSession.Click("Btn_cs");
             Player.Host.Wait(30);
-            Assert.DoesNotContain(Command.REQ_BORN, GameSession.Server.Requests);
+            Assert.DoesNotContain(Command.REQ_BORN, GameSession.Server.Requests.Skip(sent));
             Assert.NotNull(GameSession.Active<HeroRebirthInfoView>());
         }
     }

@@ -71,9 +71,10 @@ namespace Game.Tests.P4
                 string[] texts = GameSession.Texts(view);
                 Assert.Contains("100", texts);
                 Assert.Contains("0/2", texts);
+                int sent = GameSession.Server.Requests.Length;
                 GameSession.Click(PublicTools.FindChild(view.gameObject, "btn_sj"));
                 Assert.True(GameSession.Alerted("Not enough skill points"), "no alert of the lack of skill points");
-                Assert.DoesNotContain(Command.REQ_UP_SKILLTREE, GameSession.Server.Requests);
+                Assert.DoesNotContain(Command.REQ_UP_SKILLTREE, GameSession.Server.Requests.Skip(sent));
             }
             finally
             {

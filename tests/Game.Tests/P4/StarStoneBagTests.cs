@@ -110,9 +110,10 @@ namespace Game.Tests.P4
                 HeroXingYunBagView bag = OpenBag();
                 GameSession.Click(bag.TabControl.transform.Find("tab_decompose").gameObject);
                 Assert.True(GameSession.RunUntil(() => !bag.HeroListControl.gameObject.activeSelf), "the bag does not turn to breaking stones");
+                int sent = GameSession.Server.Requests.Length;
                 GameSession.Click(bag.DecomposeControl.BtnCompose.gameObject);
                 Assert.True(GameSession.Alerted("Choose the stones to break."));
-                Assert.DoesNotContain(Command.REQ_STONE_DECOMP, GameSession.Server.Requests);
+                Assert.DoesNotContain(Command.REQ_STONE_DECOMP, GameSession.Server.Requests.Skip(sent));
 
                 GameSession.Reply("RET_STONE_DECOMP", "{ \"type\": \"MsgPb.retDecStone\", \"fields\": { \"retcode\": 0, \"exp\": 35 } }");
                 GameSession.Click(Cell(bag, 902));

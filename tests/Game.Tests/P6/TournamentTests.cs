@@ -263,9 +263,10 @@ namespace Game.Tests.P6
                 Assert.Contains(TextCsv.Load("UI_room_36", "1"), GameSession.Texts(choose));      // the player's turn: one to pick
                 UITournamentChooseCell[] pool = choose.GetComponentsInChildren<UITournamentChooseCell>();
                 Assert.Equal(2, pool.Length);
+                int sent = GameSession.Server.Requests.Length;
                 GameSession.Click("Button_confirm");            // nothing picked yet: a notice, no confirm sent
                 Assert.True(GameSession.Alerted(TextCsv.Load("Localize_Text_Manual_Replace_27")), "no pick-first notice");
-                Assert.DoesNotContain(Command.REQ_ROOMHEROCONFIRM, GameSession.Server.Requests);
+                Assert.DoesNotContain(Command.REQ_ROOMHEROCONFIRM, GameSession.Server.Requests.Skip(sent));
                 GameSession.Click(pool.Single(c => c.HeroInfo.heroId == 1002).gameObject);
                 Assert.True(GameSession.RunUntil(() => GameSession.Server.Requests.Last() == Command.REQ_ROOMHEROACTION), "no pick sent");
                 // The room tells both players of the pick: the hero joins the player's side.

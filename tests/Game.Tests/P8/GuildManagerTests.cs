@@ -79,6 +79,8 @@ namespace Game.Tests.P8
 
         public void Dispose()
         {
+            // The session's player has no gold: gold a test synced is taken back.
+            if (UserManager.Instance.UserInfo.gold != 0) Gold(0);
             GameSession.Reply("RET_CONSORTIA_INFO", Msg("RetConsortiaInfo", "\"retcode\": 1"));
             Load();
         }
