@@ -384,6 +384,9 @@ namespace Game.Tests.P7
                 if (GameSession.Active<UIMopUpView>() != null) GameSession.Click("btn_mopup_close");
                 GameSession.Server.Push(Command.RET_LV_CHANGE, "{ \"type\": \"MsgPb.RoleLvChg\", \"fields\": { \"lv\": 1 } }");
                 GameSession.RunUntil(() => UserManager.Instance.UserInfo.level == 1);
+                // The level-up to 20 the sweep showed is forgotten: level 1 is the one a level-up counts from, as at login.
+                game.modules.upgrade.UpgradeDataManager.Instance.Dispose();
+                game.modules.upgrade.UpgradeDataManager.Instance.Setup(1);
                 SwitchTabs();
                 Assert.Null(Player.Host.FindActive("Button_yjsd"));
             }
