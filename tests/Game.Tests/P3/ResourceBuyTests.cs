@@ -148,6 +148,8 @@ namespace Game.Tests.P3
                 GameSession.Click("btn_dj");
                 Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Text(view, "Text_num_bj") == "+2000"), "the crit gold is not shown");
                 Assert.True(MainScreenMenuTests.Child(view, "Panel_gold_one_bj").activeSelf);
+                // The crit result ends as the plain one does, and the buy button takes taps again.
+                Assert.True(GameSession.RunUntil(() => !MainScreenMenuTests.Child(view, "Panel_gold_one_bj").activeSelf), "the crit gold stayed shown");
             }
             finally
             {

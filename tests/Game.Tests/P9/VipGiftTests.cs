@@ -44,6 +44,8 @@ namespace Game.Tests.P9
             GameSession.Click(view.GetComponentsInChildren<OAVipTimeLimitGiftMenuBtn>()[1].gameObject);
             Assert.True(GameSession.RunUntil(() => Text(view, "Text_vip") == "5"), "the second pack was not shown");
             Assert.Equal("???", Text(view, "Text_price_num2"));
+            // Its close button leaves it with the first pack selected again for the next opening.
+            GameSession.Click(view.GetComponentsInChildren<Button>(false).First(b => b.name == "Button_Close").gameObject);
         }
 
         // Buying a pack: it is paid in diamonds after a confirmation; a pack dearer than the diamonds opens the
