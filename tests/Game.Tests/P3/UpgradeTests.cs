@@ -16,6 +16,7 @@ namespace Game.Tests.P3
         public void ASweepAfterALevelUpShowsTheOldAndNewLevelAndStaminaCap()
         {
             GameServer.Server server = GameSession.Open();
+            int phy = UserManager.Instance.UserInfo.phy;
             // Level 101 (three stars) swept once; its cost of 6 stamina is covered by the server's stamina push.
             GameSession.Reply("RET_SD_MISS", "{ \"type\": \"MsgPb.retMissAward\", \"fields\": { \"missid\": 101, \"retcode\": 0, "
                 + "\"complete_num\": 1, \"exp\": 60, \"gold\": 100, \"award\": [ { \"award\": [ { \"itemid\": 4020201, \"itemnum\": 1 } ] } ] } }");
@@ -42,7 +43,8 @@ namespace Game.Tests.P3
                 // The sweep's view is closed by its own button, which hands its rows back for the next sweep.
                 if (GameSession.Active<UIMopUpView>() != null) GameSession.Click("btn_mopup_close");
                 server.Push(Command.RET_LV_CHANGE, "{ \"type\": \"MsgPb.RoleLvChg\", \"fields\": { \"lv\": 1 } }");
-                GameSession.RunUntil(() => UserManager.Instance.UserInfo.level == 1);
+                server.Push(Command.RET_PHY_CHANGE, "{ \"type\": \"MsgPb.PhyChg\", \"fields\": { \"phy\": " + phy + " } }");
+                GameSession.RunUntil(() => UserManager.Instance.UserInfo.level == 1 && UserManager.Instance.UserInfo.phy == phy);
             }
         }
     }

@@ -203,7 +203,7 @@ namespace Game.Tests.P6
         public void BetPageLeavesByTheBackButtonToTheLadder()
         {
             GameSession.Open();
-            GameSession.Reply("RET_LADDER_BET_LIST", BetList.Replace("UNITS", "{ \"user_id\": 301, \"name\": \"favourite\", \"bet_rate\": 150 }"));
+            GameSession.Reply("RET_LADDER_BET_LIST", BetList.Replace("UNITS", "{ \"user_id\": 301, \"name\": \"favourite\", \"user_icon\": 1, \"bet_rate\": 150 }"));
             Assert.NotNull(OpenLadder());
             try
             {
