@@ -108,6 +108,8 @@ namespace Game.Tests.P10
                 OpenDiamondDraw(140, 0);
                 GameSession.Click("btn_lxone2");
                 Assert.True(GameSession.RunUntil(() => Draws() == sent + 1), "the half-price draw was not sent");
+                // The result hides the back button until its confirmation closes it.
+                GameSession.Click("btn_qd");
             }
             finally { GameSession.ToMainScreen(); Diamonds(diamonds); }
         }
