@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.IO;
+using game.common;
 using game.common.manager;
+using jalvonia.game.common.manager;
 using NativeSdkStandIn;
 using UnityEngine;
 using Xunit;
@@ -18,12 +20,18 @@ namespace Game.Tests.P2
         [Fact]
         public void PauseSchedulesTheTablesNotificationsAndResumeClearsThem()
         {
-            GameSession.Open();
+            GameServer.Server server = GameSession.Open();
+            // Stamina below the level's maximum (an earlier test may have left it full).
+            int phy = UserManager.Instance.UserInfo.phy;
+            server.Push(Command.RET_PHY_CHANGE, "{ \"type\": \"MsgPb.PhyChg\", \"fields\": { \"phy\": 30 } }");
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.UserInfo.phy == 30));
 
             EngineHost.SetPaused(true);
             Dictionary<int, string> scheduled;
             lock (NativeSdk.Notifications) scheduled = new Dictionary<int, string>(NativeSdk.Notifications);
             EngineHost.SetPaused(false);
+            server.Push(Command.RET_PHY_CHANGE, "{ \"type\": \"MsgPb.PhyChg\", \"fields\": { \"phy\": " + phy + " } }");
+            Assert.True(GameSession.RunUntil(() => UserManager.Instance.UserInfo.phy == phy));
 
             Assert.Equal(TextCsv.Load("push_stamina_full"), scheduled[4]);
             // Every function is unlocked and the championship and arena reminders are on by default (types 3 and 4).
