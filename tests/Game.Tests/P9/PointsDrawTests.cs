@@ -137,6 +137,7 @@ namespace Game.Tests.P9
                     "{ \"type\": \"MsgPb.NtfDynamicActivity\", \"fields\": { \"ntf_type\": 2, \"activity_id\": 19 } }");
                 Assert.True(GameSession.RunUntil(() => GameSession.Active<UIOADrawCardView>() == null), "the closed draw stayed open");
                 Assert.True(GameSession.RunUntil(() => Assets.Scripts.lib.superGraphicRaycast.SuperGraphicRaycastScript.Instance.isOpen == input), "the input stayed shut");
+                Assert.True(DOALayerManager.Instance.BackButtonLayer.activeSelf, "the back button stayed hidden");
             }
             finally
             {

@@ -738,11 +738,13 @@ namespace game.modules.operateactivity.oadrawcard
             {
                 GameObject.Destroy(_enterEffObj);
             }
-            // Destroyed before its stop event, the animation never reopens the input.
+            // Destroyed before its stop event, the animation never reopens the input nor shows the
+            // back button again.
             if (_isEnterAnimPlaying)
             {
                 _isEnterAnimPlaying = false;
                 SuperGraphicRaycast.SetIsOpen(true, "UIOADrawCardView->OpenInterimAnim");
+                DOALayerManager.Instance.BackButtonLayer.SetActive(true);
             }
 
             StopAllCoroutines();
