@@ -14,10 +14,14 @@ public class SDKTCI {
 	public static SDKTCI Instance
 	{
 		get{
-			// Always builds the Android implementation, whatever the platform.
+			// The iOS build gets the iOS implementation, every other build the Android one.
 			if (_instance == null)
 			{
+#if UNITY_IOS
+				_instance = new SDKIOS();
+#else
 				_instance = new SDKAndroid();
+#endif
 			}
 
 			return _instance;

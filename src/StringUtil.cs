@@ -94,11 +94,10 @@ public static class StringUtil
 
     static public string ModifyHintText(string text, string[] colors, string start, string end)
     {
-        // Each pass colours every remaining marked section, so only the first colour has any
-        // effect; later passes find no markers.
+        // Each pass colours the first remaining marked section, so section i gets colors[i].
         for (int i = 0; i < colors.Length; i++)
         {
-            text = ModifyHintText(text, colors[i], start, end);
+            text = ModifyHintText(text, colors[i], new bool[] { true }, start, end);
         }
         return text;
     }
@@ -228,14 +227,14 @@ public static class StringUtil
         {
 
             // Space 32 maps to the ideographic space 12288; other printable ASCII 33..126 shift by
-            // 65248 into the full-width block. Control characters below 32 are shifted too.
+            // 65248 into the full-width block. Control characters below 32 stay as they are.
             if (array[i] == 32)
             {
 
                 array[i] = (char)12288;
 
             }
-            else if (array[i] < 127)
+            else if (array[i] > 32 && array[i] < 127)
             {
 
                 array[i] = (char)(array[i] + 65248);
@@ -256,7 +255,7 @@ public static class StringUtil
             return (char)12288;
 
         }
-        else if (input < 127)
+        else if (input > 32 && input < 127)
         {
 
             return (char)(input + 65248);

@@ -25,8 +25,8 @@ namespace Assets.Scripts.utils
             // The type needs a parameterless constructor; a field whose copy throws is silently
             // left at its default value.
             object retval = Activator.CreateInstance(obj.GetType());
-            // Static fields are included too, so they are copied onto themselves.
-            FieldInfo[] fields = obj.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
+            // Instance fields only; static fields stay shared.
+            FieldInfo[] fields = obj.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
 
             foreach (FieldInfo field in fields)
             {
