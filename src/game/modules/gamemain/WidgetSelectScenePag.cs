@@ -29,9 +29,9 @@ namespace game.modules.gamemain
         [UIChild("confirm_btn")]
         GameObject m_goConfirm;
 
-        [UIChild("Panel_list_lock")]
-        TabController m_unlockTabController;
         [UIChild("Panel_list_unlock")]
+        TabController m_unlockTabController;
+        [UIChild("Panel_list_lock")]
         TabController m_lockTabController;
 
         List<WidgetSelectSceneItem> m_itemPool;
