@@ -103,12 +103,14 @@ namespace game.modules.fashion
         }
 
         /// <summary>
-        /// Only id 2 maps to a position. Every other id, including 1, returns null.
+        /// Ids 1 and 2 map to their positions. Every other id returns null.
         /// </summary>
         public int[] GetSelectPostionByID(int id)
         {
             switch (id)
             {
+                case 1:
+                    return HeroCultivatePos1;
                 case 2:
                     return HeroCultivatePos2;
                 default: return null;

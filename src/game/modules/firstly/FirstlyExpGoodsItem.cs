@@ -70,7 +70,8 @@ namespace game.modules.firstly
         private int m_GoodsTotalNum;
 
         /// <summary>
-        /// Items spent locally and not yet sent. It is cleared only when the server replies.
+        /// Items spent locally and not yet sent. It is cleared when they are sent, and again when
+        /// the server replies.
         /// </summary>
         private int m_GoodsNum;
 
@@ -130,6 +131,7 @@ namespace game.modules.firstly
                     _item.param.Add(m_CellParentView.HeroTypeId);
                     msg.item_info.Add(_item);
                     DOAService.Instance.CallRemote(Command.REQ_USEITEM, msg, Command.RET_USEITEM, RetUseItemHandler);
+                    m_GoodsNum = 0;
                 }
             }
             if (m_IsContinuous)

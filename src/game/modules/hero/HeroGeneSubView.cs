@@ -93,9 +93,14 @@ namespace game.modules.hero
 			UIEventListener.Get(this.btn_add).onClick = new Action<GameObject>(this.AddHandler);
 			UIEventListener.Get(this.btn_help).onClick = new Action<GameObject>(this.OnHelpHandler);
 			UIEventListener.Get(this.Image_arrow_click).onClick = new Action<GameObject>(this.OnBackClick);
-			// The point balance and the add button follow resource changes while this view exists.
-			// No matching Remove is shown here.
+			// The point balance and the add button follow resource changes while this view exists;
+			// OnDestroy removes the handler.
 			EventBus.Instance.Add("MAIN_RESOURCE_CHANGE", new Action<SimpleEvent>(this.CallBack));
+		}
+
+		private void OnDestroy()
+		{
+			EventBus.Instance.Remove("MAIN_RESOURCE_CHANGE", new Action<SimpleEvent>(this.CallBack));
 		}
 
 		private void OnHelpHandler(GameObject obj)

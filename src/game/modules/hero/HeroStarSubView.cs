@@ -93,10 +93,18 @@ namespace game.modules.hero
             btn_starlevel_sx = PublicTools.FindChild(gameObject, "btn_starlevel_sx");
             UIEventListener.Get(btn_starlevel_sx).onClick = LitresStarHandler;
 
-            // Both handlers refresh on any gold or bag change; they are added with lambdas, so
-            // there is no matching removal here.
-            EventBus.Instance.Add("MAIN_RESOURCE_CHANGE", e => { RefreshSubView(); });
-            EventBus.Instance.Add("BAG_ITEM_CHANGE", e => { RefreshSubView(); });
+            // Both handlers refresh on any gold or bag change; they are removed in OnDestroy.
+            EventBus.Instance.Add("MAIN_RESOURCE_CHANGE", OnResourceChange);
+            EventBus.Instance.Add("BAG_ITEM_CHANGE", OnResourceChange);
+		}
+		private void OnResourceChange(SimpleEvent e)
+		{
+			RefreshSubView();
+		}
+		private void OnDestroy()
+		{
+			EventBus.Instance.Remove("MAIN_RESOURCE_CHANGE", OnResourceChange);
+			EventBus.Instance.Remove("BAG_ITEM_CHANGE", OnResourceChange);
 		}
 		private void OnEnable()
 		{

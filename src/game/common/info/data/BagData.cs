@@ -113,6 +113,7 @@ namespace game.common.info.data
         {
             itemObj = obj;
             num = itemNum;
+            itemid = obj.ID;
             Frame = obj.item_frame;
             Icon = obj.item_icon;
         }
