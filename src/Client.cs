@@ -81,6 +81,8 @@ public class Client : SClient
 		_HandleInitiative = handleInitiative;
 		_HandleCallback = null;
 		_HandleS2cId = -1;
+		headOffset = 0;
+		bodyOffset = 0;
 
 
 		IPAddress[] ipv4pv6s = Dns.GetHostAddresses(serverIp);
@@ -218,6 +220,7 @@ public class Client : SClient
 		catch(Exception e)
 		{
 			SuperDebug.Log(string.Format("在收包包头的时候出现错误：{0}",e.Message));
+			DisconnectHandler();
 		}
 	}
 
@@ -259,6 +262,7 @@ public class Client : SClient
 		catch(Exception e)
 		{
 			SuperDebug.Log(string.Format("在收包身的时候出现SocketException错误：{0}",e.Message));
+			DisconnectHandler();
 		}
 	}
 

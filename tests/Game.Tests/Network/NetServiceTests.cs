@@ -1,4 +1,6 @@
 using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
 using game.common;
 using jalvonia.game.common.manager;
 using jalvonia.game.common.network;
@@ -53,6 +55,27 @@ namespace Game.Tests.Network
             Assert.True(GameSession.RunUntil(() => server.Requests.Count(r => r == Command.REQLOINUSER) > logins
                 && DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.GameMain), "the game did not log in again");
             Assert.Null(GameSession.Active<ReconnectManager>());
+        }
+
+        // The game's socket fails under it (a network error) while it waits for the next header: the reconnect panel
+        // shows and logs in again.
+        [Fact]
+        public void NetworkErrorWhileWaitingForAHeaderShowsTheReconnectPanel()
+        {
+            GameServer.Server server = GameSession.Open();
+            int logins = server.Requests.Count(r => r == Command.REQLOINUSER);
+            object client = Field(Field(NetService.Instance(), "_cProtoNet"), "_client");
+            ((Socket)Field(client, "_socket")).Close(0);
+
+            Assert.NotNull(GameSession.Shown<ReconnectManager>());
+            GameSession.Click("btn_confirm");
+            Assert.True(GameSession.RunUntil(() => server.Requests.Count(r => r == Command.REQLOINUSER) > logins
+                && DOAUIPanelManager.Instance.CurMainOpenPanelVo == ModuleVoAssemble.GameMain), "the game did not log in again");
+        }
+
+        static object Field(object owner, string name)
+        {
+            return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
     }
 }
