@@ -182,9 +182,9 @@ public class DailyActivityManager
 
             case DailyActivityType.DailyGodnessFight:      //女神战场
                 time = commonObj.woman_level_time;
-                if (VipDataManager.Instance.CheckVipFuncIsUnlock(userVipLevel, VipFuncType.VipFuncType_GoddessFightCooldownTime))
+                if (VipDataManager.Instance.CheckVipFuncIsUnlock(userVipLevel, VipFuncType.VipFuncType_GoddessFightAddCount))
                 {
-                    time += (int)VipDataManager.Instance.GetVipFuncWithCount(userVipLevel, VipFuncType.VipFuncType_GoddessFightCooldownTime);
+                    time += (int)VipDataManager.Instance.GetVipFuncWithCount(userVipLevel, VipFuncType.VipFuncType_GoddessFightAddCount);
                 }
                 break;
 

@@ -162,8 +162,8 @@ public class UITrialDifficultHeroHeadItem : MonoBehaviour
                 }
             }
 
-            // When the editor closes, the six ids captured in embattleHeroIdList are saved as pos
-            // = index + 1, with empty slots sent as heroid 0.
+            // When the editor closes, its formation is saved as pos = index + 1 for all six slots,
+            // with empty slots sent as heroid 0.
             model.ClosAction = (data) =>
             {
                 List<formationitem> formationlist = new List<formationitem>();
@@ -171,7 +171,8 @@ public class UITrialDifficultHeroHeadItem : MonoBehaviour
                 {
                     formationitem formationitem = new formationitem();
                     formationitem.pos = i + 1;
-                    formationitem.heroid = embattleHeroIdList[i];
+                    formationitem edited = data.hero_pos.Find(fi => fi.pos == i + 1);
+                    formationitem.heroid = edited != null ? edited.heroid : 0;
                     formationlist.Add(formationitem);
                 }
                 EmbattleDataManager.Instance.UpdateEmbattleData(EmbattleType.TRIALBATTLE, formationlist);

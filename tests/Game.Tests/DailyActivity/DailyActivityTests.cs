@@ -69,6 +69,25 @@ namespace Game.Tests.DailyActivity
             Assert.Contains(TextCsv.Load("UI_daily_gold_challage1", 1, 3), texts);
         }
 
+        // A VIP function of extra goddess tries (vip_counter row 1: one more) raises the goddess card's tries to 4.
+        [Fact]
+        public void AVipExtraGoddessTryRaisesTheGoddessCardsTries()
+        {
+            VipObj vip = StaticData.GetList<VipObj>()[0];
+            string[] functions = vip.functions;
+            vip.functions = functions.Concat(new[] { (int)MsgPb.VipFuncType.VipFuncType_GoddessFightAddCount + "%1" }).ToArray();
+            try
+            {
+                OpenHub();
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(Player.Host.FindActive("ActivityRoot/Card1").transform)
+                    .Contains(TextCsv.Load("UI_daily_gold_challage1", 4, 4))), "the goddess card does not count the VIP's extra try");
+            }
+            finally
+            {
+                vip.functions = functions;
+            }
+        }
+
         [Fact]
         public void GoldCardOpensTheGoldDungeonWithItsLineUp()
         {

@@ -66,13 +66,14 @@ namespace Game.Tests.DailyActivity
                 WBRankView rank = GameSession.Shown<WBRankView>();
                 Assert.NotNull(rank);
                 Assert.True(GameSession.RunUntil(() => GameSession.Texts(rank).Contains("Alice")), "the players' damage is not shown");
-                Assert.Contains("360", GameSession.Texts(rank));
-                Assert.Contains("120", GameSession.Texts(rank));
+                // The players' damage as a share of the boss's hit points, as the boss view's own ranking shows it.
+                Assert.Contains("36%", GameSession.Texts(rank));
+                Assert.Contains("12%", GameSession.Texts(rank));
 
                 GameSession.Click("select_button_controller/tab_guild");
                 Assert.True(GameSession.RunUntil(() => GameSession.Texts(rank).Contains("Guild A") && GameSession.Texts(rank).Contains("25%")),
                     "the guilds' share is not shown");
-                Assert.DoesNotContain("120", GameSession.Texts(rank));
+                Assert.DoesNotContain("12%", GameSession.Texts(rank));
 
                 GameSession.Reply("RESP_WORLD_BOSS_RANK_INFO", "{ \"type\": \"WorldBoss.RespRankInfo\", \"fields\": { \"res_code\": 2 } }");
                 GameSession.Click("select_button_controller/tab_personal");

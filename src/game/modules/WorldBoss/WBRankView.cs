@@ -128,12 +128,12 @@ namespace game.modules.WorldBoss
                 m_textDesc.text = string.Empty;
             }
 
-            // Personal rows show raw damage and guild rows a percentage with two decimals, e.g.
-            // 1,234,567 damage of a 10,000,000 HP boss reads about 12.35%.
+            // Personal rows show a percentage with three decimals and guild rows with two, e.g.
+            // 1,234,567 damage of a 10,000,000 HP boss reads 12.345% or 12.34%.
             ValueShowType valueShowType;
             if (m_rankType == WorldBossRankType.PersonalRank)
             {
-                valueShowType = ValueShowType.Value;
+                valueShowType = ValueShowType.Percent_ThreeDecimalPlace;
             }
             else if (m_rankType == WorldBossRankType.GuildRank)
             {

@@ -100,20 +100,19 @@ namespace game.modules.battle.Tournament
         {
           _posEffects[_frontIndex].SetOn(false);
         }
+        // Undoes the previous preview swap first, on any slot. It puts the displaced hero back in
+        // its own slot before swapping with the next one.
+        if (_moveRole != null)
+        {
+          BattleManager.Instance.battleRoleController.TournamentDelRole(_originalIndex);
+          BattleManager.Instance.battleRoleController.TournamentAddRole(_moveIndex,_moveRole,true);
+          _moveRole = null;
+          _moveIndex = -1;
+        }
         TournamentBattleRole role =
           BattleManager.Instance.battleRoleController.GetRoleByIndex(index) as TournamentBattleRole;
         if (role != null)
         {
-          // Undoes the previous preview swap first. It puts the displaced hero back in its own
-          // slot before swapping with the next one.
-          if (_moveRole != null)
-          {
-            BattleManager.Instance.battleRoleController.TournamentDelRole(_originalIndex);
-            BattleManager.Instance.battleRoleController.TournamentAddRole(_moveIndex,_moveRole,true);
-            _moveRole = null;
-            _moveIndex = -1;
-          }
-
           // Preview swap: the hero in the hovered slot moves into the dragged hero's original
           // slot. _moveRole remembers it so the swap can be undone.
           if (_originalIndex != index)
