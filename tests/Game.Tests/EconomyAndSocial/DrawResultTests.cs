@@ -252,8 +252,9 @@ namespace Game.Tests.EconomyAndSocial
         static int ChestOpenings() { return GameSession.Server.Requests.Count(r => r == Command.REQ_USEITEM); }
 
         // A limited draw's batch of seven whose seventh is a chest (item 4100001: type_big 4, type_small 3) opens the chest
-        // first (REQ_USEITEM): refused, the batch stays unshown; opened, the card show (UIDrawCardShowHeroView) shows the
-        // hero whose fragments (2051002, hero 1002) or the hero it gave, and its close shows the batch with them in its place.
+        // first (REQ_USEITEM): refused, the batch shows with the chest unopened and its confirm button; opened, the card show
+        // (UIDrawCardShowHeroView) shows the hero whose fragments (2051002, hero 1002) or the hero it gave, and its close shows
+        // the batch with them in its place.
         [Fact]
         public void ASoulDrawsChestIsOpenedFirstAndWhatItGaveShowsInItsPlace()
         {
@@ -270,9 +271,9 @@ namespace Game.Tests.EconomyAndSocial
                 UISoulCardView result = GameSession.Shown<UISoulCardView>();
                 Assert.NotNull(result);
                 Assert.True(GameSession.RunUntil(() => ChestOpenings() == sent + 1), "the chest was not opened");
-                Player.Host.Wait(60);
+                GameObject ok = PublicTools.FindChild(result.gameObject, "btn_qd");
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(result).Contains("2") && ok.activeInHierarchy), "the refused chest's batch was not shown");
                 Assert.Null(GameSession.Active<UIDrawCardShowHeroView>());
-                Assert.DoesNotContain("2", GameSession.Texts(result));
                 GameSession.ToMainScreen();
 
                 OpenSoulDraw();

@@ -290,7 +290,7 @@ namespace game.modules.drawcard
 
         /// <summary>
         /// Replaces the chest in slot 6 with what it produced, so ShowAward draws the contents
-        /// rather than the chest. A failed retcode leaves the batch unrevealed.
+        /// rather than the chest. A failed retcode reveals the batch with the chest unopened.
         /// </summary>
         void UseBoxSuccess(byte[] data)
         {
@@ -343,6 +343,10 @@ namespace game.modules.drawcard
 
                 
                 StartCoroutineManager.Start(OpenDardCardShowHeroView(uim));
+            }
+            else
+            {
+                ShowAward();
             }
         }
 

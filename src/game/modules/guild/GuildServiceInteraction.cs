@@ -344,15 +344,13 @@ namespace game.modules.guild
                         return;
                     }
 
-                    // The skill list is cleared for any successful leave, including when another
-                    // member is removed. In that case the list is not reloaded here.
-                    GuildSkillList.Clear();
                     // A leave request can name the current player or another member. Only when it
-                    // names the current player does the client drop its guild state and fire the
-                    // exit notification. Otherwise the guild data is refreshed so the member list
-                    // reflects the removal.
+                    // names the current player does the client drop its guild state, its guild
+                    // skills and fire the exit notification. Otherwise the guild data is refreshed
+                    // so the member list reflects the removal.
                     if (reqConsortiaLeave.role_id == UserManager.Instance.UserInfo.charid)
                     {
+                        GuildSkillList.Clear();
                         HasGuild = false;
                         NotifyExitGuild();
                         if (callback != null)

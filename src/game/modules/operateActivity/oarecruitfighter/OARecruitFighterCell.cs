@@ -170,8 +170,12 @@ namespace game.modules.operateactivity.oarecruitfighter
 
 		private void ResponseGetAward(MsgPb.RetDynamicActivityGetAward awardData)
 		{
-			// The cell is marked claimed without checking the reply's return code, and the shared
+			// A refused claim changes nothing; otherwise the cell is marked claimed and the shared
 			// manager data is updated to match.
+			if (awardData.ret_code != 0)
+			{
+				return;
+			}
 			m_Data.award_state = 2;
 			SetCellBtnState ();
 			OARecruitFighterManager.Instance.GetAwardSuccess (m_Data.index);
