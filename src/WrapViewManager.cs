@@ -804,8 +804,7 @@ public class WrapViewManager
                 // empty string keeps the default. When param[2] is true, isPopView becomes false.
                 if (param.Length > 0 && (bool)param[0])
                 {
-                    // This local tips is declared in the case scope. It hides the name used in the
-                    // unlock check above.
+                    // Named apart from the unlock check's tips above, which is in scope here too.
                     string rechargeTips = TextCsv.Load("text_recharge");
                     if (param.Length > 1 && !string.IsNullOrEmpty((string)param[1]))
                     {

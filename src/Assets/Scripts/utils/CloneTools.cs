@@ -20,10 +20,10 @@ namespace Assets.Scripts.utils
         public static T DeepCopyByReflection<T>(T obj)
         {
             //如果是字符串或值类型则直接返回
-            if (obj is string || obj.GetType().IsValueType)
+            if (obj == null || obj is string || obj.GetType().IsValueType)
                 return obj;
-            // The type needs a parameterless constructor; a field whose copy throws is silently
-            // left at its default value.
+            // The type needs a parameterless constructor; a field whose copy throws (an array, or a
+            // type without one) fails the whole copy.
             object retval = Activator.CreateInstance(obj.GetType());
             // Instance fields only; static fields stay shared.
             FieldInfo[] fields = obj.GetType().GetFields(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
@@ -36,6 +36,7 @@ namespace Assets.Scripts.utils
                 }
                 catch
                 {
+                    throw;
                 } //至此体现克隆和赋值的不同
             }
             return (T)retval;
