@@ -164,6 +164,7 @@ namespace Game.Tests.EconomyAndSocial
                 foreach (int type in new[] { 2, 4 })
                     GameSession.Server.Push(Command.RESPONSE_RELATIONSHIP_LIST, "{ \"type\": \"MsgPb.ReponseRelationshipList\", \"fields\": { \"type\": " + type + " } }");
                 Assert.True(GameSession.RunUntil(() => Rows(view).Length == 2), "the two requests are not listed");
+                Assert.True(GameSession.RunUntil(() => MainScreenMenuTests.Child(view, "tab_apply").GetComponentsInChildren<Assets.Scripts.utils.RedDot>().Length == 1), "the request tab has no red dot");
 
                 int sent = GameSession.Server.Requests.Length;
                 GameSession.Click(MainScreenMenuTests.Child(Row(view, "Carol"), "Image_friend_cell_agree"));

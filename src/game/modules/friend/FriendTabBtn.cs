@@ -15,17 +15,24 @@ namespace game.modules.friend
         {
             base.Awake();
             this.InitAllChildren();
-            EventBus.Instance.Add("SET_FRIEND_TAB_BUTTON_RED_DOT_STATE", (e) =>
+            EventBus.Instance.Add("SET_FRIEND_TAB_BUTTON_RED_DOT_STATE", OnRedDotStateChange);
+        }
+
+        private void OnRedDotStateChange(SimpleEvent e)
+        {
+            // Event data is the relationship type, then the red dot state; only the tab whose
+            // index equals the type's value reacts.
+            RelationshipType relationshipType = (RelationshipType)e.data[0];
+            if (this.Index == (int)relationshipType)
             {
-                // Event data is the relationship type, then the red dot state; only the tab whose
-                // index equals the type's value reacts.
-                RelationshipType relationshipType = (RelationshipType)e.data[0];
-                if (this.Index == (int)relationshipType)
-                {
-                    bool redDotState = (bool)e.data[1];
-                    RedDotCreater.Instance.SetRedDotState(redDotState, gameObject, RedPosition.Top_Left, RedToCenterOffset.friendTabBtn, RedDotType.NormalRed);
-                }
-            });
+                bool redDotState = (bool)e.data[1];
+                RedDotCreater.Instance.SetRedDotState(redDotState, gameObject, RedPosition.Top_Left, RedToCenterOffset.friendTabBtn, RedDotType.NormalRed);
+            }
+        }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("SET_FRIEND_TAB_BUTTON_RED_DOT_STATE", OnRedDotStateChange);
         }
     }
 }
