@@ -163,5 +163,32 @@ namespace Game.Tests.Campaign
                 GameSession.ToMainScreen();
             }
         }
+
+        // A locked stage whose root talent needs both another talent's level and points spent (row 220 given both here)
+        // lists the two, one a line, under the lock panel's second text.
+        [Fact]
+        public void ALockedStageListsBothItsTalentAndItsPointsConditions()
+        {
+            GameSession.Open();
+            TeamTalentDevelopObj stage2 = StaticData.GetData<TeamTalentDevelopObj>(220);
+            int[] talent = stage2.unlock_condition2, points = stage2.unlock_condition3;
+            stage2.unlock_condition2 = new[] { 110, 5 };
+            stage2.unlock_condition3 = new[] { 1, 9 };
+            try
+            {
+                TeamFlairView flair = OpenTalents();
+                GameSession.Click("Btn_zykz");
+                string both = TextCsv.Load("UI_team_talent_unlock2", "1、", TextCsv.Load("team_talent_name_110"), 5) + "\n"
+                    + TextCsv.Load("UI_team_talent_unlock3", "2、", 9);
+                Assert.True(GameSession.RunUntil(() => GameSession.Texts(flair).Contains(both)), string.Join(" | ", GameSession.Texts(flair)));
+            }
+            finally
+            {
+                stage2.unlock_condition2 = talent;
+                stage2.unlock_condition3 = points;
+                DOAUIPanelManager.Instance.CloseAllAlert();
+                GameSession.ToMainScreen();
+            }
+        }
     }
 }

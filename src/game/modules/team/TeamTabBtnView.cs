@@ -146,10 +146,10 @@ namespace game.modules.team
                         if (teamObj.unlock_condition3.Length > 0)
                         {
                             index++;
-                            // Writes into Text_tj2, the same field as condition 2, so when both
-                            // exist only this text remains.
-                            Text_tj2.text = TextCsv.Load("UI_team_talent_unlock3", index + "、", teamObj.unlock_condition3[1]);
-                            if (lock3)
+                            // Shares Text_tj2 with condition 2: a new line after it when both exist,
+                            // green only when both are met (lock2 is true when condition 2 is absent).
+                            Text_tj2.text += (string.IsNullOrEmpty(Text_tj2.text) ? "" : "\n") + TextCsv.Load("UI_team_talent_unlock3", index + "、", teamObj.unlock_condition3[1]);
+                            if (lock2 && lock3)
                                 Text_tj2.color = ColorConst.EnoughGreen;
                             else
                                 Text_tj2.color = ColorConst.LackRed;
