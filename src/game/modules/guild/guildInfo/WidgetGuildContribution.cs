@@ -79,6 +79,14 @@ namespace game.modules.guild.guildInfo
             m_textTips.gameObject.SetActive(false);
         }
 
+        void OnDestroy()
+        {
+            Assets.Scripts.lib.eventBus.EventBus.Instance.Remove("GUILD_CONTRIBUTE_CHANGE", onGuildContributeChangeCallback);
+            Assets.Scripts.lib.eventBus.EventBus.Instance.Remove("GUILD_CONTRIBUTE_TIMES_CHANGE", onGuildContributeChangeCallback);
+            Assets.Scripts.lib.eventBus.EventBus.Instance.Remove("GUILD_EVERYDAY_RESET", onGuildContributeChangeCallback);
+            Assets.Scripts.lib.eventBus.EventBus.Instance.Remove("GUILD_CONTRIBUTE_BOX_STATE_CHANGE", onGuildContributeChangeCallback);
+        }
+
         public override void OnTabPageActive(int index)
         {
             base.OnTabPageActive(index);

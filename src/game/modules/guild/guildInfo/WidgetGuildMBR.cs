@@ -65,11 +65,18 @@ namespace game.modules.guild.guildInfo
             m_nodeMBRList.ReqChangePage += ReqChangePage;
             m_nodeMBRList.OnWidgetSingleMBRClicked += this.OnWidgetSingleMBRClickedCallback;
 
-            // The handler is added once and never removed in the code shown.
-            EventBus.Instance.Add("GUILD_CONTRIBUTE_CHANGE", (evt) =>
-            {
-                m_uiGuildData.SetInfo(GuildManager.Instance);       // GUild数据刷新
-            });
+            // The handler is added once and removed in OnDestroy.
+            EventBus.Instance.Add("GUILD_CONTRIBUTE_CHANGE", OnGuildContributeChange);
+        }
+
+        private void OnGuildContributeChange(SimpleEvent evt)
+        {
+            m_uiGuildData.SetInfo(GuildManager.Instance);       // GUild数据刷新
+        }
+
+        private void OnDestroy()
+        {
+            EventBus.Instance.Remove("GUILD_CONTRIBUTE_CHANGE", OnGuildContributeChange);
         }
 
         // 返回主界面
